@@ -1,0 +1,29 @@
+using GarteNex.Platform.Mvu;
+using static Fills.Operators.Main;
+using Abstractions;
+using static Core;
+using Core;
+using static Shared;
+using static Fills.StatementHelpers;
+using Unit = Fills.Unit.Main;
+
+namespace GarteNex.Mobile.App.Pages.Recommendations.NaturalDisasters.Fire;
+
+using Client.Resources;
+
+/// <summary>
+/// Renders the fire advice as a single container of resource markup.
+/// </summary>
+public class Fire<TArg> : PureComponentBase<TArg, View, Command>
+{
+    protected override void BuildRenderTree(Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder)
+    {
+        __builder.OpenElement(0, "div");
+        __builder.AddAttribute(1, "class", "page-container");
+        __builder.AddAttribute(2, "b-jmd3qj1kbe");
+        // Cast to MarkupString so the resource's HTML is rendered as elements rather than escaped
+        // text.
+        __builder.AddContent(3, (Microsoft.AspNetCore.Components.MarkupString)Resource.fireContent);
+        __builder.CloseElement();
+    }
+}

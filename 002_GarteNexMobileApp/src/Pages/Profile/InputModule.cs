@@ -1,0 +1,54 @@
+namespace GarteNex.Mobile.App.Pages.Profile;
+
+using System;
+using Microsoft.FSharp.Core;
+using Microsoft.FSharp.Reflection;
+using GarteNex.Mobile.App.Validation;
+using GarteNex.Platform.Base;
+using GarteNex.Platform.Domain;
+using GarteNex.Platform.Mvu;
+using GarteNex.Shared.Client.Api;
+using GarteNex.Shared.MobileUser;
+using GarteNex.T.MobileUser;
+using static GarteNex.Mobile.App.Pages.Profile.AddressInputModule;
+using static GarteNex.Mobile.App.Services.Stages;
+using static GarteNex.Mobile.App.Utilities.PrettyQuantityExtensions;
+using static GarteNex.Platform.Domain.FormValueModule;
+using static Microsoft.FSharp.Core.ExtraTopLevelOperators;
+using static GarteNex.Platform.Domain.InputConstraintPrettyPrint;
+using static System.Array;
+using FormState = GarteNex.Platform.Mvu.FormInput.State<Input>;
+using FirstNameEntry = GarteNex.Platform.Mvu.FormValueEntry<string, RequiredError, Microsoft.FSharp.Core.FSharpValueOption<GarteNex.P.MobileUser.FirstName>>;
+using LastNameEntry = GarteNex.Platform.Mvu.FormValueEntry<string, RequiredError, Microsoft.FSharp.Core.FSharpValueOption<GarteNex.P.MobileUser.LastName>>;
+using BirthDateEntry = GarteNex.Platform.Mvu.FormValueEntry<Microsoft.FSharp.Core.FSharpValueOption<GarteNex.P.MobileUser.BirthDate>, RequiredError, Microsoft.FSharp.Core.FSharpValueOption<GarteNex.P.MobileUser.BirthDate>>;
+using EmergencyContactEntry = GarteNex.Platform.Mvu.FormValueEntry<string, FormatError, Microsoft.FSharp.Core.FSharpValueOption<GarteNex.P.MobileUser.EmergencyContact>>;
+using UsesGeslEntry = GarteNex.Platform.Mvu.FormChoiceEntry<Microsoft.FSharp.Core.FSharpValueOption<GarteNex.P.MobileUser.UsesGesl>, Microsoft.FSharp.Core.Unit, RequiredError, Microsoft.FSharp.Core.FSharpValueOption<GarteNex.P.MobileUser.UsesGesl>>;
+using AddressEntries = Microsoft.FSharp.Collections.FSharpList<GarteNex.Platform.Domain.Identified<GarteNex.Shared.MobileUser.AddressKey, Microsoft.FSharp.Core.FSharpValueOption<AddressFormView>>>;
+
+public static partial class InputModule {    
+    /// <summary>
+    /// Builds the new form state and view from one external Input; each field entry is refreshed
+    /// from the current view's matching field.
+    /// </summary>
+    public static MState<FormState, FormView> update(OkView view, Input externalInput) {
+        var mstate = MStateBuilder.mstate;
+        // MergeSources nests right to left, so the result is a pair whose second item is another
+        // pair, down to UsesGesl and Addresses. Adding a field needs one more level here and the
+        // same slot in the tuple type below.
+        var entries =
+            mstate.MergeSources(setExternalInputMState(externalInput),
+            mstate.MergeSources(updateFirstNameEntry(view.cvu.FirstName),
+            mstate.MergeSources(updateLastNameEntry(view.cvu.LastName),
+            mstate.MergeSources(updateBirthDateEntry(view.cvu.BirthDate),
+            mstate.MergeSources(updateEmergencyContactEntry(view.cvu.EmergencyContact),
+            mstate.MergeSources(updateUsesGeslEntry(view.cvu.UsesGesl),
+                                updateAddresses(view.cvu.Addresses)))))));
+        // setExternalInputMState yields Unit, so Item2 drops it and hands only the nested entry
+        // tuple to FormView.
+        return mstate.BindReturn(
+            entries,
+            FuncConvert.FromFunc(
+                ((Unit, (FirstNameEntry, (LastNameEntry, (BirthDateEntry, (EmergencyContactEntry, (UsesGeslEntry, AddressEntries)))))) sources) =>
+                    new FormView(sources.Item2)));
+    }
+}

@@ -1,0 +1,23 @@
+using System.Collections.Immutable;
+using GarteNex.Platform.Domain;
+
+namespace GarteNex.Mobile.App.Shared {
+    public static class AppViewOutputValue {
+        /// <summary>
+        /// Copies every field unchanged except the pushed toasts, which become func applied to the
+        /// current toast list, wrapped in a new MList.
+        /// </summary>
+        public static AppViewOutputValue<c, b> mapToast<a, b, c>(
+            [Microsoft.FSharp.Core.InlineIfLambda] Microsoft.FSharp.Core.FSharpFunc<ImmutableList<a>, ImmutableList<b>> func,
+            AppViewOutputValue<c, a> outputValue
+        ) => new AppViewOutputValue<c, b>(
+            mutableSet: outputValue.ctz,
+            navigationItem: outputValue.cua,
+            headerOutput: outputValue.cub,
+            webViewContainerJsMessageOption: outputValue.cuc,
+            updatedMobileUserSession: outputValue.cud,
+            updatedOnlineMessages: outputValue.cue,
+            pushedToasts: MList<b>.NewMList(func.Invoke(outputValue.cuf.Item))
+        );
+    }
+}

@@ -1,0 +1,4 @@
+namespace GarteNex.Mobile.MauiBlazor {
+    public class Resource : global::_Microsoft.Android.Resource.Designer.ResourceConstant {
+    }
+}

@@ -1,0 +1,19 @@
+using System.Reactive.Linq;
+using GarteNex.Platform.Domain;
+
+namespace GarteNex.Platform.Mvu;
+
+public static class AsEventUpdatesObservable
+{
+    /// <summary>
+    /// The available version is carried through Scan and moves forward only when TryUpdate accepts
+    /// a transition; otherwise the previous state is kept.
+    /// </summary>
+    public static IObservable<Versioned<TVersion, EventUpdate<TState, TEvent>>> AsEventUpdates<TVersion, TState, TEvent>(
+        this IObservable<Versioned<TVersion, EventTransition<TState, TEvent>>> observable, TVersion availableVersion)
+        where TVersion : IVersion<TVersion>
+        => observable
+            .Scan<Versioned<TVersion, EventTransition<TState, TEvent>>, (TVersion availableVersion, Versioned<TVersion, EventUpdate<TState, TEvent>> latestTransition)>(
+                (availableVersion, default), (state, transition) =>   state.availableVersion.TryUpdate(transition, out var nextState) ? (nextState, transition) : state)
+            .Select(state => state.latestTransition);
+}

@@ -1,0 +1,333 @@
+namespace GarteNex.T.Access;
+
+using System;
+using System.Diagnostics;
+using Microsoft.FSharp.Collections;
+using Microsoft.FSharp.Core;
+using GarteNex.Platform.Domain;
+
+public static partial class CommandModule
+{
+    internal sealed partial class ahc<b, a> : FSharpFunc<Unit, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>>
+    {
+        internal ahc(UpdateMineConversationStatusesAccessCommand command, CommandExecution.Builder c, CommandExecutionEnvironment<a> environment)
+        {
+            this.command = command;
+            bil = c;
+            this.environment = environment;
+        }
+
+        /// <summary>
+        /// Called with Unit only after the prerequisite step in BindToEventsState succeeds. It
+        /// composes the time step and the events step for the environment captured at construction.
+        /// </summary>
+        public override MState<b, FSharpResult<FSharpList<Event>, ExecutionError>> Invoke(Unit c)
+        {
+            var now = new Reader<CommandExecutionEnvironment<a>, DateTimeOffset>(agx<a>.bik);
+            var nowExecution = new CommandExecution<CommandExecutionEnvironment<a>, b, ExecutionError, DateTimeOffset>(
+                new Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<DateTimeOffset, ExecutionError>>>(new agz<b, a>(now)));
+            var eventsExecution = new CommandExecution<CommandExecutionEnvironment<a>, b, ExecutionError, FSharpList<Event>>(
+                new Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>>(new ahb<b, a>(command, nowExecution.CommandExecution)));
+            // This only builds the composed MState. Nothing runs until a state is passed to its
+            // state function.
+            return eventsExecution.CommandExecution.Reader.Invoke(environment);
+        }
+    }
+
+    [Serializable]
+    internal sealed class EventsResultState<TState> : FSharpFunc<TState, ValueTuple<FSharpResult<FSharpList<Event>, ExecutionError>, TState>>
+    {
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        public FSharpResult<FSharpList<Event>, ExecutionError> result;
+
+        internal EventsResultState(FSharpResult<FSharpList<Event>, ExecutionError> result)
+        {
+            this.result = result;
+        }
+
+        public override ValueTuple<FSharpResult<FSharpList<Event>, ExecutionError>, TState> Invoke(TState s)
+        {
+            // Returns the stored result and hands the state back untouched, so wrapping a known
+            // result never changes the threaded state.
+            return new ValueTuple<FSharpResult<FSharpList<Event>, ExecutionError>, TState>(result, s);
+        }
+    }
+
+    /// <summary>
+    /// Sequences a Unit-result step before an events step and stops at the first error.
+    /// </summary>
+    [Serializable]
+    internal sealed class BindToEventsState<TState> : FSharpFunc<TState, ValueTuple<FSharpResult<FSharpList<Event>, ExecutionError>, TState>>
+    {
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        public FSharpFunc<Unit, MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>>> continuation;
+
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        public MState<TState, FSharpResult<Unit, ExecutionError>> state;
+
+        internal BindToEventsState(FSharpFunc<Unit, MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>>> continuation, MState<TState, FSharpResult<Unit, ExecutionError>> state)
+        {
+            this.continuation = continuation;
+            this.state = state;
+        }
+
+        public override ValueTuple<FSharpResult<FSharpList<Event>, ExecutionError>, TState> Invoke(TState s)
+        {
+            // The prerequisite step runs first against the incoming state. The continuation then
+            // receives the state it returns, not the original, so any state change it made carries
+            // forward.
+            var (unitResult, nextState) = state.State.Invoke(s);
+            MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>> next;
+            // On error the continuation is never invoked, and the same ExecutionError is rewrapped
+            // as a failed events result. The state left by the failed step is still returned.
+            if (unitResult.IsError)
+            {
+                var error = FSharpResult<FSharpList<Event>, ExecutionError>.NewError(unitResult.ErrorValue);
+                next = new MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>>(new EventsResultState<TState>(error));
+            }
+            else
+            {
+                next = continuation.Invoke(unitResult.ResultValue);
+            }
+            return next.State.Invoke(nextState);
+        }
+    }
+
+    /// <summary>
+    /// Reader for the whole command. The prerequisite reader's result is bound before ahc, so ahc
+    /// runs only when that result is Ok.
+    /// </summary>
+    [Serializable]
+    internal sealed class ahf<TState, TEnvironment> : FSharpFunc<CommandExecutionEnvironment<TEnvironment>, MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>>>
+    {
+        public UpdateMineConversationStatusesAccessCommand command;
+
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        public CommandExecution.Builder builder;
+
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        public Reader<CommandExecutionEnvironment<TEnvironment>, MState<TState, FSharpResult<Unit, ExecutionError>>> reader;
+
+        internal ahf(UpdateMineConversationStatusesAccessCommand command, CommandExecution.Builder builder, Reader<CommandExecutionEnvironment<TEnvironment>, MState<TState, FSharpResult<Unit, ExecutionError>>> reader)
+        {
+            this.command = command;
+            this.builder = builder;
+            this.reader = reader;
+        }
+
+        public override MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>> Invoke(CommandExecutionEnvironment<TEnvironment> environment)
+        {
+            // The continuation keeps this same environment, so the later steps run against it
+            // without being handed it again.
+            FSharpFunc<Unit, MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>>> continuation = new ahc<TState, TEnvironment>(command, builder, environment);
+            // This only builds the prerequisite's MState. Its state function runs later, inside
+            // BindToEventsState.
+            MState<TState, FSharpResult<Unit, ExecutionError>> state = reader.Reader.Invoke(environment);
+            return new MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>>(new BindToEventsState<TState>(continuation, state));
+        }
+    }
+
+    [Serializable]
+    internal sealed class ahg<TState> : FSharpFunc<TState, ValueTuple<FSharpResult<Unit, ExecutionError>, TState>>
+    {
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        public FSharpResult<Unit, ExecutionError> result;
+
+        internal ahg(FSharpResult<Unit, ExecutionError> result)
+        {
+            this.result = result;
+        }
+
+        public override ValueTuple<FSharpResult<Unit, ExecutionError>, TState> Invoke(TState s)
+        {
+            // Fixed Unit result; the state passes through unchanged.
+            return new ValueTuple<FSharpResult<Unit, ExecutionError>, TState>(result, s);
+        }
+    }
+
+    [Serializable]
+    internal sealed class ahh<TState, TEnvironment> : FSharpFunc<CommandExecutionEnvironment<TEnvironment>, MState<TState, FSharpResult<Unit, ExecutionError>>>
+    {
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        public MState<TState, FSharpResult<Unit, ExecutionError>> state;
+
+        internal ahh(MState<TState, FSharpResult<Unit, ExecutionError>> state)
+        {
+            this.state = state;
+        }
+
+        public override MState<TState, FSharpResult<Unit, ExecutionError>> Invoke(CommandExecutionEnvironment<TEnvironment> environment)
+        {
+            // The environment is ignored and the prebuilt state is returned as is, so a fixed step
+            // can stand where a reader is expected.
+            return state;
+        }
+    }
+
+    [Serializable]
+    internal sealed class ahi<TState> : FSharpFunc<TState, ValueTuple<FSharpResult<Unit, ExecutionError>, TState>>
+    {
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        public FSharpResult<Unit, ExecutionError> result;
+
+        internal ahi(FSharpResult<Unit, ExecutionError> result)
+        {
+            this.result = result;
+        }
+
+        public override ValueTuple<FSharpResult<Unit, ExecutionError>, TState> Invoke(TState s)
+        {
+            // Fixed Unit result; the state passes through unchanged.
+            return new ValueTuple<FSharpResult<Unit, ExecutionError>, TState>(result, s);
+        }
+    }
+
+    [Serializable]
+    internal sealed class ahj<TState, TEnvironment> : FSharpFunc<CommandExecutionEnvironment<TEnvironment>, MState<TState, FSharpResult<Unit, ExecutionError>>>
+    {
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        public MState<TState, FSharpResult<Unit, ExecutionError>> state;
+
+        internal ahj(MState<TState, FSharpResult<Unit, ExecutionError>> state)
+        {
+            this.state = state;
+        }
+
+        public override MState<TState, FSharpResult<Unit, ExecutionError>> Invoke(CommandExecutionEnvironment<TEnvironment> environment)
+        {
+            // Same as ahh: the environment is ignored and the stored state is returned unchanged.
+            return state;
+        }
+    }
+
+    [Serializable]
+    internal sealed class ahk<TEnvironment> : FSharpFunc<CommandExecutionEnvironment<TEnvironment>, DateTimeOffset>
+    {
+        internal ahk()
+        {
+        }
+
+        public override DateTimeOffset Invoke(CommandExecutionEnvironment<TEnvironment> commandExecutionEnvironment)
+        {
+            // The time comes from the environment rather than the system clock, so the stamp is
+            // whatever the environment supplies.
+            return commandExecutionEnvironment.Now;
+        }
+
+        /// <summary>
+        /// ahk holds no fields, so one shared instance per TEnvironment serves every call.
+        /// </summary>
+        internal static readonly ahk<TEnvironment> bin = new ahk<TEnvironment>();
+    }
+
+    [Serializable]
+    internal sealed class NowResultState<TState> : FSharpFunc<TState, ValueTuple<FSharpResult<DateTimeOffset, ExecutionError>, TState>>
+    {
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        public FSharpResult<DateTimeOffset, ExecutionError> result;
+
+        internal NowResultState(FSharpResult<DateTimeOffset, ExecutionError> result)
+        {
+            this.result = result;
+        }
+
+        public override ValueTuple<FSharpResult<DateTimeOffset, ExecutionError>, TState> Invoke(TState s)
+        {
+            // Fixed time result; the state passes through unchanged.
+            return new ValueTuple<FSharpResult<DateTimeOffset, ExecutionError>, TState>(result, s);
+        }
+    }
+
+    [Serializable]
+    internal sealed class ahm<TState, TEnvironment> : FSharpFunc<CommandExecutionEnvironment<TEnvironment>, MState<TState, FSharpResult<DateTimeOffset, ExecutionError>>>
+    {
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        public Reader<CommandExecutionEnvironment<TEnvironment>, DateTimeOffset> now;
+
+        internal ahm(Reader<CommandExecutionEnvironment<TEnvironment>, DateTimeOffset> now)
+        {
+            this.now = now;
+        }
+
+        public override MState<TState, FSharpResult<DateTimeOffset, ExecutionError>> Invoke(CommandExecutionEnvironment<TEnvironment> environment)
+        {
+            DateTimeOffset value = now.Reader.Invoke(environment);
+            // This step wraps the value it reads in Ok and has no error path of its own.
+            var result = FSharpResult<DateTimeOffset, ExecutionError>.NewOk(value);
+            return new MState<TState, FSharpResult<DateTimeOffset, ExecutionError>>(new NowResultState<TState>(result));
+        }
+    }
+
+    /// <summary>
+    /// Maps the time step's result to the events result, keeping the threaded state as the time
+    /// step left it.
+    /// </summary>
+    [Serializable]
+    internal sealed class RemovedEventsState<TState> : FSharpFunc<TState, ValueTuple<FSharpResult<FSharpList<Event>, ExecutionError>, TState>>
+    {
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        public MState<TState, FSharpResult<DateTimeOffset, ExecutionError>> state;
+
+        internal RemovedEventsState(MState<TState, FSharpResult<DateTimeOffset, ExecutionError>> state)
+        {
+            this.state = state;
+        }
+
+        public override ValueTuple<FSharpResult<FSharpList<Event>, ExecutionError>, TState> Invoke(TState s)
+        {
+            // Same short-circuit as BindToEventsState. A failed time step gives an error result
+            // with no events, and keeps the state that step returned.
+            var (nowResult, nextState) = state.State.Invoke(s);
+            FSharpResult<FSharpList<Event>, ExecutionError> events;
+            if (nowResult.IsError)
+            {
+                events = FSharpResult<FSharpList<Event>, ExecutionError>.NewError(nowResult.ErrorValue);
+            }
+            else
+            {
+                var removed = Event.NewMineConversationStatusesAccessRemoved(new MineConversationStatusesAccessRemovedEvent(nowResult.ResultValue));
+                // Success always yields exactly one event, the removal stamped with the time just
+                // read, so the list is never empty.
+                events = FSharpResult<FSharpList<Event>, ExecutionError>.NewOk(FSharpList<Event>.Cons(removed, FSharpList<Event>.Empty));
+            }
+            return new ValueTuple<FSharpResult<FSharpList<Event>, ExecutionError>, TState>(events, nextState);
+        }
+    }
+
+    /// <summary>
+    /// Given an environment, wraps the time step's MState in RemovedEventsState.
+    /// </summary>
+    [Serializable]
+    internal sealed class aho<TState, TEnvironment> : FSharpFunc<CommandExecutionEnvironment<TEnvironment>, MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>>>
+    {
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        public Reader<CommandExecutionEnvironment<TEnvironment>, MState<TState, FSharpResult<DateTimeOffset, ExecutionError>>> now;
+
+        internal aho(Reader<CommandExecutionEnvironment<TEnvironment>, MState<TState, FSharpResult<DateTimeOffset, ExecutionError>>> now)
+        {
+            this.now = now;
+        }
+
+        public override MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>> Invoke(CommandExecutionEnvironment<TEnvironment> environment)
+        {
+            MState<TState, FSharpResult<DateTimeOffset, ExecutionError>> state = now.Reader.Invoke(environment);
+            return new MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>>(new RemovedEventsState<TState>(state));
+        }
+    }
+
+    [Serializable]
+    internal sealed partial class ahp<b, a> : FSharpFunc<Unit, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>>
+    {
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        public CommandExecution.Builder bio;
+
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        public CommandExecutionEnvironment<a> environment;
+
+        internal ahp(CommandExecution.Builder c, CommandExecutionEnvironment<a> environment)
+        {
+            bio = c;
+            this.environment = environment;
+        }
+    }
+}
