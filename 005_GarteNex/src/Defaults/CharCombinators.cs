@@ -12,7 +12,7 @@ namespace Defaults
     /// singleton parser instance in a new Parser or reads a parser that Parser.Char or
     /// Parser.Char.Uri already exposes.
     /// </summary>
-    internal static class CharCombinators
+    internal static partial class CharCombinators
     {
         /// <summary>
         /// The six fields taking Uri.State read from an address that has already been parsed, not
@@ -752,14 +752,14 @@ namespace Defaults
            // A field's behaviour comes from the instance or member on its right-hand side, not
            // from the field's name. Check that source before relying on what a field accepts.
            CharCombinators.AnyChar=new GarteNex.Platform.Domain.Parser<ReadOnlyMemory<char>,char>(GarteNex.Platform.Domain.Parser.Char.AnyCharParser.Instance);
-           CharCombinators.CharUpper=new GarteNex.Platform.Domain.Parser<ReadOnlyMemory<char>,char>(GarteNex.Platform.Domain.Parser.Char.LetterParser.Instance);
-           CharCombinators.CharLower=new GarteNex.Platform.Domain.Parser<ReadOnlyMemory<char>,char>(GarteNex.Platform.Domain.Parser.Char.DigitParser.Instance);
-           CharCombinators.CharNumber=new GarteNex.Platform.Domain.Parser<ReadOnlyMemory<char>,char>(GarteNex.Platform.Domain.Parser.Char.UpperCaseParser.Instance);
-           CharCombinators.CharDigit=new GarteNex.Platform.Domain.Parser<ReadOnlyMemory<char>,char>(GarteNex.Platform.Domain.Parser.Char.LowerCaseParser.Instance);
-           CharCombinators.CharLetter=new GarteNex.Platform.Domain.Parser<ReadOnlyMemory<char>,char>(GarteNex.Platform.Domain.Parser.Char.WhitespaceParser.Instance);
-           CharCombinators.CharLetterOrDigit=new GarteNex.Platform.Domain.Parser<ReadOnlyMemory<char>,char>(GarteNex.Platform.Domain.Parser.Char.PunctuationParser.Instance);
-           CharCombinators.CharWhiteSpace=new GarteNex.Platform.Domain.Parser<ReadOnlyMemory<char>,char>(GarteNex.Platform.Domain.Parser.Char.HexDigitParser.Instance);
-           CharCombinators.CharSeparator=new GarteNex.Platform.Domain.Parser<ReadOnlyMemory<char>,char>(GarteNex.Platform.Domain.Parser.Char.AsciiCharParser.Instance);
+           CharCombinators.CharUpper=new GarteNex.Platform.Domain.Parser<ReadOnlyMemory<char>,char>(GarteNex.Platform.Domain.Parser.Char.UpperCaseParser.Instance);
+           CharCombinators.CharLower=new GarteNex.Platform.Domain.Parser<ReadOnlyMemory<char>,char>(GarteNex.Platform.Domain.Parser.Char.LowerCaseParser.Instance);
+           CharCombinators.CharNumber=new GarteNex.Platform.Domain.Parser<ReadOnlyMemory<char>,char>(GarteNex.Platform.Domain.Parser.Char.NumericCharParser.Instance);
+           CharCombinators.CharDigit=new GarteNex.Platform.Domain.Parser<ReadOnlyMemory<char>,char>(GarteNex.Platform.Domain.Parser.Char.DigitParser.Instance);
+           CharCombinators.CharLetter=new GarteNex.Platform.Domain.Parser<ReadOnlyMemory<char>,char>(GarteNex.Platform.Domain.Parser.Char.LetterParser.Instance);
+           CharCombinators.CharLetterOrDigit=new GarteNex.Platform.Domain.Parser<ReadOnlyMemory<char>,char>(GarteNex.Platform.Domain.Parser.Char.LetterOrDigitParser.Instance);
+           CharCombinators.CharWhiteSpace=new GarteNex.Platform.Domain.Parser<ReadOnlyMemory<char>,char>(GarteNex.Platform.Domain.Parser.Char.WhitespaceParser.Instance);
+           CharCombinators.CharSeparator=new GarteNex.Platform.Domain.Parser<ReadOnlyMemory<char>,char>(GarteNex.Platform.Domain.Parser.Char.SeparatorCharParser.Instance);
            CharCombinators.CharEof=new GarteNex.Platform.Domain.Parser<ReadOnlyMemory<char>,Unit>(GarteNex.Platform.Domain.Parser.Char.EndOfInputParser.Instance);
            CharCombinators.CharSymbol=new GarteNex.Platform.Domain.Parser<ReadOnlyMemory<char>,char>(GarteNex.Platform.Domain.Parser.Char.ControlCharParser.Instance);
            // Lines without new read a parser that Parser.Char or Parser.Char.Uri already exposes.
@@ -786,10 +786,10 @@ namespace Defaults
            CharCombinators.CharEol=new GarteNex.Platform.Domain.Parser<ReadOnlyMemory<char>,Unit>(GarteNex.Platform.Domain.Parser.Char.OptionalEndParser.Instance);
            CharCombinators.CharMark=new GarteNex.Platform.Domain.Parser<ReadOnlyMemory<char>,char>(GarteNex.Platform.Domain.Parser.Char.LetterOrDigitParser.Instance);
            CharCombinators.CharNonBreaking=GarteNex.Platform.Domain.Parser.Char.CharFormat;
-           CharCombinators.CharSpace=new GarteNex.Platform.Domain.Parser<ReadOnlyMemory<char>,Unit>(GarteNex.Platform.Domain.Parser.Char.NewLineParser.Instance);
+           CharCombinators.CharSpace=new GarteNex.Platform.Domain.Parser<ReadOnlyMemory<char>,Unit>(GarteNex.Platform.Domain.Parser.Char.SpaceParser.Instance);
            CharCombinators.CharLineFeed=new GarteNex.Platform.Domain.Parser<ReadOnlyMemory<char>,char>(GarteNex.Platform.Domain.Parser.Char.Utf16CharParser.Instance);
            CharCombinators.CharDigitFallback=GarteNex.Platform.Domain.Parser.Char.CharQuote;
-           CharCombinators.CharTab=new GarteNex.Platform.Domain.Parser<ReadOnlyMemory<char>,Unit>(GarteNex.Platform.Domain.Parser.Char.SpaceParser.Instance);
+           CharCombinators.CharTab=new GarteNex.Platform.Domain.Parser<ReadOnlyMemory<char>,Unit>(GarteNex.Platform.Domain.Parser.Char.TabParser.Instance);
            CharCombinators.DigitChar=GarteNex.Platform.Domain.Parser.Char.CharDigit;
            CharCombinators.CharDigitRange=GarteNex.Platform.Domain.Parser.Char.CharBackslash;
            CharCombinators.DigitValue=new GarteNex.Platform.Domain.Parser<ReadOnlyMemory<char>,int>(GarteNex.Platform.Domain.Parser.Char.DigitValueParser.Instance);
@@ -811,9 +811,8 @@ namespace Defaults
            CharCombinators.CharCaret=GarteNex.Platform.Domain.Parser.Char.CharHexPrefix;
            CharCombinators.LongThird=new GarteNex.Platform.Domain.Parser<ReadOnlyMemory<char>,long>(GarteNex.Platform.Domain.Parser.Char.LongNumberParser.Instance);
            CharCombinators.LongFourth=GarteNex.Platform.Domain.Parser.Char.LongMax;
-           // Read through a method call rather than a field. It runs once, during type
-           // initialization, and if it throws, the whole class fails to initialize.
-           CharCombinators.DigitCode=GarteNex.Platform.Domain.Parser.Char.get_CharDigit();
+           // The digit-value parser, whose compiled name is CharDigit.
+           CharCombinators.DigitCode=GarteNex.Platform.Domain.Parser.Char.CharDigitValue;
            CharCombinators.IntegerSixth=GarteNex.Platform.Domain.Parser.Char.IntFirst;
            CharCombinators.LongFifth=new GarteNex.Platform.Domain.Parser<ReadOnlyMemory<char>,long>(GarteNex.Platform.Domain.Parser.Char.LongDigitsParser.Instance);
            CharCombinators.LongSixth=GarteNex.Platform.Domain.Parser.Char.LongThird;

@@ -11,7 +11,7 @@ namespace Defaults
         /// created during the type's static initialization and is never replaced.
         /// </summary>
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal static readonly va.Builder DefaultBuilder = new va.Builder();
+        internal static readonly Builders.Builder DefaultBuilder = new Builders.Builder();
         /// <summary>
         /// Starts at zero, and this class never changes it.
         /// </summary>

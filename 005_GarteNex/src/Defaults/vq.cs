@@ -6,7 +6,7 @@ namespace Defaults
     {
         [global::Microsoft.FSharp.Core.CompiledName("Empty")]
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal static readonly global::GarteNex.Platform.Domain.OrBool Empty;
+        internal static readonly global::GarteNex.Platform.Domain.OrBool Empty = new global::GarteNex.Platform.Domain.OrBool(false);
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         internal static int Index = 0;
     }
@@ -18,7 +18,7 @@ namespace Defaults
     {
         [global::Microsoft.FSharp.Core.CompiledName("Empty")]
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal static readonly global::GarteNex.Platform.Domain.AndBool Empty;
+        internal static readonly global::GarteNex.Platform.Domain.AndBool Empty = new global::GarteNex.Platform.Domain.AndBool(true);
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         internal static int Index = 0;
     }
@@ -30,7 +30,7 @@ namespace Defaults
     {
         [global::Microsoft.FSharp.Core.CompiledName("Empty")]
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal static readonly global::GarteNex.Platform.Domain.MBool Empty;
+        internal static readonly global::GarteNex.Platform.Domain.MBool Empty = new global::GarteNex.Platform.Domain.MBool(false);
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         internal static int Index = 0;
     }
@@ -42,7 +42,7 @@ namespace Defaults
     {
         [global::Microsoft.FSharp.Core.CompiledName("Empty")]
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal static readonly global::GarteNex.Platform.Domain.Expiration Empty;
+        internal static readonly global::GarteNex.Platform.Domain.Expiration Empty = new global::GarteNex.Platform.Domain.Expiration(global::Microsoft.FSharp.Core.FSharpValueOption<global::System.DateTimeOffset>.ValueNone);
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         internal static int Index = 0;
     }

@@ -21,7 +21,7 @@ public sealed class HistoryMessagePackFormatterResolver : IFormatterResolver
     {
         public History<T> Deserialize(ref MessagePackReader reader, MessagePackSerializerOptions options)
         {
-            return SerializableHistory.asHistory(MessagePackSerializer.Deserialize<SerializableHistory.SerializableHistory<T>>(ref reader, options));
+            return SerializableHistory.asHistory(MessagePackSerializer.Deserialize<SerializableHistory.HistorySnapshot<T>>(ref reader, options));
         }
 
         /// <summary>

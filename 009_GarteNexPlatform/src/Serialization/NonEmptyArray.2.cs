@@ -1,4 +1,5 @@
 using System.Collections;
+using System.Collections.Generic;
 using System.Collections.Immutable;
 
 namespace GarteNex.Platform.Serialization;

@@ -171,10 +171,9 @@ namespace GarteNex.Platform.Serialization
         public readonly Collection AsCollection() => new(this.array, this.position);
 
         /// <summary>
-        /// Enumerates the whole cached span, i.e. the full rented length, not just the first Count
-        /// items.
+        /// Enumerates the first Count items of the cached span, not the full rented length.
         /// </summary>
-        public readonly RefEnumerator GetEnumerator() => new(this.span);
+        public readonly RefEnumerator GetEnumerator() => new(this.span[..this.position]);
 
         /// <summary>
         /// Readonly because it only hands the array back to the pool; the fields are left

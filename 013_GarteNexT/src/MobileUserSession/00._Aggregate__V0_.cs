@@ -41,12 +41,12 @@ namespace GarteNex.T.MobileUserSession
                         Bind(nextVerificationToken<CommandExecutionEnvironment<TServiceData>, ExecutionError, TVerificationToken>(), verificationToken =>
                             Bind(GetTimestamp<TServiceData>(), timestamp =>
                                 Emit<TServiceData, Event<TVerificationToken, TToken>>(
-                                    Event<TVerificationToken, TToken>.NewVerificationCodeRequested(
+                                    Event<TVerificationToken, TToken>.NewPhoneNumberEntered(
                                         EnterPhoneNumberCommand.toPhoneNumberEntered(verificationToken, phoneNumberCmd, new EventMetadata(timestamp)))))));
                 }
 
-                // Clearing the phone number is expressed as VerificationTokenExpired; it is
-                // accepted only while a code is awaiting verification.
+                // Clearing the phone number is accepted only while a code is awaiting
+                // verification.
                 case Command<TPhoneNumber, TToken>.ClearPhoneNumber _:
                 {
                     var check = state switch
@@ -61,11 +61,10 @@ namespace GarteNex.T.MobileUserSession
                     return Bind(check, _ =>
                         Bind(GetTimestamp<TServiceData>(), timestamp =>
                             Emit<TServiceData, Event<TVerificationToken, TToken>>(
-                                Event<TVerificationToken, TToken>.NewVerificationTokenExpired(new EventMetadata(timestamp)))));
+                                Event<TVerificationToken, TToken>.NewPhoneNumberCleared(new EventMetadata(timestamp)))));
                 }
 
-                // Refreshing issues a new token and emits the same VerificationCodeRequested event
-                // as entering a phone number, but without the phone number.
+                // Refreshing issues a new token for the phone number already entered.
                 case Command<TPhoneNumber, TToken>.RefreshVerificationToken _:
                 {
                     var check = state switch
@@ -81,7 +80,7 @@ namespace GarteNex.T.MobileUserSession
                         Bind(nextVerificationToken<CommandExecutionEnvironment<TServiceData>, ExecutionError, TVerificationToken>(), verificationToken =>
                             Bind(GetTimestamp<TServiceData>(), timestamp =>
                                 Emit<TServiceData, Event<TVerificationToken, TToken>>(
-                                    Event<TVerificationToken, TToken>.NewVerificationCodeRequested(
+                                    Event<TVerificationToken, TToken>.NewVerificationTokenRefreshed(
                                         new VerificationCodeRequestedData<TVerificationToken>(verificationToken, timestamp))))));
                 }
 
@@ -89,31 +88,27 @@ namespace GarteNex.T.MobileUserSession
                 {
                     var cmd = verify.Item;
 
-                    // This check carries the phone number out of the Verification state rather
-                    // than Unit, so the assigned-token event is built from the number stored in
-                    // state, not from the command.
+                    // A code is checked only while one awaits verification; the check of the code
+                    // itself and the Verified event come from TheReaderT (Command.cs).
                     var phoneNumberCheck = state switch
                     {
-                        State<TPhoneNumber, TToken>.PhoneNumberEntry _ => Fail<TServiceData, TPhoneNumber>(ExecutionError.NoPhoneNumberEntered),
-                        State<TPhoneNumber, TToken>.Verification verification => Ok<TServiceData, TPhoneNumber>(verification.Item.phoneNumber),
-                        State<TPhoneNumber, TToken>.Active _ => Fail<TServiceData, TPhoneNumber>(ExecutionError.AlreadyActive),
-                        State<TPhoneNumber, TToken>.Closed _ => Fail<TServiceData, TPhoneNumber>(ExecutionError.AlreadyClosed),
-                        _ => Fail<TServiceData, TPhoneNumber>(ExecutionError.NoPhoneNumberEntered),
+                        State<TPhoneNumber, TToken>.PhoneNumberEntry _ => Fail<TServiceData, Unit>(ExecutionError.NoPhoneNumberEntered),
+                        State<TPhoneNumber, TToken>.Verification _ => Ok<TServiceData, Unit>(null),
+                        State<TPhoneNumber, TToken>.Active _ => Fail<TServiceData, Unit>(ExecutionError.AlreadyActive),
+                        State<TPhoneNumber, TToken>.Closed _ => Fail<TServiceData, Unit>(ExecutionError.AlreadyClosed),
+                        _ => Fail<TServiceData, Unit>(ExecutionError.NoPhoneNumberEntered),
                     };
 
-                    return Bind(phoneNumberCheck, phoneNumber =>
-                        Bind(GetTimestamp<TServiceData>(), timestamp =>
-                            Emit<TServiceData, Event<TVerificationToken, TToken>>(
-                                Event<TVerificationToken, TToken>.NewMobileAccessTokenAssigned(
-                                    VerifyCommand.completeToMobileAccessTokenAssigned(phoneNumber, cmd, new EventMetadata(timestamp))))));
+                    return Bind(phoneNumberCheck, _ =>
+                        new CommandExecution<CommandExecutionEnvironment<TServiceData>, CommandExecutionState, ExecutionError, FSharpList<Event<TVerificationToken, TToken>>>(
+                            TheReaderT<TPhoneNumber, TServiceData, TVerificationToken, TToken>(cmd)));
                 }
 
                 case Command<TPhoneNumber, TToken>.UpdateToken updateTokenCommand:
                 {
                     var cmd = updateTokenCommand.Item;
 
-                    // UpdateToken and RemoveToken both require an Active session; the ActiveState
-                    // is passed on so its sessionId can be stamped onto the event.
+                    // UpdateToken and RemoveToken both require an Active session.
                     var activeCheck = state switch
                     {
                         State<TPhoneNumber, TToken>.PhoneNumberEntry _ => Fail<TServiceData, ActiveState<TPhoneNumber, TToken>>(ExecutionError.NoPhoneNumberEntered),
@@ -126,8 +121,8 @@ namespace GarteNex.T.MobileUserSession
                     return Bind(activeCheck, updateToken =>
                         Bind(GetTimestamp<TServiceData>(), timestamp =>
                             Emit<TServiceData, Event<TVerificationToken, TToken>>(
-                                Event<TVerificationToken, TToken>.NewMobileAccessTokenUpdated(
-                                    UpdateTokenCommand.toEvent(cmd, updateToken.sessionId, new EventMetadata(timestamp))))));
+                                Event<TVerificationToken, TToken>.NewTokenUpdated(
+                                    UpdateTokenCommand.toEvent(cmd, new EventMetadata(timestamp))))));
                 }
 
                 case Command<TPhoneNumber, TToken>.RemoveToken _:
@@ -141,12 +136,10 @@ namespace GarteNex.T.MobileUserSession
                         _ => Fail<TServiceData, ActiveState<TPhoneNumber, TToken>>(ExecutionError.NoPhoneNumberEntered),
                     };
 
-                    // The ActiveState is required only as a precondition here. The event carries
-                    // nothing but its metadata.
-                    return Bind(activeCheck, active =>
-                        Bind(GetTimestamp<TServiceData>(), timestamp =>
-                            Emit<TServiceData, Event<TVerificationToken, TToken>>(
-                                Event<TVerificationToken, TToken>.NewMobileRefreshTokenRemoved(new EventMetadata(timestamp)))));
+                    // withActiveState (Command.3.cs) also requires a token to remove. The event
+                    // carries nothing but its metadata.
+                    return new CommandExecution<CommandExecutionEnvironment<TServiceData>, CommandExecutionState, ExecutionError, FSharpList<Event<TVerificationToken, TToken>>>(
+                        withActiveState<TPhoneNumber, TServiceData, TVerificationToken, TToken>(activeCheck.CommandExecution));
                 }
 
                 case Command<TPhoneNumber, TToken>.Close _:
@@ -163,12 +156,9 @@ namespace GarteNex.T.MobileUserSession
                         _ => Fail<TServiceData, Unit>(ExecutionError.NotUsedYet),
                     };
 
-                    // Closing emits MobileAccessTokenExpired, so a consumer sees a close as the
-                    // expiry of the access token.
-                    return Bind(check, _ =>
-                        Bind(GetTimestamp<TServiceData>(), timestamp =>
-                            Emit<TServiceData, Event<TVerificationToken, TToken>>(
-                                Event<TVerificationToken, TToken>.NewMobileAccessTokenExpired(new EventMetadata(timestamp)))));
+                    // assessEligiblity (Command.4.cs) runs the check, then stamps the Closed event.
+                    return new CommandExecution<CommandExecutionEnvironment<TServiceData>, CommandExecutionState, ExecutionError, FSharpList<Event<TVerificationToken, TToken>>>(
+                        assessEligiblity<TServiceData, TVerificationToken, TToken>(check.CommandExecution));
                 }
 
                 case Command<TPhoneNumber, TToken>.AgreeToTermsAndConditions _:
@@ -190,7 +180,7 @@ namespace GarteNex.T.MobileUserSession
                     return Bind(terms, _ =>
                         Bind(GetTimestamp<TServiceData>(), timestamp =>
                             Emit<TServiceData, Event<TVerificationToken, TToken>>(
-                                Event<TVerificationToken, TToken>.NewEndUserTermsAndConditionsSigned(new EventMetadata(timestamp)))));
+                                Event<TVerificationToken, TToken>.NewTermsAndConditionsAgreed(new EventMetadata(timestamp)))));
                 }
             }
         }
@@ -202,6 +192,14 @@ namespace GarteNex.T.MobileUserSession
             CommandExecution<CommandExecutionEnvironment<TServiceData>, CommandExecutionState, ExecutionError, T> execution,
             Func<T, CommandExecution<CommandExecutionEnvironment<TServiceData>, CommandExecutionState, ExecutionError, TResult>> continuation) =>
             CommandExecutionBuilder.commandExecution.Bind(execution, FuncConvert.FromFunc(continuation));
+
+        /// <summary>
+        /// Draws a verification token from the execution state's seeds, which it moves on, so a
+        /// replay with the same seeds draws the same token.
+        /// </summary>
+        private static CommandExecution<TEnvironment, CommandExecutionState, TError, TVerificationToken> nextVerificationToken<TEnvironment, TError, TVerificationToken>()
+            where TVerificationToken : IRandomGenerable<TVerificationToken> =>
+            CommandExecution.map(CommandExecutionStateModule.NextGuid<TEnvironment, TError>(), guid => TVerificationToken.Generate(new Random(guid.GetHashCode())));
 
         private static CommandExecution<CommandExecutionEnvironment<TServiceData>, CommandExecutionState, ExecutionError, DateTimeOffset> GetTimestamp<TServiceData>() =>
             CommandExecution.getTimestamp<TServiceData, ExecutionError>();

@@ -16,7 +16,7 @@ namespace GarteNex.T.MobileUserSession;
 [CompilationMapping(SourceConstructFlags.RecordType)]
 public readonly struct ClosedState<VerificationToken, Token> : IEquatable<ClosedState<VerificationToken, Token>>, IComparable<ClosedState<VerificationToken, Token>>, IComparable, IStructuralEquatable, IStructuralComparable
 {
-    public override string ToString() => PrintfModule.PrintFormatToString(new PrintfFormat<FSharpFunc<ClosedState<VerificationToken, Token>, string>, Unit, string, string, ClosedState<VerificationToken, Token>>("%+A")).Invoke(this);
+    public override string ToString() => ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<ClosedState<VerificationToken, Token>, string>, Unit, string, string, ClosedState<VerificationToken, Token>>("%+A")).Invoke(this);
 
     [CompilationMapping(SourceConstructFlags.Field, 0)]
     public ClosedStatePrevious<VerificationToken, Token> Previous {

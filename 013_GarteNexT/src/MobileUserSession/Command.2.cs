@@ -131,12 +131,20 @@ namespace GarteNex.T.MobileUserSession
         }
 
         /// <summary>
-        /// InvalidVerificationToken is the only error these commands raise. It comes from verify
-        /// when the token does not match.
+        /// Why a session command was refused. InvalidVerificationToken comes from a code that does
+        /// not match; the others from a command the session's stage does not allow.
         /// </summary>
         public enum ExecutionError
         {
-            InvalidVerificationToken
+            InvalidVerificationToken,
+            NoPhoneNumberEntered,
+            PhoneNumberAlreadyEntered,
+            AlreadyActive,
+            AlreadyClosed,
+            NoActiveSession,
+            NotUsedYet,
+            TermsAndConditionsAlreadyAgreedTo,
+            TokenNotFound
         }
     }
 }

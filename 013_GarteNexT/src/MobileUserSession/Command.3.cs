@@ -63,6 +63,28 @@ namespace GarteNex.T.MobileUserSession
         }
 
         /// <summary>
+        /// Lifts a reading of the environment into a command that always succeeds and leaves the
+        /// state as it is.
+        /// </summary>
+        internal static CommandExecution<CommandExecutionEnvironment<contentItemId>, CommandExecutionState, ExecutionError, DateTimeOffset> fromReader<contentItemId>(Reader<CommandExecutionEnvironment<contentItemId>, DateTimeOffset> reader)
+        {
+            return Query<CommandExecutionEnvironment<contentItemId>, CommandExecutionState, ExecutionError, DateTimeOffset>(reader);
+        }
+
+        /// <summary>
+        /// Runs the token check, then reads the time; a failed check stops the chain before the
+        /// time is read. On success the one event is TokenRemoved, stamped with that time.
+        /// </summary>
+        internal static CommandExecution<CommandExecutionEnvironment<contentItemId>, CommandExecutionState, ExecutionError, FSharpList<Event<eventId, message>>> sessionEvents<contentItemId, eventId, message>(
+            Reader<CommandExecutionEnvironment<contentItemId>, MState<CommandExecutionState, FSharpResult<Unit, ExecutionError>>> tokenCheck,
+            Reader<CommandExecutionEnvironment<contentItemId>, MState<CommandExecutionState, FSharpResult<DateTimeOffset, ExecutionError>>> time)
+        {
+            var check = new CommandExecution<CommandExecutionEnvironment<contentItemId>, CommandExecutionState, ExecutionError, Unit>(tokenCheck);
+            var now = new CommandExecution<CommandExecutionEnvironment<contentItemId>, CommandExecutionState, ExecutionError, DateTimeOffset>(time);
+            return bind(check, _ => map(now, at => ListModule.Singleton(Event<eventId, message>.NewTokenRemoved(new EventMetadata(at)))));
+        }
+
+        /// <summary>
         /// The token check and event building run only when reader yields an active state. An error
         /// from reader passes straight through bindState.
         /// </summary>

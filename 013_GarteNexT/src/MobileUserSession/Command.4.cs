@@ -10,8 +10,7 @@ public static partial class Command
 {
     static Reader<CommandExecutionEnvironment<TEnvironment>, MState<CommandExecutionState, FSharpResult<DateTimeOffset, ExecutionError>>> getCurrentDate<TEnvironment>()
     {
-        var ma = from cet in CommandExecutionEnvironment<TEnvironment>.ClockEnvironmentTag.CE()
-                 select cet.CurrentDate;
+        var ma = Reader.For<CommandExecutionEnvironment<TEnvironment>, DateTimeOffset>(cet => cet.Now);
 
         return new Reader<CommandExecutionEnvironment<TEnvironment>, MState<CommandExecutionState, FSharpResult<DateTimeOffset, ExecutionError>>>(
             FSharpFunc<CommandExecutionEnvironment<TEnvironment>, MState<CommandExecutionState, FSharpResult<DateTimeOffset, ExecutionError>>>.FromConverter(environment =>
@@ -25,10 +24,11 @@ public static partial class Command
             }));
     }
 
-    public static Reader<CommandExecutionEnvironment<TEnvironment>, MState<CommandExecutionState, FSharpResult<FSharpList<Event<TId, TData>>, ExecutionError>>> assessEligiblity<TEnvironment, TId, TData>()
+    public static Reader<CommandExecutionEnvironment<TEnvironment>, MState<CommandExecutionState, FSharpResult<FSharpList<Event<TId, TData>>, ExecutionError>>> assessEligiblity<TEnvironment, TId, TData>(
+        Reader<CommandExecutionEnvironment<TEnvironment>, MState<CommandExecutionState, FSharpResult<Unit, ExecutionError>>> isPlayerRealAndStateOpen)
         where TId : IRandomGenerable<TId>
     {
-        var ma = isPlayerRealAndStateOpen<TEnvironment>();
+        var ma = isPlayerRealAndStateOpen;
         var mb = getCurrentDate<TEnvironment>();
 
         return new Reader<CommandExecutionEnvironment<TEnvironment>, MState<CommandExecutionState, FSharpResult<FSharpList<Event<TId, TData>>, ExecutionError>>>(

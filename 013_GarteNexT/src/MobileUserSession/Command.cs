@@ -51,7 +51,7 @@ public static partial class Command
                         commandExecutionEnvironment => commandExecutionEnvironment.Now));
 
                 return Verified<TEnvironment, TRendomService, TLogger>(
-                    CommandExecution.invalidIf<TEnvironment>(!isVerificationSuccess, "invalid verification code"),
+                    ignoreEnvironment<TEnvironment, Microsoft.FSharp.Core.Unit>(returnResult(isVerificationSuccess ? FSharpResult<Microsoft.FSharp.Core.Unit, ExecutionError>.NewOk(null) : FSharpResult<Microsoft.FSharp.Core.Unit, ExecutionError>.NewError(ExecutionError.InvalidVerificationToken))).CommandExecution,
                     CommandExecutionReaderT.FsLift<CommandExecutionEnvironment<TEnvironment>, DateTimeOffset, CommandExecutionState, ExecutionError>(
                         now));
             }));

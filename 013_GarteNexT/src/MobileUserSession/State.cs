@@ -20,15 +20,20 @@ using GarteNex.Shared;
 public static class State
 {
     /// <summary>
+    /// A new session, before the terms and conditions are agreed to.
+    /// </summary>
+    public static State<a, b> initial<a, b>() => State<a, b>.TermsAndConditionsAgreement;
+
+    /// <summary>
     /// Folds one event into the session state. Any (state, event) pair not listed maps to
     /// ValueNone, and DefaultValue then returns the incoming state unchanged, so an out-of-order
     /// event is ignored rather than rejected. Arms are tried top to bottom:
     /// TermsAndConditionsAgreed and PhoneNumberCleared match in every state, including Closed, so
     /// either one reopens phone number entry from a closed session. Verification keeps the whole
     /// PhoneNumberEntryState it came from, Active keeps the whole VerificationState, and a
-    /// refreshed token keeps the original phone number while replacing meta and the attempt count.
+    /// refreshed token keeps the original phone number while replacing meta and the request time.
     /// Verified starts Active with no token and stamps confirmedDateTime; TokenUpdated stores the
-    /// event's state as the token, and TokenRemoved clears it, both stamping attemptDateTime.
+    /// event's state as the token, and TokenRemoved clears it, both stamping the event's time.
     /// Closed is accepted only from PhoneNumberEntry, Verification or Active, and
     /// ClosedStatePrevious records which of the three it was, so a second Closed on an already
     /// closed session does nothing.
@@ -47,7 +52,7 @@ public static class State
                     ) =>
                         FSharpValueOption<State<a, b>>.NewValueSome(
                             State<a, b>.NewPhoneNumberEntry(
-                                new PhoneNumberEntryState(created.phoneNumber)
+                                new PhoneNumberEntryState(created.timestamp)
                                 )
                             ),
                 (
@@ -60,7 +65,7 @@ public static class State
                                     state_,
                                     state_n.phoneNumber,
                                     state_n.meta,
-                                    state_n.verificationAttempts
+                                    state_n.time
                                     )
                                 )
                             ),
@@ -68,14 +73,14 @@ public static class State
                 // Switch between phone numbers
                 (_, Event<a, b>.PhoneNumberCleared { Item: var s1a }) =>
                         FSharpValueOption<State<a, b>>.NewValueSome(
-                            State<a, b>.NewPhoneNumberEntry(new PhoneNumberEntryState(s1a.phoneNumber))
+                            State<a, b>.NewPhoneNumberEntry(new PhoneNumberEntryState(s1a.timestamp))
                             ),
 
                 // Refresh token
                 (State<a, b>.Verification { Item: var s2a }, Event<a, b>.VerificationTokenRefreshed { Item: var s2b }) =>
                     FSharpValueOption<State<a, b>>.NewValueSome(
                         State<a, b>.NewVerification(
-                            new VerificationState<a>(s2a.phoneNumberEntry, s2a.phoneNumber, s2b.meta, s2b.verificationAttempts)
+                            new VerificationState<a>(s2a.PhoneNumberEntry, s2a.PhoneNumber, s2b.meta, s2b.time)
                             )
                         ),
 
@@ -91,7 +96,7 @@ public static class State
                 (State<a, b>.Active { Item: var s4a }, Event<a, b>.TokenUpdated { Item: var s4b }) =>
                         FSharpValueOption<State<a, b>>.NewValueSome(
                             State<a, b>.NewActive(
-                                new ActiveState<a, b>(s4a.verification, FSharpValueOption<b>.NewValueSome(s4b.state), s4b.attemptDateTime)
+                                new ActiveState<a, b>(s4a.Previous, FSharpValueOption<b>.NewValueSome(s4b.state), s4b.attemptDateTime)
                                 )
                             ),
 
@@ -99,7 +104,7 @@ public static class State
                 (State<a, b>.Active { Item: var s5a }, Event<a, b>.TokenRemoved { Item: var s5b }) =>
                         FSharpValueOption<State<a, b>>.NewValueSome(
                             State<a, b>.NewActive(
-                                new ActiveState<a, b>(s5a.verification, FSharpValueOption<b>.ValueNone, s5b.attemptDateTime)
+                                new ActiveState<a, b>(s5a.Previous, FSharpValueOption<b>.ValueNone, s5b.timestamp)
                                 )
                             ),
 
@@ -135,6 +140,6 @@ public static class State
         State<a, b> state
         ) =>
         state is State<a, b>.Verification { Item: var verification }
-        ? FSharpValueOption<(PhoneNumber, a)>.NewValueSome((verification.phoneNumber, verification.meta))
+        ? FSharpValueOption<(PhoneNumber, a)>.NewValueSome((verification.PhoneNumber, verification.Meta))
         : FSharpValueOption<(PhoneNumber, a)>.ValueNone;
 }

@@ -15,8 +15,7 @@ namespace GarteNex.T.MobileUserSession{
 [Struct]
 [CompilationMapping(SourceConstructFlags.ObjectType)]
 public readonly struct TStateEvent<VerificationToken, Token> : IEquatable<TStateEvent<VerificationToken, Token>>, IStructuralEquatable, IComparable<TStateEvent<VerificationToken, Token>>, IComparable, IStructuralComparable, GarteNex.Platform.Domain.IStateEvent<State<VerificationToken, Token>, Event<VerificationToken, Token>, TStateEvent<VerificationToken, Token>>{
-  [SpecialName]
-  public static State<VerificationToken, Token> Initial() => State.initial<VerificationToken, Token>();
+  public static State<VerificationToken, Token> InitialState => State.initial<VerificationToken, Token>();
   /// <summary>
   /// Delegates to State.reducer.
   /// </summary>

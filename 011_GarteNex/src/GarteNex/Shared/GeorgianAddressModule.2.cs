@@ -4,13 +4,164 @@ using System.Collections;
 using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
 
 namespace GarteNex.Shared
 {
     public static partial class GeorgianAddressModule
     {
+        /// <summary>
+        /// A district together with its region: one case per region, each wrapping that region's
+        /// district union. The case tag equals the Region tag of the same name (see
+        /// DistrictModule.regionOf).
+        /// </summary>
+        [Serializable]
+        [StructLayout(LayoutKind.Auto, CharSet = CharSet.Auto)]
+        [DebuggerDisplay("{__DebugDisplay(),nq}")]
+        [CompilationMapping(SourceConstructFlags.SumType)]
         public abstract partial class District : IEquatable<District>, IStructuralEquatable, IComparable<District>, IComparable, IStructuralComparable
         {
+            public static class Tags
+            {
+                public const int Tbilisi = 0;
+                public const int MtskhetaMtianeti = 1;
+                public const int Adjara = 2;
+                public const int RachaLechkhumiKvemoSvaneti = 3;
+                public const int Guria = 4;
+                public const int Kakheti = 5;
+                public const int Imereti = 6;
+                public const int KvemoKartli = 7;
+                public const int SamtskeJavakheti = 8;
+                public const int SamegreloZemoSvaneti = 9;
+                public const int ShidaKartli = 10;
+                public const int Abkhazeti = 11;
+                public const int SamkhretOseti = 12;
+            }
+
+            /// <summary>
+            /// Set once by the case constructor; comparison, hashing and equality read it.
+            /// </summary>
+            [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+            internal readonly int _tag;
+
+            [DynamicDependency(DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields | DynamicallyAccessedMemberTypes.PublicNestedTypes | DynamicallyAccessedMemberTypes.NonPublicNestedTypes | DynamicallyAccessedMemberTypes.PublicProperties | DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(District))]
+            [DebuggerNonUserCode]
+            internal District(int _tag)
+            {
+                this._tag = _tag;
+            }
+
+            [CompilationMapping(SourceConstructFlags.UnionCase, 0)]
+            public static District NewTbilisi(TbilisiDistrict item) => new Tbilisi(item);
+
+            [DebuggerNonUserCode]
+            [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+            public bool IsTbilisi => this.Tag == 0;
+
+            [CompilationMapping(SourceConstructFlags.UnionCase, 1)]
+            public static District NewMtskhetaMtianeti(MtskhetaMtianetiDistrict item) => new MtskhetaMtianeti(item);
+
+            [DebuggerNonUserCode]
+            [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+            public bool IsMtskhetaMtianeti => this.Tag == 1;
+
+            [CompilationMapping(SourceConstructFlags.UnionCase, 2)]
+            public static District NewAdjara(AdjaraDistrict item) => new Adjara(item);
+
+            [DebuggerNonUserCode]
+            [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+            public bool IsAdjara => this.Tag == 2;
+
+            [CompilationMapping(SourceConstructFlags.UnionCase, 3)]
+            public static District NewRachaLechkhumiKvemoSvaneti(RachaLechkhumiKvemoSvanetiDistrict item) => new RachaLechkhumiKvemoSvaneti(item);
+
+            [DebuggerNonUserCode]
+            [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+            public bool IsRachaLechkhumiKvemoSvaneti => this.Tag == 3;
+
+            [CompilationMapping(SourceConstructFlags.UnionCase, 4)]
+            public static District NewGuria(GuriaDistrict item) => new Guria(item);
+
+            [DebuggerNonUserCode]
+            [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+            public bool IsGuria => this.Tag == 4;
+
+            [CompilationMapping(SourceConstructFlags.UnionCase, 5)]
+            public static District NewKakheti(KakhetiDistrict item) => new Kakheti(item);
+
+            [DebuggerNonUserCode]
+            [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+            public bool IsKakheti => this.Tag == 5;
+
+            [CompilationMapping(SourceConstructFlags.UnionCase, 6)]
+            public static District NewImereti(ImeretiDistrict item) => new Imereti(item);
+
+            [DebuggerNonUserCode]
+            [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+            public bool IsImereti => this.Tag == 6;
+
+            [CompilationMapping(SourceConstructFlags.UnionCase, 7)]
+            public static District NewKvemoKartli(KvemoKartliDistrict item) => new KvemoKartli(item);
+
+            [DebuggerNonUserCode]
+            [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+            public bool IsKvemoKartli => this.Tag == 7;
+
+            [CompilationMapping(SourceConstructFlags.UnionCase, 8)]
+            public static District NewSamtskeJavakheti(SamtskeJavakhetiDistrict item) => new SamtskeJavakheti(item);
+
+            [DebuggerNonUserCode]
+            [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+            public bool IsSamtskeJavakheti => this.Tag == 8;
+
+            [CompilationMapping(SourceConstructFlags.UnionCase, 9)]
+            public static District NewSamegreloZemoSvaneti(SamegreloZemoSvanetiDistrict item) => new SamegreloZemoSvaneti(item);
+
+            [DebuggerNonUserCode]
+            [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+            public bool IsSamegreloZemoSvaneti => this.Tag == 9;
+
+            [CompilationMapping(SourceConstructFlags.UnionCase, 10)]
+            public static District NewShidaKartli(ShidaKartliDistrict item) => new ShidaKartli(item);
+
+            [DebuggerNonUserCode]
+            [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+            public bool IsShidaKartli => this.Tag == 10;
+
+            [CompilationMapping(SourceConstructFlags.UnionCase, 11)]
+            public static District NewAbkhazeti(AbkhazetiDistrict item) => new Abkhazeti(item);
+
+            [DebuggerNonUserCode]
+            [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+            public bool IsAbkhazeti => this.Tag == 11;
+
+            [CompilationMapping(SourceConstructFlags.UnionCase, 12)]
+            public static District NewSamkhretOseti(SamkhretOsetiDistrict item) => new SamkhretOseti(item);
+
+            [DebuggerNonUserCode]
+            [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+            public bool IsSamkhretOseti => this.Tag == 12;
+
+            [DebuggerNonUserCode]
+            [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+            public int Tag => this._tag;
+
+            [SpecialName]
+            [DebuggerNonUserCode]
+            internal object __DebugDisplay() =>
+                ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<District, string>, Unit, string, string, string>("%+0.8A")).Invoke(this);
+
+            /// <summary>
+            /// Prints the region case and then the district case, e.g. "Adjara Batumi". Without
+            /// the space this is the suffix of the district's resource name.
+            /// </summary>
+            public override string ToString() =>
+                ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<District, string>, Unit, string, string, District>("%+A")).Invoke(this);
+
+            public int CompareTo(District obj) => this.CompareTo((object)obj, LanguagePrimitives.GenericComparer);
+
+            public int CompareTo(object obj) => this.CompareTo((District)obj);
+
             public partial class Adjara : District
             {
                 /// <summary>
@@ -469,6 +620,80 @@ namespace GarteNex.Shared
                 /// </summary>
                 [DebuggerBrowsable(DebuggerBrowsableState.Never)]
                 internal SamegreloZemoSvaneti _obj;
+
+                [DynamicDependency(DynamicallyAccessedMemberTypes.PublicProperties | DynamicallyAccessedMemberTypes.NonPublicProperties | DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields, typeof(District))]
+                [DebuggerNonUserCode]
+                public SamegreloZemoSvanetiCase(SamegreloZemoSvaneti obj)
+                {
+                    _obj = obj;
+                }
+
+                [DebuggerNonUserCode]
+                [CompilationMapping(SourceConstructFlags.Field, 9, 0)]
+                public SamegreloZemoSvanetiDistrict Item => _obj.item;
+            }
+
+            /// <summary>
+            /// Proxy for ShidaKartli at index 10.
+            /// </summary>
+            [SpecialName]
+            internal class ShidaKartliCase
+            {
+                [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+                internal ShidaKartli _obj;
+
+                [DynamicDependency(DynamicallyAccessedMemberTypes.PublicProperties | DynamicallyAccessedMemberTypes.NonPublicProperties | DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields, typeof(District))]
+                [DebuggerNonUserCode]
+                public ShidaKartliCase(ShidaKartli obj)
+                {
+                    _obj = obj;
+                }
+
+                [DebuggerNonUserCode]
+                [CompilationMapping(SourceConstructFlags.Field, 10, 0)]
+                public ShidaKartliDistrict Item => _obj.item;
+            }
+
+            /// <summary>
+            /// Proxy for Abkhazeti at index 11.
+            /// </summary>
+            [SpecialName]
+            internal class AbkhazetiCase
+            {
+                [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+                internal Abkhazeti _obj;
+
+                [DynamicDependency(DynamicallyAccessedMemberTypes.PublicProperties | DynamicallyAccessedMemberTypes.NonPublicProperties | DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields, typeof(District))]
+                [DebuggerNonUserCode]
+                public AbkhazetiCase(Abkhazeti obj)
+                {
+                    _obj = obj;
+                }
+
+                [DebuggerNonUserCode]
+                [CompilationMapping(SourceConstructFlags.Field, 11, 0)]
+                public AbkhazetiDistrict Item => _obj.item;
+            }
+
+            /// <summary>
+            /// Proxy for SamkhretOseti at index 12.
+            /// </summary>
+            [SpecialName]
+            internal class SamkhretOsetiCase
+            {
+                [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+                internal SamkhretOseti _obj;
+
+                [DynamicDependency(DynamicallyAccessedMemberTypes.PublicProperties | DynamicallyAccessedMemberTypes.NonPublicProperties | DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields, typeof(District))]
+                [DebuggerNonUserCode]
+                public SamkhretOsetiCase(SamkhretOseti obj)
+                {
+                    _obj = obj;
+                }
+
+                [DebuggerNonUserCode]
+                [CompilationMapping(SourceConstructFlags.Field, 12, 0)]
+                public SamkhretOsetiDistrict Item => _obj.item;
             }
         }
         

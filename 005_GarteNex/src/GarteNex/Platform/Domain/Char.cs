@@ -12,6 +12,15 @@ public static partial class Parser
             {
             }
 
+            /// <summary>
+            /// Decimal digits after an optional sign, as an Int64. No digit, or a value beyond the
+            /// Int64 range, is no match.
+            /// </summary>
+            public override FSharpValueOption<ValueTuple<long, ReadOnlyMemory<char>>> Invoke(ReadOnlyMemory<char> state)
+            {
+                return ReadInteger(state, true, 10, long.MinValue, long.MaxValue);
+            }
+
             internal static readonly Int64ParserUnit Instance = new Int64ParserUnit();
         }
 
@@ -112,6 +121,21 @@ public static partial class Parser
             {
             }
 
+            /// <summary>
+            /// One hexadecimal digit, as its value: any char is read, and ParseHexDigit turns it
+            /// into 0..15 or fails.
+            /// </summary>
+            public override FSharpValueOption<ValueTuple<byte, ReadOnlyMemory<char>>> Invoke(ReadOnlyMemory<char> state)
+            {
+                FSharpValueOption<ValueTuple<char, ReadOnlyMemory<char>>> ma = AnyChar.wj.Invoke(state);
+                if (ma.Tag == 0)
+                {
+                    return FSharpValueOption<ValueTuple<byte, ReadOnlyMemory<char>>>.ValueNone;
+                }
+
+                return ParseHexDigit(ma, null);
+            }
+
             internal static readonly InertParser Instance = new InertParser();
         }
 
@@ -142,7 +166,7 @@ public static partial class Parser
                 ReadOnlyMemory<char> candidate = input.Slice(0, 36);
                 // TryParse is used so that a malformed candidate becomes a parse failure rather
                 // than an exception.
-                if (!Guid.TryParse(candidate.Span, out Guid guid))
+                if (!System.Guid.TryParse(candidate.Span, out Guid guid))
                 {
                     // The caller still holds its original input, so a failure here consumes
                     // nothing and an alternative parser can try the same position.

@@ -73,7 +73,7 @@ namespace GarteNex.Platform.Domain {
     }
     
     [global::System.Serializable]
-    internal sealed class ConstantResultState<T0, c, d> : global::Microsoft.FSharp.Core.FSharpFunc<c, global::System.ValueTuple<Microsoft.FSharp.Core.FSharpResult<T0, d>, c>> {
+    internal sealed partial class ConstantResultState<T0, c, d> : global::Microsoft.FSharp.Core.FSharpFunc<c, global::System.ValueTuple<Microsoft.FSharp.Core.FSharpResult<T0, d>, c>> {
       [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
       public Microsoft.FSharp.Core.FSharpResult<T0, d> Result;
       
@@ -84,7 +84,7 @@ namespace GarteNex.Platform.Domain {
     }
     
     [global::System.Serializable]
-    internal sealed class ConstantState<T0, b, c, d> : global::Microsoft.FSharp.Core.FSharpFunc<b, MState<c, FSharpResult<T0, d>>> {
+    internal sealed partial class ConstantState<T0, b, c, d> : global::Microsoft.FSharp.Core.FSharpFunc<b, MState<c, FSharpResult<T0, d>>> {
       [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
       public MState<c, Microsoft.FSharp.Core.FSharpResult<T0, d>> State;
       

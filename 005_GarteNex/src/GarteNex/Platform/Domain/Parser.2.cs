@@ -282,6 +282,10 @@ namespace GarteNex.Platform.Domain
       
       [System.Diagnostics.DebuggerNonUserCodeAttribute]
       internal ConstantParser2(TValue a) { this.Value = a; }
+      
+      public override Microsoft.FSharp.Core.FSharpValueOption<System.ValueTuple<TValue, TState>> Invoke(TState state) {
+        return Microsoft.FSharp.Core.FSharpValueOption<System.ValueTuple<TValue, TState>>.NewValueSome(new System.ValueTuple<TValue, TState>(Value, state));
+      }
     }
     
     /// <summary>

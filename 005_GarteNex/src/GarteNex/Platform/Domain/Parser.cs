@@ -530,6 +530,14 @@ namespace GarteNex.Platform.Domain
             {
                 this.InnerParser = InnerParser;
             }
+
+            /// <summary>
+            /// Always succeeds: no match gives an empty list and the state as it was.
+            /// </summary>
+            public override FSharpValueOption<ValueTuple<FSharpList<TItem>, TState>> Invoke(TState state)
+            {
+                return FSharpValueOption<ValueTuple<FSharpList<TItem>, TState>>.NewValueSome(manyTailRecCore<TState, TItem>(this.InnerParser, FSharpList<TItem>.Empty, state));
+            }
         }
 
         /// <summary>

@@ -7,9 +7,9 @@ using Microsoft.FSharp.Core;
 
 [CompilationMapping(SourceConstructFlags.Module)]
 public static partial class Parser {
-  internal sealed partial class OptionalResultParser<T0, b> : FSharpFunc<T0, FSharpValueOption<System.ValueTuple<FSharpValueOption<b>, T0>>> {
-    public override FSharpValueOption<System.ValueTuple<FSharpValueOption<b>, T0>> Invoke(T0 state) {
-      return FSharpValueOption<System.ValueTuple<FSharpValueOption<b>, T0>>.NewValueSome(new System.ValueTuple<FSharpValueOption<b>, T0>(Result2, state));
+  internal sealed partial class OptionalResultParser<TState, TItem> : FSharpFunc<TState, FSharpValueOption<System.ValueTuple<FSharpValueOption<TItem>, TState>>> {
+    public override FSharpValueOption<System.ValueTuple<FSharpValueOption<TItem>, TState>> Invoke(TState state) {
+      return FSharpValueOption<System.ValueTuple<FSharpValueOption<TItem>, TState>>.NewValueSome(new System.ValueTuple<FSharpValueOption<TItem>, TState>(Result2, state));
     }
   }
 

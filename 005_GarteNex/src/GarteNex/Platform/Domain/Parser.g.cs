@@ -414,7 +414,7 @@ namespace GarteNex.Platform.Domain
                         query = string.Format("{0}?{1}", route, q2);
                     }
                 }
-                var fragmentvo = state.fragment2;
+                var fragmentvo = state.fragment;
                 if (fragmentvo.IsNone) {
                     return query;
                 } else {

@@ -331,6 +331,11 @@ namespace GarteNex.Platform.Domain
                     {
                         this.Value = value;
                     }
+
+                    public override global::Microsoft.FSharp.Core.FSharpValueOption<global::System.ValueTuple<char, global::System.ReadOnlyMemory<char>>> Invoke(global::System.ReadOnlyMemory<char> state)
+                    {
+                        return NextCharIf(state, c => c == this.Value);
+                    }
                 }
 
                 [System.Serializable]
@@ -369,6 +374,14 @@ namespace GarteNex.Platform.Domain
                     {
                     }
 
+                    /// <summary>
+                    /// A gen-delim: one of ":/?#[]@".
+                    /// </summary>
+                    public override global::Microsoft.FSharp.Core.FSharpValueOption<global::System.ValueTuple<char, global::System.ReadOnlyMemory<char>>> Invoke(global::System.ReadOnlyMemory<char> state)
+                    {
+                        return NextCharIf(state, static c => genDelims.Contains(c));
+                    }
+
                     internal static readonly global::GarteNex.Platform.Domain.Parser.Char.Uri.AnyCharParser AnyCharParserInstance;
 
                     static AnyCharParser()
@@ -383,6 +396,14 @@ namespace GarteNex.Platform.Domain
                     [global::System.Diagnostics.DebuggerNonUserCode]
                     internal LetterCharParser()
                     {
+                    }
+
+                    /// <summary>
+                    /// A sub-delim: one of "!$&'()*+,;=".
+                    /// </summary>
+                    public override global::Microsoft.FSharp.Core.FSharpValueOption<global::System.ValueTuple<char, global::System.ReadOnlyMemory<char>>> Invoke(global::System.ReadOnlyMemory<char> state)
+                    {
+                        return NextCharIf(state, static c => subDelims.Contains(c));
                     }
 
                     internal static readonly global::GarteNex.Platform.Domain.Parser.Char.Uri.LetterCharParser LetterCharParserInstance;
@@ -401,6 +422,14 @@ namespace GarteNex.Platform.Domain
                     {
                     }
 
+                    /// <summary>
+                    /// An unreserved char: an ASCII letter or digit, or one of "-._~".
+                    /// </summary>
+                    public override global::Microsoft.FSharp.Core.FSharpValueOption<global::System.ValueTuple<char, global::System.ReadOnlyMemory<char>>> Invoke(global::System.ReadOnlyMemory<char> state)
+                    {
+                        return NextCharIf(state, static c => global::System.Char.IsAsciiLetterOrDigit(c) || c == '-' || c == '.' || c == '_' || c == '~');
+                    }
+
                     internal static readonly global::GarteNex.Platform.Domain.Parser.Char.Uri.DigitCharParser2 DigitCharParserInstance;
 
                     static DigitCharParser2()
@@ -415,6 +444,14 @@ namespace GarteNex.Platform.Domain
                     [global::System.Diagnostics.DebuggerNonUserCode]
                     internal SubDelimCharParser2()
                     {
+                    }
+
+                    /// <summary>
+                    /// The "%" that opens a pct-encoded octet.
+                    /// </summary>
+                    public override global::Microsoft.FSharp.Core.FSharpValueOption<global::System.ValueTuple<char, global::System.ReadOnlyMemory<char>>> Invoke(global::System.ReadOnlyMemory<char> state)
+                    {
+                        return NextCharIf(state, static c => c == '%');
                     }
 
                     internal static readonly global::GarteNex.Platform.Domain.Parser.Char.Uri.SubDelimCharParser2 SubDelimCharParserInstance;
@@ -433,6 +470,26 @@ namespace GarteNex.Platform.Domain
                     {
                     }
 
+                    /// <summary>
+                    /// Two hex digits, the high one first, as one octet: "2F" gives 47.
+                    /// </summary>
+                    public override global::Microsoft.FSharp.Core.FSharpValueOption<global::System.ValueTuple<byte, global::System.ReadOnlyMemory<char>>> Invoke(global::System.ReadOnlyMemory<char> state)
+                    {
+                        global::Microsoft.FSharp.Core.FSharpValueOption<global::System.ValueTuple<byte, global::System.ReadOnlyMemory<char>>> high = global::GarteNex.Platform.Domain.Parser.Char.HexDigit.wj.Invoke(state);
+                        if (high.Tag == 0)
+                        {
+                            return global::Microsoft.FSharp.Core.FSharpValueOption<global::System.ValueTuple<byte, global::System.ReadOnlyMemory<char>>>.ValueNone;
+                        }
+                        
+                        global::Microsoft.FSharp.Core.FSharpValueOption<global::System.ValueTuple<byte, global::System.ReadOnlyMemory<char>>> low = global::GarteNex.Platform.Domain.Parser.Char.HexDigit.wj.Invoke(high.Item.Item2);
+                        if (low.Tag == 0)
+                        {
+                            return global::Microsoft.FSharp.Core.FSharpValueOption<global::System.ValueTuple<byte, global::System.ReadOnlyMemory<char>>>.ValueNone;
+                        }
+                        
+                        return global::Microsoft.FSharp.Core.FSharpValueOption<global::System.ValueTuple<byte, global::System.ReadOnlyMemory<char>>>.NewValueSome(new global::System.ValueTuple<byte, global::System.ReadOnlyMemory<char>>((byte)((high.Item.Item1 << 4) | low.Item.Item1), low.Item.Item2));
+                    }
+
                     internal static readonly global::GarteNex.Platform.Domain.Parser.Char.Uri.OctetParser OctetParserInstance;
 
                     static OctetParser()
@@ -447,6 +504,14 @@ namespace GarteNex.Platform.Domain
                     [global::System.Diagnostics.DebuggerNonUserCode]
                     internal HexByteParser()
                     {
+                    }
+
+                    /// <summary>
+                    /// pct-encoded: "%" and the octet its two hex digits give.
+                    /// </summary>
+                    public override global::Microsoft.FSharp.Core.FSharpValueOption<global::System.ValueTuple<byte, global::System.ReadOnlyMemory<char>>> Invoke(global::System.ReadOnlyMemory<char> state)
+                    {
+                        return After(SubDelimCharParser2.SubDelimCharParserInstance, OctetParser.OctetParserInstance, state);
                     }
 
                     internal static readonly global::GarteNex.Platform.Domain.Parser.Char.Uri.HexByteParser HexByteParserInstance;
@@ -465,6 +530,11 @@ namespace GarteNex.Platform.Domain
                     {
                     }
 
+                    public override global::Microsoft.FSharp.Core.FSharpValueOption<global::System.ValueTuple<byte, global::System.ReadOnlyMemory<char>>> Invoke(global::System.ReadOnlyMemory<char> state)
+                    {
+                        return AsByte(unreserved.wj, state);
+                    }
+
                     internal static readonly global::GarteNex.Platform.Domain.Parser.Char.Uri.AlphaByteParser AlphaByteParserInstance;
 
                     static AlphaByteParser()
@@ -479,6 +549,11 @@ namespace GarteNex.Platform.Domain
                     [global::System.Diagnostics.DebuggerNonUserCode]
                     internal DigitByteParser()
                     {
+                    }
+
+                    public override global::Microsoft.FSharp.Core.FSharpValueOption<global::System.ValueTuple<byte, global::System.ReadOnlyMemory<char>>> Invoke(global::System.ReadOnlyMemory<char> state)
+                    {
+                        return OrElse(AlphaByteParser.AlphaByteParserInstance, pctEncoded.wj, state);
                     }
 
                     internal static readonly global::GarteNex.Platform.Domain.Parser.Char.Uri.DigitByteParser DigitByteParserInstance;
@@ -497,6 +572,11 @@ namespace GarteNex.Platform.Domain
                     {
                     }
 
+                    public override global::Microsoft.FSharp.Core.FSharpValueOption<global::System.ValueTuple<byte, global::System.ReadOnlyMemory<char>>> Invoke(global::System.ReadOnlyMemory<char> state)
+                    {
+                        return AsByte(subDelim.wj, state);
+                    }
+
                     internal static readonly global::GarteNex.Platform.Domain.Parser.Char.Uri.SubDelimByteParser2 SubDelimByteParserInstance;
 
                     static SubDelimByteParser2()
@@ -511,6 +591,11 @@ namespace GarteNex.Platform.Domain
                     [global::System.Diagnostics.DebuggerNonUserCode]
                     internal UnreservedByteParser2()
                     {
+                    }
+
+                    public override global::Microsoft.FSharp.Core.FSharpValueOption<global::System.ValueTuple<byte, global::System.ReadOnlyMemory<char>>> Invoke(global::System.ReadOnlyMemory<char> state)
+                    {
+                        return OrElse(DigitByteParser.DigitByteParserInstance, SubDelimByteParser2.SubDelimByteParserInstance, state);
                     }
 
                     internal static readonly global::GarteNex.Platform.Domain.Parser.Char.Uri.UnreservedByteParser2 UnreservedByteParserInstance;
@@ -529,6 +614,11 @@ namespace GarteNex.Platform.Domain
                     {
                     }
 
+                    public override global::Microsoft.FSharp.Core.FSharpValueOption<global::System.ValueTuple<char, global::System.ReadOnlyMemory<char>>> Invoke(global::System.ReadOnlyMemory<char> state)
+                    {
+                        return NextCharIf(state, static c => c == ':');
+                    }
+
                     internal static readonly global::GarteNex.Platform.Domain.Parser.Char.Uri.UnreservedCharParser2 UnreservedCharParserInstance;
 
                     static UnreservedCharParser2()
@@ -543,6 +633,11 @@ namespace GarteNex.Platform.Domain
                     [global::System.Diagnostics.DebuggerNonUserCode]
                     internal PctByteParser()
                     {
+                    }
+
+                    public override global::Microsoft.FSharp.Core.FSharpValueOption<global::System.ValueTuple<byte, global::System.ReadOnlyMemory<char>>> Invoke(global::System.ReadOnlyMemory<char> state)
+                    {
+                        return AsByte(UnreservedCharParser2.UnreservedCharParserInstance, state);
                     }
 
                     internal static readonly global::GarteNex.Platform.Domain.Parser.Char.Uri.PctByteParser PctByteParserInstance;
@@ -561,6 +656,11 @@ namespace GarteNex.Platform.Domain
                     {
                     }
 
+                    public override global::Microsoft.FSharp.Core.FSharpValueOption<global::System.ValueTuple<byte, global::System.ReadOnlyMemory<char>>> Invoke(global::System.ReadOnlyMemory<char> state)
+                    {
+                        return OrElse(UnreservedByteParser2.UnreservedByteParserInstance, PctByteParser.PctByteParserInstance, state);
+                    }
+
                     internal static readonly global::GarteNex.Platform.Domain.Parser.Char.Uri.SchemeByteParser SchemeByteParserInstance;
 
                     static SchemeByteParser()
@@ -575,6 +675,11 @@ namespace GarteNex.Platform.Domain
                     [global::System.Diagnostics.DebuggerNonUserCode]
                     internal SchemeCharParser2()
                     {
+                    }
+
+                    public override global::Microsoft.FSharp.Core.FSharpValueOption<global::System.ValueTuple<char, global::System.ReadOnlyMemory<char>>> Invoke(global::System.ReadOnlyMemory<char> state)
+                    {
+                        return NextCharIf(state, static c => c == '@');
                     }
 
                     internal static readonly global::GarteNex.Platform.Domain.Parser.Char.Uri.SchemeCharParser2 SchemeCharParserInstance;
@@ -593,6 +698,11 @@ namespace GarteNex.Platform.Domain
                     {
                     }
 
+                    public override global::Microsoft.FSharp.Core.FSharpValueOption<global::System.ValueTuple<byte, global::System.ReadOnlyMemory<char>>> Invoke(global::System.ReadOnlyMemory<char> state)
+                    {
+                        return AsByte(SchemeCharParser2.SchemeCharParserInstance, state);
+                    }
+
                     internal static readonly global::GarteNex.Platform.Domain.Parser.Char.Uri.ReservedByteParser2 ReservedByteParserInstance;
 
                     static ReservedByteParser2()
@@ -607,6 +717,14 @@ namespace GarteNex.Platform.Domain
                     [global::System.Diagnostics.DebuggerNonUserCode]
                     internal PctEncodedByteParser()
                     {
+                    }
+
+                    /// <summary>
+                    /// pchar: unreserved, pct-encoded, sub-delims, ":" or "@", tried in that order.
+                    /// </summary>
+                    public override global::Microsoft.FSharp.Core.FSharpValueOption<global::System.ValueTuple<byte, global::System.ReadOnlyMemory<char>>> Invoke(global::System.ReadOnlyMemory<char> state)
+                    {
+                        return OrElse(SchemeByteParser.SchemeByteParserInstance, ReservedByteParser2.ReservedByteParserInstance, state);
                     }
 
                     internal static readonly global::GarteNex.Platform.Domain.Parser.Char.Uri.PctEncodedByteParser PctEncodedByteParserInstance;
@@ -646,6 +764,14 @@ namespace GarteNex.Platform.Domain
                     {
                     }
 
+                    /// <summary>
+                    /// A segment: the text of zero or more pchar, still pct-encoded.
+                    /// </summary>
+                    public override global::Microsoft.FSharp.Core.FSharpValueOption<global::System.ValueTuple<global::System.ReadOnlyMemory<char>, global::System.ReadOnlyMemory<char>>> Invoke(global::System.ReadOnlyMemory<char> state)
+                    {
+                        return Consumed(ManyPcharParser.ManyPcharParserInstance, state);
+                    }
+
                     internal static readonly global::GarteNex.Platform.Domain.Parser.Char.Uri.PairParser PairParserInstance;
 
                     static PairParser()
@@ -660,6 +786,11 @@ namespace GarteNex.Platform.Domain
                     [global::System.Diagnostics.DebuggerNonUserCode]
                     internal OptionalPrefixParser()
                     {
+                    }
+
+                    public override global::Microsoft.FSharp.Core.FSharpValueOption<global::System.ValueTuple<global::Microsoft.FSharp.Core.FSharpValueOption<global::System.ReadOnlyMemory<char>>, global::System.ReadOnlyMemory<char>>> Invoke(global::System.ReadOnlyMemory<char> state)
+                    {
+                        return AsSome(segment.wj, state);
                     }
 
                     internal static readonly global::GarteNex.Platform.Domain.Parser.Char.Uri.OptionalPrefixParser OptionalPrefixParserInstance;
@@ -699,6 +830,11 @@ namespace GarteNex.Platform.Domain
                     {
                     }
 
+                    public override global::Microsoft.FSharp.Core.FSharpValueOption<global::System.ValueTuple<global::Microsoft.FSharp.Core.FSharpValueOption<global::System.ReadOnlyMemory<char>>, global::System.ReadOnlyMemory<char>>> Invoke(global::System.ReadOnlyMemory<char> state)
+                    {
+                        return OrElse(OptionalPrefixParser.OptionalPrefixParserInstance, OptionalEmptyParser.OptionalEmptyParserInstance, state);
+                    }
+
                     internal static readonly global::GarteNex.Platform.Domain.Parser.Char.Uri.OptionalPairParser OptionalPairParserInstance;
 
                     static OptionalPairParser()
@@ -715,6 +851,11 @@ namespace GarteNex.Platform.Domain
                     {
                     }
 
+                    public override global::Microsoft.FSharp.Core.FSharpValueOption<global::System.ValueTuple<char, global::System.ReadOnlyMemory<char>>> Invoke(global::System.ReadOnlyMemory<char> state)
+                    {
+                        return NextCharIf(state, static c => c == '/');
+                    }
+
                     internal static readonly global::GarteNex.Platform.Domain.Parser.Char.Uri.CharOneParser CharOneParserInstance;
 
                     static CharOneParser()
@@ -729,6 +870,14 @@ namespace GarteNex.Platform.Domain
                     [global::System.Diagnostics.DebuggerNonUserCode]
                     internal PairRangeParser()
                     {
+                    }
+
+                    /// <summary>
+                    /// "/" and the segment after it.
+                    /// </summary>
+                    public override global::Microsoft.FSharp.Core.FSharpValueOption<global::System.ValueTuple<global::System.ReadOnlyMemory<char>, global::System.ReadOnlyMemory<char>>> Invoke(global::System.ReadOnlyMemory<char> state)
+                    {
+                        return After(CharOneParser.CharOneParserInstance, segment.wj, state);
                     }
 
                     internal static readonly global::GarteNex.Platform.Domain.Parser.Char.Uri.PairRangeParser PairRangeParserInstance;
@@ -766,6 +915,27 @@ namespace GarteNex.Platform.Domain
                     [global::System.Diagnostics.DebuggerNonUserCode]
                     internal SegmentListParser()
                     {
+                    }
+
+                    /// <summary>
+                    /// A path: its first segment, then each "/" segment, in order. A leading "/" gives an empty first
+                    /// segment, as does an empty path.
+                    /// </summary>
+                    public override global::Microsoft.FSharp.Core.FSharpValueOption<global::System.ValueTuple<global::Microsoft.FSharp.Collections.FSharpList<global::System.ReadOnlyMemory<char>>, global::System.ReadOnlyMemory<char>>> Invoke(global::System.ReadOnlyMemory<char> state)
+                    {
+                        global::Microsoft.FSharp.Core.FSharpValueOption<global::System.ValueTuple<global::Microsoft.FSharp.Core.FSharpValueOption<global::System.ReadOnlyMemory<char>>, global::System.ReadOnlyMemory<char>>> first = OptionalPairParser.OptionalPairParserInstance.Invoke(state);
+                        if (first.Tag == 0)
+                        {
+                            return global::Microsoft.FSharp.Core.FSharpValueOption<global::System.ValueTuple<global::Microsoft.FSharp.Collections.FSharpList<global::System.ReadOnlyMemory<char>>, global::System.ReadOnlyMemory<char>>>.ValueNone;
+                        }
+                        
+                        global::Microsoft.FSharp.Core.FSharpValueOption<global::System.ValueTuple<global::Microsoft.FSharp.Collections.FSharpList<global::System.ReadOnlyMemory<char>>, global::System.ReadOnlyMemory<char>>> rest = ManySegmentsParser.ManySegmentsParserInstance.Invoke(first.Item.Item2);
+                        if (rest.Tag == 0 || first.Item.Item1.IsNone)
+                        {
+                            return rest;
+                        }
+                        
+                        return global::Microsoft.FSharp.Core.FSharpValueOption<global::System.ValueTuple<global::Microsoft.FSharp.Collections.FSharpList<global::System.ReadOnlyMemory<char>>, global::System.ReadOnlyMemory<char>>>.NewValueSome(new global::System.ValueTuple<global::Microsoft.FSharp.Collections.FSharpList<global::System.ReadOnlyMemory<char>>, global::System.ReadOnlyMemory<char>>(global::Microsoft.FSharp.Collections.FSharpList<global::System.ReadOnlyMemory<char>>.Cons(first.Item.Item1.Item, rest.Item.Item1), rest.Item.Item2));
                     }
 
                     internal static readonly global::GarteNex.Platform.Domain.Parser.Char.Uri.SegmentListParser SegmentListParserInstance;

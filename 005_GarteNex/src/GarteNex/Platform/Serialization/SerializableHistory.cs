@@ -19,20 +19,20 @@ public static class SerializableHistory
     public static HistorySnapshot<a> ofHistory<a>(
         History<a> history)
         => History.FoldRightTailRec<a, HistorySnapshot<a>>
-            (FSharpList<FoldFrame<DateTimeOffset, a>>.Empty,
+            (FSharpList<HistoryTail<DateTimeOffset, a>>.Empty,
             FuncConvert.FromFunc<HistoryF<HistorySnapshot<a>, a>, HistorySnapshot<a>>((historyF) =>
             {
                 // When there is no bound, this is the end of the history. Its value becomes the
                 // snapshot's trailing Value, and the list of bounds is empty.
-                var head = historyF.Bound;
+                var head = historyF.HistoryBound;
                 if (head.IsSome)
                 {
                     var h = head.Item;
                     // The bound pairs this step's value with the time of the bound that follows
                     // it. The rest of the snapshot comes from the period already folded.
                     return new(
-                        FSharpList<SerializableHistoryBound<a>>.Cons(new(historyF.Value, h.Time), h.Period.Bounds),
-                        h.Period.Value);
+                        FSharpList<SerializableHistoryBound<a>>.Cons(new(historyF.Value, h.Time), h.History.Bounds),
+                        h.History.Value);
                 }
                 else return new(FSharpList<SerializableHistoryBound<a>>.Empty, historyF.Value);
             }), history);
@@ -43,7 +43,7 @@ public static class SerializableHistory
     public static History<a> asHistory<a>(
         HistorySnapshot<a> serializableHistory)
         => History.UnfoldTailRec<a, HistorySnapshot<a>>
-            (FSharpList<UnfoldFrame<DateTimeOffset, a>>.Empty,
+            (FSharpList<TimedValue<DateTimeOffset, a>>.Empty,
             FuncConvert.FromFunc<HistorySnapshot<a>, HistoryF<HistorySnapshot<a>, a>>((serializableHistory) =>
             {
                 var bounds = serializableHistory.Bounds;

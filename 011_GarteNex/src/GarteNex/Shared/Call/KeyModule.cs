@@ -12,6 +12,24 @@ namespace GarteNex.Shared.Call {
     [CompilationMapping(SourceConstructFlags.Module)]
     public static partial class KeyModule {
         /// <summary>
+        /// Joins the parts of a call key: "PortSipSession/&lt;employee&gt;/&lt;instance&gt;/&lt;number&gt;".
+        /// </summary>
+        [CompilationMapping(SourceConstructFlags.Value)]
+        public static char delimiter {
+            get {
+                return '/';
+            }
+        }
+        /// <summary>
+        /// The first part of the text of a PortSipSession key, the name of its case.
+        /// </summary>
+        [CompilationMapping(SourceConstructFlags.Value)]
+        public static string portSipSession {
+            get {
+                return "PortSipSession";
+            }
+        }
+        /// <summary>
         /// The delimiter parser consumes one delimiter and yields only unit. asString must join
         /// with the same delimiter, or its text will not parse back.
         /// </summary>
@@ -70,6 +88,16 @@ namespace GarteNex.Shared.Call {
             [DebuggerNonUserCode]
             internal CharParser(char c) {
                 this.Char = c;
+            }
+            /// <summary>
+            /// Takes the first character when it is Char; an empty input or any other character
+            /// consumes nothing.
+            /// </summary>
+            public override FSharpValueOption<ValueTuple<char, ReadOnlyMemory<char>>> Invoke(ReadOnlyMemory<char> input) {
+                if (input.Length > 0 && input.Span[0] == this.Char) {
+                    return FSharpValueOption<ValueTuple<char, ReadOnlyMemory<char>>>.NewValueSome(new ValueTuple<char, ReadOnlyMemory<char>>(this.Char, input.Slice(1)));
+                }
+                return FSharpValueOption<ValueTuple<char, ReadOnlyMemory<char>>>.ValueNone;
             }
         }
         [Serializable]
@@ -511,6 +539,28 @@ namespace GarteNex.Shared.Call {
                 this.current = current;
             }
             /// <summary>
+            /// Yields the employee GUID, the instance GUID and the session number, in the order
+            /// the parser reads them. After the number the state is 3, and the next call ends.
+            /// </summary>
+            public override int GenerateNext(ref IEnumerable<string> next) {
+                switch (this.State) {
+                case 0:
+                    this.State = 1;
+                    this.current = this.key.Key.Employee.Item.ToString();
+                    return 1;
+                case 1:
+                    this.State = 2;
+                    this.current = this.key.Key.Instance.Item.ToString();
+                    return 1;
+                case 2:
+                    this.State = 3;
+                    this.current = this.key.Number.Item.ToString(System.Globalization.CultureInfo.InvariantCulture);
+                    return 1;
+                }
+                this.current = null;
+                return 0;
+            }
+            /// <summary>
             /// State 3 is treated as finished. Close only records that state, because this sequence
             /// holds no inner enumerator to dispose.
             /// </summary>
@@ -567,6 +617,39 @@ namespace GarteNex.Shared.Call {
                 this.@enum = @enum;
                 this.State = state;
                 this.current = current;
+            }
+            /// <summary>
+            /// Yields the case name first, then the parts of the session key one by one from an
+            /// inner SessionKeyStrings (states 2 and 3 hold it open). State 4 disposes it and 5
+            /// is the end.
+            /// </summary>
+            public override int GenerateNext(ref IEnumerable<string> next) {
+                switch (this.State) {
+                case 0:
+                    this.State = 1;
+                    this.current = portSipSession;
+                    return 1;
+                case 1:
+                    this.@enum = new SessionKeyStrings(this.key, 0, null);
+                    this.State = 2;
+                    goto case 2;
+                case 2:
+                case 3:
+                    if (this.@enum.MoveNext()) {
+                        this.State = 3;
+                        this.current = this.@enum.Current;
+                        return 1;
+                    }
+                    this.State = 4;
+                    goto case 4;
+                case 4:
+                    this.State = 5;
+                    LanguagePrimitives.IntrinsicFunctions.Dispose<IEnumerator<string>>(this.@enum);
+                    this.@enum = null;
+                    break;
+                }
+                this.current = null;
+                return 0;
             }
             /// <summary>
             /// Close loops until State reaches 5, so a Dispose that throws cannot leave the

@@ -1,0 +1,8 @@
+namespace Fills;
+
+/// <summary>
+/// Helpers imported with using static by the pages. None of them is called yet, so it holds none.
+/// </summary>
+public static class StatementHelpers
+{
+}

@@ -1,0 +1,157 @@
+using System;
+using System.Collections;
+using System.Diagnostics;
+using System.Diagnostics.CodeAnalysis;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.FSharp.Core;
+
+namespace GarteNex.Shared
+{
+    [CompilationMapping(SourceConstructFlags.Module)]
+    public static partial class MobileUser
+    {
+        /// <summary>
+        /// Identifies one address in a user's profile by a GUID, so an address keeps its key when its
+        /// content changes.
+        /// </summary>
+        [Serializable]
+        [StructLayout(LayoutKind.Auto, CharSet = CharSet.Auto)]
+        [DebuggerDisplay("{__DebugDisplay(),nq}")]
+        [CompilationMapping(SourceConstructFlags.SumType)]
+        public sealed class AddressKey : IEquatable<AddressKey>, IStructuralEquatable, IComparable<AddressKey>, IComparable, IStructuralComparable
+        {
+            [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+            internal readonly Guid item;
+
+            [DynamicDependency(DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields | DynamicallyAccessedMemberTypes.PublicProperties | DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(AddressKey))]
+            [DebuggerNonUserCode]
+            internal AddressKey(Guid item)
+            {
+                this.item = item;
+            }
+
+            [CompilationMapping(SourceConstructFlags.UnionCase, 0)]
+            public static AddressKey NewAddressKey(Guid item)
+            {
+                return new AddressKey(item);
+            }
+
+            [CompilationMapping(SourceConstructFlags.Field, 0, 0)]
+            [DebuggerNonUserCode]
+            public Guid Item
+            {
+                [DebuggerNonUserCode]
+                get { return this.item; }
+            }
+
+            /// <summary>
+            /// The only case, so always 0.
+            /// </summary>
+            [DebuggerNonUserCode]
+            [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+            public int Tag
+            {
+                [DebuggerNonUserCode]
+                get { return 0; }
+            }
+
+            [SpecialName]
+            [DebuggerNonUserCode]
+            internal object __DebugDisplay()
+            {
+                return ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<AddressKey, string>, Unit, string, string, string>("%+0.8A")).Invoke(this);
+            }
+
+            public override string ToString()
+            {
+                return ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<AddressKey, string>, Unit, string, string, AddressKey>("%+A")).Invoke(this);
+            }
+
+            public int CompareTo(AddressKey obj)
+            {
+                if (this != null)
+                {
+                    if (obj != null)
+                    {
+                        return LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<Guid>(LanguagePrimitives.GenericComparer, this.item, obj.item);
+                    }
+                    return 1;
+                }
+                return obj != null ? -1 : 0;
+            }
+
+            public int CompareTo(object obj)
+            {
+                return this.CompareTo((AddressKey)obj);
+            }
+
+            public int CompareTo(object obj, IComparer comp)
+            {
+                AddressKey other = (AddressKey)obj;
+                if (this != null)
+                {
+                    if (other != null)
+                    {
+                        return LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<Guid>(comp, this.item, other.item);
+                    }
+                    return 1;
+                }
+                return other != null ? -1 : 0;
+            }
+
+            public int GetHashCode(IEqualityComparer comp)
+            {
+                if (this != null)
+                {
+                    int num = 0;
+                    return -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<Guid>(comp, this.item) + ((num << 6) + (num >> 2)));
+                }
+                return 0;
+            }
+
+            public sealed override int GetHashCode()
+            {
+                return this.GetHashCode(LanguagePrimitives.GenericEqualityComparer);
+            }
+
+            public bool Equals(AddressKey obj, IEqualityComparer comp)
+            {
+                if (this != null)
+                {
+                    if (obj != null)
+                    {
+                        return LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<Guid>(comp, this.item, obj.item);
+                    }
+                    return false;
+                }
+                return obj == null;
+            }
+
+            public bool Equals(object obj, IEqualityComparer comp)
+            {
+                AddressKey other = obj as AddressKey;
+                return other != null && this.Equals(other, comp);
+            }
+
+            public bool Equals(AddressKey obj)
+            {
+                if (this != null)
+                {
+                    if (obj != null)
+                    {
+                        return LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic<Guid>(this.item, obj.item);
+                    }
+                    return false;
+                }
+                return obj == null;
+            }
+
+            public sealed override bool Equals(object obj)
+            {
+                AddressKey other = obj as AddressKey;
+                return other != null && this.Equals(other);
+            }
+        }
+    }
+}

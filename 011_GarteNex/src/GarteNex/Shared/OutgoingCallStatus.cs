@@ -1,0 +1,340 @@
+using System;
+using System.Collections;
+using System.Diagnostics;
+using System.Diagnostics.CodeAnalysis;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.FSharp.Core;
+
+namespace GarteNex.Shared
+{
+    /// <summary>
+    /// How far an outgoing call got. Each step carries the one before it, so a cleared call still shows
+    /// whether it ever connected.
+    /// </summary>
+    [Serializable]
+    [StructLayout(LayoutKind.Auto, CharSet = CharSet.Auto)]
+    [DebuggerDisplay("{__DebugDisplay(),nq}")]
+    [CompilationMapping(SourceConstructFlags.SumType)]
+    public abstract class OutgoingCallStatus : IEquatable<OutgoingCallStatus>, IStructuralEquatable, IComparable<OutgoingCallStatus>, IComparable, IStructuralComparable
+    {
+        public static class Tags
+        {
+            public const int Dialing = 0;
+            public const int Established = 1;
+            public const int Disconnecting = 2;
+            public const int Cleared = 3;
+        }
+
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        internal readonly int _tag;
+
+        [DynamicDependency(DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields | DynamicallyAccessedMemberTypes.PublicNestedTypes | DynamicallyAccessedMemberTypes.NonPublicNestedTypes | DynamicallyAccessedMemberTypes.PublicProperties | DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(OutgoingCallStatus))]
+        [DebuggerNonUserCode]
+        internal OutgoingCallStatus(int _tag)
+        {
+            this._tag = _tag;
+        }
+
+        [CompilationMapping(SourceConstructFlags.UnionCase, 0)]
+        public static OutgoingCallStatus NewDialing(DialingOutgoingCall item)
+        {
+            return new Dialing(item);
+        }
+
+        [DebuggerNonUserCode]
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        public bool IsDialing
+        {
+            [DebuggerNonUserCode]
+            get { return this.Tag == 0; }
+        }
+
+        [CompilationMapping(SourceConstructFlags.UnionCase, 1)]
+        public static OutgoingCallStatus NewEstablished(EstablishedOutgoingCall item)
+        {
+            return new Established(item);
+        }
+
+        [DebuggerNonUserCode]
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        public bool IsEstablished
+        {
+            [DebuggerNonUserCode]
+            get { return this.Tag == 1; }
+        }
+
+        [CompilationMapping(SourceConstructFlags.UnionCase, 2)]
+        public static OutgoingCallStatus NewDisconnecting(DisconnectingOutgoingCall item)
+        {
+            return new Disconnecting(item);
+        }
+
+        [DebuggerNonUserCode]
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        public bool IsDisconnecting
+        {
+            [DebuggerNonUserCode]
+            get { return this.Tag == 2; }
+        }
+
+        [CompilationMapping(SourceConstructFlags.UnionCase, 3)]
+        public static OutgoingCallStatus NewCleared(ClearedOutgoingCall item)
+        {
+            return new Cleared(item);
+        }
+
+        [DebuggerNonUserCode]
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        public bool IsCleared
+        {
+            [DebuggerNonUserCode]
+            get { return this.Tag == 3; }
+        }
+
+        [DebuggerNonUserCode]
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        public int Tag
+        {
+            [DebuggerNonUserCode]
+            get { return this._tag; }
+        }
+
+        [SpecialName]
+        [DebuggerNonUserCode]
+        internal object __DebugDisplay()
+        {
+            return ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<OutgoingCallStatus, string>, Unit, string, string, string>("%+0.8A")).Invoke(this);
+        }
+
+        public override string ToString()
+        {
+            return ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<OutgoingCallStatus, string>, Unit, string, string, OutgoingCallStatus>("%+A")).Invoke(this);
+        }
+
+        public int CompareTo(OutgoingCallStatus obj)
+        {
+            return this.CompareTo((object)obj, LanguagePrimitives.GenericComparer);
+        }
+
+        public int CompareTo(object obj)
+        {
+            return this.CompareTo((OutgoingCallStatus)obj);
+        }
+
+        /// <summary>
+        /// Different cases are ordered by their tags; the same case by its payload.
+        /// </summary>
+        public int CompareTo(object obj, IComparer comp)
+        {
+            OutgoingCallStatus other = (OutgoingCallStatus)obj;
+            if (this != null)
+            {
+                if (other != null)
+                {
+                    if (this._tag != other._tag)
+                    {
+                        return this._tag - other._tag;
+                    }
+                    switch (this.Tag)
+                    {
+                        case 0:
+                            return LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<DialingOutgoingCall>(comp, ((Dialing)this).item, ((Dialing)other).item);
+                        case 1:
+                            return LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<EstablishedOutgoingCall>(comp, ((Established)this).item, ((Established)other).item);
+                        case 2:
+                            return LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<DisconnectingOutgoingCall>(comp, ((Disconnecting)this).item, ((Disconnecting)other).item);
+                        default:
+                            return LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<ClearedOutgoingCall>(comp, ((Cleared)this).item, ((Cleared)other).item);
+                    }
+                }
+                return 1;
+            }
+            return other != null ? -1 : 0;
+        }
+
+        public int GetHashCode(IEqualityComparer comp)
+        {
+            if (this != null)
+            {
+                switch (this.Tag)
+                {
+                    case 0:
+                        return -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<DialingOutgoingCall>(comp, ((Dialing)this).item) + ((0 << 6) + (0 >> 2)));
+                    case 1:
+                        return -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<EstablishedOutgoingCall>(comp, ((Established)this).item) + ((1 << 6) + (1 >> 2)));
+                    case 2:
+                        return -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<DisconnectingOutgoingCall>(comp, ((Disconnecting)this).item) + ((2 << 6) + (2 >> 2)));
+                    default:
+                        return -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<ClearedOutgoingCall>(comp, ((Cleared)this).item) + ((3 << 6) + (3 >> 2)));
+                }
+            }
+            return 0;
+        }
+
+        public sealed override int GetHashCode()
+        {
+            return this.GetHashCode(LanguagePrimitives.GenericEqualityComparer);
+        }
+
+        public bool Equals(OutgoingCallStatus obj, IEqualityComparer comp)
+        {
+            if (this != null)
+            {
+                OutgoingCallStatus other = obj;
+                if (other != null && this._tag == other._tag)
+                {
+                    switch (this.Tag)
+                    {
+                        case 0:
+                            return LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<DialingOutgoingCall>(comp, ((Dialing)this).item, ((Dialing)other).item);
+                        case 1:
+                            return LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<EstablishedOutgoingCall>(comp, ((Established)this).item, ((Established)other).item);
+                        case 2:
+                            return LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<DisconnectingOutgoingCall>(comp, ((Disconnecting)this).item, ((Disconnecting)other).item);
+                        default:
+                            return LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<ClearedOutgoingCall>(comp, ((Cleared)this).item, ((Cleared)other).item);
+                    }
+                }
+                return false;
+            }
+            return obj == null;
+        }
+
+        public bool Equals(object obj, IEqualityComparer comp)
+        {
+            OutgoingCallStatus other = obj as OutgoingCallStatus;
+            return other != null && this.Equals(other, comp);
+        }
+
+        public bool Equals(OutgoingCallStatus obj)
+        {
+            if (this != null)
+            {
+                OutgoingCallStatus other = obj;
+                if (other != null && this._tag == other._tag)
+                {
+                    switch (this.Tag)
+                    {
+                        case 0:
+                            return LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic<DialingOutgoingCall>(((Dialing)this).item, ((Dialing)other).item);
+                        case 1:
+                            return LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic<EstablishedOutgoingCall>(((Established)this).item, ((Established)other).item);
+                        case 2:
+                            return LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic<DisconnectingOutgoingCall>(((Disconnecting)this).item, ((Disconnecting)other).item);
+                        default:
+                            return LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic<ClearedOutgoingCall>(((Cleared)this).item, ((Cleared)other).item);
+                    }
+                }
+                return false;
+            }
+            return obj == null;
+        }
+
+        public sealed override bool Equals(object obj)
+        {
+            OutgoingCallStatus other = obj as OutgoingCallStatus;
+            return other != null && this.Equals(other);
+        }
+
+        [Serializable]
+        [SpecialName]
+        [DebuggerDisplay("{__DebugDisplay(),nq}")]
+        public class Dialing : OutgoingCallStatus
+        {
+            [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+            internal readonly DialingOutgoingCall item;
+
+            [DynamicDependency(DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields | DynamicallyAccessedMemberTypes.PublicProperties | DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(OutgoingCallStatus))]
+            [DebuggerNonUserCode]
+            internal Dialing(DialingOutgoingCall item)
+                : base(0)
+            {
+                this.item = item;
+            }
+
+            [CompilationMapping(SourceConstructFlags.Field, 0, 0)]
+            [DebuggerNonUserCode]
+            public DialingOutgoingCall Item
+            {
+                [DebuggerNonUserCode]
+                get { return this.item; }
+            }
+        }
+
+        [Serializable]
+        [SpecialName]
+        [DebuggerDisplay("{__DebugDisplay(),nq}")]
+        public class Established : OutgoingCallStatus
+        {
+            [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+            internal readonly EstablishedOutgoingCall item;
+
+            [DynamicDependency(DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields | DynamicallyAccessedMemberTypes.PublicProperties | DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(OutgoingCallStatus))]
+            [DebuggerNonUserCode]
+            internal Established(EstablishedOutgoingCall item)
+                : base(1)
+            {
+                this.item = item;
+            }
+
+            [CompilationMapping(SourceConstructFlags.Field, 1, 0)]
+            [DebuggerNonUserCode]
+            public EstablishedOutgoingCall Item
+            {
+                [DebuggerNonUserCode]
+                get { return this.item; }
+            }
+        }
+
+        [Serializable]
+        [SpecialName]
+        [DebuggerDisplay("{__DebugDisplay(),nq}")]
+        public class Disconnecting : OutgoingCallStatus
+        {
+            [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+            internal readonly DisconnectingOutgoingCall item;
+
+            [DynamicDependency(DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields | DynamicallyAccessedMemberTypes.PublicProperties | DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(OutgoingCallStatus))]
+            [DebuggerNonUserCode]
+            internal Disconnecting(DisconnectingOutgoingCall item)
+                : base(2)
+            {
+                this.item = item;
+            }
+
+            [CompilationMapping(SourceConstructFlags.Field, 2, 0)]
+            [DebuggerNonUserCode]
+            public DisconnectingOutgoingCall Item
+            {
+                [DebuggerNonUserCode]
+                get { return this.item; }
+            }
+        }
+
+        [Serializable]
+        [SpecialName]
+        [DebuggerDisplay("{__DebugDisplay(),nq}")]
+        public class Cleared : OutgoingCallStatus
+        {
+            [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+            internal readonly ClearedOutgoingCall item;
+
+            [DynamicDependency(DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields | DynamicallyAccessedMemberTypes.PublicProperties | DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(OutgoingCallStatus))]
+            [DebuggerNonUserCode]
+            internal Cleared(ClearedOutgoingCall item)
+                : base(3)
+            {
+                this.item = item;
+            }
+
+            [CompilationMapping(SourceConstructFlags.Field, 3, 0)]
+            [DebuggerNonUserCode]
+            public ClearedOutgoingCall Item
+            {
+                [DebuggerNonUserCode]
+                get { return this.item; }
+            }
+        }
+    }
+}

@@ -1,0 +1,153 @@
+using System;
+using System.Collections;
+using System.Diagnostics;
+using System.Diagnostics.CodeAnalysis;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.FSharp.Core;
+
+namespace GarteNex.Shared
+{
+    /// <summary>
+    /// A phone number kept as the digits the user or the exchange gave, with the country code in front
+    /// ("995..."). Its text is compared and sorted ordinally.
+    /// </summary>
+    [Serializable]
+    [StructLayout(LayoutKind.Auto, CharSet = CharSet.Auto)]
+    [DebuggerDisplay("{__DebugDisplay(),nq}")]
+    [CompilationMapping(SourceConstructFlags.SumType)]
+    public sealed class PhoneNumber : IEquatable<PhoneNumber>, IStructuralEquatable, IComparable<PhoneNumber>, IComparable, IStructuralComparable
+    {
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        internal readonly string item;
+
+        [DynamicDependency(DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields | DynamicallyAccessedMemberTypes.PublicProperties | DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(PhoneNumber))]
+        [DebuggerNonUserCode]
+        internal PhoneNumber(string item)
+        {
+            this.item = item;
+        }
+
+        [CompilationMapping(SourceConstructFlags.UnionCase, 0)]
+        public static PhoneNumber NewPhoneNumber(string item)
+        {
+            return new PhoneNumber(item);
+        }
+
+        [CompilationMapping(SourceConstructFlags.Field, 0, 0)]
+        [DebuggerNonUserCode]
+        public string Item
+        {
+            [DebuggerNonUserCode]
+            get { return this.item; }
+        }
+
+        /// <summary>
+        /// The only case, so always 0.
+        /// </summary>
+        [DebuggerNonUserCode]
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        public int Tag
+        {
+            [DebuggerNonUserCode]
+            get { return 0; }
+        }
+
+        [SpecialName]
+        [DebuggerNonUserCode]
+        internal object __DebugDisplay()
+        {
+            return ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<PhoneNumber, string>, Unit, string, string, string>("%+0.8A")).Invoke(this);
+        }
+
+        public override string ToString()
+        {
+            return ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<PhoneNumber, string>, Unit, string, string, PhoneNumber>("%+A")).Invoke(this);
+        }
+
+        public int CompareTo(PhoneNumber obj)
+        {
+            if (this != null)
+            {
+                if (obj != null)
+                {
+                    return string.CompareOrdinal(this.item, obj.item);
+                }
+                return 1;
+            }
+            return obj != null ? -1 : 0;
+        }
+
+        public int CompareTo(object obj)
+        {
+            return this.CompareTo((PhoneNumber)obj);
+        }
+
+        public int CompareTo(object obj, IComparer comp)
+        {
+            PhoneNumber other = (PhoneNumber)obj;
+            if (this != null)
+            {
+                if (other != null)
+                {
+                    return string.CompareOrdinal(this.item, other.item);
+                }
+                return 1;
+            }
+            return other != null ? -1 : 0;
+        }
+
+        public int GetHashCode(IEqualityComparer comp)
+        {
+            if (this != null)
+            {
+                int num = 0;
+                return -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<string>(comp, this.item) + ((num << 6) + (num >> 2)));
+            }
+            return 0;
+        }
+
+        public sealed override int GetHashCode()
+        {
+            return this.GetHashCode(LanguagePrimitives.GenericEqualityComparer);
+        }
+
+        public bool Equals(PhoneNumber obj, IEqualityComparer comp)
+        {
+            if (this != null)
+            {
+                if (obj != null)
+                {
+                    return string.Equals(this.item, obj.item);
+                }
+                return false;
+            }
+            return obj == null;
+        }
+
+        public bool Equals(object obj, IEqualityComparer comp)
+        {
+            PhoneNumber other = obj as PhoneNumber;
+            return other != null && this.Equals(other, comp);
+        }
+
+        public bool Equals(PhoneNumber obj)
+        {
+            if (this != null)
+            {
+                if (obj != null)
+                {
+                    return string.Equals(this.item, obj.item);
+                }
+                return false;
+            }
+            return obj == null;
+        }
+
+        public sealed override bool Equals(object obj)
+        {
+            PhoneNumber other = obj as PhoneNumber;
+            return other != null && this.Equals(other);
+        }
+    }
+}

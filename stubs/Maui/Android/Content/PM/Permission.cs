@@ -1,0 +1,8 @@
+// Stand-in for Android.Content.PM.Permission (Android).
+namespace Android.Content.PM;
+
+public enum Permission
+{
+    Denied = -1,
+    Granted = 0
+}

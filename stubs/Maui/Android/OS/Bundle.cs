@@ -1,0 +1,6 @@
+// Stand-in for Android.OS.Bundle (Android): saved state; the launcher starts activities without any.
+namespace Android.OS;
+
+public sealed class Bundle
+{
+}
