@@ -6,7 +6,7 @@ namespace GarteNex.Platform.Mvu;
 public static class AsEventUpdatesObservable
 {
     /// <summary>
-    /// The available version is carried through Scan and moves forward only when TryUpdate accepts
+    /// The available version is carried through Scan and moves forward only when Match accepts
     /// a transition; otherwise the previous state is kept.
     /// </summary>
     public static IObservable<Versioned<TVersion, EventUpdate<TState, TEvent>>> AsEventUpdates<TVersion, TState, TEvent>(
@@ -14,6 +14,6 @@ public static class AsEventUpdatesObservable
         where TVersion : IVersion<TVersion>
         => observable
             .Scan<Versioned<TVersion, EventTransition<TState, TEvent>>, (TVersion availableVersion, Versioned<TVersion, EventUpdate<TState, TEvent>> latestTransition)>(
-                (availableVersion, default), (state, transition) =>   state.availableVersion.TryUpdate(transition, out var nextState) ? (nextState, transition) : state)
+                (availableVersion, default), (state, transition) =>   transition.Match(state.availableVersion, out var nextState) ? (nextState.Version, nextState) : state)
             .Select(state => state.latestTransition);
 }

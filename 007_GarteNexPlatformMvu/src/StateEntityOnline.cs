@@ -32,5 +32,5 @@ public abstract class StateEntityOnline<TKey, TState, TEvent, TEntityInfoItem, T
             .TakeUntil(whenOffline)
             .AppendWentOfflineEvent()
             .Select(key, (key, entityOnlineEvent) =>
-                entityOnlineEvent.Accept(VisitorFactory.Create(key, state)));
+                TStoredEntityTarget.NamedEvent__(key, entityOnlineEvent));
 }

@@ -17,9 +17,30 @@ public abstract class Store<TState, TEvent, TStateEvent> : ISubject<TEvent, TSta
 {
     private Subject<TEvent> Events { get; }
 
-    internal IObservable<StateTransition<TState, TEvent>> StateTransitions { get; }
+    internal IObservable<EventTransition<TState, TEvent>> StateTransitions { get; }
 
     private IObservable<TState> States { get; }
+
+    /// <summary>
+    /// The store folds every event into its state from the moment it is created, whether or not
+    /// anyone is subscribed, so no event pushed in is lost; subscribers get the current state at
+    /// once and then each new one. Events from several sources are serialized before the fold.
+    /// </summary>
+    protected Store()
+    {
+        Events = new Subject<TEvent>();
+        var stateTransitions = Events
+            .Synchronize()
+            .Scan(
+                new EventTransition<TState, TEvent>(default, TStateEvent.InitialState),
+                static (transition, @event) => new EventTransition<TState, TEvent>(@event, TStateEvent.Reducer(transition.State, @event)))
+            .Publish();
+        var states = new BehaviorSubject<TState>(TStateEvent.InitialState);
+        stateTransitions.Select(static transition => transition.State).Subscribe(states);
+        StateTransitions = stateTransitions;
+        States = states.AsObservable();
+        stateTransitions.Connect();
+    }
 
     /// <summary>
     /// Events pushed here are turned into states by the States stream.

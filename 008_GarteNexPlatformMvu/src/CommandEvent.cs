@@ -42,8 +42,8 @@ public static class CommandEvent
                 {
                     { IsSome: true } state
                         => FSharpValueOption<CommandState<TCommandResult, TJobCrashedAt, TJobCompletedAt>>.NewValueSome(
-                            new CommandState<TCommandResult, TJobCrashedAt, TJobCompletedAt>(state.Value.Result,
-                                new EntityInfo<TJobCrashedAt, TJobCompletedAt>(Offline, state.Value.EntityState.CompletedAt, FSharpValueOption<Stamp<TJobCrashedAt>>.NewValueSome(crashedAt)))),
+                            new CommandState<TCommandResult, TJobCrashedAt, TJobCompletedAt>(state.Value.Request,
+                                new EntityInfo<TJobCrashedAt, TJobCompletedAt>(Offline, state.Value.EntityInfo.LastOk, FSharpValueOption<Stamp<TJobCrashedAt>>.NewValueSome(crashedAt)))),
                     _ => FSharpValueOption<CommandState<TCommandResult, TJobCrashedAt, TJobCompletedAt>>.ValueNone
                 };
 
@@ -54,8 +54,8 @@ public static class CommandEvent
                 {
                     { IsSome: true } state
                         => FSharpValueOption<CommandState<TCommandResult, TJobCrashedAt, TJobCompletedAt>>.NewValueSome(
-                            new CommandState<TCommandResult, TJobCrashedAt, TJobCompletedAt>(state.Value.Result,
-                                new EntityInfo<TJobCrashedAt, TJobCompletedAt>(Offline, FSharpValueOption<Stamp<TJobCompletedAt>>.NewValueSome(completedAt), state.Value.EntityState.CrashedAt))),
+                            new CommandState<TCommandResult, TJobCrashedAt, TJobCompletedAt>(state.Value.Request,
+                                new EntityInfo<TJobCrashedAt, TJobCompletedAt>(Offline, FSharpValueOption<Stamp<TJobCompletedAt>>.NewValueSome(completedAt), state.Value.EntityInfo.LastError))),
                     _ => FSharpValueOption<CommandState<TCommandResult, TJobCrashedAt, TJobCompletedAt>>.ValueNone
                 };
             // An unrecognised event clears the state.
@@ -103,8 +103,8 @@ public static class CommandEvent
                 newStateOption = valueOption switch
                 {
                     { IsSome: true } state
-                        => FSharpValueOption<CommandState<TCommandResult, TJobCrashedAt, TJobCompletedAt>>.NewValueSome(new CommandState<TCommandResult, TJobCrashedAt, TJobCompletedAt>(state.Value.Result,
-                            new EntityInfo<TJobCrashedAt, TJobCompletedAt>(Offline, state.Value.EntityState.CompletedAt, FSharpValueOption<Stamp<TJobCrashedAt>>.NewValueSome(crashedAt)))),
+                        => FSharpValueOption<CommandState<TCommandResult, TJobCrashedAt, TJobCompletedAt>>.NewValueSome(new CommandState<TCommandResult, TJobCrashedAt, TJobCompletedAt>(state.Value.Request,
+                            new EntityInfo<TJobCrashedAt, TJobCompletedAt>(Offline, state.Value.EntityInfo.LastOk, FSharpValueOption<Stamp<TJobCrashedAt>>.NewValueSome(crashedAt)))),
                     _ => FSharpValueOption<CommandState<TCommandResult, TJobCrashedAt, TJobCompletedAt>>.ValueNone
                 };
                 break;
@@ -114,8 +114,8 @@ public static class CommandEvent
                 newStateOption = valueOption switch
                 {
                     { IsSome: true } state
-                        => FSharpValueOption<CommandState<TCommandResult, TJobCrashedAt, TJobCompletedAt>>.NewValueSome(new CommandState<TCommandResult, TJobCrashedAt, TJobCompletedAt>(state.Value.Result,
-                            new EntityInfo<TJobCrashedAt, TJobCompletedAt>(Offline, FSharpValueOption<Stamp<TJobCompletedAt>>.NewValueSome(completedAt), state.Value.EntityState.CrashedAt))),
+                        => FSharpValueOption<CommandState<TCommandResult, TJobCrashedAt, TJobCompletedAt>>.NewValueSome(new CommandState<TCommandResult, TJobCrashedAt, TJobCompletedAt>(state.Value.Request,
+                            new EntityInfo<TJobCrashedAt, TJobCompletedAt>(Offline, FSharpValueOption<Stamp<TJobCompletedAt>>.NewValueSome(completedAt), state.Value.EntityInfo.LastError))),
                     _ => FSharpValueOption<CommandState<TCommandResult, TJobCrashedAt, TJobCompletedAt>>.ValueNone
                 };
                 break;

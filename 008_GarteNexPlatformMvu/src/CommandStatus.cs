@@ -48,30 +48,30 @@ public static partial class CommandStatus
         else
         {
             var commandState = commandStateOption.Value;
-            var entityInfo = commandState.EntityState;
+            var entityInfo = commandState.EntityInfo;
 
             // Folds the two optional outcomes into one stamped result. When both are present, the
             // later one wins. On equal times the completion wins, because only a strictly earlier
             // completion yields the crash.
             FSharpValueOption<Stamp<FSharpResult<TInputValue, TSubmitDataError>>> maybeResult =
-                (entityInfo.CompletedAt.IsSome, entityInfo.CrashedAt.IsSome) switch
+                (entityInfo.LastOk.IsSome, entityInfo.LastError.IsSome) switch
                 {
                     (true, true) =>
                         FSharpValueOption<Stamp<FSharpResult<TInputValue, TSubmitDataError>>>.NewValueSome(
                             new Stamp<FSharpResult<TInputValue, TSubmitDataError>>(
-                                entityInfo.CompletedAt.Value.Time.CompareTo(entityInfo.CrashedAt.Value.Time) < 0 ? entityInfo.CrashedAt.Value.Time : entityInfo.CompletedAt.Value.Time,
-                                entityInfo.CompletedAt.Value.Time.CompareTo(entityInfo.CrashedAt.Value.Time) < 0
-                                    ? FSharpResult<TInputValue, TSubmitDataError>.NewError(entityInfo.CrashedAt.Value.Item)
-                                    : FSharpResult<TInputValue, TSubmitDataError>.NewOk(entityInfo.CompletedAt.Value.Item)
+                                entityInfo.LastOk.Value.Time.CompareTo(entityInfo.LastError.Value.Time) < 0 ? entityInfo.LastError.Value.Time : entityInfo.LastOk.Value.Time,
+                                entityInfo.LastOk.Value.Time.CompareTo(entityInfo.LastError.Value.Time) < 0
+                                    ? FSharpResult<TInputValue, TSubmitDataError>.NewError(entityInfo.LastError.Value.Item)
+                                    : FSharpResult<TInputValue, TSubmitDataError>.NewOk(entityInfo.LastOk.Value.Item)
                             )),
                     (true, false) =>
                         FSharpValueOption<Stamp<FSharpResult<TInputValue, TSubmitDataError>>>.NewValueSome(
-                            new Stamp<FSharpResult<TInputValue, TSubmitDataError>>(entityInfo.CompletedAt.Value.Time, FSharpResult<TInputValue, TSubmitDataError>.NewOk(entityInfo.CompletedAt.Value.Item))),
+                            new Stamp<FSharpResult<TInputValue, TSubmitDataError>>(entityInfo.LastOk.Value.Time, FSharpResult<TInputValue, TSubmitDataError>.NewOk(entityInfo.LastOk.Value.Item))),
                     (false, true) =>
                         FSharpValueOption<Stamp<FSharpResult<TInputValue, TSubmitDataError>>>.NewValueSome(
                             new Stamp<FSharpResult<TInputValue, TSubmitDataError>>(
-                                entityInfo.CrashedAt.Value.Time,
-                                FSharpResult<TInputValue, TSubmitDataError>.NewError(entityInfo.CrashedAt.Value.Item)
+                                entityInfo.LastError.Value.Time,
+                                FSharpResult<TInputValue, TSubmitDataError>.NewError(entityInfo.LastError.Value.Item)
                             )),
                     _ => FSharpValueOption<Stamp<FSharpResult<TInputValue, TSubmitDataError>>>.ValueNone
                 };
@@ -90,7 +90,7 @@ public static partial class CommandStatus
                         var commandStatus = CommandStatus<TSubmitDataAccumulator, TSubmitDataError>.NewInput(
                             new InputCommandStatus<TSubmitDataAccumulator, TSubmitDataError>(FSharpValueOption<InputCommandStatusAttempt<TSubmitDataAccumulator, TSubmitDataError>>.ValueNone));
 
-                        var reader = viewInfo.ViewEnvironmentReader;
+                        var reader = viewInfo.ViewInfo;
                         var statusViewInfo =
                             new ViewInfo<TViewInquiry, TViewAccumulator, TSelectedViewError, CommandStatus<TSubmitDataAccumulator, TSubmitDataError>>(
                                 new Reader<TViewInquiry, Writer<TViewAccumulator, FSharpResult<CommandStatus<TSubmitDataAccumulator, TSubmitDataError>, TSelectedViewError>>>(
@@ -115,7 +115,7 @@ public static partial class CommandStatus
                                 new Reader<TViewInquiry, Writer<TViewAccumulator, FSharpResult<CommandStatus<TSubmitDataAccumulator, TSubmitDataError>, TViewError>>>(
                                     new ReaderWithState<TInputValue, TViewInquiry, TViewAccumulator, TSelectedViewError, TSubmitDataAccumulator, TSubmitDataError, TViewError>(
                                         commandState,
-                                        statusViewInfo.ViewEnvironmentReader)));
+                                        statusViewInfo.ViewInfo)));
 
                         return returnValueWithViewEnv;
                     }
@@ -124,7 +124,7 @@ public static partial class CommandStatus
                         // A crash keeps the submitted result alongside the error, so the failed
                         // attempt can be shown with what was sent.
                         var errorPart = maybeResult.Value.Item.ErrorValue;
-                        var statusError = new InputCommandStatusAttempt<TSubmitDataAccumulator, TSubmitDataError>(commandState.Result, errorPart);
+                        var statusError = new InputCommandStatusAttempt<TSubmitDataAccumulator, TSubmitDataError>(commandState.Request, errorPart);
                         var commandStatus = CommandStatus<TSubmitDataAccumulator, TSubmitDataError>.NewInput(new InputCommandStatus<TSubmitDataAccumulator, TSubmitDataError>(FSharpValueOption<InputCommandStatusAttempt<TSubmitDataAccumulator, TSubmitDataError>>.NewValueSome(statusError)));
 
                         // The failed-attempt view adds nothing to the accumulator and ignores the
@@ -143,7 +143,7 @@ public static partial class CommandStatus
                 default:
                     // While in flight, the status carries the submitted result so the screen can
                     // show what is pending.
-                    var submittedCommandStatus = CommandStatus<TSubmitDataAccumulator, TSubmitDataError>.NewSubmit(new SubmitCommandStatus<TSubmitDataAccumulator>(commandState.Result));
+                    var submittedCommandStatus = CommandStatus<TSubmitDataAccumulator, TSubmitDataError>.NewSubmit(new SubmitCommandStatus<TSubmitDataAccumulator>(commandState.Request));
 
                     var env2 =
                         new Writer<TViewAccumulator, FSharpResult<CommandStatus<TSubmitDataAccumulator, TSubmitDataError>, TViewError>>(

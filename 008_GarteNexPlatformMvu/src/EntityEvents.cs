@@ -48,10 +48,10 @@ namespace GarteNex.Platform.Mvu
                         });
                     }
             }
-            // Cases without a payload fall through the switch: ReceivedEmpty marks the entity
-            // offline, and every other payload-free case marks it online. Both keep the received
+            // Cases without a payload fall through the switch: WentOffline marks the entity
+            // offline, and WentOnline marks it online. Both keep the received
             // stamp and crash stamp as they were.
-            if (@event.IsReceivedEmpty)
+            if (@event.IsWentOffline)
             {
                 return FuncConvert.FromFunc((EntityInfo<TSelfStamp, TTargetStamp> entityInfo) =>
                     new EntityInfo<TSelfStamp, TTargetStamp>(EntityInfoStatus.Offline, entityInfo.stamp, entityInfo.selfStamp));

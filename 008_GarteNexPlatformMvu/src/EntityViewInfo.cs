@@ -164,8 +164,8 @@ public static partial class EntityViewInfo
 
         public override Writer<TMonoidOutput, FSharpResult<TResult, ViewError<EntityStatusView<Unit>, EntityStatusView<TEntityStatusId>, TMetadata, TValue, TSystemEvent>>> Invoke(EntityInfo<TEntityStatusId, TResult> entityInfo)
         {
-            FSharpValueOption<Stamp<TResult>> result = entityInfo.Result;
-            FSharpValueOption<Stamp<TEntityStatusId>> status = entityInfo.Status;
+            FSharpValueOption<Stamp<TResult>> result = entityInfo.LastOk;
+            FSharpValueOption<Stamp<TEntityStatusId>> status = entityInfo.LastError;
             ViewInfo<TEnvironment, TMonoidOutput, ViewError<EntityStatusView<Unit>, EntityStatusView<TEntityStatusId>, TMetadata, TValue, TSystemEvent>, TResult> view;
             // A stored result is shown only if no status exists or the status is strictly older.
             // For example, result time 10 with status time 9 gives Ok, and times 10 and 10 give
@@ -190,7 +190,7 @@ public static partial class EntityViewInfo
                     {
                         // The Failed error carries the entity id and the status value, not the
                         // result value.
-                        var error = ViewError<EntityStatusView<Unit>, EntityStatusView<TEntityStatusId>, TMetadata, TValue, TSystemEvent>.NewFailed(new EntityStatusView<TEntityStatusId>(entityInfo.Id, statusStamp.Item));
+                        var error = ViewError<EntityStatusView<Unit>, EntityStatusView<TEntityStatusId>, TMetadata, TValue, TSystemEvent>.NewFailed(new EntityStatusView<TEntityStatusId>(entityInfo.Status, statusStamp.Item));
                         var failed = new Writer<TMonoidOutput, FSharpResult<TResult, ViewError<EntityStatusView<Unit>, EntityStatusView<TEntityStatusId>, TMetadata, TValue, TSystemEvent>>>(
                             FSharpResult<TResult, ViewError<EntityStatusView<Unit>, EntityStatusView<TEntityStatusId>, TMetadata, TValue, TSystemEvent>>.NewError(error), Monoid.Empty<TMonoidOutput>());
                         view = new ViewInfo<TEnvironment, TMonoidOutput, ViewError<EntityStatusView<Unit>, EntityStatusView<TEntityStatusId>, TMetadata, TValue, TSystemEvent>, TResult>(
@@ -208,7 +208,7 @@ public static partial class EntityViewInfo
             }
             else if (status.IsSome)
             {
-                var error = ViewError<EntityStatusView<Unit>, EntityStatusView<TEntityStatusId>, TMetadata, TValue, TSystemEvent>.NewFailed(new EntityStatusView<TEntityStatusId>(entityInfo.Id, status.Item.Item));
+                var error = ViewError<EntityStatusView<Unit>, EntityStatusView<TEntityStatusId>, TMetadata, TValue, TSystemEvent>.NewFailed(new EntityStatusView<TEntityStatusId>(entityInfo.Status, status.Item.Item));
                 var failed = new Writer<TMonoidOutput, FSharpResult<TResult, ViewError<EntityStatusView<Unit>, EntityStatusView<TEntityStatusId>, TMetadata, TValue, TSystemEvent>>>(
                     FSharpResult<TResult, ViewError<EntityStatusView<Unit>, EntityStatusView<TEntityStatusId>, TMetadata, TValue, TSystemEvent>>.NewError(error), Monoid.Empty<TMonoidOutput>());
                 view = new ViewInfo<TEnvironment, TMonoidOutput, ViewError<EntityStatusView<Unit>, EntityStatusView<TEntityStatusId>, TMetadata, TValue, TSystemEvent>, TResult>(
@@ -219,7 +219,7 @@ public static partial class EntityViewInfo
             {
                 // With neither a result nor a status, Absent is reported with a null status
                 // payload. A null Unit is the usual Unit value.
-                var error = ViewError<EntityStatusView<Unit>, EntityStatusView<TEntityStatusId>, TMetadata, TValue, TSystemEvent>.NewAbsent(new EntityStatusView<Unit>(entityInfo.Id, null));
+                var error = ViewError<EntityStatusView<Unit>, EntityStatusView<TEntityStatusId>, TMetadata, TValue, TSystemEvent>.NewAbsent(new EntityStatusView<Unit>(entityInfo.Status, null));
                 var absent = new Writer<TMonoidOutput, FSharpResult<TResult, ViewError<EntityStatusView<Unit>, EntityStatusView<TEntityStatusId>, TMetadata, TValue, TSystemEvent>>>(
                     FSharpResult<TResult, ViewError<EntityStatusView<Unit>, EntityStatusView<TEntityStatusId>, TMetadata, TValue, TSystemEvent>>.NewError(error), Monoid.Empty<TMonoidOutput>());
                 view = new ViewInfo<TEnvironment, TMonoidOutput, ViewError<EntityStatusView<Unit>, EntityStatusView<TEntityStatusId>, TMetadata, TValue, TSystemEvent>, TResult>(
@@ -355,8 +355,8 @@ public static partial class EntityViewInfo
 
         public override Writer<ViewOutput<TSessionId, TSystemEvent, TMonoidMetadata>, FSharpResult<TResult, ViewError<EntityStatusView<Unit>, EntityStatusView<TEntityStatusId>, TMetadata, TValue, TErrorSystemEvent>>> Invoke(EntityInfo<TEntityStatusId, TResult> entityInfo)
         {
-            FSharpValueOption<Stamp<TResult>> result = entityInfo.Result;
-            FSharpValueOption<Stamp<TEntityStatusId>> status = entityInfo.Status;
+            FSharpValueOption<Stamp<TResult>> result = entityInfo.LastOk;
+            FSharpValueOption<Stamp<TEntityStatusId>> status = entityInfo.LastError;
             ViewInfo<TEnvironment, ViewOutput<TSessionId, TSystemEvent, TMonoidMetadata>, ViewError<EntityStatusView<Unit>, EntityStatusView<TEntityStatusId>, TMetadata, TValue, TErrorSystemEvent>, TResult> view;
             if (result.IsSome)
             {
@@ -376,11 +376,11 @@ public static partial class EntityViewInfo
                     }
                     else
                     {
-                        // The flag is the only field set here. The events, messages, logs and
-                        // metric are taken from the empty output, so only the OrBool value of true
+                        // The flag is the only field set here. The expiration, targets, redirect and
+                        // value are taken from the empty output, so only the OrBool value of true
                         // is added.
                         ViewOutput<TSessionId, TSystemEvent, TMonoidMetadata> empty = Monoid.Empty<ViewOutput<TSessionId, TSystemEvent, TMonoidMetadata>>();
-                        var flagged = new ViewOutput<TSessionId, TSystemEvent, TMonoidMetadata>(empty.Events, empty.UserMessages, OrBool.NewOrBool(true), empty.Logs, empty.Metric);
+                        var flagged = new ViewOutput<TSessionId, TSystemEvent, TMonoidMetadata>(empty.Expiration, empty.EntityTargets, OrBool.NewOrBool(true), empty.RedirectLocation, empty.Value);
                         var told = new Writer<ViewOutput<TSessionId, TSystemEvent, TMonoidMetadata>, Unit>(null, flagged);
                         var tellResult = new Writer<ViewOutput<TSessionId, TSystemEvent, TMonoidMetadata>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<TEntityStatusId>, TMetadata, TValue, TErrorSystemEvent>>>(
                             FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<TEntityStatusId>, TMetadata, TValue, TErrorSystemEvent>>.NewOk(told.Value), told.Output);
@@ -406,7 +406,7 @@ public static partial class EntityViewInfo
             {
                 // With no result there is nothing to fall back on, so a status alone still gives
                 // Failed, just as in the success path.
-                var error = ViewError<EntityStatusView<Unit>, EntityStatusView<TEntityStatusId>, TMetadata, TValue, TErrorSystemEvent>.NewFailed(new EntityStatusView<TEntityStatusId>(entityInfo.Id, status.Item.Item));
+                var error = ViewError<EntityStatusView<Unit>, EntityStatusView<TEntityStatusId>, TMetadata, TValue, TErrorSystemEvent>.NewFailed(new EntityStatusView<TEntityStatusId>(entityInfo.Status, status.Item.Item));
                 var failed = new Writer<ViewOutput<TSessionId, TSystemEvent, TMonoidMetadata>, FSharpResult<TResult, ViewError<EntityStatusView<Unit>, EntityStatusView<TEntityStatusId>, TMetadata, TValue, TErrorSystemEvent>>>(
                     FSharpResult<TResult, ViewError<EntityStatusView<Unit>, EntityStatusView<TEntityStatusId>, TMetadata, TValue, TErrorSystemEvent>>.NewError(error), Monoid.Empty<ViewOutput<TSessionId, TSystemEvent, TMonoidMetadata>>());
                 view = new ViewInfo<TEnvironment, ViewOutput<TSessionId, TSystemEvent, TMonoidMetadata>, ViewError<EntityStatusView<Unit>, EntityStatusView<TEntityStatusId>, TMetadata, TValue, TErrorSystemEvent>, TResult>(
@@ -416,7 +416,7 @@ public static partial class EntityViewInfo
             else
             {
                 // Absent again carries a null Unit status payload.
-                var error = ViewError<EntityStatusView<Unit>, EntityStatusView<TEntityStatusId>, TMetadata, TValue, TErrorSystemEvent>.NewAbsent(new EntityStatusView<Unit>(entityInfo.Id, null));
+                var error = ViewError<EntityStatusView<Unit>, EntityStatusView<TEntityStatusId>, TMetadata, TValue, TErrorSystemEvent>.NewAbsent(new EntityStatusView<Unit>(entityInfo.Status, null));
                 var absent = new Writer<ViewOutput<TSessionId, TSystemEvent, TMonoidMetadata>, FSharpResult<TResult, ViewError<EntityStatusView<Unit>, EntityStatusView<TEntityStatusId>, TMetadata, TValue, TErrorSystemEvent>>>(
                     FSharpResult<TResult, ViewError<EntityStatusView<Unit>, EntityStatusView<TEntityStatusId>, TMetadata, TValue, TErrorSystemEvent>>.NewError(error), Monoid.Empty<ViewOutput<TSessionId, TSystemEvent, TMonoidMetadata>>());
                 view = new ViewInfo<TEnvironment, ViewOutput<TSessionId, TSystemEvent, TMonoidMetadata>, ViewError<EntityStatusView<Unit>, EntityStatusView<TEntityStatusId>, TMetadata, TValue, TErrorSystemEvent>, TResult>(
@@ -762,7 +762,7 @@ public static partial class EntityViewInfo
         {
             ViewOutput<TSessionId, TSystemEvent, TMonoidMetadata> output = entityAndOutput.Item2;
             EntityInfo<TEntityStatusId, Versioned<TVersion, TValue>> entityInfo = entityAndOutput.Item1;
-            FSharpValueOption<Stamp<Versioned<TVersion, TValue>>> result = entityInfo.Result;
+            FSharpValueOption<Stamp<Versioned<TVersion, TValue>>> result = entityInfo.LastOk;
             ViewInfo<TEnvironment, ViewOutput<TSessionId, TSystemEvent, TMonoidMetadata>, ViewError<TEntityStatuIdTypeX, TStampStatusIdTypeX, TStampStatusIdPreventedX, TStampStatusIdNotExpected, Unit>, Versioned<TVersion, TValue>> view;
             // A present result is passed on with an empty output. The saved output goes to
             // VersionCheckReader instead.

@@ -24,7 +24,7 @@ namespace GarteNex.Platform.Mvu
             // Reads the wrapped content without changing the state, so the first step passes the
             // state through as it was.
             MState<FormInput.State<TState>, TState> getState = new MState<FormInput.State<TState>, TState>(
-                FuncConvert.FromFunc((FormInput.State<TState> state) => new System.ValueTuple<TState, FormInput.State<TState>>(state.Content, state)));
+                FuncConvert.FromFunc((FormInput.State<TState> state) => new System.ValueTuple<TState, FormInput.State<TState>>(state.Input, state)));
             return new MState<FormInput.State<TState>, FormChoiceEntry<TMapping, TIdentifier, TInputNotation, TErrors>>(FuncConvert.FromFunc((FormInput.State<TState> state0) =>
             {
                 System.ValueTuple<TState, FormInput.State<TState>> r1 = getState.State.Invoke(state0);
@@ -38,7 +38,7 @@ namespace GarteNex.Platform.Mvu
 
                 // While the input is untouched, errors are hidden and only success is kept
                 Func<ValidationResult<TInputNotation, TErrors>, ValidationResult<TInputNotation, TErrors>> maybeValidate =
-                    validationResult => ValueOption.DefaultValue(true, finalResult.IsPristine.Item)
+                    validationResult => ValueOption.DefaultValue(true, finalResult.Transience.Item)
                             ? new ValidationResult<TInputNotation, TErrors>(
                                 validationResult.ValidationResult.IsError
                                     ? FSharpResult<TErrors, FSharpList<TInputNotation>>.NewError(FSharpList<TInputNotation>.Empty)
@@ -47,7 +47,7 @@ namespace GarteNex.Platform.Mvu
 
                 // ValueNone means nothing is stored yet, and the initial key is then used as the
                 // selection.
-                FSharpValueOption<TOriginalNotation> foo = finalResult.Item.Item;
+                FSharpValueOption<TOriginalNotation> foo = finalResult.Input.Item;
 
                 MState<FormInput.State<TState>, TMapping> getSelectedOptionState;
                 if (foo.IsSome)
@@ -175,7 +175,7 @@ namespace GarteNex.Platform.Mvu
             FSharpFunc<TIdentifier, ValidationResult<TInputNotation, TErrors>> validator)
         {
             MState<FormInput.State<TState>, TState> getState = new MState<FormInput.State<TState>, TState>(
-                FuncConvert.FromFunc((FormInput.State<TState> state) => new System.ValueTuple<TState, FormInput.State<TState>>(state.Content, state)));
+                FuncConvert.FromFunc((FormInput.State<TState> state) => new System.ValueTuple<TState, FormInput.State<TState>>(state.Input, state)));
 
             return new MState<FormInput.State<TState>, FormChoiceEntry<TIdentifier, TOriginalNotation, TInputNotation, TErrors>>(FuncConvert.FromFunc((FormInput.State<TState> state0) =>
             {
@@ -189,14 +189,14 @@ namespace GarteNex.Platform.Mvu
 
                 // While the input is untouched, errors are hidden and only success is kept
                 Func<ValidationResult<TInputNotation, TErrors>, ValidationResult<TInputNotation, TErrors>> maybeValidate =
-                    validationResult => ValueOption.DefaultValue(true, finalResult.IsPristine.Item)
+                    validationResult => ValueOption.DefaultValue(true, finalResult.Transience.Item)
                             ? new ValidationResult<TInputNotation, TErrors>(
                                 validationResult.ValidationResult.IsError
                                     ? FSharpResult<TErrors, FSharpList<TInputNotation>>.NewError(FSharpList<TInputNotation>.Empty)
                                     : FSharpResult<TErrors, FSharpList<TInputNotation>>.NewOk(validationResult.ValidationResult.ResultValue))
                             : validationResult;
 
-                FSharpValueOption<TIdentifier> foo = finalResult.Item.Item;
+                FSharpValueOption<TIdentifier> foo = finalResult.Input.Item;
 
                 MState<FormInput.State<TState>, TIdentifier> getSelectedOptionState;
                 if (foo.IsSome)

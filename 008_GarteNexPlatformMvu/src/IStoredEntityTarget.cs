@@ -32,13 +32,13 @@ public static partial class IStoredEntityTarget
         var emptyOutput = Monoid.Empty<ViewOutput<TAction, TPersistenceAction, TChanges>>();
         // Every field except the action list comes from the monoid's empty value, so this output
         // holds exactly one action and nothing else. For example, a key mapped to action A gives
-        // an action list of [A], with empty commands, persistence, changes and effects.
+        // an action list of [A], with empty expiration, flag, redirect and value.
         var output = new ViewOutput<TAction, TPersistenceAction, TChanges>(
-            emptyOutput.Commands,
+            emptyOutput.Expiration,
             MList<TAction>.NewMList(ImmutableList.Create<TAction>(initialValue)),
-            emptyOutput.Persistence,
-            emptyOutput.Changes,
-            emptyOutput.Effects);
+            emptyOutput.ConnectivityIssues,
+            emptyOutput.RedirectLocation,
+            emptyOutput.Value);
         // The value is null because F# represents unit as null. The output is the only part that
         // carries meaning here.
         var told = new Writer<ViewOutput<TAction, TPersistenceAction, TChanges>, Unit>(null, output);
@@ -78,7 +78,7 @@ public static partial class IStoredEntityTarget
             ViewEnvironment<TEnv, TCatalogue, TUiState, TDomain, TPersistence>,
             Writer<ViewOutput<TAction, TPersistenceAction, TChanges>, FSharpResult<EntityInfo<TEntity, TEntityState>, TError>>
         >(new EntityViewFunc<StoredEntityTarget, TKey, TEnv, TEntityTarget, TEntity, TEntityState,
-            TAction, TCatalogue, TUiState, TDomain, TPersistence, TPersistenceAction, TChanges, TError>(key, tellInfo.View, env.View)));
+            TAction, TCatalogue, TUiState, TDomain, TPersistence, TPersistenceAction, TChanges, TError>(key, tellInfo.ViewInfo, env.ViewInfo)));
     }
 
     /// <summary>
@@ -125,7 +125,7 @@ public static partial class IStoredEntityTarget
 
         public override TEnv Invoke(ViewEnvironment<TEnv, TCatalogue, TUiState, TDomain, TPersistence> viewEnvironment)
         {
-            return viewEnvironment.Environment;
+            return viewEnvironment.State;
         }
     }
 

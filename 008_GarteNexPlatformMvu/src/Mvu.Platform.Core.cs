@@ -1,4 +1,4 @@
-using GarteNex.Platform.Domain.Builders;
+using static GarteNex.Platform.Domain.Builders;
 
 namespace GarteNex.Platform.Mvu
 {
@@ -9,10 +9,10 @@ namespace GarteNex.Platform.Mvu
     public interface IStoredEntityTarget<Key, State, Event, EntityInfoError, EntityInfoItem, StoredEntityTarget>
         where StoredEntityTarget : IStoredEntityTarget<Key, State, Event, EntityInfoError, EntityInfoItem, StoredEntityTarget>
     {
-        static abstract EntityInfo<EntityInfoError, EntityInfoItem> EntityInfoOf(Key key, State state);
+        static abstract EntityInfo<EntityInfoError, EntityInfoItem> EntityInfo__(Key key, State state);
         /// <summary>
         /// Turns a status change for a key into the implementer's own event.
         /// </summary>
-        static abstract Event EventOf(Key key, EntityEvent<EntityInfoError, EntityInfoItem> EntityEvent);
+        static abstract Event NamedEvent__(Key key, EntityEvent<EntityInfoError, EntityInfoItem> EntityEvent);
     }
 }

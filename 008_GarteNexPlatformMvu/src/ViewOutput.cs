@@ -17,7 +17,7 @@ public sealed class ViewOutput<TEntityTarget, TOutLocation, TOutValue> : IEquata
     where TOutValue : IMonoid<TOutValue>
 {
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-    internal readonly MVOption<DateTimeOffset> expiration;
+    internal readonly Expiration expiration;
 
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
     internal readonly MList<TEntityTarget> entityTargets;
@@ -31,7 +31,7 @@ public sealed class ViewOutput<TEntityTarget, TOutLocation, TOutValue> : IEquata
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
     internal readonly TOutValue value;
 
-    public ViewOutput(MVOption<DateTimeOffset> expiration, MList<TEntityTarget> entityTargets, OrBool connectivityIssues, MVOption<TOutLocation> redirectLocation, TOutValue value)
+    public ViewOutput(Expiration expiration, MList<TEntityTarget> entityTargets, OrBool connectivityIssues, MVOption<TOutLocation> redirectLocation, TOutValue value)
     {
         this.expiration = expiration;
         this.entityTargets = entityTargets;
@@ -41,7 +41,7 @@ public sealed class ViewOutput<TEntityTarget, TOutLocation, TOutValue> : IEquata
     }
 
     [CompilationMapping(SourceConstructFlags.Field, 0)]
-    public MVOption<DateTimeOffset> Expiration => expiration;
+    public Expiration Expiration => expiration;
 
     [CompilationMapping(SourceConstructFlags.Field, 1)]
     public MList<TEntityTarget> EntityTargets => entityTargets;
@@ -57,19 +57,19 @@ public sealed class ViewOutput<TEntityTarget, TOutLocation, TOutValue> : IEquata
 
     public static ViewOutput<TEntityTarget, TOutLocation, TOutValue> Empty =>
         new ViewOutput<TEntityTarget, TOutLocation, TOutValue>(
-            Monoid.Empty<MVOption<DateTimeOffset>>(),
+            Monoid.Empty<Expiration>(),
             Monoid.Empty<MList<TEntityTarget>>(),
             Monoid.Empty<OrBool>(),
             Monoid.Empty<MVOption<TOutLocation>>(),
             Monoid.Empty<TOutValue>());
 
     /// <summary>
-    /// Appends field by field. The expiration is the earlier of the two, so a run is redone as soon
-    /// as any of its steps goes stale; the other fields follow their own monoids.
+    /// Appends field by field, each by its own monoid; the expiration is the earlier of the two, so
+    /// a run is redone as soon as any of its steps goes stale.
     /// </summary>
     public static ViewOutput<TEntityTarget, TOutLocation, TOutValue> Append(ViewOutput<TEntityTarget, TOutLocation, TOutValue> m1, ViewOutput<TEntityTarget, TOutLocation, TOutValue> m2) =>
         new ViewOutput<TEntityTarget, TOutLocation, TOutValue>(
-            m1.expiration.Item.IsNone || (m2.expiration.Item.IsSome && m2.expiration.Item.Value < m1.expiration.Item.Value) ? m2.expiration : m1.expiration,
+            AppendOf(m1.expiration, m2.expiration),
             AppendOf(m1.entityTargets, m2.entityTargets),
             AppendOf(m1.connectivityIssues, m2.connectivityIssues),
             AppendOf(m1.redirectLocation, m2.redirectLocation),

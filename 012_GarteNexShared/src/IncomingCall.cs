@@ -5,6 +5,8 @@ using Microsoft.FSharp.Core;
 namespace GarteNex.Shared;
 
 [Serializable]
+[Struct]
+[CompilationMapping(SourceConstructFlags.RecordType)]
 public readonly struct IncomingCall : IEquatable<IncomingCall>, IStructuralEquatable, IComparable<IncomingCall>, IComparable, IStructuralComparable
 {
     public IncomingCall(PhoneNumber from, bool isVideo, FSharpValueOption<PhoneNumber> queue, IncomingCallStatus status)
@@ -15,12 +17,16 @@ public readonly struct IncomingCall : IEquatable<IncomingCall>, IStructuralEquat
         Status = status;
     }
 
+    [CompilationMapping(SourceConstructFlags.Field, 0)]
     public PhoneNumber From { get; }
 
+    [CompilationMapping(SourceConstructFlags.Field, 1)]
     public bool IsVideo { get; }
 
+    [CompilationMapping(SourceConstructFlags.Field, 2)]
     public FSharpValueOption<PhoneNumber> Queue { get; }
 
+    [CompilationMapping(SourceConstructFlags.Field, 3)]
     public IncomingCallStatus Status { get; }
 
     public override string ToString()

@@ -23,6 +23,17 @@ namespace GarteNex.T.Access
     /// positions 0 to 9 in CompilationMapping fix the order used by comparison and by the record's
     /// reflection metadata.
     /// </summary>
+    // The names StateModule.reducer reads the sections under.
+    internal global::GarteNex.T.Access.CallsAccess callsAccess => calls;
+    internal global::Microsoft.FSharp.Core.FSharpValueOption<global::GarteNex.T.Access.MessagingSessionsAccess> messagingSessionsAccess => messagingSessions;
+    internal global::Microsoft.FSharp.Core.FSharpValueOption<global::GarteNex.T.Access.EmployeeDetailsAccess> employeeDetailsAccess => employeeDetails;
+    internal global::Microsoft.FSharp.Core.FSharpValueOption<global::GarteNex.T.Access.PhoneBookAccess> phoneBookAccess => phoneBook;
+    internal global::Microsoft.FSharp.Core.FSharpValueOption<global::GarteNex.T.Access.OperatorSessionAccess> operatorSessionAccess => operatorSession;
+    internal global::Microsoft.FSharp.Core.FSharpValueOption<global::GarteNex.T.Access.OperatorDirectionsAccess> operatorDirectionsAccess => operatorDirections;
+    internal global::Microsoft.FSharp.Core.FSharpValueOption<global::GarteNex.T.Access.StatusesAccess> statusesAccess => statuses;
+    internal global::Microsoft.FSharp.Core.FSharpValueOption<global::GarteNex.T.Access.ExportAccess> exportAccess => export;
+    internal global::GarteNex.T.Access.ConversationStatusesAccess conversationStatusesAccess => conversationStatuses;
+
     [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
     internal readonly global::GarteNex.T.Access.CallsAccess calls;
 
@@ -425,11 +436,29 @@ namespace GarteNex.T.Access
     }
 
     /// <summary>
-    /// SpecialName marks this as the static member that IMonoid consumers look up. It always
-    /// returns a freshly built empty grant.
+    /// Empty is the static member that IMonoid consumers look up. It always returns a freshly
+    /// built empty grant.
     /// </summary>
-    [System.Runtime.CompilerServices.SpecialName()]
-    public static global::GarteNex.T.Access.Access Empty()
+    public static global::GarteNex.T.Access.Access Empty => EmptyAccess();
+
+    /// <summary>
+    /// Joins two grants section by section: where the second grants a section it wins, otherwise
+    /// the first's stays, so appending Empty on either side changes nothing.
+    /// </summary>
+    public static global::GarteNex.T.Access.Access Append(global::GarteNex.T.Access.Access m1, global::GarteNex.T.Access.Access m2)
+    {
+      static global::Microsoft.FSharp.Core.FSharpValueOption<T> Or<T>(global::Microsoft.FSharp.Core.FSharpValueOption<T> first, global::Microsoft.FSharp.Core.FSharpValueOption<T> second) => second.IsSome ? second : first;
+      return new global::GarteNex.T.Access.Access(
+        new global::GarteNex.T.Access.CallsAccess(
+          new global::GarteNex.T.Access.ListCallsAccess(Or(m1.calls.listCallsAccess.mineAccess, m2.calls.listCallsAccess.mineAccess), Or(m1.calls.listCallsAccess.anyAccess, m2.calls.listCallsAccess.anyAccess)),
+          Or(m1.calls.liveListenAccess, m2.calls.liveListenAccess), Or(m1.calls.callToExternalNumberAccess, m2.calls.callToExternalNumberAccess)),
+        Or(m1.messagingSessions, m2.messagingSessions), Or(m1.employeeDetails, m2.employeeDetails), Or(m1.phoneBook, m2.phoneBook),
+        Or(m1.operatorSession, m2.operatorSession), Or(m1.operatorDirections, m2.operatorDirections), Or(m1.statuses, m2.statuses), Or(m1.export, m2.export),
+        new global::GarteNex.T.Access.ConversationStatusesAccess(Or(m1.conversationStatuses.mineAccess, m2.conversationStatuses.mineAccess), Or(m1.conversationStatuses.anyAccess, m2.conversationStatuses.anyAccess)),
+        Or(m1.searchAccess, m2.searchAccess));
+    }
+
+    private static global::GarteNex.T.Access.Access EmptyAccess()
     {
       // This is the identity value for IMonoid. It grants nothing: every optional section is
       // ValueNone, calls holds a list access with both levels ValueNone and no live-listen or

@@ -73,8 +73,8 @@ namespace GarteNex.T.Access
             return @event.IsMineListCallsAccessUpdated
                 ? withListCalls(access,
                    new ListCallsAccess(FSharpValueOption<ListCallsAccessLevel>.NewValueSome(new ListCallsAccessLevel(
-                            ((Event.MineListCallsAccessUpdated)@event).Item.MineEnabled,
-                            ((Event.MineListCallsAccessUpdated)@event).Item.MineDisabled))
+                            ((Event.MineListCallsAccessUpdated)@event).Item.Range,
+                            ((Event.MineListCallsAccessUpdated)@event).Item.ListenToRecording))
                         , listCalls.anyAccess))
                 : @event.IsMineListCallsAccessRemoved
                 ? withListCalls(access,
@@ -84,8 +84,8 @@ namespace GarteNex.T.Access
                 ? withListCalls(access,
                    new ListCallsAccess(listCalls.mineAccess
                         , FSharpValueOption<ListCallsAccessLevel>.NewValueSome(new ListCallsAccessLevel(
-                            ((Event.AnyListCallsAccessUpdated)@event).Item.AnyEnabled,
-                            ((Event.AnyListCallsAccessUpdated)@event).Item.AnyDisabled))))
+                            ((Event.AnyListCallsAccessUpdated)@event).Item.Range,
+                            ((Event.AnyListCallsAccessUpdated)@event).Item.ListenToRecording))))
                 : @event.IsAnyListCallsAccessRemoved
                 ? withListCalls(access,
                    new ListCallsAccess(listCalls.mineAccess
@@ -120,7 +120,7 @@ namespace GarteNex.T.Access
                     access.statusesAccess, access.exportAccess, conversationStatuses, access.searchAccess))
                 : @event.IsMessagingSessionsAccessEnabled
                 ? State.NewState(new Access(calls,
-                    FSharpValueOption<MessagingSessionsAccess>.NewValueSome(new MessagingSessionsAccess(((Event.MessagingSessionsAccessEnabled)@event).Item.Sessions)),
+                    FSharpValueOption<MessagingSessionsAccess>.NewValueSome(new MessagingSessionsAccess(((Event.MessagingSessionsAccessEnabled)@event).Item.SendSms)),
                     access.employeeDetailsAccess, access.phoneBookAccess, access.operatorSessionAccess,
                     access.operatorDirectionsAccess, access.statusesAccess, access.exportAccess,
                     conversationStatuses, access.searchAccess))
@@ -143,7 +143,7 @@ namespace GarteNex.T.Access
                 : @event.IsOperatorSessionAccessEnabled
                 ? State.NewState(new Access(calls, access.messagingSessionsAccess, access.employeeDetailsAccess,
                     access.phoneBookAccess,
-                    FSharpValueOption<OperatorSessionAccess>.NewValueSome(new OperatorSessionAccess(((Event.OperatorSessionAccessEnabled)@event).Item.Session)),
+                    FSharpValueOption<OperatorSessionAccess>.NewValueSome(new OperatorSessionAccess(((Event.OperatorSessionAccessEnabled)@event).Item.Level)),
                     access.operatorDirectionsAccess, access.statusesAccess, access.exportAccess,
                     conversationStatuses, access.searchAccess))
                 : @event.IsOperatorSessionAccessDisabled
@@ -155,7 +155,7 @@ namespace GarteNex.T.Access
                 : @event.IsOperatorDirectionsAccessEnabled
                 ? State.NewState(new Access(calls, access.messagingSessionsAccess, access.employeeDetailsAccess,
                     access.phoneBookAccess, access.operatorSessionAccess,
-                    FSharpValueOption<OperatorDirectionsAccess>.NewValueSome(new OperatorDirectionsAccess(((Event.OperatorDirectionsAccessEnabled)@event).Item.Directions)),
+                    FSharpValueOption<OperatorDirectionsAccess>.NewValueSome(new OperatorDirectionsAccess(((Event.OperatorDirectionsAccessEnabled)@event).Item.Level)),
                     access.statusesAccess, access.exportAccess, conversationStatuses, access.searchAccess))
                 : @event.IsOperatorDirectionsAccessDisabled
                 ? State.NewState(new Access(calls, access.messagingSessionsAccess, access.employeeDetailsAccess,
@@ -165,7 +165,7 @@ namespace GarteNex.T.Access
                 : @event.IsStatusesAccessEnabled
                 ? State.NewState(new Access(calls, access.messagingSessionsAccess, access.employeeDetailsAccess,
                     access.phoneBookAccess, access.operatorSessionAccess, access.operatorDirectionsAccess,
-                    FSharpValueOption<StatusesAccess>.NewValueSome(new StatusesAccess(((Event.StatusesAccessEnabled)@event).Item.Statuses)),
+                    FSharpValueOption<StatusesAccess>.NewValueSome(new StatusesAccess(((Event.StatusesAccessEnabled)@event).Item.Level)),
                     access.exportAccess, conversationStatuses, access.searchAccess))
                 : @event.IsStatusesAccessDisabled
                 ? State.NewState(new Access(calls, access.messagingSessionsAccess, access.employeeDetailsAccess,
@@ -186,7 +186,7 @@ namespace GarteNex.T.Access
                     conversationStatuses, access.searchAccess))
                 : @event.IsMineConversationStatusesAccessUpdated
                 ? withConversationStatuses(access, new ConversationStatusesAccess(
-                    FSharpValueOption<Range>.NewValueSome(((Event.MineConversationStatusesAccessUpdated)@event).Item.MineTimeRange),
+                    FSharpValueOption<Range>.NewValueSome(((Event.MineConversationStatusesAccessUpdated)@event).Item.Range),
                     conversationStatuses.anyAccess))
                 : @event.IsMineConversationStatusesAccessRemoved
                 ? withConversationStatuses(access, new ConversationStatusesAccess(
@@ -195,7 +195,7 @@ namespace GarteNex.T.Access
                 : @event.IsAnyConversationStatusesAccessUpdated
                 ? withConversationStatuses(access, new ConversationStatusesAccess(
                     conversationStatuses.mineAccess,
-                    FSharpValueOption<Range>.NewValueSome(((Event.AnyConversationStatusesAccessUpdated)@event).Item.AnyTimeRange)))
+                    FSharpValueOption<Range>.NewValueSome(((Event.AnyConversationStatusesAccessUpdated)@event).Item.Range)))
                 : @event.IsAnyConversationStatusesAccessRemoved
                 ? withConversationStatuses(access, new ConversationStatusesAccess(
                     conversationStatuses.mineAccess,

@@ -25,21 +25,21 @@ namespace GarteNex.T.OnlineMessage {
         if ((object)status is OnlineMessageStatus.Delivered) {
           OnlineMessageStatus.Delivered delivered = (OnlineMessageStatus.Delivered)(object)status;
           DeliveredOnlineMessageStatus deliveredStatus = delivered.item;
-          return deliveredStatus.bbd.bbc;
+          return deliveredStatus.Previous.TimeSent;
         }
         else if ((object)status is OnlineMessageStatus.Read) {
           OnlineMessageStatus.Read read = (OnlineMessageStatus.Read)(object)status;
           ReadOnlineMessageStatus readStatus = read.item;
           // A read status wraps the delivered status, which wraps the sent status, so this reaches
           // back to the original send time.
-          return readStatus.bbf.bbd.bbc;
+          return readStatus.Previous.Previous.TimeSent;
         }
         else {
           // Any status that is neither delivered nor read is taken to be sent; a new status case
           // would fail this cast at run time.
           OnlineMessageStatus.Sent sentState = (OnlineMessageStatus.Sent)(object)status;
           SentOnlineMessageStatus sentStatus = sentState.item;
-          return sentStatus.bbc;
+          return sentStatus.TimeSent;
         }
       }
       else {

@@ -1,10 +1,13 @@
 using System;
 using System.Collections.Immutable;
 using GarteNex.Platform.Domain;
+using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using Xunit;
 
 namespace GarteNex.Tests.Platform.Domain;
+
+using ResultSet = GarteNex.Platform.Domain.ResultSet;
 
 public class DomainTests
 {
@@ -47,5 +50,23 @@ public class DomainTests
         Assert.Equal(2, MMap<string, int>.Append(MMap.OfKeyValue("k", 1), MMap.OfKeyValue("k", 2)).Item["k"]);
         Assert.False(Monoid.Empty<OrBool>().Item);
         Assert.True(Monoid.Empty<AndBool>().Item);
+    }
+
+    [Fact]
+    public void AResultSetKeepsItsKeysInJoiningOrderAndIgnoresRepeatsAndAbsentRemovals()
+    {
+        var events = new[]
+        {
+            ResultSet.Event<string>.NewAdded("a"), ResultSet.Event<string>.NewAdded("b"), ResultSet.Event<string>.NewAdded("a"),
+            ResultSet.Event<string>.NewRemoved("x"), ResultSet.Event<string>.NewAdded("c"), ResultSet.Event<string>.NewRemoved("a"),
+        };
+
+        var state = ResultSet.TStateEvent<string>.InitialState;
+        foreach (var e in events)
+        {
+            state = ResultSet.TStateEvent<string>.Reducer(state, e);
+        }
+
+        Assert.Equal(ListModule.OfArray(new[] { "b", "c" }), state.Keys);
     }
 }

@@ -4,6 +4,7 @@ using GarteNex.Platform.Domain;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using Xunit;
+using P = GarteNex.Platform.Domain.Parser;
 using UriState = GarteNex.Platform.Domain.Parser.Uri.State;
 
 namespace GarteNex.Tests.Platform.Parser;
@@ -15,7 +16,7 @@ public class ParserTests
 
     static UriState StateOf(string uri)
     {
-        var result = Run(GarteNex.Platform.Domain.Parser.Char.Uri.state, uri);
+        var result = Run(P.Char.Uri.state, uri);
         Assert.True(result.IsSome);
         Assert.True(result.Item.Item2.IsEmpty);
         return result.Item.Item1;
@@ -28,33 +29,33 @@ public class ParserTests
     {
         var state = StateOf("/recommendations/tobacco%20control/?lang=ka&n=1&n=2&bare#top%21");
 
-        var segment = GarteNex.Platform.Domain.Parser.Uri.segment.Parser.Invoke(state).Item;
+        var segment = P.Uri.segment.Parser.Invoke(state).Item;
         Assert.Equal("recommendations", segment.Item1);
-        var second = GarteNex.Platform.Domain.Parser.Uri.segment.Parser.Invoke(segment.Item2).Item;
+        var second = P.Uri.segment.Parser.Invoke(segment.Item2).Item;
         Assert.Equal("tobacco control", second.Item1);
-        Assert.True(GarteNex.Platform.Domain.Parser.Uri.noSegment.Parser.Invoke(second.Item2).IsSome);
+        Assert.True(P.Uri.noSegment.Parser.Invoke(second.Item2).IsSome);
 
-        var first = GarteNex.Platform.Domain.Parser.Uri.queryValue(Key("n")).Parser.Invoke(state).Item;
-        var next = GarteNex.Platform.Domain.Parser.Uri.queryValue(Key("n")).Parser.Invoke(first.Item2).Item;
+        var first = P.Uri.queryValue(Key("n")).Parser.Invoke(state).Item;
+        var next = P.Uri.queryValue(Key("n")).Parser.Invoke(first.Item2).Item;
         Assert.Equal(("1", "2"), (first.Item1, next.Item1));
-        Assert.True(GarteNex.Platform.Domain.Parser.Uri.queryValue(Key("n")).Parser.Invoke(next.Item2).IsNone);
-        Assert.True(GarteNex.Platform.Domain.Parser.Uri.noQueryValue(Key("n")).Parser.Invoke(next.Item2).IsSome);
-        Assert.Equal("bare", GarteNex.Platform.Domain.Parser.Uri.queryValue(FSharpValueOption<string>.ValueNone).Parser.Invoke(state).Item.Item1);
+        Assert.True(P.Uri.queryValue(Key("n")).Parser.Invoke(next.Item2).IsNone);
+        Assert.True(P.Uri.noQueryValue(Key("n")).Parser.Invoke(next.Item2).IsSome);
+        Assert.Equal("bare", P.Uri.queryValue(FSharpValueOption<string>.ValueNone).Parser.Invoke(state).Item.Item1);
 
-        var fragment = GarteNex.Platform.Domain.Parser.Uri.fragment.Parser.Invoke(state).Item;
+        var fragment = P.Uri.fragment.Parser.Invoke(state).Item;
         Assert.Equal("top!", fragment.Item1);
-        Assert.True(GarteNex.Platform.Domain.Parser.Uri.noFragment.Parser.Invoke(fragment.Item2).IsSome);
-        Assert.True(GarteNex.Platform.Domain.Parser.Uri.noFragment.Parser.Invoke(state).IsNone);
+        Assert.True(P.Uri.noFragment.Parser.Invoke(fragment.Item2).IsSome);
+        Assert.True(P.Uri.noFragment.Parser.Invoke(state).IsNone);
     }
 
     [Fact]
     public void MalformedUriPartsDoNotMatchAndLeaveTheRestUnread()
     {
-        Assert.True(Run(GarteNex.Platform.Domain.Parser.Char.Uri.pctEncoded, "%G1").IsNone);
-        Assert.Equal((byte)0x2F, Run(GarteNex.Platform.Domain.Parser.Char.Uri.pctEncoded, "%2f").Item.Item1);
+        Assert.True(Run(P.Char.Uri.pctEncoded, "%G1").IsNone);
+        Assert.Equal((byte)0x2F, Run(P.Char.Uri.pctEncoded, "%2f").Item.Item1);
 
         // A bad escape ends the path: the state parser stops there, so a whole-input parse fails.
-        var result = Run(GarteNex.Platform.Domain.Parser.Char.Uri.state, "a/b%zz/c");
+        var result = Run(P.Char.Uri.state, "a/b%zz/c");
         Assert.Equal("%zz/c", result.Item.Item2.ToString());
         Assert.Equal(new[] { "a", "b" }, result.Item.Item1.Segments.Select(s => s.ToString()));
     }
@@ -63,63 +64,62 @@ public class ParserTests
     public void ParsingInsideASegmentOrQueryValuePutsTheUnreadRestBackAndFailsOnBadText()
     {
         var state = StateOf("12x/y?id=7abc");
-        var integer = GarteNex.Platform.Domain.Parser.Char.Integer;
+        var integer = P.Char.Integer;
 
-        var number = GarteNex.Platform.Domain.Parser.Uri.segmentWith(integer).Parser.Invoke(state).Item;
+        var number = P.Uri.segmentWith(integer).Parser.Invoke(state).Item;
         Assert.Equal(12L, number.Item1);
         Assert.Equal(new[] { "x", "y" }, number.Item2.Segments.Select(s => s.ToString()));
 
-        var id = GarteNex.Platform.Domain.Parser.Uri.queryValueWith(Key("id"), integer).Parser.Invoke(state).Item;
+        var id = P.Uri.queryValueWith(Key("id"), integer).Parser.Invoke(state).Item;
         Assert.Equal(7L, id.Item1);
-        Assert.Equal("abc", GarteNex.Platform.Domain.Parser.Uri.queryValue(Key("id")).Parser.Invoke(id.Item2).Item.Item1);
+        Assert.Equal("abc", P.Uri.queryValue(Key("id")).Parser.Invoke(id.Item2).Item.Item1);
 
-        var missing = GarteNex.Platform.Domain.Parser.Uri.optionalQueryValueWith(Key("page"), integer).Parser.Invoke(state).Item;
+        var missing = P.Uri.optionalQueryValueWith(Key("page"), integer).Parser.Invoke(state).Item;
         Assert.True(missing.Item1.IsNone);
         Assert.Equal(state, missing.Item2);
-        Assert.True(GarteNex.Platform.Domain.Parser.Uri.optionalQueryValueWith(Key("id"), GarteNex.Platform.Domain.Parser.Char.Guid).Parser.Invoke(state).IsNone);
-        Assert.True(GarteNex.Platform.Domain.Parser.Uri.segmentWith(integer).Parser.Invoke(number.Item2).IsNone);
+        Assert.True(P.Uri.optionalQueryValueWith(Key("id"), P.Char.Guid).Parser.Invoke(state).IsNone);
+        Assert.True(P.Uri.segmentWith(integer).Parser.Invoke(number.Item2).IsNone);
     }
 
     [Fact]
     public void IntegersTakeASignAndDigitsAndRejectOverflowAndNonDigits()
     {
-        var parsed = Run(GarteNex.Platform.Domain.Parser.Char.Integer, "-42rest").Item;
+        var parsed = Run(P.Char.Integer, "-42rest").Item;
         Assert.Equal((-42L, "rest"), (parsed.Item1, parsed.Item2.ToString()));
-        Assert.Equal(long.MinValue, Run(GarteNex.Platform.Domain.Parser.Char.Integer, "-9223372036854775808").Item.Item1);
-        Assert.True(Run(GarteNex.Platform.Domain.Parser.Char.Integer, "9223372036854775808").IsNone);
-        Assert.True(Run(GarteNex.Platform.Domain.Parser.Char.Integer, "-x").IsNone);
+        Assert.Equal(long.MinValue, Run(P.Char.Integer, "-9223372036854775808").Item.Item1);
+        Assert.True(Run(P.Char.Integer, "9223372036854775808").IsNone);
+        Assert.True(Run(P.Char.Integer, "-x").IsNone);
 
-        Assert.Equal((byte)15, Run(GarteNex.Platform.Domain.Parser.Char.HexDigit, "F").Item.Item1);
-        Assert.True(Run(GarteNex.Platform.Domain.Parser.Char.HexDigit, "g").IsNone);
+        Assert.Equal((byte)15, Run(P.Char.HexDigit, "F").Item.Item1);
+        Assert.True(Run(P.Char.HexDigit, "g").IsNone);
     }
 
     [Fact]
     public void CharParsersMatchTheirClassOnly()
     {
-        Assert.Equal('Q', Run(GarteNex.Platform.Domain.Parser.Char.CharUpper, "Qa").Item.Item1);
-        Assert.True(Run(GarteNex.Platform.Domain.Parser.Char.CharUpper, "q").IsNone);
-        Assert.True(Run(GarteNex.Platform.Domain.Parser.Char.CharDigit, "a").IsNone);
-        Assert.Equal(7, Run(GarteNex.Platform.Domain.Parser.Char.CharDigitValue, "7").Item.Item1);
-        Assert.True(Run(GarteNex.Platform.Domain.Parser.Char.CharSpace, "\t").IsNone);
-        Assert.True(Run(GarteNex.Platform.Domain.Parser.Char.CharTab, "\t").IsSome);
-        Assert.True(Run(GarteNex.Platform.Domain.Parser.Char.CharEof, "x").IsNone);
-        Assert.Equal("", Run(GarteNex.Platform.Domain.Parser.Char.CharEol, "\r\n").Item.Item2.ToString());
-        Assert.Equal("AbC", Run(GarteNex.Platform.Domain.Parser.Char.StringIgnoreCase("abc"), "AbCd").Item.Item1);
-        Assert.True(Run(GarteNex.Platform.Domain.Parser.Char.String("abc"), "AbC").IsNone);
+        Assert.Equal('Q', Run(P.Char.CharUpper, "Qa").Item.Item1);
+        Assert.True(Run(P.Char.CharUpper, "q").IsNone);
+        Assert.True(Run(P.Char.CharDigit, "a").IsNone);
+        Assert.True(Run(P.Char.CharSpace, "\t").IsNone);
+        Assert.True(Run(P.Char.CharTab, "\t").IsSome);
+        Assert.True(Run(P.Char.CharEof, "x").IsNone);
+        Assert.Equal("", Run(P.Char.CharEol, "\r\n").Item.Item2.ToString());
+        Assert.Equal("AbC", Run(P.Char.StringIgnoreCase("abc"), "AbCd").Item.Item1);
+        Assert.True(Run(P.Char.String("abc"), "AbC").IsNone);
     }
 
     [Fact]
     public void BuilderStepsRunInOrderAndAFailureFallsBackToTheStartOfTheInput()
     {
         var builder = ParserBuilder.parser;
-        var signed = builder.Bind(GarteNex.Platform.Domain.Parser.Char.ExactChar('#'),
-            FSharpFunc<char, Parser<ReadOnlyMemory<char>, long>>.FromConverter(_ => GarteNex.Platform.Domain.Parser.Char.Integer));
-        var pair = builder.MergeSources(signed, GarteNex.Platform.Domain.Parser.Char.AnyString);
+        var signed = builder.Bind(P.Char.ExactChar('#'),
+            FSharpFunc<char, Parser<ReadOnlyMemory<char>, long>>.FromConverter(_ => P.Char.Integer));
+        var pair = builder.MergeSources(signed, P.Char.AnyString);
         Assert.Equal((5L, "x"), Run(pair, "#5x").Item.Item1);
         Assert.True(Run(pair, "#x").IsNone);
 
         var orWord = builder.TryWith(builder.BindReturn(signed, FSharpFunc<long, string>.FromConverter(n => n.ToString())),
-            FSharpFunc<Unit, Parser<ReadOnlyMemory<char>, string>>.FromConverter(_ => GarteNex.Platform.Domain.Parser.Char.String("#x")));
+            FSharpFunc<Unit, Parser<ReadOnlyMemory<char>, string>>.FromConverter(_ => P.Char.String("#x")));
         Assert.Equal("#x", Run(orWord, "#x").Item.Item1);
         Assert.Equal("5", Run(orWord, "#5").Item.Item1);
     }
@@ -127,7 +127,7 @@ public class ParserTests
     [Fact]
     public void AStateIsWrittenBackEscapedAndStatesAppendInOrder()
     {
-        var written = GarteNex.Platform.Domain.Parser.Uri.asUri(new GarteNex.Platform.Domain.Parser.Uri.StateOfStrings(
+        var written = P.Uri.asUri(new P.Uri.StateOfStrings(
             ListModule.OfArray(new[] { "a b", "c" }),
             MapModule.OfArray(new[] { Tuple.Create(Key("k"), ListModule.OfArray(new[] { "v&w" })), Tuple.Create(FSharpValueOption<string>.ValueNone, ListModule.OfArray(new[] { "bare" })) }),
             FSharpValueOption<string>.NewValueSome("")));

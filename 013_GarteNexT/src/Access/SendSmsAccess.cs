@@ -1,0 +1,110 @@
+using System;
+using System.Collections;
+using System.Diagnostics;
+using System.Diagnostics.CodeAnalysis;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.FSharp.Core;
+
+namespace GarteNex.T.Access;
+
+/// <summary>
+/// The right to send SMS from a messaging session. It carries nothing: having it is the right.
+/// </summary>
+[Serializable]
+[StructLayout(LayoutKind.Auto, CharSet = CharSet.Auto)]
+[DebuggerDisplay("{__DebugDisplay(),nq}")]
+[CompilationMapping(SourceConstructFlags.SumType)]
+public abstract class SendSmsAccess : IEquatable<SendSmsAccess>, IStructuralEquatable, IComparable<SendSmsAccess>, IComparable, IStructuralComparable
+{
+    public static class Tags
+    {
+        public const int Instance = 0;
+    }
+
+    [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+    internal readonly int _tag;
+
+    [DynamicDependency(DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields | DynamicallyAccessedMemberTypes.PublicNestedTypes | DynamicallyAccessedMemberTypes.NonPublicNestedTypes | DynamicallyAccessedMemberTypes.PublicProperties | DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(SendSmsAccess))]
+    [DebuggerNonUserCode]
+    internal SendSmsAccess(int _tag)
+    {
+        this._tag = _tag;
+    }
+
+    [DebuggerNonUserCode]
+    [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+    public int Tag
+    {
+        [DebuggerNonUserCode] get => _tag;
+    }
+
+    [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+    internal static readonly SendSmsAccess _unique_Instance = new _Instance();
+
+    [CompilationMapping(SourceConstructFlags.UnionCase, 0)]
+    public static SendSmsAccess Instance
+    {
+        [DebuggerNonUserCode] get => _unique_Instance;
+    }
+
+    [Serializable]
+    [SpecialName]
+    [DebuggerDisplay("{__DebugDisplay(),nq}")]
+    internal class _Instance : SendSmsAccess
+    {
+        [DynamicDependency(DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields | DynamicallyAccessedMemberTypes.PublicProperties | DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(SendSmsAccess))]
+        [DebuggerNonUserCode]
+        internal _Instance()
+            : base(0)
+        {
+        }
+    }
+
+    [SpecialName]
+    [DebuggerNonUserCode]
+    internal object __DebugDisplay() =>
+        ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<SendSmsAccess, string>, Unit, string, string, string>("%+0.8A")).Invoke(this);
+
+    public override string ToString() =>
+        ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<SendSmsAccess, string>, Unit, string, string, SendSmsAccess>("%+A")).Invoke(this);
+
+    public int CompareTo(SendSmsAccess obj) => CompareTo((object)obj, LanguagePrimitives.GenericComparer);
+
+    public int CompareTo(object obj) => CompareTo((SendSmsAccess)obj);
+
+    /// <summary>
+    /// Cases order by their number first; two values of one case compare their fields in order. A
+    /// null sorts before any value.
+    /// </summary>
+    public int CompareTo(object obj, IComparer comp)
+    {
+        var other = (SendSmsAccess)obj;
+        if (other is null) return 1;
+        if (_tag != other._tag) return _tag - other._tag;
+        return 0;
+    }
+
+    public int GetHashCode(IEqualityComparer comp)
+    {
+        return _tag;
+    }
+
+    public sealed override int GetHashCode() => GetHashCode(LanguagePrimitives.GenericEqualityComparer);
+
+    public bool Equals(SendSmsAccess obj, IEqualityComparer comp)
+    {
+        if (obj is null || _tag != obj._tag) return false;
+        return true;
+    }
+
+    public bool Equals(object obj, IEqualityComparer comp) => obj is SendSmsAccess other && Equals(other, comp);
+
+    public bool Equals(SendSmsAccess obj)
+    {
+        if (obj is null || _tag != obj._tag) return false;
+        return true;
+    }
+
+    public sealed override bool Equals(object obj) => obj is SendSmsAccess other && Equals(other);
+}
