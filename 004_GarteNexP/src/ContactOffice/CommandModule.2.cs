@@ -158,7 +158,7 @@ public static partial class CommandModule
           }));
 
   /// <summary>
-  /// The event gets command.Position and the timestamp produced by mb; failures come from ma first,
+  /// The event gets command.PhoneNumber and the timestamp produced by mb; failures come from ma first,
   /// then mb.
   /// </summary>
   public static Reader<
@@ -181,7 +181,7 @@ public static partial class CommandModule
       ma,
       mb,
       timestamp => Event.NewPrivatePhoneNumberAdded(new PrivatePhoneNumberAddedEvent(
-        command.Position,
+        command.PhoneNumber,
         timestamp)));
 
   /// <summary>
@@ -207,6 +207,6 @@ public static partial class CommandModule
       ma,
       mb,
       timestamp => Event.NewPrivatePhoneNumberRemoved(new PrivatePhoneNumberRemovedEvent(
-        command.Position,
+        command.PhoneNumber,
         timestamp)));
 }

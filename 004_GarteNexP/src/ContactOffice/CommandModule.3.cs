@@ -1,5 +1,5 @@
 using GarteNex.Platform.Domain;
-using GarteNex.Shared.Domain;
+//TMP using GarteNex.Shared.Domain;
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Collections;
 using System;
@@ -10,6 +10,8 @@ namespace GarteNex.P.ContactOffice
     {
         internal sealed partial class lx<b> : FSharpFunc<b, ValueTuple<FSharpResult<Unit, ExecutionError>, b>>
         {
+            public FSharpResult<Unit, ExecutionError> a;
+
             /// <summary>
             /// Holds a fixed result. When run as a state step, it returns that result and passes
             /// the state through unchanged.

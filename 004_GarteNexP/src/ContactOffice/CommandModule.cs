@@ -34,10 +34,10 @@ namespace GarteNex.P.ContactOffice {
             var binding = new CommandExecution<CommandExecutionEnvironment<TProgram>, TState, ExecutionError, Unit>(new Reader<CommandExecutionEnvironment<TProgram>, MState<TState, FSharpResult<Unit, ExecutionError>>>(FuncConvert.FromFunc<CommandExecutionEnvironment<TProgram>, MState<TState, FSharpResult<Unit, ExecutionError>>>(environment => validation)));
             // A separate step that yields a DateTimeOffset from the environment, which can be used
             // to timestamp the events.
-            var readTime = new CommandExecution<CommandExecutionEnvironment<TProgram>, TState, ExecutionError, DateTimeOffset>(new Reader<CommandExecutionEnvironment<TProgram>, MState<TState, FSharpResult<DateTimeOffset, ExecutionError>>>(new jz<TState, TProgram>(new Reader<CommandExecutionEnvironment<TProgram>, DateTimeOffset>(jx<TProgram>.sx))));
+            var readTime = new CommandExecution<CommandExecutionEnvironment<TProgram>, TState, ExecutionError, DateTimeOffset>(new Reader<CommandExecutionEnvironment<TProgram>, MState<TState, FSharpResult<DateTimeOffset, ExecutionError>>>(new AddCommandTimestampReader<TState, TProgram>(new Reader<CommandExecutionEnvironment<TProgram>, DateTimeOffset>(AddCommandNowReader<TProgram>.Instance))));
             // Combines the command data, the check and the time step into the final execution.
             // Nothing here runs until a caller supplies an environment and a state.
-            return new CommandExecution<CommandExecutionEnvironment<TProgram>, TState, ExecutionError, FSharpList<Event>>(new Reader<CommandExecutionEnvironment<TProgram>, MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>>>(new kb<TState, TProgram>(item, binding.CommandExecution, readTime.CommandExecution)));
+            return new CommandExecution<CommandExecutionEnvironment<TProgram>, TState, ExecutionError, FSharpList<Event>>(withTimestamp<TState, TProgram>(binding.CommandExecution, readTime.CommandExecution, time => Event.NewNameUpdated(new NameUpdatedEvent(item.Name, time))));
           }
         case 1: {
             var removeName = (Command.RemoveName)command2;
@@ -47,8 +47,8 @@ namespace GarteNex.P.ContactOffice {
               : FSharpResult<Unit, ExecutionError>.NewOk(null);
             var validation = new MState<TState, FSharpResult<Unit, ExecutionError>>(FuncConvert.FromFunc<TState, ValueTuple<FSharpResult<Unit, ExecutionError>, TState>>(s => (result, s)));
             var binding = new CommandExecution<CommandExecutionEnvironment<TProgram>, TState, ExecutionError, Unit>(new Reader<CommandExecutionEnvironment<TProgram>, MState<TState, FSharpResult<Unit, ExecutionError>>>(FuncConvert.FromFunc<CommandExecutionEnvironment<TProgram>, MState<TState, FSharpResult<Unit, ExecutionError>>>(environment => validation)));
-            var readTime = new CommandExecution<CommandExecutionEnvironment<TProgram>, TState, ExecutionError, DateTimeOffset>(new Reader<CommandExecutionEnvironment<TProgram>, MState<TState, FSharpResult<DateTimeOffset, ExecutionError>>>(new ki<TState, TProgram>(new Reader<CommandExecutionEnvironment<TProgram>, DateTimeOffset>(kg<TProgram>.sy))));
-            return new CommandExecution<CommandExecutionEnvironment<TProgram>, TState, ExecutionError, FSharpList<Event>>(new Reader<CommandExecutionEnvironment<TProgram>, MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>>>(new kk<TState, TProgram>(binding.CommandExecution, readTime.CommandExecution)));
+            var readTime = new CommandExecution<CommandExecutionEnvironment<TProgram>, TState, ExecutionError, DateTimeOffset>(new Reader<CommandExecutionEnvironment<TProgram>, MState<TState, FSharpResult<DateTimeOffset, ExecutionError>>>(new RemoveCommandTimestampReader<TState, TProgram>(new Reader<CommandExecutionEnvironment<TProgram>, DateTimeOffset>(RemoveCommandNowReader<TProgram>.Instance))));
+            return new CommandExecution<CommandExecutionEnvironment<TProgram>, TState, ExecutionError, FSharpList<Event>>(withTimestamp<TState, TProgram>(binding.CommandExecution, readTime.CommandExecution, time => Event.NewNameRemoved(new NameRemovedEvent(time))));
           }
         case 2: {
             var addTag = (Command.AddTag)command2;
@@ -60,8 +60,8 @@ namespace GarteNex.P.ContactOffice {
               : FSharpResult<Unit, ExecutionError>.NewOk(null);
             var validation = new MState<TState, FSharpResult<Unit, ExecutionError>>(FuncConvert.FromFunc<TState, ValueTuple<FSharpResult<Unit, ExecutionError>, TState>>(s => (result, s)));
             var binding = new CommandExecution<CommandExecutionEnvironment<TProgram>, TState, ExecutionError, Unit>(new Reader<CommandExecutionEnvironment<TProgram>, MState<TState, FSharpResult<Unit, ExecutionError>>>(FuncConvert.FromFunc<CommandExecutionEnvironment<TProgram>, MState<TState, FSharpResult<Unit, ExecutionError>>>(environment => validation)));
-            var readTime = new CommandExecution<CommandExecutionEnvironment<TProgram>, TState, ExecutionError, DateTimeOffset>(new Reader<CommandExecutionEnvironment<TProgram>, MState<TState, FSharpResult<DateTimeOffset, ExecutionError>>>(new kr<TState, TProgram>(new Reader<CommandExecutionEnvironment<TProgram>, DateTimeOffset>(kp<TProgram>.sz))));
-            return new CommandExecution<CommandExecutionEnvironment<TProgram>, TState, ExecutionError, FSharpList<Event>>(new Reader<CommandExecutionEnvironment<TProgram>, MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>>>(new kt<TState, TProgram>(item, binding.CommandExecution, readTime.CommandExecution)));
+            var readTime = new CommandExecution<CommandExecutionEnvironment<TProgram>, TState, ExecutionError, DateTimeOffset>(new Reader<CommandExecutionEnvironment<TProgram>, MState<TState, FSharpResult<DateTimeOffset, ExecutionError>>>(new AddCommandTimestampReader<TState, TProgram>(new Reader<CommandExecutionEnvironment<TProgram>, DateTimeOffset>(AddCommandNowReader<TProgram>.Instance))));
+            return new CommandExecution<CommandExecutionEnvironment<TProgram>, TState, ExecutionError, FSharpList<Event>>(withTimestamp<TState, TProgram>(binding.CommandExecution, readTime.CommandExecution, time => Event.NewTagAdded(new TagAddedEvent(item.Tag, time))));
           }
         case 3: {
             var removeTag = (Command.RemoveTag)command2;
@@ -73,8 +73,8 @@ namespace GarteNex.P.ContactOffice {
               : FSharpResult<Unit, ExecutionError>.NewError(ExecutionError.NoTag);
             var validation = new MState<TState, FSharpResult<Unit, ExecutionError>>(FuncConvert.FromFunc<TState, ValueTuple<FSharpResult<Unit, ExecutionError>, TState>>(s => (result, s)));
             var binding = new CommandExecution<CommandExecutionEnvironment<TProgram>, TState, ExecutionError, Unit>(new Reader<CommandExecutionEnvironment<TProgram>, MState<TState, FSharpResult<Unit, ExecutionError>>>(FuncConvert.FromFunc<CommandExecutionEnvironment<TProgram>, MState<TState, FSharpResult<Unit, ExecutionError>>>(environment => validation)));
-            var readTime = new CommandExecution<CommandExecutionEnvironment<TProgram>, TState, ExecutionError, DateTimeOffset>(new Reader<CommandExecutionEnvironment<TProgram>, MState<TState, FSharpResult<DateTimeOffset, ExecutionError>>>(new la<TState, TProgram>(new Reader<CommandExecutionEnvironment<TProgram>, DateTimeOffset>(ky<TProgram>.ta))));
-            return new CommandExecution<CommandExecutionEnvironment<TProgram>, TState, ExecutionError, FSharpList<Event>>(new Reader<CommandExecutionEnvironment<TProgram>, MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>>>(new lc<TState, TProgram>(item, binding.CommandExecution, readTime.CommandExecution)));
+            var readTime = new CommandExecution<CommandExecutionEnvironment<TProgram>, TState, ExecutionError, DateTimeOffset>(new Reader<CommandExecutionEnvironment<TProgram>, MState<TState, FSharpResult<DateTimeOffset, ExecutionError>>>(new RemoveCommandTimestampReader<TState, TProgram>(new Reader<CommandExecutionEnvironment<TProgram>, DateTimeOffset>(RemoveCommandNowReader<TProgram>.Instance))));
+            return new CommandExecution<CommandExecutionEnvironment<TProgram>, TState, ExecutionError, FSharpList<Event>>(withTimestamp<TState, TProgram>(binding.CommandExecution, readTime.CommandExecution, time => Event.NewTagRemoved(new TagRemovedEvent(item.Tag, time))));
           }
         case 4: {
             var addPrivatePhoneNumber = (Command.AddPrivatePhoneNumber)command2;
@@ -86,8 +86,8 @@ namespace GarteNex.P.ContactOffice {
               : FSharpResult<Unit, ExecutionError>.NewOk(null);
             var validation = new MState<TState, FSharpResult<Unit, ExecutionError>>(FuncConvert.FromFunc<TState, ValueTuple<FSharpResult<Unit, ExecutionError>, TState>>(s => (result, s)));
             var binding = new CommandExecution<CommandExecutionEnvironment<TProgram>, TState, ExecutionError, Unit>(new Reader<CommandExecutionEnvironment<TProgram>, MState<TState, FSharpResult<Unit, ExecutionError>>>(FuncConvert.FromFunc<CommandExecutionEnvironment<TProgram>, MState<TState, FSharpResult<Unit, ExecutionError>>>(environment => validation)));
-            var readTime = new CommandExecution<CommandExecutionEnvironment<TProgram>, TState, ExecutionError, DateTimeOffset>(new Reader<CommandExecutionEnvironment<TProgram>, MState<TState, FSharpResult<DateTimeOffset, ExecutionError>>>(new lj<TState, TProgram>(new Reader<CommandExecutionEnvironment<TProgram>, DateTimeOffset>(lh<TProgram>.tb))));
-            return new CommandExecution<CommandExecutionEnvironment<TProgram>, TState, ExecutionError, FSharpList<Event>>(new Reader<CommandExecutionEnvironment<TProgram>, MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>>>(new ll<TState, TProgram>(item, binding.CommandExecution, readTime.CommandExecution)));
+            var readTime = new CommandExecution<CommandExecutionEnvironment<TProgram>, TState, ExecutionError, DateTimeOffset>(new Reader<CommandExecutionEnvironment<TProgram>, MState<TState, FSharpResult<DateTimeOffset, ExecutionError>>>(new AddCommandTimestampReader<TState, TProgram>(new Reader<CommandExecutionEnvironment<TProgram>, DateTimeOffset>(AddCommandNowReader<TProgram>.Instance))));
+            return new CommandExecution<CommandExecutionEnvironment<TProgram>, TState, ExecutionError, FSharpList<Event>>(addPrivatePhoneNumber<TState, TProgram>(item, binding.CommandExecution, readTime.CommandExecution));
           }
         case 5: {
             var removePrivatePhoneNumber = (Command.RemovePrivatePhoneNumber)command2;
@@ -99,8 +99,8 @@ namespace GarteNex.P.ContactOffice {
               : FSharpResult<Unit, ExecutionError>.NewError(ExecutionError.NoPrivatePhoneNumber);
             var validation = new MState<TState, FSharpResult<Unit, ExecutionError>>(FuncConvert.FromFunc<TState, ValueTuple<FSharpResult<Unit, ExecutionError>, TState>>(s => (result, s)));
             var binding = new CommandExecution<CommandExecutionEnvironment<TProgram>, TState, ExecutionError, Unit>(new Reader<CommandExecutionEnvironment<TProgram>, MState<TState, FSharpResult<Unit, ExecutionError>>>(FuncConvert.FromFunc<CommandExecutionEnvironment<TProgram>, MState<TState, FSharpResult<Unit, ExecutionError>>>(environment => validation)));
-            var readTime = new CommandExecution<CommandExecutionEnvironment<TProgram>, TState, ExecutionError, DateTimeOffset>(new Reader<CommandExecutionEnvironment<TProgram>, MState<TState, FSharpResult<DateTimeOffset, ExecutionError>>>(new ls<TState, TProgram>(new Reader<CommandExecutionEnvironment<TProgram>, DateTimeOffset>(lq<TProgram>.tc))));
-            return new CommandExecution<CommandExecutionEnvironment<TProgram>, TState, ExecutionError, FSharpList<Event>>(new Reader<CommandExecutionEnvironment<TProgram>, MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>>>(new lu<TState, TProgram>(item, binding.CommandExecution, readTime.CommandExecution)));
+            var readTime = new CommandExecution<CommandExecutionEnvironment<TProgram>, TState, ExecutionError, DateTimeOffset>(new Reader<CommandExecutionEnvironment<TProgram>, MState<TState, FSharpResult<DateTimeOffset, ExecutionError>>>(new RemoveCommandTimestampReader<TState, TProgram>(new Reader<CommandExecutionEnvironment<TProgram>, DateTimeOffset>(RemoveCommandNowReader<TProgram>.Instance))));
+            return new CommandExecution<CommandExecutionEnvironment<TProgram>, TState, ExecutionError, FSharpList<Event>>(removePrivatePhoneNumber<TState, TProgram>(item, binding.CommandExecution, readTime.CommandExecution));
           }
         case 6: {
             var addPublicPhoneNumber = (Command.AddPublicPhoneNumber)command2;
@@ -112,8 +112,8 @@ namespace GarteNex.P.ContactOffice {
               : FSharpResult<Unit, ExecutionError>.NewOk(null);
             var validation = new MState<TState, FSharpResult<Unit, ExecutionError>>(FuncConvert.FromFunc<TState, ValueTuple<FSharpResult<Unit, ExecutionError>, TState>>(s => (result, s)));
             var binding = new CommandExecution<CommandExecutionEnvironment<TProgram>, TState, ExecutionError, Unit>(new Reader<CommandExecutionEnvironment<TProgram>, MState<TState, FSharpResult<Unit, ExecutionError>>>(FuncConvert.FromFunc<CommandExecutionEnvironment<TProgram>, MState<TState, FSharpResult<Unit, ExecutionError>>>(environment => validation)));
-            var readTime = new CommandExecution<CommandExecutionEnvironment<TProgram>, TState, ExecutionError, DateTimeOffset>(new Reader<CommandExecutionEnvironment<TProgram>, MState<TState, FSharpResult<DateTimeOffset, ExecutionError>>>(new md<TState, TProgram>(new Reader<CommandExecutionEnvironment<TProgram>, DateTimeOffset>(lz<TProgram>.td))));
-            return new CommandExecution<CommandExecutionEnvironment<TProgram>, TState, ExecutionError, FSharpList<Event>>(new Reader<CommandExecutionEnvironment<TProgram>, MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>>>(new mf<TState, TProgram>(item, binding.CommandExecution, readTime.CommandExecution)));
+            var readTime = new CommandExecution<CommandExecutionEnvironment<TProgram>, TState, ExecutionError, DateTimeOffset>(new Reader<CommandExecutionEnvironment<TProgram>, MState<TState, FSharpResult<DateTimeOffset, ExecutionError>>>(new AddCommandTimestampReader<TState, TProgram>(new Reader<CommandExecutionEnvironment<TProgram>, DateTimeOffset>(AddCommandNowReader<TProgram>.Instance))));
+            return new CommandExecution<CommandExecutionEnvironment<TProgram>, TState, ExecutionError, FSharpList<Event>>(new Reader<CommandExecutionEnvironment<TProgram>, MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>>>(new AddPublicPhoneNumberEventsReader<TState, TProgram>(item, binding.CommandExecution, readTime.CommandExecution)));
           }
         // Assumes the only remaining case is RemovePublicPhoneNumber. If a new Command case is
         // added without its own branch, the cast below throws InvalidCastException when the
@@ -128,7 +128,7 @@ namespace GarteNex.P.ContactOffice {
               : FSharpResult<Unit, ExecutionError>.NewError(ExecutionError.NoPublicPhoneNumber);
             var validation = new MState<TState, FSharpResult<Unit, ExecutionError>>(FuncConvert.FromFunc<TState, ValueTuple<FSharpResult<Unit, ExecutionError>, TState>>(s => (result, s)));
             var binding = new CommandExecution<CommandExecutionEnvironment<TProgram>, TState, ExecutionError, Unit>(new Reader<CommandExecutionEnvironment<TProgram>, MState<TState, FSharpResult<Unit, ExecutionError>>>(FuncConvert.FromFunc<CommandExecutionEnvironment<TProgram>, MState<TState, FSharpResult<Unit, ExecutionError>>>(environment => validation)));
-            var readTime = new CommandExecution<CommandExecutionEnvironment<TProgram>, TState, ExecutionError, DateTimeOffset>(new Reader<CommandExecutionEnvironment<TProgram>, MState<TState, FSharpResult<DateTimeOffset, ExecutionError>>>(new mm<TState, TProgram>(new Reader<CommandExecutionEnvironment<TProgram>, DateTimeOffset>(mk<TProgram>.te))));
+            var readTime = new CommandExecution<CommandExecutionEnvironment<TProgram>, TState, ExecutionError, DateTimeOffset>(new Reader<CommandExecutionEnvironment<TProgram>, MState<TState, FSharpResult<DateTimeOffset, ExecutionError>>>(new RemoveCommandTimestampReader<TState, TProgram>(new Reader<CommandExecutionEnvironment<TProgram>, DateTimeOffset>(RemoveCommandNowReader<TProgram>.Instance))));
             return new CommandExecution<CommandExecutionEnvironment<TProgram>, TState, ExecutionError, FSharpList<Event>>(new Reader<CommandExecutionEnvironment<TProgram>, MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>>>(new mo<TState, TProgram>(item, binding.CommandExecution, readTime.CommandExecution)));
           }
       }

@@ -19,11 +19,11 @@ namespace GarteNex.P.ContactOffice
             /// </summary>
             public override MState<b, FSharpResult<FSharpList<Event>, ExecutionError>> Invoke(CommandExecutionEnvironment<a> environment)
             {
-                MState<b, FSharpResult<Unit, ExecutionError>> check = ma.Reader.Invoke(environment);
-                MState<b, FSharpResult<DateTimeOffset, ExecutionError>> timestamp = mb.Reader.Invoke(environment);
+                MState<b, FSharpResult<Unit, ExecutionError>> check = originalFunctionResult.Reader.Invoke(environment);
+                MState<b, FSharpResult<DateTimeOffset, ExecutionError>> timestamp = getNewTimestampFunctionResult.Reader.Invoke(environment);
                 // Both results go on unexamined; any Error inside them is carried as a value, not
                 // thrown.
-                return new MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>(new mn<b>(command, check, timestamp));
+                return new MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>(new RemovePublicPhoneNumberEventsState<b>(command, check, timestamp));
             }
         }
     }
@@ -56,25 +56,25 @@ namespace GarteNex.P.ContactOffice
             switch (@event)
             {
                 case Event.NameUpdated item:
-                    return new State(FSharpValueOption<string>.NewValueSome(item.item.nr), state.oh, state.oi, state.oj);
+                    return new State(FSharpValueOption<string>.NewValueSome(item.item.Name), state.Tags, state.PrivatePhoneNumbers, state.PublicPhoneNumbers);
                 // Clears the first field back to ValueNone, as in the initial state.
                 case Event.NameRemoved _:
-                    return new State(FSharpValueOption<string>.ValueNone, state.oh, state.oi, state.oj);
+                    return new State(FSharpValueOption<string>.ValueNone, state.Tags, state.PrivatePhoneNumbers, state.PublicPhoneNumbers);
                 case Event.TagAdded item:
                     // F# Set ignores an add of an existing value, so replaying a duplicate changes
                     // nothing.
-                    return new State(state.og, SetModule.Add<string>(item.item.nu, state.oh), state.oi, state.oj);
+                    return new State(state.Name, SetModule.Add<string>(item.item.Tag, state.Tags), state.PrivatePhoneNumbers, state.PublicPhoneNumbers);
                 case Event.TagRemoved item:
                     // Removing an absent value leaves the set as it was.
-                    return new State(state.og, SetModule.Remove<string>(item.item.nw, state.oh), state.oi, state.oj);
+                    return new State(state.Name, SetModule.Remove<string>(item.item.Tag, state.Tags), state.PrivatePhoneNumbers, state.PublicPhoneNumbers);
                 case Event.PrivatePhoneNumberAdded item:
-                    return new State(state.og, state.oh, SetModule.Add<PhoneNumber>(item.item.ny, state.oi), state.oj);
+                    return new State(state.Name, state.Tags, SetModule.Add<PhoneNumber>(item.item.PhoneNumber, state.PrivatePhoneNumbers), state.PublicPhoneNumbers);
                 case Event.PrivatePhoneNumberRemoved item:
-                    return new State(state.og, state.oh, SetModule.Remove<PhoneNumber>(item.item.oa, state.oi), state.oj);
+                    return new State(state.Name, state.Tags, SetModule.Remove<PhoneNumber>(item.item.PhoneNumber, state.PrivatePhoneNumbers), state.PublicPhoneNumbers);
                 case Event.PublicPhoneNumberAdded item:
-                    return new State(state.og, state.oh, state.oi, SetModule.Add<PhoneNumber>(item.item.oc, state.oj));
+                    return new State(state.Name, state.Tags, state.PrivatePhoneNumbers, SetModule.Add<PhoneNumber>(item.item.PhoneNumber, state.PublicPhoneNumbers));
                 case Event.PublicPhoneNumberRemoved item:
-                    return new State(state.og, state.oh, state.oi, SetModule.Remove<PhoneNumber>(item.item.oe, state.oj));
+                    return new State(state.Name, state.Tags, state.PrivatePhoneNumbers, SetModule.Remove<PhoneNumber>(item.item.PhoneNumber, state.PublicPhoneNumbers));
                 // Any other event leaves the state unchanged.
                 default:
                     return state;

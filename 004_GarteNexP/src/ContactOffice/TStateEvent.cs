@@ -31,9 +31,9 @@ public readonly struct TStateEvent : IEquatable<TStateEvent>, IStructuralEquatab
 
     public bool Equals(object obj, IEqualityComparer comp) => obj is TStateEvent other && Equals(other, comp);
 
-    public static State ok() => StateModule.initial;
+    public static State InitialState => StateModule.initial;
 
-    public static State ol(State state, Event @event) => StateModule.reducer(state, @event);
+    public static State Reducer(State state, Event @event) => StateModule.reducer(state, @event);
 
     public bool Equals(TStateEvent obj) => true;
 

@@ -1,7 +1,7 @@
 using System;
 using GarteNex.P.Employee;
 using GarteNex.Shared;
-using GarteNex.Shared.Validation;
+//TMP using GarteNex.Shared.Validation;
 using Microsoft.FSharp.Core;
 
 namespace GarteNex.P.Employee

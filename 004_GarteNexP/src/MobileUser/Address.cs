@@ -4,7 +4,7 @@ namespace GarteNex.P.MobileUser {
     using System.Diagnostics;
     using System.Diagnostics.CodeAnalysis;
     using Microsoft.FSharp.Core;
-    using GarteNex.Shared.MobileUser;
+    using AddressKey = GarteNex.Shared.MobileUser.AddressKey;
 #nullable enable
     /// <summary>
     /// Immutable value type recording that the address under Key was set to Value at Time.

@@ -11,6 +11,7 @@ namespace GarteNex.P.MobileUser;
 /// </summary>
 [Serializable]
 [Struct]
+[CompilationMapping(SourceConstructFlags.RecordType)]
 public readonly struct State<Address> : IEquatable<State<Address>>, IStructuralEquatable, IComparable<State<Address>>, IComparable, IStructuralComparable
 {
     private const int HashSeed = -1640531527;
@@ -22,16 +23,22 @@ public readonly struct State<Address> : IEquatable<State<Address>>, IStructuralE
     internal readonly FSharpValueOption<UsesGesl> usesGesl;
     internal readonly FSharpMap<GarteNex.Shared.MobileUser.AddressKey, AddressValue<Address>> addresses;
 
+    [CompilationMapping(SourceConstructFlags.Field, 0)]
     public FSharpValueOption<FirstName> FirstName => firstName;
 
+    [CompilationMapping(SourceConstructFlags.Field, 1)]
     public FSharpValueOption<LastName> LastName => lastName;
 
+    [CompilationMapping(SourceConstructFlags.Field, 2)]
     public FSharpValueOption<BirthDate> BirthDate => birthDate;
 
+    [CompilationMapping(SourceConstructFlags.Field, 3)]
     public FSharpValueOption<EmergencyContact> EmergencyContact => emergencyContact;
 
+    [CompilationMapping(SourceConstructFlags.Field, 4)]
     public FSharpValueOption<UsesGesl> UsesGesl => usesGesl;
 
+    [CompilationMapping(SourceConstructFlags.Field, 5)]
     public FSharpMap<GarteNex.Shared.MobileUser.AddressKey, AddressValue<Address>> Addresses => addresses;
 
     public State(
@@ -166,6 +173,7 @@ public readonly struct State<Address> : IEquatable<State<Address>>, IStructuralE
 /// </summary>
 [Serializable]
 [Struct]
+[CompilationMapping(SourceConstructFlags.RecordType)]
 public readonly struct AddressValue<T> : IEquatable<AddressValue<T>>, IStructuralEquatable, IComparable<AddressValue<T>>, IComparable, IStructuralComparable
 {
     private const int HashSeed = -1640531527;
@@ -173,8 +181,10 @@ public readonly struct AddressValue<T> : IEquatable<AddressValue<T>>, IStructura
     internal readonly Address<T> address;
     internal readonly int order;
 
+    [CompilationMapping(SourceConstructFlags.Field, 0)]
     public Address<T> Address => address;
 
+    [CompilationMapping(SourceConstructFlags.Field, 1)]
     public int Order => order;
 
     public AddressValue(Address<T> address, int order)

@@ -375,17 +375,17 @@ public static partial class Command
     }
 
     [Serializable]
-    internal sealed partial class DisableDirectionExecution<e, d, a, b, c> : FSharpFunc<DirectionState, MState<e, FSharpResult<FSharpList<Event<a, b, c>>, ExecutionError>>>
+    internal sealed partial class DisableDirectionExecution<TState, RS, D, R, S> : FSharpFunc<DirectionState, MState<TState, FSharpResult<FSharpList<Event<D, R, S>>, ExecutionError>>>
     {
-        public DisableDirectionCommand<a> command;
+        public DisableDirectionCommand<D> command;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public CommandExecution.Builder Builder;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        public CommandExecutionEnvironment<d> environment;
+        public CommandExecutionEnvironment<RS> environment;
 
         [DebuggerNonUserCode]
-        internal DisableDirectionExecution(DisableDirectionCommand<a> command, CommandExecution.Builder builder, CommandExecutionEnvironment<d> environment)
+        internal DisableDirectionExecution(DisableDirectionCommand<D> command, CommandExecution.Builder builder, CommandExecutionEnvironment<RS> environment)
         {
             this.command = command;
             Builder = builder;

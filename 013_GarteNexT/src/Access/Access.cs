@@ -7,9 +7,10 @@ using Microsoft.FSharp.Core;
 namespace GarteNex.T.Access
 {
     /// <summary>
-    /// Has no fields; the handler takes everything it records from the execution environment.
+    /// Takes away access to anyone's conversation statuses. Has no fields; the handler takes
+    /// everything it records from the execution environment.
     /// </summary>
-    public sealed class UpdateAnyConversationStatusesAccessCommand : ICommand
+    public sealed class RemoveAnyConversationStatusesAccessCommand : ICommand
     {
 
     }
@@ -95,7 +96,7 @@ namespace GarteNex.T.Access
         }
 
         public static Platform.Domain.CommandExecution<Platform.Domain.CommandExecutionEnvironment<TEnvironment>, TState, ExecutionError, FSharpList<Event>>
-          handle<TState, TEnvironment>(Domain.Repository.IReadOnlyRepository repository, UpdateAnyConversationStatusesAccessCommand command)
+          handle<TState, TEnvironment>(Domain.Repository.IReadOnlyRepository repository, RemoveAnyConversationStatusesAccessCommand command)
         {
             // F# unit is null in C#, so this is Ok(()). This first step always succeeds and leaves
             // the state unchanged.

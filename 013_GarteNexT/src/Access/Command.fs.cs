@@ -10,8 +10,29 @@ namespace GarteNex.T.Access;
 
 public static partial class CommandModule
 {
+    /// <summary>
+    /// Takes away calling numbers outside the system: a check that always passes, then one CallToExternalNumberDisabled event stamped with the environment's time.
+    /// </summary>
+    public static CommandExecution<CommandExecutionEnvironment<a>, b, ExecutionError, FSharpList<Event>> disableCallToExternalNumber<b, a>() =>
+        new CommandExecution<CommandExecutionEnvironment<a>, b, ExecutionError, FSharpList<Event>>(
+            new Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>>(
+                new zf<b, a>(CommandExecutionBuilder.commandExecution, new Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<Unit, ExecutionError>>>(new zh<b, a>(new MState<b, FSharpResult<Unit, ExecutionError>>(new zg<b>(FSharpResult<Unit, ExecutionError>.NewOk(null))))))));
+
     internal sealed partial class zc<b, a> : FSharpFunc<Unit, MState<b, FSharpResult<FSharpList<Event>, CommandModule.ExecutionError>>>
     {
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        public CommandExecution.Builder bgs;
+
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        public CommandExecutionEnvironment<a> environment;
+
+        [DebuggerNonUserCode]
+        internal zc(CommandExecution.Builder builder, CommandExecutionEnvironment<a> environment)
+        {
+            this.bgs = builder;
+            this.environment = environment;
+        }
+
         /// <summary>
         /// Builds the run in three layers, each wrapping the one before: read the time, lift it
         /// into a command execution, then build the events from it. Because the events layer wraps
@@ -21,10 +42,10 @@ public static partial class CommandModule
         {
             // The time comes from the execution environment, not from the system clock, so the
             // event carries whatever Now the environment supplies.
-            Reader<CommandExecutionEnvironment<a>, DateTimeOffset> now = new Reader<CommandExecutionEnvironment<a>, DateTimeOffset>(yx<a>.bgr);
+            Reader<CommandExecutionEnvironment<a>, DateTimeOffset> now = new Reader<CommandExecutionEnvironment<a>, DateTimeOffset>(zm<a>.bgu);
             // Lifting the plain reader gives the time the same state and error threading as the
             // later steps.
-            CommandExecution<CommandExecutionEnvironment<a>, b, CommandModule.ExecutionError, DateTimeOffset> nowExecution = new CommandExecution<CommandExecutionEnvironment<a>, b, CommandModule.ExecutionError, DateTimeOffset>(new Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<DateTimeOffset, CommandModule.ExecutionError>>>(new yz<b, a>(now)));
+            CommandExecution<CommandExecutionEnvironment<a>, b, CommandModule.ExecutionError, DateTimeOffset> nowExecution = new CommandExecution<CommandExecutionEnvironment<a>, b, CommandModule.ExecutionError, DateTimeOffset>(new Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<DateTimeOffset, CommandModule.ExecutionError>>>(new zo<b, a>(now)));
             Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<DateTimeOffset, CommandModule.ExecutionError>>> nowReader = nowExecution.CommandExecution;
             // This step wraps nowReader, so an error from the time step reaches it and is passed
             // on.
@@ -33,6 +54,36 @@ public static partial class CommandModule
             // Nothing runs before this call. Even here, only a state function comes back, and it
             // is not yet applied to any state.
             return eventsReader.Reader.Invoke(environment);
+        }
+    }
+
+    /// <summary>
+    /// Turns the time step into the one CallToExternalNumberDisabled event; an error from the time
+    /// step passes through with no event.
+    /// </summary>
+    [Serializable]
+    internal sealed class zb<b, a> : FSharpFunc<CommandExecutionEnvironment<a>, MState<b, FSharpResult<FSharpList<Event>, CommandModule.ExecutionError>>>
+    {
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        public Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<DateTimeOffset, CommandModule.ExecutionError>>> ma;
+
+        [DebuggerNonUserCode]
+        internal zb(Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<DateTimeOffset, CommandModule.ExecutionError>>> ma)
+        {
+            this.ma = ma;
+        }
+
+        public override MState<b, FSharpResult<FSharpList<Event>, CommandModule.ExecutionError>> Invoke(CommandExecutionEnvironment<a> environment)
+        {
+            MState<b, FSharpResult<DateTimeOffset, CommandModule.ExecutionError>> time = ma.Reader.Invoke(environment);
+            return new MState<b, FSharpResult<FSharpList<Event>, CommandModule.ExecutionError>>(FuncConvert.FromFunc<b, ValueTuple<FSharpResult<FSharpList<Event>, CommandModule.ExecutionError>, b>>(s =>
+            {
+                var (result, next) = time.State.Invoke(s);
+                var events = result.IsError
+                    ? FSharpResult<FSharpList<Event>, CommandModule.ExecutionError>.NewError(result.ErrorValue)
+                    : FSharpResult<FSharpList<Event>, CommandModule.ExecutionError>.NewOk(FSharpList<Event>.Cons(Event.NewCallToExternalNumberDisabled(new CallToExternalNumberDisabledEvent(result.ResultValue)), FSharpList<Event>.Empty));
+                return (events, next);
+            }));
         }
     }
 

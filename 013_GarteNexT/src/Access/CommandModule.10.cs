@@ -1,9 +1,21 @@
+using System;
 using GarteNex.Platform.Domain;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 namespace GarteNex.T.Access;
 
 public static partial class CommandModule {
+    /// <summary>
+    /// Gives export access: a check that always passes, then one ExportAccessEnabled event
+    /// stamped with the environment's time.
+    /// </summary>
+    public static CommandExecution<CommandExecutionEnvironment<T1>, TState, ExecutionError, FSharpList<Event>> enableExportAccess<TState, T1>() =>
+        new CommandExecution<CommandExecutionEnvironment<T1>, TState, ExecutionError, FSharpList<Event>>(
+            new Reader<CommandExecutionEnvironment<T1>, MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>>>(
+                Exportable<TState, T1>(CommandExecutionBuilder.commandExecution,
+                    new Reader<CommandExecutionEnvironment<T1>, MState<TState, FSharpResult<Unit, ExecutionError>>>(
+                        Always<TState, T1>(Constant<TState, FSharpResult<Unit, ExecutionError>>(FSharpResult<Unit, ExecutionError>.NewOk(null)))))));
+
     internal static FSharpFunc<CommandExecutionEnvironment<T1>, MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>>> Exportable<TState, T1>(
         CommandExecution.Builder builder,
         Reader<CommandExecutionEnvironment<T1>, MState<TState, FSharpResult<Unit, ExecutionError>>> reader) =>

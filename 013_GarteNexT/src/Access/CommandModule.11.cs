@@ -8,6 +8,14 @@ namespace GarteNex.T.Access
 {
     public static partial class CommandModule
     {
+        /// <summary>
+        /// Takes away export access: a check that always passes, then one ExportAccessDisabled event stamped with the environment's time.
+        /// </summary>
+        public static CommandExecution<CommandExecutionEnvironment<TPartitionId>, TState, ExecutionError, FSharpList<Event>> disableExportAccess<TState, TPartitionId>() =>
+            new CommandExecution<CommandExecutionEnvironment<TPartitionId>, TState, ExecutionError, FSharpList<Event>>(
+                new Reader<CommandExecutionEnvironment<TPartitionId>, MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>>>(
+                    new BindUnitReader<TState, TPartitionId>(CommandExecutionBuilder.commandExecution, new Reader<CommandExecutionEnvironment<TPartitionId>, MState<TState, FSharpResult<Unit, ExecutionError>>>(new ConstantUnitReaderExport<TState, TPartitionId>(new MState<TState, FSharpResult<Unit, ExecutionError>>(new UnitResultStateExport<TState>(FSharpResult<Unit, ExecutionError>.NewOk(null))))))));
+
         internal sealed partial class aga<TState, TPartitionId> : FSharpFunc<Unit, MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>>>
         {
             /// <summary>
@@ -18,15 +26,15 @@ namespace GarteNex.T.Access
             {
                 // The time comes only from the environment's Now, so every event in one execution
                 // shares that value.
-                var now = new Reader<CommandExecutionEnvironment<TPartitionId>, DateTimeOffset>(afv<TPartitionId>.bie);
+                var now = new Reader<CommandExecutionEnvironment<TPartitionId>, DateTimeOffset>(NowOfEnvironment<TPartitionId>.Instance);
                 var nowExecution = new CommandExecution<CommandExecutionEnvironment<TPartitionId>, TState, ExecutionError, DateTimeOffset>(
                     new Reader<CommandExecutionEnvironment<TPartitionId>, MState<TState, FSharpResult<DateTimeOffset, ExecutionError>>>(
-                        new afx<TState, TPartitionId>(now)));
+                        new NowExecutionReader<TState, TPartitionId>(now)));
                 // The event step is built from the time step, so a failure there reaches the event
                 // step as an error result.
                 var events = new CommandExecution<CommandExecutionEnvironment<TPartitionId>, TState, ExecutionError, FSharpList<Event>>(
                     new Reader<CommandExecutionEnvironment<TPartitionId>, MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>>>(
-                        new afz<TState, TPartitionId>(nowExecution.CommandExecution)));
+                        new ExportAccessDisabledReader<TState, TPartitionId>(nowExecution.CommandExecution)));
                 return events.CommandExecution.Reader.Invoke(environment);
             }
         }
@@ -54,12 +62,12 @@ namespace GarteNex.T.Access
         /// Sequences a unit-returning step before the continuation, threading the state from the
         /// first into the second.
         /// </summary>
-        internal sealed class BindUnitState<TState> : FSharpFunc<TState, ValueTuple<FSharpResult<FSharpList<Event>, ExecutionError>, TState>>
+        internal sealed class BindUnitStateExport<TState> : FSharpFunc<TState, ValueTuple<FSharpResult<FSharpList<Event>, ExecutionError>, TState>>
         {
             public FSharpFunc<Unit, MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>>> continuation;
             public MState<TState, FSharpResult<Unit, ExecutionError>> first;
 
-            internal BindUnitState(FSharpFunc<Unit, MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>>> continuation, MState<TState, FSharpResult<Unit, ExecutionError>> first)
+            internal BindUnitStateExport(FSharpFunc<Unit, MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>>> continuation, MState<TState, FSharpResult<Unit, ExecutionError>> first)
             {
                 this.continuation = continuation;
                 this.first = first;
@@ -107,15 +115,15 @@ namespace GarteNex.T.Access
                 // environment as the first one.
                 FSharpFunc<Unit, MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>>> continuation = new aga<TState, TPartitionId>(builder, environment);
                 var first = reader.Reader.Invoke(environment);
-                return new MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>>(new BindUnitState<TState>(continuation, first));
+                return new MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>>(new BindUnitStateExport<TState>(continuation, first));
             }
         }
 
-        internal sealed class UnitResultState<TState> : FSharpFunc<TState, ValueTuple<FSharpResult<Unit, ExecutionError>, TState>>
+        internal sealed class UnitResultStateExport<TState> : FSharpFunc<TState, ValueTuple<FSharpResult<Unit, ExecutionError>, TState>>
         {
             public FSharpResult<Unit, ExecutionError> result;
 
-            internal UnitResultState(FSharpResult<Unit, ExecutionError> result)
+            internal UnitResultStateExport(FSharpResult<Unit, ExecutionError> result)
             {
                 this.result = result;
             }
@@ -129,11 +137,11 @@ namespace GarteNex.T.Access
         /// <summary>
         /// Returns the same prebuilt MState for every environment; the environment is ignored.
         /// </summary>
-        internal sealed class ConstantUnitReader<TState, TPartitionId> : FSharpFunc<CommandExecutionEnvironment<TPartitionId>, MState<TState, FSharpResult<Unit, ExecutionError>>>
+        internal sealed class ConstantUnitReaderExport<TState, TPartitionId> : FSharpFunc<CommandExecutionEnvironment<TPartitionId>, MState<TState, FSharpResult<Unit, ExecutionError>>>
         {
             public MState<TState, FSharpResult<Unit, ExecutionError>> state;
 
-            internal ConstantUnitReader(MState<TState, FSharpResult<Unit, ExecutionError>> state)
+            internal ConstantUnitReaderExport(MState<TState, FSharpResult<Unit, ExecutionError>> state)
             {
                 this.state = state;
             }
@@ -195,11 +203,11 @@ namespace GarteNex.T.Access
             }
         }
 
-        internal sealed class NowResultState<TState> : FSharpFunc<TState, ValueTuple<FSharpResult<DateTimeOffset, ExecutionError>, TState>>
+        internal sealed class NowResultStateExport<TState> : FSharpFunc<TState, ValueTuple<FSharpResult<DateTimeOffset, ExecutionError>, TState>>
         {
             public FSharpResult<DateTimeOffset, ExecutionError> result;
 
-            internal NowResultState(FSharpResult<DateTimeOffset, ExecutionError> result)
+            internal NowResultStateExport(FSharpResult<DateTimeOffset, ExecutionError> result)
             {
                 this.result = result;
             }
@@ -227,7 +235,7 @@ namespace GarteNex.T.Access
                 DateTimeOffset value = now.Reader.Invoke(environment);
                 var result = FSharpResult<DateTimeOffset, ExecutionError>.NewOk(value);
                 // The state passes through unchanged; reading the time does not alter it.
-                return new MState<TState, FSharpResult<DateTimeOffset, ExecutionError>>(new NowResultState<TState>(result));
+                return new MState<TState, FSharpResult<DateTimeOffset, ExecutionError>>(new NowResultStateExport<TState>(result));
             }
         }
 
@@ -284,7 +292,7 @@ namespace GarteNex.T.Access
             }
         }
 
-        internal sealed partial class agn<TState, TPartitionId> : FSharpFunc<Unit, MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>>>
+        internal sealed partial class aga<TState, TPartitionId> : FSharpFunc<Unit, MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>>>
         {
             public CommandExecution.Builder bii;
             public CommandExecutionEnvironment<TPartitionId> environment;
@@ -293,7 +301,7 @@ namespace GarteNex.T.Access
             /// Keeps the builder and environment so later steps can be built against the same
             /// environment.
             /// </summary>
-            internal agn(CommandExecution.Builder builder, CommandExecutionEnvironment<TPartitionId> environment)
+            internal aga(CommandExecution.Builder builder, CommandExecutionEnvironment<TPartitionId> environment)
             {
                 bii = builder;
                 this.environment = environment;

@@ -8,8 +8,20 @@ using GarteNex.Platform.Domain;
 
 public static partial class CommandModule
 {
+    /// <summary>
+    /// Takes away the span over which one's own conversation statuses may be seen: a check that always passes, then one MineConversationStatusesAccessRemoved event stamped with the environment's time.
+    /// </summary>
+    public static CommandExecution<CommandExecutionEnvironment<a>, b, ExecutionError, FSharpList<Event>> removeMineConversationStatusesAccess<b, a>() =>
+        new CommandExecution<CommandExecutionEnvironment<a>, b, ExecutionError, FSharpList<Event>>(
+            new Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>>(
+                FuncConvert.FromFunc<CommandExecutionEnvironment<a>, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>>(environment => new MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>(new BindToEventsState<b>(new ahp<b, a>(CommandExecutionBuilder.commandExecution, environment), new Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<Unit, ExecutionError>>>(new ahh<b, a>(new MState<b, FSharpResult<Unit, ExecutionError>>(new ahg<b>(FSharpResult<Unit, ExecutionError>.NewOk(null))))).Reader.Invoke(environment))))));
+
     internal sealed partial class ahc<b, a> : FSharpFunc<Unit, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>>
     {
+        public UpdateMineConversationStatusesAccessCommand command;
+        public CommandExecution.Builder bil;
+        public CommandExecutionEnvironment<a> environment;
+
         internal ahc(UpdateMineConversationStatusesAccessCommand command, CommandExecution.Builder c, CommandExecutionEnvironment<a> environment)
         {
             this.command = command;
@@ -23,9 +35,9 @@ public static partial class CommandModule
         /// </summary>
         public override MState<b, FSharpResult<FSharpList<Event>, ExecutionError>> Invoke(Unit c)
         {
-            var now = new Reader<CommandExecutionEnvironment<a>, DateTimeOffset>(agx<a>.bik);
+            var now = new Reader<CommandExecutionEnvironment<a>, DateTimeOffset>(ahk<a>.bin);
             var nowExecution = new CommandExecution<CommandExecutionEnvironment<a>, b, ExecutionError, DateTimeOffset>(
-                new Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<DateTimeOffset, ExecutionError>>>(new agz<b, a>(now)));
+                new Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<DateTimeOffset, ExecutionError>>>(new ahm<b, a>(now)));
             var eventsExecution = new CommandExecution<CommandExecutionEnvironment<a>, b, ExecutionError, FSharpList<Event>>(
                 new Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>>(new ahb<b, a>(command, nowExecution.CommandExecution)));
             // This only builds the composed MState. Nothing runs until a state is passed to its
@@ -328,6 +340,50 @@ public static partial class CommandModule
         {
             bio = c;
             this.environment = environment;
+        }
+
+        /// <summary>
+        /// Reads the time from the captured environment and turns it into the one
+        /// MineConversationStatusesAccessRemoved event.
+        /// </summary>
+        public override MState<b, FSharpResult<FSharpList<Event>, ExecutionError>> Invoke(Unit c)
+        {
+            var now = new Reader<CommandExecutionEnvironment<a>, DateTimeOffset>(ahk<a>.bin);
+            var nowExecution = new CommandExecution<CommandExecutionEnvironment<a>, b, ExecutionError, DateTimeOffset>(
+                new Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<DateTimeOffset, ExecutionError>>>(new ahm<b, a>(now)));
+            var eventsExecution = new CommandExecution<CommandExecutionEnvironment<a>, b, ExecutionError, FSharpList<Event>>(
+                new Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>>(new aho<b, a>(nowExecution.CommandExecution)));
+            return eventsExecution.CommandExecution.Reader.Invoke(environment);
+        }
+    }
+
+    /// <summary>
+    /// Turns the time step into the one MineConversationStatusesAccessUpdated event for the
+    /// command's span; an error from the time step passes through with no event.
+    /// </summary>
+    internal sealed class ahb<b, a> : FSharpFunc<CommandExecutionEnvironment<a>, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>>
+    {
+        public UpdateMineConversationStatusesAccessCommand command;
+        public Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<DateTimeOffset, ExecutionError>>> now;
+
+        internal ahb(UpdateMineConversationStatusesAccessCommand command, Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<DateTimeOffset, ExecutionError>>> now)
+        {
+            this.command = command;
+            this.now = now;
+        }
+
+        public override MState<b, FSharpResult<FSharpList<Event>, ExecutionError>> Invoke(CommandExecutionEnvironment<a> environment)
+        {
+            var time = now.Reader.Invoke(environment);
+            var command = this.command;
+            return new MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>(FuncConvert.FromFunc<b, ValueTuple<FSharpResult<FSharpList<Event>, ExecutionError>, b>>(s =>
+            {
+                var (result, next) = time.State.Invoke(s);
+                var events = result.IsError
+                    ? FSharpResult<FSharpList<Event>, ExecutionError>.NewError(result.ErrorValue)
+                    : FSharpResult<FSharpList<Event>, ExecutionError>.NewOk(FSharpList<Event>.Cons(Event.NewMineConversationStatusesAccessUpdated(new MineConversationStatusesAccessUpdatedEvent(command.mine, result.ResultValue)), FSharpList<Event>.Empty));
+                return (events, next);
+            }));
         }
     }
 }

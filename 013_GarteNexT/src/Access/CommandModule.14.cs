@@ -5,6 +5,15 @@ using Microsoft.FSharp.Core;
 
 public static partial class CommandModule {
   /// <summary>
+  /// Refuses a span that ends before it begins with InvalidRange; otherwise passes, leaving the
+  /// state as it is.
+  /// </summary>
+  internal static GarteNex.Platform.Domain.CommandExecution<GarteNex.Platform.Domain.CommandExecutionEnvironment<a>, b, ExecutionError, Unit> validateAccessCommand<a, b>(UpdateAnyConversationStatusesAccessCommand command) =>
+    command.aon.To < command.aon.From
+      ? GarteNex.Platform.Domain.CommandExecution.fail<GarteNex.Platform.Domain.CommandExecutionEnvironment<a>, b, ExecutionError, Unit>(ExecutionError.InvalidRange)
+      : GarteNex.Platform.Domain.CommandExecution.ret<GarteNex.Platform.Domain.CommandExecutionEnvironment<a>, b, ExecutionError, Unit>(GarteNex.Platform.Domain.MState.ret<b, ExecutionError, Unit>(null));
+
+  /// <summary>
   /// Nothing is validated or timed until the result is given an environment and then a starting
   /// state. On success it yields exactly one event; on failure the validation error comes out
   /// unchanged.

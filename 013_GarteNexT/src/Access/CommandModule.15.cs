@@ -8,6 +8,14 @@ using System.Diagnostics;
 
 public static partial class CommandModule
 {
+    /// <summary>
+    /// Takes away search access: a check that always passes, then one SearchAccessDisabled event stamped with the environment's time.
+    /// </summary>
+    public static CommandExecution<CommandExecutionEnvironment<a>, b, ExecutionError, FSharpList<Event>> disableSearchAccess<b, a>() =>
+        new CommandExecution<CommandExecutionEnvironment<a>, b, ExecutionError, FSharpList<Event>>(
+            new Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>>(
+                new ajh<b, a>(CommandExecutionBuilder.commandExecution, new Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<Unit, ExecutionError>>>(new ajj<b, a>(new MState<b, FSharpResult<Unit, ExecutionError>>(new aji<b>(FSharpResult<Unit, ExecutionError>.NewOk(null))))))));
+
 
     internal sealed partial class aje<b, a>: FSharpFunc<Unit, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>> {
         /// <summary>
@@ -17,12 +25,12 @@ public static partial class CommandModule
         public override MState<b, FSharpResult<FSharpList<Event>, ExecutionError>> Invoke(Unit c) {
             Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>> f6;
             CommandExecution<CommandExecutionEnvironment<a>, b, ExecutionError, FSharpList<Event>> f7;
-            CommandExecution.Builder f1 = this.bix;
+            CommandExecution.Builder f1 = this.bja;
             CommandExecution<CommandExecutionEnvironment<a>, b, ExecutionError, DateTimeOffset> f8;
-            Reader<CommandExecutionEnvironment<a>, DateTimeOffset> f2 = new Reader<CommandExecutionEnvironment<a>, DateTimeOffset>(aiz<a>.biw);
-            f8 = new CommandExecution<CommandExecutionEnvironment<a>, b, ExecutionError, DateTimeOffset>(new Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<DateTimeOffset, ExecutionError>>>(new ajb<b, a>(f2)));
+            Reader<CommandExecutionEnvironment<a>, DateTimeOffset> f2 = new Reader<CommandExecutionEnvironment<a>, DateTimeOffset>(ajm<a>.biz);
+            f8 = new CommandExecution<CommandExecutionEnvironment<a>, b, ExecutionError, DateTimeOffset>(new Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<DateTimeOffset, ExecutionError>>>(new ajo<b, a>(f2)));
             Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<DateTimeOffset, ExecutionError>>> f4 = f8.CommandExecution;
-            f7 = new CommandExecution<CommandExecutionEnvironment<a>, b, ExecutionError, FSharpList<Event>>(new Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>>(new ajd<b, a>(f4)));
+            f7 = new CommandExecution<CommandExecutionEnvironment<a>, b, ExecutionError, FSharpList<Event>>(new Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>>(new ajq<b, a>(f4)));
             f6 = f7.CommandExecution;
             // Applying the reader here fixes the environment to the one captured with this
             // continuation. The result is a state step that still needs a state value to run.
@@ -280,7 +288,7 @@ public static partial class CommandModule
     }
 
     [Serializable]
-    internal sealed partial class ajr<b, a>: FSharpFunc<Unit, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>> {
+    internal sealed partial class aje<b, a>: FSharpFunc<Unit, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>> {
         /// <summary>
         /// The builder and environment are captured at construction, so later use does not need
         /// them passed again.
@@ -290,7 +298,7 @@ public static partial class CommandModule
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public CommandExecutionEnvironment<a> environment;
         [DebuggerNonUserCode]
-        internal ajr(CommandExecution.Builder c, CommandExecutionEnvironment<a> environment) {
+        internal aje(CommandExecution.Builder c, CommandExecutionEnvironment<a> environment) {
             this.bja = c;
             this.environment = environment;
         }

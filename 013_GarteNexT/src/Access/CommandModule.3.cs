@@ -7,16 +7,28 @@ namespace GarteNex.T.Access;
 
 public static partial class CommandModule
 {
+    /// <summary>
+    /// Takes away live listening to calls: a check that always passes, then one
+    /// CallsLiveListenDisabled event stamped with the environment's time.
+    /// </summary>
+    public static CommandExecution<CommandExecutionEnvironment<a>, b, ExecutionError, FSharpList<Event>> disableCallsLiveListen<b, a>() =>
+        new CommandExecution<CommandExecutionEnvironment<a>, b, ExecutionError, FSharpList<Event>>(
+            new Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>>(
+                new CheckThenExecute<b, a>(CommandExecutionBuilder.commandExecution,
+                    new Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<Unit, ExecutionError>>>(
+                        new ConstantUnitReader<b, a>(new MState<b, FSharpResult<Unit, ExecutionError>>(
+                            new ConstantUnitState<b>(FSharpResult<Unit, ExecutionError>.NewOk(null))))))));
+
     internal sealed partial class xp<b, a> : FSharpFunc<Unit, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>>
     {
         public override MState<b, FSharpResult<FSharpList<Event>, ExecutionError>> Invoke(Unit unit)
         {
-            var now = new Reader<CommandExecutionEnvironment<a>, DateTimeOffset>(xk<a>.bgi);
+            var now = new Reader<CommandExecutionEnvironment<a>, DateTimeOffset>(GetNow<a>.Instance);
             var nowExecution = new CommandExecution<CommandExecutionEnvironment<a>, b, ExecutionError, DateTimeOffset>(
-                new Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<DateTimeOffset, ExecutionError>>>(new xm<b, a>(now)));
+                new Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<DateTimeOffset, ExecutionError>>>(new NowReader<b, a>(now)));
             var nowReader = nowExecution.CommandExecution;
             var eventsExecution = new CommandExecution<CommandExecutionEnvironment<a>, b, ExecutionError, FSharpList<Event>>(
-                new Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>>(new xo<b, a>(nowReader)));
+                new Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>>(new LiveListenDisabledReader<b, a>(nowReader)));
             // Runs the assembled chain against the environment held by this continuation. The
             // caller gets a state step to run.
             return eventsExecution.CommandExecution.Reader.Invoke(environment);
@@ -289,12 +301,12 @@ public static partial class CommandModule
         }
     }
 
-    internal sealed partial class yc<b, a> : FSharpFunc<Unit, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>>
+    internal sealed partial class xp<b, a> : FSharpFunc<Unit, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>>
     {
         public CommandExecution.Builder bgm;
         public CommandExecutionEnvironment<a> environment;
 
-        internal yc(CommandExecution.Builder builder, CommandExecutionEnvironment<a> environment)
+        internal xp(CommandExecution.Builder builder, CommandExecutionEnvironment<a> environment)
         {
             bgm = builder;
             this.environment = environment;

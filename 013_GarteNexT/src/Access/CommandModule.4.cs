@@ -2,9 +2,18 @@ using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using static Microsoft.FSharp.Core.ExtraTopLevelOperators;
 
+using GarteNex.Platform.Domain;
 namespace GarteNex.T.Access;
 
 public static partial class CommandModule {
+    /// <summary>
+    /// Gives employee details access reaching as far as the command says: a check that always passes, then one EmployeeDetailsAccessUpdated event stamped with the environment's time.
+    /// </summary>
+    public static CommandExecution<CommandExecutionEnvironment<a>, b, ExecutionError, FSharpList<Event>> enableEmployeeDetailsAccess<b, a>(EnableEmployeeDetailsAccessCommand command) =>
+        new CommandExecution<CommandExecutionEnvironment<a>, b, ExecutionError, FSharpList<Event>>(
+            new Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>>(
+                new zu<b, a>(command, CommandExecutionBuilder.commandExecution, new Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<Unit, ExecutionError>>>(new zw<b, a>(new MState<b, FSharpResult<Unit, ExecutionError>>(new zv<b>(FSharpResult<Unit, ExecutionError>.NewOk(null))))))));
+
   internal sealed partial class zr<b, a> : Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Core.Unit, GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Collections.FSharpList<Event>, CommandModule.ExecutionError>>>
   {
     /// <summary>

@@ -8,6 +8,14 @@ namespace GarteNex.T.Access
 {
 	public static partial class CommandModule
 	{
+    /// <summary>
+    /// Takes away employee details access: a check that always passes, then one EmployeeDetailsAccessDisabled event stamped with the environment's time.
+    /// </summary>
+    public static CommandExecution<CommandExecutionEnvironment<a>, b, ExecutionError, FSharpList<Event>> disableEmployeeDetailsAccess<b, a>() =>
+        new CommandExecution<CommandExecutionEnvironment<a>, b, ExecutionError, FSharpList<Event>>(
+            new Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>>(
+                new aah<b, a>(CommandExecutionBuilder.commandExecution, new Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<Unit, ExecutionError>>>(new aaj<b, a>(new MState<b, FSharpResult<Unit, ExecutionError>>(new aai<b>(FSharpResult<Unit, ExecutionError>.NewOk(null))))))));
+
 		internal sealed partial class aae<b, a> : FSharpFunc<Unit, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>>
 		{
 			/// <summary>
@@ -377,7 +385,7 @@ namespace GarteNex.T.Access
 					a = FSharpResult< 
 						FSharpList<Event>, ExecutionError>.NewOk(
 						FSharpList<Event>.Cons(
-						Event.NewMessagingSessionsAccessEnabled(new MessagingSessionsAccessEnabledEvent(command.AccessId, item3)), 
+						Event.NewMessagingSessionsAccessEnabled(new MessagingSessionsAccessEnabledEvent(command.SendSms, item3)), 
 						FSharpList<Event>.Empty
 					));
 				}

@@ -6,6 +6,14 @@ namespace GarteNex.T.Access {
   using System;
   
   public static partial class CommandModule {
+    /// <summary>
+    /// Gives messaging sessions access, with or without sending SMS as the command says: a check that always passes, then one MessagingSessionsAccessEnabled event stamped with the environment's time.
+    /// </summary>
+    public static CommandExecution<CommandExecutionEnvironment<a>, b, ExecutionError, FSharpList<Event>> enableMessagingSessionsAccess<b, a>(EnableMessagingSessionsAccessCommand command) =>
+        new CommandExecution<CommandExecutionEnvironment<a>, b, ExecutionError, FSharpList<Event>>(
+            new Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>>(
+                new ExecuteCommand<b, a>(command, CommandExecutionBuilder.commandExecution, new Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<Unit, ExecutionError>>>(new ConstantUnitReaderMessaging<b, a>(new MState<b, FSharpResult<Unit, ExecutionError>>(new ConstantUnitResult<b>(FSharpResult<Unit, ExecutionError>.NewOk(null))))))));
+
     internal sealed partial class aat<b, a> : FSharpFunc<Unit, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>> {
       public override MState<b, FSharpResult<FSharpList<Event>, ExecutionError>> Invoke(Unit unit) {
         Reader<CommandExecutionEnvironment<a>, MState<b, 
@@ -139,12 +147,12 @@ namespace GarteNex.T.Access {
       }
     }
     [Serializable]
-    internal sealed class ConstantUnitReader<TState, TEnvironment> : FSharpFunc<CommandExecutionEnvironment<TEnvironment>, MState<TState, 
+    internal sealed class ConstantUnitReaderMessaging<TState, TEnvironment> : FSharpFunc<CommandExecutionEnvironment<TEnvironment>, MState<TState, 
     FSharpResult<Unit, ExecutionError>>> {
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
       public MState<TState, FSharpResult<Unit, ExecutionError>> state;
       [DebuggerNonUserCode]
-      internal ConstantUnitReader(MState<TState, FSharpResult<Unit, ExecutionError>> state) {
+      internal ConstantUnitReaderMessaging(MState<TState, FSharpResult<Unit, ExecutionError>> state) {
         this.state = state;
       }
       /// <summary>
@@ -169,12 +177,12 @@ namespace GarteNex.T.Access {
       }
     }
     [Serializable]
-    internal sealed class ReturnUnitReader<TState, TEnvironment> : FSharpFunc<CommandExecutionEnvironment<TEnvironment>, 
+    internal sealed class ReturnUnitReaderMessaging<TState, TEnvironment> : FSharpFunc<CommandExecutionEnvironment<TEnvironment>, 
     MState<TState, FSharpResult<Unit, ExecutionError>>> {
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
       public MState<TState, FSharpResult<Unit, ExecutionError>> state;
       [DebuggerNonUserCode]
-      internal ReturnUnitReader(MState<TState, FSharpResult<Unit, ExecutionError>> state) {
+      internal ReturnUnitReaderMessaging(MState<TState, FSharpResult<Unit, ExecutionError>> state) {
         this.state = state;
       }
       /// <summary>
@@ -186,17 +194,17 @@ namespace GarteNex.T.Access {
       }
     }
     [Serializable]
-    internal sealed class GetNow<TEnvironment> : FSharpFunc<CommandExecutionEnvironment<TEnvironment>, 
+    internal sealed class GetNowMessaging<TEnvironment> : FSharpFunc<CommandExecutionEnvironment<TEnvironment>, 
     DateTimeOffset> {
       [DebuggerNonUserCode]
-      internal GetNow() {}
+      internal GetNowMessaging() {}
       public override DateTimeOffset Invoke(CommandExecutionEnvironment<TEnvironment> commandExecutionEnvironment) {
         return commandExecutionEnvironment.Now;
       }
       /// <summary>
       /// The type holds no fields, so one shared instance per environment type serves all calls.
       /// </summary>
-      internal static readonly GetNow<TEnvironment> Instance = new GetNow<TEnvironment>();
+      internal static readonly GetNowMessaging<TEnvironment> Instance = new GetNowMessaging<TEnvironment>();
     }
     [Serializable]
     internal sealed class ConstantTimeResult<TState> : FSharpFunc<TState, ValueTuple<FSharpResult<DateTimeOffset, 
@@ -217,12 +225,12 @@ namespace GarteNex.T.Access {
     /// other steps.
     /// </summary>
     [Serializable]
-    internal sealed class LiftTimeReader<TState, TEnvironment> : FSharpFunc<CommandExecutionEnvironment<TEnvironment>, 
+    internal sealed class LiftTimeReaderMessaging<TState, TEnvironment> : FSharpFunc<CommandExecutionEnvironment<TEnvironment>, 
     MState<TState, FSharpResult<DateTimeOffset, ExecutionError>>> {
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
       public Reader<CommandExecutionEnvironment<TEnvironment>, DateTimeOffset> ma;
       [DebuggerNonUserCode]
-      internal LiftTimeReader(Reader<CommandExecutionEnvironment<TEnvironment>, DateTimeOffset> ma) {
+      internal LiftTimeReaderMessaging(Reader<CommandExecutionEnvironment<TEnvironment>, DateTimeOffset> ma) {
         this.ma = ma;
       }
       public override MState<TState, FSharpResult<DateTimeOffset, ExecutionError>> Invoke(CommandExecutionEnvironment<TEnvironment> environment) {

@@ -8,7 +8,15 @@ using GarteNex.Platform.Domain;
 // This class is an F# module. See https://learn.microsoft.com/en-us/dotnet/fsharp/language-reference/modules.
 namespace GarteNex.T.Access {
   public static partial class CommandModule {
-    internal sealed partial class adl<b, a> : Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Core.Unit, GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Collections.FSharpList<Event>, CommandModule.ExecutionError>>> {
+    /// <summary>
+    /// Takes away messaging sessions access: a check that always passes, then one MessagingSessionsAccessDisabled event stamped with the environment's time.
+    /// </summary>
+    public static CommandExecution<CommandExecutionEnvironment<a>, b, ExecutionError, FSharpList<Event>> disableMessagingSessionsAccess<b, a>() =>
+        new CommandExecution<CommandExecutionEnvironment<a>, b, ExecutionError, FSharpList<Event>>(
+            new Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>>(
+                new BindAccessCheckReader<b, a>(CommandExecutionBuilder.commandExecution, new Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<Unit, ExecutionError>>>(new ConstantUnitReaderDirections<b, a>(new MState<b, FSharpResult<Unit, ExecutionError>>(new ConstantUnitStateDirections<b>(FSharpResult<Unit, ExecutionError>.NewOk(null))))))));
+
+    internal sealed partial class abg<b, a> : Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Core.Unit, GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Collections.FSharpList<Event>, CommandModule.ExecutionError>>> {
       /// <summary>
       /// The reader is built and run only when the step before it returned Ok, because
       /// BindUnitToEventsState invokes this continuation only on Ok. The Unit argument carries
@@ -20,10 +28,10 @@ namespace GarteNex.T.Access {
         GarteNex.Platform.Domain.Reader<GarteNex.Platform.Domain.CommandExecutionEnvironment<a>, System.DateTimeOffset> nowReader;
         GarteNex.Platform.Domain.CommandExecution<GarteNex.Platform.Domain.CommandExecutionEnvironment<a>, b, CommandModule.ExecutionError, System.DateTimeOffset> nowExecution;
         GarteNex.Platform.Domain.Reader<GarteNex.Platform.Domain.CommandExecutionEnvironment<a>, GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<System.DateTimeOffset, CommandModule.ExecutionError>>> nowState;
-        nowReader = new GarteNex.Platform.Domain.Reader<GarteNex.Platform.Domain.CommandExecutionEnvironment<a>, System.DateTimeOffset>((Microsoft.FSharp.Core.FSharpFunc<GarteNex.Platform.Domain.CommandExecutionEnvironment<a>, System.DateTimeOffset>)CommandModule.adg<a>.bhp);
-        nowExecution = new GarteNex.Platform.Domain.CommandExecution<GarteNex.Platform.Domain.CommandExecutionEnvironment<a>, b, CommandModule.ExecutionError, System.DateTimeOffset>(new GarteNex.Platform.Domain.Reader<GarteNex.Platform.Domain.CommandExecutionEnvironment<a>, GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<System.DateTimeOffset, CommandModule.ExecutionError>>>((Microsoft.FSharp.Core.FSharpFunc<GarteNex.Platform.Domain.CommandExecutionEnvironment<a>, GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<System.DateTimeOffset, CommandModule.ExecutionError>>>)new CommandModule.adi<b, a>(nowReader)));
+        nowReader = new GarteNex.Platform.Domain.Reader<GarteNex.Platform.Domain.CommandExecutionEnvironment<a>, System.DateTimeOffset>((Microsoft.FSharp.Core.FSharpFunc<GarteNex.Platform.Domain.CommandExecutionEnvironment<a>, System.DateTimeOffset>)CommandModule.GetNowMessaging<a>.Instance);
+        nowExecution = new GarteNex.Platform.Domain.CommandExecution<GarteNex.Platform.Domain.CommandExecutionEnvironment<a>, b, CommandModule.ExecutionError, System.DateTimeOffset>(new GarteNex.Platform.Domain.Reader<GarteNex.Platform.Domain.CommandExecutionEnvironment<a>, GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<System.DateTimeOffset, CommandModule.ExecutionError>>>((Microsoft.FSharp.Core.FSharpFunc<GarteNex.Platform.Domain.CommandExecutionEnvironment<a>, GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<System.DateTimeOffset, CommandModule.ExecutionError>>>)new CommandModule.LiftTimeReaderMessaging<b, a>(nowReader)));
         nowState = nowExecution.CommandExecution;
-        tup10 = new GarteNex.Platform.Domain.CommandExecution<GarteNex.Platform.Domain.CommandExecutionEnvironment<a>, b, CommandModule.ExecutionError, Microsoft.FSharp.Collections.FSharpList<Event>>(new GarteNex.Platform.Domain.Reader<GarteNex.Platform.Domain.CommandExecutionEnvironment<a>, GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Collections.FSharpList<Event>, CommandModule.ExecutionError>>>((Microsoft.FSharp.Core.FSharpFunc<GarteNex.Platform.Domain.CommandExecutionEnvironment<a>, GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Collections.FSharpList<Event>, CommandModule.ExecutionError>>>)new CommandModule.adk<b, a>(nowState)));
+        tup10 = new GarteNex.Platform.Domain.CommandExecution<GarteNex.Platform.Domain.CommandExecutionEnvironment<a>, b, CommandModule.ExecutionError, Microsoft.FSharp.Collections.FSharpList<Event>>(new GarteNex.Platform.Domain.Reader<GarteNex.Platform.Domain.CommandExecutionEnvironment<a>, GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Collections.FSharpList<Event>, CommandModule.ExecutionError>>>((Microsoft.FSharp.Core.FSharpFunc<GarteNex.Platform.Domain.CommandExecutionEnvironment<a>, GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Collections.FSharpList<Event>, CommandModule.ExecutionError>>>)new CommandModule.DisabledEventsReader<b, a>(nowState)));
         tup11 = tup10.CommandExecution;
         // Runs against the environment captured at construction, which is the same one the access
         // check was given in BindAccessCheckReader.
@@ -35,11 +43,11 @@ namespace GarteNex.T.Access {
     /// it carries the check's error forward as an events-typed result.
     /// </summary>
     [System.Serializable]
-    internal sealed class ConstantEventsState<b> : Microsoft.FSharp.Core.FSharpFunc<b, System.ValueTuple<Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Collections.FSharpList<Event>, CommandModule.ExecutionError>, b>> {
+    internal sealed class ConstantEventsStateDirections<b> : Microsoft.FSharp.Core.FSharpFunc<b, System.ValueTuple<Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Collections.FSharpList<Event>, CommandModule.ExecutionError>, b>> {
       [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
       public Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Collections.FSharpList<Event>, CommandModule.ExecutionError> result;
       [System.Diagnostics.DebuggerNonUserCodeAttribute]
-      internal ConstantEventsState(Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Collections.FSharpList<Event>, CommandModule.ExecutionError> result) {
+      internal ConstantEventsStateDirections(Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Collections.FSharpList<Event>, CommandModule.ExecutionError> result) {
         this.result = result;
       }
       public override System.ValueTuple<Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Collections.FSharpList<Event>, CommandModule.ExecutionError>, b> Invoke(b s) {
@@ -80,7 +88,7 @@ namespace GarteNex.T.Access {
           // The error value is wrapped again unchanged, because the result type changes from Unit
           // to an event list.
           bind2c = Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Collections.FSharpList<Event>, CommandModule.ExecutionError>.NewError(item2c);
-          bind1c = new GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Collections.FSharpList<Event>, CommandModule.ExecutionError>>((Microsoft.FSharp.Core.FSharpFunc<b, System.ValueTuple<Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Collections.FSharpList<Event>, CommandModule.ExecutionError>, b>>)new CommandModule.ConstantEventsState<b>(bind2c));
+          bind1c = new GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Collections.FSharpList<Event>, CommandModule.ExecutionError>>((Microsoft.FSharp.Core.FSharpFunc<b, System.ValueTuple<Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Collections.FSharpList<Event>, CommandModule.ExecutionError>, b>>)new CommandModule.ConstantEventsStateDirections<b>(bind2c));
         }
         else
         {
@@ -112,7 +120,7 @@ namespace GarteNex.T.Access {
         GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Core.Unit, CommandModule.ExecutionError>> bind5c;
         // The continuation captures this environment now, so the later steps read the same
         // environment as the check.
-        bind5b = new CommandModule.adl<b, a>(this.builder, environment);
+        bind5b = new CommandModule.abg<b, a>(this.builder, environment);
         // This only produces an MState. None of its state functions run until State is invoked, so
         // constructing the return value below executes nothing.
         bind5c = this.reader.Reader.Invoke(environment);
@@ -124,11 +132,11 @@ namespace GarteNex.T.Access {
     /// or Error.
     /// </summary>
     [System.Serializable]
-    internal sealed class ConstantUnitState<b> : Microsoft.FSharp.Core.FSharpFunc<b, System.ValueTuple<Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Core.Unit, CommandModule.ExecutionError>, b>> {
+    internal sealed class ConstantUnitStateDirections<b> : Microsoft.FSharp.Core.FSharpFunc<b, System.ValueTuple<Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Core.Unit, CommandModule.ExecutionError>, b>> {
       [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
       public Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Core.Unit, CommandModule.ExecutionError> result;
       [System.Diagnostics.DebuggerNonUserCodeAttribute]
-      internal ConstantUnitState(Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Core.Unit, CommandModule.ExecutionError> result) {
+      internal ConstantUnitStateDirections(Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Core.Unit, CommandModule.ExecutionError> result) {
         this.result = result;
       }
       public override System.ValueTuple<Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Core.Unit, CommandModule.ExecutionError>, b> Invoke(b s) {
@@ -139,11 +147,11 @@ namespace GarteNex.T.Access {
     /// Ignores the environment and returns the same MState instance on every call.
     /// </summary>
     [System.Serializable]
-    internal sealed class ConstantUnitReader<b, T1> : Microsoft.FSharp.Core.FSharpFunc<GarteNex.Platform.Domain.CommandExecutionEnvironment<T1>, GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Core.Unit, CommandModule.ExecutionError>>> {
+    internal sealed class ConstantUnitReaderDirections<b, T1> : Microsoft.FSharp.Core.FSharpFunc<GarteNex.Platform.Domain.CommandExecutionEnvironment<T1>, GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Core.Unit, CommandModule.ExecutionError>>> {
       [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
       public GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Core.Unit, CommandModule.ExecutionError>> state;
       [System.Diagnostics.DebuggerNonUserCodeAttribute]
-      internal ConstantUnitReader(GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Core.Unit, CommandModule.ExecutionError>> state) {
+      internal ConstantUnitReaderDirections(GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Core.Unit, CommandModule.ExecutionError>> state) {
         this.state = state;
       }
       public override GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Core.Unit, CommandModule.ExecutionError>> Invoke(GarteNex.Platform.Domain.CommandExecutionEnvironment<T1> _arg1) {
@@ -152,14 +160,14 @@ namespace GarteNex.T.Access {
     }
     /// <summary>
     /// Returns its fixed Unit result and passes the state through unchanged, the same as
-    /// ConstantUnitState.
+    /// ConstantUnitStateDirections.
     /// </summary>
     [System.Serializable]
-    internal sealed class ReturnUnitState<b> : Microsoft.FSharp.Core.FSharpFunc<b, System.ValueTuple<Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Core.Unit, CommandModule.ExecutionError>, b>> {
+    internal sealed class ReturnUnitStateDirections<b> : Microsoft.FSharp.Core.FSharpFunc<b, System.ValueTuple<Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Core.Unit, CommandModule.ExecutionError>, b>> {
       [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
       public Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Core.Unit, CommandModule.ExecutionError> result;
       [System.Diagnostics.DebuggerNonUserCodeAttribute]
-      internal ReturnUnitState(Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Core.Unit, CommandModule.ExecutionError> result) {
+      internal ReturnUnitStateDirections(Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Core.Unit, CommandModule.ExecutionError> result) {
         this.result = result;
       }
       public override System.ValueTuple<Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Core.Unit, CommandModule.ExecutionError>, b> Invoke(b s) {
@@ -168,14 +176,14 @@ namespace GarteNex.T.Access {
     }
     /// <summary>
     /// Ignores the environment and returns the same MState instance on every call, the same as
-    /// ConstantUnitReader.
+    /// ConstantUnitReaderDirections.
     /// </summary>
     [System.Serializable]
-    internal sealed class ReturnUnitReader<b, T1> : Microsoft.FSharp.Core.FSharpFunc<GarteNex.Platform.Domain.CommandExecutionEnvironment<T1>, GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Core.Unit, CommandModule.ExecutionError>>> {
+    internal sealed class ReturnUnitReaderDirections<b, T1> : Microsoft.FSharp.Core.FSharpFunc<GarteNex.Platform.Domain.CommandExecutionEnvironment<T1>, GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Core.Unit, CommandModule.ExecutionError>>> {
       [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
       public GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Core.Unit, CommandModule.ExecutionError>> state;
       [System.Diagnostics.DebuggerNonUserCodeAttribute]
-      internal ReturnUnitReader(GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Core.Unit, CommandModule.ExecutionError>> state) {
+      internal ReturnUnitReaderDirections(GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Core.Unit, CommandModule.ExecutionError>> state) {
         this.state = state;
       }
       public override GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Core.Unit, CommandModule.ExecutionError>> Invoke(GarteNex.Platform.Domain.CommandExecutionEnvironment<T1> _arg1) {
@@ -199,11 +207,11 @@ namespace GarteNex.T.Access {
     /// Returns a fixed time result and leaves the state unchanged.
     /// </summary>
     [System.Serializable]
-    internal sealed class ConstantNowState<b> : Microsoft.FSharp.Core.FSharpFunc<b, System.ValueTuple<Microsoft.FSharp.Core.FSharpResult<System.DateTimeOffset, CommandModule.ExecutionError>, b>> {
+    internal sealed class ConstantNowStateDirections<b> : Microsoft.FSharp.Core.FSharpFunc<b, System.ValueTuple<Microsoft.FSharp.Core.FSharpResult<System.DateTimeOffset, CommandModule.ExecutionError>, b>> {
       [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
       public Microsoft.FSharp.Core.FSharpResult<System.DateTimeOffset, CommandModule.ExecutionError> result;
       [System.Diagnostics.DebuggerNonUserCodeAttribute]
-      internal ConstantNowState(Microsoft.FSharp.Core.FSharpResult<System.DateTimeOffset, CommandModule.ExecutionError> result) {
+      internal ConstantNowStateDirections(Microsoft.FSharp.Core.FSharpResult<System.DateTimeOffset, CommandModule.ExecutionError> result) {
         this.result = result;
       }
       public override System.ValueTuple<Microsoft.FSharp.Core.FSharpResult<System.DateTimeOffset, CommandModule.ExecutionError>, b> Invoke(b s) {
@@ -228,7 +236,7 @@ namespace GarteNex.T.Access {
         now = this.ma.Reader.Invoke(environment);
         // This step always returns Ok, so reading the time never produces an ExecutionError here.
         ok = Microsoft.FSharp.Core.FSharpResult<System.DateTimeOffset, CommandModule.ExecutionError>.NewOk(now);
-        return new GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<System.DateTimeOffset, CommandModule.ExecutionError>>((Microsoft.FSharp.Core.FSharpFunc<b, System.ValueTuple<Microsoft.FSharp.Core.FSharpResult<System.DateTimeOffset, CommandModule.ExecutionError>, b>>)new CommandModule.ConstantNowState<b>(ok));
+        return new GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<System.DateTimeOffset, CommandModule.ExecutionError>>((Microsoft.FSharp.Core.FSharpFunc<b, System.ValueTuple<Microsoft.FSharp.Core.FSharpResult<System.DateTimeOffset, CommandModule.ExecutionError>, b>>)new CommandModule.ConstantNowStateDirections<b>(ok));
       }
     }
     /// <summary>
@@ -295,7 +303,7 @@ namespace GarteNex.T.Access {
       }
     }
     [System.Serializable]
-    internal sealed partial class ady<b, a> : Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Core.Unit, GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Collections.FSharpList<Event>, CommandModule.ExecutionError>>> {
+    internal sealed partial class NowThenEnableContinuation<TState, TEnv> : Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Core.Unit, GarteNex.Platform.Domain.MState<TState, Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Collections.FSharpList<Event>, CommandModule.ExecutionError>>> {
       /// <summary>
       /// Captures the command, builder and environment at construction. As a function of Unit, it
       /// receives no data of its own when invoked.
@@ -304,9 +312,9 @@ namespace GarteNex.T.Access {
       [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
       public GarteNex.Platform.Domain.CommandExecution.Builder builder;
       [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-      public GarteNex.Platform.Domain.CommandExecutionEnvironment<a> environment;
+      public GarteNex.Platform.Domain.CommandExecutionEnvironment<TEnv> environment;
       [System.Diagnostics.DebuggerNonUserCodeAttribute]
-      internal ady(EnableOperatorDirectionsAccessCommand command, GarteNex.Platform.Domain.CommandExecution.Builder c, GarteNex.Platform.Domain.CommandExecutionEnvironment<a> environment) {
+      internal NowThenEnableContinuation(EnableOperatorDirectionsAccessCommand command, GarteNex.Platform.Domain.CommandExecution.Builder c, GarteNex.Platform.Domain.CommandExecutionEnvironment<TEnv> environment) {
         this.command = command;
         this.builder = c;
         this.environment = environment;

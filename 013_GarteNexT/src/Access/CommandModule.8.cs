@@ -9,6 +9,21 @@ namespace GarteNex.T.Access;
 
 public static partial class CommandModule
 {
+    /// <summary>
+    /// Gives operator directions access reaching as far as the command says: a check that always passes, then one OperatorDirectionsAccessEnabled event stamped with the environment's time.
+    /// </summary>
+    public static CommandExecution<CommandExecutionEnvironment<TEnv>, TState, ExecutionError, FSharpList<Event>> enableOperatorDirectionsAccess<TState, TEnv>(EnableOperatorDirectionsAccessCommand command) =>
+        new CommandExecution<CommandExecutionEnvironment<TEnv>, TState, ExecutionError, FSharpList<Event>>(
+            new Reader<CommandExecutionEnvironment<TEnv>, MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>>>(
+                new EnableCommandExecution<TState, TEnv>(command, CommandExecutionBuilder.commandExecution, new Reader<CommandExecutionEnvironment<TEnv>, MState<TState, FSharpResult<Unit, ExecutionError>>>(new UnitResultReader<TState, TEnv>(new MState<TState, FSharpResult<Unit, ExecutionError>>(new UnitResultState<TState>(FSharpResult<Unit, ExecutionError>.NewOk(null))))))));
+    /// <summary>
+    /// Takes away operator directions access: a check that always passes, then one OperatorDirectionsAccessDisabled event stamped with the environment's time.
+    /// </summary>
+    public static CommandExecution<CommandExecutionEnvironment<TEnv>, TState, ExecutionError, FSharpList<Event>> disableOperatorDirectionsAccess<TState, TEnv>() =>
+        new CommandExecution<CommandExecutionEnvironment<TEnv>, TState, ExecutionError, FSharpList<Event>>(
+            new Reader<CommandExecutionEnvironment<TEnv>, MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>>>(
+                FuncConvert.FromFunc<CommandExecutionEnvironment<TEnv>, MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>>>(environment => new MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>>(new BindUnitState<TState>(new EnvironmentContinuation<TState, TEnv>(CommandExecutionBuilder.commandExecution, environment), new Reader<CommandExecutionEnvironment<TEnv>, MState<TState, FSharpResult<Unit, ExecutionError>>>(new EmptyUnitResultReader<TState, TEnv>(new MState<TState, FSharpResult<Unit, ExecutionError>>(new EmptyUnitResultState<TState>(FSharpResult<Unit, ExecutionError>.NewOk(null))))).Reader.Invoke(environment))))));
+
     internal sealed partial class NowThenEnableContinuation<TState, TEnv> : FSharpFunc<Unit, MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>>>
     {
         /// <summary>
@@ -18,14 +33,14 @@ public static partial class CommandModule
         public override MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>> Invoke(Unit unit)
         {
             Reader<CommandExecutionEnvironment<TEnv>, DateTimeOffset> nowReader =
-                new Reader<CommandExecutionEnvironment<TEnv>, DateTimeOffset>(adt<TEnv>.bhs);
+                new Reader<CommandExecutionEnvironment<TEnv>, DateTimeOffset>(NowFromEnvironment<TEnv>.Instance);
             CommandExecution<CommandExecutionEnvironment<TEnv>, TState, ExecutionError, DateTimeOffset> nowExecution =
                 new CommandExecution<CommandExecutionEnvironment<TEnv>, TState, ExecutionError, DateTimeOffset>(
-                    new Reader<CommandExecutionEnvironment<TEnv>, MState<TState, FSharpResult<DateTimeOffset, ExecutionError>>>(new adv<TState, TEnv>(nowReader)));
+                    new Reader<CommandExecutionEnvironment<TEnv>, MState<TState, FSharpResult<DateTimeOffset, ExecutionError>>>(new LiftNowReader<TState, TEnv>(nowReader)));
             Reader<CommandExecutionEnvironment<TEnv>, MState<TState, FSharpResult<DateTimeOffset, ExecutionError>>> nowStateReader = nowExecution.CommandExecution;
             CommandExecution<CommandExecutionEnvironment<TEnv>, TState, ExecutionError, FSharpList<Event>> eventsExecution =
                 new CommandExecution<CommandExecutionEnvironment<TEnv>, TState, ExecutionError, FSharpList<Event>>(
-                    new Reader<CommandExecutionEnvironment<TEnv>, MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>>>(new adx<TState, TEnv>(command, nowStateReader)));
+                    new Reader<CommandExecutionEnvironment<TEnv>, MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>>>(new EnableEventsReader<TState, TEnv>(command, nowStateReader)));
             Reader<CommandExecutionEnvironment<TEnv>, MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>>> eventsReader = eventsExecution.CommandExecution;
             // The whole chain is evaluated against the environment captured when this continuation
             // was created, so every step sees the same environment.
@@ -358,6 +373,23 @@ public static partial class CommandModule
         {
             this.builder = builder;
             this.environment = environment;
+        }
+
+        /// <summary>
+        /// Reads the time from the captured environment and turns it into the one
+        /// OperatorDirectionsAccessDisabled event.
+        /// </summary>
+        public override MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>> Invoke(Unit unit)
+        {
+            Reader<CommandExecutionEnvironment<TEnv>, DateTimeOffset> nowReader =
+                new Reader<CommandExecutionEnvironment<TEnv>, DateTimeOffset>(CurrentTimeReader<TEnv>.Instance);
+            CommandExecution<CommandExecutionEnvironment<TEnv>, TState, ExecutionError, DateTimeOffset> nowExecution =
+                new CommandExecution<CommandExecutionEnvironment<TEnv>, TState, ExecutionError, DateTimeOffset>(
+                    new Reader<CommandExecutionEnvironment<TEnv>, MState<TState, FSharpResult<DateTimeOffset, ExecutionError>>>(new LiftTimeReader<TState, TEnv>(nowReader)));
+            CommandExecution<CommandExecutionEnvironment<TEnv>, TState, ExecutionError, FSharpList<Event>> eventsExecution =
+                new CommandExecution<CommandExecutionEnvironment<TEnv>, TState, ExecutionError, FSharpList<Event>>(
+                    new Reader<CommandExecutionEnvironment<TEnv>, MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>>>(new DisabledEventReader<TState, TEnv>(nowExecution.CommandExecution)));
+            return eventsExecution.CommandExecution.Reader.Invoke(environment);
         }
     }
 }

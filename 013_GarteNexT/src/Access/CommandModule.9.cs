@@ -21,7 +21,7 @@ namespace GarteNex.T.Access
         // The time is read each time the execution runs, not when the command is built.
         var now = environment.Now;
         var events = FSharpResult<FSharpList<Event>, ExecutionError>.NewOk(
-            ListModule.Singleton(Event.NewStatusesAccessDisabled(new StatusesAccessDisabledEvent(now))));
+            ListModule.Singleton(Event.NewStatusesAccessEnabled(new StatusesAccessEnabledEvent(command.Statuses, now))));
 
         // Leaves the state untouched; this step only yields the event.
         return new MState<T2, FSharpResult<FSharpList<Event>, ExecutionError>>(

@@ -7,40 +7,53 @@ namespace GarteNex.T.Access
 {
     public static partial class CommandModule
     {
+        /// <summary>
+        /// Sets which of anyone's calls may be listed: a check that always passes, then one
+        /// AnyListCallsAccessUpdated event stamped with the environment's time.
+        /// </summary>
+        public static CommandExecution<CommandExecutionEnvironment<TCommand>, TState, ExecutionError, FSharpList<Event>> updateAnyListCallsAccess<TState, TCommand>(UpdateAnyListCallsAccessCommand command) =>
+            new CommandExecution<CommandExecutionEnvironment<TCommand>, TState, ExecutionError, FSharpList<Event>>(
+                new Reader<CommandExecutionEnvironment<TCommand>, MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>>>(
+                    ThenEvents<TState, TCommand>(CommandExecutionBuilder.commandExecution,
+                        new Reader<CommandExecutionEnvironment<TCommand>, MState<TState, FSharpResult<Unit, ExecutionError>>>(
+                            Constant<TState, TCommand>(Return<TState, FSharpResult<Unit, ExecutionError>>(FSharpResult<Unit, ExecutionError>.NewOk(null)))),
+                        command)));
+
         /// Runs the given step, then reads the current time and builds the resulting events
         internal static FSharpFunc<CommandExecutionEnvironment<TCommand>, MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>>> ThenEvents<TState, TCommand>(
             CommandExecution.Builder builder,
-            Reader<CommandExecutionEnvironment<TCommand>, MState<TState, FSharpResult<Unit, ExecutionError>>> reader)
+            Reader<CommandExecutionEnvironment<TCommand>, MState<TState, FSharpResult<Unit, ExecutionError>>> reader,
+            UpdateAnyListCallsAccessCommand command)
         {
             return FuncConvert.FromFunc<CommandExecutionEnvironment<TCommand>, MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>>>(environment =>
             {
                 // This continuation is deferred, so a failed step never reads the time and never
                 // builds any events.
                 FSharpFunc<Unit, MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>>> continuation =
-                    FuncConvert.FromFunc<Unit, MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>>>(_ => EventsAt<TState, TCommand>(environment));
+                    FuncConvert.FromFunc<Unit, MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>>>(_ => EventsAt<TState, TCommand>(environment, command));
                 MState<TState, FSharpResult<Unit, ExecutionError>> step = reader.Reader.Invoke(environment);
                 // The step runs first and its state is threaded on, so events are built only if it
                 // succeeded, and both parts see the same environment.
-                return Bind(continuation, step);
+                return BindEvents(continuation, step);
             });
         }
 
         /// Reads the current time from the environment and builds the resulting events
-        private static MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>> EventsAt<TState, TCommand>(CommandExecutionEnvironment<TCommand> environment)
+        private static MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>> EventsAt<TState, TCommand>(CommandExecutionEnvironment<TCommand> environment, UpdateAnyListCallsAccessCommand command)
         {
             Reader<CommandExecutionEnvironment<TCommand>, DateTimeOffset> now =
-                new Reader<CommandExecutionEnvironment<TCommand>, DateTimeOffset>(vv<TCommand>.bfz);
+                new Reader<CommandExecutionEnvironment<TCommand>, DateTimeOffset>(Now<TCommand>());
             CommandExecution<CommandExecutionEnvironment<TCommand>, TState, ExecutionError, DateTimeOffset> nowExecution =
                 new CommandExecution<CommandExecutionEnvironment<TCommand>, TState, ExecutionError, DateTimeOffset>(
-                    new Reader<CommandExecutionEnvironment<TCommand>, MState<TState, FSharpResult<DateTimeOffset, ExecutionError>>>(new vx<TState, TCommand>(now)));
+                    new Reader<CommandExecutionEnvironment<TCommand>, MState<TState, FSharpResult<DateTimeOffset, ExecutionError>>>(Lift<TState, TCommand>(now)));
             CommandExecution<CommandExecutionEnvironment<TCommand>, TState, ExecutionError, FSharpList<Event>> events =
                 new CommandExecution<CommandExecutionEnvironment<TCommand>, TState, ExecutionError, FSharpList<Event>>(
-                    new Reader<CommandExecutionEnvironment<TCommand>, MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>>>(new vz<TState, TCommand>(nowExecution.CommandExecution)));
+                    new Reader<CommandExecutionEnvironment<TCommand>, MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>>>(AnyListCallsAccessUpdated<TState, TCommand>(command, nowExecution.CommandExecution)));
             return events.CommandExecution.Reader.Invoke(environment);
         }
 
         /// Runs a step and, unless it failed, continues with the given continuation
-        internal static MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>> Bind<TState>(
+        internal static MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>> BindEvents<TState>(
             FSharpFunc<Unit, MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>>> continuation,
             MState<TState, FSharpResult<Unit, ExecutionError>> step)
         {
@@ -111,7 +124,7 @@ namespace GarteNex.T.Access
                             ? FSharpResult<FSharpList<Event>, ExecutionError>.NewError(result.ErrorValue)
                             : FSharpResult<FSharpList<Event>, ExecutionError>.NewOk(
                                 FSharpList<Event>.Cons(
-                                    Event.NewAnyListCallsAccessUpdated(new AnyListCallsAccessUpdatedEvent(command.active, command.dateFrom, result.ResultValue)),
+                                    Event.NewAnyListCallsAccessUpdated(new AnyListCallsAccessUpdatedEvent(command.range, command.listenToRecording, result.ResultValue)),
                                     FSharpList<Event>.Empty));
                         // This function never changes the state itself; it hands on whatever state
                         // the time step produced.

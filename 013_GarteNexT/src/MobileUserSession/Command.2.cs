@@ -131,20 +131,12 @@ namespace GarteNex.T.MobileUserSession
         }
 
         /// <summary>
-        /// Why a session command was refused. InvalidVerificationToken comes from a code that does
-        /// not match; the others from a command the session's stage does not allow.
+        /// InvalidVerificationToken is the only error these commands raise. It comes from verify
+        /// when the token does not match.
         /// </summary>
         public enum ExecutionError
         {
-            InvalidVerificationToken,
-            NoPhoneNumberEntered,
-            PhoneNumberAlreadyEntered,
-            AlreadyActive,
-            AlreadyClosed,
-            NoActiveSession,
-            NotUsedYet,
-            TermsAndConditionsAlreadyAgreedTo,
-            TokenNotFound
+            InvalidVerificationToken
         }
     }
 }

@@ -13,10 +13,11 @@ using GarteNex.Platform.Mvu;
 using Microsoft.Extensions.Logging.Abstractions;
 using Microsoft.FSharp.Core;
 using Xunit;
+using Unit = System.Reactive.Unit;
 
 namespace GarteNex.Tests.Mvu;
 
-using Environment = ViewEnvironment<int, string, string, DateTimeOffset, string>;
+using CounterEnvironment = ViewEnvironment<int, string, string, DateTimeOffset, string>;
 using Output = ViewOutput<string, string, MVOption<string>>;
 
 /// <summary>
@@ -28,7 +29,7 @@ public sealed class CounterApp : MvuApp<int, int, Counter, string, string, strin
     public CounterApp(IEntityOnline<string, int, int> entityOnline, IInfrastructure infrastructure)
         : base(
             NullLogger<CounterApp>.Instance,
-            new ViewInfo(GarteNex.Platform.Mvu.ViewInfo.Generate((Environment environment) =>
+            new ViewInfo(GarteNex.Platform.Mvu.ViewInfo.Generate((CounterEnvironment environment) =>
             {
                 var empty = Monoid.Empty<Output>();
                 var targets = MList<string>.NewMList(environment.State < 100 ? ImmutableList.Create("feed") : ImmutableList<string>.Empty);

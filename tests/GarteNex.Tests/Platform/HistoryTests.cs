@@ -34,7 +34,7 @@ public class HistoryTests
         var a = Then(Root("a0"), 5, "a5");
         var b = Then(Then(Root(0), 3, 1), 7, 2);
 
-        var merged = new H.Builder().MergeSources(a, b);
+        var merged = HistoryBuilder.history.MergeSources(a, b);
 
         Assert.Equal("7=(a5, 2) 5=(a5, 1) 3=(a0, 1) root=(a0, 0)", Read(merged));
     }

@@ -1,0 +1,112 @@
+using System;
+using System.Collections;
+using System.Diagnostics;
+using System.Diagnostics.CodeAnalysis;
+using Microsoft.FSharp.Core;
+
+namespace GarteNex.S.OperatorSession;
+
+/// <summary>
+/// An operator's working session (one Episode): the status granted so far, if any, and the request
+/// and the proposal that are still open.
+/// </summary>
+[Serializable]
+[Struct]
+[CompilationMapping(SourceConstructFlags.RecordType)]
+public readonly struct Session<Episode, Proposer> : IEquatable<Session<Episode, Proposer>>, IStructuralEquatable, IComparable<Session<Episode, Proposer>>, IComparable, IStructuralComparable
+{
+    [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+    internal readonly Episode episode;
+
+    [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+    internal readonly FSharpValueOption<Status> status;
+
+    [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+    internal readonly FSharpValueOption<RequestedStatusInfo> requestedStatus;
+
+    [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+    internal readonly FSharpValueOption<ProposedStatusInfo<Proposer>> proposedStatus;
+
+    [DynamicDependency(DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields | DynamicallyAccessedMemberTypes.PublicProperties | DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(Session<,>))]
+    public Session(Episode episode, FSharpValueOption<Status> status, FSharpValueOption<RequestedStatusInfo> requestedStatus, FSharpValueOption<ProposedStatusInfo<Proposer>> proposedStatus)
+    {
+        this.episode = episode;
+        this.status = status;
+        this.requestedStatus = requestedStatus;
+        this.proposedStatus = proposedStatus;
+    }
+
+    [CompilationMapping(SourceConstructFlags.Field, 0)]
+    public Episode Episode
+    {
+        [DebuggerNonUserCode] get => episode;
+    }
+
+    [CompilationMapping(SourceConstructFlags.Field, 1)]
+    public FSharpValueOption<Status> Status
+    {
+        [DebuggerNonUserCode] get => status;
+    }
+
+    [CompilationMapping(SourceConstructFlags.Field, 2)]
+    public FSharpValueOption<RequestedStatusInfo> RequestedStatus
+    {
+        [DebuggerNonUserCode] get => requestedStatus;
+    }
+
+    [CompilationMapping(SourceConstructFlags.Field, 3)]
+    public FSharpValueOption<ProposedStatusInfo<Proposer>> ProposedStatus
+    {
+        [DebuggerNonUserCode] get => proposedStatus;
+    }
+
+    public override string ToString() =>
+        ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<Session<Episode, Proposer>, string>, Unit, string, string, Session<Episode, Proposer>>("%+A")).Invoke(this);
+
+    public int CompareTo(Session<Episode, Proposer> obj) => CompareTo((object)obj, LanguagePrimitives.GenericComparer);
+
+    public int CompareTo(object obj) => CompareTo((Session<Episode, Proposer>)obj);
+
+    /// <summary>
+    /// Field by field in declaration order; a later field counts only when the earlier ones tie.
+    /// </summary>
+    public int CompareTo(object obj, IComparer comp)
+    {
+        var other = (Session<Episode, Proposer>)obj;
+        int c0 = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic(comp, episode, other.episode);
+        if (c0 != 0) return c0;
+        int c1 = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic(comp, status, other.status);
+        if (c1 != 0) return c1;
+        int c2 = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic(comp, requestedStatus, other.requestedStatus);
+        if (c2 != 0) return c2;
+        return LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic(comp, proposedStatus, other.proposedStatus);
+    }
+
+    public int GetHashCode(IEqualityComparer comp)
+    {
+        int num = 0;
+        num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, proposedStatus) + ((num << 6) + (num >> 2)));
+        num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, requestedStatus) + ((num << 6) + (num >> 2)));
+        num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, status) + ((num << 6) + (num >> 2)));
+        num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, episode) + ((num << 6) + (num >> 2)));
+        return num;
+    }
+
+    public override int GetHashCode() => GetHashCode(LanguagePrimitives.GenericEqualityComparer);
+
+    public bool Equals(Session<Episode, Proposer> obj, IEqualityComparer comp) =>
+        LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(comp, episode, obj.episode)
+            && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(comp, status, obj.status)
+            && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(comp, requestedStatus, obj.requestedStatus)
+            && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(comp, proposedStatus, obj.proposedStatus);
+
+    public bool Equals(object obj, IEqualityComparer comp) => obj is Session<Episode, Proposer> other && Equals(other, comp);
+
+    public bool Equals(Session<Episode, Proposer> obj) =>
+        LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic(episode, obj.episode)
+            && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic(status, obj.status)
+            && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic(requestedStatus, obj.requestedStatus)
+            && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic(proposedStatus, obj.proposedStatus);
+
+    public override bool Equals(object obj) => obj is Session<Episode, Proposer> other && Equals(other);
+}
