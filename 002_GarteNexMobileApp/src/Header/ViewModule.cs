@@ -21,7 +21,7 @@ namespace GarteNex.Mobile.App.Header
             // Projects the header settings out of the full view environment; nothing else in the
             // environment is read here.
             var environment = new Reader<ViewEnvironment<IO, ICache, HttpClient, IConfig, AppViewEnvironmentValue<HeaderEnvironment>>, HeaderEnvironment>(
-                FSharpFunc<ViewEnvironment<IO, ICache, HttpClient, IConfig, AppViewEnvironmentValue<HeaderEnvironment>>, HeaderEnvironment>.FromConverter(x => x.Value.Environment));
+                FSharpFunc<ViewEnvironment<IO, ICache, HttpClient, IConfig, AppViewEnvironmentValue<HeaderEnvironment>>, HeaderEnvironment>.FromConverter(x => x.Value.Value));
             // Lifts the projection into a view info that always succeeds with an empty log, so
             // reading the header settings can never fail or write output.
             var info = new ViewInfo<ViewEnvironment<IO, ICache, HttpClient, IConfig, AppViewEnvironmentValue<HeaderEnvironment>>, TLog, TError, HeaderEnvironment>(

@@ -1,7 +1,7 @@
 using System;
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Core;
-using GarteNex.Shared.MobileUserSession;
+using static GarteNex.Shared.MobileUserSession;
 using System.Diagnostics;
 using static Microsoft.FSharp.Core.ExtraTopLevelOperators;
 namespace GarteNex.Mobile.App.Shared

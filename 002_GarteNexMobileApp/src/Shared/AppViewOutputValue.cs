@@ -4,6 +4,20 @@ using GarteNex.Platform.Domain;
 namespace GarteNex.Mobile.App.Shared {
     public static class AppViewOutputValue {
         /// <summary>
+        /// The output that asks nothing: appending it leaves any other output as it is.
+        /// </summary>
+        public static AppViewOutputValue<a, b> empty<a, b>() => AppViewOutputValue<a, b>.Empty;
+
+        /// <summary>
+        /// An output that asks only that the screen be shown as busy (or, with false, nothing).
+        /// </summary>
+        public static AppViewOutputValue<a, b> ofIsPending<a, b>(bool isPending)
+        {
+            AppViewOutputValue<a, b> empty = AppViewOutputValue<a, b>.Empty;
+            return new AppViewOutputValue<a, b>(OrBool.NewOrBool(isPending), empty.cua, empty.cub, empty.cuc, empty.cud, empty.cue, empty.cuf);
+        }
+
+        /// <summary>
         /// Copies every field unchanged except the pushed toasts, which become func applied to the
         /// current toast list, wrapped in a new MList.
         /// </summary>

@@ -3,8 +3,6 @@ using System.Collections;
 using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
 using Microsoft.FSharp.Core;
-using GarteNex.P.Domain.DomainFeature.Actions;
-using GarteNex.P.Domain.DomainFeature.Page;
 using static Microsoft.FSharp.Core.LanguagePrimitives;
 using static Microsoft.FSharp.Core.LanguagePrimitives.HashCompare;
 using static Microsoft.FSharp.Core.ExtraTopLevelOperators;

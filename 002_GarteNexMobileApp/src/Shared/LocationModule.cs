@@ -4,8 +4,6 @@ using System;
 using global::Microsoft.FSharp.Collections;
 using global::Microsoft.FSharp.Core;
 using global::GarteNex.Platform.Domain;
-using global::GarteNex.Shared.Domain;
-using global::GarteNex.T.Domain;
 using UriState = global::GarteNex.Platform.Domain.Parser.Uri.State;
 
 public static partial class LocationModule

@@ -1,18 +1,14 @@
-global using GarteNex.Mobile.App.Shared.TabBar;
-global using GarteNex.Platform.Domain;
-global using GarteNex.Platform.Mvu;
-global using GarteNex.Shared.Client;
-global using GarteNex.Shared.Domain;
-global using GarteNex.P.Domain;
-global using GarteNex.T.Domain;
-global using Microsoft.FSharp.Core;
-global using System;
-global using System.Collections.Generic;
-global using System.Collections.Immutable;
-global using System.Linq;
-global using System.Runtime.CompilerServices;
-global using Navigation = GarteNex.Mobile.App.TabBar.Navigation.View;
-global using System.Collections;
+using GarteNex.Mobile.App.Shared.TabBar;
+using GarteNex.Platform.Domain;
+using GarteNex.Platform.Mvu;
+using Microsoft.FSharp.Core;
+using System;
+using System.Collections.Generic;
+using System.Collections.Immutable;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using Navigation = GarteNex.Mobile.App.TabBar.Navigation.View;
+using System.Collections;
 
 namespace GarteNex.Mobile.App.TabBar;
 

@@ -2,20 +2,22 @@ using System;
 using GarteNex.Mobile.App.Shared.Authentication;
 using GarteNex.Platform.Domain;
 using GarteNex.Shared;
-using GarteNex.Shared.MobileUserSession;
-using GarteNex.Shared.Validation;
 using static GarteNex.Platform.Mvu.ViewInfo;
-using GarteNex.Mobile.ViewEngine;
 using Microsoft.FSharp.Core;
 using GarteNex.Platform.Mvu;
 using GarteNex.Mobile.App.Shared;
-using static GarteNex.Mobile.App.Shared.AppContext;
-using static GarteNex.Mobile.ViewEngine.Controls;
-using static GarteNex.Platform.DomainObject;
 namespace GarteNex.Mobile.App.WhenPending;
 
 [CompilationMapping(SourceConstructFlags.Module)]
 public static class ViewModule {
+    /// <summary>
+    /// The spinner reads nothing and writes nothing: always Ok with its view.
+    /// </summary>
+    public static ViewInfo<a, b, c, View> info<a, b, c>() where b : IMonoid<b> {
+        var writer = new Writer<b, FSharpResult<View, c>>(FSharpResult<View, c>.NewOk(new View()), Monoid.Empty<b>());
+        return new ViewInfo<a, b, c, View>(new Reader<a, Writer<b, FSharpResult<View, c>>>(new ConstantWriter<a, b, c>(writer)));
+    }
+
     /// <summary>
     /// Returns the same writer whatever input it is given, so the pending screen is always the same
     /// fixed view and emits the same outputs. The monoid bound on b lets those outputs be combined
@@ -33,5 +35,7 @@ public static class ViewModule {
         internal ConstantWriter(Writer<b, FSharpResult<View, c>> writer) {
             this.writer = writer;
         }
+
+        public override Writer<b, FSharpResult<View, c>> Invoke(T0 _arg1) => writer;
     }
 }

@@ -84,7 +84,7 @@ public readonly struct TCommandExecutionStateEvent<Direction, Operator> : IEquat
     /// The open or closed check in every branch reads the state passed in here when the execution
     /// is built, not any state seen later while it runs.
     /// </summary>
-    public static CommandExecution<CommandExecutionEnvironment<Microsoft.FSharp.Core.Unit>, CommandExecutionState, Command.ExecutionError, FSharpList<Event<Direction, Operator>>> ExecuteCommand(State<Direction, Operator> state, Command<Direction, Operator> command)
+    public static CommandExecution<CommandExecutionEnvironment<Microsoft.FSharp.Core.Unit>, CommandExecutionState, Command.ExecutionError, FSharpList<Event<Direction, Operator>>> Execute(State<Direction, Operator> state, Command<Direction, Operator> command)
     {
         switch (command.Tag)
         {
@@ -104,15 +104,16 @@ public readonly struct TCommandExecutionStateEvent<Direction, Operator> : IEquat
                 var now = FromReader(new FunctionClosures.ReturnTimeStateFunc(new Reader<Env, DateTimeOffset>(FunctionClosures.TimeSource.Instance)));
                 return FromReader(new FunctionClosures.OpenAndAssignFunc<Direction, Operator>(message, guard.CommandExecution, now.CommandExecution));
             }
-            // Opens without a handler: it has the same AlreadyOpen guard as case 0, but no message
-            // to carry.
+            // Opens without a handler: it has the same AlreadyOpen guard as case 0, and its message
+            // carries the direction to open in.
             case 1:
             {
+                var message = ((Command<Direction, Operator>.Open)command).item;
                 var guard = state is State<Direction, Operator>.Open
                     ? FromReader(new FunctionClosures.ReturnAlreadyOpenClosedStateFunc(new MState<ExecState, UnitResult>(new FunctionClosures.ReturnAlreadyOpenClosedFunc(UnitResult.NewError(Command.ExecutionError.AlreadyOpen)))))
                     : FromReader(new FunctionClosures.ReturnUnitClosedStateFunc(new MState<ExecState, UnitResult>(new FunctionClosures.ReturnOkUnitClosedFunc(UnitResult.NewOk(null)))));
                 var now = FromReader(new FunctionClosures.ReturnCurrentTimeStateFunc(new Reader<Env, DateTimeOffset>(FunctionClosures.CurrentTimeSource.Instance)));
-                return FromReader(new FunctionClosures.CombineResultsFunc<Direction, Operator>(guard.CommandExecution, now.CommandExecution));
+                return FromReader(new FunctionClosures.CombineResultsFunc<Direction, Operator>(message, guard.CommandExecution, now.CommandExecution));
             }
             case 2:
             {
@@ -123,7 +124,8 @@ public readonly struct TCommandExecutionStateEvent<Direction, Operator> : IEquat
                 var session = state is State<Direction, Operator>.Open open
                     ? FromReader(new FunctionClosures.ReturnOpenSessionReaderFunc<Direction, Operator>(new MState<ExecState, FSharpResult<OpenSession<Direction, Operator>, Command.ExecutionError>>(new FunctionClosures.ReturnOpenSessionFunc<Direction, Operator>(FSharpResult<OpenSession<Direction, Operator>, Command.ExecutionError>.NewOk(open.item)))))
                     : FromReader(new FunctionClosures.ReturnClosedSessionStateFunc<Direction, Operator>(new MState<ExecState, FSharpResult<OpenSession<Direction, Operator>, Command.ExecutionError>>(new FunctionClosures.ReturnClosedSessionFunc<Direction, Operator>(FSharpResult<OpenSession<Direction, Operator>, Command.ExecutionError>.NewError(Command.ExecutionError.Closed)))));
-                // Reads no time, unlike the open and close branches.
+                // Reads no time here, unlike the open and close branches; the assignment takes it
+                // from the environment once the open session is found.
                 return FromReader(new FunctionClosures.AssignOperatorFunc<Direction, Operator>(message, builder, session.CommandExecution));
             }
             case 3:

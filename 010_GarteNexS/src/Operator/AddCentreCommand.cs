@@ -12,6 +12,7 @@ namespace GarteNex.S.Operator;
 /// hashing, so commands for equal centres are interchangeable as keys.
 /// </summary>
 [Serializable]
+[CompilationMapping(SourceConstructFlags.RecordType)]
 public readonly struct AddCentreCommand<T0> : IEquatable<AddCentreCommand<T0>>, System.Collections.IStructuralEquatable, IComparable<AddCentreCommand<T0>>, IComparable, System.Collections.IStructuralComparable {
     internal readonly T0 centreValue;
     /// <summary>
@@ -22,6 +23,7 @@ public readonly struct AddCentreCommand<T0> : IEquatable<AddCentreCommand<T0>>, 
     public AddCentreCommand(T0 centre) {
         centreValue = centre;
     }
+    [CompilationMapping(SourceConstructFlags.Field, 0)]
     public T0 Centre {
         [DebuggerNonUserCode()]
         get {

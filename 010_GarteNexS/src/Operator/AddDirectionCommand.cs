@@ -12,6 +12,7 @@ namespace GarteNex.S.Operator;
 /// value alone, so two commands with equal directions act as the same key.
 /// </summary>
 [Serializable]
+[CompilationMapping(SourceConstructFlags.RecordType)]
 public readonly struct AddDirectionCommand<T0> : IEquatable<AddDirectionCommand<T0>>, System.Collections.IStructuralEquatable, IComparable<AddDirectionCommand<T0>>, IComparable, System.Collections.IStructuralComparable {
     internal readonly T0 directionValue;
     /// <summary>
@@ -22,6 +23,7 @@ public readonly struct AddDirectionCommand<T0> : IEquatable<AddDirectionCommand<
     public AddDirectionCommand(T0 direction) {
         directionValue = direction;
     }
+    [CompilationMapping(SourceConstructFlags.Field, 0)]
     public T0 Direction {
         [DebuggerNonUserCode()]
         get {

@@ -102,6 +102,13 @@ public static partial class Command
         public override bool Equals(object obj) => obj is ExecutionError other && Equals(other);
     }
 
+    [Serializable]
+    internal sealed partial class EventsResultFunction<e, T1, b, c>
+    {
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        public FSharpResult<FSharpList<Event<T1, b, c>>, ExecutionError> Result;
+    }
+
     internal sealed partial class RemoveGroupStep<TState, TDirection, TOther, TGroup>
     {
         public RemoveGroupCommand<TGroup> command;

@@ -12,6 +12,7 @@ namespace GarteNex.S.Operator;
 /// only on that value, so commands for equal directions are interchangeable in sets and maps.
 /// </summary>
 [Serializable]
+[CompilationMapping(SourceConstructFlags.RecordType)]
 public readonly struct DisableDirectionCommand<T0> : IEquatable<DisableDirectionCommand<T0>>, System.Collections.IStructuralEquatable, IComparable<DisableDirectionCommand<T0>>, IComparable, System.Collections.IStructuralComparable {
     internal readonly T0 directionValue;
     /// <summary>
@@ -22,6 +23,7 @@ public readonly struct DisableDirectionCommand<T0> : IEquatable<DisableDirection
     public DisableDirectionCommand(T0 direction) {
         directionValue = direction;
     }
+    [CompilationMapping(SourceConstructFlags.Field, 0)]
     public T0 Direction {
         [DebuggerNonUserCode()]
         get {

@@ -12,6 +12,7 @@ namespace GarteNex.S.Operator;
 /// ordering and hashing, so commands with equal directions collide as keys.
 /// </summary>
 [Serializable]
+[CompilationMapping(SourceConstructFlags.RecordType)]
 public readonly struct EnableDirectionCommand<T0> : IEquatable<EnableDirectionCommand<T0>>, System.Collections.IStructuralEquatable, IComparable<EnableDirectionCommand<T0>>, IComparable, System.Collections.IStructuralComparable {
     internal readonly T0 directionValue;
     /// <summary>
@@ -22,6 +23,7 @@ public readonly struct EnableDirectionCommand<T0> : IEquatable<EnableDirectionCo
     public EnableDirectionCommand(T0 direction) {
         directionValue = direction;
     }
+    [CompilationMapping(SourceConstructFlags.Field, 0)]
     public T0 Direction {
         [DebuggerNonUserCode()]
         get {

@@ -12,6 +12,7 @@ namespace GarteNex.S.Operator;
 /// alone, so two commands with equal directions count as the same entry.
 /// </summary>
 [Serializable]
+[CompilationMapping(SourceConstructFlags.RecordType)]
 public readonly struct RemoveDirectionCommand<T0> : IEquatable<RemoveDirectionCommand<T0>>, System.Collections.IStructuralEquatable, IComparable<RemoveDirectionCommand<T0>>, IComparable, System.Collections.IStructuralComparable {
     internal readonly T0 directionValue;
     /// <summary>
@@ -22,6 +23,7 @@ public readonly struct RemoveDirectionCommand<T0> : IEquatable<RemoveDirectionCo
     public RemoveDirectionCommand(T0 direction) {
         directionValue = direction;
     }
+    [CompilationMapping(SourceConstructFlags.Field, 0)]
     public T0 Direction {
         [DebuggerNonUserCode()]
         get {

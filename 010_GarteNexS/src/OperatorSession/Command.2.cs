@@ -25,6 +25,20 @@ public static partial class Command
         IStructuralEquatable, IStructuralComparable
     {
         /// <summary>
+        /// The case names by tag, which the F# printer behind ToString reads.
+        /// </summary>
+        public static class Tags
+        {
+            public const int SessionNotFound = 0;
+            public const int SessionBusy = 1;
+            public const int StatusAlreadyAssigned = 2;
+            public const int StatusAlreadyRequested = 3;
+            public const int StatusRequestNotFound = 4;
+            public const int StatusAlreadyProposed = 5;
+            public const int StatusProposalNotFound = 6;
+        }
+
+        /// <summary>
         /// The tag alone identifies the case, since no case carries data. A default(ExecutionError)
         /// has tag 0 and reads as SessionNotFound.
         /// </summary>

@@ -7,18 +7,18 @@ namespace GarteNex.S.OperatorSession
 {
     public static partial class Command
     {
-        internal sealed partial class EnsureEventsReader<TInjected, TAccepted, TRejected, TState>
-            : FSharpFunc<CommandExecutionEnvironment<TInjected>, MState<TState, FSharpResult<FSharpList<Event<TAccepted, TRejected>>, ExecutionError>>>
+        internal sealed partial class EnsureEventsReader<TEnvironment, TId, TData, TState>
+            : FSharpFunc<CommandExecutionEnvironment<TEnvironment>, MState<TState, FSharpResult<FSharpList<Event<TId, TData>>, ExecutionError>>>
         {
             /// <summary>
             /// Reads the timestamp step from the environment before building the state step, so the
             /// same environment applies to both the time and the events.
             /// </summary>
-            public override MState<TState, FSharpResult<FSharpList<Event<TAccepted, TRejected>>, ExecutionError>> Invoke(CommandExecutionEnvironment<TInjected> environment)
+            public override MState<TState, FSharpResult<FSharpList<Event<TId, TData>>, ExecutionError>> Invoke(CommandExecutionEnvironment<TEnvironment> environment)
             {
                 MState<TState, FSharpResult<DateTimeOffset, ExecutionError>> timestamp = TimeReader.Reader.Invoke(environment);
-                return new MState<TState, FSharpResult<FSharpList<Event<TAccepted, TRejected>>, ExecutionError>>(
-                    new StartedEventFunction<TAccepted, TRejected, TState>(command, timestamp));
+                return new MState<TState, FSharpResult<FSharpList<Event<TId, TData>>, ExecutionError>>(
+                    new StartedEventFunction<TId, TData, TState>(command, timestamp));
             }
         }
 

@@ -1,6 +1,6 @@
 using System;
 using GarteNex.Platform.Domain;
-using GarteNex.Shared.Domain;
+//TMP using GarteNex.Shared.Domain; (the namespace is not in GarteNex.Shared yet; nothing here uses it)
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 
@@ -34,11 +34,11 @@ public static partial class Command
 		{
 			// The continuation captures this environment; building it before the session is read
 			// keeps both steps on one environment value.
-			FSharpFunc<Session<TContext, TSession>, MState<TState, FSharpResult<FSharpList<Event<TContext, TEvent>>, ExecutionError>>> continuation = new eq<TSession, TEnvironment, TContext, TEvent, TState>(command, builder, environment);
+			FSharpFunc<Session<TContext, TSession>, MState<TState, FSharpResult<FSharpList<Event<TContext, TEvent>>, ExecutionError>>> continuation = new CancelStatusRequestContinuation<TSession, TEnvironment, TContext, TEvent, TState>(command, builder, environment);
 			// Only the reader is applied here; no state is threaded until the returned MState is
 			// run.
 			MState<TState, FSharpResult<Session<TContext, TSession>, ExecutionError>> sessionState = reader.Reader.Invoke(environment);
-			return new MState<TState, FSharpResult<FSharpList<Event<TContext, TEvent>>, ExecutionError>>(new es<TSession, TContext, TEvent, TState>(continuation, sessionState));
+			return new MState<TState, FSharpResult<FSharpList<Event<TContext, TEvent>>, ExecutionError>>(new BindSessionState<TSession, TContext, TEvent, TState>(continuation, sessionState));
 		}
 	}
 

@@ -9,13 +9,16 @@ using Microsoft.FSharp.Core;
 /// hashing all cover both fields.
 /// </summary>
 [Serializable]
+[CompilationMapping(SourceConstructFlags.RecordType)]
 public readonly struct AcceptStatusProposalCommand<TEpisode> : IEquatable<AcceptStatusProposalCommand<TEpisode>>, IStructuralEquatable, IComparable<AcceptStatusProposalCommand<TEpisode>>, IComparable, IStructuralComparable
 {
     internal readonly TEpisode episodeValue;
     internal readonly Status statusValue;
 
+    [CompilationMapping(SourceConstructFlags.Field, 0)]
     public TEpisode Episode => episodeValue;
 
+    [CompilationMapping(SourceConstructFlags.Field, 1)]
     public Status Status => statusValue;
 
     public AcceptStatusProposalCommand(TEpisode episode, Status status)
@@ -112,10 +115,12 @@ public readonly struct AcceptStatusProposalCommand<TEpisode> : IEquatable<Accept
 /// field.
 /// </summary>
 [Serializable]
+[CompilationMapping(SourceConstructFlags.RecordType)]
 public readonly struct EndCommand<TEpisode> : IEquatable<EndCommand<TEpisode>>, IStructuralEquatable, IComparable<EndCommand<TEpisode>>, IComparable, IStructuralComparable
 {
     internal readonly TEpisode keyValue;
 
+    [CompilationMapping(SourceConstructFlags.Field, 0)]
     public TEpisode Key => keyValue;
 
     public EndCommand(TEpisode key)

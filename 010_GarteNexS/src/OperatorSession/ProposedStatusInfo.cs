@@ -13,19 +13,19 @@ namespace GarteNex.S.OperatorSession;
 [Serializable]
 [Struct]
 [CompilationMapping(SourceConstructFlags.RecordType)]
-public readonly struct ProposedStatusInfo<Proposer> : IEquatable<ProposedStatusInfo<Proposer>>, IStructuralEquatable, IComparable<ProposedStatusInfo<Proposer>>, IComparable, IStructuralComparable
+public readonly struct ProposedStatusInfo<T0> : IEquatable<ProposedStatusInfo<T0>>, IStructuralEquatable, IComparable<ProposedStatusInfo<T0>>, IComparable, IStructuralComparable
 {
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
     internal readonly Status status;
 
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-    internal readonly Proposer proposer;
+    internal readonly T0 proposer;
 
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
     internal readonly DateTimeOffset time;
 
     [DynamicDependency(DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields | DynamicallyAccessedMemberTypes.PublicProperties | DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(ProposedStatusInfo<>))]
-    public ProposedStatusInfo(Status status, Proposer proposer, DateTimeOffset time)
+    public ProposedStatusInfo(Status status, T0 proposer, DateTimeOffset time)
     {
         this.status = status;
         this.proposer = proposer;
@@ -39,7 +39,7 @@ public readonly struct ProposedStatusInfo<Proposer> : IEquatable<ProposedStatusI
     }
 
     [CompilationMapping(SourceConstructFlags.Field, 1)]
-    public Proposer Proposer
+    public T0 Proposer
     {
         [DebuggerNonUserCode] get => proposer;
     }
@@ -51,18 +51,18 @@ public readonly struct ProposedStatusInfo<Proposer> : IEquatable<ProposedStatusI
     }
 
     public override string ToString() =>
-        ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<ProposedStatusInfo<Proposer>, string>, Unit, string, string, ProposedStatusInfo<Proposer>>("%+A")).Invoke(this);
+        ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<ProposedStatusInfo<T0>, string>, Unit, string, string, ProposedStatusInfo<T0>>("%+A")).Invoke(this);
 
-    public int CompareTo(ProposedStatusInfo<Proposer> obj) => CompareTo((object)obj, LanguagePrimitives.GenericComparer);
+    public int CompareTo(ProposedStatusInfo<T0> obj) => CompareTo((object)obj, LanguagePrimitives.GenericComparer);
 
-    public int CompareTo(object obj) => CompareTo((ProposedStatusInfo<Proposer>)obj);
+    public int CompareTo(object obj) => CompareTo((ProposedStatusInfo<T0>)obj);
 
     /// <summary>
     /// Field by field in declaration order; a later field counts only when the earlier ones tie.
     /// </summary>
     public int CompareTo(object obj, IComparer comp)
     {
-        var other = (ProposedStatusInfo<Proposer>)obj;
+        var other = (ProposedStatusInfo<T0>)obj;
         int c0 = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic(comp, status, other.status);
         if (c0 != 0) return c0;
         int c1 = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic(comp, proposer, other.proposer);
@@ -81,17 +81,17 @@ public readonly struct ProposedStatusInfo<Proposer> : IEquatable<ProposedStatusI
 
     public override int GetHashCode() => GetHashCode(LanguagePrimitives.GenericEqualityComparer);
 
-    public bool Equals(ProposedStatusInfo<Proposer> obj, IEqualityComparer comp) =>
+    public bool Equals(ProposedStatusInfo<T0> obj, IEqualityComparer comp) =>
         LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(comp, status, obj.status)
             && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(comp, proposer, obj.proposer)
             && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(comp, time, obj.time);
 
-    public bool Equals(object obj, IEqualityComparer comp) => obj is ProposedStatusInfo<Proposer> other && Equals(other, comp);
+    public bool Equals(object obj, IEqualityComparer comp) => obj is ProposedStatusInfo<T0> other && Equals(other, comp);
 
-    public bool Equals(ProposedStatusInfo<Proposer> obj) =>
+    public bool Equals(ProposedStatusInfo<T0> obj) =>
         LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic(status, obj.status)
             && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic(proposer, obj.proposer)
             && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic(time, obj.time);
 
-    public override bool Equals(object obj) => obj is ProposedStatusInfo<Proposer> other && Equals(other);
+    public override bool Equals(object obj) => obj is ProposedStatusInfo<T0> other && Equals(other);
 }

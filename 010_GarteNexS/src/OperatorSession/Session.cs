@@ -13,10 +13,10 @@ namespace GarteNex.S.OperatorSession;
 [Serializable]
 [Struct]
 [CompilationMapping(SourceConstructFlags.RecordType)]
-public readonly struct Session<Episode, Proposer> : IEquatable<Session<Episode, Proposer>>, IStructuralEquatable, IComparable<Session<Episode, Proposer>>, IComparable, IStructuralComparable
+public readonly struct Session<T0, T1> : IEquatable<Session<T0, T1>>, IStructuralEquatable, IComparable<Session<T0, T1>>, IComparable, IStructuralComparable
 {
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-    internal readonly Episode episode;
+    internal readonly T0 episode;
 
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
     internal readonly FSharpValueOption<Status> status;
@@ -25,10 +25,10 @@ public readonly struct Session<Episode, Proposer> : IEquatable<Session<Episode, 
     internal readonly FSharpValueOption<RequestedStatusInfo> requestedStatus;
 
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-    internal readonly FSharpValueOption<ProposedStatusInfo<Proposer>> proposedStatus;
+    internal readonly FSharpValueOption<ProposedStatusInfo<T1>> proposedStatus;
 
     [DynamicDependency(DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields | DynamicallyAccessedMemberTypes.PublicProperties | DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(Session<,>))]
-    public Session(Episode episode, FSharpValueOption<Status> status, FSharpValueOption<RequestedStatusInfo> requestedStatus, FSharpValueOption<ProposedStatusInfo<Proposer>> proposedStatus)
+    public Session(T0 episode, FSharpValueOption<Status> status, FSharpValueOption<RequestedStatusInfo> requestedStatus, FSharpValueOption<ProposedStatusInfo<T1>> proposedStatus)
     {
         this.episode = episode;
         this.status = status;
@@ -37,7 +37,7 @@ public readonly struct Session<Episode, Proposer> : IEquatable<Session<Episode, 
     }
 
     [CompilationMapping(SourceConstructFlags.Field, 0)]
-    public Episode Episode
+    public T0 Episode
     {
         [DebuggerNonUserCode] get => episode;
     }
@@ -55,24 +55,24 @@ public readonly struct Session<Episode, Proposer> : IEquatable<Session<Episode, 
     }
 
     [CompilationMapping(SourceConstructFlags.Field, 3)]
-    public FSharpValueOption<ProposedStatusInfo<Proposer>> ProposedStatus
+    public FSharpValueOption<ProposedStatusInfo<T1>> ProposedStatus
     {
         [DebuggerNonUserCode] get => proposedStatus;
     }
 
     public override string ToString() =>
-        ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<Session<Episode, Proposer>, string>, Unit, string, string, Session<Episode, Proposer>>("%+A")).Invoke(this);
+        ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<Session<T0, T1>, string>, Unit, string, string, Session<T0, T1>>("%+A")).Invoke(this);
 
-    public int CompareTo(Session<Episode, Proposer> obj) => CompareTo((object)obj, LanguagePrimitives.GenericComparer);
+    public int CompareTo(Session<T0, T1> obj) => CompareTo((object)obj, LanguagePrimitives.GenericComparer);
 
-    public int CompareTo(object obj) => CompareTo((Session<Episode, Proposer>)obj);
+    public int CompareTo(object obj) => CompareTo((Session<T0, T1>)obj);
 
     /// <summary>
     /// Field by field in declaration order; a later field counts only when the earlier ones tie.
     /// </summary>
     public int CompareTo(object obj, IComparer comp)
     {
-        var other = (Session<Episode, Proposer>)obj;
+        var other = (Session<T0, T1>)obj;
         int c0 = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic(comp, episode, other.episode);
         if (c0 != 0) return c0;
         int c1 = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic(comp, status, other.status);
@@ -94,19 +94,19 @@ public readonly struct Session<Episode, Proposer> : IEquatable<Session<Episode, 
 
     public override int GetHashCode() => GetHashCode(LanguagePrimitives.GenericEqualityComparer);
 
-    public bool Equals(Session<Episode, Proposer> obj, IEqualityComparer comp) =>
+    public bool Equals(Session<T0, T1> obj, IEqualityComparer comp) =>
         LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(comp, episode, obj.episode)
             && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(comp, status, obj.status)
             && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(comp, requestedStatus, obj.requestedStatus)
             && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(comp, proposedStatus, obj.proposedStatus);
 
-    public bool Equals(object obj, IEqualityComparer comp) => obj is Session<Episode, Proposer> other && Equals(other, comp);
+    public bool Equals(object obj, IEqualityComparer comp) => obj is Session<T0, T1> other && Equals(other, comp);
 
-    public bool Equals(Session<Episode, Proposer> obj) =>
+    public bool Equals(Session<T0, T1> obj) =>
         LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic(episode, obj.episode)
             && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic(status, obj.status)
             && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic(requestedStatus, obj.requestedStatus)
             && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic(proposedStatus, obj.proposedStatus);
 
-    public override bool Equals(object obj) => obj is Session<Episode, Proposer> other && Equals(other);
+    public override bool Equals(object obj) => obj is Session<T0, T1> other && Equals(other);
 }

@@ -75,9 +75,9 @@ namespace GarteNex.S.OperatorSession
     public readonly struct TStateEvent<Episode, Approver> : IEquatable<TStateEvent<Episode, Approver>>, IStructuralEquatable, IComparable<TStateEvent<Episode, Approver>>, IComparable, IStructuralComparable,
         IStateEvent<State<Episode, Approver>, Event<Episode, Approver>, TStateEvent<Episode, Approver>>
     {
-        public static State<Episode, Approver> InitialState() => State.initial<Episode, Approver>();
+        public static State<Episode, Approver> InitialState => State.initial<Episode, Approver>();
 
-        public static State<Episode, Approver> Reduce(State<Episode, Approver> state, Event<Episode, Approver> @event) =>
+        public static State<Episode, Approver> Reducer(State<Episode, Approver> state, Event<Episode, Approver> @event) =>
             State.reducer<Episode, Approver>(state, @event);
 
         public int CompareTo(TStateEvent<Episode, Approver> obj) => 0;

@@ -60,7 +60,7 @@ public readonly struct TCommandExecutionStateEvent<Episode, Approver> : IEquatab
         return false;
     }
 
-    public static CommandExecution<CommandExecutionEnvironment<Unit>, CommandExecutionState, Command.ExecutionError, FSharpList<Event<Episode, Approver>>> ExecuteCommand(State<Episode, Approver> state, Command<Episode, Approver> command)
+    public static CommandExecution<CommandExecutionEnvironment<Unit>, CommandExecutionState, Command.ExecutionError, FSharpList<Event<Episode, Approver>>> Execute(State<Episode, Approver> state, Command<Episode, Approver> command)
     {
         // Only forwards state and command. Approver fills two type arguments and the environment
         // carries Unit.

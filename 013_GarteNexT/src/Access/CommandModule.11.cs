@@ -2,7 +2,6 @@ using System;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using GarteNex.Platform.Domain;
-using GarteNex.Shared.Domain;
 
 namespace GarteNex.T.Access
 {

@@ -3,7 +3,6 @@ using System.Diagnostics;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using GarteNex.Platform.Domain;
-using GarteNex.Shared.Domain;
 
 namespace GarteNex.T.Access;
 

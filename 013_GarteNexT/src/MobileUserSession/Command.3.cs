@@ -2,7 +2,6 @@ using System;
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Collections;
 using GarteNex.Platform.Domain;
-using GarteNex.Shared.Domain;
 using static GarteNex.Platform.Domain.CommandExecution;
 namespace GarteNex.T.MobileUserSession
 {

@@ -1,5 +1,4 @@
 using GarteNex.Platform.Domain;
-using GarteNex.Shared.Domain;
 using System;
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Collections;

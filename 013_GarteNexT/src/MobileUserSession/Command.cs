@@ -3,7 +3,6 @@ using System.Threading.Tasks;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using GarteNex.Platform.Domain;
-using GarteNex.Shared.Domain;
 using Tuple = System.Tuple;
 
 namespace GarteNex.T.MobileUserSession;

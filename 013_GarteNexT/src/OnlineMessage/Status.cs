@@ -8,11 +8,13 @@ namespace GarteNex.T.OnlineMessage
     /// 标志一条消息已被系统成功发送
     /// </summary>
     [Serializable]
+    [CompilationMapping(SourceConstructFlags.RecordType)]
     public readonly record struct SentOnlineMessageStatus : IStructuralEquatable, IComparable<SentOnlineMessageStatus>, IComparable, IStructuralComparable
     {
         /// <summary>
         /// 标志一条消息已被系统成功发送的时间
         /// </summary>
+        [CompilationMapping(SourceConstructFlags.Field, 0)]
         public DateTimeOffset TimeSent { get; }
         
         /// <summary>
@@ -83,16 +85,19 @@ namespace GarteNex.T.OnlineMessage
     /// 标志一条消息已被发送到对方的设备并被对象对方服务端确认
     /// </summary>
     [Serializable]
+    [CompilationMapping(SourceConstructFlags.RecordType)]
     public readonly record struct DeliveredOnlineMessageStatus : IStructuralEquatable, IComparable<DeliveredOnlineMessageStatus>, IComparable, IStructuralComparable
     {
         /// <summary>
         /// 标志一条消息已被发送到对方的设备并被对象对方服务端确认的前置状态
         /// </summary>
+        [CompilationMapping(SourceConstructFlags.Field, 0)]
         public SentOnlineMessageStatus Previous { get; }
 
         /// <summary>
         /// 标志一条消息已被发送到对方的设备并被对象对方服务端确认的时间
         /// </summary>
+        [CompilationMapping(SourceConstructFlags.Field, 1)]
         public DateTimeOffset TimeDelivered { get; }
 
         [System.Diagnostics.CodeAnalysis.DynamicDependency(
@@ -176,16 +181,19 @@ namespace GarteNex.T.OnlineMessage
     /// 标志一条消息已被对半设备接收并显示在屏幕上
     /// </summary>
     [Serializable]
+    [CompilationMapping(SourceConstructFlags.RecordType)]
     public readonly record struct ReadOnlineMessageStatus : IStructuralEquatable, IComparable<ReadOnlineMessageStatus>, IComparable, IStructuralComparable
     {
         /// <summary>
         /// 标志一条消息被读的前置状态
         /// </summary>
+        [CompilationMapping(SourceConstructFlags.Field, 0)]
         public DeliveredOnlineMessageStatus Previous { get; }
 
         /// <summary>
         /// 标志一条消息被读的时间
         /// </summary>
+        [CompilationMapping(SourceConstructFlags.Field, 1)]
         public DateTimeOffset TimeRead { get; }
 
         [System.Diagnostics.CodeAnalysis.DynamicDependency(

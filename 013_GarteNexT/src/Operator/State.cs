@@ -1,8 +1,8 @@
+using System;
 using System.Collections;
 using System.Diagnostics.CodeAnalysis;
 using Microsoft.FSharp.Core;
 using GarteNex.Platform.Domain;
-using GarteNex.Shared.Domain;
 
 namespace GarteNex.T.Operator
 {

@@ -1,3 +1,4 @@
+using System;
 using System.Collections;
 using Microsoft.FSharp.Core;
 using GarteNex.Platform.Domain;
@@ -7,8 +8,8 @@ namespace GarteNex.T.Operator
     [Serializable]
     public readonly struct TStateEvent : IEquatable<TStateEvent>, IStructuralEquatable, IComparable<TStateEvent>, IComparable, IStructuralComparable, IStateEvent<State, Event, TStateEvent>
     {
-        public static State Init() => StateModule.initial;
-        public static State Reduce(State state, Event @event) => StateModule.reducer(state, @event);
+        public static State InitialState => StateModule.initial;
+        public static State Reducer(State state, Event @event) => StateModule.reducer(state, @event);
 
         public int CompareTo(TStateEvent obj) => 0;
 

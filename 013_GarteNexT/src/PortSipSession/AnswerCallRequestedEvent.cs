@@ -2,7 +2,6 @@ namespace GarteNex.T.PortSipSession;
 
 using System;
 using global::GarteNex.Platform.Domain;
-using global::GarteNex.Shared.Domain;
 
 /// <summary>
 /// The default value of this struct has sessionId 0, videoCall false, result 0 and

@@ -78,7 +78,7 @@ public static class CommandModule
   {
     // Only calls that callsForTime selects for now are considered; clearing is then checked per
     // call.
-    var calls = GarteNex.T.CallSession.State.callsForTime<Call, GarteNex.Shared.GeneralCall>(now, okEnvironment.apc).Value;
+    var calls = GarteNex.T.CallSession.State.callsForTime<Call, GarteNex.Shared.GeneralCall>(now, okEnvironment.Calls).Value;
     var events = new List<Event>();
     foreach (var pair in calls)
     {

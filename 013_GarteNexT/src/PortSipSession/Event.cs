@@ -6,18 +6,11 @@ using Microsoft.FSharp.Core;
 
 using Microsoft.FSharp.Collections;
 
-using static GarteNex.Shared.Utility.Utility;
 
 public abstract partial class Event
 {
     public partial class CallRequested : Event
     {
-        /// <summary>
-        /// The field is readonly and set only at construction, so the wrapped payload cannot be
-        /// swapped after the event exists.
-        /// </summary>
-        internal readonly CallRequestedEvent item;
-
         public CallRequestedEvent Item => this.item;
     }
 

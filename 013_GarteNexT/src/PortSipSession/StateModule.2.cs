@@ -4,6 +4,7 @@ using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using GarteNex.Platform.Domain;
 using GarteNex.Shared;
+using static GarteNex.Shared.Utility.Utility;
 using CallMap = Microsoft.FSharp.Collections.FSharpMap<GarteNex.T.PortSipSession.Call, GarteNex.Platform.Domain.Expirable<GarteNex.Shared.GeneralCall>>;
 using OkState = GarteNex.T.CallSession.OkState<GarteNex.T.PortSipSession.Call, GarteNex.T.PortSipSession.Context>;
 using Outcome = Microsoft.FSharp.Core.FSharpResult<GarteNex.T.CallSession.OkState<GarteNex.T.PortSipSession.Call, GarteNex.T.PortSipSession.Context>, GarteNex.T.PortSipSession.Error>;
@@ -45,7 +46,7 @@ namespace GarteNex.T.PortSipSession
                 var pruned = CallSession.State.callsForTime<Call, GeneralCall>(
                     time,
                     new Expirable<CallMap>(Expiration.NewExpiration(FSharpValueOption<DateTimeOffset>.NewValueSome(DateTimeOffset.MinValue)), added));
-                return FSharpValueOption<Outcome>.NewValueSome(Outcome.NewOk(new OkState(pruned, ok.IsMicrophoneMuted, ok.Context)));
+                return FSharpValueOption<Outcome>.NewValueSome(Outcome.NewOk(new OkState(pruned, ok.IsMuted, ok.Context)));
             }
 
             // Shared path for events about an existing call. It returns none when there is no Ok
@@ -237,7 +238,7 @@ namespace GarteNex.T.PortSipSession
                 {
                     var e = callRequested.Item;
                     // Session ids of zero or less are not tracked.
-                    if (e.SessionId > 0 && current.IsSome)
+                    if (e.Result > 0 && current.IsSome)
                     {
                         var ok = current.Value;
                         var callee = e.Callee;
@@ -250,7 +251,7 @@ namespace GarteNex.T.PortSipSession
                         var general = e.Callee.StartsWith("12345067890")
                             ? GeneralCall.NewSystem(SystemCall.NewListen(outgoingCall))
                             : GeneralCall.NewRegular(new RegularCall(CallDirection.NewOutgoing(outgoingCall), new CallControls(false, false)));
-                        next = commit(ok, callOf(e.SessionId), ok.Calls.Value, general, Monoid.Empty<Expiration>(), e.Time);
+                        next = commit(ok, callOf(e.Result), ok.Calls.Value, general, Monoid.Empty<Expiration>(), e.Time);
                     }
                     else
                     {
@@ -300,8 +301,8 @@ namespace GarteNex.T.PortSipSession
                     next = e.Result == 0
                         ? updateCall(e.SessionId, e.Time, false, general =>
                             general is GeneralCall.Regular regularCall
-                                && !(regularCall.Item.Controls.IsMuted == e.IsMuted && regularCall.Item.Controls.IsSpeakerMuted == e.IsSpeakerMuted)
-                                ? FSharpValueOption<GeneralCall>.NewValueSome(GeneralCall.NewRegular(new RegularCall(regularCall.Item.Direction, new CallControls(e.IsMuted, e.IsSpeakerMuted))))
+                                && !(regularCall.Item.Controls.IsMuted == e.MuteOutgoingAudio && regularCall.Item.Controls.IsSpeakerMuted == e.MuteIncomingAudio)
+                                ? FSharpValueOption<GeneralCall>.NewValueSome(GeneralCall.NewRegular(new RegularCall(regularCall.Item.Direction, new CallControls(e.MuteOutgoingAudio, e.MuteIncomingAudio))))
                                 : FSharpValueOption<GeneralCall>.ValueNone)
                         : none;
                     break;

@@ -5,6 +5,7 @@ using Microsoft.FSharp.Core;
 using GarteNex.Platform.Domain;
 using GarteNex.Shared;
 using GarteNex.T.CallSession;
+using static GarteNex.Shared.Utility.Utility;
 
 namespace GarteNex.T.PortSipSession
 {
@@ -50,7 +51,7 @@ namespace GarteNex.T.PortSipSession
 
                 return FSharpValueOption<FSharpResult<OkState<TSessionId, TRawCaptureSink>, TError>>.NewValueSome(
                     FSharpResult<OkState<TSessionId, TRawCaptureSink>, TError>.NewOk(
-                        new OkState<TSessionId, TRawCaptureSink>(calls, state.Captures, state.RawCaptureSink)));
+                        new OkState<TSessionId, TRawCaptureSink>(calls, state.IsMuted, state.Context)));
             }
 
             // Every call lookup goes through this, so a handler sees the calls as they stand at
@@ -385,8 +386,8 @@ namespace GarteNex.T.PortSipSession
                         var args = ((Event.CallRequested) @event).Item;
                         // A session id of zero or below means the request gave no session, so no
                         // call is recorded.
-                        var sessionIdOption = args.SessionId > 0
-                            ? FSharpValueOption<TSessionId>.NewValueSome(callOfSessionId.Invoke(args.SessionId))
+                        var sessionIdOption = args.Result > 0
+                            ? FSharpValueOption<TSessionId>.NewValueSome(callOfSessionId.Invoke(args.Result))
                             : FSharpValueOption<TSessionId>.ValueNone;
 
                         if (sessionIdOption.IsNone || result.IsError)
@@ -519,11 +520,11 @@ namespace GarteNex.T.PortSipSession
                         var callData = regularCall.Item;
                         // If both flags already match, no new state is produced, so repeated
                         // identical requests do not create extra states.
-                        if (callData.Controls.IsMuted == args.Muted && callData.Controls.IsSpeakerMuted == args.SpeakerMuted)
+                        if (callData.Controls.IsMuted == args.MuteOutgoingAudio && callData.Controls.IsSpeakerMuted == args.MuteIncomingAudio)
                             return none;
 
                         // The call direction and status are kept; only the controls are replaced.
-                        var controls = new CallControls(args.Muted, args.SpeakerMuted);
+                        var controls = new CallControls(args.MuteOutgoingAudio, args.MuteIncomingAudio);
                         var call = GeneralCall.NewRegular(new RegularCall(callData.Direction, controls));
 
                         return withCall(state, callMap, sessionId, persistent(call), args.Time);
@@ -538,7 +539,7 @@ namespace GarteNex.T.PortSipSession
                             return none;
 
                         var state = result.ResultValue;
-                        var state2 = new OkState<TSessionId, TRawCaptureSink>(state.Calls, args.Captures, state.RawCaptureSink);
+                        var state2 = new OkState<TSessionId, TRawCaptureSink>(state.Calls, args.IsMuted, state.Context);
 
                         return FSharpValueOption<FSharpResult<OkState<TSessionId, TRawCaptureSink>, TError>>.NewValueSome(
                             FSharpResult<OkState<TSessionId, TRawCaptureSink>, TError>.NewOk(state2));

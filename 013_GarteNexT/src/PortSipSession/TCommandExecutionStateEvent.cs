@@ -1,5 +1,6 @@
 namespace GarteNex.T.PortSipSession;
 
+using System;
 using System.Collections;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
@@ -60,7 +61,7 @@ public readonly record struct TCommandExecutionStateEvent
     /// </summary>
     /// <param name="state"> The current call session state. </param>
     /// <param name="command"> The command to execute. </param>
-    public static CommandExecution<CommandExecutionEnvironment<Unit>, CommandExecutionState, Unit, FSharpList<Event>> execute(
+    public static CommandExecution<CommandExecutionEnvironment<Unit>, CommandExecutionState, Unit, FSharpList<Event>> Execute(
         GarteNex.T.CallSession.State<Error, Call, Context> state
         , Command command)
         => CommandModule.execute<Unit, CommandExecutionState>(state, command);

@@ -138,7 +138,7 @@ namespace GarteNex.T.Smpp {
                         Foo thisFoo = (Foo)this;
                         Foo otherFoo = (Foo)obj;
                         IComparer fooComparer = LanguagePrimitives.GenericComparer;
-                        return thisFoo.item.CompareTo((object)otherFoo.item, fooComparer);
+                        return LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic(fooComparer, thisFoo.item, otherFoo.item);
                     }
 
                     // Cases order by tag, so every Operator sorts before every Foo whatever their
@@ -187,7 +187,7 @@ namespace GarteNex.T.Smpp {
 
                         Foo thisFoo = (Foo)this;
                         Foo otherFoo = (Foo)other;
-                        return thisFoo.item.CompareTo((object)otherFoo.item, comp);
+                        return LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic(comp, thisFoo.item, otherFoo.item);
                     }
 
                     return thisTag - otherTag;
@@ -220,7 +220,7 @@ namespace GarteNex.T.Smpp {
                 hash = 1;
                 // With tag 1 the mix term is (1 << 6) + (1 >> 2) = 64, so the Foo hash is offset
                 // by 64 from an Operator hash built on an equal item hash.
-                hash = -1640531527 + (thisFoo.item.GetHashCode(comp) + ((hash << 6) + (hash >> 2)));
+                hash = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, thisFoo.item) + ((hash << 6) + (hash >> 2)));
                 return hash;
             }
 
@@ -250,7 +250,7 @@ namespace GarteNex.T.Smpp {
 
                         Foo thisFoo = (Foo)this;
                         Foo otherFoo = (Foo)obj;
-                        return thisFoo.item.Equals((object)otherFoo.item, comp);
+                        return LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(comp, thisFoo.item, otherFoo.item);
                     }
 
                     return false;

@@ -1,6 +1,6 @@
 using Microsoft.FSharp.Collections;
 using GarteNex.Shared;
-using GarteNex.Shared.Initiator;
+using static GarteNex.Shared.Initiator;
 
 namespace GarteNex.Mobile;
 

@@ -58,7 +58,7 @@ namespace GarteNex.Mobile.App.Header.Language
                             AppViewEnvironmentValue<ViewEnvironmentValueDynamicDepModel>
                         >,
                         FSharpValueOption<Shared.Language>>(
-                        optL => optL.Value.CurrentLanguage));
+                        optL => optL.Value.Language));
 
             var languageInfo =
                 new ViewInfo<

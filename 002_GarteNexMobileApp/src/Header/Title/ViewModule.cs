@@ -59,7 +59,7 @@ namespace GarteNex.Mobile.App.Header.Title
                             AppViewEnvironmentValue<Shared.Header.Environment>
                         >,
                         Shared.Header.Environment>(
-                        optL => optL.Value.CurrentValue));
+                        optL => optL.Value.Value));
 
             var environmentInfo =
                 new ViewInfo<

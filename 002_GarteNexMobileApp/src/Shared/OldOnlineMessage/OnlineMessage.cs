@@ -5,6 +5,7 @@ using System.Collections;
 using System.Diagnostics;
 using System.Runtime.CompilerServices;
 using Microsoft.FSharp.Core;
+using GarteNex.T.OnlineMessage;
 
 /// <summary>
 /// Closed two-case message type: Received has tag 0 and Sent has tag 1. Equality, ordering and

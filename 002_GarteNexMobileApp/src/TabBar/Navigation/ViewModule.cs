@@ -14,7 +14,7 @@ public static class ViewModule
         // view models are ignored.
         var tabBarEnvironment = new Reader<ViewEnvironment<TEnv, TPopupViewModel, TPushViewModel, TSwitchViewModel, AppViewEnvironmentValue<Environment>>, Environment>(
             FSharpFunc<ViewEnvironment<TEnv, TPopupViewModel, TPushViewModel, TSwitchViewModel, AppViewEnvironmentValue<Environment>>, Environment>.FromConverter(
-                _ => _.Value.tabBarEnv));
+                _ => _.Value.Value));
 
         // Reading the tab bar settings cannot fail, so this step always yields Ok and adds nothing
         // to the log. The monoid constraint on TOutput is what supplies that empty log.
@@ -36,7 +36,7 @@ public static class ViewModule
                     // before always yields Ok with an empty log, so the view also always comes
                     // back as Ok with an empty log.
                     return new Writer<TOutput, FSharpResult<View, TErr>>(ResultModule.Map(FSharpFunc<Environment, View>.FromConverter(
-                        x => new View(x.navigation.Item, x.selected.Item)), ma.Value), ma.Output);
+                        x => new View(x.NavigationItem.Item, x.ConnectivityIssues.Item)), ma.Value), ma.Output);
                 })));
     }
 }

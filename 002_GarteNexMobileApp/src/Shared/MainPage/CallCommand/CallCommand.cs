@@ -10,6 +10,7 @@ namespace GarteNex.Mobile.App.Shared.MainPage.CallCommand
     /// the same moment written with different offsets counts as equal.
     /// </summary>
     [Serializable]
+    [CompilationMapping(SourceConstructFlags.RecordType)]
     public readonly struct LocationSendSucceededEvent :
         IEquatable<LocationSendSucceededEvent>, IStructuralEquatable,
         IComparable<LocationSendSucceededEvent>, IComparable, IStructuralComparable
@@ -21,6 +22,7 @@ namespace GarteNex.Mobile.App.Shared.MainPage.CallCommand
             this.time = time;
         }
 
+        [CompilationMapping(SourceConstructFlags.Field, 0)]
         public DateTimeOffset Time => time;
 
         public override string ToString() =>
@@ -72,6 +74,7 @@ namespace GarteNex.Mobile.App.Shared.MainPage.CallCommand
     /// hash.
     /// </summary>
     [Serializable]
+    [CompilationMapping(SourceConstructFlags.RecordType)]
     public readonly struct ClearedEvent :
         IEquatable<ClearedEvent>, IStructuralEquatable,
         IComparable<ClearedEvent>, IComparable, IStructuralComparable
@@ -83,6 +86,7 @@ namespace GarteNex.Mobile.App.Shared.MainPage.CallCommand
             this.time = time;
         }
 
+        [CompilationMapping(SourceConstructFlags.Field, 0)]
         public DateTimeOffset Time => time;
 
         public override string ToString() =>
@@ -123,6 +127,7 @@ namespace GarteNex.Mobile.App.Shared.MainPage.CallCommand
 
     [Serializable]
     [DebuggerDisplay("{__DebugDisplay(),nq}")]
+    [CompilationMapping(SourceConstructFlags.SumType)]
     public readonly struct State :
         IEquatable<State>, IStructuralEquatable,
         IComparable<State>, IComparable, IStructuralComparable
@@ -138,8 +143,10 @@ namespace GarteNex.Mobile.App.Shared.MainPage.CallCommand
             this.item = item;
         }
 
+        [CompilationMapping(SourceConstructFlags.UnionCase, 0)]
         public static State NewState(FSharpValueOption<StartedState> item) => new State(item);
 
+        [CompilationMapping(SourceConstructFlags.Field, 0, 0)]
         public FSharpValueOption<StartedState> Item => item;
 
         /// <summary>

@@ -64,7 +64,7 @@ namespace GarteNex.Mobile.App.Shared.MainPage.VideoCallCommand
 			{
 				// Error decides the order. Time is consulted only when the errors compare equal,
 				// so two events with the same error sort by timestamp.
-				int num = this.error.CompareTo((object)obj.error, LanguagePrimitives.GenericComparer);
+				int num = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic(LanguagePrimitives.GenericComparer, this.error, obj.error);
 				bool flag = num < 0;
 				int result;
 				if (flag)
@@ -97,7 +97,7 @@ namespace GarteNex.Mobile.App.Shared.MainPage.VideoCallCommand
 				VideoCallCommand.LocationAcquisitionFailedEvent locationAcquisitionFailedEvent = (VideoCallCommand.LocationAcquisitionFailedEvent)obj;
 				// Same error-then-time order as the typed overload, with the caller's comparer
 				// passed to both fields.
-				int num = this.error.CompareTo((object)locationAcquisitionFailedEvent.error, comp);
+				int num = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic(comp, this.error, locationAcquisitionFailedEvent.error);
 				bool flag = num < 0;
 				int result;
 				if (flag)
@@ -125,7 +125,7 @@ namespace GarteNex.Mobile.App.Shared.MainPage.VideoCallCommand
 				// Time is mixed in first and Error second. Each step shifts the running value, so
 				// swapping these lines changes every hash but not which records are equal.
 				num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<DateTimeOffset>(comp, this.time) + ((num << 6) + (num >> 2)));
-				num = -1640531527 + (this.error.GetHashCode(comp) + ((num << 6) + (num >> 2)));
+				num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, this.error) + ((num << 6) + (num >> 2)));
 				return num;
 			}
 
@@ -137,7 +137,7 @@ namespace GarteNex.Mobile.App.Shared.MainPage.VideoCallCommand
 			public bool Equals(VideoCallCommand.LocationAcquisitionFailedEvent obj, IEqualityComparer comp)
 			{
 				// Time is compared only when the errors already match.
-				bool flag = this.error.Equals(obj.error, comp);
+				bool flag = LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(comp, this.error, obj.error);
 				return flag && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<DateTimeOffset>(comp, this.time, obj.time);
 			}
 

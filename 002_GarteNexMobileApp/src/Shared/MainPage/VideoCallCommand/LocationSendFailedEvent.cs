@@ -63,7 +63,7 @@ namespace GarteNex.Mobile.App.Shared.MainPage.VideoCallCommand
 			{
 				// Error ranks first. Two events at the same time with different errors still order
 				// by error, and Time matters only once the errors compare equal.
-				int num = this.error.CompareTo((object)obj.error, LanguagePrimitives.GenericComparer);
+				int num = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic(LanguagePrimitives.GenericComparer, this.error, obj.error);
 				bool flag = num < 0;
 				int result;
 				if (flag)
@@ -94,7 +94,7 @@ namespace GarteNex.Mobile.App.Shared.MainPage.VideoCallCommand
 			{
 				// Unboxing cast: null or a mismatched boxed type throws.
 				VideoCallCommand.LocationSendFailedEvent locationSendFailedEvent = (VideoCallCommand.LocationSendFailedEvent)obj;
-				int num = this.error.CompareTo((object)locationSendFailedEvent.error, comp);
+				int num = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic(comp, this.error, locationSendFailedEvent.error);
 				bool flag = num < 0;
 				int result;
 				if (flag)
@@ -122,7 +122,7 @@ namespace GarteNex.Mobile.App.Shared.MainPage.VideoCallCommand
 				// Time goes into the hash before Error. Reordering these two steps changes the
 				// hash values but not equality.
 				num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<DateTimeOffset>(comp, this.time) + ((num << 6) + (num >> 2)));
-				num = -1640531527 + (this.error.GetHashCode(comp) + ((num << 6) + (num >> 2)));
+				num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, this.error) + ((num << 6) + (num >> 2)));
 				return num;
 			}
 
@@ -134,7 +134,7 @@ namespace GarteNex.Mobile.App.Shared.MainPage.VideoCallCommand
 			public bool Equals(VideoCallCommand.LocationSendFailedEvent obj, IEqualityComparer comp)
 			{
 				// Time is compared only if the errors are equal.
-				bool flag = this.error.Equals(obj.error, comp);
+				bool flag = LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(comp, this.error, obj.error);
 				return flag && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<DateTimeOffset>(comp, this.time, obj.time);
 			}
 

@@ -10,10 +10,12 @@ namespace GarteNex.Mobile.App.Shared.MainPage.VideoCallCommand
     /// time.
     /// </summary>
     [Serializable]
+    [CompilationMapping(SourceConstructFlags.RecordType)]
     public readonly struct LocationSendSucceededEvent : IEquatable<LocationSendSucceededEvent>, IStructuralEquatable, IComparable<LocationSendSucceededEvent>, IComparable, IStructuralComparable
     {
         internal readonly DateTimeOffset _time;
 
+        [CompilationMapping(SourceConstructFlags.Field, 0)]
         public DateTimeOffset Time => _time;
 
         public LocationSendSucceededEvent(DateTimeOffset time)
@@ -82,10 +84,12 @@ namespace GarteNex.Mobile.App.Shared.MainPage.VideoCallCommand
     /// LocationSendSucceededEvent, including the default-value ordering.
     /// </summary>
     [Serializable]
+    [CompilationMapping(SourceConstructFlags.RecordType)]
     public readonly struct CallFailedEvent : IEquatable<CallFailedEvent>, IStructuralEquatable, IComparable<CallFailedEvent>, IComparable, IStructuralComparable
     {
         internal readonly DateTimeOffset _time;
 
+        [CompilationMapping(SourceConstructFlags.Field, 0)]
         public DateTimeOffset Time => _time;
 
         public CallFailedEvent(DateTimeOffset time)
@@ -127,10 +131,12 @@ namespace GarteNex.Mobile.App.Shared.MainPage.VideoCallCommand
     /// LocationSendSucceededEvent, including the default-value ordering.
     /// </summary>
     [Serializable]
+    [CompilationMapping(SourceConstructFlags.RecordType)]
     public readonly struct CallConnectingEvent : IEquatable<CallConnectingEvent>, IStructuralEquatable, IComparable<CallConnectingEvent>, IComparable, IStructuralComparable
     {
         internal readonly DateTimeOffset _time;
 
+        [CompilationMapping(SourceConstructFlags.Field, 0)]
         public DateTimeOffset Time => _time;
 
         public CallConnectingEvent(DateTimeOffset time)
@@ -172,10 +178,12 @@ namespace GarteNex.Mobile.App.Shared.MainPage.VideoCallCommand
     /// LocationSendSucceededEvent, including the default-value ordering.
     /// </summary>
     [Serializable]
+    [CompilationMapping(SourceConstructFlags.RecordType)]
     public readonly struct CallConnectedEvent : IEquatable<CallConnectedEvent>, IStructuralEquatable, IComparable<CallConnectedEvent>, IComparable, IStructuralComparable
     {
         internal readonly DateTimeOffset _time;
 
+        [CompilationMapping(SourceConstructFlags.Field, 0)]
         public DateTimeOffset Time => _time;
 
         public CallConnectedEvent(DateTimeOffset time)
@@ -217,10 +225,12 @@ namespace GarteNex.Mobile.App.Shared.MainPage.VideoCallCommand
     /// LocationSendSucceededEvent, including the default-value ordering.
     /// </summary>
     [Serializable]
+    [CompilationMapping(SourceConstructFlags.RecordType)]
     public readonly struct ClearedEvent : IEquatable<ClearedEvent>, IStructuralEquatable, IComparable<ClearedEvent>, IComparable, IStructuralComparable
     {
         internal readonly DateTimeOffset _time;
 
+        [CompilationMapping(SourceConstructFlags.Field, 0)]
         public DateTimeOffset Time => _time;
 
         public ClearedEvent(DateTimeOffset time)

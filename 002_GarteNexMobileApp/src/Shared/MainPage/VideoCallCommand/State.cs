@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Diagnostics;
 using Microsoft.FSharp.Core;
-using GarteNex.Mobile.App.Core.ExternalServices;
 namespace GarteNex.Mobile.App.Shared.MainPage.VideoCallCommand;
 
 /// <summary>
@@ -12,6 +11,7 @@ namespace GarteNex.Mobile.App.Shared.MainPage.VideoCallCommand;
 [Struct]
 [RequireQualifiedAccess]
 [DebuggerDisplay("{__DebugDisplay(),nq}")]
+[CompilationMapping(SourceConstructFlags.SumType)]
 public readonly struct State : IEquatable<State>, IStructuralEquatable, IComparable<State>, IComparable, IStructuralComparable {
 	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 	internal readonly FSharpValueOption<StartedState> item;
@@ -20,8 +20,10 @@ public readonly struct State : IEquatable<State>, IStructuralEquatable, ICompara
 		this.item = item;
 	}
 
+	[CompilationMapping(SourceConstructFlags.UnionCase, 0)]
 	public static State NewState(FSharpValueOption<StartedState> item) => new(item);
 
+	[CompilationMapping(SourceConstructFlags.Field, 0, 0)]
 	public FSharpValueOption<StartedState> Item => item;
 
 	[DebuggerBrowsable(DebuggerBrowsableState.Never)]

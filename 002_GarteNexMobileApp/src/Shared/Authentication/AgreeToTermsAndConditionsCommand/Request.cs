@@ -1,0 +1,11 @@
+namespace GarteNex.Mobile.App.Shared.Authentication.AgreeToTermsAndConditionsCommand;
+
+/// <summary>
+/// Agrees to the terms and conditions for the session. The request carries no data. It is a union
+/// of one case without data, written as an enum because a C# type cannot have a member of its own
+/// name.
+/// </summary>
+public enum Request
+{
+    Request
+}

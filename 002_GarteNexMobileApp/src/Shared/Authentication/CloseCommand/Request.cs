@@ -1,0 +1,10 @@
+namespace GarteNex.Mobile.App.Shared.Authentication.CloseCommand;
+
+/// <summary>
+/// Signs the session out. The request carries no data. It is a union of one case without data,
+/// written as an enum because a C# type cannot have a member of its own name.
+/// </summary>
+public enum Request
+{
+    Request
+}

@@ -1,0 +1,79 @@
+using System;
+using System.Collections;
+using System.Diagnostics;
+using Microsoft.FSharp.Core;
+
+namespace GarteNex.Mobile.App.Shared.MainPage.CallCommand;
+
+/// <summary>
+/// The location got for the emergency call, and when.
+/// </summary>
+[Serializable]
+[Struct]
+[CompilationMapping(SourceConstructFlags.RecordType)]
+public readonly struct LocationAcquisitionSucceededEvent : IEquatable<LocationAcquisitionSucceededEvent>, IStructuralEquatable, IComparable<LocationAcquisitionSucceededEvent>, IComparable, IStructuralComparable
+{
+    [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+    internal readonly GarteNex.Shared.AcquiredGeolocation location;
+
+    [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+    internal readonly DateTimeOffset time;
+
+    public LocationAcquisitionSucceededEvent(GarteNex.Shared.AcquiredGeolocation location, DateTimeOffset time)
+    {
+        this.location = location;
+        this.time = time;
+    }
+
+    [CompilationMapping(SourceConstructFlags.Field, 0)]
+    public GarteNex.Shared.AcquiredGeolocation Location => location;
+
+    [CompilationMapping(SourceConstructFlags.Field, 1)]
+    public DateTimeOffset Time => time;
+
+    public override string ToString() =>
+        ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<LocationAcquisitionSucceededEvent, string>, Unit, string, string, LocationAcquisitionSucceededEvent>("%+A")).Invoke(this);
+
+    public int CompareTo(LocationAcquisitionSucceededEvent obj) => CompareTo(obj, LanguagePrimitives.GenericComparer);
+
+    public int CompareTo(object obj) => CompareTo((LocationAcquisitionSucceededEvent)obj);
+
+    public int CompareTo(object obj, IComparer comp) => CompareTo((LocationAcquisitionSucceededEvent)obj, comp);
+
+    /// <summary>
+    /// Fields are compared in declaration order; a later field decides only when all earlier ones
+    /// tie.
+    /// </summary>
+    private int CompareTo(LocationAcquisitionSucceededEvent obj, IComparer comp)
+    {
+        int result;
+        result = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<GarteNex.Shared.AcquiredGeolocation>(comp, location, obj.location);
+        if (result != 0)
+        {
+            return result;
+        }
+        return LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<DateTimeOffset>(comp, time, obj.time);
+    }
+
+    public int GetHashCode(IEqualityComparer comp)
+    {
+        int hash = 0;
+        hash = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<DateTimeOffset>(comp, time) + ((hash << 6) + (hash >> 2)));
+        hash = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<GarteNex.Shared.AcquiredGeolocation>(comp, location) + ((hash << 6) + (hash >> 2)));
+        return hash;
+    }
+
+    public override int GetHashCode() => GetHashCode(LanguagePrimitives.GenericEqualityComparer);
+
+    public bool Equals(LocationAcquisitionSucceededEvent obj, IEqualityComparer comp) =>
+        LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<GarteNex.Shared.AcquiredGeolocation>(comp, location, obj.location)
+        && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<DateTimeOffset>(comp, time, obj.time);
+
+    public bool Equals(object obj, IEqualityComparer comp) => obj is LocationAcquisitionSucceededEvent other && Equals(other, comp);
+
+    public bool Equals(LocationAcquisitionSucceededEvent obj) =>
+        LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic<GarteNex.Shared.AcquiredGeolocation>(location, obj.location)
+        && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic<DateTimeOffset>(time, obj.time);
+
+    public override bool Equals(object obj) => obj is LocationAcquisitionSucceededEvent other && Equals(other);
+}

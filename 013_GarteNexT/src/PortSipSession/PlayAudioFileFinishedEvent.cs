@@ -1,0 +1,85 @@
+using System;
+using System.Collections;
+using System.Diagnostics;
+using System.Diagnostics.CodeAnalysis;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.FSharp.Core;
+
+namespace GarteNex.T.PortSipSession;
+
+/// <summary>
+/// An audio file played into the session finished.
+/// </summary>
+[Serializable]
+[Struct]
+[CompilationMapping(SourceConstructFlags.RecordType)]
+public readonly struct PlayAudioFileFinishedEvent : IEquatable<PlayAudioFileFinishedEvent>, IStructuralEquatable, IComparable<PlayAudioFileFinishedEvent>, IComparable, IStructuralComparable
+{
+    [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+    internal readonly int sessionId;
+
+    [CompilationMapping(SourceConstructFlags.Field, 0)]
+    public int SessionId
+    {
+        [DebuggerNonUserCode] get => sessionId;
+    }
+
+    [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+    internal readonly DateTimeOffset time;
+
+    [CompilationMapping(SourceConstructFlags.Field, 1)]
+    public DateTimeOffset Time
+    {
+        [DebuggerNonUserCode] get => time;
+    }
+
+    [DynamicDependency(DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields | DynamicallyAccessedMemberTypes.PublicProperties | DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(PlayAudioFileFinishedEvent))]
+    public PlayAudioFileFinishedEvent(int sessionId, DateTimeOffset time)
+    {
+        this.sessionId = sessionId;
+        this.time = time;
+    }
+
+    public override string ToString() =>
+        ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<PlayAudioFileFinishedEvent, string>, Unit, string, string, PlayAudioFileFinishedEvent>("%+A")).Invoke(this);
+
+    public int CompareTo(PlayAudioFileFinishedEvent obj) => CompareTo((object)obj, LanguagePrimitives.GenericComparer);
+
+    public int CompareTo(object obj) => CompareTo((PlayAudioFileFinishedEvent)obj);
+
+    /// <summary>
+    /// Fields are compared in declaration order; a later field decides only when all earlier ones
+    /// tie.
+    /// </summary>
+    public int CompareTo(object obj, IComparer comp)
+    {
+        var other = (PlayAudioFileFinishedEvent)obj;
+        int num;
+        num = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic(comp, sessionId, other.sessionId);
+        if (num != 0) return num;
+        return LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic(comp, time, other.time);
+    }
+
+    public int GetHashCode(IEqualityComparer comp)
+    {
+        int num = 0;
+        num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, time) + ((num << 6) + (num >> 2)));
+        num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, sessionId) + ((num << 6) + (num >> 2)));
+        return num;
+    }
+
+    public override int GetHashCode() => GetHashCode(LanguagePrimitives.GenericEqualityComparer);
+
+    public bool Equals(PlayAudioFileFinishedEvent obj, IEqualityComparer comp) =>
+        LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(comp, sessionId, obj.sessionId)
+            && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(comp, time, obj.time);
+
+    public bool Equals(object obj, IEqualityComparer comp) => obj is PlayAudioFileFinishedEvent other && Equals(other, comp);
+
+    public bool Equals(PlayAudioFileFinishedEvent obj) =>
+        LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic(sessionId, obj.sessionId)
+            && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic(time, obj.time);
+
+    public override bool Equals(object obj) => obj is PlayAudioFileFinishedEvent other && Equals(other);
+}

@@ -1,0 +1,35 @@
+// Stand-in for the app's hub server. The server that the app talks to (AppHubConnections: SignalR,
+// JSON protocol) is not among the project's files; this one answers every hub method and stream the
+// app calls, keeping sessions, profiles and chat messages in memory under the project's own rules
+// (T.MobileUserSession, P.MobileUser, T.OnlineMessage, ResultSet). An operator is a person: a line
+// typed here goes to the newest chat as the operator's message. It runs until stopped (Ctrl+C):
+//   dotnet run --project stubs/HubServer
+// Settings (environment variables):
+//   GARTENEX_HUB_PORT           the port on 127.0.0.1 (default 5290; 0 takes a free one); the hub
+//                               is at http://127.0.0.1:PORT/app-hub
+//   GARTENEX_VERIFICATION_CODE  the SMS code that the sign-in accepts (default 1234); it never
+//                               goes to the app: the SMS that would carry it is printed here
+//   GARTENEX_SIP_SERVER, GARTENEX_SIP_USER, GARTENEX_SIP_PASSWORD, GARTENEX_CALL_PHONE_NUMBER
+//                               what a video call would connect with (defaults localhost, mobile,
+//                               empty, 112); the video call is hidden in the app
+using HubServer;
+
+var settings = HubSettings.FromEnvironment();
+var app = AppHubServer.Create(settings);
+await app.StartAsync();
+Console.WriteLine($"The app hub listens at {app.Urls.First()}{AppHubServer.Path}");
+Console.WriteLine("Type a line to send it to the newest chat as the operator.");
+
+var messages = app.Services.GetRequiredService<Messages>();
+new Thread(() =>
+{
+    while (Console.ReadLine() is { } line)
+    {
+        if (!string.IsNullOrWhiteSpace(line))
+        {
+            messages.SendFromOperator(line);
+        }
+    }
+}) { IsBackground = true }.Start();
+
+await app.WaitForShutdownAsync();
