@@ -31,14 +31,16 @@ public static class AsEventUpdatesChannelReaderObservable
             {
                 try
                 {
-                    // Completion or failure of the copy loop is passed on to the observer, so the
-                    // returned reader ends the same way the loop does.
+                    // Completion or failure of the copy loop is passed on to the channel and the
+                    // observer, so the returned reader ends the same way the loop does.
                     await Start(state.availableVersion, channelReader, state.channel.Writer, token).ConfigureAwait(false);
                     
+                    state.channel.Writer.TryComplete();
                     observer.OnCompleted();
                 }
                 catch (Exception exception)
                 {
+                    state.channel.Writer.TryComplete(exception);
                     observer.OnError(exception);
                 }
             }, Hint.Of<Versioned<TVersion, EventUpdate<TState, TEvent>>>())

@@ -7,8 +7,8 @@ namespace GarteNex.Platform.Mvu;
 public static class OfEventUpdatesObservable
 {
     /// <summary>
-    /// The flag is cleared for each update UpdateState accepts and set again for a rejected one,
-    /// which leaves the state unchanged, so only accepted updates come out.
+    /// The flag begins true and becomes false after the first update UpdateState accepts. A
+    /// rejected update leaves both the state and the flag unchanged.
     /// </summary>
     public static IObservable<Versioned<TVersion, TState>> OfEventUpdates<TVersion, TState, TEvent, TStateEvent>(
         this IObservable<Versioned<TVersion, EventUpdate<TState, TEvent>>> observable,
@@ -19,12 +19,14 @@ public static class OfEventUpdatesObservable
             .Scan((versionedState: versionedInitialState, isInitialState: true),
                 (state, versionedUpdate) => IStateEvent<TState, TEvent, TStateEvent>.UpdateState(state.versionedState, versionedUpdate, out var nextVersionedState)
                     ? (nextVersionedState, false)
-                    : (state.versionedState, true))
-            .TrySelect<(Versioned<TVersion, TState> versionedState, bool isInitialState), Versioned<TVersion, TState>>(TrySelectVersionedState);
+                    : state)
+            .TrySelect<(Versioned<TVersion, TState> versionedState, bool isInitialState), Versioned<TVersion, TState>>(TrySelectVersionedState)
+            // A rejected update repeats the state before it, which is dropped here.
+            .DistinctUntilChanged();
 
     /// <summary>
-    /// Returns true, with the state, only when the flag is clear; otherwise result is default and
-    /// false is returned.
+    /// Returns true, with the state, only once the flag is cleared; otherwise result is default
+    /// and false is returned.
     /// </summary>
     private static bool TrySelectVersionedState<TVersion, TState>(
         (Versioned<TVersion, TState> versionedState, bool isInitialState) state, out Versioned<TVersion, TState> result)

@@ -1,5 +1,4 @@
 using GarteNex.Platform.Domain;
-//TMP using GarteNex.Shared.Domain;
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Collections;
 using System;

@@ -1,7 +1,6 @@
 using System;
 using GarteNex.P.Employee;
 using GarteNex.Shared;
-//TMP using GarteNex.Shared.Validation;
 using Microsoft.FSharp.Core;
 
 namespace GarteNex.P.Employee

@@ -1,6 +1,6 @@
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
-using GarteNex.Mobile.App.Shared.MainPage;
+using CallCommand = GarteNex.Mobile.App.Shared.MainPage.CallCommand;
 using GarteNex.Platform.Domain;
 using GarteNex.Platform.Mvu;
 

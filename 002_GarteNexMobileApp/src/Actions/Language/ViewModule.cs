@@ -33,7 +33,7 @@ public static partial class ViewModule {
     }
     public override global::Microsoft.FSharp.Core.FSharpValueOption<global::GarteNex.Mobile.App.Shared.Language> Invoke(global::GarteNex.Platform.Mvu.ViewEnvironment<A, B, C, D, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<E>> environment) {
       global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<E> value = environment.Value;
-      return value.CurrentLanguage;
+      return value.Language;
     }
     internal static readonly CurrentLanguageReader<A, B, C, D, E> Instance = new CurrentLanguageReader<A, B, C, D, E>();
   }

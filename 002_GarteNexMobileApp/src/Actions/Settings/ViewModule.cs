@@ -10,6 +10,15 @@ namespace GarteNex.Mobile.App.Actions.Settings
   public static partial class ViewModule
   {
     /// <summary>
+    /// The panel reads nothing and writes nothing: always Ok with its view.
+    /// </summary>
+    public static ViewInfo<TInput, TWriter, TError, View> info<TInput, TWriter, TError>() where TWriter : IMonoid<TWriter>
+    {
+      var writer = new Writer<TWriter, FSharpResult<View, TError>>(FSharpResult<View, TError>.NewOk(new View()), Monoid.Empty<TWriter>());
+      return new ViewInfo<TInput, TWriter, TError, View>(new Reader<TInput, Writer<TWriter, FSharpResult<View, TError>>>(new ViewWriterClosure<TInput, TWriter, TError>(writer)));
+    }
+
+    /// <summary>
     /// Holds one writer and no state taken from TInput. TWriter must be a monoid so its log can be
     /// combined with the output of other views.
     /// </summary>
@@ -23,6 +32,11 @@ namespace GarteNex.Mobile.App.Actions.Settings
       {
         this.writer = writer;
       }
+
+      /// <summary>
+      /// The input is not read: every call returns the writer built once by info.
+      /// </summary>
+      public override Writer<TWriter, FSharpResult<View, TError>> Invoke(TInput _arg1) => writer;
     }
   }
 }

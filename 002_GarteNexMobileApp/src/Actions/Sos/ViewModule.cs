@@ -1,6 +1,6 @@
 using GarteNex.Platform.Domain;
 using GarteNex.Platform.Mvu;
-using GarteNex.Mobile.App.Shared.MainPage;
+using SosCommand = GarteNex.Mobile.App.Shared.MainPage.SosCommand;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 
@@ -23,13 +23,13 @@ namespace GarteNex.Mobile.App.Actions.Sos {
                                 "getLocationLabel")
                         }),
                         currentStep: new Step<Microsoft.FSharp.Core.Unit>(null, "sendingLocationStatusLabel"),
-                        pendingSteps: FSharpList<Step<Microsoft.FSharp.Core.Unit>>.Empty
+                        futureSteps: FSharpList<Step<Microsoft.FSharp.Core.Unit>>.Empty
                     ),
                 _ =>
                     new View(
                         pastSteps: FSharpList<Step<PastStepState>>.Empty,
                         currentStep: new Step<Microsoft.FSharp.Core.Unit>(null, "getLocationLabel"),
-                        pendingSteps: ListModule.OfArray(new[] {
+                        futureSteps: ListModule.OfArray(new[] {
                             new Step<Microsoft.FSharp.Core.Unit>(null, "sendingLocationStatusLabel")
                         }))
             };

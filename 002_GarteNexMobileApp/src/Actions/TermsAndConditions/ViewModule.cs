@@ -6,6 +6,13 @@ namespace GarteNex.Mobile.App.Actions.TermsAndConditions;
 
 [global::Microsoft.FSharp.Core.CompilationMappingAttribute(global::Microsoft.FSharp.Core.SourceConstructFlags.Module)]
 public static partial class ViewModule {
+  /// <summary>
+  /// The panel reads nothing and writes nothing: always Ok with its view.
+  /// </summary>
+  public static global::GarteNex.Platform.Mvu.ViewInfo<A, B, C, View> info<A, B, C>() where B: GarteNex.Platform.Domain.IMonoid<B> {
+    var writer = new global::GarteNex.Platform.Domain.Writer<B, global::Microsoft.FSharp.Core.FSharpResult<View, C>>(global::Microsoft.FSharp.Core.FSharpResult<View, C>.NewOk(new View()), global::GarteNex.Platform.Domain.Monoid.Empty<B>());
+    return new global::GarteNex.Platform.Mvu.ViewInfo<A, B, C, View>(new global::GarteNex.Platform.Domain.Reader<A, global::GarteNex.Platform.Domain.Writer<B, global::Microsoft.FSharp.Core.FSharpResult<View, C>>>(new TermsView<A, B, C>(writer)));
+  }
   [global::System.Serializable]
   internal sealed partial class TermsView<A, B, C> : global::Microsoft.FSharp.Core.FSharpFunc<A, global::GarteNex.Platform.Domain.Writer<B, global::Microsoft.FSharp.Core.FSharpResult<View, C>>> where B: GarteNex.Platform.Domain.IMonoid<B>{
     [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
@@ -14,5 +21,10 @@ public static partial class ViewModule {
     internal TermsView(global::GarteNex.Platform.Domain.Writer<B, global::Microsoft.FSharp.Core.FSharpResult<View, C>> writer) {
       this.writer = writer;
     }
+
+    /// <summary>
+    /// The input is not read: every call returns the writer built once by info.
+    /// </summary>
+    public override global::GarteNex.Platform.Domain.Writer<B, global::Microsoft.FSharp.Core.FSharpResult<View, C>> Invoke(A _arg1) => writer;
   }
 }

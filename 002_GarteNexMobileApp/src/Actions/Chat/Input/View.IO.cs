@@ -1,9 +1,9 @@
 using System;
 using System.Collections;
 using GarteNex.Platform.Mvu;
-using GarteNex.Shared.MobileUser;
+using static GarteNex.Shared.MobileUser;
 using GarteNex.Mobile.App.Shared.Chat;
-using RemoteAddress = GarteNex.P.MobileUser.AddressValue<AddressOption>;
+using RemoteAddress = GarteNex.P.MobileUser.AddressValue<GarteNex.Mobile.App.Actions.Chat.AddressOption>;
 using GarteNex.P.MobileUser;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;

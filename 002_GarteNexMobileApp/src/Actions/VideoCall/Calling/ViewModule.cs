@@ -1,6 +1,6 @@
 using GarteNex.Platform.Domain;
 using GarteNex.Platform.Mvu;
-using GarteNex.Mobile.App.Shared.MainPage;
+using VideoCallCommand = GarteNex.Mobile.App.Shared.MainPage.VideoCallCommand;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 
@@ -31,7 +31,7 @@ namespace GarteNex.Mobile.App.Actions.VideoCall.Calling {
                             new Step<PastStepState>(sendingLocationStatus, "sendingLocationStatusLabel")
                         }),
                         currentStep: new Step<Microsoft.FSharp.Core.Unit>(null, "calling"),
-                        pendingSteps: FSharpList<Step<Microsoft.FSharp.Core.Unit>>.Empty,
+                        futureSteps: FSharpList<Step<Microsoft.FSharp.Core.Unit>>.Empty,
                         false
                     )), Monoid.Empty<b>());
 

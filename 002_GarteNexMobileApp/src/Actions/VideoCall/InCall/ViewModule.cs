@@ -1,6 +1,6 @@
 using GarteNex.Platform.Domain;
 using GarteNex.Platform.Mvu;
-using GarteNex.Mobile.App.Shared.MainPage;
+using VideoCallCommand = GarteNex.Mobile.App.Shared.MainPage.VideoCallCommand;
 using Microsoft.FSharp.Core;
 using System;
 

@@ -1,0 +1,101 @@
+using System;
+using System.Collections;
+using System.Diagnostics;
+using Microsoft.FSharp.Core;
+
+namespace GarteNex.Mobile.App.Actions.Sos;
+
+/// <summary>
+/// The progress of the SOS: the finished steps in order, the step under way and the steps still to
+/// come.
+/// </summary>
+
+[Serializable]
+[CompilationMapping(SourceConstructFlags.RecordType)]
+public sealed class View : IEquatable<View>, IStructuralEquatable, IComparable<View>, IComparable, IStructuralComparable
+{
+    [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+    internal readonly global::Microsoft.FSharp.Collections.FSharpList<Step<PastStepState>> pastSteps;
+
+    [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+    internal readonly Step<global::Microsoft.FSharp.Core.Unit> currentStep;
+
+    [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+    internal readonly global::Microsoft.FSharp.Collections.FSharpList<Step<global::Microsoft.FSharp.Core.Unit>> futureSteps;
+
+    public View(global::Microsoft.FSharp.Collections.FSharpList<Step<PastStepState>> pastSteps, Step<global::Microsoft.FSharp.Core.Unit> currentStep, global::Microsoft.FSharp.Collections.FSharpList<Step<global::Microsoft.FSharp.Core.Unit>> futureSteps)
+    {
+        this.pastSteps = pastSteps;
+        this.currentStep = currentStep;
+        this.futureSteps = futureSteps;
+    }
+
+    [CompilationMapping(SourceConstructFlags.Field, 0)]
+    public global::Microsoft.FSharp.Collections.FSharpList<Step<PastStepState>> PastSteps => pastSteps;
+
+    [CompilationMapping(SourceConstructFlags.Field, 1)]
+    public Step<global::Microsoft.FSharp.Core.Unit> CurrentStep => currentStep;
+
+    [CompilationMapping(SourceConstructFlags.Field, 2)]
+    public global::Microsoft.FSharp.Collections.FSharpList<Step<global::Microsoft.FSharp.Core.Unit>> FutureSteps => futureSteps;
+
+    public override string ToString() =>
+        ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<View, string>, Unit, string, string, View>("%+A")).Invoke(this);
+
+    public int CompareTo(View obj) => CompareTo(obj, LanguagePrimitives.GenericComparer);
+
+    public int CompareTo(object obj) => CompareTo((View)obj);
+
+    public int CompareTo(object obj, IComparer comp) => CompareTo((View)obj, comp);
+
+    /// <summary>
+    /// Fields are compared in declaration order; a later field decides only when all earlier ones
+    /// tie.
+    /// </summary>
+    private int CompareTo(View obj, IComparer comp)
+    {
+        if (obj is null)
+        {
+            return 1;
+        }
+        int result;
+        result = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<global::Microsoft.FSharp.Collections.FSharpList<Step<PastStepState>>>(comp, pastSteps, obj.pastSteps);
+        if (result != 0)
+        {
+            return result;
+        }
+        result = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<Step<global::Microsoft.FSharp.Core.Unit>>(comp, currentStep, obj.currentStep);
+        if (result != 0)
+        {
+            return result;
+        }
+        return LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<global::Microsoft.FSharp.Collections.FSharpList<Step<global::Microsoft.FSharp.Core.Unit>>>(comp, futureSteps, obj.futureSteps);
+    }
+
+    public int GetHashCode(IEqualityComparer comp)
+    {
+        int hash = 0;
+        hash = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<global::Microsoft.FSharp.Collections.FSharpList<Step<global::Microsoft.FSharp.Core.Unit>>>(comp, futureSteps) + ((hash << 6) + (hash >> 2)));
+        hash = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<Step<global::Microsoft.FSharp.Core.Unit>>(comp, currentStep) + ((hash << 6) + (hash >> 2)));
+        hash = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<global::Microsoft.FSharp.Collections.FSharpList<Step<PastStepState>>>(comp, pastSteps) + ((hash << 6) + (hash >> 2)));
+        return hash;
+    }
+
+    public override int GetHashCode() => GetHashCode(LanguagePrimitives.GenericEqualityComparer);
+
+    public bool Equals(View obj, IEqualityComparer comp) =>
+        obj is not null
+        && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<global::Microsoft.FSharp.Collections.FSharpList<Step<PastStepState>>>(comp, pastSteps, obj.pastSteps)
+        && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<Step<global::Microsoft.FSharp.Core.Unit>>(comp, currentStep, obj.currentStep)
+        && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<global::Microsoft.FSharp.Collections.FSharpList<Step<global::Microsoft.FSharp.Core.Unit>>>(comp, futureSteps, obj.futureSteps);
+
+    public bool Equals(object obj, IEqualityComparer comp) => obj is View other && Equals(other, comp);
+
+    public bool Equals(View obj) =>
+        obj is not null
+        && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic<global::Microsoft.FSharp.Collections.FSharpList<Step<PastStepState>>>(pastSteps, obj.pastSteps)
+        && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic<Step<global::Microsoft.FSharp.Core.Unit>>(currentStep, obj.currentStep)
+        && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic<global::Microsoft.FSharp.Collections.FSharpList<Step<global::Microsoft.FSharp.Core.Unit>>>(futureSteps, obj.futureSteps);
+
+    public override bool Equals(object obj) => obj is View other && Equals(other);
+}
