@@ -99,7 +99,7 @@ public class Main : ManualRenderComponentBase, IDisposable
     protected override void BuildRenderTree(RenderTreeBuilder builder)
     {
         builder.OpenComponent<Subscribe<Run>>(0);
-        builder.AddAttribute(1, "Observable", runs);
+        builder.AddAttribute(1, "To", runs);
         builder.AddAttribute(2, "ChildContent", (RenderFragment<Run>)(run => content =>
         {
             // Until a Run carries a view result, the spinner is shown.

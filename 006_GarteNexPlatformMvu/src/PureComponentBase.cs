@@ -37,7 +37,7 @@ public abstract class PureComponentBase<TArg, TView, TCommand> : ManualRenderCom
         {
             switch (parameterValue.Name)
             {
-                case nameof(Arg):
+                case nameof(Arg): case "Args": case "Observer":
                     Arg = (TArg)parameterValue.Value;
                     modified = true;
                     break;
@@ -66,7 +66,7 @@ public abstract class PureComponentBase<TArg, TView, TCommand> : ManualRenderCom
                         modified = true;
                     }
                     break;
-                case nameof(OnCommand):
+                case nameof(OnCommand): case "Send": case "Dispatch": case "OnNext":
                     OnCommand = (Action<TArg, TCommand>)parameterValue.Value;
                     modified = true;
                     break;

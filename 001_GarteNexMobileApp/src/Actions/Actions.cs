@@ -23,7 +23,8 @@ namespace GarteNex.Mobile.App.Actions
     /// commands upward wrapped in the matching Command case, so every child screen stays unaware of
     /// this parent's command type.
     /// </summary>
-    public class Actions<TArg> : PureComponentBase<TArg, View, Command>
+    public class Actions<TArg> : PureComponentBase<TArg, View, Command>,
+        Panel<Actions<TArg>, Call.View, Call.Command>, Panel<Actions<TArg>, TermsAndConditions.View, TermsAndConditions.Command>, Panel<Actions<TArg>, AboutUs.View, AboutUs.Command>, Panel<Actions<TArg>, ContactUs.View, ContactUs.Command>, Panel<Actions<TArg>, Survey.View, Survey.Command>
     {
         protected override void BuildRenderTree(Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder)
         {

@@ -4,6 +4,7 @@ using Microsoft.FSharp.Core;
 using GarteNex.Mobile.App.Shared;
 using GarteNex.Platform.Domain;
 using GarteNex.Platform.Mvu;
+using MainPage = GarteNex.Mobile.App.Shared.MainPage;
 
 namespace GarteNex.Mobile.App.Actions;
 
@@ -51,16 +52,16 @@ public static partial class ViewModule
 						Error,
 						VideoCall.Calling.View
 					>(new VideoCall.Calling.View(
-						previousSteps: ListModule.Empty<VideoCall.Calling.Step<VideoCall.Calling.PastStepState>>(),
-						currentStep: new VideoCall.Calling.Step<Unit>(maybeState: null, label: "getLocationLabel"),
-						nextSteps: ListModule.OfSeq(new VideoCall.Calling.Step<Unit>[] {
-							new(maybeState: null, label: "sendingLocationStatusLabel"),
-							new(maybeState: null, label: "calling")
+						pastSteps: ListModule.Empty<VideoCall.Calling.Step<VideoCall.Calling.PastStepState>>(),
+						currentStep: new VideoCall.Calling.Step<Unit>(state: null, label: "getLocationLabel"),
+						futureSteps: ListModule.OfSeq(new VideoCall.Calling.Step<Unit>[] {
+							new(state: null, label: "sendingLocationStatusLabel"),
+							new(state: null, label: "calling")
 						}),
-						isCancelButtonActive: true
+						canSkip: true
 					));
 
-				videoCallInfo = result.Map(VideoCall.View.NewCalling);
+				videoCallInfo = new ViewInfo<DomainInfo, Effect, Error, VideoCall.View>(NewCalling<DomainInfo, Effect, Error>(result.ViewInfo));
 				break;
 			}
 			case MainPage.VideoCallCommand.StartedState.SendingLocation _: {
@@ -71,21 +72,21 @@ public static partial class ViewModule
 						Error,
 						VideoCall.Calling.View
 					>(new VideoCall.Calling.View(
-						previousSteps:
+						pastSteps:
 							ListModule.OfSeq(new[] {
 								new VideoCall.Calling.Step<VideoCall.Calling.PastStepState>(
-									maybeState: VideoCall.Calling.PastStepState.Completed,
+									state: VideoCall.Calling.PastStepState.Completed,
 									label: "getLocationLabel"
 								)
 							}),
 						currentStep: new VideoCall.Calling.Step<Unit>(null, "sendingLocationStatusLabel"),
-						nextSteps: ListModule.OfSeq(new[] {
-							new VideoCall.Calling.Step<Unit>(maybeState: null, label: "calling")
+						futureSteps: ListModule.OfSeq(new[] {
+							new VideoCall.Calling.Step<Unit>(state: null, label: "calling")
 						}),
-						isCancelButtonActive: true
+						canSkip: true
 					));
 
-				videoCallInfo = result.Map(VideoCall.View.NewCalling);
+				videoCallInfo = new ViewInfo<DomainInfo, Effect, Error, VideoCall.View>(NewCalling<DomainInfo, Effect, Error>(result.ViewInfo));
 				break;
 			}
 			case MainPage.VideoCallCommand.StartedState.Calling ms: {
@@ -118,7 +119,7 @@ public static partial class ViewModule
 						Error,
 						VideoCall.Calling.View
 					>(new VideoCall.Calling.View(
-						previousSteps:
+						pastSteps:
 							ListModule.OfSeq(new[] {
 								new VideoCall.Calling.Step<VideoCall.Calling.PastStepState>(
 									getLocationState,
@@ -129,12 +130,12 @@ public static partial class ViewModule
 									"sendingLocationStatusLabel"
 								)
 							}),
-						currentStep: new VideoCall.Calling.Step<Unit>(maybeState: null, "calling"),
-						nextSteps: ListModule.Empty<VideoCall.Calling.Step<Unit>>(),
-						isCancelButtonActive: false
+						currentStep: new VideoCall.Calling.Step<Unit>(state: null, "calling"),
+						futureSteps: ListModule.Empty<VideoCall.Calling.Step<Unit>>(),
+						canSkip: false
 					));
 
-				videoCallInfo = result.Map(VideoCall.View.NewCalling);
+				videoCallInfo = new ViewInfo<DomainInfo, Effect, Error, VideoCall.View>(NewCalling<DomainInfo, Effect, Error>(result.ViewInfo));
 				break;
 			}
 			// While connecting, the in-call view is already shown, but with no start time until
@@ -150,7 +151,7 @@ public static partial class ViewModule
 						new VideoCall.InCall.View(FSharpValueOption<DateTimeOffset>.ValueNone)
 					);
 
-				videoCallInfo = result.Map(VideoCall.View.NewInCall);
+				videoCallInfo = new ViewInfo<DomainInfo, Effect, Error, VideoCall.View>(NewInCall<DomainInfo, Effect, Error>(result.ViewInfo));
 				break;
 			}
 			case MainPage.VideoCallCommand.StartedState.InCall ms: {
@@ -164,27 +165,25 @@ public static partial class ViewModule
 						new VideoCall.InCall.View(FSharpValueOption<DateTimeOffset>.NewValueSome(ms.Item.StartedAt))
 					);
 
-				videoCallInfo = result.Map(VideoCall.View.NewInCall);
+				videoCallInfo = new ViewInfo<DomainInfo, Effect, Error, VideoCall.View>(NewInCall<DomainInfo, Effect, Error>(result.ViewInfo));
 				break;
 			}
 		}
 
-		return videoCallInfo.Map(View.NewVideoCall);
+		return new ViewInfo<DomainInfo, Effect, Error, View>(NewVideoCall<DomainInfo, Effect, Error>(videoCallInfo.ViewInfo));
 	}
 
 	public static ViewInfo<ViewEnvironment<DomainInfo, Model, Path, Host, AppViewEnvironmentValue<AppInfo>>, Effect, Error, View>
 	infoWhenLanguage<DomainInfo, Model, Path, Host, AppInfo, Effect, Error>()
 		where Effect : IMonoid<Effect>
 	{
-		// The language view is built with a Unit model, so the environment's Model is removed
-		// before it is passed down.
+		// The language view is built with a Unit location, so the environment's location is
+		// dropped before it is passed down (see NewLanguage).
 		return
-			Language.ViewModule
-				.info<DomainInfo, Unit, Path, Host, AppInfo, Effect, Error>()
-				.Map(View.NewLanguage)
-				.ExpandEnvironment(
-					(ViewEnvironment<DomainInfo, Model, Path, Host, AppViewEnvironmentValue<AppInfo>> env) =>
-						env.WithoutModel()
-				);
+			new ViewInfo<ViewEnvironment<DomainInfo, Model, Path, Host, AppViewEnvironmentValue<AppInfo>>, Effect, Error, View>(
+				NewLanguage<DomainInfo, Model, Path, Host, AppInfo, Effect, Error>(
+					Language.ViewModule
+						.info<DomainInfo, Unit, Path, Host, AppInfo, Effect, Error>()
+						.ViewInfo));
 	}
 }

@@ -1,7 +1,7 @@
 namespace GarteNex.Mobile.App.Actions
 {
   [global::Microsoft.FSharp.Core.CompilationMappingAttribute(global::Microsoft.FSharp.Core.SourceConstructFlags.Module)]
-  public static class ViewModule
+  public static partial class ViewModule
   {
     /// <summary>
     /// Builds the step list for an emergency call from its started state and wraps it as a ViewInfo
@@ -91,11 +91,11 @@ namespace GarteNex.Mobile.App.Actions
 
         return new global::GarteNex.Platform.Mvu.ViewInfo<ScopedContext, Monoid, Error, View>(new global::GarteNex.Platform.Domain.Reader<ScopedContext, global::GarteNex.Platform.Domain.Writer<Monoid, global::Microsoft.FSharp.Core.FSharpResult<View, Error>>>(global::Microsoft.FSharp.Core.FSharpFunc<ScopedContext, global::GarteNex.Platform.Domain.Writer<Monoid, global::Microsoft.FSharp.Core.FSharpResult<View, Error>>>.FromConverter((context) =>
         {
-          var callWriter = reader.Run.Invoke(context);
+          var callWriter = reader.Reader.Invoke(context);
 
           // Result.Map rewraps only an Ok value as View.Call. An Error would pass through
           // unchanged, and the log is carried over as is.
-          return new global::GarteNex.Platform.Domain.Writer<Monoid, global::Microsoft.FSharp.Core.FSharpResult<View, Error>>(global::Microsoft.FSharp.Core.ResultModule.Map<global::GarteNex.Mobile.App.Actions.Call.View, View, Error>(global::Microsoft.FSharp.Core.FSharpFunc<global::GarteNex.Mobile.App.Actions.Call.View, View>.FromConverter(View.NewCall), callWriter.Value), callWriter.Log);
+          return new global::GarteNex.Platform.Domain.Writer<Monoid, global::Microsoft.FSharp.Core.FSharpResult<View, Error>>(global::Microsoft.FSharp.Core.ResultModule.Map<global::GarteNex.Mobile.App.Actions.Call.View, View, Error>(global::Microsoft.FSharp.Core.FSharpFunc<global::GarteNex.Mobile.App.Actions.Call.View, View>.FromConverter(View.NewCall), callWriter.Value), callWriter.Output);
         })));
       }))();
     }
@@ -166,10 +166,10 @@ namespace GarteNex.Mobile.App.Actions
 
         return new global::GarteNex.Platform.Mvu.ViewInfo<ScopedContext, Monoid, Error, View>(new global::GarteNex.Platform.Domain.Reader<ScopedContext, global::GarteNex.Platform.Domain.Writer<Monoid, global::Microsoft.FSharp.Core.FSharpResult<View, Error>>>(global::Microsoft.FSharp.Core.FSharpFunc<ScopedContext, global::GarteNex.Platform.Domain.Writer<Monoid, global::Microsoft.FSharp.Core.FSharpResult<View, Error>>>.FromConverter((context) =>
         {
-          var sosWriter = reader.Run.Invoke(context);
+          var sosWriter = reader.Reader.Invoke(context);
 
           // Maps only an Ok value into View.Sos and keeps the log unchanged.
-          return new global::GarteNex.Platform.Domain.Writer<Monoid, global::Microsoft.FSharp.Core.FSharpResult<View, Error>>(global::Microsoft.FSharp.Core.ResultModule.Map<global::GarteNex.Mobile.App.Actions.Sos.View, View, Error>(global::Microsoft.FSharp.Core.FSharpFunc<global::GarteNex.Mobile.App.Actions.Sos.View, View>.FromConverter(View.NewSos), sosWriter.Value), sosWriter.Log);
+          return new global::GarteNex.Platform.Domain.Writer<Monoid, global::Microsoft.FSharp.Core.FSharpResult<View, Error>>(global::Microsoft.FSharp.Core.ResultModule.Map<global::GarteNex.Mobile.App.Actions.Sos.View, View, Error>(global::Microsoft.FSharp.Core.FSharpFunc<global::GarteNex.Mobile.App.Actions.Sos.View, View>.FromConverter(View.NewSos), sosWriter.Value), sosWriter.Output);
         })));
       }))();
     }

@@ -38,7 +38,7 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated
 							Monoid.Empty<ViewOutput<EntityTarget, TOutMessage, AppViewOutputValue<TValidationStatus, TRequestStatus>>>());
 						check = new ViewInfo<ViewEnvironment<AppState, TLocation, Identity, TExternalState, TInternalState>, ViewOutput<EntityTarget, TOutMessage, AppViewOutputValue<TValidationStatus, TRequestStatus>>, SessionViewError, Unit>(
 							new Reader<ViewEnvironment<AppState, TLocation, Identity, TExternalState, TInternalState>, Writer<ViewOutput<EntityTarget, TOutMessage, AppViewOutputValue<TValidationStatus, TRequestStatus>>, UnitResult>>(
-								new OkStep<TLocation, TExternalState, TInternalState, TOutMessage, TValidationStatus, TRequestStatus>(ok)));
+								new ReturnUnit2<TLocation, TExternalState, TInternalState, TOutMessage, TValidationStatus, TRequestStatus>(ok)));
 					}
 					else
 					{
@@ -53,7 +53,7 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated
 							written.Output);
 						var writeStep = new ViewInfo<ViewEnvironment<AppState, TLocation, Identity, TExternalState, TInternalState>, ViewOutput<EntityTarget, TOutMessage, AppViewOutputValue<TValidationStatus, TRequestStatus>>, SessionViewError, Unit>(
 							new Reader<ViewEnvironment<AppState, TLocation, Identity, TExternalState, TInternalState>, Writer<ViewOutput<EntityTarget, TOutMessage, AppViewOutputValue<TValidationStatus, TRequestStatus>>, UnitResult>>(
-								new OutputStep<TLocation, TExternalState, TInternalState, TOutMessage, TValidationStatus, TRequestStatus>(writeOutput)));
+								new ReturnUnit3<TLocation, TExternalState, TInternalState, TOutMessage, TValidationStatus, TRequestStatus>(writeOutput)));
 						// The failure carries empty output, so the pending output is written only
 						// once, by the write step.
 						var notSupported = new Writer<ViewOutput<EntityTarget, TOutMessage, AppViewOutputValue<TValidationStatus, TRequestStatus>>, UnitResult>(
@@ -61,18 +61,18 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated
 							Monoid.Empty<ViewOutput<EntityTarget, TOutMessage, AppViewOutputValue<TValidationStatus, TRequestStatus>>>());
 						var failStep = new ViewInfo<ViewEnvironment<AppState, TLocation, Identity, TExternalState, TInternalState>, ViewOutput<EntityTarget, TOutMessage, AppViewOutputValue<TValidationStatus, TRequestStatus>>, SessionViewError, Unit>(
 							new Reader<ViewEnvironment<AppState, TLocation, Identity, TExternalState, TInternalState>, Writer<ViewOutput<EntityTarget, TOutMessage, AppViewOutputValue<TValidationStatus, TRequestStatus>>, UnitResult>>(
-								new NotSupportedStep<TLocation, TExternalState, TInternalState, TOutMessage, TValidationStatus, TRequestStatus>(notSupported)));
+								new ReturnUnit4<TLocation, TExternalState, TInternalState, TOutMessage, TValidationStatus, TRequestStatus>(notSupported)));
 						// The write step is given before the NotSupported step, so the pending
 						// output comes ahead of the error.
 						check = new ViewInfo<ViewEnvironment<AppState, TLocation, Identity, TExternalState, TInternalState>, ViewOutput<EntityTarget, TOutMessage, AppViewOutputValue<TValidationStatus, TRequestStatus>>, SessionViewError, Unit>(
 							new Reader<ViewEnvironment<AppState, TLocation, Identity, TExternalState, TInternalState>, Writer<ViewOutput<EntityTarget, TOutMessage, AppViewOutputValue<TValidationStatus, TRequestStatus>>, UnitResult>>(
-								new CombinedStep<TLocation, TExternalState, TInternalState, TOutMessage, TValidationStatus, TRequestStatus>(writeStep.ViewInfo, failStep.ViewInfo)));
+								new CombineReaders<TLocation, TExternalState, TInternalState, TOutMessage, TValidationStatus, TRequestStatus>(writeStep.ViewInfo, failStep.ViewInfo)));
 					}
 					// The check alone yields unit. Wrapping it with item gives a result typed on
 					// the session itself.
 					var result = new ViewInfo<ViewEnvironment<AppState, TLocation, Identity, TExternalState, TInternalState>, ViewOutput<EntityTarget, TOutMessage, AppViewOutputValue<TValidationStatus, TRequestStatus>>, SessionViewError, VersionedSession>(
 						new Reader<ViewEnvironment<AppState, TLocation, Identity, TExternalState, TInternalState>, Writer<ViewOutput<EntityTarget, TOutMessage, AppViewOutputValue<TValidationStatus, TRequestStatus>>, ItemResult>>(
-							new VersionedItemStep<TLocation, TExternalState, TInternalState, TOutMessage, TValidationStatus, TRequestStatus>(item, check.ViewInfo)));
+							new MapToVersionedState<TLocation, TExternalState, TInternalState, TOutMessage, TValidationStatus, TRequestStatus>(item, check.ViewInfo)));
 					// Runs the built reader at once against the environment, so the caller gets a
 					// writer rather than a reader.
 					return result.ViewInfo.Reader.Invoke(environment);
@@ -110,8 +110,8 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated
 			}
 
 			[Serializable]
-			internal sealed partial class EntityVersionCheck<TLocation, TExternalState, TInternalState, TOutMessage, TValidationStatus, TRequestStatus>
-				: FSharpFunc<ValueTuple<EntityInfo<string, VersionedSession>, ViewOutput<EntityTarget, TOutMessage, AppViewOutputValue<TValidationStatus, TRequestStatus>>>, Writer<ViewOutput<EntityTarget, TOutMessage, AppViewOutputValue<TValidationStatus, TRequestStatus>>, ItemResult>>
+			internal sealed partial class EntityVersionCheck<a, b, c, d, e, f>
+				: FSharpFunc<ValueTuple<EntityInfo<string, VersionedSession>, ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, ItemResult>>
 			{
 				/// <summary>
 				/// Keeps the version bound and the environment that an entity's session check runs
@@ -120,7 +120,7 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated
 				[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 				public Int64Version expectedVersion;
 				[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-				public ViewEnvironment<AppState, TLocation, Identity, TExternalState, TInternalState> environment;
+				public ViewEnvironment<AppState, a, Identity, b, c> environment;
 
 				/// <summary>
 				/// Stores both values as given.
@@ -128,7 +128,7 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated
 				[DebuggerNonUserCode]
 				internal EntityVersionCheck(
 					Int64Version expectedVersion,
-					ViewEnvironment<AppState, TLocation, Identity, TExternalState, TInternalState> environment)
+					ViewEnvironment<AppState, a, Identity, b, c> environment)
 				{
 					this.expectedVersion = expectedVersion;
 					this.environment = environment;

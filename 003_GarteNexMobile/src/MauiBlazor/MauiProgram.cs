@@ -9,6 +9,7 @@ using GarteNex.Mobile.App.Shared.P;
 using GarteNex.Mobile.App.Shared.Pages;
 using GarteNex.Mobile.App.Shared.T;
 using GarteNex.Mobile.MauiBlazor.Shared;
+using GarteNex.Mobile.WebRtc.Client;
 
 namespace GarteNex.Mobile.MauiBlazor;
 
@@ -66,9 +67,9 @@ public static class MauiProgram
     {
         services
             .AddAppClient()
-            .AddScoped<ILocations, Locations>()
+            .AddScoped<MvuApp.ILocations, Locations>()
             .AddScoped<Identities>()
-            .AddScoped<IIdentities>(provider => provider.GetRequiredService<Identities>())
+            .AddScoped<MvuApp.IIdentities>(provider => provider.GetRequiredService<Identities>())
             .AddScoped<IInfrastructure, Infrastructure>()
             .AddScoped<ILanguages, Languages>()
             .AddScoped<INotificationTokenService, NotificationTokenService>()
@@ -81,7 +82,7 @@ public static class MauiProgram
             .AddT();
         services
             .AddScoped<EntityStorage>()
-            .AddScoped<ICommandHandler, EntityStorageCommandHandler>();
+            .AddScoped<MvuApp.ICommandHandler, EntityStorageCommandHandler>();
         services.AddScoped<AppHubConnections>();
         // Singleton so the activity, which resolves it from the root provider outside any scope,
         // and the app share one queue of launch targets.

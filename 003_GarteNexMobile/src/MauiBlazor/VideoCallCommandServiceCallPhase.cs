@@ -2,6 +2,7 @@ using System.Reactive;
 using System.Reactive.Linq;
 using GarteNex.Mobile.App.Shared;
 using GarteNex.Mobile.App.Shared.MainPage;
+using GarteNex.Mobile.WebRtc.Client;
 
 namespace GarteNex.Mobile.MauiBlazor;
 

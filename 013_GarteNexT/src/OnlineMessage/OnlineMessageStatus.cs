@@ -44,11 +44,32 @@ public abstract class OnlineMessageStatus : IEquatable<OnlineMessageStatus>, ISt
     [CompilationMapping(SourceConstructFlags.UnionCase, 0)]
     public static OnlineMessageStatus NewSent(SentOnlineMessageStatus item) => new Sent(item);
 
+    [DebuggerNonUserCode]
+    [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+    public bool IsSent
+    {
+        [DebuggerNonUserCode] get => Tag == 0;
+    }
+
     [CompilationMapping(SourceConstructFlags.UnionCase, 1)]
     public static OnlineMessageStatus NewDelivered(DeliveredOnlineMessageStatus item) => new Delivered(item);
 
+    [DebuggerNonUserCode]
+    [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+    public bool IsDelivered
+    {
+        [DebuggerNonUserCode] get => Tag == 1;
+    }
+
     [CompilationMapping(SourceConstructFlags.UnionCase, 2)]
     public static OnlineMessageStatus NewRead(ReadOnlineMessageStatus item) => new Read(item);
+
+    [DebuggerNonUserCode]
+    [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+    public bool IsRead
+    {
+        [DebuggerNonUserCode] get => Tag == 2;
+    }
 
     [Serializable]
     [SpecialName]

@@ -1,3 +1,4 @@
+using System;
 using GarteNex.Shared;
 
 namespace GarteNex.Mobile.App.Shared.MainPage;

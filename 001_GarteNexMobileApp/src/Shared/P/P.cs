@@ -28,7 +28,7 @@ namespace GarteNex.Mobile.App.Shared.P
       this.mobileUserEntityOnline = mobileUserEntityOnline;
     }
 
-    public IObservable<Event> WhenOnline(
+    public IObservable<GarteNex.Mobile.App.Shared.Event> WhenOnline(
       EntityTarget key,
       GarteNex.Mobile.App.Shared.State state,
       IObservable<System.Reactive.Unit> whenOffline) =>

@@ -1,3 +1,4 @@
+using System;
 using System.Reactive;
 using GarteNex.Mobile.App.Shared;
 using GarteNex.Mobile.App.Shared.T;
@@ -10,7 +11,7 @@ namespace GarteNex.Mobile.App.Shared.T;
 /// signal through unchanged.
 /// </summary>
 internal sealed class EntityOnline :
-    IEntityOnline<EntityTarget, State, Event>
+    IEntityOnline<EntityTarget, GarteNex.Mobile.App.Shared.State, GarteNex.Mobile.App.Shared.Event>
 {
     private readonly MobileUserSession.EntityOnline mobileUserSessionEntityOnline;
     private readonly OnlineMessage.EntityOnline onlineMessageEntityOnline;
@@ -27,8 +28,8 @@ internal sealed class EntityOnline :
         this.onlineMessageListEntityOnline = onlineMessageListEntityOnline;
     }
 
-    public IObservable<Event> WhenOnline(
-        EntityTarget key, State state, IObservable<Unit> whenOffline) =>
+    public IObservable<GarteNex.Mobile.App.Shared.Event> WhenOnline(
+        EntityTarget key, GarteNex.Mobile.App.Shared.State state, IObservable<Unit> whenOffline) =>
         key switch
         {
             EntityTarget.MobileUserSession mobileUserSessionKey =>

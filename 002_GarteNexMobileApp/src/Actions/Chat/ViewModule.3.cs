@@ -31,7 +31,7 @@ namespace GarteNex.Mobile.App.Actions.Chat
                                      ViewError<EntityStatusView<Unit>, EntityStatusView<string>, f, g, h>,
                                      Identified<Key, FSharpResult<ItemView, ItemErrorView>>> Invoke(Key key)
             {
-                // The same key goes to the lookup here and to IdentifyItem below, so the tag on
+                // The same key goes to the lookup here and to IdentifiedItemView below, so the tag on
                 // the output always names the message that was looked up.
                 ViewInfo<ViewEnvironment<AppState, a, AuthenticatedIdentity, DateTimeOffset, b>,
                          ViewOutput<EntityTarget, c, AppViewOutputValue<d, e>>,
@@ -40,7 +40,7 @@ namespace GarteNex.Mobile.App.Actions.Chat
                     Messages.Item.ViewModule.info<a, DateTimeOffset, b, c, d, e, f, g, h>(key);
 
                 // Each stage wraps only the ViewInfo of the stage before it: lookup, then
-                // ToItemResult, then MapItemResult, then IdentifyItem. Reordering them changes
+                // ToItemResult, then MapItemResult, then IdentifiedItemView. Reordering them changes
                 // which value gets tagged.
                 ViewInfo<ViewEnvironment<AppState, a, AuthenticatedIdentity, DateTimeOffset, b>,
                          ViewOutput<EntityTarget, c, AppViewOutputValue<d, e>>,
@@ -54,7 +54,7 @@ namespace GarteNex.Mobile.App.Actions.Chat
                                    Writer<ViewOutput<EntityTarget, c, AppViewOutputValue<d, e>>,
                                           FSharpResult<FSharpResult<ItemView, ItemErrorView>,
                                                        ViewError<EntityStatusView<Unit>, EntityStatusView<string>, f, g, h>>>>(
-                            new ToItemResult<d, e, a, b, c, f, g, h>(itemInfo.ViewInfo)));
+                            new Messages.ViewModule.ToItemResult<a, b, c, d, e, f, g, h>(itemInfo.ViewInfo)));
 
                 ViewInfo<ViewEnvironment<AppState, a, AuthenticatedIdentity, DateTimeOffset, b>,
                          ViewOutput<EntityTarget, c, AppViewOutputValue<d, e>>,
@@ -68,7 +68,7 @@ namespace GarteNex.Mobile.App.Actions.Chat
                                    Writer<ViewOutput<EntityTarget, c, AppViewOutputValue<d, e>>,
                                           FSharpResult<FSharpResult<ItemView, ItemErrorView>,
                                                        ViewError<EntityStatusView<Unit>, EntityStatusView<string>, f, g, h>>>>(
-                            new MapItemResult<d, e, a, b, c, f, g, h>(resultInfo.ViewInfo)));
+                            new Messages.ViewModule.MapItemResult<a, b, c, d, e, f, g, h>(resultInfo.ViewInfo)));
 
                 // The key is attached last, around the mapped item result. That item result is an
                 // FSharpResult of view or ItemErrorView, so failed items still come back tagged
@@ -81,7 +81,7 @@ namespace GarteNex.Mobile.App.Actions.Chat
                                Writer<ViewOutput<EntityTarget, c, AppViewOutputValue<d, e>>,
                                       FSharpResult<Identified<Key, FSharpResult<ItemView, ItemErrorView>>,
                                                    ViewError<EntityStatusView<Unit>, EntityStatusView<string>, f, g, h>>>>(
-                        new IdentifyItem<d, e, a, b, c, f, g, h>(key, mappedInfo.ViewInfo)));
+                        new Messages.ViewModule.IdentifiedItemView<a, b, c, d, e, f, g, h>(key, mappedInfo.ViewInfo)));
             }
         }
 

@@ -14,7 +14,7 @@ public static partial class ViewModule
     /// Reverses the whole list, failed items included, so [a; b; c] becomes [c; b; a]. An empty
     /// list stays empty.
     /// </summary>
-    private static readonly FSharpFunc<FSharpList<Identified<OnlineMessage.Key, FSharpResult<Messages.Item.View, Messages.ItemErrorView>>>, FSharpList<Identified<OnlineMessage.Key, FSharpResult<Messages.Item.View, Messages.ItemErrorView>>>> ReverseItems =
+    private static readonly FSharpFunc<FSharpList<Identified<OnlineMessage.Key, FSharpResult<Messages.Item.View, Messages.ItemErrorView>>>, FSharpList<Identified<OnlineMessage.Key, FSharpResult<Messages.Item.View, Messages.ItemErrorView>>>> reverseItems =
         FSharpFunc<FSharpList<Identified<OnlineMessage.Key, FSharpResult<Messages.Item.View, Messages.ItemErrorView>>>, FSharpList<Identified<OnlineMessage.Key, FSharpResult<Messages.Item.View, Messages.ItemErrorView>>>>.FromConverter(
             list => ListModule.Reverse(list));
 
@@ -29,7 +29,7 @@ public static partial class ViewModule
     internal static Reader<ViewEnvironment<State, TA, AuthenticatedIdentity, DateTimeOffset, TB>, Writer<ViewOutput<EntityTarget, TC, AppViewOutputValue<TD, TE>>, FSharpResult<Messages.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TF, TG, TH>>>> MessagesView<TD, TE, TA, TB, TC, TF, TG, TH>(
         Reader<ViewEnvironment<State, TA, AuthenticatedIdentity, DateTimeOffset, TB>, Writer<ViewOutput<EntityTarget, TC, AppViewOutputValue<TD, TE>>, FSharpResult<FSharpList<Identified<OnlineMessage.Key, FSharpResult<Messages.Item.View, Messages.ItemErrorView>>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TF, TG, TH>>>> items)
     {
-        var reversed = MapValue(items, ReverseItems);
+        var reversed = MapValue(items, reverseItems);
         return MapValue(reversed, CreateMessagesView);
     }
 

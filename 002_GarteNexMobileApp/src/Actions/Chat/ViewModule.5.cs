@@ -18,7 +18,7 @@ public static partial class ViewModule
     /// view.
     /// </summary>
     [Serializable]
-    internal sealed class MessagesViewReader<d, e, a, b, c, f, g, h> : FSharpFunc<ViewEnvironment<State, a, AuthenticatedIdentity, DateTimeOffset, b>, Writer<ViewOutput<EntityTarget, c, AppViewOutputValue<d, e>>, FSharpResult<Messages.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, f, g, h>>>>
+    internal sealed partial class MessagesViewReader<d, e, a, b, c, f, g, h> : FSharpFunc<ViewEnvironment<State, a, AuthenticatedIdentity, DateTimeOffset, b>, Writer<ViewOutput<EntityTarget, c, AppViewOutputValue<d, e>>, FSharpResult<Messages.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, f, g, h>>>>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public ViewInfo.Builder info;

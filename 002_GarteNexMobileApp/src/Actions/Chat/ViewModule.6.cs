@@ -13,7 +13,7 @@ namespace GarteNex.Mobile.App.Actions.Chat
 {
     public static partial class ViewModule
     {
-        internal sealed partial class bzr<d, e, a, b, c, f, g, h> : FSharpFunc<DateTimeOffset, Writer<ViewOutput<EntityTarget, c, AppViewOutputValue<d, e>>, FSharpResult<Messages.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, f, g, h>>>>
+        internal sealed partial class MessagesViewAtTime<d, e, a, b, c, f, g, h> : FSharpFunc<DateTimeOffset, Writer<ViewOutput<EntityTarget, c, AppViewOutputValue<d, e>>, FSharpResult<Messages.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, f, g, h>>>>
         {
             public override Writer<ViewOutput<EntityTarget, c, AppViewOutputValue<d, e>>, FSharpResult<Messages.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, f, g, h>>> Invoke(DateTimeOffset now)
             {
@@ -47,12 +47,12 @@ namespace GarteNex.Mobile.App.Actions.Chat
 
                 var targetSet = new ViewInfo<ViewEnvironment<AppState, a, AuthenticatedIdentity, DateTimeOffset, b>, ViewOutput<EntityTarget, c, AppViewOutputValue<d, e>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, f, g, h>, Unit>(
                     new Reader<ViewEnvironment<AppState, a, AuthenticatedIdentity, DateTimeOffset, b>, Writer<ViewOutput<EntityTarget, c, AppViewOutputValue<d, e>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, f, g, h>>>>(
-                        new bym<d, e, a, b, c, f, g, h>(told)));
+                        new ConstantWriter<d, e, a, b, c, f, g, h>(told)));
 
-                var stateReader = new Reader<ViewEnvironment<AppState, a, AuthenticatedIdentity, DateTimeOffset, b>, AppState>(byn<a, b>.dxj);
+                var stateReader = new Reader<ViewEnvironment<AppState, a, AuthenticatedIdentity, DateTimeOffset, b>, AppState>(GetState<a, b>.Instance);
                 var state = new ViewInfo<ViewEnvironment<AppState, a, AuthenticatedIdentity, DateTimeOffset, b>, ViewOutput<EntityTarget, c, AppViewOutputValue<d, e>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, f, g, h>, AppState>(
                     new Reader<ViewEnvironment<AppState, a, AuthenticatedIdentity, DateTimeOffset, b>, Writer<ViewOutput<EntityTarget, c, AppViewOutputValue<d, e>>, FSharpResult<AppState, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, f, g, h>>>>(
-                        new byo<d, e, a, b, c, f, g, h>(stateReader)));
+                        new LiftState<d, e, a, b, c, f, g, h>(stateReader)));
 
                 var targetSetReader = targetSet.ViewInfo;
                 var stateViewReader = state.ViewInfo;
@@ -60,15 +60,15 @@ namespace GarteNex.Mobile.App.Actions.Chat
                 // listKey that was given as the target.
                 var entityInfo = new ViewInfo<ViewEnvironment<AppState, a, AuthenticatedIdentity, DateTimeOffset, b>, ViewOutput<EntityTarget, c, AppViewOutputValue<d, e>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, f, g, h>, EntityInfo<string, MessageKeysState>>(
                     new Reader<ViewEnvironment<AppState, a, AuthenticatedIdentity, DateTimeOffset, b>, Writer<ViewOutput<EntityTarget, c, AppViewOutputValue<d, e>>, FSharpResult<EntityInfo<string, MessageKeysState>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, f, g, h>>>>(
-                        new byp<d, e, a, b, c, f, g, h>(listKey, targetSetReader, stateViewReader)));
+                        new LoadMessageListInfo<d, e, a, b, c, f, g, h>(listKey, targetSetReader, stateViewReader)));
 
                 var messageKeys = new ViewInfo<ViewEnvironment<AppState, a, AuthenticatedIdentity, DateTimeOffset, b>, ViewOutput<EntityTarget, c, AppViewOutputValue<d, e>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, f, g, h>, MessageKeysState>(
                     new Reader<ViewEnvironment<AppState, a, AuthenticatedIdentity, DateTimeOffset, b>, Writer<ViewOutput<EntityTarget, c, AppViewOutputValue<d, e>>, FSharpResult<MessageKeysState, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, f, g, h>>>>(
-                        new byx<d, e, a, b, c, f, g, h>(entityInfo.ViewInfo)));
+                        new ResolveMessageKeys<d, e, a, b, c, f, g, h>(entityInfo.ViewInfo)));
 
                 var view = new ViewInfo<ViewEnvironment<AppState, a, AuthenticatedIdentity, DateTimeOffset, b>, ViewOutput<EntityTarget, c, AppViewOutputValue<d, e>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, f, g, h>, Messages.View>(
                     new Reader<ViewEnvironment<AppState, a, AuthenticatedIdentity, DateTimeOffset, b>, Writer<ViewOutput<EntityTarget, c, AppViewOutputValue<d, e>>, FSharpResult<Messages.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, f, g, h>>>>(
-                        new bzq<d, e, a, b, c, f, g, h>(dxs, messageKeys.ViewInfo)));
+                        new MessagesViewReader<d, e, a, b, c, f, g, h>(info, messageKeys.ViewInfo)));
 
                 // Every step above only builds readers, and nothing reads the environment until
                 // this call.

@@ -115,7 +115,7 @@ namespace GarteNex.Mobile.App.Actions.Chat
                                     Reader<ViewEnvironment<State, TEnvState, AuthenticatedIdentity, DateTimeOffset, TEnvExtra>, Writer<ViewOutput<EntityTarget, TSource, AppViewOutputValue<TValueA, TValueB>>, FSharpResult<Versioned<DynamicVersion<Int64Version>, ResultSet.State<OnlineMessage.Key>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>>> y = okView.ViewInfo;
                                     viewInfo = new ViewInfo<ViewEnvironment<State, TEnvState, AuthenticatedIdentity, DateTimeOffset, TEnvExtra>, ViewOutput<EntityTarget, TSource, AppViewOutputValue<TValueA, TValueB>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>, Versioned<DynamicVersion<Int64Version>, ResultSet.State<OnlineMessage.Key>>>(
                                         new Reader<ViewEnvironment<State, TEnvState, AuthenticatedIdentity, DateTimeOffset, TEnvExtra>, Writer<ViewOutput<EntityTarget, TSource, AppViewOutputValue<TValueA, TValueB>>, FSharpResult<Versioned<DynamicVersion<Int64Version>, ResultSet.State<OnlineMessage.Key>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>>>(
-                                            new bys<TValueA, TValueB, TEnvState, TEnvExtra, TSource, TErrorA, TErrorB, TErrorC>(x, y)));
+                                            new FlaggedMessageKeys<TValueA, TValueB, TEnvState, TEnvExtra, TSource, TErrorA, TErrorB, TErrorC>(x, y)));
                                 }
                             }
                         }

@@ -43,14 +43,14 @@ public static partial class ViewModule
                             new GarteNex.Platform.Domain.Reader<
                                 GarteNex.Platform.Mvu.ViewEnvironment<GarteNex.Mobile.App.Shared.State, a, b, c,
                                     AppViewEnvironmentValue<d>>,
-                                Writer<GarteNex.Platform.Mvu.ViewOutput<e, f, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, g>>, FSharpResult<Microsoft.FSharp.Core.Unit, h>>>(new brz<a, b, c, d, e, f, g, h>(emptyResult)));
+                                Writer<GarteNex.Platform.Mvu.ViewOutput<e, f, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, g>>, FSharpResult<Microsoft.FSharp.Core.Unit, h>>>(returnView<a, b, c, d, e, f, g, h>(emptyResult)));
             }
             else
             {
                 GarteNex.Mobile.App.Actions.View @event = view3.Item;
                 GarteNex.Mobile.App.Actions.View view4 = @event;
                 // Starting from the empty output value and replacing only the action slot keeps
-                // exit, tab bar, header and main-page update or clear requests at their empty
+                // pending flag, tab bar, header, notification token, unread messages and toasts at their empty
                 // state, so recording an action triggers none of them.
                 AppViewOutputValue<GarteNex.Mobile.App.Actions.View, g> emptyValue = AppViewOutputValue.empty<GarteNex.Mobile.App.Actions.View, g>();
                 // The action is re-wrapped as ValueSome so the output slot holds an option; an
@@ -58,9 +58,9 @@ public static partial class ViewModule
                 FSharpValueOption<GarteNex.Mobile.App.Actions.View> event2 =
                     FSharpValueOption<GarteNex.Mobile.App.Actions.View>.NewValueSome(view4);
                 AppViewOutputValue<GarteNex.Mobile.App.Actions.View, g> outputValue = new
-                    AppViewOutputValue<GarteNex.Mobile.App.Actions.View, g>(emptyValue.ExitApp, emptyValue.TabsBar, emptyValue.Header,
-                        MVOption<GarteNex.Mobile.App.Actions.View>.NewMVOption(event2), emptyValue.UpdateMainPage,
-                        emptyValue.ClearMainPageState, emptyValue.ClearMainPageCache);
+                    AppViewOutputValue<GarteNex.Mobile.App.Actions.View, g>(emptyValue.IsPending, emptyValue.NavigationItem, emptyValue.HeaderOutput,
+                        MVOption<GarteNex.Mobile.App.Actions.View>.NewMVOption(event2), emptyValue.NotificationTokenUpdate,
+                        emptyValue.UnreadOnlineMessages, emptyValue.Toasts);
                 // Expiration, entity targets, connectivity issues and redirect are copied from the
                 // empty ViewOutput, so only the app-specific value differs from an empty output.
                 GarteNex.Platform.Mvu.ViewOutput<e, f, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, g>>
@@ -93,7 +93,7 @@ public static partial class ViewModule
                             new GarteNex.Platform.Domain.Reader<
                                 GarteNex.Platform.Mvu.ViewEnvironment<GarteNex.Mobile.App.Shared.State, a, b, c,
                                     AppViewEnvironmentValue<d>>,
-                                Writer<GarteNex.Platform.Mvu.ViewOutput<e, f, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, g>>, FSharpResult<Microsoft.FSharp.Core.Unit, h>>>(new bry<a, b, c, d, e, f, g, h>(result)));
+                                Writer<GarteNex.Platform.Mvu.ViewOutput<e, f, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, g>>, FSharpResult<Microsoft.FSharp.Core.Unit, h>>>(takeResult<a, b, c, d, e, f, g, h>(result)));
             }
 
             ViewInfo<GarteNex.Platform.Mvu.ViewEnvironment<GarteNex.Mobile.App.Shared.State, a, b, c,

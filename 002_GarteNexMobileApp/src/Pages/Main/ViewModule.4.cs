@@ -50,7 +50,7 @@ public static partial class ViewModule
         sosCommandViewInfo =
           new ViewInfo<ViewEnvironment<AppState, a, b, c, AppViewEnvironmentValue<d>>, ViewOutput<e, f, AppViewOutputValue<ActionView, g>>, h, FSharpValueOption<ActionView>>(
             new Reader<ViewEnvironment<AppState, a, b, c, AppViewEnvironmentValue<d>>, Writer<ViewOutput<e, f, AppViewOutputValue<ActionView, g>>, FSharpResult<FSharpValueOption<ActionView>, h>>>(
-              new brx<a, b, c, d, e, f, g, h>(noViewWriter)));
+              returnRequest<a, b, c, d, e, f, g, h>(noViewWriter)));
       }
       else
       {
@@ -115,20 +115,20 @@ public static partial class ViewModule
           sosViewInfo =
             new ViewInfo<ViewEnvironment<AppState, a, b, c, AppViewEnvironmentValue<d>>, ViewOutput<e, f, AppViewOutputValue<ActionView, g>>, h, SosView>(
               new Reader<ViewEnvironment<AppState, a, b, c, AppViewEnvironmentValue<d>>, Writer<ViewOutput<e, f, AppViewOutputValue<ActionView, g>>, FSharpResult<SosView, h>>>(
-                new brs<a, b, c, d, e, f, g, h>(writer)));
+                returnSosView<a, b, c, d, e, f, g, h>(writer)));
 
         ViewInfo<ViewEnvironment<AppState, a, b, c, AppViewEnvironmentValue<d>>, ViewOutput<e, f, AppViewOutputValue<ActionView, g>>, h, ActionView>
           actionViewInfo =
             new ViewInfo<ViewEnvironment<AppState, a, b, c, AppViewEnvironmentValue<d>>, ViewOutput<e, f, AppViewOutputValue<ActionView, g>>, h, ActionView>(
               new Reader<ViewEnvironment<AppState, a, b, c, AppViewEnvironmentValue<d>>, Writer<ViewOutput<e, f, AppViewOutputValue<ActionView, g>>, FSharpResult<ActionView, h>>>(
-                new bru<a, b, c, d, e, f, g, h>(sosViewInfo.ViewInfo)));
+                requestResult0<a, b, c, d, e, f, g, h>(sosViewInfo.ViewInfo)));
 
         // Both branches must end as an optional ActionView reader, so the reader below is built
         // the same way whether or not a view exists.
         sosCommandViewInfo =
           new ViewInfo<ViewEnvironment<AppState, a, b, c, AppViewEnvironmentValue<d>>, ViewOutput<e, f, AppViewOutputValue<ActionView, g>>, h, FSharpValueOption<ActionView>>(
             new Reader<ViewEnvironment<AppState, a, b, c, AppViewEnvironmentValue<d>>, Writer<ViewOutput<e, f, AppViewOutputValue<ActionView, g>>, FSharpResult<FSharpValueOption<ActionView>, h>>>(
-              new brw<a, b, c, d, e, f, g, h>(actionViewInfo.ViewInfo)));
+              requestResult<a, b, c, d, e, f, g, h>(actionViewInfo.ViewInfo)));
       }
 
       Reader<ViewEnvironment<AppState, a, b, c, AppViewEnvironmentValue<d>>, Writer<ViewOutput<e, f, AppViewOutputValue<ActionView, g>>, FSharpResult<FSharpValueOption<ActionView>, h>>>

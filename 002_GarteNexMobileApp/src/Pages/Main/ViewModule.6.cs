@@ -250,25 +250,25 @@ public static partial class ViewModule
     }
 
     [Serializable]
-    internal sealed partial class BindOptionalAction<TA, TB, TC, TD, TE, TF, TG, TError>
+    internal sealed partial class btc<a, b, c, d, e, f, g, h>
         : FSharpFunc<FSharpValueOption<ActionView>,
-                     Writer<ViewOutput<TE, TF, AppShared.AppViewOutputValue<ActionView, TG>>, FSharpResult<Unit, TError>>>
+                     Writer<ViewOutput<e, f, AppShared.AppViewOutputValue<ActionView, g>>, FSharpResult<Unit, h>>>
     {
         /// <summary>
         /// The builder is kept so the bound step can work on the same builder after the optional
         /// action is known.
         /// </summary>
-        public ViewInfo.Builder builder;
+        public ViewInfo.Builder dvm;
 
         /// <summary>
         /// The environment is captured when the bind is built, so the continuation runs against
         /// that environment rather than one supplied later.
         /// </summary>
-        public ViewEnvironment<AppShared.State, TA, TB, TC, AppShared.AppViewEnvironmentValue<TD>> environment;
+        public ViewEnvironment<AppShared.State, a, b, c, AppShared.AppViewEnvironmentValue<d>> environment;
 
-        internal BindOptionalAction(ViewInfo.Builder builder, ViewEnvironment<AppShared.State, TA, TB, TC, AppShared.AppViewEnvironmentValue<TD>> environment)
+        internal btc(ViewInfo.Builder builder, ViewEnvironment<AppShared.State, a, b, c, AppShared.AppViewEnvironmentValue<d>> environment)
         {
-            this.builder = builder;
+            this.dvm = builder;
             this.environment = environment;
         }
     }

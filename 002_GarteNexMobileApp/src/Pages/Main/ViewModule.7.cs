@@ -5,6 +5,7 @@ using GarteNex.Mobile.App.Shared;
 using GarteNex.Mobile.App.Shared.TabBar;
 using GarteNex.Mobile.App.Shared.Header;
 using MainPageState = GarteNex.Mobile.App.Shared.MainPage.State;
+using ActionView = GarteNex.Mobile.App.Actions.View;
 using System;
 using System.Diagnostics;
 using Microsoft.FSharp.Core;
@@ -13,16 +14,16 @@ namespace GarteNex.Mobile.App.Pages.Main
   public static partial class ViewModule
   {
     [Serializable]
-    internal sealed partial class btd<a, b, c, d, e, f, g, h> : FSharpFunc<ViewEnvironment<State, a, b, c, AppViewEnvironmentValue<d>>, Writer<ViewOutput<e, f, AppViewOutputValue<View, g>>, FSharpResult<Unit, h>>>
+    internal sealed partial class btd<a, b, c, d, e, f, g, h> : FSharpFunc<ViewEnvironment<State, a, b, c, AppViewEnvironmentValue<d>>, Writer<ViewOutput<e, f, AppViewOutputValue<ActionView, g>>, FSharpResult<Unit, h>>>
     {
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
       public ViewInfo.Builder dvn;
 
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-      public Reader<ViewEnvironment<State, a, b, c, AppViewEnvironmentValue<d>>, Writer<ViewOutput<e, f, AppViewOutputValue<View, g>>, FSharpResult<FSharpValueOption<View>, h>>> reader;
+      public Reader<ViewEnvironment<State, a, b, c, AppViewEnvironmentValue<d>>, Writer<ViewOutput<e, f, AppViewOutputValue<ActionView, g>>, FSharpResult<FSharpValueOption<ActionView>, h>>> reader;
 
       [DebuggerNonUserCode]
-      internal btd(ViewInfo.Builder i, Reader<ViewEnvironment<State, a, b, c, AppViewEnvironmentValue<d>>, Writer<ViewOutput<e, f, AppViewOutputValue<View, g>>, FSharpResult<FSharpValueOption<View>, h>>> reader)
+      internal btd(ViewInfo.Builder i, Reader<ViewEnvironment<State, a, b, c, AppViewEnvironmentValue<d>>, Writer<ViewOutput<e, f, AppViewOutputValue<ActionView, g>>, FSharpResult<FSharpValueOption<ActionView>, h>>> reader)
       {
         this.dvn = i;
         this.reader = reader;
@@ -30,7 +31,7 @@ namespace GarteNex.Mobile.App.Pages.Main
     }
 
     [Serializable]
-    internal sealed partial class bte<a, b, c, d, e, f, g, h> : FSharpFunc<MainPageState, Writer<ViewOutput<e, f, AppViewOutputValue<View, g>>, FSharpResult<Unit, h>>>
+    internal sealed partial class bte<a, b, c, d, e, f, g, h> : FSharpFunc<MainPageState, Writer<ViewOutput<e, f, AppViewOutputValue<ActionView, g>>, FSharpResult<Unit, h>>>
     {
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
       public ViewInfo.Builder dvo;
@@ -46,52 +47,52 @@ namespace GarteNex.Mobile.App.Pages.Main
       }
     }
 
-    internal sealed partial class btc<a, b, c, d, e, f, g, h> : FSharpFunc<FSharpValueOption<View>, Writer<ViewOutput<e, f, AppViewOutputValue<View, g>>, FSharpResult<Unit, h>>>
+    internal sealed partial class btc<a, b, c, d, e, f, g, h> : FSharpFunc<FSharpValueOption<ActionView>, Writer<ViewOutput<e, f, AppViewOutputValue<ActionView, g>>, FSharpResult<Unit, h>>>
     {
-      public override Writer<ViewOutput<e, f, AppViewOutputValue<View, g>>, FSharpResult<Unit, h>> Invoke(FSharpValueOption<View> i)
+      public override Writer<ViewOutput<e, f, AppViewOutputValue<ActionView, g>>, FSharpResult<Unit, h>> Invoke(FSharpValueOption<ActionView> i)
       {
-        Reader<ViewEnvironment<State, a, b, c, AppViewEnvironmentValue<d>>, Writer<ViewOutput<e, f, AppViewOutputValue<View, g>>, FSharpResult<Unit, h>>> reader;
-        ViewInfo<ViewEnvironment<State, a, b, c, AppViewEnvironmentValue<d>>, ViewOutput<e, f, AppViewOutputValue<View, g>>, h, Unit> viewInfo;
-        FSharpValueOption<View> tags = i;
-        FSharpValueOption<View> tags2 = tags;
+        Reader<ViewEnvironment<State, a, b, c, AppViewEnvironmentValue<d>>, Writer<ViewOutput<e, f, AppViewOutputValue<ActionView, g>>, FSharpResult<Unit, h>>> reader;
+        ViewInfo<ViewEnvironment<State, a, b, c, AppViewEnvironmentValue<d>>, ViewOutput<e, f, AppViewOutputValue<ActionView, g>>, h, Unit> viewInfo;
+        FSharpValueOption<ActionView> tags = i;
+        FSharpValueOption<ActionView> tags2 = tags;
         ViewInfo.Builder builder = dvm;
-        FSharpValueOption<View> tags3 = tags2;
+        FSharpValueOption<ActionView> tags3 = tags2;
         // Tag 0 is ValueNone, so a page with no view emits nothing and the app keeps whatever view
         // other outputs supply.
         if (tags3.Tag != 0)
         {
-          View item = tags3.Item;
-          View index = item;
-          // The view is laid over empty defaults, so modal state, navigation item, header, window
-          // title, dialog message and redirect path stay empty rather than being carried over.
-          AppViewOutputValue<View, g> appViewOutputValue = AppViewOutputValue.empty<View, g>();
-          OrBool isModalActive = appViewOutputValue.IsModalActive;
-          MVOption<NavigationItem> activeNavigationItem = appViewOutputValue.ActiveNavigationItem;
+          ActionView item = tags3.Item;
+          ActionView index = item;
+          // The view is laid over empty defaults, so the pending flag, navigation item, header,
+          // notification token, unread messages and toasts stay empty rather than being carried over.
+          AppViewOutputValue<ActionView, g> appViewOutputValue = AppViewOutputValue.empty<ActionView, g>();
+          OrBool isModalActive = appViewOutputValue.IsPending;
+          MVOption<NavigationItem> activeNavigationItem = appViewOutputValue.NavigationItem;
           Output headerOutput = appViewOutputValue.HeaderOutput;
-          View value = index;
+          ActionView value = index;
           // Only the view slot is replaced and every other field is copied unchanged from the
           // empty value, so adding a field to AppViewOutputValue means passing it through here
           // too.
-          AppViewOutputValue<View, g> l9 = new AppViewOutputValue<View, g>(isModalActive, activeNavigationItem, headerOutput, MVOption<View>.NewMVOption(FSharpValueOption<View>.NewValueSome(value)), appViewOutputValue.WindowTitle, appViewOutputValue.OpeningDialogMessage, appViewOutputValue.RedirectLocationPath);
+          AppViewOutputValue<ActionView, g> l9 = new AppViewOutputValue<ActionView, g>(isModalActive, activeNavigationItem, headerOutput, MVOption<ActionView>.NewMVOption(FSharpValueOption<ActionView>.NewValueSome(value)), appViewOutputValue.NotificationTokenUpdate, appViewOutputValue.UnreadOnlineMessages, appViewOutputValue.Toasts);
           // Starting from the monoid identity keeps expiration, entity targets, connectivity
           // issues and redirect location neutral when this output is combined with other page
           // outputs.
-          ViewOutput<e, f, AppViewOutputValue<View, g>> l = Monoid.Empty<ViewOutput<e, f, AppViewOutputValue<View, g>>>();
-          ViewOutput<e, f, AppViewOutputValue<View, g>> l10 = new ViewOutput<e, f, AppViewOutputValue<View, g>>(l.Expiration, l.EntityTargets, l.ConnectivityIssues, l.RedirectLocation, l9);
-          Writer<ViewOutput<e, f, AppViewOutputValue<View, g>>, Unit> writer2 = new Writer<ViewOutput<e, f, AppViewOutputValue<View, g>>, Unit>(null, l10);
+          ViewOutput<e, f, AppViewOutputValue<ActionView, g>> l = Monoid.Empty<ViewOutput<e, f, AppViewOutputValue<ActionView, g>>>();
+          ViewOutput<e, f, AppViewOutputValue<ActionView, g>> l10 = new ViewOutput<e, f, AppViewOutputValue<ActionView, g>>(l.Expiration, l.EntityTargets, l.ConnectivityIssues, l.RedirectLocation, l9);
+          Writer<ViewOutput<e, f, AppViewOutputValue<ActionView, g>>, Unit> writer2 = new Writer<ViewOutput<e, f, AppViewOutputValue<ActionView, g>>, Unit>(null, l10);
           // The Unit writer is lifted into a result by wrapping its value in Ok; this branch never
           // produces an error of type h.
-          Writer<ViewOutput<e, f, AppViewOutputValue<View, g>>, FSharpResult<Unit, h>> l8 = new Writer<ViewOutput<e, f, AppViewOutputValue<View, g>>, FSharpResult<Unit, h>>(FSharpResult<Unit, h>.NewOk(writer2.Value), writer2.Output);
-          viewInfo = new ViewInfo<ViewEnvironment<State, a, b, c, AppViewEnvironmentValue<d>>, ViewOutput<e, f, AppViewOutputValue<View, g>>, h, Unit>(new Reader<ViewEnvironment<State, a, b, c, AppViewEnvironmentValue<d>>, Writer<ViewOutput<e, f, AppViewOutputValue<View, g>>, FSharpResult<Unit, h>>>(new bta<a, b, c, d, e, f, g, h>(l8)));
+          Writer<ViewOutput<e, f, AppViewOutputValue<ActionView, g>>, FSharpResult<Unit, h>> l8 = new Writer<ViewOutput<e, f, AppViewOutputValue<ActionView, g>>, FSharpResult<Unit, h>>(FSharpResult<Unit, h>.NewOk(writer2.Value), writer2.Output);
+          viewInfo = new ViewInfo<ViewEnvironment<State, a, b, c, AppViewEnvironmentValue<d>>, ViewOutput<e, f, AppViewOutputValue<ActionView, g>>, h, Unit>(new Reader<ViewEnvironment<State, a, b, c, AppViewEnvironmentValue<d>>, Writer<ViewOutput<e, f, AppViewOutputValue<ActionView, g>>, FSharpResult<Unit, h>>>(new ReturnUnit<a, b, c, d, e, f, g, h>(l8)));
         }
         else
         {
           // Monoid.Empty on its own is the identity, so appending this output leaves what other
           // parts of the page wrote unchanged.
-          Writer<ViewOutput<e, f, AppViewOutputValue<View, g>>, FSharpResult<Unit, h>> writer3 = new Writer<ViewOutput<e, f, AppViewOutputValue<View, g>>, FSharpResult<Unit, h>>(FSharpResult<Unit, h>.NewOk(null), Monoid.Empty<ViewOutput<e, f, AppViewOutputValue<View, g>>>());
-          viewInfo = new ViewInfo<ViewEnvironment<State, a, b, c, AppViewEnvironmentValue<d>>, ViewOutput<e, f, AppViewOutputValue<View, g>>, h, Unit>(new Reader<ViewEnvironment<State, a, b, c, AppViewEnvironmentValue<d>>, Writer<ViewOutput<e, f, AppViewOutputValue<View, g>>, FSharpResult<Unit, h>>>(new btb<a, b, c, d, e, f, g, h>(writer3)));
+          Writer<ViewOutput<e, f, AppViewOutputValue<ActionView, g>>, FSharpResult<Unit, h>> writer3 = new Writer<ViewOutput<e, f, AppViewOutputValue<ActionView, g>>, FSharpResult<Unit, h>>(FSharpResult<Unit, h>.NewOk(null), Monoid.Empty<ViewOutput<e, f, AppViewOutputValue<ActionView, g>>>());
+          viewInfo = new ViewInfo<ViewEnvironment<State, a, b, c, AppViewEnvironmentValue<d>>, ViewOutput<e, f, AppViewOutputValue<ActionView, g>>, h, Unit>(new Reader<ViewEnvironment<State, a, b, c, AppViewEnvironmentValue<d>>, Writer<ViewOutput<e, f, AppViewOutputValue<ActionView, g>>, FSharpResult<Unit, h>>>(new ReturnUnitOther<a, b, c, d, e, f, g, h>(writer3)));
         }
-        ViewInfo<ViewEnvironment<State, a, b, c, AppViewEnvironmentValue<d>>, ViewOutput<e, f, AppViewOutputValue<View, g>>, h, Unit> item2 = viewInfo;
+        ViewInfo<ViewEnvironment<State, a, b, c, AppViewEnvironmentValue<d>>, ViewOutput<e, f, AppViewOutputValue<ActionView, g>>, h, Unit> item2 = viewInfo;
         // Both branches yield a ViewInfo whose reader is run against the same environment, so the
         // caller sees one uniform shape whether or not a view exists.
         reader = item2.ViewInfo;

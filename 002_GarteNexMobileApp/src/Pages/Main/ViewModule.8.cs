@@ -39,7 +39,7 @@ namespace GarteNex.Mobile.App.Pages.Main
                         Monoid.Empty<ViewOutput<e, f, AppViewOutputValue<ActionsView, g>>>());
                     actionView = new ViewInfo<ViewEnvironment<AppState, a, b, c, AppViewEnvironmentValue<d>>, ViewOutput<e, f, AppViewOutputValue<ActionsView, g>>, h, FSharpValueOption<ActionsView>>(
                         new Reader<ViewEnvironment<AppState, a, b, c, AppViewEnvironmentValue<d>>, Writer<ViewOutput<e, f, AppViewOutputValue<ActionsView, g>>, FSharpResult<FSharpValueOption<ActionsView>, h>>>(
-                            new ViewModule.bsz<a, b, c, d, e, f, g, h>(noActionWriter)));
+                            new ViewModule.ReturnOptionalAction<a, b, c, d, e, f, g, h>(noActionWriter)));
                 } else {
                     VideoCallCommand.StartedState started = startedState.Item;
                     ViewInfo<ViewEnvironment<AppState, a, b, c, AppViewEnvironmentValue<d>>, ViewOutput<e, f, AppViewOutputValue<ActionsView, g>>, h, VideoCallView> videoCallView;
@@ -56,7 +56,7 @@ namespace GarteNex.Mobile.App.Pages.Main
                                     FSharpList<Step<Unit>>.Cons(
                                         new Step<Unit>(null, "calling"),
                                         FSharpList<Step<Unit>>.Empty)),
-                                isAcquiringLocation: true);
+                                canSkip: true);
                             // Each branch's writer holds an Ok result and the empty output.
                             // Building this part of the screen therefore never yields an error and
                             // adds no output of its own.
@@ -65,15 +65,15 @@ namespace GarteNex.Mobile.App.Pages.Main
                                 Monoid.Empty<ViewOutput<e, f, AppViewOutputValue<ActionsView, g>>>());
                             ViewInfo<ViewEnvironment<AppState, a, b, c, AppViewEnvironmentValue<d>>, ViewOutput<e, f, AppViewOutputValue<ActionsView, g>>, h, CallingView> callingInfo = new ViewInfo<ViewEnvironment<AppState, a, b, c, AppViewEnvironmentValue<d>>, ViewOutput<e, f, AppViewOutputValue<ActionsView, g>>, h, CallingView>(
                                 new Reader<ViewEnvironment<AppState, a, b, c, AppViewEnvironmentValue<d>>, Writer<ViewOutput<e, f, AppViewOutputValue<ActionsView, g>>, FSharpResult<CallingView, h>>>(
-                                    new ViewModule.bsg<a, b, c, d, e, f, g, h>(callingWriter)));
+                                    ConstantView<a, b, c, d, e, f, g, CallingView, h>(callingWriter).Reader));
                             videoCallView = new ViewInfo<ViewEnvironment<AppState, a, b, c, AppViewEnvironmentValue<d>>, ViewOutput<e, f, AppViewOutputValue<ActionsView, g>>, h, VideoCallView>(
                                 new Reader<ViewEnvironment<AppState, a, b, c, AppViewEnvironmentValue<d>>, Writer<ViewOutput<e, f, AppViewOutputValue<ActionsView, g>>, FSharpResult<VideoCallView, h>>>(
-                                    new ViewModule.bsi<a, b, c, d, e, f, g, h>(callingInfo.ViewInfo)));
+                                    ProcessCallingRequestOutput<a, b, c, d, e, f, g, h>(callingInfo.ViewInfo).Reader));
                         }
                             break;
                         case 1: {
                             // The location has been obtained, so that step moves to the past as
-                            // Completed and sending becomes current. isAcquiringLocation stays
+                            // Completed and sending becomes current. canSkip stays
                             // true through this phase as in the first one.
                             CallingView callingView = new CallingView(
                                 FSharpList<Step<PastStepState>>.Cons(
@@ -83,16 +83,16 @@ namespace GarteNex.Mobile.App.Pages.Main
                                 FSharpList<Step<Unit>>.Cons(
                                     new Step<Unit>(null, "calling"),
                                     FSharpList<Step<Unit>>.Empty),
-                                isAcquiringLocation: true);
+                                canSkip: true);
                             Writer<ViewOutput<e, f, AppViewOutputValue<ActionsView, g>>, FSharpResult<CallingView, h>> callingWriter = new Writer<ViewOutput<e, f, AppViewOutputValue<ActionsView, g>>, FSharpResult<CallingView, h>>(
                                 FSharpResult<CallingView, h>.NewOk(callingView),
                                 Monoid.Empty<ViewOutput<e, f, AppViewOutputValue<ActionsView, g>>>());
                             ViewInfo<ViewEnvironment<AppState, a, b, c, AppViewEnvironmentValue<d>>, ViewOutput<e, f, AppViewOutputValue<ActionsView, g>>, h, CallingView> callingInfo = new ViewInfo<ViewEnvironment<AppState, a, b, c, AppViewEnvironmentValue<d>>, ViewOutput<e, f, AppViewOutputValue<ActionsView, g>>, h, CallingView>(
                                 new Reader<ViewEnvironment<AppState, a, b, c, AppViewEnvironmentValue<d>>, Writer<ViewOutput<e, f, AppViewOutputValue<ActionsView, g>>, FSharpResult<CallingView, h>>>(
-                                    new ViewModule.bsj<a, b, c, d, e, f, g, h>(callingWriter)));
+                                    ConstantView<a, b, c, d, e, f, g, CallingView, h>(callingWriter).Reader));
                             videoCallView = new ViewInfo<ViewEnvironment<AppState, a, b, c, AppViewEnvironmentValue<d>>, ViewOutput<e, f, AppViewOutputValue<ActionsView, g>>, h, VideoCallView>(
                                 new Reader<ViewEnvironment<AppState, a, b, c, AppViewEnvironmentValue<d>>, Writer<ViewOutput<e, f, AppViewOutputValue<ActionsView, g>>, FSharpResult<VideoCallView, h>>>(
-                                    new ViewModule.bsl<a, b, c, d, e, f, g, h>(callingInfo.ViewInfo)));
+                                    ProcessCallingRequestOutput<a, b, c, d, e, f, g, h>(callingInfo.ViewInfo).Reader));
                         }
                             break;
                         case 2: {
@@ -119,7 +119,7 @@ namespace GarteNex.Mobile.App.Pages.Main
                             PastStepState getLocationStep = stepStates.Item1;
                             // In the calling phase both location steps are past, with the states
                             // chosen above. Calling is current and nothing follows. Location work
-                            // is over, so isAcquiringLocation is false.
+                            // is over, so canSkip is false.
                             CallingView callingView = new CallingView(
                                 FSharpList<Step<PastStepState>>.Cons(
                                     new Step<PastStepState>(getLocationStep, "getLocationLabel"),
@@ -128,16 +128,16 @@ namespace GarteNex.Mobile.App.Pages.Main
                                         FSharpList<Step<PastStepState>>.Empty)),
                                 new Step<Unit>(null, "calling"),
                                 FSharpList<Step<Unit>>.Empty,
-                                isAcquiringLocation: false);
+                                canSkip: false);
                             Writer<ViewOutput<e, f, AppViewOutputValue<ActionsView, g>>, FSharpResult<CallingView, h>> callingWriter = new Writer<ViewOutput<e, f, AppViewOutputValue<ActionsView, g>>, FSharpResult<CallingView, h>>(
                                 FSharpResult<CallingView, h>.NewOk(callingView),
                                 Monoid.Empty<ViewOutput<e, f, AppViewOutputValue<ActionsView, g>>>());
                             ViewInfo<ViewEnvironment<AppState, a, b, c, AppViewEnvironmentValue<d>>, ViewOutput<e, f, AppViewOutputValue<ActionsView, g>>, h, CallingView> callingInfo = new ViewInfo<ViewEnvironment<AppState, a, b, c, AppViewEnvironmentValue<d>>, ViewOutput<e, f, AppViewOutputValue<ActionsView, g>>, h, CallingView>(
                                 new Reader<ViewEnvironment<AppState, a, b, c, AppViewEnvironmentValue<d>>, Writer<ViewOutput<e, f, AppViewOutputValue<ActionsView, g>>, FSharpResult<CallingView, h>>>(
-                                    new ViewModule.bsm<a, b, c, d, e, f, g, h>(callingWriter)));
+                                    ConstantView<a, b, c, d, e, f, g, CallingView, h>(callingWriter).Reader));
                             videoCallView = new ViewInfo<ViewEnvironment<AppState, a, b, c, AppViewEnvironmentValue<d>>, ViewOutput<e, f, AppViewOutputValue<ActionsView, g>>, h, VideoCallView>(
                                 new Reader<ViewEnvironment<AppState, a, b, c, AppViewEnvironmentValue<d>>, Writer<ViewOutput<e, f, AppViewOutputValue<ActionsView, g>>, FSharpResult<VideoCallView, h>>>(
-                                    new ViewModule.bso<a, b, c, d, e, f, g, h>(callingInfo.ViewInfo)));
+                                    ProcessCallingRequestOutput<a, b, c, d, e, f, g, h>(callingInfo.ViewInfo).Reader));
                         }
                             break;
                         case 3: {
@@ -150,10 +150,10 @@ namespace GarteNex.Mobile.App.Pages.Main
                                 Monoid.Empty<ViewOutput<e, f, AppViewOutputValue<ActionsView, g>>>());
                             ViewInfo<ViewEnvironment<AppState, a, b, c, AppViewEnvironmentValue<d>>, ViewOutput<e, f, AppViewOutputValue<ActionsView, g>>, h, InCallView> inCallInfo = new ViewInfo<ViewEnvironment<AppState, a, b, c, AppViewEnvironmentValue<d>>, ViewOutput<e, f, AppViewOutputValue<ActionsView, g>>, h, InCallView>(
                                 new Reader<ViewEnvironment<AppState, a, b, c, AppViewEnvironmentValue<d>>, Writer<ViewOutput<e, f, AppViewOutputValue<ActionsView, g>>, FSharpResult<InCallView, h>>>(
-                                    new ViewModule.bsp<a, b, c, d, e, f, g, h>(inCallWriter)));
+                                    new ViewModule.ReturnInCall<a, b, c, d, e, f, g, h>(inCallWriter)));
                             videoCallView = new ViewInfo<ViewEnvironment<AppState, a, b, c, AppViewEnvironmentValue<d>>, ViewOutput<e, f, AppViewOutputValue<ActionsView, g>>, h, VideoCallView>(
                                 new Reader<ViewEnvironment<AppState, a, b, c, AppViewEnvironmentValue<d>>, Writer<ViewOutput<e, f, AppViewOutputValue<ActionsView, g>>, FSharpResult<VideoCallView, h>>>(
-                                    new ViewModule.bsr<a, b, c, d, e, f, g, h>(inCallInfo.ViewInfo)));
+                                    new ViewModule.MapInCallToVideoCall<a, b, c, d, e, f, g, h>(inCallInfo.ViewInfo)));
                         }
                             break;
                         // Every tag other than 0 to 3 is handled as InCall. The cast below holds
@@ -169,19 +169,19 @@ namespace GarteNex.Mobile.App.Pages.Main
                                 Monoid.Empty<ViewOutput<e, f, AppViewOutputValue<ActionsView, g>>>());
                             ViewInfo<ViewEnvironment<AppState, a, b, c, AppViewEnvironmentValue<d>>, ViewOutput<e, f, AppViewOutputValue<ActionsView, g>>, h, InCallView> inCallInfo = new ViewInfo<ViewEnvironment<AppState, a, b, c, AppViewEnvironmentValue<d>>, ViewOutput<e, f, AppViewOutputValue<ActionsView, g>>, h, InCallView>(
                                 new Reader<ViewEnvironment<AppState, a, b, c, AppViewEnvironmentValue<d>>, Writer<ViewOutput<e, f, AppViewOutputValue<ActionsView, g>>, FSharpResult<InCallView, h>>>(
-                                    new ViewModule.bss<a, b, c, d, e, f, g, h>(inCallWriter)));
+                                    new ViewModule.ReturnInCall<a, b, c, d, e, f, g, h>(inCallWriter)));
                             videoCallView = new ViewInfo<ViewEnvironment<AppState, a, b, c, AppViewEnvironmentValue<d>>, ViewOutput<e, f, AppViewOutputValue<ActionsView, g>>, h, VideoCallView>(
                                 new Reader<ViewEnvironment<AppState, a, b, c, AppViewEnvironmentValue<d>>, Writer<ViewOutput<e, f, AppViewOutputValue<ActionsView, g>>, FSharpResult<VideoCallView, h>>>(
-                                    new ViewModule.bsu<a, b, c, d, e, f, g, h>(inCallInfo.ViewInfo)));
+                                    new ViewModule.MapInCallToVideoCall<a, b, c, d, e, f, g, h>(inCallInfo.ViewInfo)));
                         }
                             break;
                     }
                     ViewInfo<ViewEnvironment<AppState, a, b, c, AppViewEnvironmentValue<d>>, ViewOutput<e, f, AppViewOutputValue<ActionsView, g>>, h, ActionsView> someActionView = new ViewInfo<ViewEnvironment<AppState, a, b, c, AppViewEnvironmentValue<d>>, ViewOutput<e, f, AppViewOutputValue<ActionsView, g>>, h, ActionsView>(
                         new Reader<ViewEnvironment<AppState, a, b, c, AppViewEnvironmentValue<d>>, Writer<ViewOutput<e, f, AppViewOutputValue<ActionsView, g>>, FSharpResult<ActionsView, h>>>(
-                            new ViewModule.bsw<a, b, c, d, e, f, g, h>(videoCallView.ViewInfo)));
+                            new ViewModule.MapVideoCallToAction<a, b, c, d, e, f, g, h>(videoCallView.ViewInfo)));
                     actionView = new ViewInfo<ViewEnvironment<AppState, a, b, c, AppViewEnvironmentValue<d>>, ViewOutput<e, f, AppViewOutputValue<ActionsView, g>>, h, FSharpValueOption<ActionsView>>(
                         new Reader<ViewEnvironment<AppState, a, b, c, AppViewEnvironmentValue<d>>, Writer<ViewOutput<e, f, AppViewOutputValue<ActionsView, g>>, FSharpResult<FSharpValueOption<ActionsView>, h>>>(
-                            new ViewModule.bsy<a, b, c, d, e, f, g, h>(someActionView.ViewInfo)));
+                            new ViewModule.MapActionToSome<a, b, c, d, e, f, g, h>(someActionView.ViewInfo)));
                 }
                 ViewInfo<ViewEnvironment<AppState, a, b, c, AppViewEnvironmentValue<d>>, ViewOutput<e, f, AppViewOutputValue<ActionsView, g>>, h, Unit> unitView = new ViewInfo<ViewEnvironment<AppState, a, b, c, AppViewEnvironmentValue<d>>, ViewOutput<e, f, AppViewOutputValue<ActionsView, g>>, h, Unit>(
                     new Reader<ViewEnvironment<AppState, a, b, c, AppViewEnvironmentValue<d>>, Writer<ViewOutput<e, f, AppViewOutputValue<ActionsView, g>>, FSharpResult<Unit, h>>>(

@@ -33,7 +33,7 @@ public static partial class ViewModule
                 // Copies every field of the empty app output except the view option. Example: with
                 // target X, only that option becomes ValueSome(X), and anything else the monoid
                 // combine merges in keeps its own value.
-                AppViewOutputValue<View, g> r2 = new AppViewOutputValue<View, g>(r.RedirectMsg, r.TabBarUpdates, r.PageUpdates, MVOption<View>.NewMVOption(FSharpValueOption<View>.NewValueSome(_v)), r.ServerAction, r.Git, r.Anchor);
+                AppViewOutputValue<View, g> r2 = new AppViewOutputValue<View, g>(r.IsPending, r.NavigationItem, r.HeaderOutput, MVOption<View>.NewMVOption(FSharpValueOption<View>.NewValueSome(_v)), r.NotificationTokenUpdate, r.UnreadOnlineMessages, r.Toasts);
                 ViewOutput<e, f, AppViewOutputValue<View, g>> o = Monoid.Empty<ViewOutput<e, f, AppViewOutputValue<View, g>>>();
                 // Takes every field from the empty ViewOutput and replaces only the app value.
                 // Combining this output with another therefore changes nothing but the redirect.

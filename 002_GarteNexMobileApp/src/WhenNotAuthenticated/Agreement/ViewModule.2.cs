@@ -3,8 +3,9 @@ using Microsoft.FSharp.Core;
 using GarteNex.Mobile.App.Shared;
 using GarteNex.Platform.Domain;
 using GarteNex.Platform.Mvu;
-using GarteNex.Shared.MobileUserSession;
+using static GarteNex.Shared.MobileUserSession;
 using GarteNex.T.MobileUserSession;
+using State = GarteNex.Mobile.App.Shared.State;
 
 namespace GarteNex.Mobile.App.WhenNotAuthenticated.Agreement
 {
@@ -45,9 +46,7 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.Agreement
                             ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TValue, TResult>>,
                             ViewError<object, object, object, object, Unit>,
                             Unit>(
-                            new Reader<ViewEnvironment<State, TEnvA, Identity, TEnvB, TEnvC>,
-                                Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TValue, TResult>>, FSharpResult<Unit, ViewError<object, object, object, object, Unit>>>>(
-                                new awr<TEnvA, TEnvB, TEnvC, TOutput, TValue, TResult>(accepted)));
+                            ReturnWritten<TEnvA, TEnvB, TEnvC, TOutput, TValue, TResult, FSharpResult<Unit, ViewError<object, object, object, object, Unit>>>(accepted));
                 }
                 else
                 {
@@ -68,9 +67,7 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.Agreement
                             ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TValue, TResult>>,
                             ViewError<object, object, object, object, Unit>,
                             Unit>(
-                            new Reader<ViewEnvironment<State, TEnvA, Identity, TEnvB, TEnvC>,
-                                Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TValue, TResult>>, FSharpResult<Unit, ViewError<object, object, object, object, Unit>>>>(
-                                new aws<TEnvA, TEnvB, TEnvC, TOutput, TValue, TResult>(viewResult)));
+                            ReturnWritten<TEnvA, TEnvB, TEnvC, TOutput, TValue, TResult, FSharpResult<Unit, ViewError<object, object, object, object, Unit>>>(viewResult));
 
                     // NotSupported carries Unit, which is likewise passed as null.
                     var viewError = ViewError<object, object, object, object, Unit>.NewNotSupported(null);
@@ -85,9 +82,7 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.Agreement
                             ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TValue, TResult>>,
                             ViewError<object, object, object, object, Unit>,
                             Unit>(
-                            new Reader<ViewEnvironment<State, TEnvA, Identity, TEnvB, TEnvC>,
-                                Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TValue, TResult>>, FSharpResult<Unit, ViewError<object, object, object, object, Unit>>>>(
-                                new awt<TEnvA, TEnvB, TEnvC, TOutput, TValue, TResult>(viewFailed)));
+                            ReturnWritten<TEnvA, TEnvB, TEnvC, TOutput, TValue, TResult, FSharpResult<Unit, ViewError<object, object, object, object, Unit>>>(viewFailed));
 
                     var operationReader = operation.ViewInfo;
                     var failureReader = viewResultFailure.ViewInfo;
@@ -153,9 +148,9 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.Agreement
         }
 
         [Serializable]
-        internal sealed partial class EntityVersionGuard<TEnvA, TEnvB, TEnvC, TOutput, TValue, TResult> :
-            FSharpFunc<ValueTuple<EntityInfo<string, Versioned<Int64Version, State<Unit, Token>>>, ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TValue, TResult>>>,
-                Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TValue, TResult>>,
+        internal sealed partial class EntityVersionGuard<a, b, c, d, e, f> :
+            FSharpFunc<ValueTuple<EntityInfo<string, Versioned<Int64Version, State<Unit, Token>>>, ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>>,
+                Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>,
                     FSharpResult<Versioned<Int64Version, State<Unit, Token>>, ViewError<object, object, object, object, Unit>>>>
         {
             /// <summary>
@@ -164,11 +159,11 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.Agreement
             /// or a view error.
             /// </summary>
             public Int64Version expectedVersion;
-            public ViewEnvironment<State, TEnvA, Identity, TEnvB, TEnvC> environment;
+            public ViewEnvironment<State, a, Identity, b, c> environment;
 
             internal EntityVersionGuard(
                 Int64Version expectedVersion,
-                ViewEnvironment<State, TEnvA, Identity, TEnvB, TEnvC> environment)
+                ViewEnvironment<State, a, Identity, b, c> environment)
             {
                 this.expectedVersion = expectedVersion;
                 this.environment = environment;

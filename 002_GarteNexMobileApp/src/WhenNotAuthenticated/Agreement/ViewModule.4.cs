@@ -92,8 +92,7 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.Agreement
             var targetWriter = new PlatformDomain.Writer<PlatformMvu.ViewOutput<Shared.EntityTarget, d, Shared.AppViewOutputValue<e, f>>, FSharpResult<Unit, ViewError>>(
               FSharpResult<Unit, ViewError>.NewOk(unitWriter.Value), unitWriter.Output);
             var addTarget = new PlatformMvu.ViewInfo<PlatformMvu.ViewEnvironment<Shared.State, a, Shared.Identity, b, c>, PlatformMvu.ViewOutput<Shared.EntityTarget, d, Shared.AppViewOutputValue<e, f>>, ViewError, Unit>(
-              new PlatformDomain.Reader<PlatformMvu.ViewEnvironment<Shared.State, a, Shared.Identity, b, c>, PlatformDomain.Writer<PlatformMvu.ViewOutput<Shared.EntityTarget, d, Shared.AppViewOutputValue<e, f>>, FSharpResult<Unit, ViewError>>>(
-                new awh<a, b, c, d, e, f>(targetWriter)));
+              ReturnWritten<a, b, c, d, e, f, FSharpResult<Unit, ViewError>>(targetWriter));
 
             // The state is read from the view environment, not from the response.
             var stateReader = new PlatformDomain.Reader<PlatformMvu.ViewEnvironment<Shared.State, a, Shared.Identity, b, c>, Shared.State>(awi<a, b, c>.dng);
@@ -112,12 +111,10 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.Agreement
             var version = response.cou;
 
             var sessionWithOutput = new PlatformMvu.ViewInfo<PlatformMvu.ViewEnvironment<Shared.State, a, Shared.Identity, b, c>, PlatformMvu.ViewOutput<Shared.EntityTarget, d, Shared.AppViewOutputValue<e, f>>, ViewError, (PlatformMvu.EntityInfo<string, UserSessionEntity>, PlatformMvu.ViewOutput<Shared.EntityTarget, d, Shared.AppViewOutputValue<e, f>>)>(
-              new PlatformDomain.Reader<PlatformMvu.ViewEnvironment<Shared.State, a, Shared.Identity, b, c>, PlatformDomain.Writer<PlatformMvu.ViewOutput<Shared.EntityTarget, d, Shared.AppViewOutputValue<e, f>>, FSharpResult<(PlatformMvu.EntityInfo<string, UserSessionEntity>, PlatformMvu.ViewOutput<Shared.EntityTarget, d, Shared.AppViewOutputValue<e, f>>), ViewError>>>(
-                new awl<a, b, c, d, e, f>(sessionInfo.ViewInfo)));
+              ListenOutput<a, b, c, d, e, f>(sessionInfo.ViewInfo));
 
             var checkedSession = new PlatformMvu.ViewInfo<PlatformMvu.ViewEnvironment<Shared.State, a, Shared.Identity, b, c>, PlatformMvu.ViewOutput<Shared.EntityTarget, d, Shared.AppViewOutputValue<e, f>>, ViewError, (PlatformMvu.EntityInfo<string, UserSessionEntity>, PlatformMvu.ViewOutput<Shared.EntityTarget, d, Shared.AppViewOutputValue<e, f>>)>(
-              new PlatformDomain.Reader<PlatformMvu.ViewEnvironment<Shared.State, a, Shared.Identity, b, c>, PlatformDomain.Writer<PlatformMvu.ViewOutput<Shared.EntityTarget, d, Shared.AppViewOutputValue<e, f>>, FSharpResult<(PlatformMvu.EntityInfo<string, UserSessionEntity>, PlatformMvu.ViewOutput<Shared.EntityTarget, d, Shared.AppViewOutputValue<e, f>>), ViewError>>>(
-                new awm<a, b, c, d, e, f>(sessionWithOutput.ViewInfo)));
+              ClearOutput<a, b, c, d, e, f>(sessionWithOutput.ViewInfo));
 
             var sessionEntity = new PlatformMvu.ViewInfo<PlatformMvu.ViewEnvironment<Shared.State, a, Shared.Identity, b, c>, PlatformMvu.ViewOutput<Shared.EntityTarget, d, Shared.AppViewOutputValue<e, f>>, ViewError, UserSessionEntity>(
               new PlatformDomain.Reader<PlatformMvu.ViewEnvironment<Shared.State, a, Shared.Identity, b, c>, PlatformDomain.Writer<PlatformMvu.ViewOutput<Shared.EntityTarget, d, Shared.AppViewOutputValue<e, f>>, FSharpResult<UserSessionEntity, ViewError>>>(
@@ -147,8 +144,7 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.Agreement
             FSharpResult<AgreementStatus, g>.NewOk(failedStatus),
             PlatformDomain.Monoid.Empty<PlatformMvu.ViewOutput<Shared.EntityTarget, d, Shared.AppViewOutputValue<e, f>>>());
           return new PlatformMvu.ViewInfo<PlatformMvu.ViewEnvironment<Shared.State, a, Shared.Identity, b, c>, PlatformMvu.ViewOutput<Shared.EntityTarget, d, Shared.AppViewOutputValue<e, f>>, g, AgreementStatus>(
-            new PlatformDomain.Reader<PlatformMvu.ViewEnvironment<Shared.State, a, Shared.Identity, b, c>, PlatformDomain.Writer<PlatformMvu.ViewOutput<Shared.EntityTarget, d, Shared.AppViewOutputValue<e, f>>, FSharpResult<AgreementStatus, g>>>(
-              new axg<a, b, c, g, d, e, f>(failedWriter)));
+            ReturnWritten<a, b, c, d, e, f, FSharpResult<AgreementStatus, g>>(failedWriter));
         }
 
         // With no outcome yet, the current request is marked as being submitted.
@@ -158,8 +154,7 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.Agreement
           FSharpResult<AgreementStatus, g>.NewOk(submitStatus),
           PlatformDomain.Monoid.Empty<PlatformMvu.ViewOutput<Shared.EntityTarget, d, Shared.AppViewOutputValue<e, f>>>());
         return new PlatformMvu.ViewInfo<PlatformMvu.ViewEnvironment<Shared.State, a, Shared.Identity, b, c>, PlatformMvu.ViewOutput<Shared.EntityTarget, d, Shared.AppViewOutputValue<e, f>>, g, AgreementStatus>(
-          new PlatformDomain.Reader<PlatformMvu.ViewEnvironment<Shared.State, a, Shared.Identity, b, c>, PlatformDomain.Writer<PlatformMvu.ViewOutput<Shared.EntityTarget, d, Shared.AppViewOutputValue<e, f>>, FSharpResult<AgreementStatus, g>>>(
-            new axh<a, b, c, g, d, e, f>(submitWriter)));
+          ReturnWritten<a, b, c, d, e, f, FSharpResult<AgreementStatus, g>>(submitWriter));
       }
     }
   }

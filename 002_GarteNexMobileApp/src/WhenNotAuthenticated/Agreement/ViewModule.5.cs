@@ -3,15 +3,10 @@ using GarteNex.Mobile.App.Shared.Authentication;
 using GarteNex.Platform.Domain;
 using Microsoft.FSharp.Core;
 using GarteNex.Shared;
-using GarteNex.Shared.MobileUserSession;
-using GarteNex.Shared.Validation;
+using static GarteNex.Shared.MobileUserSession;
 using static GarteNex.Platform.Mvu.ViewInfo;
-using GarteNex.Mobile.ViewEngine;
 using GarteNex.Platform.Mvu;
 using GarteNex.Mobile.App.Shared;
-using static GarteNex.Mobile.App.Shared.AppContext;
-using static GarteNex.Mobile.ViewEngine.Controls;
-using static GarteNex.Platform.DomainObject;
 namespace GarteNex.Mobile.App.WhenNotAuthenticated.Agreement;
 
 [CompilationMapping(SourceConstructFlags.Module)]
@@ -36,11 +31,11 @@ public static partial class ViewModule {
         public override Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<View, g>> Invoke(ValueTuple<Shared.Authentication.State, ValueTuple<Identity, Unit>> input) {
             var state = input.Item1;
             var identity = input.Item2.Item1;
-            var sessionKey = identity.SessionKey;
+            var sessionKey = identity.Session;
 
             // Acceptance requests are keyed by session, so a request from another session on the
             // same state is never picked up here; each session starts from its own entry or none.
-            var agreementCommand = state.AgreementCommands.TryGetValue(sessionKey, out var commandState)
+            var agreementCommand = state.AgreeToTermsAndConditionsCommands.TryGetValue(sessionKey, out var commandState)
                 ? FSharpValueOption<CommandState<AgreeToTermsAndConditionsCommand.Request, string, AgreeToTermsAndConditionsCommand.Response>>.NewValueSome(commandState)
                 : FSharpValueOption<CommandState<AgreeToTermsAndConditionsCommand.Request, string, AgreeToTermsAndConditionsCommand.Response>>.ValueNone;
 
@@ -57,8 +52,7 @@ public static partial class ViewModule {
                     FSharpResult<CommandStatus<AgreeToTermsAndConditionsCommand.Request, string>, g>.NewOk(inputStatus),
                     Monoid.Empty<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>>());
                 commandStatus = new ViewInfo<ViewEnvironment<Shared.State, a, Identity, b, c>, ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, g, CommandStatus<AgreeToTermsAndConditionsCommand.Request, string>>(
-                    new Reader<ViewEnvironment<Shared.State, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<CommandStatus<AgreeToTermsAndConditionsCommand.Request, string>, g>>>(
-                        new axj<a, b, c, g, d, e, f>(writer)));
+                    ReturnWritten<a, b, c, d, e, f, FSharpResult<CommandStatus<AgreeToTermsAndConditionsCommand.Request, string>, g>>(writer));
             } else {
                 // An existing request is turned into its status by axi, keyed by the same session
                 // key; the null argument is the unit value for the call.
@@ -91,6 +85,19 @@ public static partial class ViewModule {
         internal AgreementViewReader(ViewInfo.Builder builder, Reader<ViewEnvironment<Shared.State, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<ValueTuple<Shared.Authentication.State, ValueTuple<Identity, Unit>>, g>>> reader) {
             this.builder = builder;
             this.reader = reader;
+        }
+
+        /// <summary>
+        /// Reads the state and identity, then builds the screen from them on the same environment;
+        /// the outputs of both runs are kept in that order and an error skips the screen.
+        /// </summary>
+        public override Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<View, g>> Invoke(ViewEnvironment<Shared.State, a, Identity, b, c> environment) {
+            var input = reader.Reader.Invoke(environment);
+            if (input.Value.IsError) {
+                return new Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<View, g>>(FSharpResult<View, g>.NewError(input.Value.ErrorValue), input.Output);
+            }
+            var view = new BindAgreementView<a, b, c, g, d, e, f>(builder, environment).Invoke(input.Value.ResultValue);
+            return new Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<View, g>>(view.Value, ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>.Append(input.Output, view.Output));
         }
     }
 }

@@ -14,20 +14,20 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.PhoneNumberEntry
 {
     public static partial class ViewModule
     {
-        internal sealed partial class ReturnIdentity<TContext, TModel, TSubModel, TError, TExternalMsg, TOperation, TResult>
-            : FSharpFunc<ViewEnvironment<AppState, TContext, Identity, TModel, TSubModel>, Writer<ViewOutput<EntityTarget, TExternalMsg, AppViewOutputValue<TOperation, TResult>>, FSharpResult<Identity, TError>>>
+        internal sealed partial class IdentityView<TInput, TAppViewOutputValue, TAppViewOutput, TOutput, TTargetIdentity, TInputOutput, TRowOutput>
+            : FSharpFunc<ViewEnvironment<AppState, TInput, Identity, TAppViewOutputValue, TAppViewOutput>, Writer<ViewOutput<EntityTarget, TTargetIdentity, AppViewOutputValue<TInputOutput, TRowOutput>>, FSharpResult<Identity, TOutput>>>
         {
-            public override Writer<ViewOutput<EntityTarget, TExternalMsg, AppViewOutputValue<TOperation, TResult>>, FSharpResult<Identity, TError>> Invoke(ViewEnvironment<AppState, TContext, Identity, TModel, TSubModel> environment)
+            public override Writer<ViewOutput<EntityTarget, TTargetIdentity, AppViewOutputValue<TInputOutput, TRowOutput>>, FSharpResult<Identity, TOutput>> Invoke(ViewEnvironment<AppState, TInput, Identity, TAppViewOutputValue, TAppViewOutput> environment)
             {
-                // The identity comes from ma's reader alone. No Writer is run here, so no output
+                // The identity comes from the reader alone. No Writer is run here, so no output
                 // is collected while it is read.
-                Identity identity = ma.Reader.Invoke(environment);
+                Identity identity = reader.Reader.Invoke(environment);
                 // The result is always Ok, so this step never fails. The output is the empty
                 // monoid value, so it adds nothing to the view output when it is combined with
                 // neighbouring steps.
-                return new Writer<ViewOutput<EntityTarget, TExternalMsg, AppViewOutputValue<TOperation, TResult>>, FSharpResult<Identity, TError>>(
-                    FSharpResult<Identity, TError>.NewOk(identity),
-                    Monoid.Empty<ViewOutput<EntityTarget, TExternalMsg, AppViewOutputValue<TOperation, TResult>>>());
+                return new Writer<ViewOutput<EntityTarget, TTargetIdentity, AppViewOutputValue<TInputOutput, TRowOutput>>, FSharpResult<Identity, TOutput>>(
+                    FSharpResult<Identity, TOutput>.NewOk(identity),
+                    Monoid.Empty<ViewOutput<EntityTarget, TTargetIdentity, AppViewOutputValue<TInputOutput, TRowOutput>>>());
             }
         }
 
@@ -241,18 +241,18 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.PhoneNumberEntry
         }
 
         [Serializable]
-        internal sealed partial class SessionEntityWithOutput<TContext, TModel, TSubModel, TExternalMsg, TOperation, TResult>
-            : FSharpFunc<ViewEnvironment<AppState, TContext, Identity, TModel, TSubModel>, Writer<ViewOutput<EntityTarget, TExternalMsg, AppViewOutputValue<TOperation, TResult>>, FSharpResult<ValueTuple<SessionEntity, ViewOutput<EntityTarget, TExternalMsg, AppViewOutputValue<TOperation, TResult>>>, UnitViewError>>>
+        internal sealed partial class SessionEntityWithOutput<a, b, c, d, e, f>
+            : FSharpFunc<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<ValueTuple<SessionEntity, ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>>, UnitViewError>>>
         {
             /// <summary>
             /// Produces the session entity. The enclosing function pairs that entity with a
             /// ViewOutput in its result, so the output is also visible as a value.
             /// </summary>
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public Reader<ViewEnvironment<AppState, TContext, Identity, TModel, TSubModel>, Writer<ViewOutput<EntityTarget, TExternalMsg, AppViewOutputValue<TOperation, TResult>>, FSharpResult<SessionEntity, UnitViewError>>> ma;
+            public Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<SessionEntity, UnitViewError>>> ma;
 
             [DebuggerNonUserCode]
-            internal SessionEntityWithOutput(Reader<ViewEnvironment<AppState, TContext, Identity, TModel, TSubModel>, Writer<ViewOutput<EntityTarget, TExternalMsg, AppViewOutputValue<TOperation, TResult>>, FSharpResult<SessionEntity, UnitViewError>>> ma)
+            internal SessionEntityWithOutput(Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<SessionEntity, UnitViewError>>> ma)
             {
                 this.ma = ma;
             }

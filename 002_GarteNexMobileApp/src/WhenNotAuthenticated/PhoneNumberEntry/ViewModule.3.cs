@@ -9,7 +9,7 @@ using Shared = GarteNex.Shared;
 
 public static partial class ViewModule
 {
-    internal sealed partial class aus<a, b, c, d, e, f> : FSharpFunc<
+    internal sealed partial class SessionEntityWithOutput<a, b, c, d, e, f> : FSharpFunc<
         ViewEnvironment<State, a, Identity, b, c>,
         Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>,
             FSharpResult<(EntityInfo<string, Versioned<Int64Version, T.MobileUserSession.State<

@@ -66,7 +66,7 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.PhoneNumberEntry
                             Writer<
                                 ViewOutput<AppEntityTarget, TOutputParameter, GarteNex.Mobile.App.Shared.AppViewOutputValue<TFirstKey, TSecondKey>>,
                                 FSharpResult<VersionedSession, SessionViewError>>>(
-                            new auu<TViewParameter, TSerializers, TAuthenticatedIdentity, TOutputParameter, TFirstKey, TSecondKey>(sessionWriter)));
+                            new ReturnSession<TViewParameter, TSerializers, TAuthenticatedIdentity, TOutputParameter, TFirstKey, TSecondKey>(sessionWriter)));
                 }
                 else
                 {
@@ -93,7 +93,7 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.PhoneNumberEntry
                             Writer<
                                 ViewOutput<AppEntityTarget, TOutputParameter, GarteNex.Mobile.App.Shared.AppViewOutputValue<TFirstKey, TSecondKey>>,
                                 FSharpResult<Unit, SessionViewError>>>(
-                            new auv<TViewParameter, TSerializers, TAuthenticatedIdentity, TOutputParameter, TFirstKey, TSecondKey>(outputWriter)));
+                            new ReturnUnit<TViewParameter, TSerializers, TAuthenticatedIdentity, TOutputParameter, TFirstKey, TSecondKey>(outputWriter)));
 
                     var notSupported = SessionViewError.NewNotSupported(null);
                     // The error writer starts with an empty output, so the pending screen output
@@ -113,7 +113,7 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.PhoneNumberEntry
                             Writer<
                                 ViewOutput<AppEntityTarget, TOutputParameter, GarteNex.Mobile.App.Shared.AppViewOutputValue<TFirstKey, TSecondKey>>,
                                 FSharpResult<VersionedSession, SessionViewError>>>(
-                            new auw<TViewParameter, TSerializers, TAuthenticatedIdentity, TOutputParameter, TFirstKey, TSecondKey>(errorWriter)));
+                            new ReturnSessionResult<TViewParameter, TSerializers, TAuthenticatedIdentity, TOutputParameter, TFirstKey, TSecondKey>(errorWriter)));
 
                     var outputReader = outputView.ViewInfo;
                     var errorReader = errorView.ViewInfo;

@@ -44,13 +44,13 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.PhoneNumberEntry
             // Every field is copied from the empty value except Header. This view therefore
             // contributes nothing but the header marker to the app output.
             var value = new Shared.AppViewOutputValue<TInputOutput, TRowOutput>(
-                emptyValue.Authentication,
-                emptyValue.Navigation,
+                emptyValue.IsPending,
+                emptyValue.NavigationItem,
                 header,
-                emptyValue.Footer,
-                emptyValue.Dialog,
-                emptyValue.Notification,
-                emptyValue.Page);
+                emptyValue.Actions,
+                emptyValue.NotificationTokenUpdate,
+                emptyValue.UnreadOnlineMessages,
+                emptyValue.Toasts);
 
             var emptyOutput = Monoid.Empty<ViewOutput<Shared.EntityTarget, TTargetIdentity, Shared.AppViewOutputValue<TInputOutput, TRowOutput>>>();
             // Expiration, entity targets, connectivity issues and redirect location all stay at
@@ -74,13 +74,13 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.PhoneNumberEntry
             var headerView =
                 new ViewInfo<ViewEnvironment<Shared.State, TInput, Shared.Identity, TAppViewOutputValue, TAppViewOutput>, ViewOutput<Shared.EntityTarget, TTargetIdentity, Shared.AppViewOutputValue<TInputOutput, TRowOutput>>, TOutput, Unit>(
                     new Reader<ViewEnvironment<Shared.State, TInput, Shared.Identity, TAppViewOutputValue, TAppViewOutput>, Writer<ViewOutput<Shared.EntityTarget, TTargetIdentity, Shared.AppViewOutputValue<TInputOutput, TRowOutput>>, FSharpResult<Unit, TOutput>>>(
-                        new HeaderOutputView<TInput, TAppViewOutputValue, TAppViewOutput, TOutput, TTargetIdentity, TInputOutput, TRowOutput>(headerWriter)));
+                        new ConstantUnitResult<TInput, TAppViewOutputValue, TAppViewOutput, TOutput, TTargetIdentity, TInputOutput, TRowOutput>(headerWriter)));
 
             // Pairs the identity with the unit result of the header step, giving (identity, unit).
             var identityAndHeaderView =
                 new ViewInfo<ViewEnvironment<Shared.State, TInput, Shared.Identity, TAppViewOutputValue, TAppViewOutput>, ViewOutput<Shared.EntityTarget, TTargetIdentity, Shared.AppViewOutputValue<TInputOutput, TRowOutput>>, TOutput, (Shared.Identity, Unit)>(
                     new Reader<ViewEnvironment<Shared.State, TInput, Shared.Identity, TAppViewOutputValue, TAppViewOutput>, Writer<ViewOutput<Shared.EntityTarget, TTargetIdentity, Shared.AppViewOutputValue<TInputOutput, TRowOutput>>, FSharpResult<(Shared.Identity, Unit), TOutput>>>(
-                        new MergeIdentityAndHeader<TInput, TAppViewOutputValue, TAppViewOutput, TOutput, TTargetIdentity, TInputOutput, TRowOutput>(identityView.ViewInfo, headerView.ViewInfo)));
+                        new BindIdentityUnit<TInput, TAppViewOutputValue, TAppViewOutput, TOutput, TTargetIdentity, TInputOutput, TRowOutput>(identityView.ViewInfo, headerView.ViewInfo)));
 
             // The nested tuple type (authentication state, (identity, unit)) is checked against
             // what RenderView is built for. Changing the merge order or nesting means changing
@@ -88,7 +88,7 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.PhoneNumberEntry
             var authenticationStateAndIdentityView =
                 new ViewInfo<ViewEnvironment<Shared.State, TInput, Shared.Identity, TAppViewOutputValue, TAppViewOutput>, ViewOutput<Shared.EntityTarget, TTargetIdentity, Shared.AppViewOutputValue<TInputOutput, TRowOutput>>, TOutput, (Shared.Authentication.State, (Shared.Identity, Unit))>(
                     new Reader<ViewEnvironment<Shared.State, TInput, Shared.Identity, TAppViewOutputValue, TAppViewOutput>, Writer<ViewOutput<Shared.EntityTarget, TTargetIdentity, Shared.AppViewOutputValue<TInputOutput, TRowOutput>>, FSharpResult<(Shared.Authentication.State, (Shared.Identity, Unit)), TOutput>>>(
-                        new MergeAuthenticationStateAndIdentity<TInput, TAppViewOutputValue, TAppViewOutput, TOutput, TTargetIdentity, TInputOutput, TRowOutput>(authenticationStateView.ViewInfo, identityAndHeaderView.ViewInfo)));
+                        new BindAuthenticationState<TInput, TAppViewOutputValue, TAppViewOutput, TOutput, TTargetIdentity, TInputOutput, TRowOutput>(authenticationStateView.ViewInfo, identityAndHeaderView.ViewInfo)));
 
             // RenderView receives the shared builder and the combined state-and-identity view.
             return

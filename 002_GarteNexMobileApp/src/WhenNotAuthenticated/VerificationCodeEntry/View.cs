@@ -59,7 +59,7 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.VerificationCodeEntry
               GarteNex.Platform.Mvu.ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget,
               d, AppViewOutputValue<e, f>>, FSharpResult<Unit,
               GarteNex.Platform.Mvu.ViewError<object, object,
-              object, object, Unit>>>>(new ViewModule.arv<a, b, c, d, e, f>(upToDate)));
+              object, object, Unit>>>>(new ViewModule.ReturnUnit<a, b, c, d, e, f>(upToDate)));
         }
         else
         {
@@ -92,7 +92,7 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.VerificationCodeEntry
               GarteNex.Platform.Mvu.ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget,
               d, AppViewOutputValue<e, f>>, FSharpResult<Unit,
               GarteNex.Platform.Mvu.ViewError<object, object,
-              object, object, Unit>>>>(new ViewModule.arw<a, b, c, d, e, f>(pendingResult)));
+              object, object, Unit>>>>(new ViewModule.ReturnUnit<a, b, c, d, e, f>(pendingResult)));
           // A stale session ends in the NotSupported error case, with null as its argument.
           var notSupported =
             GarteNex.Platform.Mvu.ViewError<object, object, object, object,
@@ -124,7 +124,7 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.VerificationCodeEntry
               GarteNex.Platform.Mvu.ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget,
               d, AppViewOutputValue<e, f>>, FSharpResult<Unit,
               GarteNex.Platform.Mvu.ViewError<object, object,
-              object, object, Unit>>>>(new ViewModule.arx<a, b, c, d, e, f>(failed)));
+              object, object, Unit>>>>(new ViewModule.ReturnUnit<a, b, c, d, e, f>(failed)));
           var emitReader = emitOutput.ViewInfo;
           var failureReader = failure.ViewInfo;
           // emitReader goes to ary first and failureReader second. Keep this order if either
@@ -142,7 +142,7 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.VerificationCodeEntry
               GarteNex.Platform.Mvu.ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget,
               d, AppViewOutputValue<e, f>>, FSharpResult<Unit,
               GarteNex.Platform.Mvu.ViewError<object, object,
-              object, object, Unit>>>>(new ViewModule.ary<a, b, c, d, e, f>(emitReader, failureReader)));
+              object, object, Unit>>>>(new ViewModule.SequenceReaders<a, b, c, d, e, f>(emitReader, failureReader)));
         }
         // Only the Reader inside ViewInfo is passed on, because asa takes a reader, not a
         // ViewInfo.
@@ -167,7 +167,7 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.VerificationCodeEntry
             GarteNex.T.MobileUserSession.State<Unit,
             GarteNex.Shared.MobileUserSession.Token>>,
             GarteNex.Platform.Mvu.ViewError<object, object,
-            object, object, Unit>>>>(new ViewModule.asa<a, b, c, d, e, f>(item, checkReader)));
+            object, object, Unit>>>>(new ViewModule.MapReaderToState<a, b, c, d, e, f>(item, checkReader)));
         // The composed reader runs at once against the captured environment. The caller therefore
         // gets a finished writer, not a deferred view, and environment must already be set when
         // Invoke runs.
@@ -188,6 +188,19 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.VerificationCodeEntry
         this.expectedVersion = expectedVersion;
         this.output = output;
         this.reader = reader;
+      }
+
+      /// <summary>
+      /// Runs the reader for the session, then checks the session's version on the same
+      /// environment; the outputs are kept in that order and an error skips the check.
+      /// </summary>
+      public override Writer<GarteNex.Platform.Mvu.ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<GarteNex.Platform.Domain.Versioned<GarteNex.Platform.Domain.Int64Version, GarteNex.T.MobileUserSession.State<Unit, GarteNex.Shared.MobileUserSession.Token>>, GarteNex.Platform.Mvu.ViewError<object, object, object, object, Unit>>> Invoke(GarteNex.Platform.Mvu.ViewEnvironment<GarteNex.Mobile.App.Shared.State, a, GarteNex.Mobile.App.Shared.Identity, b, c> environment) {
+        var session = this.reader.Reader.Invoke(environment);
+        if (session.Value.IsError) {
+          return session;
+        }
+        var check = new ViewModule.asb<a, b, c, d, e, f>(this.expectedVersion, this.output, environment).Invoke(session.Value.ResultValue);
+        return new Writer<GarteNex.Platform.Mvu.ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<GarteNex.Platform.Domain.Versioned<GarteNex.Platform.Domain.Int64Version, GarteNex.T.MobileUserSession.State<Unit, GarteNex.Shared.MobileUserSession.Token>>, GarteNex.Platform.Mvu.ViewError<object, object, object, object, Unit>>>(check.Value, GarteNex.Platform.Mvu.ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget, d, AppViewOutputValue<e, f>>.Append(session.Output, check.Output));
       }
 
       /// <summary>

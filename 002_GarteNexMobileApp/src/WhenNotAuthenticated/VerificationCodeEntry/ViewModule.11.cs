@@ -4,6 +4,7 @@ using GarteNex.Platform;
 using GarteNex.Platform.Domain;
 using GarteNex.Platform.Mvu;
 using Microsoft.FSharp.Core;
+using State = GarteNex.Mobile.App.Shared.State;
 using MobileUserSessionEntity = GarteNex.Platform.Mvu.EntityInfo<string, GarteNex.Platform.Domain.Versioned<GarteNex.Platform.Domain.Int64Version, GarteNex.T.MobileUserSession.State<Microsoft.FSharp.Core.Unit, GarteNex.Shared.MobileUserSession.Token>>>;
 
 namespace GarteNex.Mobile.App.WhenNotAuthenticated.VerificationCodeEntry;

@@ -3,8 +3,9 @@ using System.Diagnostics;
 using GarteNex.Mobile.App.Shared;
 using GarteNex.Platform.Domain;
 using GarteNex.Platform.Mvu;
-using GarteNex.Shared.MobileUserSession;
+using static GarteNex.Shared.MobileUserSession;
 using GarteNex.T.MobileUserSession;
+using State = GarteNex.Mobile.App.Shared.State;
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Reflection;
 namespace GarteNex.Mobile.App.WhenNotAuthenticated.VerificationCodeEntry {
@@ -72,13 +73,13 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.VerificationCodeEntry {
       }
     }
     [Serializable]
-    internal sealed partial class ExpectedVersionCheck<a, b, c, d, e, f> : FSharpFunc<Versioned<Int64Version, State<Unit, Token>>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Versioned<Int64Version, State<Unit, Token>>, ViewError<object, object, object, object, Unit>>>> {
+    internal sealed partial class VersionCheck<TLocation, TExternalState, TInternalState, TOutMessage, TValidationStatus, TRequestStatus> : FSharpFunc<Versioned<Int64Version, State<Unit, Token>>, Writer<ViewOutput<EntityTarget, TOutMessage, AppViewOutputValue<TValidationStatus, TRequestStatus>>, FSharpResult<Versioned<Int64Version, State<Unit, Token>>, ViewError<object, object, object, object, Unit>>>> {
       /// <summary>
-      /// Holds what a check of a versioned state needs: the version to compare against, the output
+      /// Holds what TLocation check of TLocation versioned state needs: the version to compare against, the output
       /// gathered so far, and the environment it was read from.
       /// </summary>
       [DebuggerNonUserCode]
-      internal ExpectedVersionCheck(Int64Version expectedVersion, ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>> output, ViewEnvironment<State, a, Identity, b, c> environment): base() {
+      internal VersionCheck(Int64Version expectedVersion, ViewOutput<EntityTarget, TOutMessage, AppViewOutputValue<TValidationStatus, TRequestStatus>> output, ViewEnvironment<State, TLocation, Identity, TExternalState, TInternalState> environment): base() {
         this.expectedVersion = expectedVersion;
         this.output = output;
         this.environment = environment;
@@ -87,9 +88,9 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.VerificationCodeEntry {
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
       public Int64Version expectedVersion;
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-      public ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>> output;
+      public ViewOutput<EntityTarget, TOutMessage, AppViewOutputValue<TValidationStatus, TRequestStatus>> output;
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-      public ViewEnvironment<State, a, Identity, b, c> environment;
+      public ViewEnvironment<State, TLocation, Identity, TExternalState, TInternalState> environment;
     }
   }
 }

@@ -3,14 +3,14 @@ using global::GarteNex.Platform.Domain;
 using global::GarteNex.Platform.Mvu;
 using global::GarteNex.Mobile.App.Shared;
 using global::GarteNex.T.MobileUserSession;
-using global::GarteNex.Shared.MobileUserSession;
+using static global::GarteNex.Shared.MobileUserSession;
 
 namespace GarteNex.Mobile.App.WhenNotAuthenticated.VerificationCodeEntry {
     /// <summary>
     /// Verification Code Entry For Log In — MVU view module.
     /// </summary>
     public static partial class ViewModule {
-        internal sealed partial class atm<a, b, c, d, e, f> : FSharpFunc<(EntityInfo<string, Versioned<Int64Version, State<Unit, Token>>>, ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>), Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Versioned<Int64Version, State<Unit, Token>>, ViewError<object, object, object, object, Unit>>>> {
+        internal sealed partial class EntityVersionCheck<a, b, c, d, e, f> : FSharpFunc<(EntityInfo<string, Versioned<Int64Version, State<Unit, Token>>>, ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>), Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Versioned<Int64Version, State<Unit, Token>>, ViewError<object, object, object, object, Unit>>>> {
             /// <summary>
             /// Works out the session state for this step from the entity info and the pending
             /// output, then runs the next stage.
@@ -34,7 +34,7 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.VerificationCodeEntry {
                     // output is empty, so this branch adds no output of its own; output3 reaches
                     // the next stage only as an argument below.
                     v = new Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Versioned<Int64Version, State<Unit, Token>>, ViewError<object, object, object, object, Unit>>>(FSharpResult<Versioned<Int64Version, State<Unit, Token>>, ViewError<object, object, object, object, Unit>>.NewOk(item), Monoid.Empty<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>>());
-                    exprView = new ViewInfo<ViewEnvironment<State, a, Identity, b, c>, ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, ViewError<object, object, object, object, Unit>, Versioned<Int64Version, State<Unit, Token>>>(new Reader<ViewEnvironment<State, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Versioned<Int64Version, State<Unit, Token>>, ViewError<object, object, object, object, Unit>>>>(new ViewModule.ata<a, b, c, d, e, f>(v)));
+                    exprView = new ViewInfo<ViewEnvironment<State, a, Identity, b, c>, ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, ViewError<object, object, object, object, Unit>, Versioned<Int64Version, State<Unit, Token>>>(new Reader<ViewEnvironment<State, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Versioned<Int64Version, State<Unit, Token>>, ViewError<object, object, object, object, Unit>>>>(new ViewModule.ReturnSessionState1<a, b, c, d, e, f>(v)));
                 } else {
                     ViewInfo<ViewEnvironment<State, a, Identity, b, c>, ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, ViewError<object, object, object, object, Unit>, Unit> viewInfo7;
                     // On this path the pending output is written unchanged under an Ok unit
@@ -42,7 +42,7 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.VerificationCodeEntry {
                     // output3. FSharp.Core represents unit as null in C#, so NewOk(null) carries
                     // no value.
                     Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Unit, ViewError<object, object, object, object, Unit>>> returnA = new Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Unit, ViewError<object, object, object, object, Unit>>>(FSharpResult<Unit, ViewError<object, object, object, object, Unit>>.NewOk(null), new Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, Unit>((Unit)null, output3).Output);
-                    viewInfo7 = new ViewInfo<ViewEnvironment<State, a, Identity, b, c>, ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, ViewError<object, object, object, object, Unit>, Unit>(new Reader<ViewEnvironment<State, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Unit, ViewError<object, object, object, object, Unit>>>>(new ViewModule.atb<a, b, c, d, e, f>(returnA)));
+                    viewInfo7 = new ViewInfo<ViewEnvironment<State, a, Identity, b, c>, ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, ViewError<object, object, object, object, Unit>, Unit>(new Reader<ViewEnvironment<State, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Unit, ViewError<object, object, object, object, Unit>>>>(new ViewModule.ReturnUnit1<a, b, c, d, e, f>(returnA)));
                     ViewInfo<ViewEnvironment<State, a, Identity, b, c>, ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, ViewError<object, object, object, object, Unit>, Versioned<Int64Version, State<Unit, Token>>> viewInfo6;
                     // With no last good state there is no value to return. This path reports
                     // NotSupported, with a null payload, instead of a state.
@@ -50,17 +50,17 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.VerificationCodeEntry {
                     // The failing step uses an empty output, so output3 from the step above is the
                     // only output this branch adds.
                     Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Versioned<Int64Version, State<Unit, Token>>, ViewError<object, object, object, object, Unit>>> v2 = new Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Versioned<Int64Version, State<Unit, Token>>, ViewError<object, object, object, object, Unit>>>(FSharpResult<Versioned<Int64Version, State<Unit, Token>>, ViewError<object, object, object, object, Unit>>.NewError(error), Monoid.Empty<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>>());
-                    viewInfo6 = new ViewInfo<ViewEnvironment<State, a, Identity, b, c>, ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, ViewError<object, object, object, object, Unit>, Versioned<Int64Version, State<Unit, Token>>>(new Reader<ViewEnvironment<State, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Versioned<Int64Version, State<Unit, Token>>, ViewError<object, object, object, object, Unit>>>>(new ViewModule.atc<a, b, c, d, e, f>(v2)));
+                    viewInfo6 = new ViewInfo<ViewEnvironment<State, a, Identity, b, c>, ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, ViewError<object, object, object, object, Unit>, Versioned<Int64Version, State<Unit, Token>>>(new Reader<ViewEnvironment<State, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Versioned<Int64Version, State<Unit, Token>>, ViewError<object, object, object, object, Unit>>>>(new ViewModule.ReturnSessionState2<a, b, c, d, e, f>(v2)));
                     Reader<ViewEnvironment<State, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Unit, ViewError<object, object, object, object, Unit>>>> viewInfo = viewInfo7.ViewInfo;
                     Reader<ViewEnvironment<State, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Versioned<Int64Version, State<Unit, Token>>, ViewError<object, object, object, object, Unit>>>> viewInfo1 = viewInfo6.ViewInfo;
                     // The output step is passed first and the failing step second, so the pair
                     // keeps that order: pending output, then the error.
-                    exprView = new ViewInfo<ViewEnvironment<State, a, Identity, b, c>, ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, ViewError<object, object, object, object, Unit>, Versioned<Int64Version, State<Unit, Token>>>(new Reader<ViewEnvironment<State, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Versioned<Int64Version, State<Unit, Token>>, ViewError<object, object, object, object, Unit>>>>(new ViewModule.atd<a, b, c, d, e, f>(viewInfo, viewInfo1)));
+                    exprView = new ViewInfo<ViewEnvironment<State, a, Identity, b, c>, ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, ViewError<object, object, object, object, Unit>, Versioned<Int64Version, State<Unit, Token>>>(new Reader<ViewEnvironment<State, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Versioned<Int64Version, State<Unit, Token>>, ViewError<object, object, object, object, Unit>>>>(new ViewModule.SequenceThenSessionState<a, b, c, d, e, f>(viewInfo, viewInfo1)));
                 }
                 Reader<ViewEnvironment<State, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Versioned<Int64Version, State<Unit, Token>>, ViewError<object, object, object, object, Unit>>>> viewModel = exprView.ViewInfo;
                 // Both branches meet here. The expected version, the pending output and the chosen
                 // view are handed to the next stage whether a last good state existed or not.
-                viewInfo9 = new ViewInfo<ViewEnvironment<State, a, Identity, b, c>, ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, ViewError<object, object, object, object, Unit>, Versioned<Int64Version, State<Unit, Token>>>(new Reader<ViewEnvironment<State, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Versioned<Int64Version, State<Unit, Token>>, ViewError<object, object, object, object, Unit>>>>(new ViewModule.atl<a, b, c, d, e, f>(this.expectedVersion, output3, viewModel)));
+                viewInfo9 = new ViewInfo<ViewEnvironment<State, a, Identity, b, c>, ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, ViewError<object, object, object, object, Unit>, Versioned<Int64Version, State<Unit, Token>>>(new Reader<ViewEnvironment<State, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Versioned<Int64Version, State<Unit, Token>>, ViewError<object, object, object, object, Unit>>>>(new ViewModule.VersionCheckReader<a, b, c, d, e, f>(this.expectedVersion, output3, viewModel)));
                 viewInfo8 = viewInfo9.ViewInfo;
                 // The composed reader runs at once against the stored environment. The caller gets
                 // the finished Writer, not a deferred view.

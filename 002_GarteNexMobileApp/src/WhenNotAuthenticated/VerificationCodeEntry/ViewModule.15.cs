@@ -56,11 +56,11 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.VerificationCodeEntry
         /// turns a successful session load into that fixed verification status.
         /// </summary>
         [Serializable]
-        internal sealed class ConstantStatus : FSharpFunc<VersionedSession, VerifyStatus>
+        internal sealed class ato : FSharpFunc<VersionedSession, VerifyStatus>
         {
             public VerifyStatus status;
 
-            internal ConstantStatus(VerifyStatus status)
+            internal ato(VerifyStatus status)
             {
                 this.status = status;
             }
@@ -116,7 +116,7 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.VerificationCodeEntry
                 return new Writer<ViewOutput<EntityTarget, T3, AppViewOutputValue<T4, T5>>,
                     FSharpResult<VerifyStatus, ViewErr>>(
                     ResultModule.Map<VersionedSession, VerifyStatus, ViewErr>(
-                        new ConstantStatus(status),
+                        new ato(status),
                         written.Value),
                     written.Output);
             }
@@ -262,10 +262,10 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.VerificationCodeEntry
         }
 
         [Serializable]
-        internal sealed partial class ViewInfoFactory<T0, T1, T2, TView, T3, T4, T5>
+        internal sealed partial class atv<a, b, c, g, d, e, f>
             : FSharpFunc<Unit,
-                ViewInfo<ViewEnvironment<AppState, T0, Identity, T1, T2>,
-                    ViewOutput<EntityTarget, T3, AppViewOutputValue<T4, T5>>, TView, VerifyStatus>>
+                ViewInfo<ViewEnvironment<AppState, a, Identity, b, c>,
+                    ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, g, VerifyStatus>>
         {
             /// <summary>
             /// Key of the saved user session this view reads.
@@ -278,7 +278,7 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.VerificationCodeEntry
             /// </summary>
             public FSharpValueOption<VerifyState> commandStateOption;
 
-            internal ViewInfoFactory(SessionKey session, FSharpValueOption<VerifyState> commandStateOption)
+            internal atv(SessionKey session, FSharpValueOption<VerifyState> commandStateOption)
             {
                 this.session = session;
                 this.commandStateOption = commandStateOption;

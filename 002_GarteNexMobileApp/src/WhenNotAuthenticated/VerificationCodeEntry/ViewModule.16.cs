@@ -71,7 +71,7 @@ public static partial class ViewModule
                     Monoid.Empty<ViewOutput<AppTarget, d, AppViewOutputValue<e, f>>>());
                 return new ViewInfo<ViewEnvironment<AppState, a, AppIdentity, b, c>, ViewOutput<AppTarget, d, AppViewOutputValue<e, f>>, g, VerifyStatus>(
                     new Reader<ViewEnvironment<AppState, a, AppIdentity, b, c>, Writer<ViewOutput<AppTarget, d, AppViewOutputValue<e, f>>, FSharpResult<VerifyStatus, g>>>(
-                        new atu<a, b, c, g, d, e, f>(submitWriter)));
+                        new ReturnStatusWriter4<a, b, c, g, d, e, f>(submitWriter)));
             }
 
             // The stamp's time was only needed to pick the latest outcome and is dropped here.
@@ -102,33 +102,33 @@ public static partial class ViewModule
                 // environment.
                 var addTarget = new ViewInfo<ViewEnvironment<AppState, a, AppIdentity, b, c>, ViewOutput<AppTarget, d, AppViewOutputValue<e, f>>, ViewErr, Unit>(
                     new Reader<ViewEnvironment<AppState, a, AppIdentity, b, c>, Writer<ViewOutput<AppTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Unit, ViewErr>>>(
-                        new asu<a, b, c, d, e, f>(targetWriter)));
+                        new aqc<a, b, c, d, e, f>(targetWriter)));
 
-                var stateReader = new Reader<ViewEnvironment<AppState, a, AppIdentity, b, c>, AppState>(asv<a, b, c>.dms);
+                var stateReader = new Reader<ViewEnvironment<AppState, a, AppIdentity, b, c>, AppState>(aqd<a, b, c>.dmm);
                 var readState = new ViewInfo<ViewEnvironment<AppState, a, AppIdentity, b, c>, ViewOutput<AppTarget, d, AppViewOutputValue<e, f>>, ViewErr, AppState>(
                     new Reader<ViewEnvironment<AppState, a, AppIdentity, b, c>, Writer<ViewOutput<AppTarget, d, AppViewOutputValue<e, f>>, FSharpResult<AppState, ViewErr>>>(
-                        new asw<a, b, c, d, e, f>(stateReader)));
+                        new aqe<a, b, c, d, e, f>(stateReader)));
 
                 // sessionEntity is built from addTarget and readState, so the session key, the
                 // target output and the state read all feed asx together.
                 var sessionEntity = new ViewInfo<ViewEnvironment<AppState, a, AppIdentity, b, c>, ViewOutput<AppTarget, d, AppViewOutputValue<e, f>>, ViewErr, EntityInfo<string, VersionedSession>>(
                     new Reader<ViewEnvironment<AppState, a, AppIdentity, b, c>, Writer<ViewOutput<AppTarget, d, AppViewOutputValue<e, f>>, FSharpResult<EntityInfo<string, VersionedSession>, ViewErr>>>(
-                        new asx<a, b, c, d, e, f>(sessionKey, addTarget.ViewInfo, readState.ViewInfo)));
+                        new aqf<a, b, c, d, e, f>(sessionKey, addTarget.ViewInfo, readState.ViewInfo)));
 
                 var version = response.cpa;
 
                 var sessionWithOutput = new ViewInfo<ViewEnvironment<AppState, a, AppIdentity, b, c>, ViewOutput<AppTarget, d, AppViewOutputValue<e, f>>, ViewErr, (EntityInfo<string, VersionedSession>, ViewOutput<AppTarget, d, AppViewOutputValue<e, f>>)>(
                     new Reader<ViewEnvironment<AppState, a, AppIdentity, b, c>, Writer<ViewOutput<AppTarget, d, AppViewOutputValue<e, f>>, FSharpResult<(EntityInfo<string, VersionedSession>, ViewOutput<AppTarget, d, AppViewOutputValue<e, f>>), ViewErr>>>(
-                        new asy<a, b, c, d, e, f>(sessionEntity.ViewInfo)));
+                        new aqg<a, b, c, d, e, f>(sessionEntity.ViewInfo)));
                 var checkedSessionWithOutput = new ViewInfo<ViewEnvironment<AppState, a, AppIdentity, b, c>, ViewOutput<AppTarget, d, AppViewOutputValue<e, f>>, ViewErr, (EntityInfo<string, VersionedSession>, ViewOutput<AppTarget, d, AppViewOutputValue<e, f>>)>(
                     new Reader<ViewEnvironment<AppState, a, AppIdentity, b, c>, Writer<ViewOutput<AppTarget, d, AppViewOutputValue<e, f>>, FSharpResult<(EntityInfo<string, VersionedSession>, ViewOutput<AppTarget, d, AppViewOutputValue<e, f>>), ViewErr>>>(
-                        new asz<a, b, c, d, e, f>(sessionWithOutput.ViewInfo)));
+                        new PreserveValueDropOutput<a, b, c, d, e, f>(sessionWithOutput.ViewInfo)));
 
                 // The version taken from the response is handed to atn together with the checked
                 // session entity.
                 var sessionState = new ViewInfo<ViewEnvironment<AppState, a, AppIdentity, b, c>, ViewOutput<AppTarget, d, AppViewOutputValue<e, f>>, ViewErr, VersionedSession>(
                     new Reader<ViewEnvironment<AppState, a, AppIdentity, b, c>, Writer<ViewOutput<AppTarget, d, AppViewOutputValue<e, f>>, FSharpResult<VersionedSession, ViewErr>>>(
-                        new atn<a, b, c, d, e, f>(version, checkedSessionWithOutput.ViewInfo)));
+                        new ReadSessionState<a, b, c, d, e, f>(version, checkedSessionWithOutput.ViewInfo)));
 
                 // After a successful verification the input starts over without an attempt.
                 var inputStatus = VerifyStatus.NewInput(new InputCommandStatus<VerifyCommand.Request, string>(
@@ -137,13 +137,13 @@ public static partial class ViewModule
                 // on the session view built above.
                 var statusView = new ViewInfo<ViewEnvironment<AppState, a, AppIdentity, b, c>, ViewOutput<AppTarget, d, AppViewOutputValue<e, f>>, ViewErr, VerifyStatus>(
                     new Reader<ViewEnvironment<AppState, a, AppIdentity, b, c>, Writer<ViewOutput<AppTarget, d, AppViewOutputValue<e, f>>, FSharpResult<VerifyStatus, ViewErr>>>(
-                        new atp<a, b, c, d, e, f>(inputStatus, sessionState.ViewInfo)));
+                        new MapToStatus<a, b, c, d, e, f>(inputStatus, sessionState.ViewInfo)));
 
                 // The inner views use ViewErr as their error type while this method returns g. ats
                 // takes the command state and the status view and produces the g-typed result.
                 return new ViewInfo<ViewEnvironment<AppState, a, AppIdentity, b, c>, ViewOutput<AppTarget, d, AppViewOutputValue<e, f>>, g, VerifyStatus>(
                     new Reader<ViewEnvironment<AppState, a, AppIdentity, b, c>, Writer<ViewOutput<AppTarget, d, AppViewOutputValue<e, f>>, FSharpResult<VerifyStatus, g>>>(
-                        new ats<a, b, c, g, d, e, f>(commandState, statusView.ViewInfo)));
+                        new CommandStateStatus<a, b, c, g, d, e, f>(commandState, statusView.ViewInfo)));
             }
 
             // The verification failed: show the input again with the failed attempt.
@@ -160,7 +160,7 @@ public static partial class ViewModule
                 Monoid.Empty<ViewOutput<AppTarget, d, AppViewOutputValue<e, f>>>());
             return new ViewInfo<ViewEnvironment<AppState, a, AppIdentity, b, c>, ViewOutput<AppTarget, d, AppViewOutputValue<e, f>>, g, VerifyStatus>(
                 new Reader<ViewEnvironment<AppState, a, AppIdentity, b, c>, Writer<ViewOutput<AppTarget, d, AppViewOutputValue<e, f>>, FSharpResult<VerifyStatus, g>>>(
-                    new att<a, b, c, g, d, e, f>(failedWriter)));
+                    new ReturnStatusWriter3<a, b, c, g, d, e, f>(failedWriter)));
         }
     }
 }

@@ -2,7 +2,7 @@ using GarteNex.Mobile.App.Shared;
 using GarteNex.Platform.Domain;
 using GarteNex.Platform.Mvu;
 using GarteNex.T.MobileUserSession;
-using GarteNex.Shared.MobileUserSession;
+using static GarteNex.Shared.MobileUserSession;
 using Microsoft.FSharp.Core;
 
 namespace GarteNex.Mobile.App.WhenNotAuthenticated.VerificationCodeEntry
@@ -40,7 +40,7 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.VerificationCodeEntry
                         Monoid.Empty<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TAppValue, TAppExtra>>>());
                     sessionView = new ViewInfo<ViewEnvironment<State, TEnv1, Identity, TEnv2, TEnv3>, ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TAppValue, TAppExtra>>, SessionError, VersionedSession>(
                         new Reader<ViewEnvironment<State, TEnv1, Identity, TEnv2, TEnv3>, Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TAppValue, TAppExtra>>, FSharpResult<VersionedSession, SessionError>>>(
-                            new ConstantSessionReader<TEnv1, TEnv2, TEnv3, TOutput, TAppValue, TAppExtra>(found)));
+                            new ReturnSessionState<TEnv1, TEnv2, TEnv3, TOutput, TAppValue, TAppExtra>(found)));
                 }
                 else
                 {
@@ -54,7 +54,7 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.VerificationCodeEntry
                         told.Output);
                     var tellView = new ViewInfo<ViewEnvironment<State, TEnv1, Identity, TEnv2, TEnv3>, ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TAppValue, TAppExtra>>, SessionError, Unit>(
                         new Reader<ViewEnvironment<State, TEnv1, Identity, TEnv2, TEnv3>, Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TAppValue, TAppExtra>>, FSharpResult<Unit, SessionError>>>(
-                            new ConstantUnitReader<TEnv1, TEnv2, TEnv3, TOutput, TAppValue, TAppExtra>(toldOk)));
+                            new ReturnUnit<TEnv1, TEnv2, TEnv3, TOutput, TAppValue, TAppExtra>(toldOk)));
 
                     // NotSupported carries no detail.
                     SessionError notSupportedError = SessionError.NewNotSupported(null);
@@ -65,20 +65,20 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.VerificationCodeEntry
                         Monoid.Empty<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TAppValue, TAppExtra>>>());
                     var failView = new ViewInfo<ViewEnvironment<State, TEnv1, Identity, TEnv2, TEnv3>, ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TAppValue, TAppExtra>>, SessionError, VersionedSession>(
                         new Reader<ViewEnvironment<State, TEnv1, Identity, TEnv2, TEnv3>, Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TAppValue, TAppExtra>>, FSharpResult<VersionedSession, SessionError>>>(
-                            new ConstantSessionErrorReader<TEnv1, TEnv2, TEnv3, TOutput, TAppValue, TAppExtra>(notSupported)));
+                            new ReturnSessionStateAgain<TEnv1, TEnv2, TEnv3, TOutput, TAppValue, TAppExtra>(notSupported)));
 
                     // Tell runs before fail, so the screen's output is still emitted when no
                     // session exists; only afterwards does the result become NotSupported.
                     sessionView = new ViewInfo<ViewEnvironment<State, TEnv1, Identity, TEnv2, TEnv3>, ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TAppValue, TAppExtra>>, SessionError, VersionedSession>(
                         new Reader<ViewEnvironment<State, TEnv1, Identity, TEnv2, TEnv3>, Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TAppValue, TAppExtra>>, FSharpResult<VersionedSession, SessionError>>>(
-                            new ThenSessionReader<TEnv1, TEnv2, TEnv3, TOutput, TAppValue, TAppExtra>(tellView.ViewInfo, failView.ViewInfo)));
+                            new SequenceThenSessionState<TEnv1, TEnv2, TEnv3, TOutput, TAppValue, TAppExtra>(tellView.ViewInfo, failView.ViewInfo)));
                 }
 
                 // The version check wraps both branches, so a missing session also passes through
                 // it and gets the screen's output.
                 var checkedView = new ViewInfo<ViewEnvironment<State, TEnv1, Identity, TEnv2, TEnv3>, ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TAppValue, TAppExtra>>, SessionError, VersionedSession>(
                     new Reader<ViewEnvironment<State, TEnv1, Identity, TEnv2, TEnv3>, Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TAppValue, TAppExtra>>, FSharpResult<VersionedSession, SessionError>>>(
-                        new ExpectVersionReader<TEnv1, TEnv2, TEnv3, TOutput, TAppValue, TAppExtra>(expectedVersion, output, sessionView.ViewInfo)));
+                        new VersionCheckReader<TEnv1, TEnv2, TEnv3, TOutput, TAppValue, TAppExtra>(expectedVersion, output, sessionView.ViewInfo)));
 
                 // The readers above only describe the steps; nothing is evaluated until this call
                 // supplies the environment.

@@ -197,8 +197,8 @@ public static partial class ViewModule
         }
     }
 
-    internal sealed partial class ViewInfoThunk<TArg1, TArg2, TArg3, TViewState, TOutput, TLevelOutput, TAppOutput>
-        : FSharpFunc<Unit, ViewInfo<ViewEnvironment<SharedState, TArg1, SharedIdentity, TArg2, TArg3>, ViewOutput<Tag, TOutput, AppViewOutputValue<TLevelOutput, TAppOutput>>, TViewState, ClearStatus>>
+    internal sealed partial class ViewInfoThunk<a, b, c, g, d, e, f>
+        : FSharpFunc<Unit, ViewInfo<ViewEnvironment<SharedState, a, SharedIdentity, b, c>, ViewOutput<Tag, d, AppViewOutputValue<e, f>>, g, ClearStatus>>
     {
         public GarteNex.Shared.MobileUserSession.Key session;
 

@@ -20,7 +20,7 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.VerificationCodeEntry
 {
   public static partial class ViewModule
   {
-    internal sealed partial class ard<a, b, c, g, d, e, f> :
+    internal sealed partial class ViewInfoThunk<a, b, c, g, d, e, f> :
       FSharpFunc<Unit, ViewInfo<ViewEnvironment<AppState, a, AppIdentity, b, c>, ViewOutput<AppEntityTarget, d, AppViewOutputValue<e, f>>, g, ClearPhoneNumberStatus>>
     {
       /// <summary>
@@ -137,11 +137,11 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.VerificationCodeEntry
 
             var checkedSession =
               new ViewInfo<ViewEnvironment<AppState, a, AppIdentity, b, c>, ViewOutput<AppEntityTarget, d, AppViewOutputValue<e, f>>, UnitViewError, ValueTuple<SessionEntityInfo, ViewOutput<AppEntityTarget, d, AppViewOutputValue<e, f>>>>(
-                new(new aqh<a, b, c, d, e, f>(sessionWithOutput.ViewInfo)));
+                new(new DiscardOutput<a, b, c, d, e, f>(sessionWithOutput.ViewInfo)));
 
             var sessionState =
               new ViewInfo<ViewEnvironment<AppState, a, AppIdentity, b, c>, ViewOutput<AppEntityTarget, d, AppViewOutputValue<e, f>>, UnitViewError, VersionedSession>(
-                new(new aqv<a, b, c, d, e, f>(version, checkedSession.ViewInfo)));
+                new(new SessionWithExpectedVersion<a, b, c, d, e, f>(version, checkedSession.ViewInfo)));
 
             // After a success the status goes back to Input with no attempt, so an earlier error
             // stops showing.
@@ -152,11 +152,11 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.VerificationCodeEntry
 
             var statusInfo =
               new ViewInfo<ViewEnvironment<AppState, a, AppIdentity, b, c>, ViewOutput<AppEntityTarget, d, AppViewOutputValue<e, f>>, UnitViewError, ClearPhoneNumberStatus>(
-                new(new aqx<a, b, c, d, e, f>(clearedStatus, sessionState.ViewInfo)));
+                new(new StatusAfterSession<a, b, c, d, e, f>(clearedStatus, sessionState.ViewInfo)));
 
             // Only the success path passes commandState on and carries output from the session
             // chain. The failure and submit paths emit empty output.
-            return new(new(new ara<a, b, c, g, d, e, f>(commandState, statusInfo.ViewInfo)));
+            return new(new(new StatusFromCommandState<a, b, c, g, d, e, f>(commandState, statusInfo.ViewInfo)));
           }
           else
           {
@@ -179,7 +179,7 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.VerificationCodeEntry
                 FSharpResult<ClearPhoneNumberStatus, g>.NewOk(inputStatus),
                 Monoid.Empty<ViewOutput<AppEntityTarget, d, AppViewOutputValue<e, f>>>());
 
-            return new(new(new arb<a, b, c, g, d, e, f>(writerInput)));
+            return new(new(new ConstantWriter3<a, b, c, g, d, e, f>(writerInput)));
           }
         }
 
@@ -195,7 +195,7 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.VerificationCodeEntry
               FSharpResult<ClearPhoneNumberStatus, g>.NewOk(submitStatus),
               Monoid.Empty<ViewOutput<AppEntityTarget, d, AppViewOutputValue<e, f>>>());
 
-          return new(new(new arc<a, b, c, g, d, e, f>(writerSubmit)));
+          return new(new(new ConstantWriter4<a, b, c, g, d, e, f>(writerSubmit)));
         }
       }
     }

@@ -3,7 +3,7 @@ using Microsoft.FSharp.Core;
 using GarteNex.Mobile.App.Shared;
 using GarteNex.Platform.Domain;
 using GarteNex.Platform.Mvu;
-using GarteNex.Shared.MobileUserSession;
+using static GarteNex.Shared.MobileUserSession;
 
 namespace GarteNex.Mobile.App.WhenNotAuthenticated.VerificationCodeEntry
 {
@@ -26,6 +26,20 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.VerificationCodeEntry
             {
                 this.ma = ma;
                 this.mb = mb;
+            }
+
+            /// <summary>
+            /// Runs ma, then mb, both for their output; an error of ma skips mb.
+            /// </summary>
+            public override Writer<ViewOutput<EntityTarget, TKey, AppViewOutputValue<TValue, TError>>, FSharpResult<Unit, ViewError<object, object, object, object, Unit>>> Invoke(ViewEnvironment<State, TPathPart, Identity, TIdentity, TContext> environment)
+            {
+                var first = ma.Reader.Invoke(environment);
+                if (first.Value.IsError)
+                {
+                    return first;
+                }
+                var second = mb.Reader.Invoke(environment);
+                return new Writer<ViewOutput<EntityTarget, TKey, AppViewOutputValue<TValue, TError>>, FSharpResult<Unit, ViewError<object, object, object, object, Unit>>>(second.Value, ViewOutput<EntityTarget, TKey, AppViewOutputValue<TValue, TError>>.Append(first.Output, second.Output));
             }
         }
 
@@ -81,7 +95,7 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.VerificationCodeEntry
             }
         }
 
-        internal sealed partial class CheckStateVersion<TPathPart, TIdentity, TContext, TKey, TValue, TError> : FSharpFunc<Versioned<Int64Version, MobileUserSession.State<Unit, Token>>, Writer<ViewOutput<EntityTarget, TKey, AppViewOutputValue<TValue, TError>>, FSharpResult<Versioned<Int64Version, MobileUserSession.State<Unit, Token>>, ViewError<object, object, object, object, Unit>>>>
+        internal sealed partial class asb<a, b, c, d, e, f> : FSharpFunc<Versioned<Int64Version, MobileUserSession.State<Unit, Token>>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Versioned<Int64Version, MobileUserSession.State<Unit, Token>>, ViewError<object, object, object, object, Unit>>>>
         {
             /// <summary>
             /// The expected version, the output gathered so far and the environment are captured
@@ -89,12 +103,12 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.VerificationCodeEntry
             /// </summary>
             public Int64Version expectedVersion;
 
-            public ViewOutput<EntityTarget, TKey, AppViewOutputValue<TValue, TError>> output;
+            public ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>> output;
 
-            public ViewEnvironment<State, TPathPart, Identity, TIdentity, TContext> environment;
+            public ViewEnvironment<State, a, Identity, b, c> environment;
 
             [DebuggerNonUserCode]
-            internal CheckStateVersion(Int64Version expectedVersion, ViewOutput<EntityTarget, TKey, AppViewOutputValue<TValue, TError>> output, ViewEnvironment<State, TPathPart, Identity, TIdentity, TContext> environment)
+            internal asb(Int64Version expectedVersion, ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>> output, ViewEnvironment<State, a, Identity, b, c> environment)
             {
                 this.expectedVersion = expectedVersion;
                 this.output = output;

@@ -74,6 +74,21 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.VerificationCodeEntry {
                 this.ma = ma;
                 this.mb = mb;
             }
+
+            /// <summary>
+            /// Runs both steps on the same environment and pairs their values; both outputs are kept
+            /// in order and the first error wins.
+            /// </summary>
+            public override Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<(Identity, Unit), g>> Invoke(ViewEnvironment<AppState, a, Identity, b, c> environment) {
+                var first = this.ma.Reader.Invoke(environment);
+                var second = this.mb.Reader.Invoke(environment);
+                var output = ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>.Append(first.Output, second.Output);
+                return new Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<(Identity, Unit), g>>(
+                    first.Value.IsError ? FSharpResult<(Identity, Unit), g>.NewError(first.Value.ErrorValue)
+                    : second.Value.IsError ? FSharpResult<(Identity, Unit), g>.NewError(second.Value.ErrorValue)
+                    : FSharpResult<(Identity, Unit), g>.NewOk((first.Value.ResultValue, second.Value.ResultValue)),
+                    output);
+            }
         }
 
         /// <summary>
@@ -94,6 +109,21 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.VerificationCodeEntry {
             internal aqb(Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<AuthenticationState, g>>> ma, Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<(Identity, Unit), g>>> mb) {
                 this.ma = ma;
                 this.mb = mb;
+            }
+
+            /// <summary>
+            /// Runs both steps on the same environment and pairs their values; both outputs are kept
+            /// in order and the first error wins.
+            /// </summary>
+            public override Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<(AuthenticationState, (Identity, Unit)), g>> Invoke(ViewEnvironment<AppState, a, Identity, b, c> environment) {
+                var first = this.ma.Reader.Invoke(environment);
+                var second = this.mb.Reader.Invoke(environment);
+                var output = ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>.Append(first.Output, second.Output);
+                return new Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<(AuthenticationState, (Identity, Unit)), g>>(
+                    first.Value.IsError ? FSharpResult<(AuthenticationState, (Identity, Unit)), g>.NewError(first.Value.ErrorValue)
+                    : second.Value.IsError ? FSharpResult<(AuthenticationState, (Identity, Unit)), g>.NewError(second.Value.ErrorValue)
+                    : FSharpResult<(AuthenticationState, (Identity, Unit)), g>.NewOk((first.Value.ResultValue, second.Value.ResultValue)),
+                    output);
             }
         }
 
@@ -187,6 +217,24 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.VerificationCodeEntry {
                 this.key = key;
                 this.ma = ma;
                 this.mb = mb;
+            }
+
+            /// <summary>
+            /// Asks for the session (ma), then reads the state (mb) and looks the session up in it.
+            /// The outputs of both steps are kept in that order; the first error ends the lookup.
+            /// </summary>
+            public override Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<EntityInfo<string, Versioned<Int64Version, GarteNex.T.MobileUserSession.State<Unit, GarteNex.Shared.MobileUserSession.Token>>>, ViewError<object, object, object, object, Unit>>> Invoke(ViewEnvironment<AppState, a, Identity, b, c> environment) {
+                var told = this.ma.Reader.Invoke(environment);
+                if (told.Value.IsError) {
+                    return new Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<EntityInfo<string, Versioned<Int64Version, GarteNex.T.MobileUserSession.State<Unit, GarteNex.Shared.MobileUserSession.Token>>>, ViewError<object, object, object, object, Unit>>>(FSharpResult<EntityInfo<string, Versioned<Int64Version, GarteNex.T.MobileUserSession.State<Unit, GarteNex.Shared.MobileUserSession.Token>>>, ViewError<object, object, object, object, Unit>>.NewError(told.Value.ErrorValue), told.Output);
+                }
+                var read = this.mb.Reader.Invoke(environment);
+                var output = ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>.Append(told.Output, read.Output);
+                return new Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<EntityInfo<string, Versioned<Int64Version, GarteNex.T.MobileUserSession.State<Unit, GarteNex.Shared.MobileUserSession.Token>>>, ViewError<object, object, object, object, Unit>>>(
+                    read.Value.IsError
+                        ? FSharpResult<EntityInfo<string, Versioned<Int64Version, GarteNex.T.MobileUserSession.State<Unit, GarteNex.Shared.MobileUserSession.Token>>>, ViewError<object, object, object, object, Unit>>.NewError(read.Value.ErrorValue)
+                        : FSharpResult<EntityInfo<string, Versioned<Int64Version, GarteNex.T.MobileUserSession.State<Unit, GarteNex.Shared.MobileUserSession.Token>>>, ViewError<object, object, object, object, Unit>>.NewOk(EntityTargetModule.T.MobileUserSession.TStoredEntityTarget.EntityInfo__(this.key, read.Value.ResultValue)),
+                    output);
             }
         }
 

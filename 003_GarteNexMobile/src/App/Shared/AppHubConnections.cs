@@ -21,14 +21,15 @@ namespace GarteNex.Mobile.App.Shared
 
     /// <summary>
     /// Builds the hub connection for the app hub; the base class decides when and how often this
-    /// factory is called.
+    /// factory is called. The hub's address is the setting GARTENEX_HUB_URL (an environment
+    /// variable), or the app hub's own address when it is not set.
     /// </summary>
     internal sealed class AppHubConnections : HubConnections
     {
         protected override HubConnection CreateHubConnection()
         {
             return new HubConnectionBuilder()
-                .WithUrl("https://hub.example:1000/app-hub")
+                .WithUrl(System.Environment.GetEnvironmentVariable("GARTENEX_HUB_URL") is { Length: > 0 } url ? url : "https://hub.example:1000/app-hub")
                 .AddJsonProtocol(options => options.PayloadSerializerOptions = JsonHelper.Options)
                 .Build();
         }

@@ -1,6 +1,6 @@
 using GarteNex.Platform.Serialization;
 using Microsoft.AspNetCore.Components.WebView;
-using GarteNex.Platform.Domain.Parser.Uri;
+using static GarteNex.Platform.Domain.Parser.Uri;
 using System;
 using System.Linq;
 using System.Text.Json;

@@ -14,7 +14,7 @@ using GarteNex.Mobile.App.Shared.ChatNotificationBundle;
 using GarteNex.Mobile.MauiBlazor.Shared;
 using GarteNex.Platform.Serialization;
 using GarteNex.Shared;
-using GarteNex.Shared.OnlineMessage;
+using static GarteNex.Shared.OnlineMessage;
 
 namespace GarteNex.Mobile.MauiBlazor.Services;
 

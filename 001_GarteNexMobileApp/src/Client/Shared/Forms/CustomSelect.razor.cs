@@ -198,7 +198,7 @@ public class CustomSelect<TKey, TName, TError, TItem> : ComponentBase
         {
             // Imported once after the first render; clicks before it loads open the list without
             // the JS call.
-            module = await JS.InvokeAsync<IJSObjectReference>("import", "/_content/GarteNex.Cad.Phone.Client/js/components/custom-select.js").ConfigureAwait(false);
+            module = await JS.InvokeAsync<IJSObjectReference>("import", "/_content/GarteNex.Mobile.App.Client/js/components/custom-select.js").ConfigureAwait(false);
         }
     }
 

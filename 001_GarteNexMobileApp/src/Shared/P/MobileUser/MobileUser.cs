@@ -1,6 +1,7 @@
 namespace GarteNex.Mobile.App.Shared.P.MobileUser
 {
   using Fills;
+  using Microsoft.Extensions.DependencyInjection;
   using GarteNex.Mobile.App.Shared.P.MobileUser;
   using GarteNex.P.MobileUser;
   using GarteNex.Platform.Domain;

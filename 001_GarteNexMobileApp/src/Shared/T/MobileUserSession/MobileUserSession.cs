@@ -1,10 +1,11 @@
 namespace GarteNex.Mobile.App.Shared.T.MobileUserSession
 {
   using Fills;
+  using Microsoft.Extensions.DependencyInjection;
   using GarteNex.Mobile.App.Shared.T.MobileUserSession;
   using GarteNex.Platform.Domain;
   using GarteNex.Platform.Mvu;
-  using GarteNex.Shared.MobileUserSession;
+  using static GarteNex.Shared.MobileUserSession;
   using GarteNex.T.MobileUserSession;
   using Microsoft.FSharp.Core;
   using System;

@@ -8,7 +8,7 @@ using GarteNex.Platform.Mvu;
 /// Int64Version.
 /// </summary>
 internal sealed class EntityOnline : VersionedStateEventEntityOnline<GarteNex.Shared.OnlineMessage.Key,
-    State, Event,
+    GarteNex.Mobile.App.Shared.State, GarteNex.Mobile.App.Shared.Event,
     Platform.Domain.Int64Version,
     State<GarteNex.Shared.PhoneNumber, GarteNex.Shared.MobileUser.AddressKey, GarteNex.Shared.Employee.Key>,
     Event<GarteNex.Shared.PhoneNumber, GarteNex.Shared.MobileUser.AddressKey, GarteNex.Shared.Employee.Key>, IVersionedUpdates, TStateEvent<

@@ -99,7 +99,7 @@ public static partial class ViewModule {
             var _viewInfo1 = Item.ViewModule.info<a, DateTimeOffset, b, c, d, e, f, g, h>(key);
             var _viewInfo = _viewInfo1;
             
-            // cdz wraps the item's own reader first.
+            // ToItemResult wraps the item's own reader first.
             var resultInfo = new ViewInfo<
                 ViewEnvironment<Mobile.App.Shared.State, a, Mobile.App.Shared.AuthenticatedIdentity, DateTimeOffset, b>, 
                 ViewOutput<Mobile.App.Shared.EntityTarget, c, Mobile.App.Shared.AppViewOutputValue<d, e>>, 
@@ -110,11 +110,11 @@ public static partial class ViewModule {
                         FSharpResult<
                             FSharpResult<Item.View, ItemErrorView>, 
                             ViewError<EntityStatusView<Microsoft.FSharp.Core.Unit>, EntityStatusView<string>, f, g, h>>>>(
-                    new cdz<a, b, c, d, e, f, g, h>(
+                    new ToItemResult<a, b, c, d, e, f, g, h>(
                         _viewInfo.ViewInfo)));
 
             var _viewInfo11 = resultInfo;
-            // cee wraps the reader built by cdz, so cee is the outer of the two. Swapping them
+            // MapItemResult wraps the reader built by ToItemResult, so it is the outer of the two. Swapping them
             // changes which one runs outermost.
             var checkedInfo = new ViewInfo<
                 ViewEnvironment<Mobile.App.Shared.State, a, Mobile.App.Shared.AuthenticatedIdentity, DateTimeOffset, b>, 
@@ -126,7 +126,7 @@ public static partial class ViewModule {
                         FSharpResult<
                             FSharpResult<Item.View, ItemErrorView>, 
                             ViewError<EntityStatusView<Microsoft.FSharp.Core.Unit>, EntityStatusView<string>, f, g, h>>>>(
-                    new cee<a, b, c, d, e, f, g, h>(
+                    new MapItemResult<a, b, c, d, e, f, g, h>(
                         _viewInfo11.ViewInfo)));
            
             // The key is attached last, outside both wrappers, so it tags whatever Ok result they

@@ -79,11 +79,11 @@ namespace GarteNex.Mobile.App.Actions.Chat.Messages
                         Writer<ViewOutput<EntityTarget, c, AppViewOutputValue<d, e>>,
                             FSharpResult<Unit,
                                 ViewError<EntityStatusView<Unit>, EntityStatusView<string>, f, g, h>>>>(
-                        new cdm<a, b, c, d, e, f, g, h>(targetWriter)));
+                        new ConstantWriter<a, b, c, d, e, f, g, h>(targetWriter)));
 
                 var stateReader = new Reader<
                     ViewEnvironment<State, a, AuthenticatedIdentity, DateTimeOffset, b>,
-                    State>(cdn<a, b>.dyk);
+                    State>(StateSelector<a, b>.Instance);
 
                 var stateInfo = new ViewInfo<
                     ViewEnvironment<State, a, AuthenticatedIdentity, DateTimeOffset, b>,
@@ -95,7 +95,7 @@ namespace GarteNex.Mobile.App.Actions.Chat.Messages
                         Writer<ViewOutput<EntityTarget, c, AppViewOutputValue<d, e>>,
                             FSharpResult<State,
                                 ViewError<EntityStatusView<Unit>, EntityStatusView<string>, f, g, h>>>>(
-                        new cdo<a, b, c, d, e, f, g, h>(stateReader)));
+                        new StateReader<a, b, c, d, e, f, g, h>(stateReader)));
 
                 // The same listKey that built the dependency target is passed on with the
                 // dependency and state steps. This keeps the recorded dependency and the loaded
@@ -115,7 +115,7 @@ namespace GarteNex.Mobile.App.Actions.Chat.Messages
                                     Versioned<DynamicVersion<Int64Version>,
                                         GarteNex.Platform.Domain.ResultSet.State<GarteNex.Shared.OnlineMessage.Key>>>,
                                 ViewError<EntityStatusView<Unit>, EntityStatusView<string>, f, g, h>>>>(
-                        new cdp<a, b, c, d, e, f, g, h>(listKey, targetInfo.ViewInfo, stateInfo.ViewInfo)));
+                        new GarteNex.Mobile.App.Shared.EntityTargetModule.T.OnlineMessageList.LookupEntityInfo<a, AuthenticatedIdentity, DateTimeOffset, b, c, AppViewOutputValue<d, e>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, f, g, h>>(listKey, targetInfo.ViewInfo, stateInfo.ViewInfo)));
 
                 var versionedInfo = new ViewInfo<
                     ViewEnvironment<State, a, AuthenticatedIdentity, DateTimeOffset, b>,
@@ -130,7 +130,7 @@ namespace GarteNex.Mobile.App.Actions.Chat.Messages
                                 Versioned<DynamicVersion<Int64Version>,
                                     GarteNex.Platform.Domain.ResultSet.State<GarteNex.Shared.OnlineMessage.Key>>,
                                 ViewError<EntityStatusView<Unit>, EntityStatusView<string>, f, g, h>>>>(
-                        new cdx<a, b, c, d, e, f, g, h>(entityInfo.ViewInfo)));
+                        new ResolveMessageKeys<a, b, c, d, e, f, g, h>(entityInfo.ViewInfo)));
 
                 var viewInfo = new ViewInfo<
                     ViewEnvironment<State, a, AuthenticatedIdentity, DateTimeOffset, b>,
@@ -142,7 +142,7 @@ namespace GarteNex.Mobile.App.Actions.Chat.Messages
                         Writer<ViewOutput<EntityTarget, c, AppViewOutputValue<d, e>>,
                             FSharpResult<View,
                                 ViewError<EntityStatusView<Unit>, EntityStatusView<string>, f, g, h>>>>(
-                        new ceq<a, b, c, d, e, f, g, h>(dyt, versionedInfo.ViewInfo)));
+                        new MessagesView<a, b, c, d, e, f, g, h>(builder, versionedInfo.ViewInfo)));
 
                 // The steps built above only run here, all against the same environment.
                 return viewInfo.ViewInfo.Reader.Invoke(environment);

@@ -17,7 +17,7 @@ namespace GarteNex.Mobile.App.Actions.Chat.Messages
     /// can be rendered from both identity and time.
     /// </summary>
     [Serializable]
-    internal sealed class RenderWithCurrentTime<a, b, c, d, e, f, g, h> : FSharpFunc<ViewEnvironment<State, a, AuthenticatedIdentity, DateTimeOffset, b>, Writer<ViewOutput<EntityTarget, c, AppViewOutputValue<d, e>>, FSharpResult<View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, f, g, h>>>>
+    internal sealed partial class RenderWithCurrentTime<a, b, c, d, e, f, g, h> : FSharpFunc<ViewEnvironment<State, a, AuthenticatedIdentity, DateTimeOffset, b>, Writer<ViewOutput<EntityTarget, c, AppViewOutputValue<d, e>>, FSharpResult<View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, f, g, h>>>>
     {
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
       public ViewInfo.Builder builder;
@@ -82,12 +82,12 @@ namespace GarteNex.Mobile.App.Actions.Chat.Messages
         // Reads the current time from the environment without side effects; it is wrapped below so
         // it fits the Writer and result shape of the other steps.
         Reader<ViewEnvironment<State, a, AuthenticatedIdentity, DateTimeOffset, b>, DateTimeOffset> currentTime =
-            new Reader<ViewEnvironment<State, a, AuthenticatedIdentity, DateTimeOffset, b>, DateTimeOffset>(ViewModule.cdk<a, b>.dyj);
+            new Reader<ViewEnvironment<State, a, AuthenticatedIdentity, DateTimeOffset, b>, DateTimeOffset>(ViewModule.NowSelector<a, b>.Instance);
 
         ViewInfo<ViewEnvironment<State, a, AuthenticatedIdentity, DateTimeOffset, b>, ViewOutput<EntityTarget, c, AppViewOutputValue<d, e>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, f, g, h>, DateTimeOffset> timeInfo =
             new ViewInfo<ViewEnvironment<State, a, AuthenticatedIdentity, DateTimeOffset, b>, ViewOutput<EntityTarget, c, AppViewOutputValue<d, e>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, f, g, h>, DateTimeOffset>(
                 new Reader<ViewEnvironment<State, a, AuthenticatedIdentity, DateTimeOffset, b>, Writer<ViewOutput<EntityTarget, c, AppViewOutputValue<d, e>>, FSharpResult<DateTimeOffset, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, f, g, h>>>>(
-                    new ViewModule.cdl<a, b, c, d, e, f, g, h>(currentTime)));
+                    new ViewModule.NowReader<a, b, c, d, e, f, g, h>(currentTime)));
 
         // Unwrapped so it can be handed to RenderWithCurrentTime, which chains the time into the
         // render.
@@ -109,7 +109,7 @@ namespace GarteNex.Mobile.App.Actions.Chat.Messages
     /// together with the builder used afterwards.
     /// </summary>
     [Serializable]
-    internal sealed class RequireIdentity<a, b, c, d, e, f, g, h> : FSharpFunc<ViewEnvironment<State, a, AuthenticatedIdentity, DateTimeOffset, b>, Writer<ViewOutput<EntityTarget, c, AppViewOutputValue<d, e>>, FSharpResult<View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, f, g, h>>>>
+    internal sealed partial class RequireIdentity<a, b, c, d, e, f, g, h> : FSharpFunc<ViewEnvironment<State, a, AuthenticatedIdentity, DateTimeOffset, b>, Writer<ViewOutput<EntityTarget, c, AppViewOutputValue<d, e>>, FSharpResult<View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, f, g, h>>>>
     {
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
       public ViewInfo.Builder builder;

@@ -27,7 +27,7 @@ public static partial class ViewModule
         var identityView = identityInfo.ViewInfo;
         return new ViewInfo<ViewEnvironment<State, TEnvA, AuthenticatedIdentity, DateTimeOffset, TEnvB>, ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TValueA, TValueB>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>, View>(
             new Reader<ViewEnvironment<State, TEnvA, AuthenticatedIdentity, DateTimeOffset, TEnvB>, Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TValueA, TValueB>>, FSharpResult<View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>>>(
-                new ceu<TEnvA, TEnvB, TOutput, TValueA, TValueB, TErrorA, TErrorB, TErrorC>(builder, identityView)));
+                new RequireIdentity<TEnvA, TEnvB, TOutput, TValueA, TValueB, TErrorA, TErrorB, TErrorC>(builder, identityView)));
     }
 
     /// <summary>

@@ -12,12 +12,12 @@ public static class ViewModule
     /// </summary>
     public static ViewInfo<ViewEnvironment<TEffect, TRequest, TArguments, TModel, AppViewEnvironmentValue<TValue>>, TOutput, TError, View> info<TEffect, TRequest, TArguments, TModel, TValue, TOutput, TError>() where TOutput : IMonoid<TOutput>
     {
-        // Reads only HasAction from the environment's value.
+        // Reads only CanMakeVideoCall from the environment's value.
         var hasAction = new Reader<ViewEnvironment<TEffect, TRequest, TArguments, TModel, AppViewEnvironmentValue<TValue>>, bool>(
             FuncConvert.FromFunc<ViewEnvironment<TEffect, TRequest, TArguments, TModel, AppViewEnvironmentValue<TValue>>, bool>(f =>
             {
                 var value = f.Value;
-                return value.HasAction;
+                return value.CanMakeVideoCall;
             }));
 
         ViewInfo<ViewEnvironment<TEffect, TRequest, TArguments, TModel, AppViewEnvironmentValue<TValue>>, TOutput, TError, bool> viewInfo3 =

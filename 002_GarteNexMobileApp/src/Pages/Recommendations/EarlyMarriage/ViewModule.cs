@@ -48,7 +48,7 @@ namespace GarteNex.Mobile.App.Pages.Recommendations.EarlyMarriage
                         environment.Location,
                         Monoid.Empty<ViewOutput<TTarget, TRedirect, AppViewOutputValue<TTranslation, TNavigationLabel>>>()));
 
-            var titleHeader = Header.OutputModule.empty;
+            var titleHeader = Shared.Header.OutputModule.empty;
             // Only the title is set here. The back target is copied from the empty header, and the
             // back link is written later as a separate output.
             var titleInfo =
@@ -57,8 +57,8 @@ namespace GarteNex.Mobile.App.Pages.Recommendations.EarlyMarriage
                     ViewOutput<TTarget, TRedirect, AppViewOutputValue<TTranslation, TNavigationLabel>>,
                     TMessage>(
                     headerOutput<TTarget, TRedirect, TTranslation, TNavigationLabel>(
-                        new Header.Output(
-                            titleHeader.BackTarget,
+                        new Shared.Header.Output(
+                            titleHeader.Back,
                             MVOption<string>.NewMVOption(FSharpValueOption<string>.NewValueSome("earlyMarriage")))));
 
             var sources = builder.MergeSources(locationInfo, titleInfo);
@@ -79,10 +79,10 @@ namespace GarteNex.Mobile.App.Pages.Recommendations.EarlyMarriage
                     // chosen topic links back to the early-marriage overview.
                     var back =
                         earlyMarriageOption.IsNone ?
-                        Header.Back.Recommendations :
-                        Header.Back.EarlyMarriage;
+                        Shared.Header.Back.Recommendations :
+                        Shared.Header.Back.EarlyMarriage;
 
-                    var backHeader = Header.OutputModule.empty;
+                    var backHeader = Shared.Header.OutputModule.empty;
                     // Only the back target is set here. The title is copied from the empty header,
                     // so the title written earlier is not repeated.
                     var backInfo =
@@ -91,8 +91,8 @@ namespace GarteNex.Mobile.App.Pages.Recommendations.EarlyMarriage
                             ViewOutput<TTarget, TRedirect, AppViewOutputValue<TTranslation, TNavigationLabel>>,
                             TMessage>(
                             headerOutput<TTarget, TRedirect, TTranslation, TNavigationLabel>(
-                                new Header.Output(
-                                    MVOption<Header.Back>.NewMVOption(FSharpValueOption<Header.Back>.NewValueSome(back)),
+                                new Shared.Header.Output(
+                                    MVOption<Shared.Header.Back>.NewMVOption(FSharpValueOption<Shared.Header.Back>.NewValueSome(back)),
                                     backHeader.Title)));
 
                     // backInfo adds only output. The view itself comes from the topic option, so
@@ -234,18 +234,18 @@ namespace GarteNex.Mobile.App.Pages.Recommendations.EarlyMarriage
                 TTranslation,
                 TNavigationLabel>>
             headerOutput<TTarget, TRedirect, TTranslation, TNavigationLabel>
-            (Header.Output header)
+            (Shared.Header.Output header)
         {
             var emptyValue = AppViewOutputValue.empty<TTranslation, TNavigationLabel>();
             var value =
                 new AppViewOutputValue<TTranslation, TNavigationLabel>(
-                    emptyValue.Translation,
-                    emptyValue.NavigationLabel,
+                    emptyValue.IsPending,
+                    emptyValue.NavigationItem,
                     header,
-                    emptyValue.Dialog,
-                    emptyValue.Toast,
-                    emptyValue.Navigation,
-                    emptyValue.Analytics);
+                    emptyValue.Actions,
+                    emptyValue.NotificationTokenUpdate,
+                    emptyValue.UnreadOnlineMessages,
+                    emptyValue.Toasts);
 
             var emptyOutput = Monoid.Empty<ViewOutput<TTarget, TRedirect, AppViewOutputValue<TTranslation, TNavigationLabel>>>();
             return new ViewOutput<TTarget, TRedirect, AppViewOutputValue<TTranslation, TNavigationLabel>>(

@@ -28,10 +28,10 @@ namespace GarteNex.Mobile.App.Pages.Recommendations.TobaccoControl
           new LiftLocation<a, b, c, d, i, e, f, g, h>(locationReader)));
 
       string title = "tobaccoControl";
-      Header.Output emptyHeader = Header.OutputModule.empty;
+      Shared.Header.Output emptyHeader = Shared.Header.OutputModule.empty;
       // Only the title is set here, and Back keeps the empty header's value. The back target is
       // written separately in ApplyBack, based on whether a sub-page is selected.
-      var header = new Header.Output(emptyHeader.Back, MVOption<string>.NewMVOption(FSharpValueOption<string>.NewValueSome(title)));
+      var header = new Shared.Header.Output(emptyHeader.Back, MVOption<string>.NewMVOption(FSharpValueOption<string>.NewValueSome(title)));
       AppViewOutputValue<g, h> emptyApp = AppViewOutputValue.empty<g, h>();
       var app = new AppViewOutputValue<g, h>(emptyApp.ctz, emptyApp.cua, header, emptyApp.cuc, emptyApp.cud, emptyApp.cue, emptyApp.cuf);
       ViewOutput<e, f, AppViewOutputValue<g, h>> emptyOutput = Monoid.Empty<ViewOutput<e, f, AppViewOutputValue<g, h>>>();
@@ -123,6 +123,14 @@ namespace GarteNex.Mobile.App.Pages.Recommendations.TobaccoControl
       {
         this.location = location;
         this.header = header;
+      }
+      public override Writer<ViewOutput<e, f, AppViewOutputValue<g, h>>, FSharpResult<ValueTuple<FSharpValueOption<TobaccoControlLocation>, Unit>, i>> Invoke(ViewEnvironment<a, FSharpValueOption<TobaccoControlLocation>, b, c, d> environment)
+      {
+        // Both steps run on the same environment and their outputs are kept in order; the first
+        // error wins.
+        return ViewInfoBuilder.viewInfo.MergeSources(
+          new ViewInfo<ViewEnvironment<a, FSharpValueOption<TobaccoControlLocation>, b, c, d>, ViewOutput<e, f, AppViewOutputValue<g, h>>, i, FSharpValueOption<TobaccoControlLocation>>(location),
+          new ViewInfo<ViewEnvironment<a, FSharpValueOption<TobaccoControlLocation>, b, c, d>, ViewOutput<e, f, AppViewOutputValue<g, h>>, i, Unit>(header)).ViewInfo.Reader.Invoke(environment);
       }
     }
 
@@ -428,14 +436,14 @@ namespace GarteNex.Mobile.App.Pages.Recommendations.TobaccoControl
       {
         // With no sub-page selected, the back button leads to the recommendations. On any sub-page
         // it leads back to this section, whichever sub-page is shown.
-        Header.Back back = tobaccoControlsOption.IsValueNone
-          ? Header.Back.Recommendations
-          : Header.Back.TobaccoControl;
+        Shared.Header.Back back = tobaccoControlsOption.IsValueNone
+          ? Shared.Header.Back.Recommendations
+          : Shared.Header.Back.TobaccoControl;
 
-        Header.Output emptyHeader = Header.OutputModule.empty;
+        Shared.Header.Output emptyHeader = Shared.Header.OutputModule.empty;
         // Only Back is set here. Title comes from the empty header, so this output does not carry
         // the title that info sets.
-        var header = new Header.Output(MVOption<Header.Back>.NewMVOption(FSharpValueOption<Header.Back>.NewValueSome(back)), emptyHeader.Title);
+        var header = new Shared.Header.Output(MVOption<Shared.Header.Back>.NewMVOption(FSharpValueOption<Shared.Header.Back>.NewValueSome(back)), emptyHeader.Title);
         AppViewOutputValue<g, h> emptyApp = AppViewOutputValue.empty<g, h>();
         var app = new AppViewOutputValue<g, h>(emptyApp.ctz, emptyApp.cua, header, emptyApp.cuc, emptyApp.cud, emptyApp.cue, emptyApp.cuf);
         ViewOutput<e, f, AppViewOutputValue<g, h>> emptyOutput = Monoid.Empty<ViewOutput<e, f, AppViewOutputValue<g, h>>>();
@@ -469,6 +477,17 @@ namespace GarteNex.Mobile.App.Pages.Recommendations.TobaccoControl
       {
         this.builder = builder;
         this.reader = reader;
+      }
+      public override Writer<ViewOutput<e, f, AppViewOutputValue<g, h>>, FSharpResult<View, i>> Invoke(ViewEnvironment<a, FSharpValueOption<TobaccoControlLocation>, b, c, d> environment)
+      {
+        Writer<ViewOutput<e, f, AppViewOutputValue<g, h>>, FSharpResult<FSharpValueOption<TobaccoControls>, i>> first = reader.Reader.Invoke(environment);
+        // An error ends the chain and keeps the output written so far.
+        if (first.Value.IsError)
+        {
+          return new Writer<ViewOutput<e, f, AppViewOutputValue<g, h>>, FSharpResult<View, i>>(FSharpResult<View, i>.NewError(first.Value.ErrorValue), first.Output);
+        }
+        Writer<ViewOutput<e, f, AppViewOutputValue<g, h>>, FSharpResult<View, i>> next = new ApplyBack<a, b, c, d, i, e, f, g, h>(builder, environment).Invoke(first.Value.ResultValue);
+        return new Writer<ViewOutput<e, f, AppViewOutputValue<g, h>>, FSharpResult<View, i>>(next.Value, ViewOutput<e, f, AppViewOutputValue<g, h>>.Append(first.Output, next.Output));
       }
     }
 
@@ -583,6 +602,17 @@ namespace GarteNex.Mobile.App.Pages.Recommendations.TobaccoControl
       {
         this.builder = builder;
         this.reader = reader;
+      }
+      public override Writer<ViewOutput<e, f, AppViewOutputValue<g, h>>, FSharpResult<View, i>> Invoke(ViewEnvironment<a, FSharpValueOption<TobaccoControlLocation>, b, c, d> environment)
+      {
+        Writer<ViewOutput<e, f, AppViewOutputValue<g, h>>, FSharpResult<ValueTuple<FSharpValueOption<TobaccoControlLocation>, Unit>, i>> first = reader.Reader.Invoke(environment);
+        // An error ends the chain and keeps the output written so far.
+        if (first.Value.IsError)
+        {
+          return new Writer<ViewOutput<e, f, AppViewOutputValue<g, h>>, FSharpResult<View, i>>(FSharpResult<View, i>.NewError(first.Value.ErrorValue), first.Output);
+        }
+        Writer<ViewOutput<e, f, AppViewOutputValue<g, h>>, FSharpResult<View, i>> next = new BindLocation<a, b, c, d, i, e, f, g, h>(builder, environment).Invoke(first.Value.ResultValue);
+        return new Writer<ViewOutput<e, f, AppViewOutputValue<g, h>>, FSharpResult<View, i>>(next.Value, ViewOutput<e, f, AppViewOutputValue<g, h>>.Append(first.Output, next.Output));
       }
     }
   }

@@ -7,7 +7,6 @@ using GarteNex.Mobile.WebRtc.Client;
 using GarteNex.Platform.Domain;
 using GarteNex.Platform.Serialization;
 using GarteNex.Shared;
-using GarteNex.Shared.Domain;
 using Microsoft.AspNetCore.SignalR.Client;
 using Microsoft.Extensions.DependencyInjection;
 using System;
@@ -28,13 +27,13 @@ internal sealed class CommandService : ICommandService
     private readonly AppHubConnections appHubConnections;
     private readonly Identities identities;
     private readonly EntityStorage entityStorage;
-    private readonly MainPage mainPage;
+    private readonly GarteNex.Mobile.MauiBlazor.MainPage mainPage;
  
     public CommandService(
         AppHubConnections appHubConnections,
         Identities identities,
         EntityStorage entityStorage,
-        MainPage mainPage)
+        GarteNex.Mobile.MauiBlazor.MainPage mainPage)
     {
         this.appHubConnections = appHubConnections;
         this.identities = identities;

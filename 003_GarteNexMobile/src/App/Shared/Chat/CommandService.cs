@@ -10,12 +10,13 @@ using Microsoft.Maui.Networking;
 using GarteNex.Mobile.App.Shared.MainPage;
 using Microsoft.FSharp.Core;
 using GarteNex.Mobile.MauiBlazor;
-using GarteNex.Shared.OnlineMessage;
+using static GarteNex.Shared.OnlineMessage;
 using GarteNex.T.OnlineMessage;
 using GarteNex.Shared;
-using GarteNex.Shared.MobileUser;
-using GarteNex.Shared.Initiator;
+using static GarteNex.Shared.MobileUser;
+using static GarteNex.Shared.Initiator;
 using GarteNex.Mobile.App.Client.Resources;
+using Resource = GarteNex.Mobile.App.Client.Resources.Resource;
 using Microsoft.Maui.Devices.Sensors;
 
 namespace GarteNex.Mobile.App.Shared.Chat;

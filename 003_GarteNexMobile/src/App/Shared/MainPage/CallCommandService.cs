@@ -9,7 +9,6 @@ using GarteNex.Mobile.App.Shared.MainPage;
 using GarteNex.Mobile.WebRtc.Client;
 using GarteNex.Platform.Domain;
 using GarteNex.Shared;
-using GarteNex.Shared.Client;
 using GarteNex.T.OnlineMessage;
 using Microsoft.AspNetCore.SignalR.Client;
 using Microsoft.Extensions.DependencyInjection;

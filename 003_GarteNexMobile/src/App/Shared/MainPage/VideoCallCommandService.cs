@@ -20,7 +20,7 @@ namespace GarteNex.Mobile.App.Shared.MainPage;
 /// </summary>
 internal sealed class VideoCallCommandService : IVideoCallCommandService
 {
-    private static readonly IGeolocation GeolocationSensor = Geolocation.Default;
+    private static readonly IGeolocation GeolocationSensor = Microsoft.Maui.Devices.Sensors.Geolocation.Default;
     private readonly AppHubConnections appHubConnections;
     private readonly IVideoCallCommandServiceCallPhase callPhase;
     private readonly Subject<ConnectionContext> makes = new();

@@ -3,7 +3,6 @@ using System.Reactive.Threading.Tasks;
 using System.Threading;
 using System.Threading.Tasks;
 using Microsoft.AspNetCore.SignalR.Client;
-using GarteNex.PMobileUser;
 
 namespace GarteNex.Mobile.App.Shared.Pages;
 

@@ -7,8 +7,9 @@ using GarteNex.Platform.Domain;
 using Microsoft.FSharp.Core;
 using GarteNex.Platform.Mvu;
 using GarteNex.T.OnlineMessage;
-using GarteNex.Shared.MobileUser;
-using GarteNex.Shared.Initiator;
+using static GarteNex.Shared.MobileUser;
+using static GarteNex.Shared.Initiator;
+using State = GarteNex.Mobile.App.Shared.State;
 
 public static partial class ViewModule
 {
@@ -88,18 +89,18 @@ public static partial class ViewModule
   }
 
   [Serializable]
-  internal sealed partial class AddressByInitiatorKey<TError1, TError2, TError3, TEnv1, TEnv2, TEnv3, TOutput, TValue1, TValue2> : FSharpFunc<Key, Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TValue1, TValue2>>, FSharpResult<ReceivedBody<AddressView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>>>
+  internal sealed partial class AddressByInitiatorKey<g, h, i, a, b, c, d, e, f> : FSharpFunc<Key, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<ReceivedBody<AddressView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, g, h, i>>>>
   {
     /// <summary>
     /// Captures the message's address body, the view builder and the environment so that a lookup
     /// can later be run for a given initiator key.
     /// </summary>
-    internal AddressByInitiatorKey(AddressBody<AddressKey> addressBody, ViewInfo.Builder viewBuilder, ViewEnvironment<State, TEnv1, AuthenticatedIdentity, TEnv2, TEnv3> environment) => (this.addressBody, this.viewBuilder, this.environment) = (addressBody, viewBuilder, environment);
+    internal AddressByInitiatorKey(AddressBody<AddressKey> addressBody, ViewInfo.Builder viewBuilder, ViewEnvironment<State, a, AuthenticatedIdentity, b, c> environment) => (this.addressBody, this.viewBuilder, this.environment) = (addressBody, viewBuilder, environment);
 
     public AddressBody<AddressKey> addressBody;
 
     public ViewInfo.Builder viewBuilder;
 
-    public ViewEnvironment<State, TEnv1, AuthenticatedIdentity, TEnv2, TEnv3> environment;
+    public ViewEnvironment<State, a, AuthenticatedIdentity, b, c> environment;
   }
 }

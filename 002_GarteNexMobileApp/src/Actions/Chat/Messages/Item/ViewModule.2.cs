@@ -11,16 +11,16 @@ namespace GarteNex.Mobile.App.Actions.Chat.Messages.Item;
 
 public static partial class ViewModule
 {
-    internal sealed partial class cff<g, h, i, T3, b, c, d, e, f>
+    internal sealed partial class ReturnMessageStateThen<g, h, i, T3, b, c, d, e, f>
     : FSharpFunc<ViewEnvironment<AppState, T3, AuthenticatedIdentity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Versioned<Int64Version, MessageState>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, g, h, i>>>>
     {
         public override
  Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Versioned<Int64Version, MessageState>,
             ViewError<EntityStatusView<Unit>, EntityStatusView<string>, g, h, i>>> Invoke(ViewEnvironment<AppState, T3, AuthenticatedIdentity, b, c> environment)
         {
-            // Returns the value captured as a, whatever the environment holds, so every call
-            // yields the same view result.
-            return a;
+            // Returns the stored result, whatever the environment holds, so every call yields
+            // the same view result.
+            return result;
         }
     }
 

@@ -192,13 +192,13 @@ namespace GarteNex.Mobile.App.Actions.Chat.Messages.Item
         }
 
         [Serializable]
-        internal sealed partial class MapToView<TDetail, TCode, TTime, TInput, TFlag, TNow, TKey, TModel, TValue> : FSharpFunc<ViewEnvironment<AppState, TInput, Identity, TFlag, TNow>, Writer<ViewOutput<EntityTarget, TKey, AppViewOutputValue<TModel, TValue>>, FSharpResult<View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TDetail, TCode, TTime>>>>
+        internal sealed partial class MapToView<g, h, i, a, b, c, d, e, f> : FSharpFunc<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, g, h, i>>>>
         {
             /// <summary>
             /// Reader that yields the optional message this step turns into a view. Its output and
             /// any error are meant to pass through alongside the view.
             /// </summary>
-            public Reader<ViewEnvironment<AppState, TInput, Identity, TFlag, TNow>, Writer<ViewOutput<EntityTarget, TKey, AppViewOutputValue<TModel, TValue>>, FSharpResult<FSharpValueOption<Message>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TDetail, TCode, TTime>>>> ma;
+            public Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<FSharpValueOption<Message>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, g, h, i>>>> ma;
         }
     }
 }

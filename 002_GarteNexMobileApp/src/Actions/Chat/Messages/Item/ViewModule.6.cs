@@ -12,16 +12,16 @@ namespace GarteNex.Mobile.App.Actions.Chat.Messages.Item
 {
     public static partial class ViewModule
     {
-        internal sealed partial class MapToMessageView<g, h, i, a, b, c, d, e, f>
+        internal sealed partial class MapToView<g, h, i, a, b, c, d, e, f>
             : FSharpFunc<ViewEnvironment<AppState, a, AuthenticatedIdentity, b, c>,
                 Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>,
                     FSharpResult<View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, g, h, i>>>>
         {
             /// <summary>
-            /// The reader yields an optional message, so a missing message reaches MessageToView as
+            /// The reader yields an optional message, so a missing message reaches CreateView as
             /// an empty option inside Ok, not as an error.
             /// </summary>
-            internal MapToMessageView(
+            internal MapToView(
                 Reader<ViewEnvironment<AppState, a, AuthenticatedIdentity, b, c>,
                     Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>,
                         FSharpResult<FSharpValueOption<GarteNex.T.OnlineMessage.OnlineMessage<PhoneNumber, AddressView, EmployeeKey>>,
@@ -37,14 +37,14 @@ namespace GarteNex.Mobile.App.Actions.Chat.Messages.Item
                 // The reader runs once per call, and the result and output used below both come
                 // from that one run.
                 var message = ma.Reader.Invoke(environment);
-                // Only an Ok value goes through MessageToView, so an error from the reader reaches
+                // Only an Ok value goes through CreateView, so an error from the reader reaches
                 // the caller unchanged. The reader's output is carried over as it is, so nothing
                 // it reported is dropped.
                 return new Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>,
                     FSharpResult<View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, g, h, i>>>(
                     ResultModule.Map<FSharpValueOption<GarteNex.T.OnlineMessage.OnlineMessage<PhoneNumber, AddressView, EmployeeKey>>, View,
                         ViewError<EntityStatusView<Unit>, EntityStatusView<string>, g, h, i>>(
-                        MessageToView.Instance, message.Value),
+                        CreateView.Instance, message.Value),
                     message.Output);
             }
         }

@@ -26,7 +26,7 @@ namespace GarteNex.Mobile.App.Pages.Recommendations.DomesticViolence.HotLine
             // Only the header differs from the empty value, so navigation, toast, dialog, loading
             // and refresh stay empty.
             var value = new AppViewOutputValue<TAction, TExternal>(
-                emptyValue.Navigation, emptyValue.External, header, emptyValue.Toast, emptyValue.Dialog, emptyValue.Loading, emptyValue.Refresh);
+                emptyValue.IsPending, emptyValue.NavigationItem, header, emptyValue.Actions, emptyValue.NotificationTokenUpdate, emptyValue.UnreadOnlineMessages, emptyValue.Toasts);
 
             // Every output field other than the value stays empty.
             var emptyOutput = Monoid.Empty<ViewOutput<TNavigation, TViewOut, AppViewOutputValue<TAction, TExternal>>>();

@@ -26,7 +26,7 @@ namespace GarteNex.Mobile.App.Pages.Recommendations.DomesticViolence.WhatIsDomes
             // Every field except the header comes from the empty value, so no navigation, toast,
             // dialog, loading or refresh is emitted.
             var value = new AppViewOutputValue<TAction, TExternal>(
-                emptyValue.Navigation, emptyValue.External, header, emptyValue.Toast, emptyValue.Dialog, emptyValue.Loading, emptyValue.Refresh);
+                emptyValue.IsPending, emptyValue.NavigationItem, header, emptyValue.Actions, emptyValue.NotificationTokenUpdate, emptyValue.UnreadOnlineMessages, emptyValue.Toasts);
 
             // The expiration, entity targets, connectivity issues and redirect are all left empty.
             var emptyOutput = Monoid.Empty<ViewOutput<TNavigation, TViewOut, AppViewOutputValue<TAction, TExternal>>>();

@@ -21,7 +21,7 @@ namespace GarteNex.Mobile.App.Pages.Recommendations.EarlyMarriage.WhatToDoEarlyM
       GarteNex.Mobile.App.Shared.AppViewOutputValue<TValue1, TValue2> emptyValue = GarteNex.Mobile.App.Shared.AppViewOutputValue.empty<TValue1, TValue2>();
       // Arguments are positional, so every field except the header must keep its empty value in
       // this exact order.
-      GarteNex.Mobile.App.Shared.AppViewOutputValue<TValue1, TValue2> value = new GarteNex.Mobile.App.Shared.AppViewOutputValue<TValue1, TValue2>(emptyValue.Navigation, emptyValue.Menu, header, emptyValue.Footer, emptyValue.Dialog, emptyValue.Toast, emptyValue.Busy);
+      GarteNex.Mobile.App.Shared.AppViewOutputValue<TValue1, TValue2> value = new GarteNex.Mobile.App.Shared.AppViewOutputValue<TValue1, TValue2>(emptyValue.IsPending, emptyValue.NavigationItem, header, emptyValue.Actions, emptyValue.NotificationTokenUpdate, emptyValue.UnreadOnlineMessages, emptyValue.Toasts);
       // Starting from the monoid identity leaves expiration, entity targets, connectivity issues
       // and redirect location empty.
       GarteNex.Platform.Mvu.ViewOutput<TOutput1, TOutput2, GarteNex.Mobile.App.Shared.AppViewOutputValue<TValue1, TValue2>> emptyOutput = GarteNex.Platform.Domain.Monoid.Empty<GarteNex.Platform.Mvu.ViewOutput<TOutput1, TOutput2, GarteNex.Mobile.App.Shared.AppViewOutputValue<TValue1, TValue2>>>();

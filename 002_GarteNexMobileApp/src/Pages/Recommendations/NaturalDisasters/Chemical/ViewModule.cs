@@ -14,15 +14,15 @@ namespace GarteNex.Mobile.App.Pages.Recommendations.NaturalDisasters.Chemical
         /// </summary>
         public static ViewInfo<Environment, ViewOutput<Output, AppOutputState, AppViewOutputValue<Input, Screen>>, LoadingState, View> info<Environment, Output, AppOutputState, Input, Screen, LoadingState>()
         {
-            Header.Output emptyHeader = Header.OutputModule.empty;
+            Shared.Header.Output emptyHeader = Shared.Header.OutputModule.empty;
             // Only the title is set. Back is copied from the empty header so the default back
             // button stays.
-            Header.Output header = new Header.Output(emptyHeader.Back, MVOption<string>.NewMVOption(FSharpValueOption<string>.NewValueSome("chemicalHazard")));
+            Shared.Header.Output header = new Shared.Header.Output(emptyHeader.Back, MVOption<string>.NewMVOption(FSharpValueOption<string>.NewValueSome("chemicalHazard")));
 
             AppViewOutputValue<Input, Screen> emptyValue = AppViewOutputValue.empty<Input, Screen>();
             // Every field except the header comes from the empty value, so inputs, screen, footer,
             // dialog, notification and analytics keep their defaults.
-            AppViewOutputValue<Input, Screen> value = new AppViewOutputValue<Input, Screen>(emptyValue.Inputs, emptyValue.Screen, header, emptyValue.Footer, emptyValue.Dialog, emptyValue.Notification, emptyValue.Analytics);
+            AppViewOutputValue<Input, Screen> value = new AppViewOutputValue<Input, Screen>(emptyValue.IsPending, emptyValue.NavigationItem, header, emptyValue.Actions, emptyValue.NotificationTokenUpdate, emptyValue.UnreadOnlineMessages, emptyValue.Toasts);
 
             ViewOutput<Output, AppOutputState, AppViewOutputValue<Input, Screen>> emptyOutput = Monoid.Empty<ViewOutput<Output, AppOutputState, AppViewOutputValue<Input, Screen>>>();
             // Expiration, entity targets, connectivity issues and redirect stay at the monoid's

@@ -15,18 +15,18 @@ namespace GarteNex.Mobile.App.Pages.Recommendations.NaturalDisasters.Floods
     {
       var output = default(ViewOutput<TEntityTarget, TNotification, AppViewOutputValue<TExpiration, TRedirectLocation>>);
       var output1 = default(AppViewOutputValue<TExpiration, TRedirectLocation>);
-      var output2 = default(Header.Output);
-      var headerOutput = Header.OutputModule.empty;
+      var output2 = default(Shared.Header.Output);
+      var headerOutput = Shared.Header.OutputModule.empty;
       {
         // The tag is "flood", singular, not the page name "Floods". The shell matches on this
         // exact string to choose the header.
-        Header.Output value_ = headerOutput.WithNewSource(MVOption<string>.NewMVOption(FSharpValueOption<string>.NewValueSome("flood")));
+        Shared.Header.Output value_ = new Shared.Header.Output(headerOutput.Back, MVOption<string>.NewMVOption(FSharpValueOption<string>.NewValueSome("flood")));
         output2 = value_;
       }
       // Starting from the empty value means only the header differs from the default. Every other
       // output field stays neutral.
       var output3 = GarteNex.Mobile.App.Shared.AppViewOutputValue.empty<TExpiration, TRedirectLocation>();
-      output1 = output3.WithNewHeader(output2);
+      output1 = new AppViewOutputValue<TExpiration, TRedirectLocation>(output3.IsPending, output3.NavigationItem, output2, output3.Actions, output3.NotificationTokenUpdate, output3.UnreadOnlineMessages, output3.Toasts);
       // The view output starts from the monoid's empty element, so when it is combined with other
       // outputs only the header value is added.
       var output4 = GarteNex.Platform.Domain.Monoid.Empty<ViewOutput<TEntityTarget, TNotification, AppViewOutputValue<TExpiration, TRedirectLocation>>>();

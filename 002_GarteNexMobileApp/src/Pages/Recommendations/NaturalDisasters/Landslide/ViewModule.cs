@@ -12,21 +12,21 @@ public static class ViewModule
     /// </summary>
     public static ViewInfo<TEnvironment, ViewOutput<TState, TMessage, AppViewOutputValue<TAppState, TAppMessage>>, TError, View> info<TEnvironment, TState, TMessage, TAppState, TAppMessage, TError>()
     {
-        Header.Output emptyHeader = Header.OutputModule.empty;
+        Shared.Header.Output emptyHeader = Shared.Header.OutputModule.empty;
         // Back stays as in the empty header, and only the title becomes "landslide".
-        Header.Output header = new Header.Output(emptyHeader.Back, MVOption<string>.NewMVOption(FSharpValueOption<string>.NewValueSome("landslide")));
+        Shared.Header.Output header = new Shared.Header.Output(emptyHeader.Back, MVOption<string>.NewMVOption(FSharpValueOption<string>.NewValueSome("landslide")));
 
         AppViewOutputValue<TAppState, TAppMessage> emptyAppOutput = AppViewOutputValue.empty<TAppState, TAppMessage>();
         // Only the header differs from the empty app output. Navigation, modal, snackbar, loader,
         // refresh and sharing keep their defaults.
         AppViewOutputValue<TAppState, TAppMessage> appOutput = new AppViewOutputValue<TAppState, TAppMessage>(
-            emptyAppOutput.Navigation,
-            emptyAppOutput.Modal,
+            emptyAppOutput.IsPending,
+            emptyAppOutput.NavigationItem,
             header,
-            emptyAppOutput.Snackbar,
-            emptyAppOutput.Loader,
-            emptyAppOutput.Refresh,
-            emptyAppOutput.Sharing);
+            emptyAppOutput.Actions,
+            emptyAppOutput.NotificationTokenUpdate,
+            emptyAppOutput.UnreadOnlineMessages,
+            emptyAppOutput.Toasts);
 
         ViewOutput<TState, TMessage, AppViewOutputValue<TAppState, TAppMessage>> emptyOutput = Monoid.Empty<ViewOutput<TState, TMessage, AppViewOutputValue<TAppState, TAppMessage>>>();
         // Only the app value is replaced, and the other fields keep the monoid's empty values.

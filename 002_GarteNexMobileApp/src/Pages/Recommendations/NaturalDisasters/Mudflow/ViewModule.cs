@@ -20,13 +20,13 @@ public static class ViewModule
         // Every field except the header is copied from the empty value, so a field added to this
         // constructor has to be copied here too.
         var value = new AppViewOutputValue<TMsg, TPage>(
-            emptyValue.Messages,
-            emptyValue.Page,
+            emptyValue.IsPending,
+            emptyValue.NavigationItem,
             header,
-            emptyValue.Footer,
-            emptyValue.Overlay,
-            emptyValue.Analytics,
-            emptyValue.Effects);
+            emptyValue.Actions,
+            emptyValue.NotificationTokenUpdate,
+            emptyValue.UnreadOnlineMessages,
+            emptyValue.Toasts);
 
         ViewOutput<TEntityTarget, TConnectivityIssue, AppViewOutputValue<TMsg, TPage>> emptyOutput =
             Monoid.Empty<ViewOutput<TEntityTarget, TConnectivityIssue, AppViewOutputValue<TMsg, TPage>>>();

@@ -13,15 +13,15 @@ namespace GarteNex.Mobile.App.Pages.Recommendations.NaturalDisasters.NaturalGas
         /// </summary>
         public static ViewInfo<Environment, ViewOutput<Output, AppOutputState, AppViewOutputValue<Input, Screen>>, LoadingState, View> info<Environment, Output, AppOutputState, Input, Screen, LoadingState>()
         {
-            Header.Output emptyHeader = Header.OutputModule.empty;
+            Shared.Header.Output emptyHeader = Shared.Header.OutputModule.empty;
             // The header title is the only change. Back is taken from the empty header, so the
             // page keeps the default back button.
-            Header.Output header = new Header.Output(emptyHeader.Back, MVOption<string>.NewMVOption(FSharpValueOption<string>.NewValueSome("naturalGasPoisoning")));
+            Shared.Header.Output header = new Shared.Header.Output(emptyHeader.Back, MVOption<string>.NewMVOption(FSharpValueOption<string>.NewValueSome("naturalGasPoisoning")));
 
             AppViewOutputValue<Input, Screen> emptyValue = AppViewOutputValue.empty<Input, Screen>();
             // Copies all empty fields except the header, so only the title differs from a blank
             // page value.
-            AppViewOutputValue<Input, Screen> value = new AppViewOutputValue<Input, Screen>(emptyValue.Inputs, emptyValue.Screen, header, emptyValue.Footer, emptyValue.Dialog, emptyValue.Notification, emptyValue.Analytics);
+            AppViewOutputValue<Input, Screen> value = new AppViewOutputValue<Input, Screen>(emptyValue.IsPending, emptyValue.NavigationItem, header, emptyValue.Actions, emptyValue.NotificationTokenUpdate, emptyValue.UnreadOnlineMessages, emptyValue.Toasts);
 
             ViewOutput<Output, AppOutputState, AppViewOutputValue<Input, Screen>> emptyOutput = Monoid.Empty<ViewOutput<Output, AppOutputState, AppViewOutputValue<Input, Screen>>>();
             // All other output fields keep the monoid's empty values. No expiration, entity

@@ -12,14 +12,14 @@ namespace GarteNex.Mobile.App.Pages.Recommendations.NaturalDisasters.Thunderstor
         /// </summary>
         public static ViewInfo<TEnv, ViewOutput<TModel, TEvent, AppViewOutputValue<TValue, TResult>>, TError, View> info<TEnv, TModel, TEvent, TValue, TResult, TError>()
         {
-            var emptyHeader = Header.OutputModule.empty;
+            var emptyHeader = Shared.Header.OutputModule.empty;
             // The empty header's Back is kept and only the title is set.
-            var header = new Header.Output(emptyHeader.Back, MVOption<string>.NewMVOption(FSharpValueOption<string>.NewValueSome("thunderstorm")));
+            var header = new Shared.Header.Output(emptyHeader.Back, MVOption<string>.NewMVOption(FSharpValueOption<string>.NewValueSome("thunderstorm")));
 
             var emptyValue = AppViewOutputValue.empty<TValue, TResult>();
             // All fields apart from the header are taken from the empty value, so this page's only
             // addition is its title.
-            var value = new AppViewOutputValue<TValue, TResult>(emptyValue.Stats, emptyValue.Favourites, header, emptyValue.Account, emptyValue.Search, emptyValue.Notifications, emptyValue.App);
+            var value = new AppViewOutputValue<TValue, TResult>(emptyValue.IsPending, emptyValue.NavigationItem, header, emptyValue.Actions, emptyValue.NotificationTokenUpdate, emptyValue.UnreadOnlineMessages, emptyValue.Toasts);
 
             var emptyOutput = Monoid.Empty<ViewOutput<TModel, TEvent, AppViewOutputValue<TValue, TResult>>>();
             var output = new ViewOutput<TModel, TEvent, AppViewOutputValue<TValue, TResult>>(emptyOutput.Expiration, emptyOutput.EntityTargets, emptyOutput.ConnectivityIssues, emptyOutput.RedirectLocation, value);

@@ -12,14 +12,14 @@ namespace GarteNex.Mobile.App.Pages.Recommendations.NaturalDisasters.Wind
         /// </summary>
         public static ViewInfo<TEnv, ViewOutput<TModel, TEvent, AppViewOutputValue<TValue, TResult>>, TError, View> info<TEnv, TModel, TEvent, TValue, TResult, TError>()
         {
-            var emptyHeader = Header.OutputModule.empty;
+            var emptyHeader = Shared.Header.OutputModule.empty;
             // Keeps the empty header's Back and sets only the title.
-            var header = new Header.Output(emptyHeader.Back, MVOption<string>.NewMVOption(FSharpValueOption<string>.NewValueSome("strongWind")));
+            var header = new Shared.Header.Output(emptyHeader.Back, MVOption<string>.NewMVOption(FSharpValueOption<string>.NewValueSome("strongWind")));
 
             var emptyValue = AppViewOutputValue.empty<TValue, TResult>();
             // Every field except the header comes from the empty value, so combining outputs adds
             // only this title.
-            var value = new AppViewOutputValue<TValue, TResult>(emptyValue.Stats, emptyValue.Favourites, header, emptyValue.Account, emptyValue.Search, emptyValue.Notifications, emptyValue.App);
+            var value = new AppViewOutputValue<TValue, TResult>(emptyValue.IsPending, emptyValue.NavigationItem, header, emptyValue.Actions, emptyValue.NotificationTokenUpdate, emptyValue.UnreadOnlineMessages, emptyValue.Toasts);
 
             var emptyOutput = Monoid.Empty<ViewOutput<TModel, TEvent, AppViewOutputValue<TValue, TResult>>>();
             var output = new ViewOutput<TModel, TEvent, AppViewOutputValue<TValue, TResult>>(emptyOutput.Expiration, emptyOutput.EntityTargets, emptyOutput.ConnectivityIssues, emptyOutput.RedirectLocation, value);

@@ -2,12 +2,7 @@ using Microsoft.FSharp.Core;
 using GarteNex.Platform;
 using GarteNex.Platform.Mvu;
 using GarteNex.Mobile.App.Shared;
-using GarteNex.Mobile.App.Doms;
 using GarteNex.Platform.Domain;
-using GarteNex.Shared.Client;
-using static GarteNex.Platform.Domain.Prelude;
-using static GarteNex.Platform.Domain.ExpressionPrelude;
-using static GarteNex.Platform.Domain.CollectionsPrelude;
 
 namespace GarteNex.Mobile.App.Pages.Recommendations.TobaccoControl.QuitSmoking
 {
@@ -15,14 +10,14 @@ namespace GarteNex.Mobile.App.Pages.Recommendations.TobaccoControl.QuitSmoking
     {
         public static ViewInfo<T0, ViewOutput<T1, T2, AppViewOutputValue<T3, T4>>, T5, View> info<T0, T1, T2, T3, T4, T5>()
         {
-            Header.Output emptyHeader = Header.OutputModule.empty;
+            Shared.Header.Output emptyHeader = Shared.Header.OutputModule.empty;
             // Back comes from the empty header; only the title changes, to the text key
             // tobaccoControl4.
-            Header.Output header = new Header.Output(emptyHeader.Back, MVOption<string>.NewMVOption(FSharpValueOption<string>.NewValueSome("tobaccoControl4")));
+            Shared.Header.Output header = new Shared.Header.Output(emptyHeader.Back, MVOption<string>.NewMVOption(FSharpValueOption<string>.NewValueSome("tobaccoControl4")));
             AppViewOutputValue<T3, T4> emptyValue = AppViewOutputValue.empty<T3, T4>();
             // Only the header, the third positional argument, differs from the empty value;
             // reordering constructor parameters would misplace it silently.
-            AppViewOutputValue<T3, T4> value = new AppViewOutputValue<T3, T4>(emptyValue.Overlay, emptyValue.Toast, header, emptyValue.Footer, emptyValue.Sidebar, emptyValue.Loading, emptyValue.Commands);
+            AppViewOutputValue<T3, T4> value = new AppViewOutputValue<T3, T4>(emptyValue.IsPending, emptyValue.NavigationItem, header, emptyValue.Actions, emptyValue.NotificationTokenUpdate, emptyValue.UnreadOnlineMessages, emptyValue.Toasts);
             ViewOutput<T1, T2, AppViewOutputValue<T3, T4>> emptyOutput = Monoid.Empty<ViewOutput<T1, T2, AppViewOutputValue<T3, T4>>>();
             ViewOutput<T1, T2, AppViewOutputValue<T3, T4>> output = new ViewOutput<T1, T2, AppViewOutputValue<T3, T4>>(emptyOutput.Expiration, emptyOutput.EntityTargets, emptyOutput.ConnectivityIssues, emptyOutput.RedirectLocation, value);
             // One Writer per call to info, returned on every run; its result is always Ok, null

@@ -22,7 +22,7 @@ namespace GarteNex.Mobile.App.Pages.Recommendations.TobaccoControl.TobaccoInflue
 			AppViewOutputValue<d, e> emptyValue = AppViewOutputValue.empty<d, e>();
 			// Every slot except the header comes from the empty value, so the page adds nothing
 			// else to the app output.
-			AppViewOutputValue<d, e> value = new AppViewOutputValue<d, e>(emptyValue.Menu, emptyValue.Dialog, header, emptyValue.Toast, emptyValue.Alert, emptyValue.Share, emptyValue.Notification);
+			AppViewOutputValue<d, e> value = new AppViewOutputValue<d, e>(emptyValue.IsPending, emptyValue.NavigationItem, header, emptyValue.Actions, emptyValue.NotificationTokenUpdate, emptyValue.UnreadOnlineMessages, emptyValue.Toasts);
 			ViewOutput<b, c, AppViewOutputValue<d, e>> emptyOutput = Monoid.Empty<ViewOutput<b, c, AppViewOutputValue<d, e>>>();
 			ViewOutput<b, c, AppViewOutputValue<d, e>> output = new ViewOutput<b, c, AppViewOutputValue<d, e>>(emptyOutput.Expiration, emptyOutput.EntityTargets, emptyOutput.ConnectivityIssues, emptyOutput.RedirectLocation, value);
 			// null is the F# unit value, so this writer carries only its output.

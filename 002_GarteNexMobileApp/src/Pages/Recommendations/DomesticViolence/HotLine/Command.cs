@@ -1,0 +1,16 @@
+using System;
+using Microsoft.FSharp.Core;
+
+namespace GarteNex.Mobile.App.Pages.Recommendations.DomesticViolence.HotLine;
+
+/// <summary>
+/// The hot line page sends nothing: the type has no values.
+/// </summary>
+[Serializable]
+[CompilationMapping(SourceConstructFlags.ObjectType)]
+public sealed class Command
+{
+    private Command()
+    {
+    }
+}
