@@ -3,6 +3,7 @@ using System.Reactive.Linq;
 using GarteNex.Mobile.App.Shared;
 using GarteNex.Mobile.App.Shared.MainPage;
 using GarteNex.Mobile.WebRtc.Client;
+using VideoCallCommand = GarteNex.Mobile.App.Shared.MainPage.VideoCallCommand;
 
 namespace GarteNex.Mobile.MauiBlazor;
 

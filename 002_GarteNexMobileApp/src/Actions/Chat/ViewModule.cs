@@ -1,6 +1,7 @@
 using System;
 using Microsoft.FSharp.Core;
 using GarteNex.Platform.Domain;
+using ResultSet = GarteNex.Platform.Domain.ResultSet;
 using GarteNex.Platform.Mvu;
 using GarteNex.Mobile.App.Shared;
 using GarteNex.Shared;

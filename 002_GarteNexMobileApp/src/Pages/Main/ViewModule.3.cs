@@ -149,6 +149,21 @@ public static partial class ViewModule
             viewBuilder = viewInfoReader;
             this.reader = reader;
         }
+
+        /// <summary>
+        /// Runs the reader, then the step made from its value on the same environment; an error ends
+        /// the chain and keeps the output written before it.
+        /// </summary>
+        public override Writer<GarteNex.Platform.Mvu.ViewOutput<e, f, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, g>>, FSharpResult<Unit, h>> Invoke(GarteNex.Platform.Mvu.ViewEnvironment<GarteNex.Mobile.App.Shared.State, a, b, c, AppViewEnvironmentValue<d>> environment)
+        {
+          Writer<GarteNex.Platform.Mvu.ViewOutput<e, f, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, g>>, FSharpResult<FSharpValueOption<GarteNex.Mobile.App.Actions.View>, h>> first = reader.Reader.Invoke(environment);
+          if (first.Value.IsError)
+          {
+            return new Writer<GarteNex.Platform.Mvu.ViewOutput<e, f, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, g>>, FSharpResult<Unit, h>>(FSharpResult<Unit, h>.NewError(first.Value.ErrorValue), first.Output);
+          }
+          Writer<GarteNex.Platform.Mvu.ViewOutput<e, f, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, g>>, FSharpResult<Unit, h>> next = new bsa<a, b, c, d, e, f, g, h>(viewBuilder, environment).Invoke(first.Value.ResultValue);
+          return new Writer<GarteNex.Platform.Mvu.ViewOutput<e, f, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, g>>, FSharpResult<Unit, h>>(next.Value, GarteNex.Platform.Mvu.ViewOutput<e, f, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, g>>.Append(first.Output, next.Output));
+        }
     }
 
     [Serializable]

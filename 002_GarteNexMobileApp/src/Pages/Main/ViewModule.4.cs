@@ -162,6 +162,21 @@ public static partial class ViewModule
       this.builder = builder;
       this.reader = reader;
     }
+
+    /// <summary>
+    /// Runs the reader, then the step made from its value on the same environment; an error ends
+    /// the chain and keeps the output written before it.
+    /// </summary>
+    public override Writer<ViewOutput<TMsg, TOutput, AppViewOutputValue<ActionView, TBehaviour>>, FSharpResult<Unit, TError>> Invoke(ViewEnvironment<AppState, TIpClient, TTClient, TCClient, AppViewEnvironmentValue<TComponent>> environment)
+    {
+      Writer<ViewOutput<TMsg, TOutput, AppViewOutputValue<ActionView, TBehaviour>>, FSharpResult<MainPageState, TError>> first = reader.Reader.Invoke(environment);
+      if (first.Value.IsError)
+      {
+        return new Writer<ViewOutput<TMsg, TOutput, AppViewOutputValue<ActionView, TBehaviour>>, FSharpResult<Unit, TError>>(FSharpResult<Unit, TError>.NewError(first.Value.ErrorValue), first.Output);
+      }
+      Writer<ViewOutput<TMsg, TOutput, AppViewOutputValue<ActionView, TBehaviour>>, FSharpResult<Unit, TError>> next = new bsc<TIpClient, TTClient, TCClient, TComponent, TMsg, TOutput, TBehaviour, TError>(builder, environment).Invoke(first.Value.ResultValue);
+      return new Writer<ViewOutput<TMsg, TOutput, AppViewOutputValue<ActionView, TBehaviour>>, FSharpResult<Unit, TError>>(next.Value, ViewOutput<TMsg, TOutput, AppViewOutputValue<ActionView, TBehaviour>>.Append(first.Output, next.Output));
+    }
   }
 
   internal sealed class bse<TIpClient, TTClient, TCClient, TComponent> :

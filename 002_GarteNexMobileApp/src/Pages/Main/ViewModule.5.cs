@@ -22,10 +22,10 @@ public static partial class ViewModule
   /// each time.
   /// </summary>
   internal static Reader<Mvu.ViewEnvironment<Shared.State, TValid, TInit, TFail, AppViewEnvironmentValue<TEnv>>,
-    Writer<Mvu.ViewOutput<TOutState, TOutInit, AppViewOutputValue<Actions.View, TMessage>>,
+    Writer<Mvu.ViewOutput<TOutState, TOutInit, AppViewOutputValue<App.Actions.View, TMessage>>,
       FSharpResult<TView, TError>>>
     ConstantView<TValid, TInit, TFail, TEnv, TOutState, TOutInit, TMessage, TView, TError>(
-      Writer<Mvu.ViewOutput<TOutState, TOutInit, AppViewOutputValue<Actions.View, TMessage>>,
+      Writer<Mvu.ViewOutput<TOutState, TOutInit, AppViewOutputValue<App.Actions.View, TMessage>>,
         FSharpResult<TView, TError>> writer) =>
     ToReader((Mvu.ViewEnvironment<Shared.State, TValid, TInit, TFail, AppViewEnvironmentValue<TEnv>> _) => writer);
 
@@ -33,11 +33,11 @@ public static partial class ViewModule
   /// Lifts the calling screen's result into the general video-call view.
   /// </summary>
   internal static Reader<Mvu.ViewEnvironment<Shared.State, TValid, TInit, TFail, AppViewEnvironmentValue<TEnv>>,
-    Writer<Mvu.ViewOutput<TOutState, TOutInit, AppViewOutputValue<Actions.View, TMessage>>,
+    Writer<Mvu.ViewOutput<TOutState, TOutInit, AppViewOutputValue<App.Actions.View, TMessage>>,
       FSharpResult<videoCall, TError>>>
     ProcessCallingRequestOutput<TValid, TInit, TFail, TEnv, TOutState, TOutInit, TMessage, TError>(
       Reader<Mvu.ViewEnvironment<Shared.State, TValid, TInit, TFail, AppViewEnvironmentValue<TEnv>>,
-        Writer<Mvu.ViewOutput<TOutState, TOutInit, AppViewOutputValue<Actions.View, TMessage>>,
+        Writer<Mvu.ViewOutput<TOutState, TOutInit, AppViewOutputValue<App.Actions.View, TMessage>>,
           FSharpResult<viewCalling, TError>>> reader) =>
     ToReader((Mvu.ViewEnvironment<Shared.State, TValid, TInit, TFail, AppViewEnvironmentValue<TEnv>> environment) =>
     {
@@ -45,25 +45,25 @@ public static partial class ViewModule
       var calling = reader.Reader.Invoke(environment);
       // Only an Ok value is wrapped as a Calling view. An Error passes through unchanged, and the
       // inner output is kept as is, so nothing the calling screen wrote is lost.
-      return new Writer<Mvu.ViewOutput<TOutState, TOutInit, AppViewOutputValue<Actions.View, TMessage>>,
+      return new Writer<Mvu.ViewOutput<TOutState, TOutInit, AppViewOutputValue<App.Actions.View, TMessage>>,
         FSharpResult<videoCall, TError>>(
           ResultModule.Map(FuncConvert.FromFunc<viewCalling, videoCall>(videoCall.NewCalling), calling.Value)
           , calling.Output);
     });
 
   internal static Reader<Mvu.ViewEnvironment<Shared.State, TValid, TInit, TFail, AppViewEnvironmentValue<TEnv>>,
-    Writer<Mvu.ViewOutput<TOutState, TOutInit, AppViewOutputValue<Actions.View, TMessage>>,
+    Writer<Mvu.ViewOutput<TOutState, TOutInit, AppViewOutputValue<App.Actions.View, TMessage>>,
       FSharpResult<videoCall, TError>>>
     ProcessInCallRequestOutput<TValid, TInit, TFail, TEnv, TOutState, TOutInit, TMessage, TError>(
       Reader<Mvu.ViewEnvironment<Shared.State, TValid, TInit, TFail, AppViewEnvironmentValue<TEnv>>,
-        Writer<Mvu.ViewOutput<TOutState, TOutInit, AppViewOutputValue<Actions.View, TMessage>>,
+        Writer<Mvu.ViewOutput<TOutState, TOutInit, AppViewOutputValue<App.Actions.View, TMessage>>,
           FSharpResult<viewInCall, TError>>> reader) =>
     ToReader((Mvu.ViewEnvironment<Shared.State, TValid, TInit, TFail, AppViewEnvironmentValue<TEnv>> environment) =>
     {
       var inCall = reader.Reader.Invoke(environment);
       // As with calling, only Ok becomes an InCall view, while Error and the collected output pass
       // through unchanged.
-      return new Writer<Mvu.ViewOutput<TOutState, TOutInit, AppViewOutputValue<Actions.View, TMessage>>,
+      return new Writer<Mvu.ViewOutput<TOutState, TOutInit, AppViewOutputValue<App.Actions.View, TMessage>>,
         FSharpResult<videoCall, TError>>(
           ResultModule.Map(FuncConvert.FromFunc<viewInCall, videoCall>(videoCall.NewInCall), inCall.Value)
           , inCall.Output);

@@ -28,6 +28,21 @@ namespace GarteNex.Mobile.App.Pages.Main
         this.dvn = i;
         this.reader = reader;
       }
+
+      /// <summary>
+      /// Runs the reader, then the step made from its value on the same environment; an error ends
+      /// the chain and keeps the output written before it.
+      /// </summary>
+      public override Writer<ViewOutput<e, f, AppViewOutputValue<ActionView, g>>, FSharpResult<Unit, h>> Invoke(ViewEnvironment<State, a, b, c, AppViewEnvironmentValue<d>> environment)
+      {
+        Writer<ViewOutput<e, f, AppViewOutputValue<ActionView, g>>, FSharpResult<FSharpValueOption<ActionView>, h>> first = reader.Reader.Invoke(environment);
+        if (first.Value.IsError)
+        {
+          return new Writer<ViewOutput<e, f, AppViewOutputValue<ActionView, g>>, FSharpResult<Unit, h>>(FSharpResult<Unit, h>.NewError(first.Value.ErrorValue), first.Output);
+        }
+        Writer<ViewOutput<e, f, AppViewOutputValue<ActionView, g>>, FSharpResult<Unit, h>> next = new btc<a, b, c, d, e, f, g, h>(dvn, environment).Invoke(first.Value.ResultValue);
+        return new Writer<ViewOutput<e, f, AppViewOutputValue<ActionView, g>>, FSharpResult<Unit, h>>(next.Value, ViewOutput<e, f, AppViewOutputValue<ActionView, g>>.Append(first.Output, next.Output));
+      }
     }
 
     [Serializable]

@@ -7,6 +7,7 @@ using static GarteNex.Shared.MobileUserSession;
 using static GarteNex.Platform.Mvu.ViewInfo;
 using GarteNex.Platform.Mvu;
 using GarteNex.Mobile.App.Shared;
+using AgreeToTermsAndConditionsCommand = GarteNex.Mobile.App.Shared.Authentication.AgreeToTermsAndConditionsCommand;
 namespace GarteNex.Mobile.App.WhenNotAuthenticated.Agreement;
 
 [CompilationMapping(SourceConstructFlags.Module)]
@@ -52,7 +53,8 @@ public static partial class ViewModule {
                     FSharpResult<CommandStatus<AgreeToTermsAndConditionsCommand.Request, string>, g>.NewOk(inputStatus),
                     Monoid.Empty<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>>());
                 commandStatus = new ViewInfo<ViewEnvironment<Shared.State, a, Identity, b, c>, ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, g, CommandStatus<AgreeToTermsAndConditionsCommand.Request, string>>(
-                    ReturnWritten<a, b, c, d, e, f, FSharpResult<CommandStatus<AgreeToTermsAndConditionsCommand.Request, string>, g>>(writer));
+                    new Reader<ViewEnvironment<Shared.State, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<CommandStatus<AgreeToTermsAndConditionsCommand.Request, string>, g>>>(
+                        new axj<a, b, c, g, d, e, f>(writer)));
             } else {
                 // An existing request is turned into its status by axi, keyed by the same session
                 // key; the null argument is the unit value for the call.

@@ -363,6 +363,24 @@ public static partial class ViewModule
     }
 
     /// <summary>
+    /// A step that yields the given status writer whatever the environment.
+    /// </summary>
+    [Serializable]
+    internal sealed class axj<a, b, c, g, d, e, f> : FSharpFunc<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<AgreementStatus, g>>>
+    {
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        public Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<AgreementStatus, g>> writer;
+
+        [DebuggerNonUserCode]
+        internal axj(Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<AgreementStatus, g>> writer)
+        {
+            this.writer = writer;
+        }
+
+        public override Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<AgreementStatus, g>> Invoke(ViewEnvironment<AppState, a, Identity, b, c> environment) => writer;
+    }
+
+    /// <summary>
     /// The page of a status: a request being sent marks the app as pending.
     /// </summary>
     [Serializable]

@@ -110,7 +110,7 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.VerificationCodeEntry
               Monoid.Empty<
                 GarteNex.Platform.Mvu.ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget,
                 d, AppViewOutputValue<e, f>>>());
-          // Wrapped in its own reader so it can be chained after emitOutput by ary.
+          // Wrapped in its own reader so it can be chained after emitOutput by SequenceReaders.
           var failure =
             new GarteNex.Platform.Mvu.ViewInfo<
               GarteNex.Platform.Mvu.ViewEnvironment<GarteNex.Mobile.App.Shared.State, a,
@@ -127,7 +127,7 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.VerificationCodeEntry
               object, object, Unit>>>>(new ViewModule.ReturnUnit<a, b, c, d, e, f>(failed)));
           var emitReader = emitOutput.ViewInfo;
           var failureReader = failure.ViewInfo;
-          // emitReader goes to ary first and failureReader second. Keep this order if either
+          // emitReader goes to SequenceReaders first and failureReader second. Keep this order if either
           // argument changes.
           versionCheck =
             new GarteNex.Platform.Mvu.ViewInfo<
@@ -144,10 +144,10 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.VerificationCodeEntry
               GarteNex.Platform.Mvu.ViewError<object, object,
               object, object, Unit>>>>(new ViewModule.SequenceReaders<a, b, c, d, e, f>(emitReader, failureReader)));
         }
-        // Only the Reader inside ViewInfo is passed on, because asa takes a reader, not a
+        // Only the Reader inside ViewInfo is passed on, because MapReaderToState takes a reader, not a
         // ViewInfo.
         var checkReader = versionCheck.ViewInfo;
-        // asa gets the original item and the check's reader. This is why the final result type
+        // MapReaderToState gets the original item and the check's reader. This is why the final result type
         // holds the same Versioned session that came in.
         var result =
           new GarteNex.Platform.Mvu.ViewInfo<

@@ -75,7 +75,7 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.VerificationCodeEntry {
     [Serializable]
     internal sealed partial class VersionCheck<TLocation, TExternalState, TInternalState, TOutMessage, TValidationStatus, TRequestStatus> : FSharpFunc<Versioned<Int64Version, State<Unit, Token>>, Writer<ViewOutput<EntityTarget, TOutMessage, AppViewOutputValue<TValidationStatus, TRequestStatus>>, FSharpResult<Versioned<Int64Version, State<Unit, Token>>, ViewError<object, object, object, object, Unit>>>> {
       /// <summary>
-      /// Holds what TLocation check of TLocation versioned state needs: the version to compare against, the output
+      /// Holds what a check of a versioned state needs: the version to compare against, the output
       /// gathered so far, and the environment it was read from.
       /// </summary>
       [DebuggerNonUserCode]

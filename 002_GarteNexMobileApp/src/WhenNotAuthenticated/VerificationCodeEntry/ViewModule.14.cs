@@ -4,6 +4,7 @@ using global::GarteNex.Platform.Mvu;
 using global::GarteNex.Mobile.App.Shared;
 using global::GarteNex.T.MobileUserSession;
 using static global::GarteNex.Shared.MobileUserSession;
+using State = global::GarteNex.Mobile.App.Shared.State;
 
 namespace GarteNex.Mobile.App.WhenNotAuthenticated.VerificationCodeEntry {
     /// <summary>

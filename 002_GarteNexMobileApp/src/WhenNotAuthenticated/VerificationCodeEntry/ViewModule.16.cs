@@ -97,8 +97,8 @@ public static partial class ViewModule
                 var targetWriter = new Writer<ViewOutput<AppTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Unit, ViewErr>>(
                     FSharpResult<Unit, ViewErr>.NewOk(unitWriter.Value),
                     unitWriter.Output);
-                // The pieces built from here to the return are nested views passed into asu, asw,
-                // asx and the rest. Nothing is evaluated until the returned Reader runs against an
+                // The pieces built from here to the return are nested views passed into aqc, aqe,
+                // aqf and the rest. Nothing is evaluated until the returned Reader runs against an
                 // environment.
                 var addTarget = new ViewInfo<ViewEnvironment<AppState, a, AppIdentity, b, c>, ViewOutput<AppTarget, d, AppViewOutputValue<e, f>>, ViewErr, Unit>(
                     new Reader<ViewEnvironment<AppState, a, AppIdentity, b, c>, Writer<ViewOutput<AppTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Unit, ViewErr>>>(
@@ -110,7 +110,7 @@ public static partial class ViewModule
                         new aqe<a, b, c, d, e, f>(stateReader)));
 
                 // sessionEntity is built from addTarget and readState, so the session key, the
-                // target output and the state read all feed asx together.
+                // target output and the state read all feed aqf together.
                 var sessionEntity = new ViewInfo<ViewEnvironment<AppState, a, AppIdentity, b, c>, ViewOutput<AppTarget, d, AppViewOutputValue<e, f>>, ViewErr, EntityInfo<string, VersionedSession>>(
                     new Reader<ViewEnvironment<AppState, a, AppIdentity, b, c>, Writer<ViewOutput<AppTarget, d, AppViewOutputValue<e, f>>, FSharpResult<EntityInfo<string, VersionedSession>, ViewErr>>>(
                         new aqf<a, b, c, d, e, f>(sessionKey, addTarget.ViewInfo, readState.ViewInfo)));
@@ -124,7 +124,7 @@ public static partial class ViewModule
                     new Reader<ViewEnvironment<AppState, a, AppIdentity, b, c>, Writer<ViewOutput<AppTarget, d, AppViewOutputValue<e, f>>, FSharpResult<(EntityInfo<string, VersionedSession>, ViewOutput<AppTarget, d, AppViewOutputValue<e, f>>), ViewErr>>>(
                         new PreserveValueDropOutput<a, b, c, d, e, f>(sessionWithOutput.ViewInfo)));
 
-                // The version taken from the response is handed to atn together with the checked
+                // The version taken from the response is handed to ReadSessionState together with the checked
                 // session entity.
                 var sessionState = new ViewInfo<ViewEnvironment<AppState, a, AppIdentity, b, c>, ViewOutput<AppTarget, d, AppViewOutputValue<e, f>>, ViewErr, VersionedSession>(
                     new Reader<ViewEnvironment<AppState, a, AppIdentity, b, c>, Writer<ViewOutput<AppTarget, d, AppViewOutputValue<e, f>>, FSharpResult<VersionedSession, ViewErr>>>(
@@ -139,7 +139,7 @@ public static partial class ViewModule
                     new Reader<ViewEnvironment<AppState, a, AppIdentity, b, c>, Writer<ViewOutput<AppTarget, d, AppViewOutputValue<e, f>>, FSharpResult<VerifyStatus, ViewErr>>>(
                         new MapToStatus<a, b, c, d, e, f>(inputStatus, sessionState.ViewInfo)));
 
-                // The inner views use ViewErr as their error type while this method returns g. ats
+                // The inner views use ViewErr as their error type while this method returns g. CommandStateStatus
                 // takes the command state and the status view and produces the g-typed result.
                 return new ViewInfo<ViewEnvironment<AppState, a, AppIdentity, b, c>, ViewOutput<AppTarget, d, AppViewOutputValue<e, f>>, g, VerifyStatus>(
                     new Reader<ViewEnvironment<AppState, a, AppIdentity, b, c>, Writer<ViewOutput<AppTarget, d, AppViewOutputValue<e, f>>, FSharpResult<VerifyStatus, g>>>(

@@ -245,9 +245,9 @@ public static partial class ViewModule
     internal sealed partial class StatusFromCommandState<TArg1, TArg2, TArg3, TError, TOutput, TLevelOutput, TAppOutput>
     {
         /// <summary>
-        /// The status after a successful clearing of the phone number. Until the session has caught up with the version
-        /// of the response (or while it cannot be read), the request still counts as being sent;
-        /// the output that asks for the session is kept either way.
+        /// The status after a successful clearing of the phone number. Until the session has caught up
+        /// with the version of the response (or while it cannot be read), the request still counts as
+        /// being sent; the output that asks for the session is kept either way.
         /// </summary>
         public override Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TLevelOutput, TAppOutput>>, FSharpResult<ClearStatus, TError>> Invoke(ViewEnvironment<AppState, TArg1, Identity, TArg2, TArg3> environment)
         {
@@ -262,9 +262,9 @@ public static partial class ViewModule
     internal sealed partial class CommandStateReader<a, b, c, g, d, e, f>
     {
         /// <summary>
-        /// The status after a successful request for a new code. Until the session has caught up with the version
-        /// of the response (or while it cannot be read), the request still counts as being sent;
-        /// the output that asks for the session is kept either way.
+        /// The status after a successful request for a new code. Until the session has caught up with
+        /// the version of the response (or while it cannot be read), the request still counts as being
+        /// sent; the output that asks for the session is kept either way.
         /// </summary>
         public override Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<RefreshStatus, g>> Invoke(ViewEnvironment<AppState, a, Identity, b, c> environment)
         {
@@ -279,9 +279,9 @@ public static partial class ViewModule
     internal sealed partial class CommandStateStatus<T0, T1, T2, TError, T3, T4, T5>
     {
         /// <summary>
-        /// The status after a successful check of the code. Until the session has caught up with the version
-        /// of the response (or while it cannot be read), the request still counts as being sent;
-        /// the output that asks for the session is kept either way.
+        /// The status after a successful check of the code. Until the session has caught up with the
+        /// version of the response (or while it cannot be read), the request still counts as being
+        /// sent; the output that asks for the session is kept either way.
         /// </summary>
         public override Writer<ViewOutput<EntityTarget, T3, AppViewOutputValue<T4, T5>>, FSharpResult<VerifyStatus, TError>> Invoke(ViewEnvironment<AppState, T0, Identity, T1, T2> environment)
         {

@@ -3,6 +3,7 @@ using GarteNex.Platform.Domain;
 using GarteNex.Platform.Mvu;
 using GarteNex.T.MobileUserSession;
 using static GarteNex.Shared.MobileUserSession;
+using State = GarteNex.Mobile.App.Shared.State;
 using Microsoft.FSharp.Core;
 
 namespace GarteNex.Mobile.App.WhenNotAuthenticated.VerificationCodeEntry

@@ -89,10 +89,10 @@ public static partial class ViewModule
         }
     }
 
-    internal sealed partial class CheckVersion<TKey, TArgument, TContext, TTargetKey, TEffect>
+    internal sealed partial class VersionedItemHandler<TEmail, TAddress, TEmployee, TNotification, TRequest>
         : FSharpFunc<VersionedMessageState,
-            Writer<ViewOutput<EntityTarget, TTargetKey, TEffect>, FSharpResult<VersionedMessageState, ViewFailure>>>
-        where TEffect : IMonoid<TEffect>
+            Writer<ViewOutput<EntityTarget, TNotification, TRequest>, FSharpResult<VersionedMessageState, ViewFailure>>>
+        where TRequest : IMonoid<TRequest>
     {
         /// <summary>
         /// Version the screen expects, compared against the incoming state's version.
@@ -103,18 +103,18 @@ public static partial class ViewModule
         /// Output already written before the check; kept so the check's result can carry it
         /// forward.
         /// </summary>
-        public ViewOutput<EntityTarget, TTargetKey, TEffect> output;
+        public ViewOutput<EntityTarget, TNotification, TRequest> output;
 
         /// <summary>
         /// Environment the check was built for, kept so the check can read it when invoked with
         /// only the state.
         /// </summary>
-        public ViewEnvironment<State, TKey, AuthenticatedIdentity, TArgument, TContext> environment;
+        public ViewEnvironment<State, TEmail, AuthenticatedIdentity, TAddress, TEmployee> environment;
 
-        internal CheckVersion(
+        internal VersionedItemHandler(
             Int64Version expectedVersion,
-            ViewOutput<EntityTarget, TTargetKey, TEffect> output,
-            ViewEnvironment<State, TKey, AuthenticatedIdentity, TArgument, TContext> environment)
+            ViewOutput<EntityTarget, TNotification, TRequest> output,
+            ViewEnvironment<State, TEmail, AuthenticatedIdentity, TAddress, TEmployee> environment)
         {
             this.expectedVersion = expectedVersion;
             this.output = output;

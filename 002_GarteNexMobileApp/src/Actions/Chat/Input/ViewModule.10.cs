@@ -106,20 +106,20 @@ namespace GarteNex.Mobile.App.Actions.Chat.Input
                         // this order, because a step cannot be made before the one it wraps.
                         var lx = new ViewInfo<ViewEnvironment<AppState, ST, AuthenticatedIdentity, SS, HEADER>, ViewOutput<EntityTarget, VAL, EX>, LocalViewError, Unit>
                             (new Reader<ViewEnvironment<AppState, ST, AuthenticatedIdentity, SS, HEADER>, Writer<ViewOutput<EntityTarget, VAL, EX>, FSharpResult<Unit, LocalViewError>>>
-                                (new WriteSentMessageTarget<ST, SS, HEADER, VAL, EX>(writeTarget)));
+                                (constant<ST, SS, HEADER, VAL, EX>(writeTarget).Reader));
 
-                        var readState = new Reader<ViewEnvironment<AppState, ST, AuthenticatedIdentity, SS, HEADER>, AppState>(ReadState<ST, SS, HEADER>.Instance);
+                        var readState = new Reader<ViewEnvironment<AppState, ST, AuthenticatedIdentity, SS, HEADER>, AppState>(GetState<ST, SS, HEADER>.Instance);
 
                         var ly = new ViewInfo<ViewEnvironment<AppState, ST, AuthenticatedIdentity, SS, HEADER>, ViewOutput<EntityTarget, VAL, EX>, LocalViewError, AppState>
                             (new Reader<ViewEnvironment<AppState, ST, AuthenticatedIdentity, SS, HEADER>, Writer<ViewOutput<EntityTarget, VAL, EX>, FSharpResult<AppState, LocalViewError>>>
-                                (new LiftState<ST, SS, HEADER, VAL, EX>(readState)));
+                                (loadOutgoingMessages<ST, SS, HEADER, VAL, EX>(readState).Reader));
 
                         // Uses the message key from the response with both the target-writing view
                         // and the state-reading view. This is how the newly stored message is
                         // found.
                         var lz = new ViewInfo<ViewEnvironment<AppState, ST, AuthenticatedIdentity, SS, HEADER>, ViewOutput<EntityTarget, VAL, EX>, LocalViewError, OnlineMessageInfo>
                             (new Reader<ViewEnvironment<AppState, ST, AuthenticatedIdentity, SS, HEADER>, Writer<ViewOutput<EntityTarget, VAL, EX>, FSharpResult<OnlineMessageInfo, LocalViewError>>>
-                                (new LoadOnlineMessage<ST, SS, HEADER, VAL, EX>(key, lx.ViewInfo, ly.ViewInfo)));
+                                (new GarteNex.Mobile.App.Shared.EntityTargetModule.T.OnlineMessage.LookupEntityInfo<ST, AuthenticatedIdentity, SS, HEADER, VAL, EX, LocalViewError>(key, lx.ViewInfo, ly.ViewInfo)));
 
                         // Always one step past the initial version. It is the same on every call
                         // and does not depend on the response.
@@ -127,11 +127,11 @@ namespace GarteNex.Mobile.App.Actions.Chat.Input
 
                         var listened = new ViewInfo<ViewEnvironment<AppState, ST, AuthenticatedIdentity, SS, HEADER>, ViewOutput<EntityTarget, VAL, EX>, LocalViewError, (OnlineMessageInfo, ViewOutput<EntityTarget, VAL, EX>)>
                             (new Reader<ViewEnvironment<AppState, ST, AuthenticatedIdentity, SS, HEADER>, Writer<ViewOutput<EntityTarget, VAL, EX>, FSharpResult<(OnlineMessageInfo, ViewOutput<EntityTarget, VAL, EX>), LocalViewError>>>
-                                (new ListenOutput<ST, SS, HEADER, VAL, EX>(lz.ViewInfo)));
+                                (listen<ST, SS, HEADER, VAL, EX>(lz.ViewInfo).Reader));
 
                         var censored = new ViewInfo<ViewEnvironment<AppState, ST, AuthenticatedIdentity, SS, HEADER>, ViewOutput<EntityTarget, VAL, EX>, LocalViewError, (OnlineMessageInfo, ViewOutput<EntityTarget, VAL, EX>)>
                             (new Reader<ViewEnvironment<AppState, ST, AuthenticatedIdentity, SS, HEADER>, Writer<ViewOutput<EntityTarget, VAL, EX>, FSharpResult<(OnlineMessageInfo, ViewOutput<EntityTarget, VAL, EX>), LocalViewError>>>
-                                (new CensorOutput<ST, SS, HEADER, VAL, EX>(listened.ViewInfo)));
+                                (new SilencedEntityReader<ST, SS, HEADER, VAL, EX>(listened.ViewInfo)));
 
                         var l = new ViewInfo<ViewEnvironment<AppState, ST, AuthenticatedIdentity, SS, HEADER>, ViewOutput<EntityTarget, VAL, EX>, LocalViewError, StoredOnlineMessage>
                             (new Reader<ViewEnvironment<AppState, ST, AuthenticatedIdentity, SS, HEADER>, Writer<ViewOutput<EntityTarget, VAL, EX>, FSharpResult<StoredOnlineMessage, LocalViewError>>>
@@ -143,7 +143,7 @@ namespace GarteNex.Mobile.App.Actions.Chat.Input
 
                         var status = new ViewInfo<ViewEnvironment<AppState, ST, AuthenticatedIdentity, SS, HEADER>, ViewOutput<EntityTarget, VAL, EX>, LocalViewError, SendMessageStatus>
                             (new Reader<ViewEnvironment<AppState, ST, AuthenticatedIdentity, SS, HEADER>, Writer<ViewOutput<EntityTarget, VAL, EX>, FSharpResult<SendMessageStatus, LocalViewError>>>
-                                (new ReplaceStatus<ST, SS, HEADER, VAL, EX>(i, l.ViewInfo)));
+                                (new MapToCommandStatus<ST, SS, HEADER, VAL, EX>(i, l.ViewInfo)));
 
                         // Only the error type is widened here, from the local view error to the
                         // screen's error type. The chain's status becomes the result.
@@ -164,7 +164,7 @@ namespace GarteNex.Mobile.App.Actions.Chat.Input
                             GarteNex.Platform.Domain.Monoid.Empty<ViewOutput<EntityTarget, VAL, EX>>());
                         return new ViewInfo<ViewEnvironment<AppState, ST, AuthenticatedIdentity, SS, HEADER>, ViewOutput<EntityTarget, VAL, EX>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EUX, EWX, EHD>, SendMessageStatus>
                             (new Reader<ViewEnvironment<AppState, ST, AuthenticatedIdentity, SS, HEADER>, Writer<ViewOutput<EntityTarget, VAL, EX>, FSharpResult<SendMessageStatus, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EUX, EWX, EHD>>>>
-                                (new ReturnFailedStatus<EUX, EWX, EHD, ST, SS, HEADER, VAL, EX>(written)));
+                                (new ConstantWriterA<EUX, EWX, EHD, ST, SS, HEADER, VAL, EX>(written)));
                     }
                 }
                 else
@@ -177,7 +177,7 @@ namespace GarteNex.Mobile.App.Actions.Chat.Input
                         GarteNex.Platform.Domain.Monoid.Empty<ViewOutput<EntityTarget, VAL, EX>>());
                     return new ViewInfo<ViewEnvironment<AppState, ST, AuthenticatedIdentity, SS, HEADER>, ViewOutput<EntityTarget, VAL, EX>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EUX, EWX, EHD>, SendMessageStatus>
                             (new Reader<ViewEnvironment<AppState, ST, AuthenticatedIdentity, SS, HEADER>, Writer<ViewOutput<EntityTarget, VAL, EX>, FSharpResult<SendMessageStatus, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EUX, EWX, EHD>>>>
-                                (new ReturnSubmitStatus<EUX, EWX, EHD, ST, SS, HEADER, VAL, EX>(written)));
+                                (new ConstantWriterB<EUX, EWX, EHD, ST, SS, HEADER, VAL, EX>(written)));
                 }
             }
         }

@@ -7,6 +7,7 @@ using GarteNex.Platform.Domain;
 using GarteNex.Platform.Mvu;
 using GarteNex.Mobile.App.Shared;
 using GarteNex.Mobile.App.Shared.Chat;
+using State = GarteNex.Mobile.App.Shared.State;
 using MobileUserState = GarteNex.P.MobileUser.State<GarteNex.Shared.GeorgianAddress>;
 
 public static partial class ViewModule

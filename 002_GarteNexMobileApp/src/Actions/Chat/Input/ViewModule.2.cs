@@ -37,7 +37,7 @@ public static partial class ViewModule
 
                 versionCheck = new ViewInfo<ViewEnvironment<State, TEmail, AuthenticatedIdentity, TAddress, TEmployee>, ViewOutput<EntityTarget, TNotification, TRequest>, ViewFailure, Unit>(
                     new Reader<ViewEnvironment<State, TEmail, AuthenticatedIdentity, TAddress, TEmployee>, Writer<ViewOutput<EntityTarget, TNotification, TRequest>, FSharpResult<Unit, ViewFailure>>>(
-                        new cat<TEmail, TAddress, TEmployee, TNotification, TRequest>(unchanged)));
+                        new ConstantUnit<TEmail, TAddress, TEmployee, TNotification, TRequest>(unchanged)));
             }
             else
             {
@@ -49,7 +49,7 @@ public static partial class ViewModule
                     told.Output);
                 var emit = new ViewInfo<ViewEnvironment<State, TEmail, AuthenticatedIdentity, TAddress, TEmployee>, ViewOutput<EntityTarget, TNotification, TRequest>, ViewFailure, Unit>(
                     new Reader<ViewEnvironment<State, TEmail, AuthenticatedIdentity, TAddress, TEmployee>, Writer<ViewOutput<EntityTarget, TNotification, TRequest>, FSharpResult<Unit, ViewFailure>>>(
-                        new cau<TEmail, TAddress, TEmployee, TNotification, TRequest>(emitted)));
+                        new ConstantUnit2<TEmail, TAddress, TEmployee, TNotification, TRequest>(emitted)));
 
                 // NotSupported is paired with empty output, so a failure carries no partial
                 // output.
@@ -59,20 +59,20 @@ public static partial class ViewModule
                     Monoid.Empty<ViewOutput<EntityTarget, TNotification, TRequest>>());
                 var fail = new ViewInfo<ViewEnvironment<State, TEmail, AuthenticatedIdentity, TAddress, TEmployee>, ViewOutput<EntityTarget, TNotification, TRequest>, ViewFailure, Unit>(
                     new Reader<ViewEnvironment<State, TEmail, AuthenticatedIdentity, TAddress, TEmployee>, Writer<ViewOutput<EntityTarget, TNotification, TRequest>, FSharpResult<Unit, ViewFailure>>>(
-                        new cav<TEmail, TAddress, TEmployee, TNotification, TRequest>(failed)));
+                        new ConstantUnit3<TEmail, TAddress, TEmployee, TNotification, TRequest>(failed)));
 
                 // Both the emitting view and the failing view are built here and handed over
                 // together.
                 versionCheck = new ViewInfo<ViewEnvironment<State, TEmail, AuthenticatedIdentity, TAddress, TEmployee>, ViewOutput<EntityTarget, TNotification, TRequest>, ViewFailure, Unit>(
                     new Reader<ViewEnvironment<State, TEmail, AuthenticatedIdentity, TAddress, TEmployee>, Writer<ViewOutput<EntityTarget, TNotification, TRequest>, FSharpResult<Unit, ViewFailure>>>(
-                        new caw<TEmail, TAddress, TEmployee, TNotification, TRequest>(emit.ViewInfo, fail.ViewInfo)));
+                        new SequenceReaders<TEmail, TAddress, TEmployee, TNotification, TRequest>(emit.ViewInfo, fail.ViewInfo)));
             }
 
             // The message goes into the next step together with the version check, so the step
             // yields the message itself rather than unit.
             var handled = new ViewInfo<ViewEnvironment<State, TEmail, AuthenticatedIdentity, TAddress, TEmployee>, ViewOutput<EntityTarget, TNotification, TRequest>, ViewFailure, VersionedOnlineMessage>(
                 new Reader<ViewEnvironment<State, TEmail, AuthenticatedIdentity, TAddress, TEmployee>, Writer<ViewOutput<EntityTarget, TNotification, TRequest>, FSharpResult<VersionedOnlineMessage, ViewFailure>>>(
-                    new cay<TEmail, TAddress, TEmployee, TNotification, TRequest>(item, versionCheck.ViewInfo)));
+                    new ReplaceResult<TEmail, TAddress, TEmployee, TNotification, TRequest>(item, versionCheck.ViewInfo)));
 
             return handled.ViewInfo.Reader.Invoke(environment);
         }
@@ -103,20 +103,20 @@ public static partial class ViewModule
     }
 
     [Serializable]
-    internal sealed partial class EntityInfoHandler<TEmail, TAddress, TEmployee, TNotification, TRequest>
-        : FSharpFunc<ValueTuple<EntityInfo<string, VersionedOnlineMessage>, ViewOutput<EntityTarget, TNotification, TRequest>>, Writer<ViewOutput<EntityTarget, TNotification, TRequest>, FSharpResult<VersionedOnlineMessage, ViewFailure>>>
-        where TRequest : IMonoid<TRequest>
+    internal sealed partial class EntityInfoHandler<a, b, c, d, e>
+        : FSharpFunc<ValueTuple<EntityInfo<string, VersionedOnlineMessage>, ViewOutput<EntityTarget, d, e>>, Writer<ViewOutput<EntityTarget, d, e>, FSharpResult<VersionedOnlineMessage, ViewFailure>>>
+        where e : IMonoid<e>
     {
         /// <summary>
         /// Captured state for a view that needs the expected version and the environment it runs
         /// against.
         /// </summary>
         public Int64Version expectedVersion;
-        public ViewEnvironment<State, TEmail, AuthenticatedIdentity, TAddress, TEmployee> environment;
+        public ViewEnvironment<State, a, AuthenticatedIdentity, b, c> environment;
 
         internal EntityInfoHandler(
             Int64Version expectedVersion,
-            ViewEnvironment<State, TEmail, AuthenticatedIdentity, TAddress, TEmployee> environment)
+            ViewEnvironment<State, a, AuthenticatedIdentity, b, c> environment)
         {
             this.expectedVersion = expectedVersion;
             this.environment = environment;

@@ -13,7 +13,7 @@ namespace GarteNex.Mobile.App.Actions.Chat.Input
 {
     public static partial class ViewModule
     {
-        internal sealed partial class cbb<a, b, c, d, e> : FSharpFunc<ValueTuple<EntityInfo<string, Versioned<Int64Version, GarteNex.T.OnlineMessage.State<GarteNex.Shared.PhoneNumber, GarteNex.Shared.MobileUser.AddressKey, GarteNex.Shared.Employee.Key>>>, ViewOutput<EntityTarget, d, e>>, Writer<ViewOutput<EntityTarget, d, e>, FSharpResult>>
+        internal sealed partial class EntityInfoHandler<a, b, c, d, e> : FSharpFunc<ValueTuple<EntityInfo<string, Versioned<Int64Version, GarteNex.T.OnlineMessage.State<GarteNex.Shared.PhoneNumber, GarteNex.Shared.MobileUser.AddressKey, GarteNex.Shared.Employee.Key>>>, ViewOutput<EntityTarget, d, e>>, Writer<ViewOutput<EntityTarget, d, e>, FSharpResult>>
         where e : IMonoid<e>
         {
             public override Writer<ViewOutput<EntityTarget, d, e>, FSharpResult> Invoke(ValueTuple<EntityInfo<string, Versioned<Int64Version, GarteNex.T.OnlineMessage.State<GarteNex.Shared.PhoneNumber, GarteNex.Shared.MobileUser.AddressKey, GarteNex.Shared.Employee.Key>>>, ViewOutput<EntityTarget, d, e>> f)
@@ -31,7 +31,7 @@ namespace GarteNex.Mobile.App.Actions.Chat.Input
                     // output reaches cba separately below.
                     var okWriter = new Writer<ViewOutput<EntityTarget, d, e>, FSharpResult>(FSharpResult.NewOk(known), Monoid.Empty<ViewOutput<EntityTarget, d, e>>());
                     current = new ViewInfo<ViewEnvironment<State, a, AuthenticatedIdentity, b, c>, ViewOutput<EntityTarget, d, e>, ViewErr, VersionedState>(
-                        new Reader<ViewEnvironment<State, a, AuthenticatedIdentity, b, c>, Writer<ViewOutput<EntityTarget, d, e>, FSharpResult>>(new cap<a, b, c, d, e>(okWriter)));
+                        new Reader<ViewEnvironment<State, a, AuthenticatedIdentity, b, c>, Writer<ViewOutput<EntityTarget, d, e>, FSharpResult>>(new ConstantMessageState<a, b, c, d, e>(okWriter)));
                 }
                 else
                 {
@@ -40,7 +40,7 @@ namespace GarteNex.Mobile.App.Actions.Chat.Input
                     var unitWriter = new Writer<ViewOutput<EntityTarget, d, e>, Unit>(null, output);
                     var passWriter = new Writer<ViewOutput<EntityTarget, d, e>, UnitResult>(UnitResult.NewOk(unitWriter.Value), unitWriter.Output);
                     var pass = new ViewInfo<ViewEnvironment<State, a, AuthenticatedIdentity, b, c>, ViewOutput<EntityTarget, d, e>, ViewErr, Unit>(
-                        new Reader<ViewEnvironment<State, a, AuthenticatedIdentity, b, c>, Writer<ViewOutput<EntityTarget, d, e>, UnitResult>>(new caq<a, b, c, d, e>(passWriter)));
+                        new Reader<ViewEnvironment<State, a, AuthenticatedIdentity, b, c>, Writer<ViewOutput<EntityTarget, d, e>, UnitResult>>(new ConstantUnit4<a, b, c, d, e>(passWriter)));
 
                     // NotSupported takes no payload here, so the error carries no detail.
                     var notSupported = ViewErr.NewNotSupported(null);
@@ -48,17 +48,17 @@ namespace GarteNex.Mobile.App.Actions.Chat.Input
                     // nothing to the output by itself.
                     var failWriter = new Writer<ViewOutput<EntityTarget, d, e>, FSharpResult>(FSharpResult.NewError(notSupported), Monoid.Empty<ViewOutput<EntityTarget, d, e>>());
                     var fail = new ViewInfo<ViewEnvironment<State, a, AuthenticatedIdentity, b, c>, ViewOutput<EntityTarget, d, e>, ViewErr, VersionedState>(
-                        new Reader<ViewEnvironment<State, a, AuthenticatedIdentity, b, c>, Writer<ViewOutput<EntityTarget, d, e>, FSharpResult>>(new car<a, b, c, d, e>(failWriter)));
+                        new Reader<ViewEnvironment<State, a, AuthenticatedIdentity, b, c>, Writer<ViewOutput<EntityTarget, d, e>, FSharpResult>>(new ConstantMessageState2<a, b, c, d, e>(failWriter)));
 
                     current = new ViewInfo<ViewEnvironment<State, a, AuthenticatedIdentity, b, c>, ViewOutput<EntityTarget, d, e>, ViewErr, VersionedState>(
-                        new Reader<ViewEnvironment<State, a, AuthenticatedIdentity, b, c>, Writer<ViewOutput<EntityTarget, d, e>, FSharpResult>>(new cas<a, b, c, d, e>(pass.ViewInfo, fail.ViewInfo)));
+                        new Reader<ViewEnvironment<State, a, AuthenticatedIdentity, b, c>, Writer<ViewOutput<EntityTarget, d, e>, FSharpResult>>(new ThenMessageState<a, b, c, d, e>(pass.ViewInfo, fail.ViewInfo)));
                 }
 
                 // Both branches go through the version check, which gets expectedVersion, the
                 // incoming output and the view built above, so a found state is still checked
                 // before it is returned.
                 var checkedView = new ViewInfo<ViewEnvironment<State, a, AuthenticatedIdentity, b, c>, ViewOutput<EntityTarget, d, e>, ViewErr, VersionedState>(
-                    new Reader<ViewEnvironment<State, a, AuthenticatedIdentity, b, c>, Writer<ViewOutput<EntityTarget, d, e>, FSharpResult>>(new cba<a, b, c, d, e>(expectedVersion, output, current.ViewInfo)));
+                    new Reader<ViewEnvironment<State, a, AuthenticatedIdentity, b, c>, Writer<ViewOutput<EntityTarget, d, e>, FSharpResult>>(new VersionedReaderHandler<a, b, c, d, e>(expectedVersion, output, current.ViewInfo)));
                 // The Readers only run their functions here, when the composed view is invoked
                 // with environment; building current and checkedView does no work.
                 return checkedView.ViewInfo.Reader.Invoke(environment);

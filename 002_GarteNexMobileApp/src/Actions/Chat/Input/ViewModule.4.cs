@@ -83,7 +83,7 @@ public static partial class ViewModule {
                     , ViewError<EntityStatusView<Unit>, EntityStatusView<string>, f, g, h>
                     , SendLocationStatus
                 >(new Reader<ViewEnvironment<AppState, a, AuthenticatedIdentity, b, c>, Writer<ViewOutput<AppEntityTarget, d, e>, FSharpResult<SendLocationStatus, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, f, g, h>>>>(
-                    new cbj<f, g, h, a, b, c, d, e>(submittedOutput)));
+                    new ConstantSendLocationStatus<f, g, h, a, b, c, d, e>(submittedOutput)));
             }
 
             SendLocationResult result = lastResult.Item.Item;
@@ -102,7 +102,7 @@ public static partial class ViewModule {
                     , ViewError<EntityStatusView<Unit>, EntityStatusView<string>, f, g, h>
                     , SendLocationStatus
                 >(new Reader<ViewEnvironment<AppState, a, AuthenticatedIdentity, b, c>, Writer<ViewOutput<AppEntityTarget, d, e>, FSharpResult<SendLocationStatus, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, f, g, h>>>>(
-                    new cbi<f, g, h, a, b, c, d, e>(failedOutput)));
+                    new ConstantSendLocationStatus<f, g, h, a, b, c, d, e>(failedOutput)));
             }
 
             // The success payload's cpn is the key of the sent message. It names both the entity
@@ -130,32 +130,32 @@ public static partial class ViewModule {
             // versioned message, then status.
             var target = new ViewInfo<ViewEnvironment<AppState, a, AuthenticatedIdentity, b, c>, ViewOutput<AppEntityTarget, d, e>, LooseViewError, Unit>(
                 new Reader<ViewEnvironment<AppState, a, AuthenticatedIdentity, b, c>, Writer<ViewOutput<AppEntityTarget, d, e>, FSharpResult<Unit, LooseViewError>>>(
-                    new caj<a, b, c, d, e>(targetResult)));
-            var stateReader = new Reader<ViewEnvironment<AppState, a, AuthenticatedIdentity, b, c>, AppState>(cak<a, b, c>.dya);
+                    new ConstantUnitResult<a, b, c, d, e>(targetResult)));
+            var stateReader = new Reader<ViewEnvironment<AppState, a, AuthenticatedIdentity, b, c>, AppState>(EnvironmentState<a, b, c>.Instance);
             var appState = new ViewInfo<ViewEnvironment<AppState, a, AuthenticatedIdentity, b, c>, ViewOutput<AppEntityTarget, d, e>, LooseViewError, AppState>(
                 new Reader<ViewEnvironment<AppState, a, AuthenticatedIdentity, b, c>, Writer<ViewOutput<AppEntityTarget, d, e>, FSharpResult<AppState, LooseViewError>>>(
-                    new cal<a, b, c, d, e>(stateReader)));
+                    new StateReaderLift<a, b, c, d, e>(stateReader)));
             var messageEntity = new ViewInfo<ViewEnvironment<AppState, a, AuthenticatedIdentity, b, c>, ViewOutput<AppEntityTarget, d, e>, LooseViewError, OnlineMessageEntity>(
                 new Reader<ViewEnvironment<AppState, a, AuthenticatedIdentity, b, c>, Writer<ViewOutput<AppEntityTarget, d, e>, FSharpResult<OnlineMessageEntity, LooseViewError>>>(
-                    new cam<a, b, c, d, e>(messageId, target.ViewInfo, appState.ViewInfo)));
+                    new EntityInfoLookup<a, b, c, d, e>(messageId, target.ViewInfo, appState.ViewInfo)));
             // This is the version one step past the initial one. It is handed, with the mapped
             // message entity, to the stage that yields the versioned message. It is a fixed value
             // and is not taken from the response.
             Int64Version expectedVersion = GarteNex.Platform.Domain.Version.successor<Int64Version>(GarteNex.Platform.Domain.Version.initial<Int64Version>());
             var messageEntityAndOutput = new ViewInfo<ViewEnvironment<AppState, a, AuthenticatedIdentity, b, c>, ViewOutput<AppEntityTarget, d, e>, LooseViewError, ValueTuple<OnlineMessageEntity, ViewOutput<AppEntityTarget, d, e>>>(
                 new Reader<ViewEnvironment<AppState, a, AuthenticatedIdentity, b, c>, Writer<ViewOutput<AppEntityTarget, d, e>, FSharpResult<ValueTuple<OnlineMessageEntity, ViewOutput<AppEntityTarget, d, e>>, LooseViewError>>>(
-                    new can<a, b, c, d, e>(messageEntity.ViewInfo)));
+                    new EntityInfoListen<a, b, c, d, e>(messageEntity.ViewInfo)));
             var mappedMessageEntityAndOutput = new ViewInfo<ViewEnvironment<AppState, a, AuthenticatedIdentity, b, c>, ViewOutput<AppEntityTarget, d, e>, LooseViewError, ValueTuple<OnlineMessageEntity, ViewOutput<AppEntityTarget, d, e>>>(
                 new Reader<ViewEnvironment<AppState, a, AuthenticatedIdentity, b, c>, Writer<ViewOutput<AppEntityTarget, d, e>, FSharpResult<ValueTuple<OnlineMessageEntity, ViewOutput<AppEntityTarget, d, e>>, LooseViewError>>>(
-                    new cao<a, b, c, d, e>(messageEntityAndOutput.ViewInfo)));
+                    new SilencedEntityReader<a, b, c, d, e>(messageEntityAndOutput.ViewInfo)));
             var message = new ViewInfo<ViewEnvironment<AppState, a, AuthenticatedIdentity, b, c>, ViewOutput<AppEntityTarget, d, e>, LooseViewError, OnlineMessageVersioned>(
                 new Reader<ViewEnvironment<AppState, a, AuthenticatedIdentity, b, c>, Writer<ViewOutput<AppEntityTarget, d, e>, FSharpResult<OnlineMessageVersioned, LooseViewError>>>(
-                    new cbc<a, b, c, d, e>(expectedVersion, mappedMessageEntityAndOutput.ViewInfo)));
+                    new StampLocationMessage<a, b, c, d, e>(expectedVersion, mappedMessageEntityAndOutput.ViewInfo)));
             // An Input status with no attempt carries no request and shows no error.
             SendLocationStatus reset = SendLocationStatus.NewInput(new InputCommandStatus<SendCurrentLocationCommandRequest, string>(FSharpValueOption<SendLocationAttempt>.ValueNone));
             var status = new ViewInfo<ViewEnvironment<AppState, a, AuthenticatedIdentity, b, c>, ViewOutput<AppEntityTarget, d, e>, LooseViewError, SendLocationStatus>(
                 new Reader<ViewEnvironment<AppState, a, AuthenticatedIdentity, b, c>, Writer<ViewOutput<AppEntityTarget, d, e>, FSharpResult<SendLocationStatus, LooseViewError>>>(
-                    new cbe<a, b, c, d, e>(reset, message.ViewInfo)));
+                    new ToLocationStatus<a, b, c, d, e>(reset, message.ViewInfo)));
             // The returned view is built from the command state together with the status stage.
             return new ViewInfo<
                 ViewEnvironment<AppState, a, AuthenticatedIdentity, b, c>
@@ -163,7 +163,7 @@ public static partial class ViewModule {
                 , ViewError<EntityStatusView<Unit>, EntityStatusView<string>, f, g, h>
                 , SendLocationStatus
             >(new Reader<ViewEnvironment<AppState, a, AuthenticatedIdentity, b, c>, Writer<ViewOutput<AppEntityTarget, d, e>, FSharpResult<SendLocationStatus, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, f, g, h>>>>(
-                new cbh<f, g, h, a, b, c, d, e>(commandState, status.ViewInfo)));
+                new WidenLocationError<f, g, h, a, b, c, d, e>(commandState, status.ViewInfo)));
         }
     }
 }

@@ -6,9 +6,7 @@ using Microsoft.FSharp.Core;
 
 using GarteNex.T.Domain;
 
-using GarteNex.P.Domain;
 using GarteNex.Shared;
-using GarteNex.Shared.Domain;
 
 
 using GarteNex.Platform.Mvu;
@@ -19,6 +17,7 @@ using GarteNex.Platform.Domain;
 
 using GarteNex.T.OnlineMessage;
 using AddressKey = GarteNex.Shared.MobileUser.AddressKey;
+using State = GarteNex.Mobile.App.Shared.State;
 
 
 namespace GarteNex.Mobile.App.Actions.Chat.Input

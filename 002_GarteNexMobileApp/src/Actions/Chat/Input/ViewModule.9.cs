@@ -5,6 +5,7 @@ using GarteNex.Mobile.App.Shared;
 using GarteNex.Platform.Mvu;
 using GarteNex.Platform.Domain;
 using GarteNex.Mobile.App.Shared.Chat;
+using State = GarteNex.Mobile.App.Shared.State;
 using Microsoft.FSharp.Core;
 
 namespace GarteNex.Mobile.App.Actions.Chat.Input;
@@ -12,9 +13,9 @@ namespace GarteNex.Mobile.App.Actions.Chat.Input;
 public static partial class ViewModule
 {
     [Serializable]
-    internal sealed partial class ccn<f, g, h, a, b, c, d, e>
-        : FSharpFunc<Unit, ViewInfo<ViewEnvironment<State, a, AuthenticatedIdentity, b, c>, ViewOutput<EntityTarget, d, e>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, f, g, h>, CommandStatus<SendMessageCommandRequest, string>>>
-        where e : IMonoid<e>
+    internal sealed partial class SendMessageCommandStatus<EUX, EWX, EHD, ST, SS, HEADER, VAL, EX>
+        : FSharpFunc<Unit, ViewInfo<ViewEnvironment<State, ST, AuthenticatedIdentity, SS, HEADER>, ViewOutput<EntityTarget, VAL, EX>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EUX, EWX, EHD>, CommandStatus<SendMessageCommandRequest, string>>>
+        where EX : IMonoid<EX>
     {
         /// <summary>
         /// Hidden from the debugger's variable view; the value is still public and can be read or
@@ -27,7 +28,7 @@ public static partial class ViewModule
         /// A ValueNone option means no command state was supplied, so the stored field is empty
         /// rather than null.
         /// </summary>
-        internal ccn(FSharpValueOption<CommandState<SendMessageCommandRequest, string, SendMessageCommandResponse>> commandStateOption)
+        internal SendMessageCommandStatus(FSharpValueOption<CommandState<SendMessageCommandRequest, string, SendMessageCommandResponse>> commandStateOption)
         {
             this.commandStateOption = commandStateOption;
         }

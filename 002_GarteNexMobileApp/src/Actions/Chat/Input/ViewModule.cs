@@ -4,8 +4,8 @@ using GarteNex.Mobile.App.Shared;
 using GarteNex.Platform.Domain;
 using GarteNex.Platform.Mvu;
 using GarteNex.Shared;
-using GarteNex.Shared.Employee;
-using GarteNex.Shared.MobileUser;
+using static GarteNex.Shared.Employee;
+using static GarteNex.Shared.MobileUser;
 using System;
 
 namespace GarteNex.Mobile.App.Actions.Chat.Input
