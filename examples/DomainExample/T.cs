@@ -22,14 +22,16 @@ public static class TExample
     {
         Title("T / Access");
         var access = Access.StateModule.initial;
-        Access.State Run(string label, Access.State state, CommandExecution<CommandExecutionEnvironment<Unit>, Unit, Access.CommandModule.ExecutionError, FSharpList<Access.Event>> execution) =>
+        // Refusals are printed by name: the ExecutionError's ToString throws today (F# finds no union
+        // case: its case attribute sits on the property, not on the property's getter).
+        Access.State Acc(string label, Access.State state, CommandExecution<CommandExecutionEnvironment<Unit>, Unit, Access.CommandModule.ExecutionError, FSharpList<Access.Event>> execution) =>
             Step(label, state, (Unit)null, (Unit)null, execution, Access.StateModule.reducer,
-                showError: e => e.Equals(Access.CommandModule.ExecutionError.InvalidRange) ? "InvalidRange" : $"tag {e.Tag}"); // its ToString throws today: F# finds no union case (the case attribute sits on the property, not on its getter)
+                showError: e => e.Equals(Access.CommandModule.ExecutionError.InvalidRange) ? "InvalidRange" : $"tag {e.Tag}");
         var lastWeek = new Access.Range(Now.AddDays(-7), Now);
-        access = Run("updateAnyListCallsAccess last week", access, Access.CommandModule.updateAnyListCallsAccess<Unit, Unit>(new Access.UpdateAnyListCallsAccessCommand(lastWeek, FSharpValueOption<Access.ListenToRecordingListCallsAccess>.ValueNone)));
-        access = Run("enableCallsLiveListen", access, Access.CommandModule.enableCallsLiveListen<Unit, Unit>());
-        access = Run("enableEmployeeDetailsAccess Any", access, Access.CommandModule.enableEmployeeDetailsAccess<Unit, Unit>(new Access.EnableEmployeeDetailsAccessCommand(Access.Level.Any)));
-        access = Run("updateAnyConversationStatusesAccess ending before it begins", access, Access.CommandModule.updateAnyConversationStatusesAccess<Unit, Unit>(new Access.UpdateAnyConversationStatusesAccessCommand(new Access.Range(Now, Now.AddDays(-1)))));
+        access = Acc("updateAnyListCallsAccess last week", access, Access.CommandModule.updateAnyListCallsAccess<Unit, Unit>(new Access.UpdateAnyListCallsAccessCommand(lastWeek, FSharpValueOption<Access.ListenToRecordingListCallsAccess>.ValueNone)));
+        access = Acc("enableCallsLiveListen", access, Access.CommandModule.enableCallsLiveListen<Unit, Unit>());
+        access = Acc("enableEmployeeDetailsAccess Any", access, Access.CommandModule.enableEmployeeDetailsAccess<Unit, Unit>(new Access.EnableEmployeeDetailsAccessCommand(Access.Level.Any)));
+        access = Acc("updateAnyConversationStatusesAccess ending before it begins", access, Access.CommandModule.updateAnyConversationStatusesAccess<Unit, Unit>(new Access.UpdateAnyConversationStatusesAccessCommand(new Access.Range(Now, Now.AddDays(-1)))));
 
         Title("T / Operator (events folded)");
         // The State is printed field by field: its ToString recurses today (the State has no record mapping).
@@ -54,19 +56,13 @@ public static class TExample
         Console.WriteLine($"  calls: {A(CallSession.State.callsForTime(Now, calls))}");
 
         Title("T / PortSipSession");
-        var incoming = GeneralCall.NewRegular(new RegularCall(
-            CallDirection.NewIncoming(new IncomingCall(PhoneNumber.NewPhoneNumber("995599000000"), false, FSharpValueOption<PhoneNumber>.ValueNone, IncomingCallStatus.NewReceived(new ReceivedIncomingCall(Now)))),
-            new CallControls(false, false)));
-        var sipSession = CallSession.State<PortSipSession.Error, PortSipSession.Call, PortSipSession.Context>.NewState(
-            FSharpResult<CallSession.OkState<PortSipSession.Call, PortSipSession.Context>, PortSipSession.Error>.NewOk(new CallSession.OkState<PortSipSession.Call, PortSipSession.Context>(
-                new Expirable<FSharpMap<PortSipSession.Call, Expirable<GeneralCall>>>(Monoid.Empty<Expiration>(),
-                    MapModule.OfArray(new[] { Tuple.Create(PortSipSession.Call.NewCall(GarteNex.Shared.PortSipSession.Number.NewNumber(7)), new Expirable<GeneralCall>(Monoid.Empty<Expiration>(), incoming)) })),
-                false, new PortSipSession.Context(PhoneNumber.NewPhoneNumber("995322000000")))));
-        Console.WriteLine($"  state: {Line(sipSession)}");
+        var sip = Fold(PortSipSession.TStateEvent.InitialState, PortSipSession.TStateEvent.Reducer, null,
+            PortSipSession.Event.NewRegisterSuccess(new PortSipSession.RegisterSuccessEvent("OK", 200, "SIP/2.0 200 OK\r\nTo: <sip:995322000000@sip.example>\r\n\r\n", Now)),
+            PortSipSession.Event.NewInviteIncoming(new PortSipSession.InviteIncomingEvent(7, "<sip:995599000000@sip.example>", false, "INVITE sip:995322000000@sip.example SIP/2.0\r\n\r\n", Now)));
         CallSession.State<PortSipSession.Error, PortSipSession.Call, PortSipSession.Context> Sip(string label, CallSession.State<PortSipSession.Error, PortSipSession.Call, PortSipSession.Context> state, PortSipSession.Command command) =>
-            Step(label, state, (Unit)null, (Unit)null, PortSipSession.CommandModule.execute<Unit, Unit>(state, command), (s, e) => s);
-        sipSession = Sip("EnsureCompletion by a minute from now", sipSession, PortSipSession.Command.NewEnsureCompletion(new PortSipSession.EnsureCompletionCommand(Now.AddMinutes(1))));
-        sipSession = Sip("EnsureCompletion by now", sipSession, PortSipSession.Command.NewEnsureCompletion(new PortSipSession.EnsureCompletionCommand(Now)));
+            Step(label, state, (Unit)null, ExecutionState, PortSipSession.TCommandExecutionStateEvent.Execute(state, command), PortSipSession.TStateEvent.Reducer);
+        sip = Sip("EnsureCompletion by a minute from now", sip, PortSipSession.Command.NewEnsureCompletion(new PortSipSession.EnsureCompletionCommand(Now.AddMinutes(1))));
+        sip = Sip("EnsureCompletion by now", sip, PortSipSession.Command.NewEnsureCompletion(new PortSipSession.EnsureCompletionCommand(Now)));
 
         Title("T / Employee (its events)");
         Console.WriteLine($"> {Line(Employee.Event<string>.NewPasswordUpdated(new Employee.PasswordUpdatedEvent<string>(new Expirable<string>(Monoid.Empty<Expiration>(), "hash-of-password"), Now)))}");

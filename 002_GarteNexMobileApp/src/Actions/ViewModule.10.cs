@@ -1,6 +1,7 @@
 using Microsoft.FSharp.Core;
 using GarteNex.Mobile.App.Shared;
 using GarteNex.Platform.Domain;
+using ResultSet = GarteNex.Platform.Domain.ResultSet;
 using GarteNex.Platform.Mvu;
 using System;
 using System.Collections.Immutable;
@@ -49,17 +50,17 @@ namespace GarteNex.Mobile.App.Actions
         // recorded dependency always match.
         var entityInfoView = new ViewInfo<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, AppViewOutputValue<c, d>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, e, f, g>, EntityInfo<string, Versioned<DynamicVersion<Int64Version>, ResultSet.State<global::GarteNex.Shared.OnlineMessage.Key>>>>(
           new Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<c, d>>, FSharpResult<EntityInfo<string, Versioned<DynamicVersion<Int64Version>, ResultSet.State<global::GarteNex.Shared.OnlineMessage.Key>>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, e, f, g>>>>(
-            new bvn<a, b, c, d, e, f, g>(key, tellReader, stateViewReader)));
+            new global::GarteNex.Mobile.App.Shared.EntityTargetModule.T.OnlineMessageList.LookupEntityInfo<Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>, b, AppViewOutputValue<c, d>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, e, f, g>>(key, tellReader, stateViewReader)));
 
         var entityInfoReader = entityInfoView.ViewInfo;
         var versionView = new ViewInfo<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, AppViewOutputValue<c, d>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, e, f, g>, Versioned<DynamicVersion<Int64Version>, ResultSet.State<global::GarteNex.Shared.OnlineMessage.Key>>>(
           new Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<c, d>>, FSharpResult<Versioned<DynamicVersion<Int64Version>, ResultSet.State<global::GarteNex.Shared.OnlineMessage.Key>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, e, f, g>>>>(
-            new bvv<a, b, c, d, e, f, g>(entityInfoReader)));
+            new EntityStateReader<a, b, c, d, e, f, g>(entityInfoReader)));
 
         var versionReader = versionView.ViewInfo;
         var messagesView = new ViewInfo<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, AppViewOutputValue<c, d>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, e, f, g>, Chat.Messages.View>(
           new Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<c, d>>, FSharpResult<Chat.Messages.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, e, f, g>>>>(
-            new bwo<a, b, c, d, e, f, g>(dws, versionReader)));
+            new bwo<a, b, c, d, e, f, g>(builder, versionReader)));
 
         var reader = messagesView.ViewInfo;
         // The whole chain runs only here, against environment. The returned output carries the

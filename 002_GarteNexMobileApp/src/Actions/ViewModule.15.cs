@@ -41,32 +41,32 @@ namespace GarteNex.Mobile.App.Actions
                             // from messagesIdentity below, and each has its own reader and result
                             // adapter.
                             var identityReader = new Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvValue>>, AuthenticatedIdentity>(
-                                ChatIdentity<TEnvValue>.Instance);
+                                bve<TEnvValue>.dwg);
                             var identity = new ViewInfo<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvValue>>, ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TOutValueA, TOutValueB>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>, AuthenticatedIdentity>(
                                 new Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvValue>>, Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TOutValueA, TOutValueB>>, FSharpResult<AuthenticatedIdentity, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>>>(
-                                    new ChatIdentityResult<TEnvValue, TOutput, TOutValueA, TOutValueB, TErrorA, TErrorB, TErrorC>(identityReader)));
+                                    new bvf<TEnvValue, TOutput, TOutValueA, TOutValueB, TErrorA, TErrorB, TErrorC>(identityReader)));
 
-                            // The viewInfo builder is passed into MessagesViewReader so the
+                            // The viewInfo builder is passed into MessagesViewFromIdentityReader so the
                             // messages view can be composed from messagesIdentity.
                             var builder = global::GarteNex.Platform.Mvu.ViewInfoBuilder.viewInfo;
-                            // The messages view reads its identity through MessagesIdentity, not
-                            // ChatIdentity. The two are separate readers even though both yield an
+                            // The messages view reads its identity through bvg, not
+                            // bve. The two are separate readers even though both yield an
                             // AuthenticatedIdentity.
                             var messagesIdentityReader = new Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvValue>>, AuthenticatedIdentity>(
-                                MessagesIdentity<TEnvValue>.Instance);
+                                bvg<TEnvValue>.dwh);
                             var messagesIdentity = new ViewInfo<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvValue>>, ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TOutValueA, TOutValueB>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>, AuthenticatedIdentity>(
                                 new Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvValue>>, Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TOutValueA, TOutValueB>>, FSharpResult<AuthenticatedIdentity, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>>>(
-                                    new MessagesIdentityResult<TEnvValue, TOutput, TOutValueA, TOutValueB, TErrorA, TErrorB, TErrorC>(messagesIdentityReader)));
+                                    new bvh<TEnvValue, TOutput, TOutValueA, TOutValueB, TErrorA, TErrorB, TErrorC>(messagesIdentityReader)));
                             var messages = new ViewInfo<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvValue>>, ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TOutValueA, TOutValueB>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>, Chat.Messages.View>(
                                 new Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvValue>>, Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TOutValueA, TOutValueB>>, FSharpResult<Chat.Messages.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>>>(
-                                    new MessagesViewReader<TEnvValue, TOutput, TOutValueA, TOutValueB, TErrorA, TErrorB, TErrorC>(builder, messagesIdentity.ViewInfo)));
+                                    new MessagesViewFromIdentityReader<TEnvValue, TOutput, TOutValueA, TOutValueB, TErrorA, TErrorB, TErrorC>(builder, messagesIdentity.ViewInfo)));
                             // This step wraps the messages view in an inner Result whose error is
                             // Chat.MessagesErrorView. That sits one level inside the outer result
                             // that carries ViewError, so the chat can be given a messages error as
                             // a value.
                             var messagesResult = new ViewInfo<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvValue>>, ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TOutValueA, TOutValueB>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>, FSharpResult<Chat.Messages.View, Chat.MessagesErrorView>>(
                                 new Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvValue>>, Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TOutValueA, TOutValueB>>, FSharpResult<FSharpResult<Chat.Messages.View, Chat.MessagesErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>>>(
-                                    new MessagesResultReader<TEnvValue, TOutput, TOutValueA, TOutValueB, TErrorA, TErrorB, TErrorC>(messages.ViewInfo)));
+                                    new MessagesViewResult<TEnvValue, TOutput, TOutValueA, TOutValueB, TErrorA, TErrorB, TErrorC>(messages.ViewInfo)));
                             // This is a second pass over the nested Result. It keeps the same
                             // Result-of-Result shape, so the chat reader below receives either
                             // messages or a MessagesErrorView.
@@ -88,7 +88,7 @@ namespace GarteNex.Mobile.App.Actions
                             // branch returns.
                             var chatView = new ViewInfo<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvValue>>, ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TOutValueA, TOutValueB>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>, View>(
                                 new Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvValue>>, Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TOutValueA, TOutValueB>>, FSharpResult<View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>>>(
-                                    new ChatAsView<TEnvValue, TOutput, TOutValueA, TOutValueB, TErrorA, TErrorB, TErrorC>(chat.ViewInfo)));
+                                    new ChatViewMapping<TEnvValue, TOutput, TOutValueA, TOutValueB, TErrorA, TErrorB, TErrorC>(chat.ViewInfo)));
                             // The chat pieces are built against an environment whose location slot
                             // is Unit, so they never see the active location. ChatAtLocation lifts
                             // the finished view to the ActionsLocation environment this function
@@ -102,26 +102,26 @@ namespace GarteNex.Mobile.App.Actions
                     // own view over the Unit-location environment. Then an AsView adapter converts
                     // it to View, and an AtLocation adapter lifts it to the ActionsLocation
                     // environment. A new screen of this kind needs both wrappers.
-                    case 3:
+                    case 4:
                         {
                             var instructions = Instructions.ViewModule.info<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvValue>>, ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TOutValueA, TOutValueB>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>();
                             var instructionsView = new ViewInfo<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvValue>>, ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TOutValueA, TOutValueB>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>, View>(
                                 new Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvValue>>, Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TOutValueA, TOutValueB>>, FSharpResult<View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>>>(
-                                    new InstructionsAsView<TEnvValue, TOutput, TOutValueA, TOutValueB, TErrorA, TErrorB, TErrorC>(instructions.ViewInfo)));
+                                    new InstructionsViewMapping<TEnvValue, TOutput, TOutValueA, TOutValueB, TErrorA, TErrorB, TErrorC>(instructions.ViewInfo)));
                             info = new ViewInfo<ViewEnvironment<State, ActionsLocation, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvValue>>, ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TOutValueA, TOutValueB>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>, View>(
                                 new Reader<ViewEnvironment<State, ActionsLocation, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvValue>>, Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TOutValueA, TOutValueB>>, FSharpResult<View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>>>(
-                                    new InstructionsAtLocation<TEnvValue, TOutput, TOutValueA, TOutValueB, TErrorA, TErrorB, TErrorC>(instructionsView.ViewInfo)));
+                                    new DropLocationForInstructions<TEnvValue, TOutput, TOutValueA, TOutValueB, TErrorA, TErrorB, TErrorC>(instructionsView.ViewInfo)));
                             break;
                         }
-                    case 4:
+                    case 3:
                         {
                             var aboutUs = AboutUs.ViewModule.info<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvValue>>, ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TOutValueA, TOutValueB>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>();
                             var aboutUsView = new ViewInfo<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvValue>>, ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TOutValueA, TOutValueB>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>, View>(
                                 new Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvValue>>, Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TOutValueA, TOutValueB>>, FSharpResult<View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>>>(
-                                    new AboutUsAsView<TEnvValue, TOutput, TOutValueA, TOutValueB, TErrorA, TErrorB, TErrorC>(aboutUs.ViewInfo)));
+                                    new AboutUsViewMapping<TEnvValue, TOutput, TOutValueA, TOutValueB, TErrorA, TErrorB, TErrorC>(aboutUs.ViewInfo)));
                             info = new ViewInfo<ViewEnvironment<State, ActionsLocation, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvValue>>, ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TOutValueA, TOutValueB>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>, View>(
                                 new Reader<ViewEnvironment<State, ActionsLocation, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvValue>>, Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TOutValueA, TOutValueB>>, FSharpResult<View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>>>(
-                                    new AboutUsAtLocation<TEnvValue, TOutput, TOutValueA, TOutValueB, TErrorA, TErrorB, TErrorC>(aboutUsView.ViewInfo)));
+                                    new DropLocationForAboutUs<TEnvValue, TOutput, TOutValueA, TOutValueB, TErrorA, TErrorB, TErrorC>(aboutUsView.ViewInfo)));
                             break;
                         }
                     case 5:
@@ -129,10 +129,10 @@ namespace GarteNex.Mobile.App.Actions
                             var contactUs = ContactUs.ViewModule.info<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvValue>>, ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TOutValueA, TOutValueB>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>();
                             var contactUsView = new ViewInfo<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvValue>>, ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TOutValueA, TOutValueB>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>, View>(
                                 new Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvValue>>, Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TOutValueA, TOutValueB>>, FSharpResult<View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>>>(
-                                    new ContactUsAsView<TEnvValue, TOutput, TOutValueA, TOutValueB, TErrorA, TErrorB, TErrorC>(contactUs.ViewInfo)));
+                                    new ContactUsViewMapper<TEnvValue, TOutput, TOutValueA, TOutValueB, TErrorA, TErrorB, TErrorC>(contactUs.ViewInfo)));
                             info = new ViewInfo<ViewEnvironment<State, ActionsLocation, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvValue>>, ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TOutValueA, TOutValueB>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>, View>(
                                 new Reader<ViewEnvironment<State, ActionsLocation, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvValue>>, Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TOutValueA, TOutValueB>>, FSharpResult<View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>>>(
-                                    new ContactUsAtLocation<TEnvValue, TOutput, TOutValueA, TOutValueB, TErrorA, TErrorB, TErrorC>(contactUsView.ViewInfo)));
+                                    new ContactUsEnvironmentAdapter<TEnvValue, TOutput, TOutValueA, TOutValueB, TErrorA, TErrorB, TErrorC>(contactUsView.ViewInfo)));
                             break;
                         }
                     case 6:
@@ -140,7 +140,7 @@ namespace GarteNex.Mobile.App.Actions
                             var survey = Survey.ViewModule.info<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvValue>>, ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TOutValueA, TOutValueB>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>();
                             var surveyView = new ViewInfo<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvValue>>, ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TOutValueA, TOutValueB>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>, View>(
                                 new Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvValue>>, Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TOutValueA, TOutValueB>>, FSharpResult<View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>>>(
-                                    new SurveyAsView<TEnvValue, TOutput, TOutValueA, TOutValueB, TErrorA, TErrorB, TErrorC>(survey.ViewInfo)));
+                                    new SurveyViewMapper<TEnvValue, TOutput, TOutValueA, TOutValueB, TErrorA, TErrorB, TErrorC>(survey.ViewInfo)));
                             info = new ViewInfo<ViewEnvironment<State, ActionsLocation, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvValue>>, ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TOutValueA, TOutValueB>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>, View>(
                                 new Reader<ViewEnvironment<State, ActionsLocation, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvValue>>, Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TOutValueA, TOutValueB>>, FSharpResult<View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>>>(
                                     new SurveyAtLocation<TEnvValue, TOutput, TOutValueA, TOutValueB, TErrorA, TErrorB, TErrorC>(surveyView.ViewInfo)));

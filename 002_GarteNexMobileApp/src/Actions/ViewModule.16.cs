@@ -15,7 +15,7 @@ namespace GarteNex.Mobile.App.Actions
     /// location into the page.
     /// </summary>
     [Serializable]
-    internal sealed class ViewReaderClosure<TEnvironmentValue, TIdentity, TOutputValue, TOutputError, TError1, TError2, TError3> : FSharpFunc<ViewEnvironment<GarteNex.Mobile.App.Shared.State, ActionsLocation, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironmentValue>>, Writer<ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget, TIdentity, AppViewOutputValue<TOutputValue, TOutputError>>, FSharpResult<View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>>>
+    internal sealed partial class ViewReaderClosure<TEnvironmentValue, TIdentity, TOutputValue, TOutputError, TError1, TError2, TError3> : FSharpFunc<ViewEnvironment<GarteNex.Mobile.App.Shared.State, ActionsLocation, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironmentValue>>, Writer<ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget, TIdentity, AppViewOutputValue<TOutputValue, TOutputError>>, FSharpResult<View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>>>
     {
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
       public ViewInfo.Builder builder;

@@ -5,7 +5,7 @@ using GarteNex.Platform.Mvu;
 using System;
 
 namespace GarteNex.Mobile.App.Actions {
-  public static class ViewModule {
+  public static partial class ViewModule {
     /// <summary>
     /// Adapts the terms screen, which is built for a Unit location, to the actions environment. The
     /// location is swapped for null, F#'s runtime value for unit, and the resulting view is wrapped
@@ -17,21 +17,23 @@ namespace GarteNex.Mobile.App.Actions {
       TError,
       View> infoWhenTermsAndConditions<TState, TLocation, TIdentity, TTime, TEnvironmentValue, TOutput, TError>()
         where TOutput : IMonoid<TOutput> =>
-      TermsAndConditions.ViewModule.info<ViewEnvironment<TState, Unit, TIdentity, TTime, TEnvironmentValue>, TOutput, TError>()
-        .map(view => View.NewTermsAndConditions(view))
-        .contramapEnv<ViewEnvironment<TState, TLocation, TIdentity, TTime, TEnvironmentValue>>(environment => environment.mapLocation<Unit>(_ => null!));
+      new(NewTermsAndConditions<TState, TLocation, TIdentity, TTime, TEnvironmentValue, TOutput, TError>(
+        TermsAndConditions.ViewModule.info<ViewEnvironment<TState, Unit, TIdentity, TTime, TEnvironmentValue>, TOutput, TError>()
+          .ViewInfo));
 
     /// <summary>
-    /// Picks the screen from the current actions location. Location is read with the null-forgiving
-    /// operator, so callers are expected to set it.
+    /// Picks the screen from the current actions location (see LocationView). Location is read as
+    /// the environment holds it, so callers are expected to set it.
     /// </summary>
     public static ViewInfo
       <ViewEnvironment<State, ActionsLocation, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironmentValue>>,
       ViewOutput<EntityTarget, TRequirement, AppViewOutputValue<TCommand, TNavigationCommand>>,
       ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TServicesError, TDeviceError, TCmdError>,
       View> infoWhenLocation<TEnvironmentValue, TRequirement, TCommand, TNavigationCommand, TServicesError, TDeviceError, TCmdError>() =>
-      ViewInfoBuilder.viewInfo
-        .when<ViewEnvironment<State, ActionsLocation, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironmentValue>>, ViewOutput<EntityTarget, TRequirement, AppViewOutputValue<TCommand, TNavigationCommand>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TServicesError, TDeviceError, TCmdError>, ActionsLocation, View>(
-          environment => environment.Location!, infoWhenTermsAndConditions<State, ActionsLocation, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironmentValue>, ViewOutput<EntityTarget, TRequirement, AppViewOutputValue<TCommand, TNavigationCommand>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TServicesError, TDeviceError, TCmdError>>());
+      new(new Reader<ViewEnvironment<State, ActionsLocation, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironmentValue>>, Writer<ViewOutput<EntityTarget, TRequirement, AppViewOutputValue<TCommand, TNavigationCommand>>, FSharpResult<View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TServicesError, TDeviceError, TCmdError>>>>(
+        new ViewReaderClosure<TEnvironmentValue, TRequirement, TCommand, TNavigationCommand, TServicesError, TDeviceError, TCmdError>(
+          ViewInfoBuilder.viewInfo,
+          new Reader<ViewEnvironment<State, ActionsLocation, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironmentValue>>, Writer<ViewOutput<EntityTarget, TRequirement, AppViewOutputValue<TCommand, TNavigationCommand>>, FSharpResult<ActionsLocation, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TServicesError, TDeviceError, TCmdError>>>>(
+            new bvd<TEnvironmentValue, TRequirement, TCommand, TNavigationCommand, TServicesError, TDeviceError, TCmdError>(CurrentLocation<TEnvironmentValue>())))));
   }
 }

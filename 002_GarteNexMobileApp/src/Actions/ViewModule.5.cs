@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 using Microsoft.FSharp.Core;
-using FSharp = Microsoft.FSharp.Core;
 using GarteNex.Platform.Domain;
 using GarteNex.Platform.Mvu;
 using GarteNex.Mobile.App.Shared;
@@ -9,6 +8,8 @@ using static GarteNex.Platform.Domain.Monoid;
 
 namespace GarteNex.Mobile.App.Actions
 {
+  using FSharp = Microsoft.FSharp.Core;
+
   public static partial class ViewModule
   {
     internal sealed partial class bvd<a, b, c, d, e, f, g> : FSharpFunc<ViewEnvironment<State, ActionsLocation, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<c, d>>, FSharpResult<ActionsLocation, ViewError<EntityStatusView<FSharp.Unit>, EntityStatusView<string>, e, f, g>>>>

@@ -16,7 +16,7 @@ public static partial class ViewModule
   /// wrapper.
   /// </summary>
   [Serializable]
-  internal sealed class EntityStateReader<a, b, c, d, e, f, g> : FSharpFunc<ViewEnvironment<Shared.State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<c, d>>, FSharpResult<Versioned<DynamicVersion<Int64Version>, GarteNex.Platform.Domain.ResultSet.State<OnlineMessage.Key>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, e, f, g>>>>
+  internal sealed partial class EntityStateReader<a, b, c, d, e, f, g> : FSharpFunc<ViewEnvironment<Shared.State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<c, d>>, FSharpResult<Versioned<DynamicVersion<Int64Version>, GarteNex.Platform.Domain.ResultSet.State<OnlineMessage.Key>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, e, f, g>>>>
   {
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
     public Reader<ViewEnvironment<Shared.State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<c, d>>, FSharpResult<EntityInfo<string, Versioned<DynamicVersion<Int64Version>, GarteNex.Platform.Domain.ResultSet.State<OnlineMessage.Key>>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, e, f, g>>>> reader;

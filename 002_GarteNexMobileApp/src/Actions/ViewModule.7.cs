@@ -15,7 +15,7 @@ namespace GarteNex.Mobile.App.Actions
         /// is expected.
         /// </summary>
         [Serializable]
-        internal sealed class ItemReaderFunc<TEnvironment, TMessage, TOutputFirst, TOutputSecond, TErrorFirst, TErrorSecond, TErrorThird> : FSharpFunc<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>>, Writer<ViewOutput<EntityTarget, TMessage, AppViewOutputValue<TOutputFirst, TOutputSecond>>, FSharpResult<FSharpResult<GarteNex.Mobile.App.Actions.Chat.Messages.Item.View, ItemErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorFirst, TErrorSecond, TErrorThird>>>>
+        internal sealed partial class ItemReaderFunc<TEnvironment, TMessage, TOutputFirst, TOutputSecond, TErrorFirst, TErrorSecond, TErrorThird> : FSharpFunc<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>>, Writer<ViewOutput<EntityTarget, TMessage, AppViewOutputValue<TOutputFirst, TOutputSecond>>, FSharpResult<FSharpResult<GarteNex.Mobile.App.Actions.Chat.Messages.Item.View, ItemErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorFirst, TErrorSecond, TErrorThird>>>>
         {
             [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
             public Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>>, Writer<ViewOutput<EntityTarget, TMessage, AppViewOutputValue<TOutputFirst, TOutputSecond>>, FSharpResult<FSharpResult<GarteNex.Mobile.App.Actions.Chat.Messages.Item.View, ItemErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorFirst, TErrorSecond, TErrorThird>>>> reader;
@@ -90,7 +90,7 @@ namespace GarteNex.Mobile.App.Actions
         }
 
         [Serializable]
-        internal sealed partial class ItemViewInfoFunc<TEnvironment, TMessage, TOutputFirst, TOutputSecond, TErrorFirst, TErrorSecond, TErrorThird> : FSharpFunc<OnlineMessage.Key, ViewInfo<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>>, ViewOutput<EntityTarget, TMessage, AppViewOutputValue<TOutputFirst, TOutputSecond>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorFirst, TErrorSecond, TErrorThird>, Identified<OnlineMessage.Key, FSharpResult<GarteNex.Mobile.App.Actions.Chat.Messages.Item.View, ItemErrorView>>>>
+        internal sealed partial class ItemViewInfoFunc<a, b, c, d, e, f, g> : FSharpFunc<OnlineMessage.Key, ViewInfo<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, AppViewOutputValue<c, d>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, e, f, g>, Identified<OnlineMessage.Key, FSharpResult<GarteNex.Mobile.App.Actions.Chat.Messages.Item.View, ItemErrorView>>>>
         {
             /// <summary>
             /// Keeps no state; everything it yields depends only on the key it is given.

@@ -1,10 +1,8 @@
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using GarteNex.Mobile.App.Shared;
-using GarteNex.P.Domain;
 using GarteNex.Platform.Domain;
 using GarteNex.Platform.Mvu;
-using GarteNex.Shared.Client;
 using System;
 
 namespace GarteNex.Mobile.App.Actions;
@@ -17,7 +15,7 @@ public static partial class ViewModule
     /// at construction; no step here changes them.
     /// </summary>
     [Serializable]
-    internal sealed class bwo<a, b, c, d, e, f, g> : Microsoft.FSharp.Core.FSharpFunc<
+    internal sealed partial class bwo<a, b, c, d, e, f, g> : Microsoft.FSharp.Core.FSharpFunc<
         GarteNex.Platform.Mvu.ViewEnvironment<GarteNex.Mobile.App.Shared.State, Microsoft.FSharp.Core.Unit, GarteNex.Mobile.App.Shared.AuthenticatedIdentity, System.DateTimeOffset, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<a>>,
         GarteNex.Platform.Domain.Writer<
             GarteNex.Platform.Mvu.ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget,

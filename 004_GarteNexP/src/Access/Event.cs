@@ -54,6 +54,9 @@ public abstract class Event : IEquatable<Event>, IStructuralEquatable, IComparab
     [CompilationMapping(SourceConstructFlags.UnionCase, 1)]
     public static Event NewNameRemoved() => _unique_NameRemoved;
 
+    // F# reflection, and so the JSON converter, reads a case without fields through get_<Case>.
+    public static Event get_NameRemoved() => _unique_NameRemoved;
+
     [DebuggerNonUserCode]
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
     public bool IsNameRemoved => _tag == 1;

@@ -60,6 +60,9 @@ public abstract class Command : IEquatable<Command>, IStructuralEquatable, IComp
     [CompilationMapping(SourceConstructFlags.UnionCase, 1)]
     public static Command NewRemoveName() => _unique_RemoveName;
 
+    // F# reflection, and so the JSON converter, reads a case without fields through get_<Case>.
+    public static Command get_RemoveName() => _unique_RemoveName;
+
     [DebuggerNonUserCode]
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
     public bool IsRemoveName => _tag == 1;

@@ -58,6 +58,9 @@ public abstract class Event<TPicture> : IEquatable<Event<TPicture>>, IStructural
     [CompilationMapping(SourceConstructFlags.UnionCase, 1)]
     public static Event<TPicture> NewNameRemoved() => _unique_NameRemoved;
 
+    // F# reflection, and so the JSON converter, reads a case without fields through get_<Case>.
+    public static Event<TPicture> get_NameRemoved() => _unique_NameRemoved;
+
     [DebuggerNonUserCode]
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
     public bool IsNameRemoved => _tag == 1;
@@ -75,6 +78,8 @@ public abstract class Event<TPicture> : IEquatable<Event<TPicture>>, IStructural
     [CompilationMapping(SourceConstructFlags.UnionCase, 3)]
     public static Event<TPicture> NewPinRemoved() => _unique_PinRemoved;
 
+    public static Event<TPicture> get_PinRemoved() => _unique_PinRemoved;
+
     [DebuggerNonUserCode]
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
     public bool IsPinRemoved => _tag == 3;
@@ -91,6 +96,8 @@ public abstract class Event<TPicture> : IEquatable<Event<TPicture>>, IStructural
 
     [CompilationMapping(SourceConstructFlags.UnionCase, 5)]
     public static Event<TPicture> NewPictureRemoved() => _unique_PictureRemoved;
+
+    public static Event<TPicture> get_PictureRemoved() => _unique_PictureRemoved;
 
     [DebuggerNonUserCode]
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]

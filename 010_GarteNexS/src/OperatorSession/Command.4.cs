@@ -1,6 +1,5 @@
 using System;
 using GarteNex.Platform.Domain;
-//TMP using GarteNex.Shared.Domain; (the namespace is not in GarteNex.Shared yet; nothing here uses it)
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 

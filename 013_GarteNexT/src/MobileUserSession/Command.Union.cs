@@ -53,6 +53,9 @@ public abstract class Command<VerificationToken, Token> : IEquatable<Command<Ver
     [CompilationMapping(SourceConstructFlags.UnionCase, 0)]
     public static Command<VerificationToken, Token> NewAgreeToTermsAndConditions() => _unique_AgreeToTermsAndConditions;
 
+    // F# reflection, and so the JSON converter, reads a case without fields through get_<Case>.
+    public static Command<VerificationToken, Token> get_AgreeToTermsAndConditions() => _unique_AgreeToTermsAndConditions;
+
     [CompilationMapping(SourceConstructFlags.UnionCase, 1)]
     public static Command<VerificationToken, Token> NewEnterPhoneNumber(EnterPhoneNumberCommand item) => new EnterPhoneNumber(item);
 
@@ -62,11 +65,15 @@ public abstract class Command<VerificationToken, Token> : IEquatable<Command<Ver
     [CompilationMapping(SourceConstructFlags.UnionCase, 2)]
     public static Command<VerificationToken, Token> NewClearPhoneNumber() => _unique_ClearPhoneNumber;
 
+    public static Command<VerificationToken, Token> get_ClearPhoneNumber() => _unique_ClearPhoneNumber;
+
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
     internal static readonly Command<VerificationToken, Token> _unique_RefreshVerificationToken = new RefreshVerificationToken();
 
     [CompilationMapping(SourceConstructFlags.UnionCase, 3)]
     public static Command<VerificationToken, Token> NewRefreshVerificationToken() => _unique_RefreshVerificationToken;
+
+    public static Command<VerificationToken, Token> get_RefreshVerificationToken() => _unique_RefreshVerificationToken;
 
     [CompilationMapping(SourceConstructFlags.UnionCase, 4)]
     public static Command<VerificationToken, Token> NewVerify(VerifyCommand<VerificationToken> item) => new Verify(item);
@@ -80,11 +87,15 @@ public abstract class Command<VerificationToken, Token> : IEquatable<Command<Ver
     [CompilationMapping(SourceConstructFlags.UnionCase, 6)]
     public static Command<VerificationToken, Token> NewRemoveToken() => _unique_RemoveToken;
 
+    public static Command<VerificationToken, Token> get_RemoveToken() => _unique_RemoveToken;
+
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
     internal static readonly Command<VerificationToken, Token> _unique_Close = new Close();
 
     [CompilationMapping(SourceConstructFlags.UnionCase, 7)]
     public static Command<VerificationToken, Token> NewClose() => _unique_Close;
+
+    public static Command<VerificationToken, Token> get_Close() => _unique_Close;
 
     [Serializable]
     [SpecialName]

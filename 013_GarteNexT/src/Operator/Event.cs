@@ -51,6 +51,9 @@ public abstract class Event : IEquatable<Event>, IStructuralEquatable, IComparab
     [CompilationMapping(SourceConstructFlags.UnionCase, 1)]
     public static Event NewSipAccountInfoRemoved() => _unique_SipAccountInfoRemoved;
 
+    // F# reflection, and so the JSON converter, reads a case without fields through get_<Case>.
+    public static Event get_SipAccountInfoRemoved() => _unique_SipAccountInfoRemoved;
+
     [CompilationMapping(SourceConstructFlags.UnionCase, 2)]
     public static Event NewErcInfoUpdated(ErcInfo item) => new ErcInfoUpdated(item);
 
@@ -59,6 +62,8 @@ public abstract class Event : IEquatable<Event>, IStructuralEquatable, IComparab
 
     [CompilationMapping(SourceConstructFlags.UnionCase, 3)]
     public static Event NewErcInfoRemoved() => _unique_ErcInfoRemoved;
+
+    public static Event get_ErcInfoRemoved() => _unique_ErcInfoRemoved;
 
     [Serializable]
     [SpecialName]

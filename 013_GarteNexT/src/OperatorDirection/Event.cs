@@ -49,6 +49,9 @@ public abstract class Event : IEquatable<Event>, IStructuralEquatable, IComparab
     [CompilationMapping(SourceConstructFlags.UnionCase, 1)]
     public static Event NewAsteriskInfoRemoved() => _unique_AsteriskInfoRemoved;
 
+    // F# reflection, and so the JSON converter, reads a case without fields through get_<Case>.
+    public static Event get_AsteriskInfoRemoved() => _unique_AsteriskInfoRemoved;
+
     [Serializable]
     [SpecialName]
     [DebuggerDisplay("{__DebugDisplay(),nq}")]

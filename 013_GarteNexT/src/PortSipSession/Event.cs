@@ -11,6 +11,7 @@ public abstract partial class Event
 {
     public partial class CallRequested : Event
     {
+        [CompilationMapping(SourceConstructFlags.Field, 47, 0)]
         public CallRequestedEvent Item => this.item;
     }
 
@@ -33,6 +34,7 @@ public abstract partial class Event
             this.item = item;
         }
 
+        [CompilationMapping(SourceConstructFlags.Field, 48, 0)]
         public RejectCallRequestedEvent Item => this.item;
     }
 
@@ -52,6 +54,7 @@ public abstract partial class Event
             this.item = item;
         }
 
+        [CompilationMapping(SourceConstructFlags.Field, 49, 0)]
         public HangUpRequestedEvent Item => this.item;
     }
 
@@ -66,6 +69,7 @@ public abstract partial class Event
             this.item = item;
         }
 
+        [CompilationMapping(SourceConstructFlags.Field, 50, 0)]
         public AnswerCallRequestedEvent Item => this.item;
     }
 
@@ -80,6 +84,7 @@ public abstract partial class Event
             this.item = item;
         }
 
+        [CompilationMapping(SourceConstructFlags.Field, 51, 0)]
         public HoldRequestedEvent Item => this.item;
     }
 
@@ -94,6 +99,7 @@ public abstract partial class Event
             this.item = item;
         }
 
+        [CompilationMapping(SourceConstructFlags.Field, 52, 0)]
         public UnholdRequestedEvent Item => this.item;
     }
 
@@ -108,6 +114,7 @@ public abstract partial class Event
             this.item = item;
         }
 
+        [CompilationMapping(SourceConstructFlags.Field, 53, 0)]
         public MuteSessionRequestedEvent Item => this.item;
     }
 
@@ -122,6 +129,7 @@ public abstract partial class Event
             this.item = item;
         }
 
+        [CompilationMapping(SourceConstructFlags.Field, 54, 0)]
         public MuteMicrophoneRequestedEvent Item => this.item;
     }
 
@@ -140,6 +148,7 @@ public abstract partial class Event
         /// ReferRequested and AttendedReferRequested are separate cases with separate payload
         /// types, so a consumer has to handle each one.
         /// </summary>
+        [CompilationMapping(SourceConstructFlags.Field, 55, 0)]
         public ReferRequestedEvent Item => this.item;
     }
 
@@ -154,6 +163,7 @@ public abstract partial class Event
             this.item = item;
         }
 
+        [CompilationMapping(SourceConstructFlags.Field, 56, 0)]
         public AttendedReferRequestedEvent Item => this.item;
     }
 }

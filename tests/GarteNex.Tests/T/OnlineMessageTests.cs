@@ -1,5 +1,7 @@
 using System;
 using System.Linq;
+using System.Text.Json;
+using GarteNex.Platform.Serialization;
 using GarteNex.T.OnlineMessage;
 using Microsoft.FSharp.Core;
 using Xunit;
@@ -49,6 +51,8 @@ public class OnlineMessageTests
         var read = Assert.IsType<OnlineMessageStatus.Read>(SentMessage(state).Status).Item;
         Assert.Equal((Read, Delivered, Sent), (read.TimeRead, read.Previous.TimeDelivered, read.Previous.Previous.TimeSent));
         Assert.Equal(Sent, State.originTimeOfOnlineMessage(state.Item.Value));
+        // The hub sends this state to the app as JSON.
+        Assert.Equal(state, JsonSerializer.Deserialize<MessageState>(JsonSerializer.Serialize(state, JsonHelper.Options), JsonHelper.Options));
     }
 
     [Fact]

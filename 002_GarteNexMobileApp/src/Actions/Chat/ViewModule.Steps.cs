@@ -15,6 +15,53 @@ namespace GarteNex.Mobile.App.Actions.Chat;
 public static partial class ViewModule
 {
     /// <summary>
+    /// The chat of the signed-in user: the message history of the hours before now (see
+    /// MessagesViewAtTime), shown as pending while it has not loaded yet, and the input. The first
+    /// error ends it, and the outputs of every step are kept in order.
+    /// </summary>
+    public static ViewInfo<ViewEnvironment<AppState, a, AuthenticatedIdentity, DateTimeOffset, b>, ViewOutput<EntityTarget, c, AppViewOutputValue<d, e>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, f, g, h>, global::GarteNex.Mobile.App.Actions.Chat.View> info<d, e, a, b, c, f, g, h>()
+    {
+        ViewInfo.Builder builder = ViewInfoBuilder.viewInfo;
+        var identity = new LiftIdentity<d, e, a, b, c, f, g, h>(new Reader<ViewEnvironment<AppState, a, AuthenticatedIdentity, DateTimeOffset, b>, AuthenticatedIdentity>(GetIdentity<a, b>.Instance));
+        var messagesIdentity = new LiftCurrentIdentity<d, e, a, b, c, f, g, h>(new Reader<ViewEnvironment<AppState, a, AuthenticatedIdentity, DateTimeOffset, b>, AuthenticatedIdentity>(GetCurrentIdentity<a, b>.Instance));
+        var now = new LiftNow<d, e, a, b, c, f, g, h>(new Reader<ViewEnvironment<AppState, a, AuthenticatedIdentity, DateTimeOffset, b>, DateTimeOffset>(GetNow<a, b>.Instance));
+        var input = Input.ViewModule.info<a, DateTimeOffset, b, c, AppViewOutputValue<d, e>, f, g, h>();
+        return new(new Reader<ViewEnvironment<AppState, a, AuthenticatedIdentity, DateTimeOffset, b>, Writer<ViewOutput<EntityTarget, c, AppViewOutputValue<d, e>>, FSharpResult<global::GarteNex.Mobile.App.Actions.Chat.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, f, g, h>>>>(
+            FSharpFunc<ViewEnvironment<AppState, a, AuthenticatedIdentity, DateTimeOffset, b>, Writer<ViewOutput<EntityTarget, c, AppViewOutputValue<d, e>>, FSharpResult<global::GarteNex.Mobile.App.Actions.Chat.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, f, g, h>>>>.FromConverter(environment =>
+            {
+                var signedIn = identity.Invoke(environment);
+                var reader = messagesIdentity.Invoke(environment);
+                var time = now.Invoke(environment);
+                var output = ViewOutput<EntityTarget, c, AppViewOutputValue<d, e>>.Append(ViewOutput<EntityTarget, c, AppViewOutputValue<d, e>>.Append(signedIn.Output, reader.Output), time.Output);
+                var messages = new MessagesViewAtTime<d, e, a, b, c, f, g, h>(builder, reader.Value.ResultValue.Initiator, environment).Invoke(time.Value.ResultValue);
+                output = ViewOutput<EntityTarget, c, AppViewOutputValue<d, e>>.Append(output, messages.Output);
+                FSharpResult<Messages.View, MessagesErrorView> history;
+                if (messages.Value.IsOk)
+                {
+                    history = FSharpResult<Messages.View, MessagesErrorView>.NewOk(messages.Value.ResultValue);
+                }
+                else if (messages.Value.ErrorValue.IsAbsent)
+                {
+                    var pending = Messages.WhenPending.ViewModule.info<ViewEnvironment<AppState, a, AuthenticatedIdentity, DateTimeOffset, b>, ViewOutput<EntityTarget, c, AppViewOutputValue<d, e>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, f, g, h>>().ViewInfo.Reader.Invoke(environment);
+                    output = ViewOutput<EntityTarget, c, AppViewOutputValue<d, e>>.Append(output, pending.Output);
+                    history = FSharpResult<Messages.View, MessagesErrorView>.NewError(MessagesErrorView.NewWhenPending(pending.Value.ResultValue));
+                }
+                else
+                {
+                    return new(FSharpResult<global::GarteNex.Mobile.App.Actions.Chat.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, f, g, h>>.NewError(messages.Value.ErrorValue), output);
+                }
+                var entry = input.ViewInfo.Reader.Invoke(environment);
+                output = ViewOutput<EntityTarget, c, AppViewOutputValue<d, e>>.Append(output, entry.Output);
+                if (entry.Value.IsError)
+                {
+                    return new(FSharpResult<global::GarteNex.Mobile.App.Actions.Chat.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, f, g, h>>.NewError(entry.Value.ErrorValue), output);
+                }
+                var chat = global::GarteNex.Mobile.App.Actions.Chat.View.NewView(new Identified<AuthenticatedIdentity, ViewContent>(signedIn.Value.ResultValue, new ViewContent(history, entry.Value.ResultValue)));
+                return new(FSharpResult<global::GarteNex.Mobile.App.Actions.Chat.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, f, g, h>>.NewOk(chat), output);
+            })));
+    }
+
+    /// <summary>
     /// Raises the connectivity flag (x), then gives the message keys last loaded (y); an error of
     /// the first ends it, and the outputs of both are kept in that order.
     /// </summary>

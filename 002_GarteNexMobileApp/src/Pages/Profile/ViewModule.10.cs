@@ -7,8 +7,9 @@ using System.Runtime.CompilerServices;
 using GarteNex.Platform.Domain;
 using GarteNex.Platform.Mvu;
 using GarteNex.Shared;
-using GarteNex.Shared.Initiator;
+using static GarteNex.Shared.Initiator;
 using Unit = Microsoft.FSharp.Core.Unit;
+using State = GarteNex.Mobile.App.Shared.State;
 
 namespace GarteNex.Mobile.App.Pages.Profile;
 
@@ -208,7 +209,7 @@ public static partial class ViewModule
     }
 
     [Serializable]
-    internal sealed partial class bqn<T, b, c, g, h, d, e, f> : FSharpFunc<ValueTuple<Versioned<Int64Version, GarteNex.P.MobileUser.State<GeorgianAddress>>, CommandStatus<UpdateMobileUserCommandRequest, string>>,
+    internal sealed partial class bqn<a, b, c, g, h, d, e, f> : FSharpFunc<ValueTuple<Versioned<Int64Version, GarteNex.P.MobileUser.State<GeorgianAddress>>, CommandStatus<UpdateMobileUserCommandRequest, string>>,
         Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Identified<Key, OkView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, g, h, Unit>>>>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
@@ -217,10 +218,10 @@ public static partial class ViewModule
         public Key initiator;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        public ViewEnvironment<State, T, AuthenticatedIdentity, b, c> environment;
+        public ViewEnvironment<State, a, AuthenticatedIdentity, b, c> environment;
 
         [DebuggerNonUserCode]
-        internal bqn(ViewInfo.Builder i, Key initiator, ViewEnvironment<State, T, AuthenticatedIdentity, b, c> environment)
+        internal bqn(ViewInfo.Builder i, Key initiator, ViewEnvironment<State, a, AuthenticatedIdentity, b, c> environment)
         {
             dul = i;
             this.initiator = initiator;

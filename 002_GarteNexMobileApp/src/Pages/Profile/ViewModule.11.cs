@@ -78,6 +78,20 @@ namespace GarteNex.Mobile.App.Pages.Profile
                 this.initiator = initiator;
                 this.reader = reader;
             }
+
+            /// <summary>
+            /// Reads the profile with its update status, then makes the page of them.
+            /// </summary>
+            public override GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget, d, GarteNex.Mobile.App.Shared.AppViewOutputValue<e, f>>, FSharpResult<GarteNex.Platform.Domain.Identified<GarteNex.Shared.Initiator.Key, OkView>, GarteNex.Platform.Mvu.ViewError<GarteNex.Platform.Mvu.EntityStatusView<Unit>, GarteNex.Platform.Mvu.EntityStatusView<string>, g, h, Unit>>> Invoke(GarteNex.Platform.Mvu.ViewEnvironment<GarteNex.Mobile.App.Shared.State, a, GarteNex.Mobile.App.Shared.AuthenticatedIdentity, b, c> environment)
+            {
+                GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget, d, GarteNex.Mobile.App.Shared.AppViewOutputValue<e, f>>, FSharpResult<ValueTuple<GarteNex.Platform.Domain.Versioned<GarteNex.Platform.Domain.Int64Version, GarteNex.P.MobileUser.State<GarteNex.Shared.GeorgianAddress>>, GarteNex.Platform.Mvu.CommandStatus<GarteNex.Mobile.App.Shared.Pages.UpdateMobileUserCommandRequest, string>>, GarteNex.Platform.Mvu.ViewError<GarteNex.Platform.Mvu.EntityStatusView<Unit>, GarteNex.Platform.Mvu.EntityStatusView<string>, g, h, Unit>>> first = reader.Reader.Invoke(environment);
+                if (first.Value.IsError)
+                {
+                    return new GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget, d, GarteNex.Mobile.App.Shared.AppViewOutputValue<e, f>>, FSharpResult<GarteNex.Platform.Domain.Identified<GarteNex.Shared.Initiator.Key, OkView>, GarteNex.Platform.Mvu.ViewError<GarteNex.Platform.Mvu.EntityStatusView<Unit>, GarteNex.Platform.Mvu.EntityStatusView<string>, g, h, Unit>>>(FSharpResult<GarteNex.Platform.Domain.Identified<GarteNex.Shared.Initiator.Key, OkView>, GarteNex.Platform.Mvu.ViewError<GarteNex.Platform.Mvu.EntityStatusView<Unit>, GarteNex.Platform.Mvu.EntityStatusView<string>, g, h, Unit>>.NewError(first.Value.ErrorValue), first.Output);
+                }
+                GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget, d, GarteNex.Mobile.App.Shared.AppViewOutputValue<e, f>>, FSharpResult<GarteNex.Platform.Domain.Identified<GarteNex.Shared.Initiator.Key, OkView>, GarteNex.Platform.Mvu.ViewError<GarteNex.Platform.Mvu.EntityStatusView<Unit>, GarteNex.Platform.Mvu.EntityStatusView<string>, g, h, Unit>>> next = new bqn<a, b, c, g, h, d, e, f>(dum, initiator, environment).Invoke(first.Value.ResultValue);
+                return new GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget, d, GarteNex.Mobile.App.Shared.AppViewOutputValue<e, f>>, FSharpResult<GarteNex.Platform.Domain.Identified<GarteNex.Shared.Initiator.Key, OkView>, GarteNex.Platform.Mvu.ViewError<GarteNex.Platform.Mvu.EntityStatusView<Unit>, GarteNex.Platform.Mvu.EntityStatusView<string>, g, h, Unit>>>(next.Value, GarteNex.Platform.Mvu.ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget, d, GarteNex.Mobile.App.Shared.AppViewOutputValue<e, f>>.Append(first.Output, next.Output));
+            }
         }
 
         [Serializable]

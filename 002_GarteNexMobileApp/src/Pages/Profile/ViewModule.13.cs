@@ -3,7 +3,7 @@ using System.Diagnostics;
 using GarteNex.Mobile.App.Shared;
 using GarteNex.Platform.Domain;
 using GarteNex.Platform.Mvu;
-using GarteNex.Shared.Initiator;
+using static GarteNex.Shared.Initiator;
 using Microsoft.FSharp.Core;
 
 namespace GarteNex.Mobile.App.Pages.Profile;

@@ -1,12 +1,9 @@
 using Microsoft.FSharp.Core;
 using GarteNex.Mobile.App.Shared;
-using GarteNex.P.Domain;
 using GarteNex.P.MobileUser;
 using GarteNex.Platform.Domain;
 using GarteNex.Platform.Mvu;
 using GarteNex.Shared;
-using GarteNex.Shared.Client;
-using GarteNex.Shared.Domain;
 using GarteNex.T.Domain;
 using System;
 

@@ -5,7 +5,6 @@ using Microsoft.FSharp.Core;
 using GarteNex.Mobile.App.Shared;
 using GarteNex.Platform.Domain;
 using GarteNex.Platform.Mvu;
-using GarteNex.Shared.Client;
 using GarteNex.P.MobileUser;
 using AppState = GarteNex.Mobile.App.Shared.State;
 using VersionedUser = GarteNex.Platform.Domain.Versioned<GarteNex.Platform.Domain.Int64Version, GarteNex.P.MobileUser.State<GarteNex.Shared.GeorgianAddress>>;
@@ -164,17 +163,17 @@ public static partial class ViewModule
     }
 
     [Serializable]
-    internal sealed partial class LoadedUserContinuation<a, b, c, g, h, d, e, f> : FSharpFunc<EntityInfo<string, VersionedUser>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<VersionedUser, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, g, h, Unit>>>>
+    internal sealed partial class ProfileEntityView<TRouteParams, TQueryParams, TMedia, TValidationError, TRequestError, TCreatePayload, TOutputKind, TOutputValue> : FSharpFunc<EntityInfo<string, VersionedUser>, Writer<ViewOutput<EntityTarget, TCreatePayload, AppViewOutputValue<TOutputKind, TOutputValue>>, FSharpResult<VersionedUser, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TValidationError, TRequestError, Unit>>>>
     {
         /// <summary>
         /// Holds the page context captured when the continuation was built. The loaded record
         /// arrives later as the string-keyed EntityInfo argument.
         /// </summary>
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        public ViewEnvironment<AppState, a, AuthenticatedIdentity, b, c> environment;
+        public ViewEnvironment<AppState, TRouteParams, AuthenticatedIdentity, TQueryParams, TMedia> environment;
 
         [DebuggerNonUserCode]
-        internal LoadedUserContinuation(ViewEnvironment<AppState, a, AuthenticatedIdentity, b, c> environment)
+        internal ProfileEntityView(ViewEnvironment<AppState, TRouteParams, AuthenticatedIdentity, TQueryParams, TMedia> environment)
         {
             this.environment = environment;
         }

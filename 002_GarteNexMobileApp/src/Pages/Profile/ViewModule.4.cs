@@ -39,7 +39,7 @@ public static partial class ViewModule
                         Monoid.Empty<ViewOutput<EntityTarget, TCreatePayload, AppViewOutputValue<TOutputKind, TOutputValue>>>());
                     view = new ViewInfo<ViewEnvironment<AppState, TRouteParams, AuthenticatedIdentity, TQueryParams, TMedia>, ViewOutput<EntityTarget, TCreatePayload, AppViewOutputValue<TOutputKind, TOutputValue>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TValidationError, TRequestError, Unit>, Versioned<Int64Version, MobileUser.State<GeorgianAddress>>>(
                         new Reader<ViewEnvironment<AppState, TRouteParams, AuthenticatedIdentity, TQueryParams, TMedia>, Writer<ViewOutput<EntityTarget, TCreatePayload, AppViewOutputValue<TOutputKind, TOutputValue>>, FSharpResult<Versioned<Int64Version, MobileUser.State<GeorgianAddress>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TValidationError, TRequestError, Unit>>>>(
-                            new FailedReader<TRouteParams, TQueryParams, TMedia, TValidationError, TRequestError, TCreatePayload, TOutputKind, TOutputValue>(failedWriter)));
+                            new ConstUserReaderA<TRouteParams, TQueryParams, TMedia, TValidationError, TRequestError, TCreatePayload, TOutputKind, TOutputValue>(failedWriter)));
                 }
                 else
                 {
@@ -51,7 +51,7 @@ public static partial class ViewModule
                         Monoid.Empty<ViewOutput<EntityTarget, TCreatePayload, AppViewOutputValue<TOutputKind, TOutputValue>>>());
                     view = new ViewInfo<ViewEnvironment<AppState, TRouteParams, AuthenticatedIdentity, TQueryParams, TMedia>, ViewOutput<EntityTarget, TCreatePayload, AppViewOutputValue<TOutputKind, TOutputValue>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TValidationError, TRequestError, Unit>, Versioned<Int64Version, MobileUser.State<GeorgianAddress>>>(
                         new Reader<ViewEnvironment<AppState, TRouteParams, AuthenticatedIdentity, TQueryParams, TMedia>, Writer<ViewOutput<EntityTarget, TCreatePayload, AppViewOutputValue<TOutputKind, TOutputValue>>, FSharpResult<Versioned<Int64Version, MobileUser.State<GeorgianAddress>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TValidationError, TRequestError, Unit>>>>(
-                            new AbsentReader<TRouteParams, TQueryParams, TMedia, TValidationError, TRequestError, TCreatePayload, TOutputKind, TOutputValue>(absentWriter)));
+                            new ConstUserReaderB<TRouteParams, TQueryParams, TMedia, TValidationError, TRequestError, TCreatePayload, TOutputKind, TOutputValue>(absentWriter)));
                 }
             }
             else if (lastError.IsNone)
@@ -64,7 +64,7 @@ public static partial class ViewModule
                     Monoid.Empty<ViewOutput<EntityTarget, TCreatePayload, AppViewOutputValue<TOutputKind, TOutputValue>>>());
                 view = new ViewInfo<ViewEnvironment<AppState, TRouteParams, AuthenticatedIdentity, TQueryParams, TMedia>, ViewOutput<EntityTarget, TCreatePayload, AppViewOutputValue<TOutputKind, TOutputValue>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TValidationError, TRequestError, Unit>, Versioned<Int64Version, MobileUser.State<GeorgianAddress>>>(
                     new Reader<ViewEnvironment<AppState, TRouteParams, AuthenticatedIdentity, TQueryParams, TMedia>, Writer<ViewOutput<EntityTarget, TCreatePayload, AppViewOutputValue<TOutputKind, TOutputValue>>, FSharpResult<Versioned<Int64Version, MobileUser.State<GeorgianAddress>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TValidationError, TRequestError, Unit>>>>(
-                        new LastOkReader<TRouteParams, TQueryParams, TMedia, TValidationError, TRequestError, TCreatePayload, TOutputKind, TOutputValue>(lastOkWriter)));
+                        new ConstUserReaderC<TRouteParams, TQueryParams, TMedia, TValidationError, TRequestError, TCreatePayload, TOutputKind, TOutputValue>(lastOkWriter)));
             }
             else
             {
@@ -80,7 +80,7 @@ public static partial class ViewModule
                 // otherwise.
                 var okView = new ViewInfo<ViewEnvironment<AppState, TRouteParams, AuthenticatedIdentity, TQueryParams, TMedia>, ViewOutput<EntityTarget, TCreatePayload, AppViewOutputValue<TOutputKind, TOutputValue>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TValidationError, TRequestError, Unit>, Versioned<Int64Version, MobileUser.State<GeorgianAddress>>>(
                     new Reader<ViewEnvironment<AppState, TRouteParams, AuthenticatedIdentity, TQueryParams, TMedia>, Writer<ViewOutput<EntityTarget, TCreatePayload, AppViewOutputValue<TOutputKind, TOutputValue>>, FSharpResult<Versioned<Int64Version, MobileUser.State<GeorgianAddress>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TValidationError, TRequestError, Unit>>>>(
-                        new OkReader<TRouteParams, TQueryParams, TMedia, TValidationError, TRequestError, TCreatePayload, TOutputKind, TOutputValue>(okWriter)));
+                        new ConstUserReaderD<TRouteParams, TQueryParams, TMedia, TValidationError, TRequestError, TCreatePayload, TOutputKind, TOutputValue>(okWriter)));
 
                 // The comparison is strict, so a load error stamped at the same time as the last
                 // good load also marks the profile for reloading. With ok at 6 and error at 5 the
@@ -105,13 +105,13 @@ public static partial class ViewModule
                         reloadUnit.Output);
                     var reloadView = new ViewInfo<ViewEnvironment<AppState, TRouteParams, AuthenticatedIdentity, TQueryParams, TMedia>, ViewOutput<EntityTarget, TCreatePayload, AppViewOutputValue<TOutputKind, TOutputValue>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TValidationError, TRequestError, Unit>, Unit>(
                         new Reader<ViewEnvironment<AppState, TRouteParams, AuthenticatedIdentity, TQueryParams, TMedia>, Writer<ViewOutput<EntityTarget, TCreatePayload, AppViewOutputValue<TOutputKind, TOutputValue>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TValidationError, TRequestError, Unit>>>>(
-                            new ReloadReader<TRouteParams, TQueryParams, TMedia, TValidationError, TRequestError, TCreatePayload, TOutputKind, TOutputValue>(reloadWriter)));
+                            new ConstUnitReader<TRouteParams, TQueryParams, TMedia, TValidationError, TRequestError, TCreatePayload, TOutputKind, TOutputValue>(reloadWriter)));
                     // reloadView yields Unit, so the profile in this view's result can only come
                     // from okView. The reload view contributes its output, which carries the
                     // reload mark.
                     view = new ViewInfo<ViewEnvironment<AppState, TRouteParams, AuthenticatedIdentity, TQueryParams, TMedia>, ViewOutput<EntityTarget, TCreatePayload, AppViewOutputValue<TOutputKind, TOutputValue>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TValidationError, TRequestError, Unit>, Versioned<Int64Version, MobileUser.State<GeorgianAddress>>>(
                         new Reader<ViewEnvironment<AppState, TRouteParams, AuthenticatedIdentity, TQueryParams, TMedia>, Writer<ViewOutput<EntityTarget, TCreatePayload, AppViewOutputValue<TOutputKind, TOutputValue>>, FSharpResult<Versioned<Int64Version, MobileUser.State<GeorgianAddress>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TValidationError, TRequestError, Unit>>>>(
-                            new CombinedReader<TRouteParams, TQueryParams, TMedia, TValidationError, TRequestError, TCreatePayload, TOutputKind, TOutputValue>(reloadView.ViewInfo, okView.ViewInfo)));
+                            new ThenReader<TRouteParams, TQueryParams, TMedia, TValidationError, TRequestError, TCreatePayload, TOutputKind, TOutputValue>(reloadView.ViewInfo, okView.ViewInfo)));
                 }
             }
 

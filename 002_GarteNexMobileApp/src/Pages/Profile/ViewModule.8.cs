@@ -6,6 +6,7 @@ using GarteNex.Platform.Mvu;
 using GarteNex.Mobile.App.Shared;
 using GarteNex.Mobile.App.Shared.Pages;
 using GeorgianAddress = GarteNex.Shared.GeorgianAddress;
+using State = GarteNex.Mobile.App.Shared.State;
 
 namespace GarteNex.Mobile.App.Pages.Profile
 {

@@ -3,7 +3,6 @@ using Microsoft.FSharp.Core;
 using GarteNex.Platform.Domain;
 using GarteNex.Platform.Mvu;
 using GarteNex.Shared;
-using GarteNex.Shared.Client;
 using GarteNex.Mobile.App.Shared;
 using GarteNex.Mobile.App.Shared.Pages;
 using State = GarteNex.Mobile.App.Shared.State;
@@ -102,15 +101,15 @@ namespace GarteNex.Mobile.App.Pages.Profile
                         
                         var pairViewInfo = new ViewInfo<ViewEnvironment<State, a, AuthenticatedIdentity, b, c>, ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, g, h, Unit>, (EntityInfo<string, Versioned<Int64Version, GarteNex.P.MobileUser.State<GeorgianAddress>>>, ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>)>(
                             new Reader<ViewEnvironment<State, a, AuthenticatedIdentity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<(EntityInfo<string, Versioned<Int64Version, GarteNex.P.MobileUser.State<GeorgianAddress>>>, ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>), ViewError<EntityStatusView<Unit>, EntityStatusView<string>, g, h, Unit>>>>(
-                                new bpj<a, b, c, g, h, d, e, f>(entityReader)));
+                                new ProfileListenReader<a, b, c, g, h, d, e, f>(entityReader)));
                         
                         var outputViewInfo = new ViewInfo<ViewEnvironment<State, a, AuthenticatedIdentity, b, c>, ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, g, h, Unit>, (EntityInfo<string, Versioned<Int64Version, GarteNex.P.MobileUser.State<GeorgianAddress>>>, ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>)>(
                             new Reader<ViewEnvironment<State, a, AuthenticatedIdentity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<(EntityInfo<string, Versioned<Int64Version, GarteNex.P.MobileUser.State<GeorgianAddress>>>, ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>), ViewError<EntityStatusView<Unit>, EntityStatusView<string>, g, h, Unit>>>>(
-                                new bpk<a, b, c, g, h, d, e, f>(pairViewInfo.ViewInfo)));
+                                new ProfileClearOutputReader<a, b, c, g, h, d, e, f>(pairViewInfo.ViewInfo)));
                         
                         var userViewInfo = new ViewInfo<ViewEnvironment<State, a, AuthenticatedIdentity, b, c>, ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, g, h, Unit>, Versioned<Int64Version, GarteNex.P.MobileUser.State<GeorgianAddress>>>(
                             new Reader<ViewEnvironment<State, a, AuthenticatedIdentity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Versioned<Int64Version, GarteNex.P.MobileUser.State<GeorgianAddress>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, g, h, Unit>>>>(
-                                new bpy<a, b, c, g, h, d, e, f>(version, outputViewInfo.ViewInfo)));
+                                new VersionCheckedRead<a, b, c, g, h, d, e, f>(version, outputViewInfo.ViewInfo)));
                         
                         // After a success the status goes back to input with no attempt, so no
                         // earlier error stays on the form.
@@ -118,13 +117,13 @@ namespace GarteNex.Mobile.App.Pages.Profile
                         
                         var statusViewInfo = new ViewInfo<ViewEnvironment<State, a, AuthenticatedIdentity, b, c>, ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, g, h, Unit>, CommandStatus<UpdateMobileUserCommandRequest, string>>(
                             new Reader<ViewEnvironment<State, a, AuthenticatedIdentity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<CommandStatus<UpdateMobileUserCommandRequest, string>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, g, h, Unit>>>>(
-                                new bqa<a, b, c, g, h, d, e, f>(inputStatus, userViewInfo.ViewInfo)));
+                                new StatusFromRead<a, b, c, g, h, d, e, f>(inputStatus, userViewInfo.ViewInfo)));
                         
                         // The outer stage is also given the whole command state, not only the
                         // status stage.
                         return new ViewInfo<ViewEnvironment<State, a, AuthenticatedIdentity, b, c>, ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, g, h, Unit>, CommandStatus<UpdateMobileUserCommandRequest, string>>(
                             new Reader<ViewEnvironment<State, a, AuthenticatedIdentity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<CommandStatus<UpdateMobileUserCommandRequest, string>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, g, h, Unit>>>>(
-                                new bqd<a, b, c, g, h, d, e, f>(matchValue, statusViewInfo.ViewInfo)));
+                                new CommandStateRead<a, b, c, g, h, d, e, f>(matchValue, statusViewInfo.ViewInfo)));
                     }
                     else
                     {
@@ -143,7 +142,7 @@ namespace GarteNex.Mobile.App.Pages.Profile
                         
                         return new ViewInfo<ViewEnvironment<State, a, AuthenticatedIdentity, b, c>, ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, g, h, Unit>, CommandStatus<UpdateMobileUserCommandRequest, string>>(
                             new Reader<ViewEnvironment<State, a, AuthenticatedIdentity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<CommandStatus<UpdateMobileUserCommandRequest, string>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, g, h, Unit>>>>(
-                                new bqe<a, b, c, g, h, d, e, f>(errorWriter)));
+                                new ConstantWriterA<a, b, c, g, h, d, e, f>(errorWriter)));
                     }
                 }
                 

@@ -20,16 +20,16 @@ namespace GarteNex.Mobile.App.Pages.Profile
         public static ViewInfo<ViewEnvironment<State, AppEvent, AuthenticatedIdentity, AppMessage, Message>, ViewOutput<EntityTarget, AppRequest, AppViewOutputValue<AppCommand, ILogger>>, AppAnnotatedError, View> info<AppEvent, AppMessage, Message, AppRequest, AppCommand, ILogger, AppAnnotatedError>()
         {
             var emptyPageValue = AppViewOutputValue.empty<AppCommand, ILogger>();
-            // Every field is copied from the empty value except CurrentPage, so this part
+            // Every field is copied from the empty value except NavigationItem, so this part
             // contributes only the profile tab selection.
             var pageValue = new AppViewOutputValue<AppCommand, ILogger>(
-                emptyPageValue.ShouldPersistState,
+                emptyPageValue.IsPending,
                 MVOption<NavigationItem>.NewMVOption(FSharpValueOption<NavigationItem>.NewValueSome(NavigationItem.Profile)),
-                emptyPageValue.Header,
-                emptyPageValue.ToggleDrawer,
-                emptyPageValue.Toasts,
-                emptyPageValue.Ptrs,
-                emptyPageValue.Commands);
+                emptyPageValue.HeaderOutput,
+                emptyPageValue.Actions,
+                emptyPageValue.NotificationTokenUpdate,
+                emptyPageValue.UnreadOnlineMessages,
+                emptyPageValue.Toasts);
             var emptyPageOutput = Monoid.Empty<ViewOutput<EntityTarget, AppRequest, AppViewOutputValue<AppCommand, ILogger>>>();
             var pageOutput = new ViewOutput<EntityTarget, AppRequest, AppViewOutputValue<AppCommand, ILogger>>(
                 emptyPageOutput.Expiration,
@@ -47,25 +47,25 @@ namespace GarteNex.Mobile.App.Pages.Profile
                 pageWriter.Output);
             var page = new ViewInfo<ViewEnvironment<State, AppEvent, AuthenticatedIdentity, AppMessage, Message>, ViewOutput<EntityTarget, AppRequest, AppViewOutputValue<AppCommand, ILogger>>, AppAnnotatedError, Unit>(
                 new Reader<ViewEnvironment<State, AppEvent, AuthenticatedIdentity, AppMessage, Message>, Writer<ViewOutput<EntityTarget, AppRequest, AppViewOutputValue<AppCommand, ILogger>>, FSharpResult<Unit, AppAnnotatedError>>>(
-                    new bqr<AppEvent, AppMessage, Message, AppRequest, AppCommand, ILogger, AppAnnotatedError>(pageResult)));
+                    new ReturnUnitWriter<AppEvent, AppMessage, Message, AppRequest, AppCommand, ILogger, AppAnnotatedError>(pageResult)));
 
-            var emptyHeader = Header.OutputModule.empty;
+            var emptyHeader = Shared.Header.OutputModule.empty;
             // Back comes from the empty header, which keeps the default back button. Only the
             // title is set.
-            var header = new Header.Output(
+            var header = new Shared.Header.Output(
                 emptyHeader.Back,
                 MVOption<string>.NewMVOption(FSharpValueOption<string>.NewValueSome("profile")));
             // A separate empty value is used so this part carries only the header and leaves
-            // CurrentPage at its empty value.
+            // NavigationItem at its empty value.
             var emptyTitleValue = AppViewOutputValue.empty<AppCommand, ILogger>();
             var titleValue = new AppViewOutputValue<AppCommand, ILogger>(
-                emptyTitleValue.ShouldPersistState,
-                emptyTitleValue.CurrentPage,
+                emptyTitleValue.IsPending,
+                emptyTitleValue.NavigationItem,
                 header,
-                emptyTitleValue.ToggleDrawer,
-                emptyTitleValue.Toasts,
-                emptyTitleValue.Ptrs,
-                emptyTitleValue.Commands);
+                emptyTitleValue.Actions,
+                emptyTitleValue.NotificationTokenUpdate,
+                emptyTitleValue.UnreadOnlineMessages,
+                emptyTitleValue.Toasts);
             var emptyTitleOutput = Monoid.Empty<ViewOutput<EntityTarget, AppRequest, AppViewOutputValue<AppCommand, ILogger>>>();
             var titleOutput = new ViewOutput<EntityTarget, AppRequest, AppViewOutputValue<AppCommand, ILogger>>(
                 emptyTitleOutput.Expiration,
@@ -80,7 +80,7 @@ namespace GarteNex.Mobile.App.Pages.Profile
                 titleWriter.Output);
             var title = new ViewInfo<ViewEnvironment<State, AppEvent, AuthenticatedIdentity, AppMessage, Message>, ViewOutput<EntityTarget, AppRequest, AppViewOutputValue<AppCommand, ILogger>>, AppAnnotatedError, Unit>(
                 new Reader<ViewEnvironment<State, AppEvent, AuthenticatedIdentity, AppMessage, Message>, Writer<ViewOutput<EntityTarget, AppRequest, AppViewOutputValue<AppCommand, ILogger>>, FSharpResult<Unit, AppAnnotatedError>>>(
-                    new bqs<AppEvent, AppMessage, Message, AppRequest, AppCommand, ILogger, AppAnnotatedError>(titleResult)));
+                    new ReturnUnitWriterSecond<AppEvent, AppMessage, Message, AppRequest, AppCommand, ILogger, AppAnnotatedError>(titleResult)));
 
             // Both extra error type parameters are fixed to object to match the ViewError used for
             // the profile part below.
@@ -89,17 +89,17 @@ namespace GarteNex.Mobile.App.Pages.Profile
             // Initiator.Key, and Error holds the error view. The outer error is the ViewError.
             var profile = new ViewInfo<ViewEnvironment<State, AppEvent, AuthenticatedIdentity, AppMessage, Message>, ViewOutput<EntityTarget, AppRequest, AppViewOutputValue<AppCommand, ILogger>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, object, object, Unit>, FSharpResult<Identified<Initiator.Key, OkView>, ErrorView>>(
                 new Reader<ViewEnvironment<State, AppEvent, AuthenticatedIdentity, AppMessage, Message>, Writer<ViewOutput<EntityTarget, AppRequest, AppViewOutputValue<AppCommand, ILogger>>, FSharpResult<FSharpResult<Identified<Initiator.Key, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, object, object, Unit>>>>(
-                    new bqu<AppEvent, AppMessage, Message, AppRequest, AppCommand, ILogger>(identified.ViewInfo)));
+                    new MapToOkResult<AppEvent, AppMessage, Message, AppRequest, AppCommand, ILogger>(identified.ViewInfo)));
             // Keeps the inner result but changes the outer error type from ViewError to
             // AppAnnotatedError, so it matches the other two parts.
             var content = new ViewInfo<ViewEnvironment<State, AppEvent, AuthenticatedIdentity, AppMessage, Message>, ViewOutput<EntityTarget, AppRequest, AppViewOutputValue<AppCommand, ILogger>>, AppAnnotatedError, FSharpResult<Identified<Initiator.Key, OkView>, ErrorView>>(
                 new Reader<ViewEnvironment<State, AppEvent, AuthenticatedIdentity, AppMessage, Message>, Writer<ViewOutput<EntityTarget, AppRequest, AppViewOutputValue<AppCommand, ILogger>>, FSharpResult<FSharpResult<Identified<Initiator.Key, OkView>, ErrorView>, AppAnnotatedError>>>(
-                    new bqx<AppEvent, AppMessage, Message, AppRequest, AppCommand, ILogger, AppAnnotatedError>(profile.ViewInfo)));
+                    new ResultReaderFunc<AppEvent, AppMessage, Message, AppRequest, AppCommand, ILogger, AppAnnotatedError>(profile.ViewInfo)));
 
             // The parts are passed in the order page, title, content.
             return new ViewInfo<ViewEnvironment<State, AppEvent, AuthenticatedIdentity, AppMessage, Message>, ViewOutput<EntityTarget, AppRequest, AppViewOutputValue<AppCommand, ILogger>>, AppAnnotatedError, View>(
                 new Reader<ViewEnvironment<State, AppEvent, AuthenticatedIdentity, AppMessage, Message>, Writer<ViewOutput<EntityTarget, AppRequest, AppViewOutputValue<AppCommand, ILogger>>, FSharpResult<View, AppAnnotatedError>>>(
-                    new bqy<AppEvent, AppMessage, Message, AppRequest, AppCommand, ILogger, AppAnnotatedError>(page.ViewInfo, title.ViewInfo, content.ViewInfo)));
+                    new ViewBindFunc<AppEvent, AppMessage, Message, AppRequest, AppCommand, ILogger, AppAnnotatedError>(page.ViewInfo, title.ViewInfo, content.ViewInfo)));
         }
 
         [Serializable]
@@ -122,9 +122,9 @@ namespace GarteNex.Mobile.App.Pages.Profile
         }
 
         [Serializable]
-        internal sealed partial class bot<AppEvent, AppMessage, Message, TError1, TError2, AppRequest, AppCommand, ILogger> : FSharpFunc<ViewEnvironment<State, AppEvent, AuthenticatedIdentity, AppMessage, Message>, Writer<ViewOutput<EntityTarget, AppRequest, AppViewOutputValue<AppCommand, ILogger>>, FSharpResult<AuthenticatedIdentity, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, Unit>>>>
+        internal sealed partial class LiftIdentity<a, b, c, g, h, d, e, f> : FSharpFunc<ViewEnvironment<State, a, AuthenticatedIdentity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<AuthenticatedIdentity, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, g, h, Unit>>>>
         {
-            public Reader<ViewEnvironment<State, AppEvent, AuthenticatedIdentity, AppMessage, Message>, AuthenticatedIdentity> ma;
+            public Reader<ViewEnvironment<State, a, AuthenticatedIdentity, b, c>, AuthenticatedIdentity> ma;
         }
     }
 }
