@@ -42,6 +42,16 @@ public abstract class SentBody : IEquatable<SentBody>, IStructuralEquatable, ICo
     [CompilationMapping(SourceConstructFlags.UnionCase, 0)]
     public static SentBody NewText(TextBody item) => new Text(item);
 
+    /// <summary>
+    /// The case's field, read off the union itself as F# does for a union of one case.
+    /// </summary>
+    [CompilationMapping(SourceConstructFlags.Field, 0, 0)]
+    [DebuggerNonUserCode]
+    public TextBody Item
+    {
+        [DebuggerNonUserCode] get => ((Text)this).item;
+    }
+
     [Serializable]
     [SpecialName]
     [DebuggerDisplay("{__DebugDisplay(),nq}")]
@@ -58,7 +68,6 @@ public abstract class SentBody : IEquatable<SentBody>, IStructuralEquatable, ICo
             this.item = item;
         }
 
-        [CompilationMapping(SourceConstructFlags.Field, 0, 0)]
         [DebuggerNonUserCode]
         public TextBody Item
         {
