@@ -10,16 +10,12 @@ namespace DomainExample;
 /// <summary>GarteNex.P (part 004): a contact office's commands; an employee's and an access level's events.</summary>
 public static class PExample
 {
-    /// <summary>The office's fields one by one: its own ToString recurses today (the State has no record mapping).</summary>
-    static string Show(ContactOffice.State s) =>
-        $"{{ Name = {A(s.Name)}; Tags = {A(s.Tags)}; PrivatePhoneNumbers = {A(s.PrivatePhoneNumbers)}; PublicPhoneNumbers = {A(s.PublicPhoneNumbers)} }}";
-
     public static void Run()
     {
         Title("P / ContactOffice");
         var office = ContactOffice.StateModule.initial;
         ContactOffice.State Office(string label, ContactOffice.State state, ContactOffice.Command command) =>
-            Step(label, state, (Unit)null, (Unit)null, ContactOffice.CommandModule.execute<Unit, Unit>(state, command), ContactOffice.StateModule.reducer, Show);
+            Step(label, state, (Unit)null, (Unit)null, ContactOffice.CommandModule.execute<Unit, Unit>(state, command), ContactOffice.StateModule.reducer);
         office = Office("UpdateName \"Tbilisi office\"", office, ContactOffice.Command.NewUpdateName(new ContactOffice.UpdateNameCommand("Tbilisi office")));
         office = Office("AddTag \"night\"", office, ContactOffice.Command.NewAddTag(new ContactOffice.AddTagCommand("night")));
         office = Office("AddPrivatePhoneNumber 995322000000", office, ContactOffice.Command.NewAddPrivatePhoneNumber(new ContactOffice.AddPrivatePhoneNumberCommand(PhoneNumber.NewPhoneNumber("995322000000"))));

@@ -30,13 +30,13 @@ public static class Program
     public static TAggregate Step<TAggregate, TProgram, TState, TError, TEvent>(
         string label, TAggregate state, TProgram service, TState executionState,
         CommandExecution<CommandExecutionEnvironment<TProgram>, TState, TError, FSharpList<TEvent>> execution,
-        Func<TAggregate, TEvent, TAggregate> reducer, Func<TAggregate, string> show = null, Func<TError, string> showError = null)
+        Func<TAggregate, TEvent, TAggregate> reducer, Func<TAggregate, string> show = null)
     {
         var (result, _) = execution.CommandExecution.Reader.Invoke(new CommandExecutionEnvironment<TProgram>(Now, service)).State.Invoke(executionState);
         Console.WriteLine($"> {label}");
         if (result.IsError)
         {
-            Console.WriteLine($"  refused: {(showError is null ? Line(result.ErrorValue) : showError(result.ErrorValue))}");
+            Console.WriteLine($"  refused: {Line(result.ErrorValue)}");
             return state;
         }
         foreach (var e in result.ResultValue)

@@ -22,11 +22,8 @@ public static class TExample
     {
         Title("T / Access");
         var access = Access.StateModule.initial;
-        // Refusals are printed by name: the ExecutionError's ToString throws today (F# finds no union
-        // case: its case attribute sits on the property, not on the property's getter).
         Access.State Acc(string label, Access.State state, CommandExecution<CommandExecutionEnvironment<Unit>, Unit, Access.CommandModule.ExecutionError, FSharpList<Access.Event>> execution) =>
-            Step(label, state, (Unit)null, (Unit)null, execution, Access.StateModule.reducer,
-                showError: e => e.Equals(Access.CommandModule.ExecutionError.InvalidRange) ? "InvalidRange" : $"tag {e.Tag}");
+            Step(label, state, (Unit)null, (Unit)null, execution, Access.StateModule.reducer);
         var lastWeek = new Access.Range(Now.AddDays(-7), Now);
         access = Acc("updateAnyListCallsAccess last week", access, Access.CommandModule.updateAnyListCallsAccess<Unit, Unit>(new Access.UpdateAnyListCallsAccessCommand(lastWeek, FSharpValueOption<Access.ListenToRecordingListCallsAccess>.ValueNone)));
         access = Acc("enableCallsLiveListen", access, Access.CommandModule.enableCallsLiveListen<Unit, Unit>());
@@ -34,8 +31,7 @@ public static class TExample
         access = Acc("updateAnyConversationStatusesAccess ending before it begins", access, Access.CommandModule.updateAnyConversationStatusesAccess<Unit, Unit>(new Access.UpdateAnyConversationStatusesAccessCommand(new Access.Range(Now, Now.AddDays(-1)))));
 
         Title("T / Operator (events folded)");
-        // The State is printed field by field: its ToString recurses today (the State has no record mapping).
-        Fold(Operator.TStateEvent.InitialState, Operator.TStateEvent.Reducer, s => $"{{ SipAccountInfo = {A(s.SipAccountInfo)}; ErcInfo = {A(s.ErcInfo)} }}",
+        Fold(Operator.TStateEvent.InitialState, Operator.TStateEvent.Reducer, null,
             Operator.Event.NewSipAccountInfoUpdated(new Operator.SipAccountInfo("operator-1", "sip-password")),
             Operator.Event.NewErcInfoUpdated(new Operator.ErcInfo("Tbilisi")),
             Operator.Event.NewSipAccountInfoRemoved());

@@ -11,6 +11,8 @@ namespace GarteNex.P.ContactOffice;
 /// added, equality, comparison and hashing must all include it to keep agreeing.
 /// </summary>
 [Serializable]
+[Struct]
+[CompilationMapping(SourceConstructFlags.RecordType)]
 public readonly struct State : IEquatable<State>, IStructuralEquatable, IComparable<State>, IComparable, IStructuralComparable
 {
     internal readonly FSharpValueOption<string> name;
@@ -18,12 +20,16 @@ public readonly struct State : IEquatable<State>, IStructuralEquatable, ICompara
     internal readonly FSharpSet<PhoneNumber> privatePhoneNumbers;
     internal readonly FSharpSet<PhoneNumber> publicPhoneNumbers;
 
+    [CompilationMapping(SourceConstructFlags.Field, 0)]
     public FSharpValueOption<string> Name => name;
 
+    [CompilationMapping(SourceConstructFlags.Field, 1)]
     public FSharpSet<string> Tags => tags;
 
+    [CompilationMapping(SourceConstructFlags.Field, 2)]
     public FSharpSet<PhoneNumber> PrivatePhoneNumbers => privatePhoneNumbers;
 
+    [CompilationMapping(SourceConstructFlags.Field, 3)]
     public FSharpSet<PhoneNumber> PublicPhoneNumbers => publicPhoneNumbers;
 
     public State(FSharpValueOption<string> name, FSharpSet<string> tags, FSharpSet<PhoneNumber> privatePhoneNumbers, FSharpSet<PhoneNumber> publicPhoneNumbers)

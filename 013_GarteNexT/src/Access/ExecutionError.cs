@@ -17,6 +17,11 @@ public static partial class CommandModule
     [CompilationMapping(SourceConstructFlags.SumType)]
     public readonly struct ExecutionError : IEquatable<ExecutionError>, IStructuralEquatable, IComparable<ExecutionError>, IComparable, IStructuralComparable
     {
+        public static class Tags
+        {
+            public const int InvalidRange = 0;
+        }
+
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         internal readonly int _tag;
 

@@ -7,11 +7,15 @@ using GarteNex.Platform.Domain;
 namespace GarteNex.T.Operator
 {
     [Serializable]
+    [Struct]
+    [CompilationMapping(SourceConstructFlags.RecordType)]
     public readonly struct State : IEquatable<State>, IStructuralEquatable, IComparable<State>, IComparable, IStructuralComparable
     {
         private const int HashSeed = -1640531527;
 
+        [CompilationMapping(SourceConstructFlags.Field, 0)]
         public FSharpValueOption<SipAccountInfo> SipAccountInfo { get; }
+        [CompilationMapping(SourceConstructFlags.Field, 1)]
         public FSharpValueOption<ErcInfo> ErcInfo { get; }
 
         /// <summary>
