@@ -4,8 +4,6 @@ using GarteNex.Mobile.App.Actions;
 using GarteNex.Mobile.App.Shared;
 using GarteNex.Platform.Domain;
 using GarteNex.Platform.Mvu;
-using GarteNex.Shared.Client;
-using GarteNex.Shared.Domain;
 
 namespace GarteNex.Mobile.App
 {
@@ -58,11 +56,11 @@ namespace GarteNex.Mobile.App
                 // while this function receives one carrying AppViewEnvironmentValue<a>. Both are
                 // handed to aew and wrapped in a Reader over the outer environment type, so the
                 // header can be composed with the rest of this page.
-                headerInfo = new ViewInfo<ViewEnvironment<State,GarteNex.Mobile.App.Shared.Location,GarteNex.Mobile.App.Shared.Identity,DateTimeOffset,AppViewEnvironmentValue<a>>,ViewOutput<EntityTarget,b,AppViewOutputValue<GarteNex.Mobile.App.Actions.View,c>>,ViewError<EntityStatusView<Unit>,EntityStatusView<string>,d,e,f>,GarteNex.Mobile.App.Header.View>(new Reader<ViewEnvironment<State,GarteNex.Mobile.App.Shared.Location,GarteNex.Mobile.App.Shared.Identity,DateTimeOffset,AppViewEnvironmentValue<a>>,Writer<ViewOutput<EntityTarget,b,AppViewOutputValue<GarteNex.Mobile.App.Actions.View,c>>,FSharpResult<GarteNex.Mobile.App.Header.View,ViewError<EntityStatusView<Unit>,EntityStatusView<string>,d,e,f>>>>(new ViewModule.aew<d,e,f,a,c,b>(headerEnvironment, headerReader)));
-                // afi gets dhu, the unchanged sign-in result and the wrapped header reader. Its
+                headerInfo = new ViewInfo<ViewEnvironment<State,GarteNex.Mobile.App.Shared.Location,GarteNex.Mobile.App.Shared.Identity,DateTimeOffset,AppViewEnvironmentValue<a>>,ViewOutput<EntityTarget,b,AppViewOutputValue<GarteNex.Mobile.App.Actions.View,c>>,ViewError<EntityStatusView<Unit>,EntityStatusView<string>,d,e,f>,GarteNex.Mobile.App.Header.View>(new Reader<ViewEnvironment<State,GarteNex.Mobile.App.Shared.Location,GarteNex.Mobile.App.Shared.Identity,DateTimeOffset,AppViewEnvironmentValue<a>>,Writer<ViewOutput<EntityTarget,b,AppViewOutputValue<GarteNex.Mobile.App.Actions.View,c>>,FSharpResult<GarteNex.Mobile.App.Header.View,ViewError<EntityStatusView<Unit>,EntityStatusView<string>,d,e,f>>>>(new ViewModule.LocalHeaderEnvironment<d,e,f,a,c,b>(headerEnvironment, headerReader)));
+                // afi gets the builder, the unchanged sign-in result and the wrapped header reader. Its
                 // Reader yields the (header view, sign-in result) pair declared for result, under
                 // the same output and error types as the header.
-                result = new ViewInfo<ViewEnvironment<State,GarteNex.Mobile.App.Shared.Location,GarteNex.Mobile.App.Shared.Identity,DateTimeOffset,AppViewEnvironmentValue<a>>,ViewOutput<EntityTarget,b,AppViewOutputValue<GarteNex.Mobile.App.Actions.View,c>>,ViewError<EntityStatusView<Unit>,EntityStatusView<string>,d,e,f>,(GarteNex.Mobile.App.Header.View, FSharpResult<Identified<AuthenticatedIdentity,OkView>,ErrorView>)>(new Reader<ViewEnvironment<State,GarteNex.Mobile.App.Shared.Location,GarteNex.Mobile.App.Shared.Identity,DateTimeOffset,AppViewEnvironmentValue<a>>,Writer<ViewOutput<EntityTarget,b,AppViewOutputValue<GarteNex.Mobile.App.Actions.View,c>>,FSharpResult<(GarteNex.Mobile.App.Header.View, FSharpResult<Identified<AuthenticatedIdentity,OkView>,ErrorView>),ViewError<EntityStatusView<Unit>,EntityStatusView<string>,d,e,f>>>>(new ViewModule.afi<d,e,f,a,c,b>(this.dhu, authenticated, headerInfo.ViewInfo)));
+                result = new ViewInfo<ViewEnvironment<State,GarteNex.Mobile.App.Shared.Location,GarteNex.Mobile.App.Shared.Identity,DateTimeOffset,AppViewEnvironmentValue<a>>,ViewOutput<EntityTarget,b,AppViewOutputValue<GarteNex.Mobile.App.Actions.View,c>>,ViewError<EntityStatusView<Unit>,EntityStatusView<string>,d,e,f>,(GarteNex.Mobile.App.Header.View, FSharpResult<Identified<AuthenticatedIdentity,OkView>,ErrorView>)>(new Reader<ViewEnvironment<State,GarteNex.Mobile.App.Shared.Location,GarteNex.Mobile.App.Shared.Identity,DateTimeOffset,AppViewEnvironmentValue<a>>,Writer<ViewOutput<EntityTarget,b,AppViewOutputValue<GarteNex.Mobile.App.Actions.View,c>>,FSharpResult<(GarteNex.Mobile.App.Header.View, FSharpResult<Identified<AuthenticatedIdentity,OkView>,ErrorView>),ViewError<EntityStatusView<Unit>,EntityStatusView<string>,d,e,f>>>>(new ViewModule.afi<d,e,f,a,c,b>(ViewInfoBuilder.viewInfo, authenticated, headerInfo.ViewInfo)));
                 // The composed reader runs at once against the current environment, so the
                 // header's emitted outputs and its result come back in one Writer. Nothing is
                 // deferred to the caller.
@@ -91,6 +89,9 @@ namespace GarteNex.Mobile.App
                 this.builder = builder;
                 this.reader = reader;
             }
+
+            public override Writer<ViewOutput<EntityTarget,b,AppViewOutputValue<GarteNex.Mobile.App.Actions.View,c>>,FSharpResult<(GarteNex.Mobile.App.Header.View, FSharpResult<Identified<AuthenticatedIdentity,OkView>,ErrorView>),ViewError<EntityStatusView<Unit>,EntityStatusView<string>,d,e,f>>> Invoke(ViewEnvironment<State,GarteNex.Mobile.App.Shared.Location,GarteNex.Mobile.App.Shared.Identity,DateTimeOffset,AppViewEnvironmentValue<a>> environment) =>
+                Then(reader.Reader.Invoke(environment), pair => new afj<d, e, f, a, c, b>(environment).Invoke(pair));
         }
         [global::System.Serializable]
         internal sealed partial class afl<d, e, f, a, c, b> : global::Microsoft.FSharp.Core.FSharpFunc<GarteNex.Platform.Mvu.ViewEnvironment<GarteNex.Mobile.App.Shared.State,GarteNex.Mobile.App.Shared.Location,GarteNex.Mobile.App.Shared.Identity,global::System.DateTimeOffset,GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<a>>,GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget,b,GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View,c>>,global::Microsoft.FSharp.Core.FSharpResult<global::System.ValueTuple<global::System.ValueTuple<GarteNex.Mobile.App.Header.View,global::Microsoft.FSharp.Core.FSharpResult<GarteNex.Platform.Domain.Identified<GarteNex.Mobile.App.Shared.AuthenticatedIdentity,OkView>,ErrorView>>,GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View,c>>,GarteNex.Platform.Mvu.ViewError<GarteNex.Platform.Mvu.EntityStatusView<global::Microsoft.FSharp.Core.Unit>,GarteNex.Platform.Mvu.EntityStatusView<string>,d,e,f>>>>

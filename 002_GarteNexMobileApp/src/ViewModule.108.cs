@@ -8,7 +8,7 @@ namespace GarteNex.Mobile.App
 {
   public static partial class ViewModule
   {
-    internal sealed partial class CombineWithOutputValue<d, e, f, a, c, b> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<((Header.View, FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>), AppViewOutputValue<Actions.View, c>), ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
+    internal sealed partial class afl<d, e, f, a, c, b> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<((Header.View, FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>), AppViewOutputValue<Actions.View, c>), ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
     {
       /// <summary>
       /// Runs the header step once and pairs its Ok value with the actions and flag carried in that
@@ -57,8 +57,8 @@ namespace GarteNex.Mobile.App
       public override ViewContent Invoke(((Header.View, FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>), AppViewOutputValue<Actions.View, c>) value)
       {
         var ((header, body), outputValue) = value;
-        // Actions and Flag are unwrapped through .Item before being handed to ViewContent.
-        return new ViewContent(header, body, outputValue.Actions.Item, outputValue.Flag.Item);
+        // Actions and IsPending are unwrapped through .Item before being handed to ViewContent.
+        return new ViewContent(header, body, outputValue.Actions.Item, outputValue.IsPending.Item);
       }
     }
 
@@ -111,6 +111,9 @@ namespace GarteNex.Mobile.App
       {
         this.ma = ma;
       }
+
+      public override Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<MVOption<Never>, MVOption<Never>>>, FSharpResult<FSharpValueOption<Location>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>> Invoke(ViewEnvironment<State, FSharpValueOption<Location>, Identity, DateTimeOffset, AppViewEnvironmentValue<Unit>> environment) =>
+        new(FSharpResult<FSharpValueOption<Location>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>.NewOk(ma.Reader.Invoke(environment)), Monoid.Empty<ViewOutput<EntityTarget, Location, AppViewOutputValue<MVOption<Never>, MVOption<Never>>>>());
     }
   }
 }

@@ -28,7 +28,7 @@ public static partial class ViewModule
             // survives a failed result.
             return new Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>, FSharpResult<ViewContent, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>(
                 ResultModule.Map(
-                    aow.dma,
+                    ToViewContent<MVOption<Never>>.Instance,
                     r.Value), r.Output);
         }
     }

@@ -4,6 +4,7 @@ using System.Collections.Immutable;
 using GarteNex.Platform.Domain;
 using GarteNex.Platform.Mvu;
 using Microsoft.FSharp.Core;
+using GarteNex.Mobile.App.Shared;
 
 public static partial class ViewModule
 {
@@ -146,6 +147,8 @@ public static partial class ViewModule
             this.ma = ma;
             this.mb = mb;
         }
+        public override Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<EntityInfo<string, Versioned<Int64Version, GarteNex.T.MobileUserSession.State<Unit, GarteNex.Shared.MobileUserSession.Token>>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> Invoke(ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>> environment) =>
+            Then(ma.Reader.Invoke(environment), _ => Then(mb.Reader.Invoke(environment), state => new Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<EntityInfo<string, Versioned<Int64Version, GarteNex.T.MobileUserSession.State<Unit, GarteNex.Shared.MobileUserSession.Token>>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>(FSharpResult<EntityInfo<string, Versioned<Int64Version, GarteNex.T.MobileUserSession.State<Unit, GarteNex.Shared.MobileUserSession.Token>>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>.NewOk(EntityTargetModule.T.MobileUserSession.TStoredEntityTarget.EntityInfo__(key, state)), Monoid.Empty<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>>())));
     }
 
     /// <summary>

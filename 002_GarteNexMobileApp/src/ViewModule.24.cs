@@ -41,9 +41,9 @@ namespace GarteNex.Mobile.App {
           }
           MVOption<Identified<MobileUserSession.Key, MobileUserSession.Token>> mVOption = MVOption<Identified<MobileUserSession.Key, MobileUserSession.Token>>.NewMVOption(identifiedToken);
           AppViewOutputValue<Actions.View, c> emptyValue = AppViewOutputValue.empty<Actions.View, c>();
-          // Every slot except the one after GetLocation is copied from the empty value, so this
+          // Every slot except NotificationTokenUpdate is copied from the empty value, so this
           // output adds only the identified token.
-          AppViewOutputValue<Actions.View, c> appViewOutputValue = new(emptyValue.ValidateSession, emptyValue.InvalidateSession, emptyValue.SaveSessionKey, emptyValue.GetLocation, mVOption, emptyValue.SubmitTech, emptyValue.SubmitPatient);
+          AppViewOutputValue<Actions.View, c> appViewOutputValue = new(emptyValue.IsPending, emptyValue.NavigationItem, emptyValue.HeaderOutput, emptyValue.Actions, mVOption, emptyValue.UnreadOnlineMessages, emptyValue.Toasts);
           ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>> emptyOutput = Monoid.Empty<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>>();
           // No expiration, entity targets, connectivity issues or redirect are added; only the
           // app-specific value differs from empty.
@@ -82,6 +82,8 @@ namespace GarteNex.Mobile.App {
         daj = g;
         this.reader = reader;
       }
+      public override Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> Invoke(ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>> environment) =>
+        Then(reader.Reader.Invoke(environment), value => new pb<d, e, f, a, b, c>(session, sessionVersionedState, daj, environment).Invoke(value));
     }
     /// <summary>
     /// Projects the location out of the view environment. It holds no state, so the single shared
@@ -105,6 +107,8 @@ namespace GarteNex.Mobile.App {
       internal pf(Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Location> ma) {
         this.ma = ma;
       }
+      public override Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Location, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> Invoke(ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>> environment) =>
+        new(FSharpResult<Location, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>.NewOk(ma.Reader.Invoke(environment)), Monoid.Empty<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>>());
     }
   }
 }

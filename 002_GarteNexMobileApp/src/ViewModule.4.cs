@@ -7,8 +7,7 @@ namespace GarteNex.Mobile.App{
 public static partial class ViewModule
 {
     /// <summary>
-    /// Root view: reads the shared state, derives an optional location and turns it into the
-    /// top-level View.
+    /// Root view: the screen's content at the environment's location, tagged with the identity.
     /// </summary>
     public static ViewInfo<
         ViewEnvironment<State, FSharpValueOption<Location>, Identity, DateTimeOffset,
@@ -18,55 +17,9 @@ public static partial class ViewModule
         View
     > info()
     {
-        var viewInfo = ViewInfoBuilder.viewInfo;
-        aotWorkaround();
-
-        // Runs on every environment given to the view and has no side effects.
-        var locationReader = new Reader<ViewEnvironment<State, FSharpValueOption<Location>, Identity, DateTimeOffset,
-                AppViewEnvironmentValue<Unit>>,
-            FSharpValueOption<Location>>(
-            FSharpFunc<ViewEnvironment<State, FSharpValueOption<Location>, Identity, DateTimeOffset,
-                    AppViewEnvironmentValue<Unit>>,
-                    FSharpValueOption<Location>>
-                .FromConverter(
-                    environment =>
-                    {
-                        var state = State.ValueGet(environment.Value);
-                        // Without a T2 value in the state there is no model to take a location
-                        // from, so the result is None.
-                        if (!State.HasT2(state)) return FSharpValueOption<Location>.None;
-
-                        var model = State.T2Get(state);
-                        // A model that is itself a location page yields None, so this reader only
-                        // reports a location for non-location pages.
-                        if (Body.View.isLocation(model)) return FSharpValueOption<Location>.None;
-
-                        var currentState = State.ValueGet(environment.Value);
-                        var currentModel = State.HasT2(currentState) ? State.T2Get(currentState) : null;
-                        // The location takes the model's head path; reaching here means the state
-                        // held a T2 value, so the model was found.
-                        return FSharpValueOption<Location>.Some(new Location(currentModel?.Head.path, 0L));
-                    }));
-
-        var locationInfo = new ViewInfo<
-            ViewEnvironment<State, FSharpValueOption<Location>, Identity, DateTimeOffset, AppViewEnvironmentValue<Unit>>,
-            ViewOutput<EntityTarget, Location, AppViewOutputValue<MVOption<Never>, MVOption<Never>>>,
-            ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>,
-            FSharpValueOption<Location>
-        >(new Reader<ViewEnvironment<State, FSharpValueOption<Location>, Identity, DateTimeOffset, AppViewEnvironmentValue<Unit>>,
-            Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<MVOption<Never>, MVOption<Never>>>,
-                FSharpResult<FSharpValueOption<Location>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>>(
-            FSharpFunc<ViewEnvironment<State, FSharpValueOption<Location>, Identity, DateTimeOffset, AppViewEnvironmentValue<Unit>>,
-                    Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<MVOption<Never>, MVOption<Never>>>,
-                        FSharpResult<FSharpValueOption<Location>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>>
-                .FromConverter(
-                    environment => new Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<MVOption<Never>, MVOption<Never>>>,
-                        FSharpResult<FSharpValueOption<Location>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>(
-                        FSharpResult<FSharpValueOption<Location>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>
-                            .NewOk(locationReader.Reader.Invoke(environment)),
-                        ViewOutput.empty<EntityTarget, Location, AppViewOutputValue<MVOption<Never>, MVOption<Never>>>()))));
-
-        var location = locationInfo.ViewInfo;
+        // An unknown address (ValueNone) shows the main page and redirects there.
+        var defaultLocation = new Location(PageLocation.MainPage, FSharpValueOption<ActionsLocation>.None);
+        var content = infoForViewContent<Unit, Location, MVOption<Never>, EntityStatusView<string>, Unit, Unit>().ViewInfo;
 
         return new ViewInfo<ViewEnvironment<State, FSharpValueOption<Location>, Identity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, 
             ViewOutput<EntityTarget, Location, AppViewOutputValue<MVOption<Never>, MVOption<Never>>>, 
@@ -80,22 +33,17 @@ public static partial class ViewModule
                 .FromConverter(
                     environment =>
                     {
-                        var written = location.Reader.Invoke(environment);
-                        var result = written.Value;
-                        // An error is rebuilt with the same value under the View result type; only
-                        // a success is wrapped in a new View.
-                        var view = result.IsError
-                            ? FSharpResult<View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>
-                                .NewError(result.ErrorValue)
-                            : FSharpResult<View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>
-                                .NewOk(new View(result.ResultValue));
-
-                        // The output written by the location step is forwarded as is, so
-                        // navigation output is not dropped when the result is wrapped.
+                        var location = environment.Location.IsSome ? environment.Location.Value : defaultLocation;
+                        // The content runs at that location; the actions leave the output, which
+                        // the app's output type does not carry.
+                        var written = new aoz(new Reader<ViewEnvironment<State, FSharpValueOption<Location>, Identity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>, FSharpResult<ViewContent, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>>(
+                            new aoy(location, content))).Invoke(environment);
+                        var empty = ViewOutput<EntityTarget, Location, AppViewOutputValue<MVOption<Never>, MVOption<Never>>>.Empty;
+                        var redirect = environment.Location.IsSome ? empty : new ViewOutput<EntityTarget, Location, AppViewOutputValue<MVOption<Never>, MVOption<Never>>>(empty.Expiration, empty.EntityTargets, empty.ConnectivityIssues, MVOption.OfValue(defaultLocation), empty.Value);
                         return new Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<MVOption<Never>, MVOption<Never>>>,
                             FSharpResult<View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>(
-                            view,
-                            written.Output);
+                            ResultModule.Map(new apa(environment.Identity), written.Value),
+                            ViewOutput<EntityTarget, Location, AppViewOutputValue<MVOption<Never>, MVOption<Never>>>.Append(redirect, written.Output));
                     })));
     }
 }}

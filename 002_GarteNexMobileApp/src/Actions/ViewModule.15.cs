@@ -46,11 +46,11 @@ namespace GarteNex.Mobile.App.Actions
                                 new Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvValue>>, Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TOutValueA, TOutValueB>>, FSharpResult<AuthenticatedIdentity, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>>>(
                                     new bvf<TEnvValue, TOutput, TOutValueA, TOutValueB, TErrorA, TErrorB, TErrorC>(identityReader)));
 
-                            // The viewInfo builder is passed into MessagesViewFromIdentityReader so the
+                            // The viewInfo builder is passed into MessagesViewReader so the
                             // messages view can be composed from messagesIdentity.
                             var builder = global::GarteNex.Platform.Mvu.ViewInfoBuilder.viewInfo;
-                            // The messages view reads its identity through bvg, not
-                            // bve. The two are separate readers even though both yield an
+                            // The messages view reads its identity through MessagesIdentity, not
+                            // ChatIdentity. The two are separate readers even though both yield an
                             // AuthenticatedIdentity.
                             var messagesIdentityReader = new Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvValue>>, AuthenticatedIdentity>(
                                 bvg<TEnvValue>.dwh);
@@ -102,7 +102,7 @@ namespace GarteNex.Mobile.App.Actions
                     // own view over the Unit-location environment. Then an AsView adapter converts
                     // it to View, and an AtLocation adapter lifts it to the ActionsLocation
                     // environment. A new screen of this kind needs both wrappers.
-                    case 4:
+                    case 3:
                         {
                             var instructions = Instructions.ViewModule.info<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvValue>>, ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TOutValueA, TOutValueB>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>();
                             var instructionsView = new ViewInfo<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvValue>>, ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TOutValueA, TOutValueB>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>, View>(
@@ -113,7 +113,7 @@ namespace GarteNex.Mobile.App.Actions
                                     new DropLocationForInstructions<TEnvValue, TOutput, TOutValueA, TOutValueB, TErrorA, TErrorB, TErrorC>(instructionsView.ViewInfo)));
                             break;
                         }
-                    case 3:
+                    case 4:
                         {
                             var aboutUs = AboutUs.ViewModule.info<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvValue>>, ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TOutValueA, TOutValueB>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>();
                             var aboutUsView = new ViewInfo<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvValue>>, ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TOutValueA, TOutValueB>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>, View>(

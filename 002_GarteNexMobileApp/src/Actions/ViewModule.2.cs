@@ -52,11 +52,11 @@ public static partial class ViewModule
 						Error,
 						VideoCall.Calling.View
 					>(new VideoCall.Calling.View(
-						pastSteps: ListModule.Empty<VideoCall.Calling.Step<VideoCall.Calling.PastStepState>>(),
-						currentStep: new VideoCall.Calling.Step<Unit>(state: null, label: "getLocationLabel"),
-						futureSteps: ListModule.OfSeq(new VideoCall.Calling.Step<Unit>[] {
-							new(state: null, label: "sendingLocationStatusLabel"),
-							new(state: null, label: "calling")
+						previousSteps: ListModule.Empty<VideoCall.Calling.Step<VideoCall.Calling.PastStepState>>(),
+						currentStep: new VideoCall.Calling.Step<Unit>(maybeState: null, label: "getLocationLabel"),
+						nextSteps: ListModule.OfSeq(new VideoCall.Calling.Step<Unit>[] {
+							new(maybeState: null, label: "sendingLocationStatusLabel"),
+							new(maybeState: null, label: "calling")
 						}),
 						canSkip: true
 					));
@@ -72,16 +72,16 @@ public static partial class ViewModule
 						Error,
 						VideoCall.Calling.View
 					>(new VideoCall.Calling.View(
-						pastSteps:
+						previousSteps:
 							ListModule.OfSeq(new[] {
 								new VideoCall.Calling.Step<VideoCall.Calling.PastStepState>(
-									state: VideoCall.Calling.PastStepState.Completed,
+									maybeState: VideoCall.Calling.PastStepState.Completed,
 									label: "getLocationLabel"
 								)
 							}),
 						currentStep: new VideoCall.Calling.Step<Unit>(null, "sendingLocationStatusLabel"),
-						futureSteps: ListModule.OfSeq(new[] {
-							new VideoCall.Calling.Step<Unit>(state: null, label: "calling")
+						nextSteps: ListModule.OfSeq(new[] {
+							new VideoCall.Calling.Step<Unit>(maybeState: null, label: "calling")
 						}),
 						canSkip: true
 					));
@@ -119,7 +119,7 @@ public static partial class ViewModule
 						Error,
 						VideoCall.Calling.View
 					>(new VideoCall.Calling.View(
-						pastSteps:
+						previousSteps:
 							ListModule.OfSeq(new[] {
 								new VideoCall.Calling.Step<VideoCall.Calling.PastStepState>(
 									getLocationState,
@@ -130,8 +130,8 @@ public static partial class ViewModule
 									"sendingLocationStatusLabel"
 								)
 							}),
-						currentStep: new VideoCall.Calling.Step<Unit>(state: null, "calling"),
-						futureSteps: ListModule.Empty<VideoCall.Calling.Step<Unit>>(),
+						currentStep: new VideoCall.Calling.Step<Unit>(maybeState: null, "calling"),
+						nextSteps: ListModule.Empty<VideoCall.Calling.Step<Unit>>(),
 						canSkip: false
 					));
 
@@ -177,13 +177,12 @@ public static partial class ViewModule
 	infoWhenLanguage<DomainInfo, Model, Path, Host, AppInfo, Effect, Error>()
 		where Effect : IMonoid<Effect>
 	{
-		// The language view is built with a Unit location, so the environment's location is
-		// dropped before it is passed down (see NewLanguage).
+		// The language view is built with a Unit model, so the environment's Model is removed
+		// before it is passed down.
 		return
-			new ViewInfo<ViewEnvironment<DomainInfo, Model, Path, Host, AppViewEnvironmentValue<AppInfo>>, Effect, Error, View>(
-				NewLanguage<DomainInfo, Model, Path, Host, AppInfo, Effect, Error>(
-					Language.ViewModule
-						.info<DomainInfo, Unit, Path, Host, AppInfo, Effect, Error>()
-						.ViewInfo));
+			new ViewInfo<ViewEnvironment<DomainInfo, Model, Path, Host, AppViewEnvironmentValue<AppInfo>>, Effect, Error, View>(NewLanguage<DomainInfo, Model, Path, Host, AppInfo, Effect, Error>(
+			Language.ViewModule
+				.info<DomainInfo, Unit, Path, Host, AppInfo, Effect, Error>()
+				.ViewInfo));
 	}
 }

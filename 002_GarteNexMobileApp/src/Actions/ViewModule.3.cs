@@ -16,14 +16,13 @@ namespace GarteNex.Mobile.App.Actions {
       TOutput,
       TError,
       View> infoWhenTermsAndConditions<TState, TLocation, TIdentity, TTime, TEnvironmentValue, TOutput, TError>()
-        where TOutput : IMonoid<TOutput> =>
-      new(NewTermsAndConditions<TState, TLocation, TIdentity, TTime, TEnvironmentValue, TOutput, TError>(
-        TermsAndConditions.ViewModule.info<ViewEnvironment<TState, Unit, TIdentity, TTime, TEnvironmentValue>, TOutput, TError>()
-          .ViewInfo));
+        where TOutput : IMonoid<TOutput> => new(NewTermsAndConditions<TState, TLocation, TIdentity, TTime, TEnvironmentValue, TOutput, TError>(
+      TermsAndConditions.ViewModule.info<ViewEnvironment<TState, Unit, TIdentity, TTime, TEnvironmentValue>, TOutput, TError>()
+        .ViewInfo));
 
     /// <summary>
-    /// Picks the screen from the current actions location (see LocationView). Location is read as
-    /// the environment holds it, so callers are expected to set it.
+    /// Picks the screen from the current actions location. Location is read with the null-forgiving
+    /// operator, so callers are expected to set it.
     /// </summary>
     public static ViewInfo
       <ViewEnvironment<State, ActionsLocation, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironmentValue>>,
@@ -31,8 +30,7 @@ namespace GarteNex.Mobile.App.Actions {
       ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TServicesError, TDeviceError, TCmdError>,
       View> infoWhenLocation<TEnvironmentValue, TRequirement, TCommand, TNavigationCommand, TServicesError, TDeviceError, TCmdError>() =>
       new(new Reader<ViewEnvironment<State, ActionsLocation, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironmentValue>>, Writer<ViewOutput<EntityTarget, TRequirement, AppViewOutputValue<TCommand, TNavigationCommand>>, FSharpResult<View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TServicesError, TDeviceError, TCmdError>>>>(
-        new ViewReaderClosure<TEnvironmentValue, TRequirement, TCommand, TNavigationCommand, TServicesError, TDeviceError, TCmdError>(
-          ViewInfoBuilder.viewInfo,
+        new ViewReaderClosure<TEnvironmentValue, TRequirement, TCommand, TNavigationCommand, TServicesError, TDeviceError, TCmdError>(ViewInfoBuilder.viewInfo,
           new Reader<ViewEnvironment<State, ActionsLocation, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironmentValue>>, Writer<ViewOutput<EntityTarget, TRequirement, AppViewOutputValue<TCommand, TNavigationCommand>>, FSharpResult<ActionsLocation, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TServicesError, TDeviceError, TCmdError>>>>(
             new bvd<TEnvironmentValue, TRequirement, TCommand, TNavigationCommand, TServicesError, TDeviceError, TCmdError>(CurrentLocation<TEnvironmentValue>())))));
   }

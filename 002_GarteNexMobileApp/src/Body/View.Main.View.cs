@@ -263,6 +263,8 @@ public static partial class ViewModule
       public Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, T, AppViewEnvironmentValue<PSel>>, Writer<ViewOutput<EntityTarget, R, AppViewOutputValue<ActionsView, A>>, FSharpResult<Location, PF>>> reader;
       internal BindLocation(ViewInfo.Builder builder, Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, T, AppViewEnvironmentValue<PSel>>, Writer<ViewOutput<EntityTarget, R, AppViewOutputValue<ActionsView, A>>, FSharpResult<Location, PF>>> reader)
       { this.builder = builder; this.reader = reader; }
+      public override Writer<ViewOutput<EntityTarget, R, AppViewOutputValue<ActionsView, A>>, FSharpResult<View, PF>> Invoke(ViewEnvironment<State, Location, AuthenticatedIdentity, T, AppViewEnvironmentValue<PSel>> environment) =>
+        GarteNex.Mobile.App.ViewModule.Then(reader.Reader.Invoke(environment), location => new RenderLocation<PSel, T, R, A, PF>(builder, environment).Invoke(location));
     }
   }
 }

@@ -19,8 +19,8 @@ public sealed class ActionsLocation : IEquatable<ActionsLocation>, IStructuralEq
         public const int TermsAndConditions = 0;
         public const int Language = 1;
         public const int Chat = 2;
-        public const int AboutUs = 3;
-        public const int Instructions = 4;
+        public const int Instructions = 3;
+        public const int AboutUs = 4;
         public const int ContactUs = 5;
         public const int Survey = 6;
         public const int Settings = 7;
@@ -62,21 +62,21 @@ public sealed class ActionsLocation : IEquatable<ActionsLocation>, IStructuralEq
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
     public bool IsChat => _tag == 2;
 
-    internal static readonly ActionsLocation _unique_AboutUs = new(3);
+    internal static readonly ActionsLocation _unique_AboutUs = new(4);
 
-    [CompilationMapping(SourceConstructFlags.UnionCase, 3)]
+    [CompilationMapping(SourceConstructFlags.UnionCase, 4)]
     public static ActionsLocation AboutUs => _unique_AboutUs;
 
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-    public bool IsAboutUs => _tag == 3;
+    public bool IsAboutUs => _tag == 4;
 
-    internal static readonly ActionsLocation _unique_Instructions = new(4);
+    internal static readonly ActionsLocation _unique_Instructions = new(3);
 
-    [CompilationMapping(SourceConstructFlags.UnionCase, 4)]
+    [CompilationMapping(SourceConstructFlags.UnionCase, 3)]
     public static ActionsLocation Instructions => _unique_Instructions;
 
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-    public bool IsInstructions => _tag == 4;
+    public bool IsInstructions => _tag == 3;
 
     internal static readonly ActionsLocation _unique_ContactUs = new(5);
 

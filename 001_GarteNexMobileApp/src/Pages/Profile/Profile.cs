@@ -1,3 +1,7 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
 using Fills;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
@@ -6,8 +10,8 @@ using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using GarteNex.Platform.Mvu;
 using GarteNex.P.MobileUser;
-using GarteNex.Shared.GeorgianAddressModule;
-using GarteNex.Shared.MobileUser;
+using static GarteNex.Shared.GeorgianAddressModule;
+using static GarteNex.Shared.MobileUser;
 using GarteNex.Shared;
 using System.Linq.Expressions;
 using GarteNex.Platform.Domain;
@@ -859,8 +863,8 @@ public class Profile<TArg> : PureComponentBase<TArg, View, Command>
     Func<int, Task> ChangesOption<TKey, TValue, TError, TItem>(Func<GarteNex.Platform.Mvu.FormInput<MVOption<TKey>>, Input> inputSelector, FormChoiceEntry<TKey, TValue, TError, TItem> entry)
         => Changes<int>(formInput =>
             inputSelector(new(
-                Transience: formInput.Transience,
-                Input:
+                transience: formInput.Transience,
+                input:
                     MVOption<TKey>.NewMVOption(
                         formInput.Input.Item.TryGetValue(out var value)
                             ? FSharpValueOption<TKey>.NewValueSome(OptionAt(entry, value))
@@ -873,8 +877,8 @@ public class Profile<TArg> : PureComponentBase<TArg, View, Command>
     Func<int, Task> ChangesOption<TKey0, TKey, TValue, TError, TItem>(TKey0 key, Func<TKey0, GarteNex.Platform.Mvu.FormInput<MVOption<TKey>>, Input> inputSelector, FormChoiceEntry<TKey, TValue, TError, TItem> entry)
         => Changes<int>(formInput =>
             inputSelector(key, new(
-                Transience: formInput.Transience,
-                Input:
+                transience: formInput.Transience,
+                input:
                     MVOption<TKey>.NewMVOption(
                         formInput.Input.Item.TryGetValue(out var value)
                             ? FSharpValueOption<TKey>.NewValueSome(OptionAt(entry, value))

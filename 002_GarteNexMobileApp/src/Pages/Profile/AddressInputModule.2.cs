@@ -19,23 +19,23 @@ public static partial class AddressInputModule
             updateType(FSharpValueOption<AddressType>.NewValueSome(value.Address.Type));
         MState<FormInput.State<GeorgianAddressInput>, GeorgianAddressFormView> contentForm =
             updateContent(FSharpValueOption<GeorgianAddress>.NewValueSome(value.Address.Content));
-        var content = new MState<FormInput.State<AddressExistingInput>, GeorgianAddressFormView>(new bna(contentForm));
+        var content = new MState<FormInput.State<AddressExistingInput>, GeorgianAddressFormView>(new GeorgianAddressStep(contentForm));
         MState<FormInput.State<AddressExistingInput>, FormValueEntry<FSharpValueOption<Geolocation>, Never, FSharpValueOption<Geolocation>>> location =
             updateLocation<Never>(value.Address.Location);
         // The step chosen for order differs by whether an order is present. Both steps run in the
         // same state type, so position can depend on either one.
         MState<FormInput.State<AddressExistingInput>, Unit> orderUpdate = order.Item.IsNone
-            ? new MState<FormInput.State<AddressExistingInput>, Unit>(bnc.dtm)
-            : new MState<FormInput.State<AddressExistingInput>, Unit>(bnb.dtl);
-        var position = new MState<FormInput.State<AddressExistingInput>, int>(new bnd(value, orderUpdate));
-        return new MState<FormInput.State<AddressExistingInput>, AddressFormView>(new bne(type, content, location, position));
+            ? new MState<FormInput.State<AddressExistingInput>, Unit>(KeepState.Instance)
+            : new MState<FormInput.State<AddressExistingInput>, Unit>(ClearAdditionalCode.Instance);
+        var position = new MState<FormInput.State<AddressExistingInput>, int>(new AddressOrder(value, orderUpdate));
+        return new MState<FormInput.State<AddressExistingInput>, AddressFormView>(new AddressViewStep(type, content, location, position));
     }
 
     public static MState<FormInput.State<AddressInput>, FSharpValueOption<AddressFormView>> didididi(AddressValue<GeorgianAddress> value)
     {
         MState.Builder builder = MStateBuilder.mstate;
-        var current = new MState<FormInput.State<AddressInput>, AddressInput>(bnf.dtn);
-        return new MState<FormInput.State<AddressInput>, FSharpValueOption<AddressFormView>>(new bnk(value, builder, current));
+        var current = new MState<FormInput.State<AddressInput>, AddressInput>(CurrentInput.Instance);
+        return new MState<FormInput.State<AddressInput>, FSharpValueOption<AddressFormView>>(new StoredAddressView(value, current));
     }
 
     /// <summary>
@@ -46,8 +46,8 @@ public static partial class AddressInputModule
     {
         MState<FormInput.State<AddressInput>, FSharpValueOption<AddressFormView>> x = didididi(value);
         MState<FormInput.State<AddressInput>, Identified<TKey, FSharpValueOption<AddressFormView>>> y =
-            new MState<FormInput.State<AddressInput>, Identified<TKey, FSharpValueOption<AddressFormView>>>(new bnl<TKey>(key, x));
-        return new MState<FormInput.State<MonoidMap<TKey, AddressInput>>, Identified<TKey, FSharpValueOption<AddressFormView>>>(new bnm<TKey>(key, y));
+            new MState<FormInput.State<AddressInput>, Identified<TKey, FSharpValueOption<AddressFormView>>>(new IdentifyAddressView<TKey>(key, x));
+        return new MState<FormInput.State<MonoidMap<TKey, AddressInput>>, Identified<TKey, FSharpValueOption<AddressFormView>>>(new AtAddressKey<TKey, Identified<TKey, FSharpValueOption<AddressFormView>>>(key, y));
     }
 
     /// <summary>
@@ -59,7 +59,7 @@ public static partial class AddressInputModule
             updateType(FSharpValueOption<AddressType>.ValueNone);
         MState<FormInput.State<GeorgianAddressInput>, GeorgianAddressFormView> contentForm =
             updateContent(FSharpValueOption<GeorgianAddress>.ValueNone);
-        var content = new MState<FormInput.State<AddressExistingInput>, GeorgianAddressFormView>(new bnn(contentForm));
+        var content = new MState<FormInput.State<AddressExistingInput>, GeorgianAddressFormView>(new GeorgianAddressStep(contentForm));
         MState<FormInput.State<AddressExistingInput>, FormValueEntry<FSharpValueOption<Geolocation>, Never, FSharpValueOption<Geolocation>>> location =
             updateLocation<Never>(FSharpValueOption<Geolocation>.ValueNone);
         return new MState<FormInput.State<AddressExistingInput>, AddressFormView>(new bno(order, type, content, location));

@@ -83,10 +83,10 @@ public static partial class AddressInputModule
             // updated state carries on.
             var (_, next) = resetDistrict.State.Invoke(s);
             // The empty choice always comes first, followed by this region's districts in the
-            // order forRegion gives them.
+            // order ofRegion gives them.
             var options = FSharpList<DistrictKey>.Cons(
                 DistrictKey.ValueNone,
-                ListModule.Map(FSharpFunc<District, DistrictKey>.FromConverter(DistrictKey.NewValueSome), DistrictModule.forRegion(region)));
+                ListModule.Map(FSharpFunc<District, DistrictKey>.FromConverter(DistrictKey.NewValueSome), DistrictModule.ofRegion(region)));
             // The initial district is offered only if it lies in this region. Otherwise no
             // district is preselected.
             var initial = initialDistrictOption.IsValueSome && EqualityComparer<Region>.Default.Equals(region, DistrictModule.regionOf(initialDistrictOption.Item))

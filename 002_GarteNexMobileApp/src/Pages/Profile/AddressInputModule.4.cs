@@ -71,7 +71,7 @@ namespace GarteNex.Mobile.App.Pages.Profile {
                 MState<AddressState, Unit> update;
                 // The district is a two-level option: the outer level comes from MVOption and the
                 // inner level is the ValueOption of District.
-                var district = input.nonEmptyDistrict.Input.Item;
+                var district = input.DistrictInput.Input.Item;
                 // If the outer level is empty there is nothing to clear, so the state passes
                 // through unchanged.
                 if (district.IsNone) {
@@ -79,10 +79,10 @@ namespace GarteNex.Mobile.App.Pages.Profile {
                 } else if (district.Item.IsNone) {
                     update = new MState<AddressState, Unit>(NoDistrictClosure.Instance);
                 } else {
-                    // Only a concrete district is cleared. Language and municipality are kept, and
+                    // Only a concrete district is cleared. The region and the rest of the address are kept, and
                     // the district input is rebuilt with its flag argument set to ValueSome(true)
                     // and its value set to the monoid empty.
-                    var clearedInput = new GeorgianAddressInput(input.language, new FormInput<DistrictValue>(MVOption<bool>.NewMVOption(FSharpValueOption<bool>.NewValueSome(true)), Monoid.Empty<DistrictValue>()), input.nonEmptyDistrictMunicipality);
+                    var clearedInput = new GeorgianAddressInput(input.RegionInput, new FormInput<DistrictValue>(MVOption<bool>.NewMVOption(FSharpValueOption<bool>.NewValueSome(true)), Monoid.Empty<DistrictValue>()), input.DetailsInput);
                     update = new MState<AddressState, Unit>(new PutInputClosure(clearedInput));
                 }
                 // The update runs inside the reset step, so the reset list and selection come out

@@ -25,7 +25,7 @@ namespace GarteNex.Mobile.App.Pages.Profile
         var tuple = this.ma.State.Invoke(s);
         var s2 = tuple.Item2;
         var on = tuple.Item1;
-        var tuple_1 = GarteNex.Platform.Mvu.FormChoiceEntry.ChoiceList.listTrySplit3<FSharpValueOption<AddressType>, AddressTypeOption>(on, KeyMatches.Instance, options);
+        var tuple_1 = GarteNex.Platform.Mvu.FormChoiceEntry.ListSplitting.listTrySplit3<FSharpValueOption<AddressType>, AddressTypeOption>(on, KeyMatches.Instance, options);
         // No option matches the key. The first option is shown as current, with an error that
         // holds no messages. The entry stays invalid, but no required message is shown.
         if (tuple_1.IsNone)
@@ -98,7 +98,7 @@ namespace GarteNex.Mobile.App.Pages.Profile
         var tuple = ma.State.Invoke(s);
         var s2 = tuple.Item2;
         var input = tuple.Item1;
-        var formInput = input.TypeInput;
+        var formInput = input.addressType;
         // IsNone here means nothing was ever chosen. This is different from a chosen key that is
         // itself ValueNone.
         var selected = formInput.Input.Item;
@@ -111,8 +111,8 @@ namespace GarteNex.Mobile.App.Pages.Profile
           // Selecting the initial key resets the type input to empty and keeps the address,
           // location and details inputs as they are. Any other key leaves the input alone.
           if (EqualityComparer<FSharpValueOption<AddressType>>.Default.Equals(key, initiallySelectedOptionKey))
-            setStateMonad = new MState<FSharpStateT, Unit>(new ReplaceInput(new AddressExistingInput(GarteNex.Platform.Mvu.FormInput.empty<MVOption<FSharpValueOption<AddressType>>>(), input.AddressInput, input.LocationInput, input.DetailsInput)));
-          else setStateMonad = new MState<FSharpStateT, Unit>(LeaveInput.Instance);
+            setStateMonad = new MState<FSharpStateT, Unit>(new SetInput(new AddressExistingInput(GarteNex.Platform.Mvu.FormInput.empty<MVOption<FSharpValueOption<AddressType>>>(), input.addressRepresentationGeorgian, input.geolocation, input.addressAdditionalCode)));
+          else setStateMonad = new MState<FSharpStateT, Unit>(KeepState.Instance);
           selectedKey = new MState<FSharpStateT, FSharpValueOption<AddressType>>(new ReturnSelectedKey(key, setStateMonad));
         }
         // formInput was read before the reset, so its Transience still reflects the input as it
@@ -200,12 +200,11 @@ namespace GarteNex.Mobile.App.Pages.Profile
       }
     }
 
-    [Serializable]
-    internal sealed partial class GeolocationEntry<T> : FSharpFunc<FSharpStateT, ValueTuple<GarteNex.Platform.Mvu.FormValueEntry<FSharpValueOption<GarteNex.Shared.Geolocation>, T, FSharpValueOption<GarteNex.Shared.Geolocation>>, FSharpStateT>>
+    internal sealed partial class GeolocationValueEntry<TError> : FSharpFunc<FSharpStateT, ValueTuple<GarteNex.Platform.Mvu.FormValueEntry<FSharpValueOption<GarteNex.Shared.Geolocation>, TError, FSharpValueOption<GarteNex.Shared.Geolocation>>, FSharpStateT>>
     {
       public GarteNex.Platform.Mvu.FormInput<MVOption<FSharpValueOption<GarteNex.Shared.Geolocation>>> formInput;
       public MState<FSharpStateT, FSharpValueOption<GarteNex.Shared.Geolocation>> ma;
-      internal GeolocationEntry(GarteNex.Platform.Mvu.FormInput<MVOption<FSharpValueOption<GarteNex.Shared.Geolocation>>> formInput, MState<FSharpStateT, FSharpValueOption<GarteNex.Shared.Geolocation>> ma)
+      internal GeolocationValueEntry(GarteNex.Platform.Mvu.FormInput<MVOption<FSharpValueOption<GarteNex.Shared.Geolocation>>> formInput, MState<FSharpStateT, FSharpValueOption<GarteNex.Shared.Geolocation>> ma)
       {
         this.formInput = formInput;
         this.ma = ma;

@@ -11,16 +11,16 @@ namespace GarteNex.Mobile.App.Pages.Profile;
 public static partial class AddressInputModule {
   [Serializable]
   internal sealed partial class GeolocationValueEntry<TError> : FSharpFunc<FormInput.State<AddressExistingInput>, (
-    FormValueEntry<FSharpValueOption<Shared.Geolocation>, TError, FSharpValueOption<Shared.Geolocation>>
+    FormValueEntry<FSharpValueOption<GarteNex.Shared.Geolocation>, TError, FSharpValueOption<GarteNex.Shared.Geolocation>>
     , FormInput.State<AddressExistingInput>)>
   {
-    public override (FormValueEntry<FSharpValueOption<Shared.Geolocation>, TError, FSharpValueOption<Shared.Geolocation>>, FormInput.State<AddressExistingInput>) Invoke(
+    public override (FormValueEntry<FSharpValueOption<GarteNex.Shared.Geolocation>, TError, FSharpValueOption<GarteNex.Shared.Geolocation>>, FormInput.State<AddressExistingInput>) Invoke(
       FormInput.State<AddressExistingInput> s) {
       // Run the inner step first; its state is what this step hands back, and its value is both
       // the shown location and the validated result.
       var (location, next) = ma.State.Invoke(s);
-      var validation = new ValidationResult<TError, FSharpValueOption<Shared.Geolocation>>(
-        FSharpResult<FSharpValueOption<Shared.Geolocation>, FSharpList<TError>>.NewOk(location));
+      var validation = new ValidationResult<TError, FSharpValueOption<GarteNex.Shared.Geolocation>>(
+        FSharpResult<FSharpValueOption<GarteNex.Shared.Geolocation>, FSharpList<TError>>.NewOk(location));
       var result = validation;
       // A missing transience flag counts as transient. While transient, a failing result stays
       // failing but carries no messages, so errors are not shown yet; a passing result is kept as
@@ -28,12 +28,12 @@ public static partial class AddressInputModule {
       if(ValueOption.DefaultValue(true, formInput.Transience.Item)) {
         var current = validation.ValidationResult;
         var checkedResult = current.Tag == 1
-          ? FSharpResult<FSharpValueOption<Shared.Geolocation>, FSharpList<TError>>.NewError(FSharpList<TError>.Empty)
-          : FSharpResult<FSharpValueOption<Shared.Geolocation>, FSharpList<TError>>.NewOk(current.ResultValue);
-        result = new ValidationResult<TError, FSharpValueOption<Shared.Geolocation>>(checkedResult);
+          ? FSharpResult<FSharpValueOption<GarteNex.Shared.Geolocation>, FSharpList<TError>>.NewError(FSharpList<TError>.Empty)
+          : FSharpResult<FSharpValueOption<GarteNex.Shared.Geolocation>, FSharpList<TError>>.NewOk(current.ResultValue);
+        result = new ValidationResult<TError, FSharpValueOption<GarteNex.Shared.Geolocation>>(checkedResult);
       }
 
-      return (new FormValueEntry<FSharpValueOption<Shared.Geolocation>, TError, FSharpValueOption<Shared.Geolocation>>(location, result), next);
+      return (new FormValueEntry<FSharpValueOption<GarteNex.Shared.Geolocation>, TError, FSharpValueOption<GarteNex.Shared.Geolocation>>(location, result), next);
     }
   }
 
@@ -44,49 +44,49 @@ public static partial class AddressInputModule {
   /// </summary>
   [Serializable]
   internal sealed class GeolocationEntry<TError> : FSharpFunc<FormInput.State<AddressExistingInput>, (
-    FormValueEntry<FSharpValueOption<Shared.Geolocation>, TError, FSharpValueOption<Shared.Geolocation>>
+    FormValueEntry<FSharpValueOption<GarteNex.Shared.Geolocation>, TError, FSharpValueOption<GarteNex.Shared.Geolocation>>
     , FormInput.State<AddressExistingInput>)>
   {
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-    public FSharpValueOption<Shared.Geolocation> initialValue;
+    public FSharpValueOption<GarteNex.Shared.Geolocation> initialValue;
 
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
     public MState<FormInput.State<AddressExistingInput>, AddressExistingInput> ma;
 
     [DebuggerNonUserCode]
-    internal GeolocationEntry(FSharpValueOption<Shared.Geolocation> initialValue, MState<FormInput.State<AddressExistingInput>, AddressExistingInput> ma) {
+    internal GeolocationEntry(FSharpValueOption<GarteNex.Shared.Geolocation> initialValue, MState<FormInput.State<AddressExistingInput>, AddressExistingInput> ma) {
       this.initialValue = initialValue;
       this.ma = ma;
     }
 
-    public override (FormValueEntry<FSharpValueOption<Shared.Geolocation>, TError, FSharpValueOption<Shared.Geolocation>>, FormInput.State<AddressExistingInput>) Invoke(
+    public override (FormValueEntry<FSharpValueOption<GarteNex.Shared.Geolocation>, TError, FSharpValueOption<GarteNex.Shared.Geolocation>>, FormInput.State<AddressExistingInput>) Invoke(
       FormInput.State<AddressExistingInput> s) {
       // Later steps run on the state this step returns, so any state change it makes carries
       // forward.
       var (input, next) = ma.State.Invoke(s);
       var geolocationInput = input.geolocation;
       var selected = geolocationInput.Input.Item;
-      MState<FormInput.State<AddressExistingInput>, FSharpValueOption<Shared.Geolocation>> location;
+      MState<FormInput.State<AddressExistingInput>, FSharpValueOption<GarteNex.Shared.Geolocation>> location;
       // Tag 0 is ValueNone, meaning nothing has been selected yet.
       if(selected.Tag == 0) {
-        location = new MState<FormInput.State<AddressExistingInput>, FSharpValueOption<Shared.Geolocation>>(new bmx(initialValue));
+        location = new MState<FormInput.State<AddressExistingInput>, FSharpValueOption<GarteNex.Shared.Geolocation>>(new ReturnInitialGeolocation(initialValue));
       } else {
         var value = selected.Item;
         MState<FormInput.State<AddressExistingInput>, Unit> reset;
         // Compared with the default equality comparer. Only this branch replaces the geolocation
         // input with an empty one; the other three fields are copied unchanged.
-        if(EqualityComparer<FSharpValueOption<Shared.Geolocation>>.Default.Equals(value, initialValue)) {
+        if(EqualityComparer<FSharpValueOption<GarteNex.Shared.Geolocation>>.Default.Equals(value, initialValue)) {
           var cleared = new AddressExistingInput(input.addressType, input.addressRepresentationGeorgian,
-            FormInput.empty<MVOption<FSharpValueOption<Shared.Geolocation>>>(), input.addressAdditionalCode);
-          reset = new MState<FormInput.State<AddressExistingInput>, Unit>(new bmu(cleared));
+            FormInput.empty<MVOption<FSharpValueOption<GarteNex.Shared.Geolocation>>>(), input.addressAdditionalCode);
+          reset = new MState<FormInput.State<AddressExistingInput>, Unit>(new SetInput(cleared));
         } else {
-          reset = new MState<FormInput.State<AddressExistingInput>, Unit>(bmv.dtk);
+          reset = new MState<FormInput.State<AddressExistingInput>, Unit>(KeepState.Instance);
         }
 
-        location = new MState<FormInput.State<AddressExistingInput>, FSharpValueOption<Shared.Geolocation>>(new bmw(value, reset));
+        location = new MState<FormInput.State<AddressExistingInput>, FSharpValueOption<GarteNex.Shared.Geolocation>>(new ReturnGeolocationAfter(value, reset));
       }
 
-      var entry = new MState<FormInput.State<AddressExistingInput>, FormValueEntry<FSharpValueOption<Shared.Geolocation>, TError, FSharpValueOption<Shared.Geolocation>>>(
+      var entry = new MState<FormInput.State<AddressExistingInput>, FormValueEntry<FSharpValueOption<GarteNex.Shared.Geolocation>, TError, FSharpValueOption<GarteNex.Shared.Geolocation>>>(
         new GeolocationValueEntry<TError>(geolocationInput, location));
       // Runs on next rather than s, so the state returned by ma is kept.
       return entry.State.Invoke(next);
@@ -144,35 +144,19 @@ public static partial class AddressInputModule {
   }
 
   /// <summary>
-  /// Step that leaves the state untouched. It stands in where a step is needed but no change is
-  /// wanted.
-  /// </summary>
-  [Serializable]
-  internal sealed class KeepState : FSharpFunc<FormInput.State<AddressExistingInput>, (Unit, FormInput.State<AddressExistingInput>)>
-  {
-    [DebuggerNonUserCode]
-    internal KeepState() { }
-
-    public override (Unit, FormInput.State<AddressExistingInput>) Invoke(FormInput.State<AddressExistingInput> s) =>
-      (null, s);
-
-    internal static readonly KeepState Instance = new KeepState();
-  }
-
-  /// <summary>
   /// Runs ma only for its effect on the state. The order returned is the one stored in value and
   /// does not depend on the form input.
   /// </summary>
   [Serializable]
   internal sealed class AddressOrder : FSharpFunc<FormInput.State<AddressExistingInput>, (int, FormInput.State<AddressExistingInput>)>
   {
-    public ME.AddressValue<Shared.GeorgianAddress> value;
+    public ME.AddressValue<GarteNex.Shared.GeorgianAddress> value;
 
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
     public MState<FormInput.State<AddressExistingInput>, Unit> ma;
 
     [DebuggerNonUserCode]
-    internal AddressOrder(ME.AddressValue<Shared.GeorgianAddress> value, MState<FormInput.State<AddressExistingInput>, Unit> ma1) {
+    internal AddressOrder(ME.AddressValue<GarteNex.Shared.GeorgianAddress> value, MState<FormInput.State<AddressExistingInput>, Unit> ma1) {
       this.value = value;
       ma = ma1;
     }
@@ -196,7 +180,7 @@ public static partial class AddressInputModule {
     public MState<FormInput.State<AddressExistingInput>, GeorgianAddressFormView> mb;
 
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-    public MState<FormInput.State<AddressExistingInput>, FormValueEntry<FSharpValueOption<Shared.Geolocation>, Never, FSharpValueOption<Shared.Geolocation>>> mc;
+    public MState<FormInput.State<AddressExistingInput>, FormValueEntry<FSharpValueOption<GarteNex.Shared.Geolocation>, Never, FSharpValueOption<GarteNex.Shared.Geolocation>>> mc;
 
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
     public MState<FormInput.State<AddressExistingInput>, int> md;
@@ -204,7 +188,7 @@ public static partial class AddressInputModule {
     [DebuggerNonUserCode]
     internal AddressViewStep(MState<FormInput.State<AddressExistingInput>, FormChoiceEntry<FSharpValueOption<ME.AddressType>, Unit, RequiredError, ME.AddressType>>
       ma2, MState<FormInput.State<AddressExistingInput>, GeorgianAddressFormView> mb1, MState<FormInput.State<AddressExistingInput>,
-      FormValueEntry<FSharpValueOption<Shared.Geolocation>, Never, FSharpValueOption<Shared.Geolocation>>> mc1, MState<FormInput.State<AddressExistingInput>, int> md1) {
+      FormValueEntry<FSharpValueOption<GarteNex.Shared.Geolocation>, Never, FSharpValueOption<GarteNex.Shared.Geolocation>>> mc1, MState<FormInput.State<AddressExistingInput>, int> md1) {
       ma = ma2;
       mb = mb1;
       mc = mc1;
@@ -221,7 +205,7 @@ public static partial class AddressInputModule {
       var (geolocation, afterGeolocation) = mc.State.Invoke(afterGeorgian);
       var (order, afterOrder) = md.State.Invoke(afterGeolocation);
       var tuple = new Tuple<FormChoiceEntry<FSharpValueOption<ME.AddressType>, Unit, RequiredError, ME.AddressType>,
-        GeorgianAddressFormView, FormValueEntry<FSharpValueOption<Shared.Geolocation>, Never, FSharpValueOption<Shared.Geolocation>>, int>(
+        GeorgianAddressFormView, FormValueEntry<FSharpValueOption<GarteNex.Shared.Geolocation>, Never, FSharpValueOption<GarteNex.Shared.Geolocation>>, int>(
         addressType, georgian, geolocation, order);
       var item1 = new AddressFormView(tuple.Item1, tuple.Item2, tuple.Item3, tuple.Item4, false);
       return (item1, afterOrder);

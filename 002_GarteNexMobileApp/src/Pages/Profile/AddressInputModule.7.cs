@@ -9,7 +9,7 @@ using GarteNex.Platform.Domain;
 using GarteNex.Platform.Mvu;
 using GarteNex.P.MobileUser;
 using GarteNex.Shared;
-using GarteNex.Shared.MobileUser;
+using static GarteNex.Shared.MobileUser;
 
 namespace GarteNex.Mobile.App.Pages.Profile
 {
@@ -188,11 +188,11 @@ namespace GarteNex.Mobile.App.Pages.Profile
       internal bnu() { }
       /// <summary>
       /// Turns each stored key and Georgian address into its own state step, via
-      /// to_geo_input_state.
+      /// jondijondi.
       /// </summary>
       public override MState<FormInput.State<MonoidMap<AddressKey, AddressInput>>, GarteNex.Platform.Domain.Identified<AddressKey, FSharpValueOption<AddressFormView>>> Invoke(KeyValuePair<AddressKey, AddressValue<GeorgianAddress>> pair)
       {
-        return to_geo_input_state<AddressKey>(pair.Key, pair.Value);
+        return jondijondi<AddressKey>(pair.Key, pair.Value);
       }
       /// <summary>
       /// Holds no fields, so this one shared instance serves every call.

@@ -3,10 +3,9 @@ using System.Collections.Generic;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using GarteNex.Platform.Domain;
-using GarteNex.Platform.Mvu.FormInput;
+using static GarteNex.Platform.Mvu.FormInput;
 using GarteNex.Shared;
-using GarteNex.Shared.Client;
-using GarteNex.Shared.MobileUser;
+using static GarteNex.Shared.MobileUser;
 using AddressEntry = GarteNex.Platform.Domain.Identified<GarteNex.Shared.MobileUser.AddressKey, Microsoft.FSharp.Core.FSharpValueOption<GarteNex.Mobile.App.Pages.Profile.AddressFormView>>;
 using AddressMap = GarteNex.Platform.Domain.MonoidMap<GarteNex.Shared.MobileUser.AddressKey, GarteNex.Mobile.App.Pages.Profile.AddressInput>;
 using FormState = GarteNex.Platform.Mvu.FormInput.State<GarteNex.Platform.Domain.MonoidMap<GarteNex.Shared.MobileUser.AddressKey, GarteNex.Mobile.App.Pages.Profile.AddressInput>>;
@@ -39,26 +38,26 @@ public static partial class AddressInputModule
             var tuple = source.State.Invoke(s);
             var nextState = tuple.Item2;
             var previousViews = tuple.Item1;
-            IEnumerable<AddressEntry> existingViews = new AddressInputModule.boh(AddressInputModule.bog.dtu, previousViews, null, 0, default(AddressEntry));
-            IEnumerable<AddressEntry> mergedViews = new AddressInputModule.boi(formViewsSeq, existingViews, null, 0, default(AddressEntry));
+            IEnumerable<AddressEntry> existingViews = new AddressInputModule.ChosenFormViewsSequence(AddressInputModule.ChooseAddressEntry.Instance, previousViews, null, 0, default(AddressEntry));
+            IEnumerable<AddressEntry> mergedViews = new AddressInputModule.AppendedFormViewsSequence(formViewsSeq, existingViews, null, 0, default(AddressEntry));
             // SortBy is stable, so entries with equal keys keep their merged order. ValueNone keys
             // sort before ValueSome ones, and within ValueSome, false sorts before true and then
             // the int ascends.
-            var sortedViews = SeqModule.SortBy<AddressEntry, FSharpValueOption<ValueTuple<bool, int>>>(AddressInputModule.boj.dtv, mergedViews);
+            var sortedViews = SeqModule.SortBy<AddressEntry, FSharpValueOption<ValueTuple<bool, int>>>(AddressInputModule.FormViewStatusSelector.Instance, mergedViews);
             // The sorted sequence is turned into a list once, so the key set and the returned list
             // come from the same ordering.
             var sortedList = ListModule.OfSeq<AddressEntry>(sortedViews);
             // Since this is a set, duplicate keys collapse into one.
-            var keys = SetModule.OfSeq<AddressKey>(SeqModule.Map<AddressEntry, AddressKey>(AddressInputModule.bok.dtw, sortedList));
-            var storeKeys = new MState<FormState, Unit>(new AddressInputModule.bon(keys));
-            var next = new MState<FormState, FSharpList<AddressEntry>>(new AddressInputModule.boo(sortedList, storeKeys));
+            var keys = SetModule.OfSeq<AddressKey>(SeqModule.Map<AddressEntry, AddressKey>(AddressInputModule.FormViewKeySelector.Instance, sortedList));
+            var storeKeys = new MState<FormState, Unit>(new AddressInputModule.PruneRemovedInputs(keys));
+            var next = new MState<FormState, FSharpList<AddressEntry>>(new AddressInputModule.ReturnFormViews(sortedList, storeKeys));
             // This runs with nextState rather than s, so that source's changes are not lost.
             return next.State.Invoke(nextState);
         }
     }
 
     [System.Serializable]
-    internal sealed class ApplyFormViewTextStep : FSharpFunc<FormState, ValueTuple<FSharpList<AddressEntry>, FormState>>
+    internal sealed partial class ApplyFormViewTextStep : FSharpFunc<FormState, ValueTuple<FSharpList<AddressEntry>, FormState>>
     {
         public MState.Builder builder;
         public FSharpList<AddressEntry> formViewsSeq;
@@ -89,7 +88,7 @@ public static partial class AddressInputModule
             var tuple = source.State.Invoke(s);
             var nextState = tuple.Item2;
             var formViews = tuple.Item1;
-            var current = new MState<FormState, AddressMap>(AddressInputModule.bnz.dtr);
+            var current = new MState<FormState, AddressMap>(AddressInputModule.CurrentAddressInputs.Instance);
             // The text step receives the entries from source and runs against the state left after
             // source, never the incoming s.
             var next = new MState<FormState, FSharpList<AddressEntry>>(new AddressInputModule.ApplyFormViewTextStep(builder, formViews, current));

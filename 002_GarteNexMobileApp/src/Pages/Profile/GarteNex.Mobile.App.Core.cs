@@ -13,7 +13,7 @@ namespace GarteNex.Mobile.App.Pages.Profile
     /// returns as ValueSome. pc: 0 not started, 1 enumerator opened, 2 just yielded an item, 3
     /// finished and disposed.
     /// </summary>
-    [global::Serializable]
+    [global::System.Serializable]
     internal sealed class ChosenFormViewsSequence : global::Microsoft.FSharp.Core.CompilerServices.GeneratedSequenceBase<global::GarteNex.Platform.Domain.Identified<AddressKey, FSharpValueOption<AddressFormView>>>
     {
       /// <summary>
@@ -184,7 +184,7 @@ namespace GarteNex.Mobile.App.Pages.Profile
     /// formViewsSeq2. pc: 0 not started, 1 list enumerator opened, 2 just yielded, 3 handed over to
     /// formViewsSeq2, 4 finished.
     /// </summary>
-    [global::Serializable]
+    [global::System.Serializable]
     internal sealed class AppendedFormViewsSequence : global::Microsoft.FSharp.Core.CompilerServices.GeneratedSequenceBase<global::GarteNex.Platform.Domain.Identified<AddressKey, FSharpValueOption<AddressFormView>>>
     {
       public FSharpList<global::GarteNex.Platform.Domain.Identified<AddressKey, FSharpValueOption<AddressFormView>>> formViewsSeq;
@@ -335,7 +335,7 @@ namespace GarteNex.Mobile.App.Pages.Profile
     /// Maps an entry with a form view to its (cwa, cvz) pair. An entry without a view gives
     /// ValueNone, so a choose-style caller drops it.
     /// </summary>
-    [global::Serializable]
+    [global::System.Serializable]
     internal sealed class FormViewStatusSelector : FSharpFunc<global::GarteNex.Platform.Domain.Identified<AddressKey, FSharpValueOption<AddressFormView>>, FSharpValueOption<System.ValueTuple<bool, int>>>
     {
       
@@ -366,7 +366,7 @@ namespace GarteNex.Mobile.App.Pages.Profile
     /// <summary>
     /// Key projection, used where entries are grouped, sorted or compared by AddressKey.
     /// </summary>
-    [global::Serializable]
+    [global::System.Serializable]
     internal sealed class FormViewKeySelector : FSharpFunc<global::GarteNex.Platform.Domain.Identified<AddressKey, FSharpValueOption<AddressFormView>>, AddressKey>
     {
       
@@ -389,7 +389,7 @@ namespace GarteNex.Mobile.App.Pages.Profile
     /// input is cast to Existing and yields false; a value that is neither type makes the cast
     /// throw InvalidCastException.
     /// </summary>
-    [global::Serializable]
+    [global::System.Serializable]
     internal sealed class IsRemovedWithoutExistingKey : FSharpFunc<global::System.Collections.Generic.KeyValuePair<AddressKey, AddressInput>, bool>
     {
       public FSharpSet<AddressKey> existingKeys;
@@ -422,7 +422,7 @@ namespace GarteNex.Mobile.App.Pages.Profile
     /// Fold step that drops one key. Removing a key that is not in the map returns the map
     /// unchanged, so duplicate keys in the input are harmless.
     /// </summary>
-    [global::Serializable]
+    [global::System.Serializable]
     internal sealed class RemoveKeyFolder : global::Microsoft.FSharp.Core.OptimizedClosures.FSharpFunc<FSharpMap<AddressKey, AddressInput>, global::System.Collections.Generic.KeyValuePair<AddressKey, AddressInput>, FSharpMap<AddressKey, AddressInput>>
     {
       
@@ -445,7 +445,7 @@ namespace GarteNex.Mobile.App.Pages.Profile
     /// State step that drops removed inputs which have no saved counterpart. It returns unit plus
     /// the pruned state.
     /// </summary>
-    [global::Serializable]
+    [global::System.Serializable]
     internal sealed class PruneRemovedInputs : FSharpFunc<global::GarteNex.Platform.Mvu.FormInput.State<MonoidMap<AddressKey, AddressInput>>, global::System.ValueTuple<Unit, global::GarteNex.Platform.Mvu.FormInput.State<MonoidMap<AddressKey, AddressInput>>>>
     {
       public FSharpSet<AddressKey> existingKeys;
@@ -485,7 +485,7 @@ namespace GarteNex.Mobile.App.Pages.Profile
     /// Runs ma only for its effect on the state and discards its unit result. It then returns
     /// formViews paired with the updated state.
     /// </summary>
-    [global::Serializable]
+    [global::System.Serializable]
     internal sealed class ReturnFormViews : FSharpFunc<global::GarteNex.Platform.Mvu.FormInput.State<MonoidMap<AddressKey, AddressInput>>, global::System.ValueTuple<FSharpList<global::GarteNex.Platform.Domain.Identified<AddressKey, FSharpValueOption<AddressFormView>>>, global::GarteNex.Platform.Mvu.FormInput.State<MonoidMap<AddressKey, AddressInput>>>>
     {
       /// <summary>

@@ -106,13 +106,13 @@ public static partial class InputModule
                     // This is a copy of the input with only cxe replaced by FormInput.empty. The
                     // other fields are carried over in their positions.
                     var unchanged = new Input(input.cxd, FormInput.empty<MVOption<string>>(), input.cxf, input.cxg, input.cxh, input.cxi);
-                    reset = new MState<FormInput.State<Input>, Unit>(new biv(unchanged));
+                    reset = new MState<FormInput.State<Input>, Unit>(new SetInput(unchanged));
                 }
                 else
                 {
-                    reset = new MState<FormInput.State<Input>, Unit>(biw.drk);
+                    reset = new MState<FormInput.State<Input>, Unit>(KeepState.Instance);
                 }
-                value = new MState<FormInput.State<Input>, string>(new bix(text, reset));
+                value = new MState<FormInput.State<Input>, string>(new ReturnTextAfter(text, reset));
             }
 
             // ValidateLastName gets lastNameInput as read before any reset, so its transience

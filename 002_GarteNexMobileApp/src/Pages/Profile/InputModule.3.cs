@@ -35,7 +35,7 @@ public static partial class InputModule
             // No entry yet, so the starting birth date is used without touching the state.
             if (entered.IsNone)
             {
-                value = new MState<FormInput.State<Input>, FSharpValueOption<BirthDate>>(new bjf(initialValue));
+                value = new MState<FormInput.State<Input>, FSharpValueOption<BirthDate>>(new ReturnInitialBirthDate(initialValue));
             }
             else
             {
@@ -47,73 +47,18 @@ public static partial class InputModule
                 {
                     // Only the birth date slot is emptied; every other field is carried over.
                     var cleared = new Input(input.cxd, input.cxe, FormInput.empty<MVOption<FSharpValueOption<BirthDate>>>(), input.cxg, input.cxh, input.cxi);
-                    reset = new MState<FormInput.State<Input>, Unit>(new bjc(cleared));
+                    reset = new MState<FormInput.State<Input>, Unit>(new SetInput(cleared));
                 }
                 else
                 {
-                    reset = new MState<FormInput.State<Input>, Unit>(bjd.drm);
+                    reset = new MState<FormInput.State<Input>, Unit>(KeepState.Instance);
                 }
 
-                value = new MState<FormInput.State<Input>, FSharpValueOption<BirthDate>>(new bje(birthDate, reset));
+                value = new MState<FormInput.State<Input>, FSharpValueOption<BirthDate>>(new BirthDateAfter(birthDate, reset));
             }
 
-            var entry = new MState<FormInput.State<Input>, FormValueEntry<FSharpValueOption<BirthDate>, RequiredError, FSharpValueOption<BirthDate>>>(new bjg(formInput, value));
+            var entry = new MState<FormInput.State<Input>, FormValueEntry<FSharpValueOption<BirthDate>, RequiredError, FSharpValueOption<BirthDate>>>(new ValidateBirthDate(formInput, value));
             return entry.State.Invoke(state);
-        }
-    }
-
-    [Serializable]
-    internal sealed class GetInput : FSharpFunc<FormInput.State<Input>, (Input, FormInput.State<Input>)>
-    {
-        internal static readonly GetInput Instance = new GetInput();
-
-        internal GetInput()
-        {
-        }
-
-        /// <summary>
-        /// Reads the current input without changing the state.
-        /// </summary>
-        public override (Input, FormInput.State<Input>) Invoke(FormInput.State<Input> state)
-        {
-            return (state.Input, state);
-        }
-    }
-
-    [Serializable]
-    internal sealed class SetInput : FSharpFunc<FormInput.State<Input>, (Unit, FormInput.State<Input>)>
-    {
-        public Input input;
-
-        internal SetInput(Input input)
-        {
-            this.input = input;
-        }
-
-        /// <summary>
-        /// Ignores the incoming state and builds a new one from the stored input alone.
-        /// </summary>
-        public override (Unit, FormInput.State<Input>) Invoke(FormInput.State<Input> s)
-        {
-            return (null, new FormInput.State<Input>(input));
-        }
-    }
-
-    [Serializable]
-    internal sealed class KeepState : FSharpFunc<FormInput.State<Input>, (Unit, FormInput.State<Input>)>
-    {
-        internal static readonly KeepState Instance = new KeepState();
-
-        internal KeepState()
-        {
-        }
-
-        /// <summary>
-        /// Leaves the state unchanged; used when the entered value differs from the starting one.
-        /// </summary>
-        public override (Unit, FormInput.State<Input>) Invoke(FormInput.State<Input> s)
-        {
-            return (null, s);
         }
     }
 

@@ -4,10 +4,11 @@ using System.Runtime.CompilerServices;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using GarteNex.Platform.Domain;
+using Microsoft.FSharp.Core.CompilerServices;
 using AddressEntry = GarteNex.Platform.Domain.Identified<GarteNex.Shared.MobileUser.AddressKey, Microsoft.FSharp.Core.FSharpValueOption<GarteNex.P.MobileUser.Address<GarteNex.Shared.GeorgianAddress>>>;
 using AddressFormEntry = GarteNex.Platform.Domain.Identified<GarteNex.Shared.MobileUser.AddressKey, Microsoft.FSharp.Core.FSharpValueOption<GarteNex.Mobile.App.Pages.Profile.AddressFormView>>;
-using BirthDateEntry = GarteNex.Platform.Mvu.FormValueEntry<Microsoft.FSharp.Core.FSharpValueOption<GarteNex.P.MobileUser.BirthDate>, GarteNex.Mobile.App.Pages.Profile.RequiredError, Microsoft.FSharp.Core.FSharpValueOption<GarteNex.P.MobileUser.BirthDate>>;
-using EmergencyContactEntry = GarteNex.Platform.Mvu.FormValueEntry<string, GarteNex.Mobile.App.Pages.Profile.FormatError, Microsoft.FSharp.Core.FSharpValueOption<GarteNex.P.MobileUser.EmergencyContact>>;
+using BirthDateValueEntry = GarteNex.Platform.Mvu.FormValueEntry<Microsoft.FSharp.Core.FSharpValueOption<GarteNex.P.MobileUser.BirthDate>, GarteNex.Mobile.App.Pages.Profile.RequiredError, Microsoft.FSharp.Core.FSharpValueOption<GarteNex.P.MobileUser.BirthDate>>;
+using EmergencyContactValueEntry = GarteNex.Platform.Mvu.FormValueEntry<string, GarteNex.Mobile.App.Pages.Profile.FormatError, Microsoft.FSharp.Core.FSharpValueOption<GarteNex.P.MobileUser.EmergencyContact>>;
 using State = GarteNex.Platform.Mvu.FormInput.State<GarteNex.Mobile.App.Pages.Profile.Input>;
 using UsesGeslEntry = GarteNex.Platform.Mvu.FormChoiceEntry<Microsoft.FSharp.Core.FSharpValueOption<GarteNex.P.MobileUser.UsesGesl>, Microsoft.FSharp.Core.Unit, GarteNex.Mobile.App.Pages.Profile.RequiredError, Microsoft.FSharp.Core.FSharpValueOption<GarteNex.P.MobileUser.UsesGesl>>;
 
@@ -207,20 +208,20 @@ public static partial class InputModule
 
     [Serializable]
     internal sealed class CombineEmergencyContact
-        : FSharpFunc<State, ((EmergencyContactEntry, (UsesGeslEntry, FSharpList<AddressFormEntry>)), State)>
+        : FSharpFunc<State, ((EmergencyContactValueEntry, (UsesGeslEntry, FSharpList<AddressFormEntry>)), State)>
     {
-        public MState<State, EmergencyContactEntry> ma;
+        public MState<State, EmergencyContactValueEntry> ma;
         public MState<State, (UsesGeslEntry, FSharpList<AddressFormEntry>)> mb;
 
         internal CombineEmergencyContact(
-            MState<State, EmergencyContactEntry> ma,
+            MState<State, EmergencyContactValueEntry> ma,
             MState<State, (UsesGeslEntry, FSharpList<AddressFormEntry>)> mb)
         {
             this.ma = ma;
             this.mb = mb;
         }
 
-        public override ((EmergencyContactEntry, (UsesGeslEntry, FSharpList<AddressFormEntry>)), State) Invoke(State s)
+        public override ((EmergencyContactValueEntry, (UsesGeslEntry, FSharpList<AddressFormEntry>)), State) Invoke(State s)
         {
             var (emergencyContact, afterEmergencyContact) = ma.State.Invoke(s);
             // The nested usage/address step runs on the state after the emergency contact entry,
@@ -232,14 +233,14 @@ public static partial class InputModule
 
     [Serializable]
     internal sealed partial class CombineBirthDate
-        : FSharpFunc<State, ((BirthDateEntry, (EmergencyContactEntry, (UsesGeslEntry, FSharpList<AddressFormEntry>))), State)>
+        : FSharpFunc<State, ((BirthDateValueEntry, (EmergencyContactValueEntry, (UsesGeslEntry, FSharpList<AddressFormEntry>))), State)>
     {
-        public MState<State, BirthDateEntry> ma;
-        public MState<State, (EmergencyContactEntry, (UsesGeslEntry, FSharpList<AddressFormEntry>))> mb;
+        public MState<State, BirthDateValueEntry> ma;
+        public MState<State, (EmergencyContactValueEntry, (UsesGeslEntry, FSharpList<AddressFormEntry>))> mb;
 
         internal CombineBirthDate(
-            MState<State, BirthDateEntry> ma,
-            MState<State, (EmergencyContactEntry, (UsesGeslEntry, FSharpList<AddressFormEntry>))> mb)
+            MState<State, BirthDateValueEntry> ma,
+            MState<State, (EmergencyContactValueEntry, (UsesGeslEntry, FSharpList<AddressFormEntry>))> mb)
         {
             this.ma = ma;
             this.mb = mb;

@@ -9,7 +9,7 @@ namespace GarteNex.Mobile.App.Pages.Profile;
 
 public static partial class InputModule
 {
-    internal sealed partial class ViewProjection
+    internal sealed partial class BuildFormView
         : FSharpFunc<FormInput.State<Input>, ValueTuple<FormView, FormInput.State<Input>>>
     {
         /// <summary>

@@ -3,19 +3,11 @@ namespace GarteNex.Mobile.App.Pages.Profile;
 using System;
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Reflection;
-using GarteNex.Mobile.App.Validation;
-using GarteNex.Platform.Base;
 using GarteNex.Platform.Domain;
 using GarteNex.Platform.Mvu;
-using GarteNex.Shared.Client.Api;
-using GarteNex.Shared.MobileUser;
-using GarteNex.T.MobileUser;
+using static GarteNex.Shared.MobileUser;
 using static GarteNex.Mobile.App.Pages.Profile.AddressInputModule;
-using static GarteNex.Mobile.App.Services.Stages;
-using static GarteNex.Mobile.App.Utilities.PrettyQuantityExtensions;
-using static GarteNex.Platform.Domain.FormValueModule;
 using static Microsoft.FSharp.Core.ExtraTopLevelOperators;
-using static GarteNex.Platform.Domain.InputConstraintPrettyPrint;
 using static System.Array;
 using FormState = GarteNex.Platform.Mvu.FormInput.State<Input>;
 using FirstNameEntry = GarteNex.Platform.Mvu.FormValueEntry<string, RequiredError, Microsoft.FSharp.Core.FSharpValueOption<GarteNex.P.MobileUser.FirstName>>;
@@ -43,12 +35,8 @@ public static partial class InputModule {
             mstate.MergeSources(updateEmergencyContactEntry(view.cvu.EmergencyContact),
             mstate.MergeSources(updateUsesGeslEntry(view.cvu.UsesGesl),
                                 updateAddresses(view.cvu.Addresses)))))));
-        // setExternalInputMState yields Unit, so Item2 drops it and hands only the nested entry
-        // tuple to FormView.
-        return mstate.BindReturn(
-            entries,
-            FuncConvert.FromFunc(
-                ((Unit, (FirstNameEntry, (LastNameEntry, (BirthDateEntry, (EmergencyContactEntry, (UsesGeslEntry, AddressEntries)))))) sources) =>
-                    new FormView(sources.Item2)));
+        // setExternalInputMState yields Unit; BuildFormView drops it and makes the form view of
+        // the nested entry tuple.
+        return new MState<FormState, FormView>(new BuildFormView(view, entries));
     }
 }

@@ -1,9 +1,9 @@
 using GarteNex.Platform.Domain;
 using GarteNex.Platform.Mvu;
-using GarteNex.P.MobileUser;
+using UsesGesl = GarteNex.P.MobileUser.UsesGesl;
+using BirthDate = GarteNex.P.MobileUser.BirthDate;
 using GarteNex.T.Domain;
-using GarteNex.Shared.MobileUser;
-using GarteNex.Shared.Domain;
+using AddressKey = GarteNex.Shared.MobileUser.AddressKey;
 using GarteNex.Mobile.App.Pages.Profile;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;

@@ -1,9 +1,9 @@
+using System;
 using System.Reactive.Linq;
 using System.Reactive.Subjects;
 using Fills;
 using GarteNex.Platform.Mvu;
-using GarteNex.Shared.Client;
-using GarteNex.Shared.MobileUser;
+using static GarteNex.Shared.MobileUser;
 using GarteNex.Mobile.App.Shared.Chat;
 using AddressType = GarteNex.P.MobileUser.AddressType;
 

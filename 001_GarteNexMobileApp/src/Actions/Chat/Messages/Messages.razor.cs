@@ -1,7 +1,8 @@
 using System.Reactive.Disposables;
+using System.Threading.Tasks;
 using GarteNex.Platform.Domain;
 using GarteNex.Platform.Mvu;
-using GarteNex.Shared.OnlineMessage;
+using static GarteNex.Shared.OnlineMessage;
 using Microsoft.AspNetCore.Components;
 using Microsoft.FSharp.Core;
 using Microsoft.JSInterop;

@@ -1,3 +1,5 @@
+using System.Threading;
+using System.Threading.Tasks;
 using Fills;
 using GarteNex.Platform.Mvu;
 using GarteNex.Shared;

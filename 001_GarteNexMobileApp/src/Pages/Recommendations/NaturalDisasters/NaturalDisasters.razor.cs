@@ -15,11 +15,6 @@ using GarteNex.Mobile.App.Pages.Recommendations.NaturalDisasters.NaturalGas;
 using GarteNex.Mobile.App.Pages.Recommendations.NaturalDisasters.Thunderstorm;
 using GarteNex.Mobile.App.Pages.Recommendations.NaturalDisasters.Wind;
 using static Fills.Operators.Main;
-using GarteNex.Shared.Domain;
-using Abstractions;
-using static Core;
-using Core;
-using static Shared;
 
 /// <summary>
 /// Hazard page with two modes. When an option is selected it renders that hazard's advice

@@ -20,9 +20,9 @@ public sealed class Step<T> : IEquatable<Step<T>>, IStructuralEquatable, ICompar
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
     internal readonly string label;
 
-    public Step(T state, string label)
+    public Step(T maybeState, string label)
     {
-        this.state = state;
+        this.state = maybeState;
         this.label = label;
     }
 

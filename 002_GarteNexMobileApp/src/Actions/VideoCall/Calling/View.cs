@@ -26,11 +26,11 @@ public sealed class View : IEquatable<View>, IStructuralEquatable, IComparable<V
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
     internal readonly bool canSkip;
 
-    public View(global::Microsoft.FSharp.Collections.FSharpList<Step<PastStepState>> pastSteps, Step<global::Microsoft.FSharp.Core.Unit> currentStep, global::Microsoft.FSharp.Collections.FSharpList<Step<global::Microsoft.FSharp.Core.Unit>> futureSteps, bool canSkip)
+    public View(global::Microsoft.FSharp.Collections.FSharpList<Step<PastStepState>> previousSteps, Step<global::Microsoft.FSharp.Core.Unit> currentStep, global::Microsoft.FSharp.Collections.FSharpList<Step<global::Microsoft.FSharp.Core.Unit>> nextSteps, bool canSkip)
     {
-        this.pastSteps = pastSteps;
+        this.pastSteps = previousSteps;
         this.currentStep = currentStep;
-        this.futureSteps = futureSteps;
+        this.futureSteps = nextSteps;
         this.canSkip = canSkip;
     }
 

@@ -26,12 +26,12 @@ namespace GarteNex.Mobile.App.Actions.VideoCall.Calling {
             // Calling is always the current step with nothing pending, and the past steps keep the
             // order get location, then send it.
             var writer = new Writer<b, FSharpResult<View, c>>(FSharpResult<View, c>.NewOk(new View(
-                        pastSteps: ListModule.OfArray(new[] {
+                        previousSteps: ListModule.OfArray(new[] {
                             new Step<PastStepState>(getLocation, "getLocationLabel"),
                             new Step<PastStepState>(sendingLocationStatus, "sendingLocationStatusLabel")
                         }),
                         currentStep: new Step<Microsoft.FSharp.Core.Unit>(null, "calling"),
-                        futureSteps: FSharpList<Step<Microsoft.FSharp.Core.Unit>>.Empty,
+                        nextSteps: FSharpList<Step<Microsoft.FSharp.Core.Unit>>.Empty,
                         false
                     )), Monoid.Empty<b>());
 

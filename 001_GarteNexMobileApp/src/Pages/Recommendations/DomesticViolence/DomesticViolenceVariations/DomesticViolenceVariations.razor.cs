@@ -8,11 +8,7 @@ using Fills;
 using Fills.Unit;
 using GarteNex.Mobile.App.Client.Resources;
 using static Fills.Operators.Main;
-using Abstractions;
-using static Core;
-using Core;
 using Radzen.Blazor.Rendering;
-using static Shared;
 
 /// <summary>
 /// Static list of six support options, each an icon, a title and a paragraph. It reads no state

@@ -1,9 +1,5 @@
 using GarteNex.Platform.Mvu;
 using static Fills.Operators.Main;
-using Abstractions;
-using static Core;
-using Core;
-using static Shared;
 using static Fills.StatementHelpers;
 using Unit = Fills.Unit.Main;
 

@@ -23,8 +23,8 @@ namespace GarteNex.Mobile.App.Pages.Recommendations.DomesticViolence.HotLine
                 MVOption<string>.NewMVOption(FSharpValueOption<string>.NewValueSome("unWomanHotLine")));
 
             var emptyValue = AppViewOutputValue.empty<TAction, TExternal>();
-            // Only the header differs from the empty value, so navigation, toast, dialog, loading
-            // and refresh stay empty.
+            // Only the header differs from the empty value, so the pending flag, tab, actions,
+            // notification token, unread messages and toasts stay empty.
             var value = new AppViewOutputValue<TAction, TExternal>(
                 emptyValue.IsPending, emptyValue.NavigationItem, header, emptyValue.Actions, emptyValue.NotificationTokenUpdate, emptyValue.UnreadOnlineMessages, emptyValue.Toasts);
 

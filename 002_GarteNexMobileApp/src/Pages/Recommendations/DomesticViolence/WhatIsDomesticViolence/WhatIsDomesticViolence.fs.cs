@@ -23,8 +23,8 @@ namespace GarteNex.Mobile.App.Pages.Recommendations.DomesticViolence.WhatIsDomes
                 MVOption<string>.NewMVOption(FSharpValueOption<string>.NewValueSome("unWomanHeader1")));
 
             var emptyValue = AppViewOutputValue.empty<TAction, TExternal>();
-            // Every field except the header comes from the empty value, so no navigation, toast,
-            // dialog, loading or refresh is emitted.
+            // Every field except the header comes from the empty value, so no pending flag, tab,
+            // actions, notification token, unread messages or toasts are emitted.
             var value = new AppViewOutputValue<TAction, TExternal>(
                 emptyValue.IsPending, emptyValue.NavigationItem, header, emptyValue.Actions, emptyValue.NotificationTokenUpdate, emptyValue.UnreadOnlineMessages, emptyValue.Toasts);
 

@@ -20,8 +20,8 @@ namespace GarteNex.Mobile.App.Pages.Recommendations.NaturalDisasters.Chemical
             Shared.Header.Output header = new Shared.Header.Output(emptyHeader.Back, MVOption<string>.NewMVOption(FSharpValueOption<string>.NewValueSome("chemicalHazard")));
 
             AppViewOutputValue<Input, Screen> emptyValue = AppViewOutputValue.empty<Input, Screen>();
-            // Every field except the header comes from the empty value, so inputs, screen, footer,
-            // dialog, notification and analytics keep their defaults.
+            // Every field except the header comes from the empty value, so the pending flag, tab,
+            // actions, notification token, unread messages and toasts keep their defaults.
             AppViewOutputValue<Input, Screen> value = new AppViewOutputValue<Input, Screen>(emptyValue.IsPending, emptyValue.NavigationItem, header, emptyValue.Actions, emptyValue.NotificationTokenUpdate, emptyValue.UnreadOnlineMessages, emptyValue.Toasts);
 
             ViewOutput<Output, AppOutputState, AppViewOutputValue<Input, Screen>> emptyOutput = Monoid.Empty<ViewOutput<Output, AppOutputState, AppViewOutputValue<Input, Screen>>>();
