@@ -11,7 +11,7 @@ namespace GarteNex.Mobile.App
     /// Adapters that turn differently typed message-list readers into one shared nested result
     /// type, so the callers can use any of them in the same place.
     /// </summary>
-    public static class ViewModule
+    public static partial class ViewModule
     {
         /// <summary>
         /// Lifts a reader of the normal message view. For example, Ok(view) becomes Ok(Ok(view)),

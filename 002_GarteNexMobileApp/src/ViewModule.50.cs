@@ -1,5 +1,4 @@
 using System;
-using GarteNex.Shared.Domain;
 using Microsoft.FSharp.Core;
 using GarteNex.Platform.Domain;
 using GarteNex.Platform.Mvu;
