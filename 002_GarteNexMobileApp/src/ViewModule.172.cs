@@ -31,11 +31,11 @@ public static partial class ViewModule
     {
         var empty = AppViewOutputValue.empty<Actions.View, MVOption<Never>>();
         // Copies every field of the empty output except the action slot, which is set to
-        // ValueSome(a); busy state, tab, header, modal, sheet and alert stay at their empty
-        // values.
-        var o = new AppViewOutputValue<Actions.View, MVOption<Never>>(empty.Busy, empty.SelectedTab,
-            empty.Header, MVOption<Actions.View>.NewMVOption(Microsoft.FSharp.Core.FSharpValueOption<Actions.View>
-                .NewValueSome(a)), empty.Modal, empty.Sheet, empty.Alert);
+        // ValueSome(a); pending flag, navigation item, header output, token update, unread
+        // messages and toasts stay at their empty values.
+        var o = new AppViewOutputValue<Actions.View, MVOption<Never>>(empty.IsPending, empty.NavigationItem,
+            empty.HeaderOutput, MVOption<Actions.View>.NewMVOption(Microsoft.FSharp.Core.FSharpValueOption<Actions.View>
+                .NewValueSome(a)), empty.NotificationTokenUpdate, empty.UnreadOnlineMessages, empty.Toasts);
         // Every field except the output value comes from the monoid's empty element, so this adds
         // no expiration, entity targets, connectivity issues or redirect when combined with other
         // outputs.

@@ -93,7 +93,7 @@ public static partial class ViewModule
         public override View Invoke(ViewContent viewContent)
         {
             ViewContent content = viewContent;
-            return View.NewView(new Identified<Identity, ViewContent>(identity, content));
+            return GarteNex.Mobile.App.View.NewView(new Identified<Identity, ViewContent>(identity, content));
         }
     }
 }

@@ -9,7 +9,6 @@ using Microsoft.FSharp.Core;
 using Xunit;
 using static GarteNex.Shared.GeorgianAddressModule;
 using MU = GarteNex.P.MobileUser;
-using State = GarteNex.Mobile.App.Shared.State;
 using Event = GarteNex.Mobile.App.Shared.Event;
 using View = GarteNex.Mobile.App.View;
 using SessionKey = GarteNex.Shared.MobileUserSession.Key;
@@ -21,6 +20,9 @@ using Environment = GarteNex.Platform.Mvu.ViewEnvironment<GarteNex.Mobile.App.Sh
 using Output = GarteNex.Platform.Mvu.ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget, GarteNex.Mobile.App.Shared.Location, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Platform.Domain.MVOption<GarteNex.Platform.Domain.Never>, GarteNex.Platform.Domain.MVOption<GarteNex.Platform.Domain.Never>>>;
 
 namespace GarteNex.Tests.App.Root;
+
+using State = GarteNex.Mobile.App.Shared.State;
+using Location = GarteNex.Mobile.App.Shared.Location;
 
 public class RootViewTests
 {
