@@ -70,7 +70,7 @@ public static class MauiProgram
             .AddScoped<MvuApp.ILocations, Locations>()
             .AddScoped<Identities>()
             .AddScoped<MvuApp.IIdentities>(provider => provider.GetRequiredService<Identities>())
-            .AddScoped<IInfrastructure, Infrastructure>()
+            .AddScoped<MvuApp.IInfrastructure, Infrastructure>()
             .AddScoped<ILanguages, Languages>()
             .AddScoped<INotificationTokenService, NotificationTokenService>()
             .AddAuthentication()

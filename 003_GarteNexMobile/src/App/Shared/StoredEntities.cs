@@ -8,7 +8,7 @@ namespace GarteNex.Mobile.App.Shared;
 /// <summary>
 /// Both maps are immutable F# maps, so each key holds at most one versioned state.
 /// </summary>
-readonly record struct StoredEntities(
+record struct StoredEntities(
     FSharpMap<Initiator.Key, Versioned<Int64Version, GarteNex.P.MobileUser.State<GarteNex.Shared.GeorgianAddress>>> PMobileUsers,
     FSharpMap<MobileUserSession.Key, Versioned<Int64Version, GarteNex.T.MobileUserSession.State<
         Microsoft.FSharp.Core.Unit,

@@ -24,14 +24,14 @@ namespace GarteNex.Mobile.App.Shared.MainPage
         readonly AppHubConnections appHubConnections;
         readonly GarteNex.Mobile.MauiBlazor.MainPage mainPage;
         readonly IOpenLocationSettings openLocationSettings;
-        readonly IApp.IInfrastructure infrastructure;
+        readonly MvuApp.IInfrastructure infrastructure;
 
         readonly Subject<PhoneNumber> starts = new();
         readonly Subject<Microsoft.FSharp.Core.Unit> cancels = new();
         readonly IObservable<SosCommand.Event> observable;
 
 
-        public SosCommandService(AppHubConnections appHubConnections, GarteNex.Mobile.MauiBlazor.MainPage mainPage, IOpenLocationSettings openLocationSettings, IApp.IInfrastructure infrastructure)
+        public SosCommandService(AppHubConnections appHubConnections, GarteNex.Mobile.MauiBlazor.MainPage mainPage, IOpenLocationSettings openLocationSettings, MvuApp.IInfrastructure infrastructure)
         {
             this.appHubConnections = appHubConnections;
             this.mainPage = mainPage;
