@@ -22,6 +22,7 @@ public abstract class Event : IEquatable<Event>, IStructuralEquatable, IComparab
         public const int Chat = 4;
         public const int Geolocation = 5;
         public const int Pages = 6;
+        public const int Cleared = 7;
     }
 
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
@@ -77,6 +78,14 @@ public abstract class Event : IEquatable<Event>, IStructuralEquatable, IComparab
 
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
     public bool IsPages => _tag == 6;
+
+    internal static readonly Event _unique_Cleared = new _Cleared();
+
+    [CompilationMapping(SourceConstructFlags.UnionCase, 7)]
+    public static Event Cleared => _unique_Cleared;
+
+    [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+    public bool IsCleared => _tag == 7;
 
     [DebuggerNonUserCode]
     internal object __DebugDisplay() =>
@@ -374,5 +383,15 @@ public abstract class Event : IEquatable<Event>, IStructuralEquatable, IComparab
 
         internal override bool EqualsFields(Event obj) =>
             LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic<global::GarteNex.Mobile.App.Shared.Pages.Event>(item, ((Pages)obj).item);
+    }
+
+    [Serializable]
+    [DebuggerDisplay("{__DebugDisplay(),nq}")]
+    public sealed class _Cleared : Event
+    {
+        [DebuggerNonUserCode]
+        internal _Cleared() : base(7)
+        {
+        }
     }
 }

@@ -11,7 +11,8 @@ public static class StateModule
     public static State initial { get; } = new State(T.StateModule.initial, P.StateModule.initial, Authentication.StateModule.initial, MainPage.StateModule.initial, Chat.StateModule.initial, Geolocation.StateModule.initial, Pages.StateModule.initial);
 
     /// <summary>
-    /// Each event changes only the part of the state it belongs to.
+    /// Each event changes only the part of the state it belongs to; Cleared (after a sign-out)
+    /// goes back to the initial state.
     /// </summary>
     public static State reducer(State state, Event @event) =>
         @event switch
@@ -22,6 +23,7 @@ public static class StateModule
             Event.MainPage e => new State(state.cte, state.ctf, state.ctg, MainPage.StateModule.reducer(state.cth, e.item), state.cti, state.ctj, state.ctk),
             Event.Chat e => new State(state.cte, state.ctf, state.ctg, state.cth, Chat.StateModule.reducer(state.cti, e.item), state.ctj, state.ctk),
             Event.Geolocation e => new State(state.cte, state.ctf, state.ctg, state.cth, state.cti, Geolocation.StateModule.reducer(state.ctj, e.item), state.ctk),
+            Event._Cleared => initial,
             _ => new State(state.cte, state.ctf, state.ctg, state.cth, state.cti, state.ctj, Pages.StateModule.reducer(state.ctk, ((Event.Pages)@event).item)),
         };
 }

@@ -1,7 +1,6 @@
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
 using GarteNex.Mobile.App.Shared;
-using GarteNex.Mobile.App.Shared.Authentication;
 using GarteNex.Mobile.App.Shared.Chat;
 using GarteNex.Mobile.App.Shared.Geolocation;
 using GarteNex.Mobile.App.Shared.MainPage;
@@ -12,6 +11,9 @@ using GarteNex.Mobile.MauiBlazor.Shared;
 using GarteNex.Mobile.WebRtc.Client;
 
 namespace GarteNex.Mobile.MauiBlazor;
+
+// Inside the namespace, so that AddAuthentication is the app's own, not ASP.NET Core's.
+using GarteNex.Mobile.App.Shared.Authentication;
 
 public static class MauiProgram
 {

@@ -20,6 +20,7 @@ public abstract class Command : IEquatable<Command>, IStructuralEquatable, IComp
         public const int OpenInstructions = 2;
         public const int OpenContactUs = 3;
         public const int OpenSurvey = 4;
+        public const int SignOut = 5;
     }
 
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
@@ -71,6 +72,14 @@ public abstract class Command : IEquatable<Command>, IStructuralEquatable, IComp
 
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
     public bool IsOpenSurvey => _tag == 4;
+
+    internal static readonly Command _unique_SignOut = new _SignOut();
+
+    [CompilationMapping(SourceConstructFlags.UnionCase, 5)]
+    public static Command SignOut => _unique_SignOut;
+
+    [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+    public bool IsSignOut => _tag == 5;
 
     [DebuggerNonUserCode]
     internal object __DebugDisplay() =>
@@ -184,6 +193,16 @@ public abstract class Command : IEquatable<Command>, IStructuralEquatable, IComp
     {
         [DebuggerNonUserCode]
         internal _OpenSurvey() : base(4)
+        {
+        }
+    }
+
+    [Serializable]
+    [DebuggerDisplay("{__DebugDisplay(),nq}")]
+    public sealed class _SignOut : Command
+    {
+        [DebuggerNonUserCode]
+        internal _SignOut() : base(5)
         {
         }
     }
