@@ -1,5 +1,4 @@
 // Part of the stand-in for the app's hub server (see Program.cs).
-using System.Threading.Channels;
 using GarteNex.P.MobileUser;
 using GarteNex.Platform.Domain;
 using GarteNex.Platform.Mvu;
@@ -107,23 +106,23 @@ public sealed class AppHub(Sessions sessions, Profiles profiles, Messages messag
 
     // Streams: from the version that the app names on, open until the app ends them.
 
-    public ChannelReader<Versioned<Int64Version, EventUpdate<SessionState, SessionEvent>>> TMobileUserSessionEventUpdates2(SessionKey key, Int64Version availableVersion, CancellationToken cancellationToken) =>
-        sessions.Transitions(key).AsEventUpdatesChannelReader(availableVersion, cancellationToken);
+    public IAsyncEnumerable<Versioned<Int64Version, EventUpdate<SessionState, SessionEvent>>> TMobileUserSessionEventUpdates2(SessionKey key, Int64Version availableVersion, CancellationToken cancellationToken) =>
+        sessions.Transitions(key).AsEventUpdatesChannelReader(availableVersion, cancellationToken).StartingWith(sessions.Opening(key, availableVersion), cancellationToken);
 
-    public ChannelReader<Versioned<Int64Version, EventUpdate<State<GeorgianAddress>, Event<GeorgianAddress>>>> TMobileUserStateUpdatesByKey(Initiator.Key key, Int64Version availableVersion, CancellationToken cancellationToken) =>
-        profiles.Transitions(key).AsEventUpdatesChannelReader(availableVersion, cancellationToken);
+    public IAsyncEnumerable<Versioned<Int64Version, EventUpdate<State<GeorgianAddress>, Event<GeorgianAddress>>>> TMobileUserStateUpdatesByKey(Initiator.Key key, Int64Version availableVersion, CancellationToken cancellationToken) =>
+        profiles.Transitions(key).AsEventUpdatesChannelReader(availableVersion, cancellationToken).StartingWith(profiles.Opening(key, availableVersion), cancellationToken);
 
     /// <summary>
     /// Opening a message in the app delivers it.
     /// </summary>
-    public ChannelReader<Versioned<Int64Version, EventUpdate<MessageState, MessageEvent>>> TOnlineMessageStateUpdatesByKey2(MessageKey key, Int64Version availableVersion, CancellationToken cancellationToken)
+    public IAsyncEnumerable<Versioned<Int64Version, EventUpdate<MessageState, MessageEvent>>> TOnlineMessageStateUpdatesByKey2(MessageKey key, Int64Version availableVersion, CancellationToken cancellationToken)
     {
         messages.Deliver(key);
-        return messages.Transitions(key).AsEventUpdatesChannelReader(availableVersion, cancellationToken);
+        return messages.Transitions(key).AsEventUpdatesChannelReader(availableVersion, cancellationToken).StartingWith(messages.Opening(key, availableVersion), cancellationToken);
     }
 
-    public ChannelReader<Versioned<DynamicVersion<Int64Version>, EventUpdate<ListState, ListEvent>>> TOnlineMessageListStateUpdatesByKey(OnlineMessageListKey key, DynamicVersion<Int64Version> availableVersion, CancellationToken cancellationToken) =>
-        messages.Transitions(key).AsEventUpdatesChannelReader(availableVersion, cancellationToken);
+    public IAsyncEnumerable<Versioned<DynamicVersion<Int64Version>, EventUpdate<ListState, ListEvent>>> TOnlineMessageListStateUpdatesByKey(OnlineMessageListKey key, DynamicVersion<Int64Version> availableVersion, CancellationToken cancellationToken) =>
+        messages.Transitions(key).AsEventUpdatesChannelReader(availableVersion, cancellationToken).StartingWith(messages.Opening(key, availableVersion), cancellationToken);
 
     private static string Describe(AcquiredGeolocation location) =>
         $"{location.Geolocation.Latitude}, {location.Geolocation.Longitude}" + (location.Accuracy.IsSome ? $" (±{location.Accuracy.Item} m)" : "");

@@ -41,6 +41,14 @@ public sealed class Messages
     public IObservable<Versioned<Int64Version, EventTransition<MessageState, MessageEvent>>> Transitions(MessageKey key) =>
         this.MessageOf(key).Transitions;
 
+    public FSharpValueOption<Versioned<Int64Version, MessageState>> Opening(MessageKey key, Int64Version availableVersion) =>
+        this.MessageOf(key).Opening(availableVersion);
+
+    public FSharpValueOption<Versioned<DynamicVersion<Int64Version>, ListState>> Opening(OnlineMessageListKey key, DynamicVersion<Int64Version> availableVersion) =>
+        this.ChatOf(key.Initiator).Opening(availableVersion.Item) is { IsSome: true } opening
+            ? FSharpValueOption<Versioned<DynamicVersion<Int64Version>, ListState>>.NewValueSome(new(new DynamicVersion<Int64Version>(opening.Value.Version), opening.Value.Item))
+            : FSharpValueOption<Versioned<DynamicVersion<Int64Version>, ListState>>.ValueNone;
+
     /// <summary>
     /// The chat's keys from the list key's time on, at the chat's own version.
     /// </summary>

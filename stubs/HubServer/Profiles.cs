@@ -5,6 +5,7 @@ using GarteNex.Platform.Domain;
 using GarteNex.Platform.Mvu;
 using GarteNex.Shared;
 using Microsoft.AspNetCore.SignalR;
+using Microsoft.FSharp.Core;
 using Unit = Microsoft.FSharp.Core.Unit;
 
 namespace HubServer;
@@ -22,6 +23,9 @@ public sealed class Profiles
 
     public IObservable<Versioned<Int64Version, EventTransition<State<GeorgianAddress>, Event<GeorgianAddress>>>> Transitions(Initiator.Key key) =>
         this.Of(key).Transitions;
+
+    public FSharpValueOption<Versioned<Int64Version, State<GeorgianAddress>>> Opening(Initiator.Key key, Int64Version availableVersion) =>
+        this.Of(key).Opening(availableVersion);
 
     /// <summary>
     /// Runs the update and gives the version it left the profile at; an update that the rules

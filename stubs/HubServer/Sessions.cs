@@ -3,6 +3,7 @@ using System.Collections.Concurrent;
 using GarteNex.Platform.Domain;
 using GarteNex.T.MobileUserSession;
 using Microsoft.AspNetCore.SignalR;
+using Microsoft.FSharp.Core;
 using SessionKey = GarteNex.Shared.MobileUserSession.Key;
 using Token = GarteNex.Shared.MobileUserSession.Token;
 using Unit = Microsoft.FSharp.Core.Unit;
@@ -45,6 +46,9 @@ public sealed class Sessions
 
     public IObservable<Versioned<Int64Version, GarteNex.Platform.Mvu.EventTransition<State<Unit, Token>, Event<Unit, Token>>>> Transitions(SessionKey key) =>
         this.Of(key).App.Transitions;
+
+    public FSharpValueOption<Versioned<Int64Version, State<Unit, Token>>> Opening(SessionKey key, Int64Version availableVersion) =>
+        this.Of(key).App.Opening(availableVersion);
 
     /// <summary>
     /// Runs a command on the session and gives the version it left the session at; a command that

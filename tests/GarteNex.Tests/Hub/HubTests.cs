@@ -72,17 +72,22 @@ public sealed class HubTests : IAsyncLifetime
     public async Task ASignInGoesFromThePhoneNumberThroughAWrongAndThenTheRightCodeToAnActiveSession()
     {
         var key = MobileUserSession.Key.NewKey(Guid.NewGuid());
+        // A session the hub never saw opens in its first step, which takes the app off its pending screen.
+        var opening = await First(this.connection.StreamAsync<Versioned<Int64Version, EventUpdate<SessionState, SessionEvent>>>(
+            "TMobileUserSessionEventUpdates2", key, Int64Version.Initial));
+        Assert.Equal(SessionState.TermsAndConditionsAgreement, Assert.IsType<EventUpdate<SessionState, SessionEvent>.State>(opening.Item).Item);
+
         await this.connection.InvokeAsync<VersionResponse>("AgreeToTermsAndConditions", key, EmptyRequest.Request);
         var entered = await this.connection.InvokeAsync<VersionResponse>("AuthenticationEnterPhoneNumber", key, new EnterPhoneNumberRequest(Phone));
-        Assert.Equal(new Int64Version(2), entered.Version);
+        Assert.Equal(new Int64Version(3), entered.Version);
 
         var refused = await Assert.ThrowsAsync<HubException>(() => this.Verify(key, "0000"));
         Assert.Contains("InvalidVerificationToken", refused.Message);
-        Assert.Equal(new Int64Version(3), (await this.Verify(key, "4711")).Version);
+        Assert.Equal(new Int64Version(4), (await this.Verify(key, "4711")).Version);
 
         var update = await First(this.connection.StreamAsync<Versioned<Int64Version, EventUpdate<SessionState, SessionEvent>>>(
             "TMobileUserSessionEventUpdates2", key, Int64Version.Initial));
-        Assert.Equal(new Int64Version(3), update.Version);
+        Assert.Equal(new Int64Version(4), update.Version);
         var active = Assert.IsType<SessionState.Active>(Assert.IsType<EventUpdate<SessionState, SessionEvent>.State>(update.Item).Item);
         Assert.Equal(Phone, active.Item.Previous.PhoneNumber);
     }
@@ -96,6 +101,6 @@ public sealed class HubTests : IAsyncLifetime
         var listKey = new OnlineMessageListKey(from, FSharpValueOption<DateTimeOffset>.NewValueSome(DateTimeOffset.UtcNow.AddHours(-4)));
         var update = await First(this.connection.StreamAsync<Versioned<DynamicVersion<Int64Version>, EventUpdate<ListState, ListEvent>>>(
             "TOnlineMessageListStateUpdatesByKey", listKey, DynamicVersion<Int64Version>.Initial));
-        Assert.Equal(ListEvent.NewAdded(sent.MessageKey), Assert.IsType<EventUpdate<ListState, ListEvent>.Event>(update.Item).Item);
+        Assert.Contains(sent.MessageKey, Assert.IsType<EventUpdate<ListState, ListEvent>.State>(update.Item).Item.Keys);
     }
 }
