@@ -67,7 +67,7 @@ public static partial class ViewModule
                     ViewEnvironment<Shared.State, Shared.Location, Shared.Identity, DateTimeOffset,
                                     Shared.AppViewEnvironmentValue<TState>>,
                     Shared.AppViewEnvironmentValue<TState>>(
-                    ViewModule.aex<TState>.dhn);
+                    ViewModule.GetEnvironmentValue<TState>.Instance);
 
             // Lifts the plain read into the full step shape, where a ViewError and written output
             // are also possible.
@@ -86,7 +86,7 @@ public static partial class ViewModule
                             FSharpResult<
                                 Shared.AppViewEnvironmentValue<TState>,
                                 ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TAction, TErrorKey, TErrorState>>>>(
-                        new ViewModule.aey<TAction, TErrorKey, TErrorState, TState, TOutputState, TKey>(
+                        new ViewModule.AskEnvironmentValue<TAction, TErrorKey, TErrorState, TState, TOutputState, TKey>(
                             environmentValueReader)));
 
             // Its value is Unit, so this step contributes only output or an error. It is built
@@ -106,7 +106,7 @@ public static partial class ViewModule
                             FSharpResult<
                                 Unit,
                                 ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TAction, TErrorKey, TErrorState>>>>(
-                        new ViewModule.afe<TAction, TErrorKey, TErrorState, TState, TOutputState, TKey>(
+                        new ViewModule.EnvironmentValueReaderFunc<TAction, TErrorKey, TErrorState, TState, TOutputState, TKey>(
                             viewInfoBuilder, environmentValueInfo.ViewInfo)));
 
             // Outermost step: its success value is the header view paired with the sign-in result.
@@ -126,7 +126,7 @@ public static partial class ViewModule
                             FSharpResult<
                                 ValueTuple<Header.View, FSharpResult<Identified<Shared.AuthenticatedIdentity, OkView>, ErrorView>>,
                                 ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TAction, TErrorKey, TErrorState>>>>(
-                        new ViewModule.afg<TAction, TErrorKey, TErrorState, TState, TOutputState, TKey>(
+                        new ViewModule.IndexReaderFunc<TAction, TErrorKey, TErrorState, TState, TOutputState, TKey>(
                             result, headerView, unitInfo.ViewInfo)));
 
             // The environment enters the chain only here. Everything above only builds the steps;
@@ -180,14 +180,14 @@ public static partial class ViewModule
         }
     }
 
-    internal sealed partial class HeaderOutputBinder<TAction, TErrorKey, TErrorState, TState, TOutputState, TKey>
+    internal sealed partial class afj<d, e, f, a, c, b>
         : FSharpFunc<
             ValueTuple<FSharpResult<Identified<Shared.AuthenticatedIdentity, OkView>, ErrorView>, Shared.Header.Output>,
             Writer<
-                ViewOutput<Shared.EntityTarget, TKey, Shared.AppViewOutputValue<Actions.View, TOutputState>>,
+                ViewOutput<Shared.EntityTarget, b, Shared.AppViewOutputValue<Actions.View, c>>,
                 FSharpResult<
                     ValueTuple<Header.View, FSharpResult<Identified<Shared.AuthenticatedIdentity, OkView>, ErrorView>>,
-                    ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TAction, TErrorKey, TErrorState>>>>
+                    ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
     {
         public ViewInfo.Builder builder;
 
@@ -196,12 +196,12 @@ public static partial class ViewModule
         /// header output, not the environment.
         /// </summary>
         public ViewEnvironment<Shared.State, Shared.Location, Shared.Identity, DateTimeOffset,
-                               Shared.AppViewEnvironmentValue<TState>> environment;
+                               Shared.AppViewEnvironmentValue<a>> environment;
 
-        internal HeaderOutputBinder(
+        internal afj(
             ViewInfo.Builder builder,
             ViewEnvironment<Shared.State, Shared.Location, Shared.Identity, DateTimeOffset,
-                            Shared.AppViewEnvironmentValue<TState>> environment)
+                            Shared.AppViewEnvironmentValue<a>> environment)
         {
             this.builder = builder;
             this.environment = environment;

@@ -10,8 +10,9 @@ namespace GarteNex.Mobile.App;
 
 /// <summary>
 /// The closures of infoForViewContent that no other part holds: the identity read (wl), the screen
-/// chosen for the identity (aem), the header pairing (afi), the environment afj reads, the
-/// reader oh lifts, and the Invoke of RunAuthenticatedReader and AskEnvironmentValue.
+/// chosen for the identity (aem), the header steps (the Invoke of HeaderReaderBinder and
+/// EnvironmentValueReaderFunc, afd's environment, aez, afc), the reader oh lifts, and the Invoke of
+/// RunAuthenticatedReader and AskEnvironmentValue.
 /// </summary>
 public static partial class ViewModule
 {
@@ -116,47 +117,63 @@ public static partial class ViewModule
                 return new(FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>.NewOk(null), empty);
             }
             var actionsEnvironment = new ViewEnvironment<State, ActionsLocation, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>(environment.State, environment.Location.Actions.Value, environment.Identity, environment.Now, environment.Value);
-            return Then(Actions.ViewModule.infoWhenLocation<a, b, Actions.View, c, d, e, f>().ViewInfo.Reader.Invoke(actionsEnvironment), view =>
-            {
-                var emptyValue = empty.Value;
-                return new Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>(
-                    FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>.NewOk(null),
-                    new ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>(empty.Expiration, empty.EntityTargets, empty.ConnectivityIssues, empty.RedirectLocation,
-                        new AppViewOutputValue<Actions.View, c>(emptyValue.IsPending, emptyValue.NavigationItem, emptyValue.HeaderOutput, MVOption.OfValue(view), emptyValue.NotificationTokenUpdate, emptyValue.UnreadOnlineMessages, emptyValue.Toasts)));
-            });
+            return Then(Actions.ViewModule.infoWhenLocation<a, b, Actions.View, c, d, e, f>().ViewInfo.Reader.Invoke(actionsEnvironment), WriteActions<b, c, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>);
         }
     }
 
     /// <summary>
-    /// Runs the header reader and pairs its view with the sign-in result.
+    /// Runs the header reader, then the header step (HeaderViewBinder: the language panel while no
+    /// language is chosen) that pairs the header with the sign-in result.
     /// </summary>
-    [Serializable]
-    internal sealed class afi<d, e, f, a, c, b> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<(Header.View, FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>), ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
+    internal sealed partial class HeaderReaderBinder<TAction, TErrorKey, TErrorState, TState, TOutputState, TKey>
     {
-        public ViewInfo.Builder builder;
-        public FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView> result;
-        public Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Header.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> reader;
-
-        internal afi(ViewInfo.Builder builder, FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView> result, Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Header.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> reader)
-        {
-            this.builder = builder;
-            this.result = result;
-            this.reader = reader;
-        }
-
-        public override Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<(Header.View, FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>), ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> Invoke(ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>> environment)
-        {
-            var written = reader.Reader.Invoke(environment);
-            var pair = result;
-            return new(ResultModule.Map(FSharpFunc<Header.View, (Header.View, FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>)>.FromConverter(header => (header, pair)), written.Value), written.Output);
-        }
+        public override Writer<ViewOutput<EntityTarget, TKey, AppViewOutputValue<Actions.View, TOutputState>>, FSharpResult<ValueTuple<Header.View, FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TAction, TErrorKey, TErrorState>>> Invoke(ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<TState>> environment) =>
+            Then(reader.Reader.Invoke(environment), header => new HeaderViewBinder<TAction, TErrorKey, TErrorState, TState, TOutputState, TKey>(builder, result, environment).Invoke(header));
     }
 
-    internal sealed partial class afj<d, e, f, a, c, b>
+    internal sealed partial class EnvironmentValueReaderFunc<TErrorLanguage, TErrorState, TErrorIdentity, TValue, TEvents, TModel>
+    {
+        public override Writer<ViewOutput<EntityTarget, TModel, AppViewOutputValue<Actions.View, TEvents>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorLanguage, TErrorState, TErrorIdentity>>> Invoke(ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<TValue>> environment) =>
+            Then(reader.Reader.Invoke(environment), value => new afd<TErrorLanguage, TErrorState, TErrorIdentity, TValue, TEvents, TModel>(environment).Invoke(value));
+    }
+
+    internal sealed partial class afd<d, e, f, a, c, b>
     {
         public ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>> environment;
 
-        internal afj(ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>> environment) => this.environment = environment;
+        internal afd(ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>> environment) => this.environment = environment;
+    }
+
+    /// <summary>
+    /// A step that writes the same value and output in every environment.
+    /// </summary>
+    [Serializable]
+    internal sealed class aez<d, e, f, a, c, b> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
+    {
+        public Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> written;
+
+        internal aez(Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> written) => this.written = written;
+
+        public override Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> Invoke(ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>> environment) => written;
+    }
+
+    /// <summary>
+    /// Runs the language panel and writes it as the output's Actions.
+    /// </summary>
+    [Serializable]
+    internal sealed class afc<d, e, f, a, c, b> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
+    {
+        public ViewInfo.Builder builder;
+        public Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Actions.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> reader;
+
+        internal afc(ViewInfo.Builder builder, Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Actions.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> reader)
+        {
+            this.builder = builder;
+            this.reader = reader;
+        }
+
+        public override Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> Invoke(ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>> environment) =>
+            Then(reader.Reader.Invoke(environment), WriteActions<b, c, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>);
     }
 
     internal sealed partial class oh<d, e, f, a, b, c>
@@ -176,6 +193,18 @@ public static partial class ViewModule
     {
         public override Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<AppViewEnvironmentValue<a>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> Invoke(ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>> environment) =>
             new(FSharpResult<AppViewEnvironmentValue<a>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>.NewOk(ma.Reader.Invoke(environment)), Monoid.Empty<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>>());
+    }
+
+    /// <summary>
+    /// Writes an actions panel as the output's Actions.
+    /// </summary>
+    internal static Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, TError>> WriteActions<b, c, TError>(Actions.View view)
+    {
+        var empty = Monoid.Empty<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>>();
+        var emptyValue = empty.Value;
+        return new(FSharpResult<Unit, TError>.NewOk(null),
+            new ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>(empty.Expiration, empty.EntityTargets, empty.ConnectivityIssues, empty.RedirectLocation,
+                new AppViewOutputValue<Actions.View, c>(emptyValue.IsPending, emptyValue.NavigationItem, emptyValue.HeaderOutput, MVOption.OfValue(view), emptyValue.NotificationTokenUpdate, emptyValue.UnreadOnlineMessages, emptyValue.Toasts)));
     }
 
     /// <summary>

@@ -57,9 +57,9 @@ public class RootViewTests
             FSharpValueOption<MU.UsesGesl>.NewValueSome(MU.UsesGesl.NewUsesGesl(false)), addresses);
     }
 
-    static (ViewContent Content, Output Output) Run(State state, FSharpValueOption<Location> location, FSharpValueOption<Token> token = default)
+    static (ViewContent Content, Output Output) Run(State state, FSharpValueOption<Location> location, FSharpValueOption<Token> token = default, FSharpValueOption<Language> language = default)
     {
-        var value = new AppViewEnvironmentValue<Unit>(FSharpValueOption<Language>.ValueNone, false, token, null);
+        var value = new AppViewEnvironmentValue<Unit>(language, false, token, null);
         var (result, output) = ViewInfo.Run(ViewModule.info(), new Environment(state, location, new Identity(Key), At, value));
         Assert.True(result.IsOk);
         Assert.Equal(Key, result.ResultValue.Item.Key.Session);
@@ -111,5 +111,13 @@ public class RootViewTests
         // Before sign-in no session holds a token to compare with.
         var entering = Run(Fold(SessionIs(Stage.NewPhoneNumberEntry(Entry))), FSharpValueOption<Location>.NewValueSome(Main), FSharpValueOption<Token>.NewValueSome(token)).Output;
         Assert.True(entering.Value.NotificationTokenUpdate.Item.IsNone);
+    }
+
+    [Fact]
+    public void TheLanguagePanelOpensUntilALanguageIsChosen()
+    {
+        var agreement = Fold(SessionIs(Stage.TermsAndConditionsAgreement));
+        Assert.True(Run(agreement, FSharpValueOption<Location>.NewValueSome(Main)).Content.Actions.Value.IsLanguage);
+        Assert.True(Run(agreement, FSharpValueOption<Location>.NewValueSome(Main), language: FSharpValueOption<Language>.NewValueSome(Language.English)).Content.Actions.IsNone);
     }
 }
