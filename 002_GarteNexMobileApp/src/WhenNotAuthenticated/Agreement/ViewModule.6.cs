@@ -147,13 +147,7 @@ public static partial class ViewModule
 
         public override Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<VersionedSession, SessionViewError>> Invoke(ViewEnvironment<AppState, a, Identity, b, c> environment)
         {
-            var first = ma.Reader.Invoke(environment);
-            if (first.Value.IsError)
-            {
-                return new Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<VersionedSession, SessionViewError>>(FSharpResult<VersionedSession, SessionViewError>.NewError(first.Value.ErrorValue), first.Output);
-            }
-            var second = mb.Reader.Invoke(environment);
-            return new Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<VersionedSession, SessionViewError>>(second.Value, ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>.Append(first.Output, second.Output));
+            return global::GarteNex.Mobile.App.ViewModule.Then(ma.Reader.Invoke(environment), _ => mb.Reader.Invoke(environment));
         }
     }
 
@@ -178,13 +172,7 @@ public static partial class ViewModule
 
         public override Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Unit, SessionViewError>> Invoke(ViewEnvironment<AppState, a, Identity, b, c> environment)
         {
-            var first = ma.Reader.Invoke(environment);
-            if (first.Value.IsError)
-            {
-                return first;
-            }
-            var second = mb.Reader.Invoke(environment);
-            return new Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Unit, SessionViewError>>(second.Value, ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>.Append(first.Output, second.Output));
+            return global::GarteNex.Mobile.App.ViewModule.Then(ma.Reader.Invoke(environment), _ => mb.Reader.Invoke(environment));
         }
     }
 
@@ -244,13 +232,7 @@ public static partial class ViewModule
         /// </summary>
         public override Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TValue, TResult>>, FSharpResult<VersionedSession, SessionViewError>> Invoke(ViewEnvironment<AppState, TEnvA, Identity, TEnvB, TEnvC> environment)
         {
-            var session = reader.Reader.Invoke(environment);
-            if (session.Value.IsError)
-            {
-                return session;
-            }
-            var check = new VersionGuard<TEnvA, TEnvB, TEnvC, TOutput, TValue, TResult>(expectedVersion, output, environment).Invoke(session.Value.ResultValue);
-            return new Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TValue, TResult>>, FSharpResult<VersionedSession, SessionViewError>>(check.Value, ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TValue, TResult>>.Append(session.Output, check.Output));
+            return global::GarteNex.Mobile.App.ViewModule.Then(reader.Reader.Invoke(environment), value => new VersionGuard<TEnvA, TEnvB, TEnvC, TOutput, TValue, TResult>(expectedVersion, output, environment).Invoke(value));
         }
     }
 
@@ -276,13 +258,7 @@ public static partial class ViewModule
 
         public override Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<VersionedSession, SessionViewError>> Invoke(ViewEnvironment<AppState, a, Identity, b, c> environment)
         {
-            var entity = reader.Reader.Invoke(environment);
-            if (entity.Value.IsError)
-            {
-                return new Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<VersionedSession, SessionViewError>>(FSharpResult<VersionedSession, SessionViewError>.NewError(entity.Value.ErrorValue), entity.Output);
-            }
-            var session = new EntityVersionGuard<a, b, c, d, e, f>(expectedVersion, environment).Invoke(entity.Value.ResultValue);
-            return new Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<VersionedSession, SessionViewError>>(session.Value, ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>.Append(entity.Output, session.Output));
+            return global::GarteNex.Mobile.App.ViewModule.Then(reader.Reader.Invoke(environment), value => new EntityVersionGuard<a, b, c, d, e, f>(expectedVersion, environment).Invoke(value));
         }
     }
 

@@ -100,13 +100,7 @@ public static partial class ViewModule
 
         public override Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<VersionedSession, SessionViewError>> Invoke(ViewEnvironment<AppState, a, Identity, b, c> environment)
         {
-            var first = ma.Reader.Invoke(environment);
-            if (first.Value.IsError)
-            {
-                return new Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<VersionedSession, SessionViewError>>(FSharpResult<VersionedSession, SessionViewError>.NewError(first.Value.ErrorValue), first.Output);
-            }
-            var second = mb.Reader.Invoke(environment);
-            return new Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<VersionedSession, SessionViewError>>(second.Value, ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>.Append(first.Output, second.Output));
+            return global::GarteNex.Mobile.App.ViewModule.Then(ma.Reader.Invoke(environment), _ => mb.Reader.Invoke(environment));
         }
     }
 
@@ -166,13 +160,7 @@ public static partial class ViewModule
 
         public override Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<VersionedSession, SessionViewError>> Invoke(ViewEnvironment<AppState, a, Identity, b, c> environment)
         {
-            var session = reader.Reader.Invoke(environment);
-            if (session.Value.IsError)
-            {
-                return session;
-            }
-            var check = new ave<a, b, c, d, e, f>(expectedVersion, output).Invoke(session.Value.ResultValue);
-            return new Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<VersionedSession, SessionViewError>>(check.Value, ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>.Append(session.Output, check.Output));
+            return global::GarteNex.Mobile.App.ViewModule.Then(reader.Reader.Invoke(environment), value => new ave<a, b, c, d, e, f>(expectedVersion, output).Invoke(value));
         }
     }
 
@@ -214,13 +202,7 @@ public static partial class ViewModule
 
         public override Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<VersionedSession, SessionViewError>> Invoke(ViewEnvironment<AppState, a, Identity, b, c> environment)
         {
-            var entity = reader.Reader.Invoke(environment);
-            if (entity.Value.IsError)
-            {
-                return new Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<VersionedSession, SessionViewError>>(FSharpResult<VersionedSession, SessionViewError>.NewError(entity.Value.ErrorValue), entity.Output);
-            }
-            var session = new avg<a, b, c, d, e, f>(expectedVersion, environment).Invoke(entity.Value.ResultValue);
-            return new Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<VersionedSession, SessionViewError>>(session.Value, ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>.Append(entity.Output, session.Output));
+            return global::GarteNex.Mobile.App.ViewModule.Then(reader.Reader.Invoke(environment), value => new avg<a, b, c, d, e, f>(expectedVersion, environment).Invoke(value));
         }
     }
 

@@ -175,13 +175,7 @@ public static partial class ViewModule
         /// </summary>
         public override Writer<ViewOutput<EntityTarget, TOutMessage, AppViewOutputValue<TValidationStatus, TRequestStatus>>, FSharpResult<VersionedSession, SessionViewError>> Invoke(ViewEnvironment<AppState, TLocation, Identity, TExternalState, TInternalState> environment)
         {
-            var session = reader.Reader.Invoke(environment);
-            if (session.Value.IsError)
-            {
-                return session;
-            }
-            var check = new VersionCheck<TLocation, TExternalState, TInternalState, TOutMessage, TValidationStatus, TRequestStatus>(expectedVersion, output, environment).Invoke(session.Value.ResultValue);
-            return new Writer<ViewOutput<EntityTarget, TOutMessage, AppViewOutputValue<TValidationStatus, TRequestStatus>>, FSharpResult<VersionedSession, SessionViewError>>(check.Value, ViewOutput<EntityTarget, TOutMessage, AppViewOutputValue<TValidationStatus, TRequestStatus>>.Append(session.Output, check.Output));
+            return global::GarteNex.Mobile.App.ViewModule.Then(reader.Reader.Invoke(environment), value => new VersionCheck<TLocation, TExternalState, TInternalState, TOutMessage, TValidationStatus, TRequestStatus>(expectedVersion, output, environment).Invoke(value));
         }
     }
 
@@ -194,13 +188,7 @@ public static partial class ViewModule
         /// </summary>
         public override Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TLevelOutput, TAppOutput>>, FSharpResult<VersionedSession, SessionViewError>> Invoke(ViewEnvironment<AppState, TArg1, Identity, TArg2, TArg3> environment)
         {
-            var entity = reader.Reader.Invoke(environment);
-            if (entity.Value.IsError)
-            {
-                return new Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TLevelOutput, TAppOutput>>, FSharpResult<VersionedSession, SessionViewError>>(FSharpResult<VersionedSession, SessionViewError>.NewError(entity.Value.ErrorValue), entity.Output);
-            }
-            var session = new RequireLastOkSession<TArg1, TArg2, TArg3, TOutput, TLevelOutput, TAppOutput>(expectedVersion, environment).Invoke(entity.Value.ResultValue);
-            return new Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TLevelOutput, TAppOutput>>, FSharpResult<VersionedSession, SessionViewError>>(session.Value, ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TLevelOutput, TAppOutput>>.Append(entity.Output, session.Output));
+            return global::GarteNex.Mobile.App.ViewModule.Then(reader.Reader.Invoke(environment), value => new RequireLastOkSession<TArg1, TArg2, TArg3, TOutput, TLevelOutput, TAppOutput>(expectedVersion, environment).Invoke(value));
         }
     }
 
@@ -213,13 +201,7 @@ public static partial class ViewModule
         /// </summary>
         public override Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<VersionedSession, SessionViewError>> Invoke(ViewEnvironment<AppState, a, Identity, b, c> environment)
         {
-            var entity = reader.Reader.Invoke(environment);
-            if (entity.Value.IsError)
-            {
-                return new Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<VersionedSession, SessionViewError>>(FSharpResult<VersionedSession, SessionViewError>.NewError(entity.Value.ErrorValue), entity.Output);
-            }
-            var session = new asd<a, b, c, d, e, f>(expectedVersion, environment).Invoke(entity.Value.ResultValue);
-            return new Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<VersionedSession, SessionViewError>>(session.Value, ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>.Append(entity.Output, session.Output));
+            return global::GarteNex.Mobile.App.ViewModule.Then(reader.Reader.Invoke(environment), value => new asd<a, b, c, d, e, f>(expectedVersion, environment).Invoke(value));
         }
     }
 
@@ -232,13 +214,7 @@ public static partial class ViewModule
         /// </summary>
         public override Writer<ViewOutput<EntityTarget, T3, AppViewOutputValue<T4, T5>>, FSharpResult<VersionedSession, SessionViewError>> Invoke(ViewEnvironment<AppState, T0, Identity, T1, T2> environment)
         {
-            var entity = reader.Reader.Invoke(environment);
-            if (entity.Value.IsError)
-            {
-                return new Writer<ViewOutput<EntityTarget, T3, AppViewOutputValue<T4, T5>>, FSharpResult<VersionedSession, SessionViewError>>(FSharpResult<VersionedSession, SessionViewError>.NewError(entity.Value.ErrorValue), entity.Output);
-            }
-            var session = new EntityVersionCheck<T0, T1, T2, T3, T4, T5>(expectedVersion, environment).Invoke(entity.Value.ResultValue);
-            return new Writer<ViewOutput<EntityTarget, T3, AppViewOutputValue<T4, T5>>, FSharpResult<VersionedSession, SessionViewError>>(session.Value, ViewOutput<EntityTarget, T3, AppViewOutputValue<T4, T5>>.Append(entity.Output, session.Output));
+            return global::GarteNex.Mobile.App.ViewModule.Then(reader.Reader.Invoke(environment), value => new EntityVersionCheck<T0, T1, T2, T3, T4, T5>(expectedVersion, environment).Invoke(value));
         }
     }
 
@@ -301,13 +277,7 @@ public static partial class ViewModule
         /// </summary>
         public override Writer<ViewOutput<EntityTarget, TOut, AppViewOutputValue<TValue1, TValue2>>, FSharpResult<VersionedSession, SessionViewError>> Invoke(ViewEnvironment<AppState, TEnv1, Identity, TEnv2, TEnv3> environment)
         {
-            var first = ma.Reader.Invoke(environment);
-            if (first.Value.IsError)
-            {
-                return new Writer<ViewOutput<EntityTarget, TOut, AppViewOutputValue<TValue1, TValue2>>, FSharpResult<VersionedSession, SessionViewError>>(FSharpResult<VersionedSession, SessionViewError>.NewError(first.Value.ErrorValue), first.Output);
-            }
-            var second = mb.Reader.Invoke(environment);
-            return new Writer<ViewOutput<EntityTarget, TOut, AppViewOutputValue<TValue1, TValue2>>, FSharpResult<VersionedSession, SessionViewError>>(second.Value, ViewOutput<EntityTarget, TOut, AppViewOutputValue<TValue1, TValue2>>.Append(first.Output, second.Output));
+            return global::GarteNex.Mobile.App.ViewModule.Then(ma.Reader.Invoke(environment), _ => mb.Reader.Invoke(environment));
         }
     }
 
@@ -318,13 +288,7 @@ public static partial class ViewModule
         /// </summary>
         public override Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Unit, SessionViewError>> Invoke(ViewEnvironment<AppState, a, Identity, b, c> environment)
         {
-            var first = ma.Reader.Invoke(environment);
-            if (first.Value.IsError)
-            {
-                return first;
-            }
-            var second = mb.Reader.Invoke(environment);
-            return new Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Unit, SessionViewError>>(second.Value, ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>.Append(first.Output, second.Output));
+            return global::GarteNex.Mobile.App.ViewModule.Then(ma.Reader.Invoke(environment), _ => mb.Reader.Invoke(environment));
         }
     }
 }
