@@ -227,7 +227,7 @@ namespace GarteNex.Mobile.App.Pages.Recommendations.EarlyMarriage
         /// Builds an output where only the header field is set. Every other field, in both the app
         /// value and the view output, is taken from its empty value.
         /// </summary>
-        private static ViewOutput<
+        internal static ViewOutput<
             TTarget,
             TRedirect,
             AppViewOutputValue<
@@ -260,7 +260,7 @@ namespace GarteNex.Mobile.App.Pages.Recommendations.EarlyMarriage
         /// Builds an info that ignores the environment and always succeeds with Unit, writing the
         /// given output.
         /// </summary>
-        private static ViewInfo<TEnv, TOut, TMessage, Unit> output<TEnv, TOut, TMessage>(TOut value)
+        internal static ViewInfo<TEnv, TOut, TMessage, Unit> output<TEnv, TOut, TMessage>(TOut value)
         {
             // Null is the C# form of the F# unit value. This output carries only the written
             // value.
@@ -276,7 +276,7 @@ namespace GarteNex.Mobile.App.Pages.Recommendations.EarlyMarriage
         /// <summary>
         /// Pairs an Ok result with the output written alongside it.
         /// </summary>
-        private static Writer<TOut, FSharpResult<T, TMessage>> ok<TOut, TMessage, T>(T value, TOut output)
+        internal static Writer<TOut, FSharpResult<T, TMessage>> ok<TOut, TMessage, T>(T value, TOut output)
         {
             return new Writer<TOut, FSharpResult<T, TMessage>>(FSharpResult<T, TMessage>.NewOk(value), output);
         }
@@ -285,7 +285,7 @@ namespace GarteNex.Mobile.App.Pages.Recommendations.EarlyMarriage
         /// Maps only the Ok value. An error passes through unchanged, and the output is kept either
         /// way.
         /// </summary>
-        private static ViewInfo<TEnv, TOut, TMessage, U> map<TEnv, TOut, TMessage, T, U>(
+        internal static ViewInfo<TEnv, TOut, TMessage, U> map<TEnv, TOut, TMessage, T, U>(
             ViewInfo<TEnv, TOut, TMessage, T> info,
             Func<T, U> mapping)
         {
@@ -301,7 +301,7 @@ namespace GarteNex.Mobile.App.Pages.Recommendations.EarlyMarriage
         /// <summary>
         /// Wraps a plain delegate as the Reader that ViewInfo expects.
         /// </summary>
-        private static ViewInfo<TEnv, TOut, TMessage, T> create<TEnv, TOut, TMessage, T>(
+        internal static ViewInfo<TEnv, TOut, TMessage, T> create<TEnv, TOut, TMessage, T>(
             Func<TEnv, Writer<TOut, FSharpResult<T, TMessage>>> run)
         {
             return new ViewInfo<TEnv, TOut, TMessage, T>(
@@ -312,7 +312,7 @@ namespace GarteNex.Mobile.App.Pages.Recommendations.EarlyMarriage
         /// <summary>
         /// Converts a delegate to an FSharpFunc for builder calls that take F# functions.
         /// </summary>
-        private static FSharpFunc<T, U> fun<T, U>(Func<T, U> function)
+        internal static FSharpFunc<T, U> fun<T, U>(Func<T, U> function)
         {
             return FSharpFunc<T, U>.FromConverter(value => function(value));
         }
