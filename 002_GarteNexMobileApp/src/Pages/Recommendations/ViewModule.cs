@@ -8,6 +8,8 @@ using DomesticViolenceTopic = GarteNex.Mobile.App.Pages.Recommendations.Domestic
 using NaturalDisastersTopic = GarteNex.Mobile.App.Pages.Recommendations.NaturalDisasters;
 using TobaccoControlTopic = GarteNex.Mobile.App.Pages.Recommendations.TobaccoControl;
 using EarlyMarriageTopic = GarteNex.Mobile.App.Pages.Recommendations.EarlyMarriage;
+// The page helpers (output, ok, map, create, fun) are those of EarlyMarriage.ViewModule.
+using static GarteNex.Mobile.App.Pages.Recommendations.EarlyMarriage.ViewModule;
 
 namespace GarteNex.Mobile.App.Pages.Recommendations
 {
@@ -199,65 +201,6 @@ namespace GarteNex.Mobile.App.Pages.Recommendations
                 emptyOutput.ConnectivityIssues,
                 emptyOutput.RedirectLocation,
                 value);
-        }
-
-        /// <summary>
-        /// Builds an info that ignores the environment and always succeeds with Unit, writing the
-        /// given output.
-        /// </summary>
-        private static ViewInfo<TEnv, TOut, TMessage, Unit> output<TEnv, TOut, TMessage>(TOut value)
-        {
-            var written = new Writer<TOut, Unit>(null, value);
-            var result =
-                new Writer<TOut, FSharpResult<Unit, TMessage>>(
-                    FSharpResult<Unit, TMessage>.NewOk(written.Value),
-                    written.Output);
-
-            return create((TEnv _) => result);
-        }
-
-        /// <summary>
-        /// Pairs an Ok result with the output written alongside it.
-        /// </summary>
-        private static Writer<TOut, FSharpResult<T, TMessage>> ok<TOut, TMessage, T>(T value, TOut output)
-        {
-            return new Writer<TOut, FSharpResult<T, TMessage>>(FSharpResult<T, TMessage>.NewOk(value), output);
-        }
-
-        /// <summary>
-        /// Maps only the Ok value. An error passes through unchanged, and the output is kept either
-        /// way.
-        /// </summary>
-        private static ViewInfo<TEnv, TOut, TMessage, U> map<TEnv, TOut, TMessage, T, U>(
-            ViewInfo<TEnv, TOut, TMessage, T> info,
-            Func<T, U> mapping)
-        {
-            return create((TEnv environment) =>
-            {
-                var written = info.ViewInfo.Reader.Invoke(environment);
-                return new Writer<TOut, FSharpResult<U, TMessage>>(
-                    ResultModule.Map(FSharpFunc<T, U>.FromConverter(value => mapping(value)), written.Value),
-                    written.Output);
-            });
-        }
-
-        /// <summary>
-        /// Wraps a plain delegate as the Reader that ViewInfo expects.
-        /// </summary>
-        private static ViewInfo<TEnv, TOut, TMessage, T> create<TEnv, TOut, TMessage, T>(
-            Func<TEnv, Writer<TOut, FSharpResult<T, TMessage>>> run)
-        {
-            return new ViewInfo<TEnv, TOut, TMessage, T>(
-                new Reader<TEnv, Writer<TOut, FSharpResult<T, TMessage>>>(
-                    FSharpFunc<TEnv, Writer<TOut, FSharpResult<T, TMessage>>>.FromConverter(environment => run(environment))));
-        }
-
-        /// <summary>
-        /// Converts a delegate to an FSharpFunc for builder calls that take F# functions.
-        /// </summary>
-        private static FSharpFunc<T, U> fun<T, U>(Func<T, U> function)
-        {
-            return FSharpFunc<T, U>.FromConverter(value => function(value));
         }
     }
 }
