@@ -19,7 +19,7 @@ public static partial class ViewModule
   internal sealed class ViewActionBinder<TError1, TError2, TError3, TEnvironmentValue, TOutputValue, TOutputContext> : FSharpFunc<FSharpValueOption<App.Actions.View>, Writer<GarteNex.Platform.Mvu.ViewOutput<EntityTarget, TOutputValue, AppViewOutputValue<App.Actions.View, TOutputContext>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, GarteNex.Platform.Mvu.ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>>>
   {
     /// <summary>
-    /// Yields the not-authenticated view; it is passed on unchanged to NotAuthenticatedViewBinder.
+    /// Yields the not-authenticated view; it is passed on unchanged to po.
     /// </summary>
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
     public ViewInfo<GarteNex.Platform.Mvu.ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<TEnvironmentValue>>, GarteNex.Platform.Mvu.ViewOutput<EntityTarget, TOutputValue, AppViewOutputValue<App.Actions.View, TOutputContext>>, GarteNex.Platform.Mvu.ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>, WhenNotAuthenticated.View> valueViewInfo;
@@ -97,7 +97,7 @@ public static partial class ViewModule
                   TError1, TError2, TError3>,
                 Unit>
               (new Reader<GarteNex.Platform.Mvu.ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<TEnvironmentValue>>, Writer<GarteNex.Platform.Mvu.ViewOutput<EntityTarget, TOutputValue, AppViewOutputValue<App.Actions.View, TOutputContext>>, FSharpResult<Unit, GarteNex.Platform.Mvu.ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>>>
-                            (new ViewModule.EmptyViewActionReader<TError1, TError2, TError3, TEnvironmentValue, TOutputValue, TOutputContext>(unitWriter)));
+                            (new ViewModule.pj<TError1, TError2, TError3, TEnvironmentValue, TOutputValue, TOutputContext>(unitWriter)));
             break;
           default:
             FSharpValueOption<Actions.View> someAction = matchedAction;
@@ -105,20 +105,20 @@ public static partial class ViewModule
             Actions.View view = actionValue;
             // Starting from AppViewOutputValue.empty keeps every other output field neutral.
             AppViewOutputValue<Actions.View, TOutputContext> emptyOutputValue = AppViewOutputValue.empty<Actions.View, TOutputContext>();
-            OrBool transitionState = emptyOutputValue.TransitionState;
+            OrBool transitionState = emptyOutputValue.IsPending;
             MVOption<GarteNex.Mobile.App.Shared.TabBar.NavigationItem>
             navigationItem = emptyOutputValue.NavigationItem;
             GarteNex.Mobile.App.Shared.Header.Output
-            header = emptyOutputValue.HeaderController;
+            header = emptyOutputValue.HeaderOutput;
             Actions.View nextView = view;
             // Every field except the fourth, the action slot, is copied from the empty value. This
-            // keeps transition state, navigation item, header, context and the login and sign-up
-            // responses at their empty defaults, so merging this output changes only the recorded
+            // keeps pending state, navigation item, header, token update, unread messages and
+            // toasts at their empty defaults, so merging this output changes only the recorded
             // action.
             AppViewOutputValue<Actions.View, TOutputContext>
           outputValue = new
           AppViewOutputValue<Actions.View, TOutputContext>
-          (transitionState, navigationItem, header, MVOption<Actions.View>.NewMVOption (FSharpValueOption<Actions.View>.NewValueSome (nextView)), emptyOutputValue.Context, emptyOutputValue.LoginResponse, emptyOutputValue.SignUpResponse);
+          (transitionState, navigationItem, header, MVOption<Actions.View>.NewMVOption (FSharpValueOption<Actions.View>.NewValueSome (nextView)), emptyOutputValue.NotificationTokenUpdate, emptyOutputValue.UnreadOnlineMessages, emptyOutputValue.Toasts);
             GarteNex.Platform.Mvu.ViewOutput<EntityTarget, TOutputValue, AppViewOutputValue<App.Actions.View, TOutputContext>>
             emptyOutput = Monoid.Empty<GarteNex.Platform.Mvu.ViewOutput<EntityTarget, TOutputValue, AppViewOutputValue<App.Actions.View, TOutputContext>>> ();
             // Expiration, entity targets, connectivity issues and redirect location come from the
@@ -155,7 +155,7 @@ public static partial class ViewModule
             unitViewInfo = new
                 ViewInfo<GarteNex.Platform.Mvu.ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<TEnvironmentValue>>, GarteNex.Platform.Mvu.ViewOutput<EntityTarget, TOutputValue, AppViewOutputValue<App.Actions.View, TOutputContext>>, GarteNex.Platform.Mvu.ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>, Unit>
               (new Reader<GarteNex.Platform.Mvu.ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<TEnvironmentValue>>, Writer<GarteNex.Platform.Mvu.ViewOutput<EntityTarget, TOutputValue, AppViewOutputValue<App.Actions.View, TOutputContext>>, FSharpResult<Unit, GarteNex.Platform.Mvu.ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>>>
-                          (new ViewModule.ViewActionReader<TError1, TError2, TError3, TEnvironmentValue, TOutputValue, TOutputContext>(resultWriter)));
+                          (new ViewModule.pk<TError1, TError2, TError3, TEnvironmentValue, TOutputValue, TOutputContext>(resultWriter)));
             break;
         }
 
@@ -172,13 +172,13 @@ public static partial class ViewModule
                 EntityStatusView<string>,
                 TError1, TError2, TError3>>>>
           actionReader = actionViewInfo.ViewInfo;
-        // The action reader goes to NotAuthenticatedViewBinder together with the not-authenticated
+        // The action reader goes to po together with the not-authenticated
         // view info and the builder. Both branches yield a reader of the same type, so this
         // composition is built once for either case.
         resultViewInfo = new
           ViewInfo<GarteNex.Platform.Mvu.ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<TEnvironmentValue>>, GarteNex.Platform.Mvu.ViewOutput<EntityTarget, TOutputValue, AppViewOutputValue<App.Actions.View, TOutputContext>>, GarteNex.Platform.Mvu.ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>, FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>>
         (new Reader<GarteNex.Platform.Mvu.ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<TEnvironmentValue>>, Writer<GarteNex.Platform.Mvu.ViewOutput<EntityTarget, TOutputValue, AppViewOutputValue<App.Actions.View, TOutputContext>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, GarteNex.Platform.Mvu.ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>>>
-                      (new ViewModule.NotAuthenticatedViewBinder<TError1, TError2, TError3, TEnvironmentValue, TOutputValue, TOutputContext>(valueViewInfo, builder, actionReader)));
+                      (new ViewModule.po<TError1, TError2, TError3, TEnvironmentValue, TOutputValue, TOutputContext>(valueViewInfo, builder, actionReader)));
       }
 
       reader = resultViewInfo.ViewInfo;

@@ -36,13 +36,13 @@ namespace GarteNex.Mobile.App
                     // action is the only thing this output records.
                     TabOutputValue emptyValue = AppViewOutputValue.empty<Actions.View, MVOption<Never>>();
                     TabOutputValue outputValue = new TabOutputValue(
-                        emptyValue.IsLoading,
-                        emptyValue.TabBarItem,
-                        emptyValue.Header,
+                        emptyValue.IsPending,
+                        emptyValue.NavigationItem,
+                        emptyValue.HeaderOutput,
                         MVOption<Actions.View>.NewMVOption(FSharpValueOption<Actions.View>.NewValueSome(actionView.Item)),
-                        emptyValue.Navigate,
-                        emptyValue.Modal,
-                        emptyValue.Notification);
+                        emptyValue.NotificationTokenUpdate,
+                        emptyValue.UnreadOnlineMessages,
+                        emptyValue.Toasts);
                     // All other output fields keep their empty values, so combining this output
                     // adds nothing beyond the action.
                     TabOutput emptyOutput = Monoid.Empty<TabOutput>();
@@ -59,7 +59,7 @@ namespace GarteNex.Mobile.App
                         FSharpResult<Unit, TabError>.NewOk(written.Value),
                         written.Output);
                     actionInfo = new ViewInfo<TabEnvironment, TabOutput, TabError, Unit>(
-                        new Reader<TabEnvironment, Writer<TabOutput, FSharpResult<Unit, TabError>>>(new ama(result)));
+                        new Reader<TabEnvironment, Writer<TabOutput, FSharpResult<Unit, TabError>>>(new amo(result)));
                 }
                 else
                 {
@@ -69,7 +69,7 @@ namespace GarteNex.Mobile.App
                         FSharpResult<Unit, TabError>.NewOk(null),
                         Monoid.Empty<TabOutput>());
                     actionInfo = new ViewInfo<TabEnvironment, TabOutput, TabError, Unit>(
-                        new Reader<TabEnvironment, Writer<TabOutput, FSharpResult<Unit, TabError>>>(new amb(result)));
+                        new Reader<TabEnvironment, Writer<TabOutput, FSharpResult<Unit, TabError>>>(new amp(result)));
                 }
 
                 // The action reader is passed with the identity, body and tab bar view to build

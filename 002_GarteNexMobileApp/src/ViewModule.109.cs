@@ -69,14 +69,14 @@ public static partial class ViewModule
     }
 
     [Serializable]
-    internal sealed class IdentitySelector : FSharpFunc<ViewEnv, Identity>
+    internal sealed class IdentitySelector109 : FSharpFunc<ViewEnv, Identity>
     {
         /// <summary>
         /// The selector holds no state, so this one instance can be shared by all callers.
         /// </summary>
-        internal static readonly IdentitySelector Instance = new IdentitySelector();
+        internal static readonly IdentitySelector109 Instance = new IdentitySelector109();
 
-        internal IdentitySelector()
+        internal IdentitySelector109()
         {
         }
 

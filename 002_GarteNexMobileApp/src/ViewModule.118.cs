@@ -25,10 +25,10 @@ public static partial class ViewModule
         {
             var reader = valueViewInfo.ViewInfo;
 
-            // Wrapping the signed-out reader in agy is what changes its result type into the
-            // signed-in identity, error view or rendering-problem result expected by
-            // AuthenticationViewInfo.
-            var viewInfo = new AuthenticationViewInfo(new AppReader(new agy(reader)));
+            // Wrapping the signed-out reader in NotAuthenticatedAsErrorReader is what changes its
+            // result type into the signed-in identity, error view or rendering-problem result
+            // expected by AuthenticationViewInfo.
+            var viewInfo = new AuthenticationViewInfo(new AppReader(new NotAuthenticatedAsErrorReader(reader)));
 
             // The environment is only applied here, so building the view stays deferred until this
             // closure is invoked with a unit argument.
@@ -40,7 +40,7 @@ public static partial class ViewModule
     /// Closure over the signed-out view, its builder and a unit-result reader, run once per
     /// environment.
     /// </summary>
-    internal sealed class aha : FSharpFunc<AppEnvironment, AppWriter>
+    internal sealed partial class aha : FSharpFunc<AppEnvironment, AppWriter>
     {
         public NotAuthenticatedViewInfo valueViewInfo;
 

@@ -152,7 +152,7 @@ public static partial class ViewModule
                                     Platform.Mvu.EntityStatusView<Unit>,
                                     Platform.Mvu.EntityStatusView<string>, Platform.Mvu.EntityStatusView<string>,
                                     Unit, Unit>>>>(
-                                new ViewModule.agw(emptyWriter)));
+                                new ViewModule.ConstantUnitWriter(emptyWriter)));
                 }
                 else
                 {
@@ -166,17 +166,17 @@ public static partial class ViewModule
                     // below.
                     emptyValue = Shared.AppViewOutputValue.empty<Actions.View,
                         Platform.Domain.MVOption<Platform.Domain.Never>>();
-                    var modal = emptyValue.Modal;
-                    var tabBar = emptyValue.TabBar;
-                    var header = emptyValue.Header;
+                    var isPending = emptyValue.IsPending;
+                    var navigationItem = emptyValue.NavigationItem;
+                    var header = emptyValue.HeaderOutput;
                     chosenView = action;
-                    // Arguments are positional: modal, tab bar, header, the action wrapped as
-                    // MVOption of ValueSome, then bottom bar, scroll and custom. Swapping two
-                    // slots of the same type would still compile.
+                    // Arguments are positional: pending, navigation item, header output, the
+                    // action wrapped as MVOption of ValueSome, then token update, unread messages
+                    // and toasts. Swapping two slots of the same type would still compile.
                     outputValue = new Shared.AppViewOutputValue<Actions.View,
                             Platform.Domain.MVOption<Platform.Domain.Never>>(
-                        modal, tabBar, header, Platform.Domain.MVOption<Actions.View>.NewMVOption(FSharpValueOption<Actions.View>.NewValueSome(chosenView)),
-                        emptyValue.BottomBar, emptyValue.Scroll, emptyValue.Custom);
+                        isPending, navigationItem, header, Platform.Domain.MVOption<Actions.View>.NewMVOption(FSharpValueOption<Actions.View>.NewValueSome(chosenView)),
+                        emptyValue.NotificationTokenUpdate, emptyValue.UnreadOnlineMessages, emptyValue.Toasts);
                     // The same pattern one level up. Expiration, entity targets, connectivity
                     // issues and redirect location keep their empty values, and only the value
                     // part carries the action.

@@ -112,11 +112,11 @@ public static partial class ViewModule
     /// Reads the app state from the view environment.
     /// </summary>
     [Serializable]
-    internal sealed class StateSelector : FSharpFunc<
+    internal sealed class StateSelector134 : FSharpFunc<
         ViewEnvironment<State,Unit,AuthenticatedIdentity,DateTimeOffset,AppViewEnvironmentValue<Unit>>,State>
     {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        internal StateSelector() : base()
+        internal StateSelector134() : base()
         {
         }
         public override State Invoke(ViewEnvironment<State,Unit,AuthenticatedIdentity,DateTimeOffset,AppViewEnvironmentValue<Unit>> viewEnvironment)
@@ -127,8 +127,8 @@ public static partial class ViewModule
         /// <summary>
         /// The selector has no fields, so one shared instance serves every caller.
         /// </summary>
-        internal static readonly ViewModule.StateSelector Instance =
-            new ViewModule.StateSelector();
+        internal static readonly ViewModule.StateSelector134 Instance =
+            new ViewModule.StateSelector134();
     }
 
     /// <summary>

@@ -4,6 +4,7 @@ using Microsoft.FSharp.Core;
 using GarteNex.Platform.Domain;
 using GarteNex.Platform.Mvu;
 using OnlineMessageKey = GarteNex.Shared.OnlineMessage.Key;
+using ResultSet = GarteNex.Platform.Domain.ResultSet;
 
 namespace GarteNex.Mobile.App
 {

@@ -35,14 +35,14 @@ public static partial class ViewModule
             // The registration step carries no value and always succeeds, so its unit result is
             // wrapped in Ok while its output is kept.
             var initializeEntity2 = new Writer<Output, FSharpResult<Unit, Error>>(FSharpResult<Unit, Error>.NewOk(initializeEntity.Value), initializeEntity.Output);
-            var initializeView = new ViewInfo<ViewEnv, Output, Error, Unit>(new Reader<ViewEnv, Writer<Output, FSharpResult<Unit, Error>>>(new aji(initializeEntity2)));
-            var stateReader = new Reader<ViewEnv, AppState>(ajj.djl);
-            var stateView = new ViewInfo<ViewEnv, Output, Error, AppState>(new Reader<ViewEnv, Writer<Output, FSharpResult<AppState, Error>>>(new ajk(stateReader)));
+            var initializeView = new ViewInfo<ViewEnv, Output, Error, Unit>(new Reader<ViewEnv, Writer<Output, FSharpResult<Unit, Error>>>(new ConstantUnitResultWriter<EntityStatusView<string>, Unit, Unit, Unit, Location, MVOption<Never>>(initializeEntity2)));
+            var stateReader = new Reader<ViewEnv, AppState>(StateOfEnvironment<Unit>.Instance);
+            var stateView = new ViewInfo<ViewEnv, Output, Error, AppState>(new Reader<ViewEnv, Writer<Output, FSharpResult<AppState, Error>>>(new StateWriterFromReader<EntityStatusView<string>, Unit, Unit, Unit, Location, MVOption<Never>>(stateReader)));
             // Both the registration view and the app state view are passed in alongside the same
             // key used in the target above.
-            var entityInfoView = new ViewInfo<ViewEnv, Output, Error, MessageListInfo>(new Reader<ViewEnv, Writer<Output, FSharpResult<MessageListInfo, Error>>>(new ajl(navigationKey, initializeView.ViewInfo, stateView.ViewInfo)));
-            var listStateView = new ViewInfo<ViewEnv, Output, Error, MessageListState>(new Reader<ViewEnv, Writer<Output, FSharpResult<MessageListState, Error>>>(new ajt(entityInfoView.ViewInfo)));
-            var resultView = new ViewInfo<ViewEnv, Output, Error, MessagesView>(new Reader<ViewEnv, Writer<Output, FSharpResult<MessagesView, Error>>>(new akm(dju, listStateView.ViewInfo)));
+            var entityInfoView = new ViewInfo<ViewEnv, Output, Error, MessageListInfo>(new Reader<ViewEnv, Writer<Output, FSharpResult<MessageListInfo, Error>>>(new KeyedMessageListBind<EntityStatusView<string>, Unit, Unit, Unit, Location, MVOption<Never>>(navigationKey, initializeView.ViewInfo, stateView.ViewInfo)));
+            var listStateView = new ViewInfo<ViewEnv, Output, Error, MessageListState>(new Reader<ViewEnv, Writer<Output, FSharpResult<MessageListState, Error>>>(new Actions.ViewModule.EntityStateReader<Unit, Location, Actions.View, MVOption<Never>, EntityStatusView<string>, Unit, Unit>(entityInfoView.ViewInfo)));
+            var resultView = new ViewInfo<ViewEnv, Output, Error, MessagesView>(new Reader<ViewEnv, Writer<Output, FSharpResult<MessagesView, Error>>>(new Actions.ViewModule.bwo<Unit, Location, Actions.View, MVOption<Never>, EntityStatusView<string>, Unit, Unit>(dju, listStateView.ViewInfo)));
             // Runs the chained views against the environment, so their outputs are combined in the
             // returned writer.
             return resultView.ViewInfo.Reader.Invoke(environment);

@@ -13,7 +13,7 @@ public static partial class ViewModule
     /// view, so ValueNone means "no actions" and is not a ViewError.
     /// </summary>
     [Serializable]
-    internal sealed class @ActionsFromLocation : FSharpFunc<ViewEnvironment<State,Location,AuthenticatedIdentity,DateTimeOffset,AppViewEnvironmentValue<Unit>>,Writer<ViewOutput<EntityTarget,Location,AppViewOutputValue<GarteNex.Mobile.App.Actions.View,MVOption<Never>>>,FSharpResult<FSharpValueOption<GarteNex.Mobile.App.Actions.View>,ViewError<EntityStatusView<Unit>,EntityStatusView<string>,EntityStatusView<string>,Unit,Unit>>>>
+    internal sealed partial class @ActionsFromLocation : FSharpFunc<ViewEnvironment<State,Location,AuthenticatedIdentity,DateTimeOffset,AppViewEnvironmentValue<Unit>>,Writer<ViewOutput<EntityTarget,Location,AppViewOutputValue<GarteNex.Mobile.App.Actions.View,MVOption<Never>>>,FSharpResult<FSharpValueOption<GarteNex.Mobile.App.Actions.View>,ViewError<EntityStatusView<Unit>,EntityStatusView<string>,EntityStatusView<string>,Unit,Unit>>>>
     {
         public GarteNex.Platform.Mvu.@ViewInfo.Builder @builder;
         public Reader<ViewEnvironment<State,Location,AuthenticatedIdentity,DateTimeOffset,AppViewEnvironmentValue<Unit>>,Writer<ViewOutput<EntityTarget,Location,AppViewOutputValue<GarteNex.Mobile.App.Actions.View,MVOption<Never>>>,FSharpResult<Location,ViewError<EntityStatusView<Unit>,EntityStatusView<string>,EntityStatusView<string>,Unit,Unit>>>> @reader;
@@ -31,7 +31,7 @@ public static partial class ViewModule
     /// one ViewError type, so a failure of either has the same shape.
     /// </summary>
     [Serializable]
-    internal sealed class @TabBarAndActions : FSharpFunc<ViewEnvironment<State,Location,AuthenticatedIdentity,DateTimeOffset,AppViewEnvironmentValue<Unit>>,Writer<ViewOutput<EntityTarget,Location,AppViewOutputValue<GarteNex.Mobile.App.Actions.View,MVOption<Never>>>,FSharpResult<ValueTuple<GarteNex.Mobile.App.TabBar.View,FSharpValueOption<GarteNex.Mobile.App.Actions.View>>,ViewError<EntityStatusView<Unit>,EntityStatusView<string>,EntityStatusView<string>,Unit,Unit>>>>
+    internal sealed partial class @TabBarAndActions : FSharpFunc<ViewEnvironment<State,Location,AuthenticatedIdentity,DateTimeOffset,AppViewEnvironmentValue<Unit>>,Writer<ViewOutput<EntityTarget,Location,AppViewOutputValue<GarteNex.Mobile.App.Actions.View,MVOption<Never>>>,FSharpResult<ValueTuple<GarteNex.Mobile.App.TabBar.View,FSharpValueOption<GarteNex.Mobile.App.Actions.View>>,ViewError<EntityStatusView<Unit>,EntityStatusView<string>,EntityStatusView<string>,Unit,Unit>>>>
     {
         public Reader<ViewEnvironment<State,Location,AuthenticatedIdentity,DateTimeOffset,AppViewEnvironmentValue<Unit>>,Writer<ViewOutput<EntityTarget,Location,AppViewOutputValue<GarteNex.Mobile.App.Actions.View,MVOption<Never>>>,FSharpResult<GarteNex.Mobile.App.TabBar.View,ViewError<EntityStatusView<Unit>,EntityStatusView<string>,EntityStatusView<string>,Unit,Unit>>>> @ma;
         public Reader<ViewEnvironment<State,Location,AuthenticatedIdentity,DateTimeOffset,AppViewEnvironmentValue<Unit>>,Writer<ViewOutput<EntityTarget,Location,AppViewOutputValue<GarteNex.Mobile.App.Actions.View,MVOption<Never>>>,FSharpResult<FSharpValueOption<GarteNex.Mobile.App.Actions.View>,ViewError<EntityStatusView<Unit>,EntityStatusView<string>,EntityStatusView<string>,Unit,Unit>>>> @mb;

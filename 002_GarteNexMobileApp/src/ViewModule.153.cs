@@ -20,10 +20,10 @@ namespace GarteNex.Mobile.App
         // The shared page setup runs first against the same environment. Its Unit value only
         // signals success, while its output still has to reach the returned Writer.
         Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>> result = this.ma.Reader.Invoke(environment);
-        // Map runs amc only when setup succeeded, turning its Unit into the page result from the
+        // Map runs OkViewFactory only when setup succeeded, turning its Unit into the page result from the
         // captured identity, body and tab bar. A ViewError from setup passes through unchanged.
         // The setup's output is copied as is, so navigation output survives even when setup fails.
-        return new Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>(ResultModule.Map<Unit, FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>(new ViewModule.amc(this.identity, this.body, this.tabBar), result.Value), result.Output);
+        return new Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>(ResultModule.Map<Unit, FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>(new ViewModule.OkViewFactory(this.identity, this.body, this.tabBar), result.Value), result.Output);
       }
     }
 

@@ -37,21 +37,21 @@ namespace GarteNex.Mobile.App
                     // body-and-output pair into AppResult.
                     var identifiedBody = new ViewInfo<AppEnvironment, AppOutput, AppError, AppResult>(
                         new Reader<AppEnvironment, Writer<AppOutput, FSharpResult<AppResult, AppError>>>(
-                            new amh(authenticatedIdentity, builder, bodyWithShell.ViewInfo)));
+                            new IdentifiedViewReader<EntityStatusView<string>, Unit, Unit, Unit, Location, MVOption<Never>>(authenticatedIdentity, builder, bodyWithShell.ViewInfo)));
                     profileView = new ViewInfo<AppEnvironment, AppOutput, AppError, AppResult>(
                         new Reader<AppEnvironment, Writer<AppOutput, FSharpResult<AppResult, AppError>>>(
-                            new ami(state, identifiedBody.ViewInfo)));
+                            new UsesGeslEnvironmentReader<EntityStatusView<string>, Unit, Unit, Unit, Location, MVOption<Never>>(state, identifiedBody.ViewInfo)));
                 }
                 else
                 {
-                    var notFilledInfo = WhenProfileNotFilled.ViewModule.info<Location, DateTimeOffset, AppViewEnvironmentValue<Unit>, Location, Actions.View, MVOption<Never>, AppError>();
+                    var notFilledInfo = ProfileNotFilledInfo161();
                     var builder = ViewInfoBuilder.viewInfo;
                     // The prompt needs the current location, read from the environment rather than
                     // the profile.
-                    var location = new Reader<AppEnvironment, Location>(amj.dkp);
+                    var location = new Reader<AppEnvironment, Location>(LocationSelector<Unit>.Instance);
                     var locationInfo = new ViewInfo<AppEnvironment, AppOutput, AppError, Location>(
                         new Reader<AppEnvironment, Writer<AppOutput, FSharpResult<Location, AppError>>>(
-                            new amk(location)));
+                            new LocationReader<EntityStatusView<string>, Unit, Unit, Unit, Location, MVOption<Never>>(location)));
                     profileView = new ViewInfo<AppEnvironment, AppOutput, AppError, AppResult>(
                         new Reader<AppEnvironment, Writer<AppOutput, FSharpResult<AppResult, AppError>>>(
                             new amx(notFilledInfo, builder, locationInfo.ViewInfo)));

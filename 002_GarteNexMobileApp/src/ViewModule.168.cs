@@ -26,12 +26,12 @@ namespace GarteNex.Mobile.App
             {
                 ViewInfo.Builder builder = ViewInfoBuilder.viewInfo;
 
-                var environmentValue = new Reader<AppEnvironment, AppEnvironmentValue>(agj.dib);
+                var environmentValue = new Reader<AppEnvironment, AppEnvironmentValue>(ow<Microsoft.FSharp.Core.Unit>.dah);
 
-                // agk adapts the plain environment reader to the Writer and Result shape that the
+                // ox adapts the plain environment reader to the Writer and Result shape that the
                 // later steps expect.
                 var environmentValueInfo = new ViewInfo<AppEnvironment, AppOutput, AppError, AppEnvironmentValue>(
-                    new Reader<AppEnvironment, Writer<AppOutput, FSharpResult<AppEnvironmentValue, AppError>>>(new agk(environmentValue)));
+                    new Reader<AppEnvironment, Writer<AppOutput, FSharpResult<AppEnvironmentValue, AppError>>>(new ox<EntityStatusView<string>, Unit, Unit, Unit, GarteNex.Mobile.App.Shared.Location, MVOption<Never>>(environmentValue)));
 
                 Reader<AppEnvironment, Writer<AppOutput, FSharpResult<AppEnvironmentValue, AppError>>> environmentValueReader = environmentValueInfo.ViewInfo;
 
@@ -39,14 +39,14 @@ namespace GarteNex.Mobile.App
                 // ends in an AppError. It is given the environment-value reader rather than a
                 // computed value.
                 var checkInfo = new ViewInfo<AppEnvironment, AppOutput, AppError, Unit>(
-                    new Reader<AppEnvironment, Writer<AppOutput, FSharpResult<Unit, AppError>>>(new agp(session, state, builder, environmentValueReader)));
+                    new Reader<AppEnvironment, Writer<AppOutput, FSharpResult<Unit, AppError>>>(new SessionView(session, state, builder, environmentValueReader)));
 
                 Reader<AppEnvironment, Writer<AppOutput, FSharpResult<Unit, AppError>>> checkReader = checkInfo.ViewInfo;
 
                 // This step takes checkReader, so the check has to be built first. The same state
                 // reaches both steps.
                 var resultInfo = new ViewInfo<AppEnvironment, AppOutput, AppError, SessionResult>(
-                    new Reader<AppEnvironment, Writer<AppOutput, FSharpResult<SessionResult, AppError>>>(new ans(dll, state, checkReader)));
+                    new Reader<AppEnvironment, Writer<AppOutput, FSharpResult<SessionResult, AppError>>>(new ViewResultClosure<EntityStatusView<string>, Unit, Unit, Unit, GarteNex.Mobile.App.Shared.Location, MVOption<Never>>(dll, state, checkReader)));
 
                 Reader<AppEnvironment, Writer<AppOutput, FSharpResult<SessionResult, AppError>>> resultReader = resultInfo.ViewInfo;
 

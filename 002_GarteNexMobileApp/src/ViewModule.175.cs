@@ -29,11 +29,11 @@ public static partial class ViewModule
     {
       ViewInfo.Builder builder = ViewInfoBuilder.viewInfo;
 
-      // aoi lifts this plain Reader into the Writer/Result shape so it can be chained with the
+      // AskEnvironmentValue lifts this plain Reader into the Writer/Result shape so it can be chained with the
       // other steps.
       var environmentValue = new Reader<
         ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<Unit>>,
-        AppViewEnvironmentValue<Unit>>(aoh.dlr);
+        AppViewEnvironmentValue<Unit>>(GetEnvironmentValue<Unit>.Instance);
 
       var environmentValueInfo = new ViewInfo<
         ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<Unit>>,
@@ -47,7 +47,7 @@ public static partial class ViewModule
               FSharpResult<
                 AppViewEnvironmentValue<Unit>,
                 ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>>(
-            new aoi(environmentValue)));
+            new AskEnvironmentValue<EntityStatusView<string>, Unit, Unit, Unit, MVOption<Never>, Location>(environmentValue)));
       var environmentValueReader = environmentValueInfo.ViewInfo;
 
       // This step yields only Unit, so it adds just its Writer output or a ViewError. It consumes
@@ -64,7 +64,7 @@ public static partial class ViewModule
               FSharpResult<
                 Unit,
                 ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>>(
-            new aoo(builder, environmentValueReader)));
+            new EnvironmentValueReaderFunc<EntityStatusView<string>, Unit, Unit, Unit, MVOption<Never>, Location>(builder, environmentValueReader)));
       var unitReader = unitInfo.ViewInfo;
 
       // A failed sign-in is an ErrorView inside the pair, not a ViewError. So the page still gets
@@ -81,7 +81,7 @@ public static partial class ViewModule
               FSharpResult<
                 (Header.View, FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>),
                 ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>>(
-            new aoq(result, headerView, unitReader)));
+            new IndexReaderFunc<EntityStatusView<string>, Unit, Unit, Unit, MVOption<Never>, Location>(result, headerView, unitReader)));
 
       var headerReader = headerInfo.ViewInfo;
       // Nothing above has run yet; the steps only execute when this reader is invoked.

@@ -80,7 +80,7 @@ public static partial class ViewModule
       var headerInfo = HeaderViewModule.info<Shared.State, Shared.Location, Shared.Identity, DateTimeOffset, AppOutput, AppError>();
       var headerView = new ViewInfo<AppEnvironment, AppOutput, AppError, HeaderView>(
           new Reader<AppEnvironment, Writer<AppOutput, FSharpResult<HeaderView, AppError>>>(
-              new aog(headerEnvironment, headerInfo.ViewInfo)));
+              new LocalHeaderEnvironment<EntityStatusView<string>, Unit, Unit, Unit, MVOption<Never>, Shared.Location>(headerEnvironment, headerInfo.ViewInfo)));
       // The authenticated result is carried into the pair exactly as it came in; only the header
       // output shapes the rendered header.
       var headerWithResult = new ViewInfo<AppEnvironment, AppOutput, AppError, (HeaderView, AuthenticatedResult)>(

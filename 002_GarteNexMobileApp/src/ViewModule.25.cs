@@ -11,29 +11,6 @@ public static partial class ViewModule
 {
     #region
 
-    internal sealed partial class pf<d, e, f, a, b, c> : FSharpFunc<Mvu.ViewEnvironment<Shared.State,
-            Shared.Location, Shared.Identity, DateTimeOffset, Shared.AppViewEnvironmentValue<a>>,
-        Domain.Writer<Mvu.ViewOutput<Shared.EntityTarget, b, Shared.AppViewOutputValue<Actions.View, c>>, FSharpResult<Shared.Location,
-            Mvu.ViewError<Mvu.EntityStatusView<Unit>, Mvu.EntityStatusView<string>, d, e, f>>>>
-    {
-        public override Domain.Writer<Mvu.ViewOutput<Shared.EntityTarget, b, Shared.AppViewOutputValue<Actions.View, c>>, FSharpResult<Shared.Location,
-            Mvu.ViewError<Mvu.EntityStatusView<Unit>, Mvu.EntityStatusView<string>, d, e, f>>> Invoke(
-            Mvu.ViewEnvironment<Shared.State, Shared.Location, Shared.Identity, DateTimeOffset,
-                Shared.AppViewEnvironmentValue<a>>
-                environment)
-        {
-            // Reads the current location from the environment passed in.
-            Shared.Location g = ma.Reader.Invoke(environment);
-
-            // The location lookup yields a bare location and cannot fail, so the result is always
-            // Ok. The output is the monoid's empty value, so combining this step with others adds
-            // no output.
-            return new Domain.Writer<Mvu.ViewOutput<Shared.EntityTarget, b, Shared.AppViewOutputValue<Actions.View, c>>, FSharpResult<Shared.Location, Mvu.ViewError<Mvu.EntityStatusView<Unit>,
-                Mvu.EntityStatusView<string>, d, e, f>>>(FSharpResult<Shared.Location, Mvu.ViewError<Mvu.EntityStatusView<Unit>, Mvu.EntityStatusView<string>, d, e, f>>.
-                NewOk(g), Domain.Monoid.Empty<Mvu.ViewOutput<Shared.EntityTarget, b, Shared.AppViewOutputValue<Actions.View, c>>>());
-        }
-    }
-
     [Serializable]
     internal sealed class pg : FSharpFunc<Actions.View, FSharpValueOption<Actions.View>>
     {

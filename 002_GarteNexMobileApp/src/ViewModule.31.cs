@@ -12,7 +12,7 @@ public static partial class ViewModule
     internal sealed partial class ValueViewInfoAtLocation<D, E, F, A, B, C>
         : FSharpFunc<Location,
             Writer<
-                ViewOutput<EntityTarget, B, AppViewOutputValue<View, C>>,
+                ViewOutput<EntityTarget, B, AppViewOutputValue<Actions.View, C>>,
                 FSharpResult<
                     FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>,
                     ViewError<EntityStatusView<Unit>, EntityStatusView<string>, D, E, F>>>>
@@ -24,7 +24,7 @@ public static partial class ViewModule
         /// error view.
         /// </summary>
         public override Writer<
-                ViewOutput<EntityTarget, B, AppViewOutputValue<View, C>>,
+                ViewOutput<EntityTarget, B, AppViewOutputValue<Actions.View, C>>,
                 FSharpResult<
                     FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>,
                     ViewError<EntityStatusView<Unit>, EntityStatusView<string>, D, E, F>>>
@@ -34,9 +34,9 @@ public static partial class ViewModule
                     ViewInfo<
                         ViewEnvironment<State, Location, Identity, DateTimeOffset,
                             AppViewEnvironmentValue<A>>,
-                        ViewOutput<EntityTarget, B, AppViewOutputValue<View, C>>,
+                        ViewOutput<EntityTarget, B, AppViewOutputValue<Actions.View, C>>,
                         ViewError<EntityStatusView<Unit>, EntityStatusView<string>, D, E, F>,
-                        View>>
+                        Actions.View>>
                 info;
 
             // Without an actions location there is no screen to pick, so this takes the same path
@@ -47,42 +47,42 @@ public static partial class ViewModule
                     ViewInfo<
                         ViewEnvironment<State, Location, Identity, DateTimeOffset,
                             AppViewEnvironmentValue<A>>,
-                        ViewOutput<EntityTarget, B, AppViewOutputValue<View, C>>,
+                        ViewOutput<EntityTarget, B, AppViewOutputValue<Actions.View, C>>,
                         ViewError<EntityStatusView<Unit>, EntityStatusView<string>, D, E, F>,
-                        View>>.ValueNone;
+                        Actions.View>>.ValueNone;
             }
             else
             {
                 ActionsLocation actionsLocation = location.cts.Value;
 
-                if (actionsLocation.IsActivationAndRegistration)
+                if (actionsLocation.IsTermsAndConditions)
                 {
                     info = FSharpValueOption<
                         ViewInfo<
                             ViewEnvironment<State, Location, Identity, DateTimeOffset,
                                 AppViewEnvironmentValue<A>>,
-                            ViewOutput<EntityTarget, B, AppViewOutputValue<View, C>>,
+                            ViewOutput<EntityTarget, B, AppViewOutputValue<Actions.View, C>>,
                             ViewError<EntityStatusView<Unit>, EntityStatusView<string>, D, E, F>,
-                            View>>.NewValueSome(
+                            Actions.View>>.NewValueSome(
                         Actions.ViewModule.infoWhenTermsAndConditions<
                             State, Location, Identity, DateTimeOffset,
                             AppViewEnvironmentValue<A>,
-                            ViewOutput<EntityTarget, B, AppViewOutputValue<View, C>>,
+                            ViewOutput<EntityTarget, B, AppViewOutputValue<Actions.View, C>>,
                             ViewError<EntityStatusView<Unit>, EntityStatusView<string>, D, E, F>>());
                 }
-                else if (actionsLocation.IsSettingsAndLanguage)
+                else if (actionsLocation.IsLanguage)
                 {
                     info = FSharpValueOption<
                         ViewInfo<
                             ViewEnvironment<State, Location, Identity, DateTimeOffset,
                                 AppViewEnvironmentValue<A>>,
-                            ViewOutput<EntityTarget, B, AppViewOutputValue<View, C>>,
+                            ViewOutput<EntityTarget, B, AppViewOutputValue<Actions.View, C>>,
                             ViewError<EntityStatusView<Unit>, EntityStatusView<string>, D, E, F>,
-                            View>>.NewValueSome(
+                            Actions.View>>.NewValueSome(
                         Actions.ViewModule.infoWhenLanguage<
                             State, Location, Identity, DateTimeOffset,
                             A,
-                            ViewOutput<EntityTarget, B, AppViewOutputValue<View, C>>,
+                            ViewOutput<EntityTarget, B, AppViewOutputValue<Actions.View, C>>,
                             ViewError<EntityStatusView<Unit>, EntityStatusView<string>, D, E, F>>());
                 }
                 else
@@ -93,9 +93,9 @@ public static partial class ViewModule
                         ViewInfo<
                             ViewEnvironment<State, Location, Identity, DateTimeOffset,
                                 AppViewEnvironmentValue<A>>,
-                            ViewOutput<EntityTarget, B, AppViewOutputValue<View, C>>,
+                            ViewOutput<EntityTarget, B, AppViewOutputValue<Actions.View, C>>,
                             ViewError<EntityStatusView<Unit>, EntityStatusView<string>, D, E, F>,
-                            View>>.ValueNone;
+                            Actions.View>>.ValueNone;
                 }
             }
 
@@ -104,9 +104,9 @@ public static partial class ViewModule
             ViewInfo<
                     ViewEnvironment<State, Location, Identity, DateTimeOffset,
                         AppViewEnvironmentValue<A>>,
-                    ViewOutput<EntityTarget, B, AppViewOutputValue<View, C>>,
+                    ViewOutput<EntityTarget, B, AppViewOutputValue<Actions.View, C>>,
                     ViewError<EntityStatusView<Unit>, EntityStatusView<string>, D, E, F>,
-                    FSharpValueOption<View>>
+                    FSharpValueOption<Actions.View>>
                 optionalInfo;
 
             if (info.IsSome)
@@ -115,14 +115,14 @@ public static partial class ViewModule
                         ViewEnvironment<State, Location, Identity, DateTimeOffset,
                             AppViewEnvironmentValue<A>>,
                         Writer<
-                            ViewOutput<EntityTarget, B, AppViewOutputValue<View, C>>,
-                            FSharpResult<View,
+                            ViewOutput<EntityTarget, B, AppViewOutputValue<Actions.View, C>>,
+                            FSharpResult<Actions.View,
                                 ViewError<EntityStatusView<Unit>, EntityStatusView<string>, D, E, F>>>>
                     viewReader = info.Value.ViewInfo;
 
-                // Lifts the chosen screen's reader so its result becomes FSharpValueOption<View>.
+                // Lifts the chosen screen's reader so its result becomes FSharpValueOption<Actions.View>.
                 // That gives it the same type as the no-screen branch below.
-                optionalInfo = new(new(new SomeViewReader<D, E, F, A, B, C>(viewReader)));
+                optionalInfo = new(new(new ph<D, E, F, A, B, C>(viewReader)));
             }
             else
             {
@@ -130,16 +130,16 @@ public static partial class ViewModule
                 // authenticated or error view still be built, and this branch emits no view output
                 // of its own.
                 Writer<
-                        ViewOutput<EntityTarget, B, AppViewOutputValue<View, C>>,
-                        FSharpResult<FSharpValueOption<View>,
+                        ViewOutput<EntityTarget, B, AppViewOutputValue<Actions.View, C>>,
+                        FSharpResult<FSharpValueOption<Actions.View>,
                             ViewError<EntityStatusView<Unit>, EntityStatusView<string>, D, E, F>>>
                     noView = new(
-                        FSharpResult<FSharpValueOption<View>,
+                        FSharpResult<FSharpValueOption<Actions.View>,
                                 ViewError<EntityStatusView<Unit>, EntityStatusView<string>, D, E, F>>
-                            .NewOk(FSharpValueOption<View>.ValueNone),
-                        Monoid.Empty<ViewOutput<EntityTarget, B, AppViewOutputValue<View, C>>>());
+                            .NewOk(FSharpValueOption<Actions.View>.ValueNone),
+                        Monoid.Empty<ViewOutput<EntityTarget, B, AppViewOutputValue<Actions.View, C>>>());
 
-                optionalInfo = new(new(new ConstantViewReader<D, E, F, A, B, C>(noView)));
+                optionalInfo = new(new(new pi<D, E, F, A, B, C>(noView)));
             }
 
             // The optional screen reader is combined with valueViewInfo and viewInfoBuilder to
@@ -147,10 +147,10 @@ public static partial class ViewModule
             ViewInfo<
                     ViewEnvironment<State, Location, Identity, DateTimeOffset,
                         AppViewEnvironmentValue<A>>,
-                    ViewOutput<EntityTarget, B, AppViewOutputValue<View, C>>,
+                    ViewOutput<EntityTarget, B, AppViewOutputValue<Actions.View, C>>,
                     ViewError<EntityStatusView<Unit>, EntityStatusView<string>, D, E, F>,
                     FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>>
-                identifiedInfo = new(new(new IdentifiedViewReader<D, E, F, A, B, C>(
+                identifiedInfo = new(new(new IdentifiedViewReader31<D, E, F, A, B, C>(
                     valueViewInfo, viewInfoBuilder, optionalInfo.ViewInfo)));
 
             // Nothing is read from the environment until this call. The branches above only choose

@@ -4,6 +4,7 @@ using GarteNex.Platform.Mvu;
 using System;
 using System.Diagnostics;
 using GarteNex.Mobile.App.Shared;
+using ResultSet = GarteNex.Platform.Domain.ResultSet;
 
 namespace GarteNex.Mobile.App
 {

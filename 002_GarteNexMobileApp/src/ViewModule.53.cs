@@ -13,7 +13,7 @@ namespace GarteNex.Mobile.App
     /// paired with its view output, for a step whose result is an identified view.
     /// </summary>
     [Serializable]
-    internal sealed class IdentifiedViewReader<d, e, f, a, b, c> : FSharpFunc<ViewEnvironment<Shared.State, Shared.Location, Shared.AuthenticatedIdentity, DateTimeOffset, Shared.AppViewEnvironmentValue<a>>, Writer<ViewOutput<Shared.EntityTarget, b, Shared.AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpResult<Identified<Shared.AuthenticatedIdentity, OkView>, ErrorView>, Platform.Mvu.ViewError<Platform.Mvu.EntityStatusView<Unit>, Platform.Mvu.EntityStatusView<string>, d, e, f>>>> {
+    internal sealed partial class IdentifiedViewReader<d, e, f, a, b, c> : FSharpFunc<ViewEnvironment<Shared.State, Shared.Location, Shared.AuthenticatedIdentity, DateTimeOffset, Shared.AppViewEnvironmentValue<a>>, Writer<ViewOutput<Shared.EntityTarget, b, Shared.AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpResult<Identified<Shared.AuthenticatedIdentity, OkView>, ErrorView>, Platform.Mvu.ViewError<Platform.Mvu.EntityStatusView<Unit>, Platform.Mvu.EntityStatusView<string>, d, e, f>>>> {
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
       public Shared.AuthenticatedIdentity identity;
       

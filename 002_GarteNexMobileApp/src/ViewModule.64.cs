@@ -85,7 +85,7 @@ public static partial class ViewModule
                                     ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>
                                 >
                             >
-                        >(new wr<d, e, f, a, c, b>(okWriter))
+                        >(new ReturnSessionState<d, e, f, a, b, c>(okWriter))
                     );
 
                     // The comparison is strict. When both stamps carry the same time the value
@@ -155,7 +155,7 @@ public static partial class ViewModule
                                     ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>
                                 >
                             >
-                        >(new ws<d, e, f, a, c, b>(flagResultWriter))
+                        >(new ReturnUnitFinal<d, e, f, a, b, c>(flagResultWriter))
                     );
 
                     // The flag step and the success step are handed on in that order. This
@@ -222,7 +222,7 @@ public static partial class ViewModule
                                     ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>
                                 >
                             >
-                        >(new wu<d, e, f, a, c, b>(writer))
+                        >(new ReturnSessionState<d, e, f, a, b, c>(writer))
                     );
 
                     return viewInfo
@@ -285,7 +285,7 @@ public static partial class ViewModule
                                     ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>
                                 >
                             >
-                        >(new wv<d, e, f, a, c, b>(writer))
+                        >(new ReturnSessionState<d, e, f, a, b, c>(writer))
                     );
 
                     return viewInfo
@@ -343,7 +343,7 @@ public static partial class ViewModule
                                     ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>
                                 >
                             >
-                        >(new ww<d, e, f, a, c, b>(writer))
+                        >(new ReturnSessionState<d, e, f, a, b, c>(writer))
                     );
 
                     return viewInfo

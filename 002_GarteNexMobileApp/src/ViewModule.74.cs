@@ -6,6 +6,7 @@ using GarteNex.Platform.Mvu;
 using GarteNex.P.MobileUser;
 using GarteNex.Shared;
 using Microsoft.FSharp.Core;
+using State = GarteNex.Mobile.App.Shared.State;
 
 namespace GarteNex.Mobile.App
 {
@@ -17,7 +18,7 @@ namespace GarteNex.Mobile.App
         /// the second reader.
         /// </summary>
         [global::System.Serializable]
-        internal sealed class SequencedViewReader<TStatusError, TRemoveError, TError, TEnvValue, TOutputValue, TOutput> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<TEnvValue>>, Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<View, TOutputValue>>, FSharpResult<Versioned<Int64Version, State<GeorgianAddress>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TStatusError, TRemoveError, TError>>>>
+        internal sealed partial class SequencedViewReader<TStatusError, TRemoveError, TError, TEnvValue, TOutputValue, TOutput> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<TEnvValue>>, Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<View, TOutputValue>>, FSharpResult<Versioned<Int64Version, State<GeorgianAddress>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TStatusError, TRemoveError, TError>>>>
         {
             /// <summary>
             /// First step. A success here has no value to pass on, and its type lets it end only in

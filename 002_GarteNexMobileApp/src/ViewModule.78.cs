@@ -4,6 +4,7 @@ using GarteNex.Mobile.App.Shared;
 using GarteNex.Platform.Domain;
 using GarteNex.Platform.Mvu;
 using GarteNex.Shared;
+using ResultSet = GarteNex.Platform.Domain.ResultSet;
 
 namespace GarteNex.Mobile.App;
 
@@ -65,7 +66,7 @@ public static partial class ViewModule
                                     FSharpResult<Versioned<DynamicVersion<Int64Version>, ResultSet.State<OnlineMessage.Key>>,
                                         ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TApi, TIntentionId,
                                             TIntentionStatusView>>>>(
-                                new LatestOkReader<TApi, TIntentionId, TIntentionStatusView, TEnvironmentValue, TLink, TMedia>(
+                                new sd<TApi, TIntentionId, TIntentionStatusView, TEnvironmentValue, TMedia, TLink>(
                                     new Writer<ViewOutput<EntityTarget, TMedia, AppViewOutputValue<Actions.View, TLink>>,
                                         FSharpResult<Versioned<DynamicVersion<Int64Version>, ResultSet.State<OnlineMessage.Key>>,
                                             ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TApi, TIntentionId,
@@ -111,7 +112,7 @@ public static partial class ViewModule
                                         FSharpResult<Unit,
                                             ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TApi, TIntentionId,
                                                 TIntentionStatusView>>>>(
-                                    new StaleMarkReader<TApi, TIntentionId, TIntentionStatusView, TEnvironmentValue, TLink, TMedia>(
+                                    new ConstantUnitResultWriter<TApi, TIntentionId, TIntentionStatusView, TEnvironmentValue, TMedia, TLink>(
                                         new Writer<ViewOutput<EntityTarget, TMedia, AppViewOutputValue<Actions.View, TLink>>,
                                             FSharpResult<Unit,
                                                 ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TApi, TIntentionId,
@@ -136,7 +137,7 @@ public static partial class ViewModule
                                         FSharpResult<Versioned<DynamicVersion<Int64Version>, ResultSet.State<OnlineMessage.Key>>,
                                             ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TApi, TIntentionId,
                                                 TIntentionStatusView>>>>(
-                                    new StaleOkReader<TApi, TIntentionId, TIntentionStatusView, TEnvironmentValue, TLink, TMedia>(
+                                    new MessageSetBind<TApi, TIntentionId, TIntentionStatusView, TEnvironmentValue, TMedia, TLink>(
                                         staleMarkView.ViewInfo, latestOkView.ViewInfo)));
                     }
                 }
@@ -158,7 +159,7 @@ public static partial class ViewModule
                                     FSharpResult<Versioned<DynamicVersion<Int64Version>, ResultSet.State<OnlineMessage.Key>>,
                                         ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TApi, TIntentionId,
                                             TIntentionStatusView>>>>(
-                                new OkReader<TApi, TIntentionId, TIntentionStatusView, TEnvironmentValue, TLink, TMedia>(
+                                new sd<TApi, TIntentionId, TIntentionStatusView, TEnvironmentValue, TMedia, TLink>(
                                     new Writer<ViewOutput<EntityTarget, TMedia, AppViewOutputValue<Actions.View, TLink>>,
                                         FSharpResult<Versioned<DynamicVersion<Int64Version>, ResultSet.State<OnlineMessage.Key>>,
                                             ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TApi, TIntentionId,
@@ -190,7 +191,7 @@ public static partial class ViewModule
                                 FSharpResult<Versioned<DynamicVersion<Int64Version>, ResultSet.State<OnlineMessage.Key>>,
                                     ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TApi, TIntentionId,
                                         TIntentionStatusView>>>>(
-                            new FailedReader<TApi, TIntentionId, TIntentionStatusView, TEnvironmentValue, TLink, TMedia>(
+                            new se<TApi, TIntentionId, TIntentionStatusView, TEnvironmentValue, TMedia, TLink>(
                                 new Writer<ViewOutput<EntityTarget, TMedia, AppViewOutputValue<Actions.View, TLink>>,
                                     FSharpResult<Versioned<DynamicVersion<Int64Version>, ResultSet.State<OnlineMessage.Key>>,
                                         ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TApi, TIntentionId,
@@ -220,7 +221,7 @@ public static partial class ViewModule
                                 FSharpResult<Versioned<DynamicVersion<Int64Version>, ResultSet.State<OnlineMessage.Key>>,
                                     ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TApi, TIntentionId,
                                         TIntentionStatusView>>>>(
-                            new AbsentReader<TApi, TIntentionId, TIntentionStatusView, TEnvironmentValue, TLink, TMedia>(
+                            new sf<TApi, TIntentionId, TIntentionStatusView, TEnvironmentValue, TMedia, TLink>(
                                 new Writer<ViewOutput<EntityTarget, TMedia, AppViewOutputValue<Actions.View, TLink>>,
                                     FSharpResult<Versioned<DynamicVersion<Int64Version>, ResultSet.State<OnlineMessage.Key>>,
                                         ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TApi, TIntentionId,

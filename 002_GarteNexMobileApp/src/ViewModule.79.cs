@@ -9,6 +9,7 @@ using GarteNex.Platform.Mvu;
 using Item = GarteNex.Mobile.App.Actions.Chat.Messages.Item;
 using ItemErrorView = GarteNex.Mobile.App.Actions.Chat.Messages.ItemErrorView;
 using OnlineMessageKey = GarteNex.Shared.OnlineMessage.Key;
+using ResultSet = GarteNex.Platform.Domain.ResultSet;
 
 namespace GarteNex.Mobile.App
 {

@@ -37,7 +37,6 @@ namespace GarteNex.Mobile.App
                 this.reader = reader;
             }
     
-            [System.Diagnostics.DebuggerNonUserCode]
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
             public Reader<ViewEnvironment<Shared.State, Unit, Shared.AuthenticatedIdentity, DateTimeOffset, Shared.AppViewEnvironmentValue<TEnvironmentValue>>, Writer<ViewOutput<Shared.EntityTarget, TCommand, Shared.AppViewOutputValue<Actions.View, TEffect>>, FSharpResult<Actions.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>>> reader;
         }
@@ -84,7 +83,6 @@ namespace GarteNex.Mobile.App
                 this.ma = ma;
             }
 
-            [System.Diagnostics.DebuggerNonUserCode]
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
             public Reader<ViewEnvironment<Shared.State, Unit, Shared.AuthenticatedIdentity, DateTimeOffset, Shared.AppViewEnvironmentValue<TEnvironmentValue>>, Writer<ViewOutput<Shared.EntityTarget, TCommand, Shared.AppViewOutputValue<Actions.View, TEffect>>, FSharpResult<Actions.Instructions.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>>> ma;
         }
@@ -113,7 +111,6 @@ namespace GarteNex.Mobile.App
                 this.reader = reader;
             }
     
-            [System.Diagnostics.DebuggerNonUserCode]
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
             public Reader<ViewEnvironment<Shared.State, Unit, Shared.AuthenticatedIdentity, DateTimeOffset, Shared.AppViewEnvironmentValue<TEnvironmentValue>>, Writer<ViewOutput<Shared.EntityTarget, TCommand, Shared.AppViewOutputValue<Actions.View, TEffect>>, FSharpResult<Actions.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>>> reader;
         }
@@ -122,17 +119,17 @@ namespace GarteNex.Mobile.App
         /// the mapping function for a successful result.
         /// </summary>
         [System.Serializable]
-        internal sealed class ContactUsToView : FSharpFunc<Actions.ContactUs.View, Actions.View>
+        internal sealed class ContactUsToView87 : FSharpFunc<Actions.ContactUs.View, Actions.View>
         {
             public override Actions.View Invoke(Actions.ContactUs.View Item) => Actions.View.NewContactUs(Item);
             [System.Diagnostics.DebuggerNonUserCode]
-            internal ContactUsToView()
+            internal ContactUsToView87()
             {
             }
             /// <summary>
             /// The function holds no state, so one shared instance serves every map call.
             /// </summary>
-            internal static readonly ContactUsToView Instance = new ContactUsToView();
+            internal static readonly ContactUsToView87 Instance = new ContactUsToView87();
         }
         /// <summary>
         /// Turns a contact screen reader into one that yields the overall actions model. The
@@ -148,7 +145,7 @@ namespace GarteNex.Mobile.App
                 var written = ma.Reader.Invoke(environment);
                 // Only an Ok value is wrapped as the contact case. An Error is returned unchanged,
                 // and the output is kept on both paths.
-                return new Writer<ViewOutput<Shared.EntityTarget, TCommand, Shared.AppViewOutputValue<Actions.View, TEffect>>, FSharpResult<Actions.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>>(ResultModule.Map(ViewModule.ContactUsToView.Instance, written.Value), written.Output);
+                return new Writer<ViewOutput<Shared.EntityTarget, TCommand, Shared.AppViewOutputValue<Actions.View, TEffect>>, FSharpResult<Actions.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>>(ResultModule.Map(ViewModule.ContactUsToView87.Instance, written.Value), written.Output);
             }
 
             [System.Diagnostics.DebuggerNonUserCode]
@@ -157,7 +154,6 @@ namespace GarteNex.Mobile.App
                 this.ma = ma;
             }
 
-            [System.Diagnostics.DebuggerNonUserCode]
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
             public Reader<ViewEnvironment<Shared.State, Unit, Shared.AuthenticatedIdentity, DateTimeOffset, Shared.AppViewEnvironmentValue<TEnvironmentValue>>, Writer<ViewOutput<Shared.EntityTarget, TCommand, Shared.AppViewOutputValue<Actions.View, TEffect>>, FSharpResult<Actions.ContactUs.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>>> ma;
         }
@@ -168,7 +164,6 @@ namespace GarteNex.Mobile.App
             /// This reader expects unit in place of the section location, so the actions location
             /// has to be removed before it runs.
             /// </summary>
-            [System.Diagnostics.DebuggerNonUserCode]
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
             public Reader<ViewEnvironment<Shared.State, Unit, Shared.AuthenticatedIdentity, DateTimeOffset, Shared.AppViewEnvironmentValue<TEnvironmentValue>>, Writer<ViewOutput<Shared.EntityTarget, TCommand, Shared.AppViewOutputValue<Actions.View, TEffect>>, FSharpResult<Actions.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>>> reader;
         }

@@ -166,7 +166,7 @@ namespace GarteNex.Mobile.App
         /// that the error and output types line up.
         /// </summary>
         [global::System.Serializable]
-        internal sealed class vi<d, e, f, a, b, c> : FSharpFunc<ViewEnvironment<State,
+        internal sealed partial class vi<d, e, f, a, b, c> : FSharpFunc<ViewEnvironment<State,
         Location,
         AuthenticatedIdentity,
         DateTimeOffset,

@@ -1,0 +1,69 @@
+using System;
+using Microsoft.FSharp.Core;
+using GarteNex.Platform.Domain;
+using GarteNex.Platform.Mvu;
+using AppEnvironment = GarteNex.Platform.Mvu.ViewEnvironment<GarteNex.Mobile.App.Shared.State, GarteNex.Mobile.App.Shared.Location, GarteNex.Mobile.App.Shared.Identity, System.DateTimeOffset, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<Microsoft.FSharp.Core.Unit>>;
+using AppOutput = GarteNex.Platform.Mvu.ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget, GarteNex.Mobile.App.Shared.Location, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, GarteNex.Platform.Domain.MVOption<GarteNex.Platform.Domain.Never>>>;
+using AppError = GarteNex.Platform.Mvu.ViewError<GarteNex.Platform.Mvu.EntityStatusView<Microsoft.FSharp.Core.Unit>, GarteNex.Platform.Mvu.EntityStatusView<string>, GarteNex.Platform.Mvu.EntityStatusView<string>, Microsoft.FSharp.Core.Unit, Microsoft.FSharp.Core.Unit>;
+using SessionState = GarteNex.Platform.Domain.Versioned<GarteNex.Platform.Domain.Int64Version, GarteNex.T.MobileUserSession.State<Microsoft.FSharp.Core.Unit, GarteNex.Shared.MobileUserSession.Token>>;
+
+namespace GarteNex.Mobile.App;
+
+public static partial class ViewModule
+{
+    internal sealed partial class agh
+    {
+        public AppEnvironment environment;
+
+        internal agh(AppEnvironment environment) => this.environment = environment;
+    }
+
+    /// <summary>
+    /// A step that gives the same writer in every environment.
+    /// </summary>
+    internal class ConstantStep113<TEnvironment, TOutput, TResult> : FSharpFunc<TEnvironment, Writer<TOutput, TResult>>
+    {
+        public Writer<TOutput, TResult> written;
+
+        internal ConstantStep113(Writer<TOutput, TResult> written) => this.written = written;
+
+        public override Writer<TOutput, TResult> Invoke(TEnvironment environment) => written;
+    }
+
+    /// <summary>
+    /// Runs the first step (ma) for its output, then gives the second step (mb).
+    /// </summary>
+    internal class ThenStep113<TEnvironment, TOutput, TError, TValue> : FSharpFunc<TEnvironment, Writer<TOutput, FSharpResult<TValue, TError>>>
+        where TOutput : IMonoid<TOutput>
+    {
+        public Reader<TEnvironment, Writer<TOutput, FSharpResult<Unit, TError>>> ma;
+        public Reader<TEnvironment, Writer<TOutput, FSharpResult<TValue, TError>>> mb;
+
+        internal ThenStep113(Reader<TEnvironment, Writer<TOutput, FSharpResult<Unit, TError>>> ma, Reader<TEnvironment, Writer<TOutput, FSharpResult<TValue, TError>>> mb)
+        {
+            this.ma = ma;
+            this.mb = mb;
+        }
+
+        public override Writer<TOutput, FSharpResult<TValue, TError>> Invoke(TEnvironment environment) =>
+            Then(ma.Reader.Invoke(environment), _ => mb.Reader.Invoke(environment));
+    }
+
+    /// <summary>The session's Failed view.</summary>
+    internal sealed class agf(Writer<AppOutput, FSharpResult<SessionState, AppError>> written) : ConstantStep113<AppEnvironment, AppOutput, FSharpResult<SessionState, AppError>>(written);
+
+    /// <summary>The session's Absent view.</summary>
+    internal sealed class agg(Writer<AppOutput, FSharpResult<SessionState, AppError>> written) : ConstantStep113<AppEnvironment, AppOutput, FSharpResult<SessionState, AppError>>(written);
+
+    /// <summary>The session's value when no failure is on record.</summary>
+    internal sealed class age113(Writer<AppOutput, FSharpResult<SessionState, AppError>> written) : ConstantStep113<AppEnvironment, AppOutput, FSharpResult<SessionState, AppError>>(written);
+
+    /// <summary>The session's value when a failure is also on record.</summary>
+    internal sealed class agb113(Writer<AppOutput, FSharpResult<SessionState, AppError>> written) : ConstantStep113<AppEnvironment, AppOutput, FSharpResult<SessionState, AppError>>(written);
+
+    /// <summary>The stale flag's output.</summary>
+    internal sealed class agc113(Writer<AppOutput, FSharpResult<Unit, AppError>> written) : ConstantStep113<AppEnvironment, AppOutput, FSharpResult<Unit, AppError>>(written);
+
+    /// <summary>The stale flag, then the session's value.</summary>
+    internal sealed class agd113(Reader<AppEnvironment, Writer<AppOutput, FSharpResult<Unit, AppError>>> ma, Reader<AppEnvironment, Writer<AppOutput, FSharpResult<SessionState, AppError>>> mb) : ThenStep113<AppEnvironment, AppOutput, AppError, SessionState>(ma, mb);
+}
