@@ -9,14 +9,14 @@ namespace GarteNex.Mobile.App
 {
     public static partial class ViewModule
     {
-        internal sealed partial class yb<TViewError1, TViewError2, TViewError3, T3, TOutputAction, TOutputState> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<T3>>,
-            Writer<ViewOutput<EntityTarget, TOutputState, AppViewOutputValue<Actions.View, TOutputAction>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TViewError1, TViewError2, TViewError3>>>>
+        internal sealed partial class yb<d, e, f, T3, c, b> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<T3>>,
+            Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
         {
             /// <summary>
             /// The environment argument is ignored, so every call returns the same stored value
             /// whatever environment is passed.
             /// </summary>
-            public override Writer<ViewOutput<EntityTarget, TOutputState, AppViewOutputValue<Actions.View, TOutputAction>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TViewError1, TViewError2, TViewError3>>>
+            public override Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>
                 Invoke(ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<T3>> environment)
             {
                 return this.a;
@@ -200,7 +200,7 @@ namespace GarteNex.Mobile.App
         }
 
         [Serializable]
-        internal sealed class yf<TViewError1, TViewError2, TViewError3, T3, TOutputAction,
+        internal sealed partial class yf<TViewError1, TViewError2, TViewError3, T3, TOutputAction,
             TOutputState> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset,
             AppViewEnvironmentValue<T3>>,
                 Writer<ViewOutput<EntityTarget,

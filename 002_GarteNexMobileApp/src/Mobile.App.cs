@@ -52,7 +52,7 @@ public static partial class ViewModule {
                         Writer<
                             ViewOutput<EntityTarget, b, AppViewOutputValue<ActionsView, c>>,
                             FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(
-                        new xm<d, e, f, a, c, b>(noActionsOutput)));
+                        new aez<d, e, f, a, c, b>(noActionsOutput)));
             } else {
                 // Starting from the empty value and replacing only the fourth field (the pending
                 // action) leaves every other field at its empty value, so this output adds nothing
@@ -99,7 +99,7 @@ public static partial class ViewModule {
                         Writer<
                             ViewOutput<EntityTarget, b, AppViewOutputValue<ActionsView, c>>,
                             FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(
-                        new xl<d, e, f, a, c, b>(actionsOutput)));
+                        new aez<d, e, f, a, c, b>(actionsOutput)));
             }
 
             // Both branches give a Unit-valued ViewInfo of the same type, so this step does not
@@ -117,7 +117,7 @@ public static partial class ViewModule {
                         FSharpResult<
                             FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>,
                             ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(
-                    new xq<d, e, f, a, c, b>(valueViewInfo, def, actionsViewInfo.ViewInfo)));
+                    new UnitViewReader<d, e, f, a, c, b>(valueViewInfo, def, actionsViewInfo.ViewInfo)));
 
             // The composed reader runs at once against the current environment. Its writer carries
             // either the normal view or an ErrorView inside Ok, or a ViewError.

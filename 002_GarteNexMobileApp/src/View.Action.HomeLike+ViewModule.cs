@@ -110,28 +110,6 @@ namespace GarteNex.Mobile.App
     }
 
     /// <summary>
-    /// Pairs every token passed in with the one key captured at construction, so all results from
-    /// one instance share that key.
-    /// </summary>
-    [Serializable]
-    internal sealed class IdentifyToken : FSharpFunc<MobileUserSession.Token, Identified<MobileUserSession.Key, MobileUserSession.Token>>
-    {
-      [DebuggerNonUserCode]
-      internal IdentifyToken(MobileUserSession.Key key)
-      {
-        this.key = key;
-      }
-
-      [DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)]
-      public readonly MobileUserSession.Key key;
-
-      public override Identified<MobileUserSession.Key, MobileUserSession.Token> Invoke(MobileUserSession.Token value)
-      {
-        return new Identified<MobileUserSession.Key, MobileUserSession.Token>(key, value);
-      }
-    }
-
-    /// <summary>
     /// Ignores the environment and hands back the writer given at construction, so any output
     /// recorded in it is repeated on every call.
     /// </summary>
@@ -179,7 +157,7 @@ namespace GarteNex.Mobile.App
     /// built with.
     /// </summary>
     [Serializable]
-    internal sealed class ConstantWriterSecond<TError1, TError2, TError3, TEnvironment, TAction, TPosition> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>>, Writer<ViewOutput<EntityTarget, TPosition, AppViewOutputValue<Actions.View, TAction>>, FSharpResult<
+    internal sealed class ConstantWriterSecondHomeLike<TError1, TError2, TError3, TEnvironment, TAction, TPosition> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>>, Writer<ViewOutput<EntityTarget, TPosition, AppViewOutputValue<Actions.View, TAction>>, FSharpResult<
         Unit,
         ViewError<
         EntityStatusView<Unit>,
@@ -195,7 +173,7 @@ namespace GarteNex.Mobile.App
         TError1, TError2, TError3>>> writer;
 
       [DebuggerNonUserCode]
-      internal ConstantWriterSecond(Writer<ViewOutput<EntityTarget, TPosition, AppViewOutputValue<Actions.View, TAction>>, FSharpResult<
+      internal ConstantWriterSecondHomeLike(Writer<ViewOutput<EntityTarget, TPosition, AppViewOutputValue<Actions.View, TAction>>, FSharpResult<
         Unit,
         ViewError<
         EntityStatusView<Unit>,

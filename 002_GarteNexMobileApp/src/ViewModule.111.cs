@@ -19,7 +19,7 @@ namespace GarteNex.Mobile.App
         internal sealed class agb : FSharpFunc<
             ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, 
             Writer<
-                ViewOutput<EntityTarget, Location, AppViewOutputValue<View, MVOption<Never>>>, 
+                ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>, 
                 FSharpResult<
                     Versioned<Int64Version, GarteNex.T.MobileUserSession.State<Unit, GarteNex.Shared.MobileUserSession.Token>>, 
                     ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>>
@@ -29,13 +29,13 @@ namespace GarteNex.Mobile.App
             /// </summary>
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             public Writer<
-                ViewOutput<EntityTarget, Location, AppViewOutputValue<View, MVOption<Never>>>, 
+                ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>, 
                 FSharpResult<
                     Versioned<Int64Version, GarteNex.T.MobileUserSession.State<Unit, GarteNex.Shared.MobileUserSession.Token>>, 
                     ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>> result;
             internal agb(
                 Writer<
-                    ViewOutput<EntityTarget, Location, AppViewOutputValue<View, MVOption<Never>>>, 
+                    ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>, 
                     FSharpResult<
                         Versioned<Int64Version, GarteNex.T.MobileUserSession.State<Unit, GarteNex.Shared.MobileUserSession.Token>>, 
                         ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>> result) 
@@ -45,7 +45,7 @@ namespace GarteNex.Mobile.App
 
             public override 
                 Writer<
-                    ViewOutput<EntityTarget, Location, AppViewOutputValue<View, MVOption<Never>>>, 
+                    ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>, 
                     FSharpResult<
                         Versioned<Int64Version, GarteNex.T.MobileUserSession.State<Unit, GarteNex.Shared.MobileUserSession.Token>>, 
                         ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>
@@ -66,7 +66,7 @@ namespace GarteNex.Mobile.App
         internal sealed class agc : FSharpFunc<
             ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, 
             Writer<
-                ViewOutput<EntityTarget, Location, AppViewOutputValue<View, MVOption<Never>>>, 
+                ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>, 
                 FSharpResult<
                     Unit, 
                     ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>>
@@ -76,13 +76,13 @@ namespace GarteNex.Mobile.App
             /// </summary>
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             public Writer<
-                ViewOutput<EntityTarget, Location, AppViewOutputValue<View, MVOption<Never>>>, 
+                ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>, 
                 FSharpResult<
                     Unit, 
                     ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>> result;
             internal agc(
                 Writer<
-                    ViewOutput<EntityTarget, Location, AppViewOutputValue<View, MVOption<Never>>>, 
+                    ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>, 
                     FSharpResult<
                         Unit, 
                         ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>> result) 
@@ -92,7 +92,7 @@ namespace GarteNex.Mobile.App
 
             public override 
                 Writer<
-                    ViewOutput<EntityTarget, Location, AppViewOutputValue<View, MVOption<Never>>>, 
+                    ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>, 
                     FSharpResult<
                         Unit, 
                         ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>
@@ -108,7 +108,7 @@ namespace GarteNex.Mobile.App
         internal sealed partial class agd : FSharpFunc<
             ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, 
             Writer<
-                ViewOutput<EntityTarget, Location, AppViewOutputValue<View, MVOption<Never>>>, 
+                ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>, 
                 FSharpResult<
                     Versioned<Int64Version, GarteNex.T.MobileUserSession.State<Unit, GarteNex.Shared.MobileUserSession.Token>>, 
                     ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>>
@@ -121,7 +121,7 @@ namespace GarteNex.Mobile.App
             public Reader<
                 ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, 
                 Writer<
-                    ViewOutput<EntityTarget, Location, AppViewOutputValue<View, MVOption<Never>>>, 
+                    ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>, 
                     FSharpResult<
                         Unit, 
                         ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>> ma;
@@ -133,7 +133,7 @@ namespace GarteNex.Mobile.App
             public Reader<
                 ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, 
                 Writer<
-                    ViewOutput<EntityTarget, Location, AppViewOutputValue<View, MVOption<Never>>>, 
+                    ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>, 
                     FSharpResult<
                         Versioned<Int64Version, GarteNex.T.MobileUserSession.State<Unit, GarteNex.Shared.MobileUserSession.Token>>, 
                         ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>> mb;
@@ -145,14 +145,14 @@ namespace GarteNex.Mobile.App
                 Reader<
                     ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, 
                     Writer<
-                        ViewOutput<EntityTarget, Location, AppViewOutputValue<View, MVOption<Never>>>, 
+                        ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>, 
                         FSharpResult<
                             Unit, 
                             ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>> ma, 
                 Reader<
                     ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, 
                     Writer<
-                        ViewOutput<EntityTarget, Location, AppViewOutputValue<View, MVOption<Never>>>, 
+                        ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>, 
                         FSharpResult<
                             Versioned<Int64Version, GarteNex.T.MobileUserSession.State<Unit, GarteNex.Shared.MobileUserSession.Token>>, 
                             ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>> mb) 
@@ -173,7 +173,7 @@ namespace GarteNex.Mobile.App
         internal sealed class age : FSharpFunc<
             ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, 
             Writer<
-                ViewOutput<EntityTarget, Location, AppViewOutputValue<View, MVOption<Never>>>, 
+                ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>, 
                 FSharpResult<
                     Versioned<Int64Version, GarteNex.T.MobileUserSession.State<Unit, GarteNex.Shared.MobileUserSession.Token>>, 
                     ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>>
@@ -183,13 +183,13 @@ namespace GarteNex.Mobile.App
             /// </summary>
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             public Writer<
-                ViewOutput<EntityTarget, Location, AppViewOutputValue<View, MVOption<Never>>>, 
+                ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>, 
                 FSharpResult<
                     Versioned<Int64Version, GarteNex.T.MobileUserSession.State<Unit, GarteNex.Shared.MobileUserSession.Token>>, 
                     ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>> result;
             internal age(
                 Writer<
-                    ViewOutput<EntityTarget, Location, AppViewOutputValue<View, MVOption<Never>>>, 
+                    ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>, 
                     FSharpResult<
                         Versioned<Int64Version, GarteNex.T.MobileUserSession.State<Unit, GarteNex.Shared.MobileUserSession.Token>>, 
                         ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>> result) 
@@ -199,7 +199,7 @@ namespace GarteNex.Mobile.App
 
             public override 
                 Writer<
-                    ViewOutput<EntityTarget, Location, AppViewOutputValue<View, MVOption<Never>>>, 
+                    ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>, 
                     FSharpResult<
                         Versioned<Int64Version, GarteNex.T.MobileUserSession.State<Unit, GarteNex.Shared.MobileUserSession.Token>>, 
                         ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>
@@ -213,7 +213,7 @@ namespace GarteNex.Mobile.App
         internal sealed partial class aga : FSharpFunc<
             ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, 
             Writer<
-                ViewOutput<EntityTarget, Location, AppViewOutputValue<View, MVOption<Never>>>, 
+                ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>, 
                 FSharpResult<
                     EntityInfo<string, Versioned<Int64Version, GarteNex.T.MobileUserSession.State<Unit, GarteNex.Shared.MobileUserSession.Token>>>, 
                     ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>>
@@ -228,14 +228,14 @@ namespace GarteNex.Mobile.App
                 Reader<
                     ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, 
                     Writer<
-                        ViewOutput<EntityTarget, Location, AppViewOutputValue<View, MVOption<Never>>>, 
+                        ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>, 
                         FSharpResult<
                             Unit, 
                             ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>> ma, 
                 Reader<
                     ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, 
                     Writer<
-                        ViewOutput<EntityTarget, Location, AppViewOutputValue<View, MVOption<Never>>>, 
+                        ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>, 
                         FSharpResult<
                             State, 
                             ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>> mb) 

@@ -8,8 +8,9 @@ using GarteNex.Mobile.App.Shared;
 using GarteNex.Platform.Domain;
 using GarteNex.Platform.Mvu;
 using GarteNex.Shared;
-using GarteNex.Shared.MobileUserSession;
+using static GarteNex.Shared.MobileUserSession;
 using GarteNex.T.MobileUserSession;
+using State = GarteNex.Mobile.App.Shared.State;
 
 namespace GarteNex.Mobile.App
 {
@@ -21,17 +22,17 @@ namespace GarteNex.Mobile.App
     /// function's own Ok value is the bare versioned state.
     /// </summary>
     [Serializable]
-    internal sealed class SessionStateReader : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<View, MVOption<Never>>>, FSharpResult<Versioned<Int64Version, State<Unit, Token>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>>
+    internal sealed partial class SessionStateReader : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>, FSharpResult<Versioned<Int64Version, State<Unit, Token>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>>
     {
       /// <summary>
       /// Hidden from debugger variable views, like the other captured fields in these function
       /// objects.
       /// </summary>
       [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-      public Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<View, MVOption<Never>>>, FSharpResult<EntityInfo<string, Versioned<Int64Version, State<Unit, Token>>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>> reader;
+      public Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>, FSharpResult<EntityInfo<string, Versioned<Int64Version, State<Unit, Token>>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>> reader;
 
       [global::System.Diagnostics.DebuggerNonUserCode]
-      internal SessionStateReader(Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<View, MVOption<Never>>>, FSharpResult<EntityInfo<string, Versioned<Int64Version, State<Unit, Token>>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>> reader)
+      internal SessionStateReader(Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>, FSharpResult<EntityInfo<string, Versioned<Int64Version, State<Unit, Token>>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>> reader)
       {
         this.reader = reader;
       }
@@ -64,7 +65,7 @@ namespace GarteNex.Mobile.App
     /// that SessionStateReader has.
     /// </summary>
     [Serializable]
-    internal sealed class ReaderLift : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<View, MVOption<Never>>>, FSharpResult<AppViewEnvironmentValue<Unit>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>>
+    internal sealed class ReaderLift : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>, FSharpResult<AppViewEnvironmentValue<Unit>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>>
     {
       [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
       public Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, AppViewEnvironmentValue<Unit>> ma;
@@ -75,14 +76,14 @@ namespace GarteNex.Mobile.App
         this.ma = ma;
       }
 
-      public override Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<View, MVOption<Never>>>, FSharpResult<AppViewEnvironmentValue<Unit>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>> Invoke(ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<Unit>> environment)
+      public override Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>, FSharpResult<AppViewEnvironmentValue<Unit>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>> Invoke(ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<Unit>> environment)
       {
         // The environment is handed to the wrapped reader unchanged; nothing else is read from it
         // here.
         AppViewEnvironmentValue<Unit> value = ma.Reader.Invoke(environment);
         // The result is always Ok and carries only empty output, so lifting a plain reader adds
         // nothing to the view output and never yields a ViewError.
-        return new Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<View, MVOption<Never>>>, FSharpResult<AppViewEnvironmentValue<Unit>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>(FSharpResult<AppViewEnvironmentValue<Unit>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>.NewOk(value), Monoid.Empty<ViewOutput<EntityTarget, Location, AppViewOutputValue<View, MVOption<Never>>>>());
+        return new Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>, FSharpResult<AppViewEnvironmentValue<Unit>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>(FSharpResult<AppViewEnvironmentValue<Unit>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>.NewOk(value), Monoid.Empty<ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>>());
       }
     }
 
@@ -113,13 +114,13 @@ namespace GarteNex.Mobile.App
     /// given.
     /// </summary>
     [Serializable]
-    internal sealed class ConstantWriterFirst : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<View, MVOption<Never>>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>>
+    internal sealed class ConstantWriterFirst : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>>
     {
       [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-      public Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<View, MVOption<Never>>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>> writer;
+      public Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>> writer;
 
       [global::System.Diagnostics.DebuggerNonUserCode]
-      internal ConstantWriterFirst(Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<View, MVOption<Never>>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>> writer)
+      internal ConstantWriterFirst(Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>> writer)
       {
         this.writer = writer;
       }
@@ -128,20 +129,20 @@ namespace GarteNex.Mobile.App
       /// The environment is ignored, so every call returns the same stored writer, with its result
       /// and output as given at construction.
       /// </summary>
-      public override Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<View, MVOption<Never>>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>> Invoke(ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<Unit>> _environment)
+      public override Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>> Invoke(ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<Unit>> _environment)
       {
         return writer;
       }
     }
 
     [Serializable]
-    internal sealed class ConstantWriterSecond : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<View, MVOption<Never>>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>>
+    internal sealed class ConstantWriterSecond : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>>
     {
       [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-      public Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<View, MVOption<Never>>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>> writer;
+      public Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>> writer;
 
       [global::System.Diagnostics.DebuggerNonUserCode]
-      internal ConstantWriterSecond(Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<View, MVOption<Never>>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>> writer)
+      internal ConstantWriterSecond(Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>> writer)
       {
         this.writer = writer;
       }
@@ -150,14 +151,14 @@ namespace GarteNex.Mobile.App
       /// As in ConstantWriterFirst, the environment is ignored and the stored writer comes back on
       /// every call.
       /// </summary>
-      public override Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<View, MVOption<Never>>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>> Invoke(ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<Unit>> _environment)
+      public override Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>> Invoke(ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<Unit>> _environment)
       {
         return writer;
       }
     }
 
     [Serializable]
-    internal sealed partial class SessionViewBuilder : FSharpFunc<AppViewEnvironmentValue<Unit>, Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<View, MVOption<Never>>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>>
+    internal sealed partial class SessionViewBuilder : FSharpFunc<AppViewEnvironmentValue<Unit>, Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>>
     {
       /// <summary>
       /// Holds what building a session's view needs: the session key, its versioned state, the view

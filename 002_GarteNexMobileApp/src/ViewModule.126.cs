@@ -6,7 +6,7 @@ using global::GarteNex.Platform.Domain;
 using Microsoft.FSharp.Core;
 using System;
 
-using View = global::GarteNex.Mobile.App.Actions.View;
+using ActionsView = global::GarteNex.Mobile.App.Actions.View;
 using ScreenEnvironment = global::GarteNex.Platform.Mvu.ViewEnvironment<
     global::GarteNex.Mobile.App.Shared.State,
     global::GarteNex.Mobile.App.Shared.Location,
@@ -39,51 +39,51 @@ public static partial class ViewModule
         public override Writer<ScreenOutput, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ScreenError>> Invoke(Location location)
         {
             var actionsLocation = location.cts;
-            FSharpValueOption<ViewInfo<ScreenEnvironment, ScreenOutput, ScreenError, View>> actionsInfo;
+            FSharpValueOption<ViewInfo<ScreenEnvironment, ScreenOutput, ScreenError, ActionsView>> actionsInfo;
             // A missing actions location and any actions case other than terms and conditions or
             // language both end in ValueNone, so both give no actions page.
             if (actionsLocation.IsNone)
             {
-                actionsInfo = FSharpValueOption<ViewInfo<ScreenEnvironment, ScreenOutput, ScreenError, View>>.ValueNone;
+                actionsInfo = FSharpValueOption<ViewInfo<ScreenEnvironment, ScreenOutput, ScreenError, ActionsView>>.ValueNone;
             }
             else if (actionsLocation.Item.IsTermsAndConditions)
             {
-                actionsInfo = FSharpValueOption<ViewInfo<ScreenEnvironment, ScreenOutput, ScreenError, View>>.NewValueSome(
+                actionsInfo = FSharpValueOption<ViewInfo<ScreenEnvironment, ScreenOutput, ScreenError, ActionsView>>.NewValueSome(
                     Actions.ViewModule.infoWhenTermsAndConditions<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<Unit>, ScreenOutput, ScreenError>());
             }
             else if (actionsLocation.Item.IsLanguage)
             {
                 // The language page takes Unit as its environment value type argument, where terms
                 // and conditions takes AppViewEnvironmentValue<Unit>.
-                actionsInfo = FSharpValueOption<ViewInfo<ScreenEnvironment, ScreenOutput, ScreenError, View>>.NewValueSome(
+                actionsInfo = FSharpValueOption<ViewInfo<ScreenEnvironment, ScreenOutput, ScreenError, ActionsView>>.NewValueSome(
                     Actions.ViewModule.infoWhenLanguage<State, Location, Identity, DateTimeOffset, Unit, ScreenOutput, ScreenError>());
             }
             else
             {
-                actionsInfo = FSharpValueOption<ViewInfo<ScreenEnvironment, ScreenOutput, ScreenError, View>>.ValueNone;
+                actionsInfo = FSharpValueOption<ViewInfo<ScreenEnvironment, ScreenOutput, ScreenError, ActionsView>>.ValueNone;
             }
 
             // Both branches build a reader with the same type, so the combining step below sees
             // one shape whether or not an actions page exists.
-            ViewInfo<ScreenEnvironment, ScreenOutput, ScreenError, FSharpValueOption<View>> optionalInfo;
+            ViewInfo<ScreenEnvironment, ScreenOutput, ScreenError, FSharpValueOption<ActionsView>> optionalInfo;
             if (actionsInfo.IsSome)
             {
                 var actionsReader = actionsInfo.Item.ViewInfo;
-                optionalInfo = new ViewInfo<ScreenEnvironment, ScreenOutput, ScreenError, FSharpValueOption<View>>(
-                    new Reader<ScreenEnvironment, Writer<ScreenOutput, FSharpResult<FSharpValueOption<View>, ScreenError>>>(
-                        new ahi(actionsReader)));
+                optionalInfo = new ViewInfo<ScreenEnvironment, ScreenOutput, ScreenError, FSharpValueOption<ActionsView>>(
+                    new Reader<ScreenEnvironment, Writer<ScreenOutput, FSharpResult<FSharpValueOption<ActionsView>, ScreenError>>>(
+                        new xj<EntityStatusView<string>, Unit, Unit, Unit, MVOption<Never>, Location>(actionsReader)));
             }
             else
             {
-                var noView = FSharpValueOption<View>.ValueNone;
+                var noView = FSharpValueOption<ActionsView>.ValueNone;
                 // With no actions page, the optional part succeeds with ValueNone and writes the
                 // empty output, so it adds nothing to the combined output.
-                var emptyOutput = new Writer<ScreenOutput, FSharpResult<FSharpValueOption<View>, ScreenError>>(
-                    FSharpResult<FSharpValueOption<View>, ScreenError>.NewOk(noView),
+                var emptyOutput = new Writer<ScreenOutput, FSharpResult<FSharpValueOption<ActionsView>, ScreenError>>(
+                    FSharpResult<FSharpValueOption<ActionsView>, ScreenError>.NewOk(noView),
                     Monoid.Empty<ScreenOutput>());
-                optionalInfo = new ViewInfo<ScreenEnvironment, ScreenOutput, ScreenError, FSharpValueOption<View>>(
-                    new Reader<ScreenEnvironment, Writer<ScreenOutput, FSharpResult<FSharpValueOption<View>, ScreenError>>>(
-                        new ahj(emptyOutput)));
+                optionalInfo = new ViewInfo<ScreenEnvironment, ScreenOutput, ScreenError, FSharpValueOption<ActionsView>>(
+                    new Reader<ScreenEnvironment, Writer<ScreenOutput, FSharpResult<FSharpValueOption<ActionsView>, ScreenError>>>(
+                        new xk<EntityStatusView<string>, Unit, Unit, Unit, MVOption<Never>, Location>(emptyOutput)));
             }
 
             var optionalReader = optionalInfo.ViewInfo;

@@ -1,12 +1,12 @@
 using System;
 using System.Diagnostics;
 using GarteNex.Platform.Mvu;
-using static GarteNex.Mobile.App.Shared;
-using static GarteNex.Platform.Domain;
+using GarteNex.Mobile.App.Shared;
+using GarteNex.Platform.Domain;
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Collections;
 using static Microsoft.FSharp.Core.ExtraTopLevelOperators;
-using View = GarteNex.Mobile.App.Actions.View;
+using ActionsView = GarteNex.Mobile.App.Actions.View;
 using Item = GarteNex.Mobile.App.Actions.Chat.Messages.Item;
 using ItemErrorView = GarteNex.Mobile.App.Actions.Chat.Messages.ItemErrorView;
 using OnlineMessage = GarteNex.Shared.OnlineMessage;
@@ -16,7 +16,7 @@ namespace GarteNex.Mobile.App;
 public static partial class ViewModule
 {
     [Serializable]
-    internal sealed partial class akd : FSharpFunc<OnlineMessage.Key, ViewInfo<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, ViewOutput<EntityTarget, Location, AppViewOutputValue<View, MVOption<Never>>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>, Identified<OnlineMessage.Key, FSharpResult<Item.View, ItemErrorView>>>>
+    internal sealed partial class akd : FSharpFunc<OnlineMessage.Key, ViewInfo<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, ViewOutput<EntityTarget, Location, AppViewOutputValue<ActionsView, MVOption<Never>>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>, Identified<OnlineMessage.Key, FSharpResult<Item.View, ItemErrorView>>>>
     {
         [DebuggerNonUserCode]
         internal akd()
@@ -56,41 +56,41 @@ public static partial class ViewModule
     /// and the output type unchanged.
     /// </summary>
     [Serializable]
-    internal sealed class akc : FSharpFunc<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<View, MVOption<Never>>>, FSharpResult<Identified<OnlineMessage.Key, FSharpResult<Item.View, ItemErrorView>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>>
+    internal sealed class akc : FSharpFunc<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<ActionsView, MVOption<Never>>>, FSharpResult<Identified<OnlineMessage.Key, FSharpResult<Item.View, ItemErrorView>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public OnlineMessage.Key key;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        public Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<View, MVOption<Never>>>, FSharpResult<FSharpResult<Item.View, ItemErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>> ma;
+        public Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<ActionsView, MVOption<Never>>>, FSharpResult<FSharpResult<Item.View, ItemErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>> ma;
 
         [DebuggerNonUserCode]
-        internal akc(OnlineMessage.Key key, Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<View, MVOption<Never>>>, FSharpResult<FSharpResult<Item.View, ItemErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>> ma)
+        internal akc(OnlineMessage.Key key, Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<ActionsView, MVOption<Never>>>, FSharpResult<FSharpResult<Item.View, ItemErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>> ma)
         {
             this.key = key;
             this.ma = ma;
         }
 
-        public override Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<View, MVOption<Never>>>, FSharpResult<Identified<OnlineMessage.Key, FSharpResult<Item.View, ItemErrorView>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>> Invoke(ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<Unit>> environment)
+        public override Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<ActionsView, MVOption<Never>>>, FSharpResult<Identified<OnlineMessage.Key, FSharpResult<Item.View, ItemErrorView>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>> Invoke(ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<Unit>> environment)
         {
             // The stored reader runs with the caller's environment first. Its result and its
             // output are then split so that only the result is rewritten.
-            Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<View, MVOption<Never>>>, FSharpResult<FSharpResult<Item.View, ItemErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>> a = ma.Reader.Invoke(environment);
+            Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<ActionsView, MVOption<Never>>>, FSharpResult<FSharpResult<Item.View, ItemErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>> a = ma.Reader.Invoke(environment);
             // Only the outer Ok branch is mapped, so an item error is tagged but a ViewError is
             // not. For example, Ok(Error e) becomes Ok(Identified(key, Error e)), while Error v
             // stays Error v. The Writer output is passed through unchanged, and nothing is added
             // for the tagging.
-            return new Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<View, MVOption<Never>>>, FSharpResult<Identified<OnlineMessage.Key, FSharpResult<Item.View, ItemErrorView>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>(ResultModule.Map<FSharpResult<Item.View, ItemErrorView>, Identified<OnlineMessage.Key, FSharpResult<Item.View, ItemErrorView>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>(new akb(key), a.Value), a.Output);
+            return new Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<ActionsView, MVOption<Never>>>, FSharpResult<Identified<OnlineMessage.Key, FSharpResult<Item.View, ItemErrorView>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>(ResultModule.Map<FSharpResult<Item.View, ItemErrorView>, Identified<OnlineMessage.Key, FSharpResult<Item.View, ItemErrorView>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>(new akb(key), a.Value), a.Output);
         }
     }
 
-    internal sealed partial class ajy : FSharpFunc<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<View, MVOption<Never>>>, FSharpResult<FSharpResult<Item.View, ItemErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>>
+    internal sealed partial class ajy : FSharpFunc<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<ActionsView, MVOption<Never>>>, FSharpResult<FSharpResult<Item.View, ItemErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>>
     {
         /// <summary>
         /// The environment is not read, so this step gives the same result for every environment it
         /// is called with.
         /// </summary>
-        public override Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<View, MVOption<Never>>>, FSharpResult<FSharpResult<Item.View, ItemErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>> Invoke(ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<Unit>> _arg1)
+        public override Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<ActionsView, MVOption<Never>>>, FSharpResult<FSharpResult<Item.View, ItemErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>> Invoke(ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<Unit>> _arg1)
         {
             return a;
         }
@@ -100,13 +100,13 @@ public static partial class ViewModule
     /// Holds a reader of the same shape as the steps above, set once through the constructor.
     /// </summary>
     [Serializable]
-    internal sealed class aka : FSharpFunc<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<View, MVOption<Never>>>, FSharpResult<FSharpResult<Item.View, ItemErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>>
+    internal sealed partial class aka : FSharpFunc<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<ActionsView, MVOption<Never>>>, FSharpResult<FSharpResult<Item.View, ItemErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        public Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<View, MVOption<Never>>>, FSharpResult<FSharpResult<Item.View, ItemErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>> reader;
+        public Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<ActionsView, MVOption<Never>>>, FSharpResult<FSharpResult<Item.View, ItemErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>> reader;
 
         [DebuggerNonUserCode]
-        internal aka(Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<View, MVOption<Never>>>, FSharpResult<FSharpResult<Item.View, ItemErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>> reader)
+        internal aka(Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<ActionsView, MVOption<Never>>>, FSharpResult<FSharpResult<Item.View, ItemErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>> reader)
         {
             this.reader = reader;
         }
@@ -116,13 +116,13 @@ public static partial class ViewModule
     /// Constant step that holds a Writer built ahead of time and returns it for any environment.
     /// </summary>
     [Serializable]
-    internal sealed class ajz : FSharpFunc<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<View, MVOption<Never>>>, FSharpResult<FSharpResult<Item.View, ItemErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>>
+    internal sealed class ajz : FSharpFunc<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<ActionsView, MVOption<Never>>>, FSharpResult<FSharpResult<Item.View, ItemErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        public Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<View, MVOption<Never>>>, FSharpResult<FSharpResult<Item.View, ItemErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>> a;
+        public Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<ActionsView, MVOption<Never>>>, FSharpResult<FSharpResult<Item.View, ItemErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>> a;
 
         [DebuggerNonUserCode]
-        internal ajz(Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<View, MVOption<Never>>>, FSharpResult<FSharpResult<Item.View, ItemErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>> a)
+        internal ajz(Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<ActionsView, MVOption<Never>>>, FSharpResult<FSharpResult<Item.View, ItemErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>> a)
         {
             this.a = a;
         }
@@ -131,7 +131,7 @@ public static partial class ViewModule
         /// The environment is ignored, and the same Writer instance comes back on every call,
         /// together with the output it already carries.
         /// </summary>
-        public override Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<View, MVOption<Never>>>, FSharpResult<FSharpResult<Item.View, ItemErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>> Invoke(ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<Unit>> _arg1)
+        public override Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<ActionsView, MVOption<Never>>>, FSharpResult<FSharpResult<Item.View, ItemErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>> Invoke(ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<Unit>> _arg1)
         {
             return a;
         }

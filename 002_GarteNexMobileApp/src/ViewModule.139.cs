@@ -35,19 +35,19 @@ namespace GarteNex.Mobile.App
                 // This moves an Item.View success into the inner ItemResult. Failures of type
                 // MessageError remain the outer error.
                 ViewInfo<MessageEnvironment, MessageOutput, MessageError, ItemResult> resultInfo = new ViewInfo<MessageEnvironment, MessageOutput, MessageError, ItemResult>(
-                    new Reader<MessageEnvironment, Writer<MessageOutput, FSharpResult<ItemResult, MessageError>>>(new ItemResultMapper(itemReader))
+                    new Reader<MessageEnvironment, Writer<MessageOutput, FSharpResult<ItemResult, MessageError>>>(new Actions.ViewModule.ItemViewReader<Unit, Location, Actions.View, MVOption<Never>, EntityStatusView<string>, Unit, Unit>(itemReader))
                 );
                 Reader<MessageEnvironment, Writer<MessageOutput, FSharpResult<ItemResult, MessageError>>> resultReader = resultInfo.ViewInfo;
 
                 ViewInfo<MessageEnvironment, MessageOutput, MessageError, ItemResult> handledInfo = new ViewInfo<MessageEnvironment, MessageOutput, MessageError, ItemResult>(
-                    new Reader<MessageEnvironment, Writer<MessageOutput, FSharpResult<ItemResult, MessageError>>>(new ItemResultHandler(resultReader))
+                    new Reader<MessageEnvironment, Writer<MessageOutput, FSharpResult<ItemResult, MessageError>>>(new Actions.ViewModule.ItemReaderFunc<Unit, Location, Actions.View, MVOption<Never>, EntityStatusView<string>, Unit, Unit>(resultReader))
                 );
                 Reader<MessageEnvironment, Writer<MessageOutput, FSharpResult<ItemResult, MessageError>>> handledReader = handledInfo.ViewInfo;
 
                 // The same key passed to the item info tags the result, so callers can match each
                 // result to its message.
                 return new ViewInfo<MessageEnvironment, MessageOutput, MessageError, Identified<OnlineMessage.Key, ItemResult>>(
-                    new Reader<MessageEnvironment, Writer<MessageOutput, FSharpResult<Identified<OnlineMessage.Key, ItemResult>, MessageError>>>(new IdentifiedMapper(key, handledReader))
+                    new Reader<MessageEnvironment, Writer<MessageOutput, FSharpResult<Identified<OnlineMessage.Key, ItemResult>, MessageError>>>(new Actions.ViewModule.ReadIdentifiedItem<Unit, Location, Actions.View, MVOption<Never>, EntityStatusView<string>, Unit, Unit>(key, handledReader))
                 );
             }
 

@@ -10,7 +10,8 @@ using GarteNex.Mobile.App.Shared;
 using GarteNex.Platform.Domain;
 using GarteNex.Platform.Mvu;
 using GarteNex.Shared;
-using GarteNex.Shared.OnlineMessage;
+using Key = GarteNex.Shared.OnlineMessage.Key;
+using ResultSet = GarteNex.Platform.Domain.ResultSet;
 using static Microsoft.FSharp.Core.ExtraTopLevelOperators;
 using static Microsoft.FSharp.Core.Operators;
 using static System.Linq.Queryable;
@@ -134,7 +135,7 @@ public static partial class ViewModule
     /// result set of message keys.
     /// </summary>
     [Serializable]
-    internal sealed class MessagesViewFromResultSet :
+    internal sealed partial class MessagesViewFromResultSet :
         FSharpFunc<
             Versioned<DynamicVersion<Int64Version>, ResultSet.State<Key>>,
             Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>,
@@ -162,7 +163,7 @@ public static partial class ViewModule
     /// error from that reader keeps the same error type as the final messages view.
     /// </summary>
     [Serializable]
-    internal sealed class MessagesViewReader :
+    internal sealed partial class MessagesViewReader140 :
         FSharpFunc<
             ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<Unit>>,
             Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>,
@@ -180,7 +181,7 @@ public static partial class ViewModule
                         EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>> reader;
 
         [DebuggerNonUserCode]
-        internal MessagesViewReader(
+        internal MessagesViewReader140(
             ViewInfo.Builder viewInfo,
             Reader<
                 ViewEnvironment<

@@ -33,12 +33,12 @@ public static partial class ViewModule
     /// Curried step of the chat view: given the signed-in identity, it builds the messages reader
     /// for that user and runs it at once against the captured environment.
     /// </summary>
-    internal sealed class ChatView : Microsoft.FSharp.Core.FSharpFunc<GarteNex.Mobile.App.Shared.AuthenticatedIdentity, GarteNex.Platform.Domain.Writer<ChatOutput, Microsoft.FSharp.Core.FSharpResult<MessagesView, ChatError>>>
+    internal sealed class ChatView142 : Microsoft.FSharp.Core.FSharpFunc<GarteNex.Mobile.App.Shared.AuthenticatedIdentity, GarteNex.Platform.Domain.Writer<ChatOutput, Microsoft.FSharp.Core.FSharpResult<MessagesView, ChatError>>>
     {
         public GarteNex.Platform.Mvu.ViewInfo.Builder builder;
         public ChatEnvironment environment;
 
-        internal ChatView(GarteNex.Platform.Mvu.ViewInfo.Builder builder, ChatEnvironment environment)
+        internal ChatView142(GarteNex.Platform.Mvu.ViewInfo.Builder builder, ChatEnvironment environment)
         {
             this.builder = builder;
             this.environment = environment;
@@ -52,7 +52,7 @@ public static partial class ViewModule
             // The current time is read from the environment through a reader, not taken from the
             // clock here, so the value comes from whatever the environment supplies and stays the
             // same wherever that environment is reused.
-            var now = new DateViewInfo(new DateReader(new ajh(new GarteNex.Platform.Domain.Reader<ChatEnvironment, System.DateTimeOffset>(ajg.djk))));
+            var now = new DateViewInfo(new DateReader(new Actions.Chat.Messages.ViewModule.NowReader<Microsoft.FSharp.Core.Unit, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<Microsoft.FSharp.Core.Unit>, GarteNex.Mobile.App.Shared.Location, Actions.View, GarteNex.Platform.Domain.MVOption<GarteNex.Platform.Domain.Never>, GarteNex.Platform.Mvu.EntityStatusView<string>, Microsoft.FSharp.Core.Unit, Microsoft.FSharp.Core.Unit>(new GarteNex.Platform.Domain.Reader<ChatEnvironment, System.DateTimeOffset>(Actions.Chat.Messages.ViewModule.NowSelector<Microsoft.FSharp.Core.Unit, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<Microsoft.FSharp.Core.Unit>>.Instance))));
             // The messages view gets the initiator key and the time reader as separate inputs; the
             // time reader is passed unevaluated, so it runs only when the messages view invokes
             // it.

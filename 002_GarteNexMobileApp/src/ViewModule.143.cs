@@ -15,7 +15,7 @@ namespace GarteNex.Mobile.App {
     /// The chat screen is the only content here, and it receives the whole environment.
     /// </summary>
     public static Writer<ViewOutput, Result> view(ViewEnvironment<Shared.State, Unit, Shared.AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<Unit>> environment) {
-      var chat = ChatModule.view(environment);
+      var chat = Actions.Chat.ViewModule.info<Actions.View, MVOption<Never>, Unit, AppViewEnvironmentValue<Unit>, Location, EntityStatusView<string>, Unit, Unit>().ViewInfo.Reader.Invoke(environment);
       // Map wraps only an Ok chat view in the Chat case of View; a ViewError passes through as is,
       // and chat.Output is returned unchanged.
       return new Writer<ViewOutput, Result>(ResultModule.Map(FSharpFunc<Actions.Chat.View, Actions.View>.FromConverter(Actions.View.NewChat), chat.Value), chat.Output);

@@ -9,7 +9,7 @@ namespace GarteNex.Mobile.App
 {
     public static partial class ViewModule
     {
-        internal sealed partial class MapSettingsView : FSharpFunc<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>, FSharpResult<Actions.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>>
+        internal sealed partial class MapSettingsView147 : FSharpFunc<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>, FSharpResult<Actions.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>>
         {
             /// <summary>
             /// Lifts a settings view result into the general actions view result. The environment
@@ -23,7 +23,7 @@ namespace GarteNex.Mobile.App
                 // Result.Map converts only an Ok value. An Error result is passed through
                 // unchanged, and the writer output is kept exactly as the settings view produced
                 // it.
-                return new Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>, FSharpResult<Actions.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>(ResultModule.Map(SettingsViewToActionsView.Instance, settingsView.Value), settingsView.Output);
+                return new Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>, FSharpResult<Actions.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>(ResultModule.Map(Actions.ViewModule.SettingsToView.Instance, settingsView.Value), settingsView.Output);
             }
         }
 

@@ -50,52 +50,52 @@ namespace GarteNex.Mobile.App
                     {
                         // This reads the signed-in identity for the chat itself. The messages part
                         // gets its own reader below.
-                        var identityReader = new Reader<UnitEnvironment, AuthenticatedIdentity>(AuthenticatedIdentityFromEnvironment.Instance);
+                        var identityReader = new Reader<UnitEnvironment, AuthenticatedIdentity>(Actions.ViewModule.bve<Unit>.dwg);
                         var identityInfo = new ViewInfo<UnitEnvironment, Output, Error, AuthenticatedIdentity>(
                             new Reader<UnitEnvironment, Writer<Output, FSharpResult<AuthenticatedIdentity, Error>>>(
-                                new AuthenticatedIdentityView(identityReader)));
+                                new Actions.ViewModule.bvf<Unit, Location, ActionsView, MVOption<Never>, EntityStatusView<string>, Unit, Unit>(identityReader)));
 
                         var builder = ViewInfoBuilder.viewInfo;
                         // This second, separate identity reader is used only by the messages part.
-                        var messagesIdentityReader = new Reader<UnitEnvironment, AuthenticatedIdentity>(MessagesAuthenticatedIdentityFromEnvironment.Instance);
+                        var messagesIdentityReader = new Reader<UnitEnvironment, AuthenticatedIdentity>(Actions.ViewModule.bvg<Unit>.dwh);
                         var messagesIdentityInfo = new ViewInfo<UnitEnvironment, Output, Error, AuthenticatedIdentity>(
                             new Reader<UnitEnvironment, Writer<Output, FSharpResult<AuthenticatedIdentity, Error>>>(
-                                new MessagesAuthenticatedIdentityView(messagesIdentityReader)));
+                                new Actions.ViewModule.bvh<Unit, Location, ActionsView, MVOption<Never>, EntityStatusView<string>, Unit, Unit>(messagesIdentityReader)));
 
                         var messagesInfo = new ViewInfo<UnitEnvironment, Output, Error, MessagesView>(
                             new Reader<UnitEnvironment, Writer<Output, FSharpResult<MessagesView, Error>>>(
-                                new ChatMessagesView(builder, messagesIdentityInfo.ViewInfo)));
+                                new Actions.ViewModule.MessagesViewFromIdentityReader<Unit, Location, ActionsView, MVOption<Never>, EntityStatusView<string>, Unit, Unit>(builder, messagesIdentityInfo.ViewInfo)));
                         // This wraps the messages so they arrive as a result of either a
                         // MessagesView or a MessagesErrorView.
                         var messagesResultInfo = new ViewInfo<UnitEnvironment, Output, Error, FSharpResult<MessagesView, MessagesErrorView>>(
                             new Reader<UnitEnvironment, Writer<Output, FSharpResult<FSharpResult<MessagesView, MessagesErrorView>, Error>>>(
-                                new ChatMessagesResultView(messagesInfo.ViewInfo)));
+                                new Actions.ViewModule.MessagesViewResult<Unit, Location, ActionsView, MVOption<Never>, EntityStatusView<string>, Unit, Unit>(messagesInfo.ViewInfo)));
                         // The chat receives either messages or a MessagesErrorView as a value
                         // inside the outer result.
                         var messagesOrErrorInfo = new ViewInfo<UnitEnvironment, Output, Error, FSharpResult<MessagesView, MessagesErrorView>>(
                             new Reader<UnitEnvironment, Writer<Output, FSharpResult<FSharpResult<MessagesView, MessagesErrorView>, Error>>>(
-                                new ChatMessagesOrErrorView(messagesResultInfo.ViewInfo)));
+                                new Actions.ViewModule.MessagesOrErrorReader<Unit, Location, ActionsView, MVOption<Never>, EntityStatusView<string>, Unit, Unit>(messagesResultInfo.ViewInfo)));
 
                         // The input box is built over the same environment, output and error types
-                        // as its siblings. ChatFromParts needs all three parts to agree on these
+                        // as its siblings. ChatViewReader needs all three parts to agree on these
                         // types.
                         ViewInfo<UnitEnvironment, Output, Error, InputView> inputInfo =
                             Actions.Chat.Input.ViewModule.info<Unit, DateTimeOffset, AppViewEnvironmentValue<Unit>, Location, AppViewOutputValue<ActionsView, MVOption<Never>>, EntityStatusView<string>, Unit, Unit>();
 
                         var chatInfo = new ViewInfo<UnitEnvironment, Output, Error, ChatView>(
                             new Reader<UnitEnvironment, Writer<Output, FSharpResult<ChatView, Error>>>(
-                                new ChatFromParts(identityInfo.ViewInfo, messagesOrErrorInfo.ViewInfo, inputInfo.ViewInfo)));
+                                new Actions.ViewModule.ChatViewReader<Unit, Location, ActionsView, MVOption<Never>, EntityStatusView<string>, Unit, Unit>(identityInfo.ViewInfo, messagesOrErrorInfo.ViewInfo, inputInfo.ViewInfo)));
                         // This turns the chat into an ActionsView, so every case yields the same
                         // view type.
                         var chatActionsInfo = new ViewInfo<UnitEnvironment, Output, Error, ActionsView>(
                             new Reader<UnitEnvironment, Writer<Output, FSharpResult<ActionsView, Error>>>(
-                                new ChatToActionsView(chatInfo.ViewInfo)));
+                                new Actions.ViewModule.ChatViewMapping<Unit, Location, ActionsView, MVOption<Never>, EntityStatusView<string>, Unit, Unit>(chatInfo.ViewInfo)));
                         // The parts above read an environment whose location is Unit. This step
                         // lifts them to the environment whose location is ActionsLocation, which
                         // is the type Invoke must return.
                         info = new ViewInfo<ActionsEnvironment, Output, Error, ActionsView>(
                             new Reader<ActionsEnvironment, Writer<Output, FSharpResult<ActionsView, Error>>>(
-                                new ChatAtActionsLocation(chatActionsInfo.ViewInfo)));
+                                new Actions.ViewModule.ChatAtLocation<Unit, Location, ActionsView, MVOption<Never>, EntityStatusView<string>, Unit, Unit>(chatActionsInfo.ViewInfo)));
                         break;
                     }
 
@@ -109,10 +109,10 @@ namespace GarteNex.Mobile.App
                             Actions.Instructions.ViewModule.info<UnitEnvironment, Output, Error>();
                         var instructionsActionsInfo = new ViewInfo<UnitEnvironment, Output, Error, ActionsView>(
                             new Reader<UnitEnvironment, Writer<Output, FSharpResult<ActionsView, Error>>>(
-                                new InstructionsToActionsView(instructionsInfo.ViewInfo)));
+                                new Actions.ViewModule.InstructionsViewMapping<Unit, Location, ActionsView, MVOption<Never>, EntityStatusView<string>, Unit, Unit>(instructionsInfo.ViewInfo)));
                         info = new ViewInfo<ActionsEnvironment, Output, Error, ActionsView>(
                             new Reader<ActionsEnvironment, Writer<Output, FSharpResult<ActionsView, Error>>>(
-                                new InstructionsAtActionsLocation(instructionsActionsInfo.ViewInfo)));
+                                new Actions.ViewModule.DropLocationForInstructions<Unit, Location, ActionsView, MVOption<Never>, EntityStatusView<string>, Unit, Unit>(instructionsActionsInfo.ViewInfo)));
                         break;
                     }
 
@@ -122,10 +122,10 @@ namespace GarteNex.Mobile.App
                             Actions.AboutUs.ViewModule.info<UnitEnvironment, Output, Error>();
                         var aboutUsActionsInfo = new ViewInfo<UnitEnvironment, Output, Error, ActionsView>(
                             new Reader<UnitEnvironment, Writer<Output, FSharpResult<ActionsView, Error>>>(
-                                new AboutUsToActionsView(aboutUsInfo.ViewInfo)));
+                                new Actions.ViewModule.AboutUsViewMapping<Unit, Location, ActionsView, MVOption<Never>, EntityStatusView<string>, Unit, Unit>(aboutUsInfo.ViewInfo)));
                         info = new ViewInfo<ActionsEnvironment, Output, Error, ActionsView>(
                             new Reader<ActionsEnvironment, Writer<Output, FSharpResult<ActionsView, Error>>>(
-                                new AboutUsAtActionsLocation(aboutUsActionsInfo.ViewInfo)));
+                                new Actions.ViewModule.DropLocationForAboutUs<Unit, Location, ActionsView, MVOption<Never>, EntityStatusView<string>, Unit, Unit>(aboutUsActionsInfo.ViewInfo)));
                         break;
                     }
 
@@ -135,10 +135,10 @@ namespace GarteNex.Mobile.App
                             Actions.ContactUs.ViewModule.info<UnitEnvironment, Output, Error>();
                         var contactUsActionsInfo = new ViewInfo<UnitEnvironment, Output, Error, ActionsView>(
                             new Reader<UnitEnvironment, Writer<Output, FSharpResult<ActionsView, Error>>>(
-                                new ContactUsToActionsView(contactUsInfo.ViewInfo)));
+                                new Actions.ViewModule.ContactUsViewMapper<Unit, Location, ActionsView, MVOption<Never>, EntityStatusView<string>, Unit, Unit>(contactUsInfo.ViewInfo)));
                         info = new ViewInfo<ActionsEnvironment, Output, Error, ActionsView>(
                             new Reader<ActionsEnvironment, Writer<Output, FSharpResult<ActionsView, Error>>>(
-                                new ContactUsAtActionsLocation(contactUsActionsInfo.ViewInfo)));
+                                new Actions.ViewModule.ContactUsEnvironmentAdapter<Unit, Location, ActionsView, MVOption<Never>, EntityStatusView<string>, Unit, Unit>(contactUsActionsInfo.ViewInfo)));
                         break;
                     }
 
@@ -148,10 +148,10 @@ namespace GarteNex.Mobile.App
                             Actions.Survey.ViewModule.info<UnitEnvironment, Output, Error>();
                         var surveyActionsInfo = new ViewInfo<UnitEnvironment, Output, Error, ActionsView>(
                             new Reader<UnitEnvironment, Writer<Output, FSharpResult<ActionsView, Error>>>(
-                                new SurveyToActionsView(surveyInfo.ViewInfo)));
+                                new Actions.ViewModule.SurveyViewMapper<Unit, Location, ActionsView, MVOption<Never>, EntityStatusView<string>, Unit, Unit>(surveyInfo.ViewInfo)));
                         info = new ViewInfo<ActionsEnvironment, Output, Error, ActionsView>(
                             new Reader<ActionsEnvironment, Writer<Output, FSharpResult<ActionsView, Error>>>(
-                                new SurveyAtActionsLocation(surveyActionsInfo.ViewInfo)));
+                                new Actions.ViewModule.SurveyAtLocation<Unit, Location, ActionsView, MVOption<Never>, EntityStatusView<string>, Unit, Unit>(surveyActionsInfo.ViewInfo)));
                         break;
                     }
 
@@ -161,10 +161,10 @@ namespace GarteNex.Mobile.App
                             Actions.Settings.ViewModule.info<UnitEnvironment, Output, Error>();
                         var settingsActionsInfo = new ViewInfo<UnitEnvironment, Output, Error, ActionsView>(
                             new Reader<UnitEnvironment, Writer<Output, FSharpResult<ActionsView, Error>>>(
-                                new SettingsToActionsView(settingsInfo.ViewInfo)));
+                                new Actions.ViewModule.SettingsAsView<Unit, Location, ActionsView, MVOption<Never>, EntityStatusView<string>, Unit, Unit>(settingsInfo.ViewInfo)));
                         info = new ViewInfo<ActionsEnvironment, Output, Error, ActionsView>(
                             new Reader<ActionsEnvironment, Writer<Output, FSharpResult<ActionsView, Error>>>(
-                                new SettingsAtActionsLocation(settingsActionsInfo.ViewInfo)));
+                                new Actions.ViewModule.SettingsAtLocation<Unit, Location, ActionsView, MVOption<Never>, EntityStatusView<string>, Unit, Unit>(settingsActionsInfo.ViewInfo)));
                         break;
                     }
 

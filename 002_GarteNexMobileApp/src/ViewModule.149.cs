@@ -13,7 +13,7 @@ public static partial class ViewModule
     /// ActionsLocation, while this function's Ok value is an Actions View.
     /// </summary>
     [Serializable]
-    internal sealed class ActionsViewStep : FSharpFunc<GarteNex.Platform.Mvu.ViewEnvironment<Mobile.App.Shared.State,Mobile.App.Shared.ActionsLocation,
+    internal sealed partial class ActionsViewStep : FSharpFunc<GarteNex.Platform.Mvu.ViewEnvironment<Mobile.App.Shared.State,Mobile.App.Shared.ActionsLocation,
                                  Mobile.App.Shared.AuthenticatedIdentity,DateTimeOffset,
                                  Mobile.App.Shared.AppViewEnvironmentValue<Unit>>,Writer<GarteNex.Platform.Mvu.ViewOutput<EntityTarget,
                                    Mobile.App.Shared.Location,

@@ -8,7 +8,7 @@ namespace GarteNex.Mobile.App;
 
 public static partial class ViewModule
 {
-    internal sealed partial class View : FSharpFunc<FSharpValueOption<Actions.View>, Writer<
+    internal sealed partial class OptionalActionView158 : FSharpFunc<FSharpValueOption<Actions.View>, Writer<
         ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>,
         FSharpResult<FSharpResult<GarteNex.Platform.Domain.Identified<AuthenticatedIdentity, OkView>, ErrorView>,
             ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>>
@@ -52,21 +52,21 @@ public static partial class ViewModule
                         ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<Unit>>,
                         Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>,
                             FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>>(
-                        new NoActionOutput(emptyWriter)));
+                        new ConstantUnitViewAlternate<EntityStatusView<string>, Unit, Unit, Unit, MVOption<Never>, Location>(emptyWriter)));
             }
             else
             {
                 var emptyValue = AppViewOutputValue.empty<Actions.View, MVOption<Never>>();
-                // Only the action slot differs from AppViewOutputValue.empty, so the keyboard, tab
-                // bar, header, refresh, scroll and tap-location fields stay at their empty values.
+                // Only the action slot differs from AppViewOutputValue.empty, so the other fields
+                // stay at their empty values.
                 var outputValue = new AppViewOutputValue<Actions.View, MVOption<Never>>(
-                    emptyValue.CloseKeyboardIfNeeded,
-                    emptyValue.TabBarSelected,
+                    emptyValue.IsPending,
+                    emptyValue.NavigationItem,
                     emptyValue.HeaderOutput,
                     MVOption<Actions.View>.NewMVOption(FSharpValueOption<Actions.View>.NewValueSome(a.Item)),
-                    emptyValue.StopPullToRefreshRunning,
-                    emptyValue.StopScrollViews,
-                    emptyValue.ViewLocationAtTheTimeOfTapNotification);
+                    emptyValue.NotificationTokenUpdate,
+                    emptyValue.UnreadOnlineMessages,
+                    emptyValue.Toasts);
 
                 var emptyOutput = GarteNex.Platform.Domain.Monoid.Empty<
                     ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>>();
@@ -103,7 +103,7 @@ public static partial class ViewModule
                         ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<Unit>>,
                         Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>,
                             FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>>(
-                        new ActionOutput(actionWriter)));
+                        new ConstantUnitView<EntityStatusView<string>, Unit, Unit, Unit, MVOption<Never>, Location>(actionWriter)));
             }
 
             var actionReader = actionViewInfo.ViewInfo;
@@ -119,7 +119,7 @@ public static partial class ViewModule
                     Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>,
                         FSharpResult<FSharpResult<GarteNex.Platform.Domain.Identified<AuthenticatedIdentity, OkView>, ErrorView>,
                             ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>>(
-                    new CombinedResult(valueViewInfo, viewBuilder, actionReader)));
+                    new adk<EntityStatusView<string>, Unit, Unit, Unit, MVOption<Never>, Location>(valueViewInfo, viewBuilder, actionReader)));
 
             var resultReader = resultViewInfo.ViewInfo;
             // Runs the composed reader against the environment right away, so the caller gets an

@@ -3,7 +3,7 @@ namespace GarteNex.Mobile.App
     using System;
     using Microsoft.FSharp.Core;
     using GarteNex.Platform.Domain;
-    using View = GarteNex.Mobile.App.Actions.View;
+    using ActionsView = GarteNex.Mobile.App.Actions.View;
     using Location = GarteNex.Mobile.App.Shared.Location;
     using AuthenticatedIdentity = GarteNex.Mobile.App.Shared.AuthenticatedIdentity;
     using Builder = GarteNex.Platform.Mvu.ViewInfo.Builder;
@@ -93,19 +93,19 @@ namespace GarteNex.Mobile.App
         /// The class holds no state, so the shared Instance serves every caller.
         /// </summary>
         [Serializable]
-        internal sealed class ValueSomeView : FSharpFunc<View, FSharpValueOption<View>>
+        internal sealed class ValueSomeView162 : FSharpFunc<ActionsView, FSharpValueOption<ActionsView>>
         {
-            internal static readonly ValueSomeView Instance = new ValueSomeView();
+            internal static readonly ValueSomeView162 Instance = new ValueSomeView162();
 
-            internal ValueSomeView()
+            internal ValueSomeView162()
             {
             }
 
-            public override FSharpValueOption<View> Invoke(View item)
+            public override FSharpValueOption<ActionsView> Invoke(ActionsView item)
             {
                 // This always gives ValueSome. No path here yields ValueNone, so an optional view
                 // built through this never comes out empty.
-                return FSharpValueOption<View>.NewValueSome(item);
+                return FSharpValueOption<ActionsView>.NewValueSome(item);
             }
         }
 
@@ -114,11 +114,11 @@ namespace GarteNex.Mobile.App
         /// that expect a screen which may be absent.
         /// </summary>
         [Serializable]
-        internal sealed class OptionalView : FSharpFunc<AppViewEnvironment, ViewOptionWriter>
+        internal sealed class OptionalView162 : FSharpFunc<AppViewEnvironment, ViewOptionWriter>
         {
             public ViewReader ma;
 
-            internal OptionalView(ViewReader ma)
+            internal OptionalView162(ViewReader ma)
             {
                 this.ma = ma;
             }
@@ -130,7 +130,7 @@ namespace GarteNex.Mobile.App
                 // unchanged. The inner writer's Output is carried over as is, so outputs collected
                 // by the inner step survive the wrap. For example, Ok v with outputs [a, b]
                 // becomes Ok (ValueSome v) with the same [a, b].
-                return new ViewOptionWriter(ResultModule.Map<View, FSharpValueOption<View>, AppViewError>(ValueSomeView.Instance, writer.Value), writer.Output);
+                return new ViewOptionWriter(ResultModule.Map<ActionsView, FSharpValueOption<ActionsView>, AppViewError>(ValueSomeView162.Instance, writer.Value), writer.Output);
             }
         }
 

@@ -24,11 +24,11 @@ namespace GarteNex.Mobile.App
             {
                 ViewInfo<AppEnvironment, AppOutput, AppError, WhenNotAuthenticated.View> valueInfo = valueViewInfo;
                 Reader<AppEnvironment, Writer<AppOutput, FSharpResult<WhenNotAuthenticated.View, AppError>>> valueReader = valueInfo.ViewInfo;
-                // The sign-in step's reader is wrapped by ank, which maps its screen result into
+                // The sign-in step's reader is wrapped by IdentifiedViewMapper, which maps its screen result into
                 // the identified result. Errors keep the same AppError type on both sides.
                 ViewInfo<AppEnvironment, AppOutput, AppError, IdentifiedResult> identifiedInfo =
                     new ViewInfo<AppEnvironment, AppOutput, AppError, IdentifiedResult>(
-                        new Reader<AppEnvironment, Writer<AppOutput, FSharpResult<IdentifiedResult, AppError>>>(new ank(valueReader)));
+                        new Reader<AppEnvironment, Writer<AppOutput, FSharpResult<IdentifiedResult, AppError>>>(new IdentifiedViewMapper<EntityStatusView<string>, Unit, Unit, Unit, MVOption<Never>, Location>(valueReader)));
                 Reader<AppEnvironment, Writer<AppOutput, FSharpResult<IdentifiedResult, AppError>>> identifiedReader = identifiedInfo.ViewInfo;
                 // The reader is invoked only here, so nothing runs until this closure is called
                 // with unit. The environment is the one captured when the closure was built, not
@@ -42,7 +42,7 @@ namespace GarteNex.Mobile.App
         /// unit-result reader. The constructor only stores them.
         /// </summary>
         [Serializable]
-        internal sealed class anm : FSharpFunc<AppEnvironment, Writer<AppOutput, FSharpResult<IdentifiedResult, AppError>>>
+        internal sealed partial class anm : FSharpFunc<AppEnvironment, Writer<AppOutput, FSharpResult<IdentifiedResult, AppError>>>
         {
             public ViewInfo<AppEnvironment, AppOutput, AppError, WhenNotAuthenticated.View> valueViewInfo;
             public ViewInfo.Builder builder;

@@ -43,11 +43,11 @@ namespace GarteNex.Mobile.App
                 // the rebuilt context.
                 FSharpFunc<HeaderViewEnvironment, HeaderViewWriter> run = reader.Reader;
                 AppViewEnvironmentValue<Unit> value = environment.Value;
-                FSharpFunc<Unit, HeaderEnvironment> getHeaderEnvironment = new ReturnHeaderEnvironment(headerEnvironment);
-                // Only the inner value changes: CurrentOn, LayoutEditionEntityIdFeature and
-                // Identity are passed through from the unit-valued context, and the new inner
-                // value is what ReturnHeaderEnvironment gives for the old unit value.
-                var headerValue = new AppViewEnvironmentValue<HeaderEnvironment>(value.CurrentOn, value.LayoutEditionEntityIdFeature, value.Identity, getHeaderEnvironment.Invoke(value.Value));
+                FSharpFunc<Unit, HeaderEnvironment> getHeaderEnvironment = new ConstantHeaderEnvironment<Unit>(headerEnvironment);
+                // Only the inner value changes: Language, CanMakeVideoCall and
+                // NotificationToken are passed through from the unit-valued context, and the new inner
+                // value is what ConstantHeaderEnvironment gives for the old unit value.
+                var headerValue = new AppViewEnvironmentValue<HeaderEnvironment>(value.Language, value.CanMakeVideoCall, value.NotificationToken, getHeaderEnvironment.Invoke(value.Value));
                 // State, Location, Identity and Now are handed on unchanged, so the header step
                 // sees the same screen state and clock as the caller.
                 return run.Invoke(new HeaderViewEnvironment(environment.State, environment.Location, environment.Identity, environment.Now, headerValue));

@@ -12,7 +12,7 @@ namespace GarteNex.Mobile.App {
         /// ViewError takes the place of the whole pair.
         /// </summary>
         [Serializable]
-        internal sealed class BuildHeaderView : FSharpFunc<
+        internal sealed partial class BuildHeaderView : FSharpFunc<
             GarteNex.Platform.Mvu.ViewEnvironment<GarteNex.Mobile.App.Shared.State,GarteNex.Mobile.App.Shared.Location,GarteNex.Mobile.App.Shared.Identity,System.DateTimeOffset,GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<Unit>>,
             GarteNex.Platform.Domain.Writer<
                 GarteNex.Platform.Mvu.ViewOutput<

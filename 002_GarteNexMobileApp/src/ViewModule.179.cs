@@ -32,23 +32,23 @@ namespace GarteNex.Mobile.App
 
                 // The identity is read from the environment, not from the tuple. The requested
                 // identity is only used at the outermost stage.
-                var identityReader = new Reader<Env, AppIdentity>(ViewModule.afv.dhz);
+                var identityReader = new Reader<Env, AppIdentity>(ViewModule.wl<Microsoft.FSharp.Core.Unit>.ddv);
                 var identityView = new ViewInfo<Env, ActionsOutput, ViewErr, AppIdentity>(
-                    new Reader<Env, Writer<ActionsOutput, FSharpResult<AppIdentity, ViewErr>>>(new ViewModule.afw(identityReader)));
+                    new Reader<Env, Writer<ActionsOutput, FSharpResult<AppIdentity, ViewErr>>>(new ViewModule.oh<GarteNex.Platform.Mvu.EntityStatusView<string>, Microsoft.FSharp.Core.Unit, Microsoft.FSharp.Core.Unit, Microsoft.FSharp.Core.Unit, AppLocation, GarteNex.Platform.Domain.MVOption<GarteNex.Platform.Domain.Never>>(identityReader)));
 
                 var authView = new ViewInfo<Env, ActionsOutput, ViewErr, AuthResult>(
-                    new Reader<Env, Writer<ActionsOutput, FSharpResult<AuthResult, ViewErr>>>(new ViewModule.anw(ViewInfoBuilder.viewInfo, identityView.ViewInfo)));
+                    new Reader<Env, Writer<ActionsOutput, FSharpResult<AuthResult, ViewErr>>>(new ViewModule.aem<GarteNex.Platform.Mvu.EntityStatusView<string>, Microsoft.FSharp.Core.Unit, Microsoft.FSharp.Core.Unit, Microsoft.FSharp.Core.Unit, GarteNex.Platform.Domain.MVOption<GarteNex.Platform.Domain.Never>, AppLocation>(ViewInfoBuilder.viewInfo, identityView.ViewInfo)));
                 var checkedAuthView = new ViewInfo<Env, ActionsOutput, ViewErr, AuthResult>(
-                    new Reader<Env, Writer<ActionsOutput, FSharpResult<AuthResult, ViewErr>>>(new ViewModule.aod(authView.ViewInfo)));
+                    new Reader<Env, Writer<ActionsOutput, FSharpResult<AuthResult, ViewErr>>>(new ViewModule.RunAuthenticatedReader<GarteNex.Platform.Mvu.EntityStatusView<string>, Microsoft.FSharp.Core.Unit, Microsoft.FSharp.Core.Unit, Microsoft.FSharp.Core.Unit, GarteNex.Platform.Domain.MVOption<GarteNex.Platform.Domain.Never>, AppLocation>(authView.ViewInfo)));
 
                 // The header output is paired with the auth result so that the next stage can
                 // build the header view while the auth result is carried along unchanged.
                 var authWithHeaderOutput = new ViewInfo<Env, ActionsOutput, ViewErr, (AuthResult, HeaderOutput)>(
-                    new Reader<Env, Writer<ActionsOutput, FSharpResult<(AuthResult, HeaderOutput), ViewErr>>>(new ViewModule.aoe(checkedAuthView.ViewInfo)));
+                    new Reader<Env, Writer<ActionsOutput, FSharpResult<(AuthResult, HeaderOutput), ViewErr>>>(new ViewModule.PairWithHeaderOutput<GarteNex.Platform.Mvu.EntityStatusView<string>, Microsoft.FSharp.Core.Unit, Microsoft.FSharp.Core.Unit, Microsoft.FSharp.Core.Unit, GarteNex.Platform.Domain.MVOption<GarteNex.Platform.Domain.Never>, AppLocation>(checkedAuthView.ViewInfo)));
                 var headerWithAuth = new ViewInfo<Env, ActionsOutput, ViewErr, (HeaderView, AuthResult)>(
-                    new Reader<Env, Writer<ActionsOutput, FSharpResult<(HeaderView, AuthResult), ViewErr>>>(new ViewModule.aou(ViewInfoBuilder.viewInfo, authWithHeaderOutput.ViewInfo)));
+                    new Reader<Env, Writer<ActionsOutput, FSharpResult<(HeaderView, AuthResult), ViewErr>>>(new ViewModule.afk<GarteNex.Platform.Mvu.EntityStatusView<string>, Microsoft.FSharp.Core.Unit, Microsoft.FSharp.Core.Unit, Microsoft.FSharp.Core.Unit, GarteNex.Platform.Domain.MVOption<GarteNex.Platform.Domain.Never>, AppLocation>(ViewInfoBuilder.viewInfo, authWithHeaderOutput.ViewInfo)));
                 var pageWithActions = new ViewInfo<Env, ActionsOutput, ViewErr, ((HeaderView, AuthResult), ActionsValue)>(
-                    new Reader<Env, Writer<ActionsOutput, FSharpResult<((HeaderView, AuthResult), ActionsValue), ViewErr>>>(new ViewModule.aov(headerWithAuth.ViewInfo)));
+                    new Reader<Env, Writer<ActionsOutput, FSharpResult<((HeaderView, AuthResult), ActionsValue), ViewErr>>>(new ViewModule.afl<GarteNex.Platform.Mvu.EntityStatusView<string>, Microsoft.FSharp.Core.Unit, Microsoft.FSharp.Core.Unit, Microsoft.FSharp.Core.Unit, GarteNex.Platform.Domain.MVOption<GarteNex.Platform.Domain.Never>, AppLocation>(headerWithAuth.ViewInfo)));
 
                 var content = new ViewInfo<Env, ActionsOutput, ViewErr, ViewContent>(
                     new Reader<Env, Writer<ActionsOutput, FSharpResult<ViewContent, ViewErr>>>(new ViewModule.aox(pageWithActions.ViewInfo)));

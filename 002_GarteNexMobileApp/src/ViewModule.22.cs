@@ -14,7 +14,7 @@ public static partial class ViewModule
         FSharpFunc<
             EntityInfo<string, SessionState>,
             Writer<
-                ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>,
+                ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>,
                 FSharpResult<SessionState, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
     {
         /// <summary>
@@ -24,7 +24,7 @@ public static partial class ViewModule
         /// the error.
         /// </summary>
         public override Writer<
-            ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>,
+            ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>,
             FSharpResult<SessionState, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> Invoke(
             EntityInfo<string, SessionState> entityInfo)
         {
@@ -33,7 +33,7 @@ public static partial class ViewModule
 
             ViewInfo<
                 ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>,
-                ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>,
+                ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>,
                 ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>,
                 SessionState> result;
 
@@ -53,20 +53,20 @@ public static partial class ViewModule
                         f>.NewAbsent(new EntityStatusView<Unit>(entityInfo.Status, null));
 
                     var writer = new Writer<
-                        ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>,
+                        ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>,
                         FSharpResult<SessionState, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>(
                         FSharpResult<SessionState, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>.NewError(error),
-                        Monoid.Empty<ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>>());
+                        Monoid.Empty<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>>());
 
                     result = new ViewInfo<
                         ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>,
-                        ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>,
+                        ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>,
                         ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>,
                         SessionState>(
                         new Reader<
                             ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>,
                             Writer<
-                                ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>,
+                                ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>,
                                 FSharpResult<SessionState, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(
                             new ot<d, e, f, a, b, c>(writer)));
                 }
@@ -83,20 +83,20 @@ public static partial class ViewModule
                         f>.NewFailed(new EntityStatusView<string>(entityInfo.Status, stamp.Item));
 
                     var or = new Writer<
-                        ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>,
+                        ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>,
                         FSharpResult<SessionState, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>(
                         FSharpResult<SessionState, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>.NewError(error),
-                        Monoid.Empty<ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>>());
+                        Monoid.Empty<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>>());
 
                     result = new ViewInfo<
                         ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>,
-                        ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>,
+                        ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>,
                         ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>,
                         SessionState>(
                         new Reader<
                             ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>,
                             Writer<
-                                ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>,
+                                ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>,
                                 FSharpResult<SessionState, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(
                             new os<d, e, f, a, b, c>(or)));
                 }
@@ -107,20 +107,20 @@ public static partial class ViewModule
                 // error exists to compare it with.
                 var state = lastOk.Item;
                 var writer = new Writer<
-                    ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>,
+                    ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>,
                     FSharpResult<SessionState, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>(
                     FSharpResult<SessionState, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>.NewOk(state.Item),
-                    Monoid.Empty<ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>>());
+                    Monoid.Empty<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>>());
 
                 result = new ViewInfo<
                     ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>,
-                    ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>,
+                    ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>,
                     ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>,
                     SessionState>(
                     new Reader<
                         ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>,
                         Writer<
-                            ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>,
+                            ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>,
                             FSharpResult<SessionState, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(
                         new oq<d, e, f, a, b, c>(writer)));
             }
@@ -130,22 +130,22 @@ public static partial class ViewModule
                 var stamp = lastError.Item;
 
                 var okWriter = new Writer<
-                    ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>,
+                    ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>,
                     FSharpResult<SessionState, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>(
                     FSharpResult<SessionState, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>.NewOk(state.Item),
-                    Monoid.Empty<ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>>());
+                    Monoid.Empty<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>>());
 
                 // Built before the time comparison because both branches use it: returned directly
                 // when the state is newer, and sequenced after the reset otherwise.
                 var cache = new ViewInfo<
                     ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>,
-                    ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>,
+                    ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>,
                     ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>,
                     SessionState>(
                     new Reader<
                         ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>,
                         Writer<
-                            ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>,
+                            ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>,
                             FSharpResult<SessionState, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(
                         new om<d, e, f, a, b, c>(okWriter)));
 
@@ -161,8 +161,8 @@ public static partial class ViewModule
                     // Every field is copied from the monoid's empty output except the third, which
                     // is set to OrBool true. This is the only output in this method that differs
                     // from empty.
-                    var empty = Monoid.Empty<ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>>();
-                    var output = new ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>(
+                    var empty = Monoid.Empty<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>>();
+                    var output = new ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>(
                         empty.Expiration,
                         empty.EntityTargets,
                         OrBool.NewOrBool(true),
@@ -171,24 +171,24 @@ public static partial class ViewModule
 
                     // The value is null because F# unit is represented as null in .NET. The only
                     // content carried here is the output.
-                    var @if = new Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>, Unit>(null, output);
+                    var @if = new Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, Unit>(null, output);
                     // Lifts the unit writer into a Result-shaped writer with Ok, keeping its
                     // output unchanged, so it matches the error type used by cache.
                     var @do = new Writer<
-                        ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>,
+                        ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>,
                         FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>(
                         FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>.NewOk(@if.Value),
                         @if.Output);
 
                     var reset = new ViewInfo<
                         ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>,
-                        ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>,
+                        ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>,
                         ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>,
                         Unit>(
                         new Reader<
                             ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>,
                             Writer<
-                                ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>,
+                                ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>,
                                 FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(
                             new oo<d, e, f, a, b, c>(@do)));
 
@@ -200,13 +200,13 @@ public static partial class ViewModule
                     // good state.
                     result = new ViewInfo<
                         ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>,
-                        ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>,
+                        ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>,
                         ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>,
                         SessionState>(
                         new Reader<
                             ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>,
                             Writer<
-                                ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>,
+                                ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>,
                                 FSharpResult<SessionState, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(
                             new op<d, e, f, a, b, c>(@in, @is)));
                 }

@@ -16,7 +16,7 @@ namespace GarteNex.Mobile.App
         /// a view error.
         /// </summary>
         [Serializable]
-        internal sealed class ps<d_, e_, f_, a_, b_, c_> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a_>>, Writer<ViewOutput<EntityTarget, b_, AppViewOutputValue<Actions.View, c_>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<Platform.Mvu.EntityStatusView<Microsoft.FSharp.Core.Unit>, Platform.Mvu.EntityStatusView<string>, d_, e_, f_>>>> {
+        internal sealed partial class ps<d_, e_, f_, a_, b_, c_> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a_>>, Writer<ViewOutput<EntityTarget, b_, AppViewOutputValue<Actions.View, c_>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<Platform.Mvu.EntityStatusView<Microsoft.FSharp.Core.Unit>, Platform.Mvu.EntityStatusView<string>, d_, e_, f_>>>> {
             [DebuggerNonUserCode]
             internal ps(ViewInfo<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a_>>, ViewOutput<EntityTarget, b_, AppViewOutputValue<Actions.View, c_>>, ViewError<Platform.Mvu.EntityStatusView<Microsoft.FSharp.Core.Unit>, Platform.Mvu.EntityStatusView<string>, d_, e_, f_>, Mobile.App.WhenNotAuthenticated.View> valueViewInfo, ViewInfo.Builder das, Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a_>>, Writer<ViewOutput<EntityTarget, b_, AppViewOutputValue<Actions.View, c_>>, FSharpResult<Location, ViewError<Platform.Mvu.EntityStatusView<Microsoft.FSharp.Core.Unit>, Platform.Mvu.EntityStatusView<string>, d_, e_, f_>>>> reader)
             {

@@ -35,15 +35,15 @@ namespace GarteNex.Mobile.App
         /// of the main app screen.
         /// </summary>
         [Serializable]
-        internal sealed class WhenNotAuthenticatedToError
+        internal sealed class WhenNotAuthenticatedToError33
             : FSharpFunc<WhenNotAuthenticated.View, FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>>
         {
             /// <summary>
             /// The type holds no state, so this one shared instance can serve every call.
             /// </summary>
-            internal static readonly WhenNotAuthenticatedToError Instance = new WhenNotAuthenticatedToError();
+            internal static readonly WhenNotAuthenticatedToError33 Instance = new WhenNotAuthenticatedToError33();
 
-            internal WhenNotAuthenticatedToError()
+            internal WhenNotAuthenticatedToError33()
             {
             }
 
@@ -125,7 +125,7 @@ namespace GarteNex.Mobile.App
                             WhenNotAuthenticated.View,
                             FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>,
                             ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>
-                        >(WhenNotAuthenticatedToError.Instance, valueWriter.Value),
+                        >(WhenNotAuthenticatedToError33.Instance, valueWriter.Value),
                         valueWriter.Output
                     );
             }

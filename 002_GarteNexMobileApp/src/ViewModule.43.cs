@@ -3,7 +3,7 @@ using GarteNex.Mobile.App.Actions.Chat;
 using GarteNex.Mobile.App.Actions.Chat.Messages;
 using GarteNex.Platform.Domain;
 using GarteNex.Platform.Mvu;
-using GarteNex.Shared.OnlineMessage;
+using Item = GarteNex.Mobile.App.Actions.Chat.Messages.Item;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Control;
 using Microsoft.FSharp.Core;

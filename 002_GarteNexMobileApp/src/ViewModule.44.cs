@@ -5,6 +5,7 @@ using GarteNex.Mobile.App.Shared;
 using GarteNex.Platform.Domain;
 using GarteNex.Platform.Mvu;
 using GarteNex.Shared;
+using Chat = GarteNex.Mobile.App.Actions.Chat;
 using System;
 
 namespace GarteNex.Mobile.App;
@@ -40,7 +41,7 @@ public static partial class ViewModule
                         Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>,
                             FSharpResult<FSharpResult<Chat.Messages.Item.View, Chat.Messages.ItemErrorView>,
                                 ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(
-                        new sj<d, e, f, a, b, c>(itemInfo.ViewInfo)));
+                        new Actions.Chat.Messages.ViewModule.ToItemResult<Unit, AppViewEnvironmentValue<a>, b, Actions.View, c, d, e, f>(itemInfo.ViewInfo)));
 
             // The value type stays the same here. A whole-view failure (ViewError) sits in the
             // outer Result, and a failure of this one message (ItemErrorView) sits in the inner

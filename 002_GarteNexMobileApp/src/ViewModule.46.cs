@@ -68,33 +68,33 @@ namespace GarteNex.Mobile.App
                 ViewInfo<ViewEnvironment<AppState, Unit, AuthenticatedIdentity, DateTimeOffset, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, GarteNex.Mobile.App.Shared.AppViewOutputValue<ActionsView, c>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, Unit> dependency =
                     new ViewInfo<ViewEnvironment<AppState, Unit, AuthenticatedIdentity, DateTimeOffset, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, GarteNex.Mobile.App.Shared.AppViewOutputValue<ActionsView, c>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, Unit>(
                         new Reader<ViewEnvironment<AppState, Unit, AuthenticatedIdentity, DateTimeOffset, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, GarteNex.Mobile.App.Shared.AppViewOutputValue<ActionsView, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(
-                            new rw<d, e, f, a, b, c>(dependencyWriter)));
+                            new Actions.ViewModule.bvk<a, b, ActionsView, c, d, e, f>(dependencyWriter)));
 
                 // read the application state
                 Reader<ViewEnvironment<AppState, Unit, AuthenticatedIdentity, DateTimeOffset, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<a>>, AppState> stateReader =
-                    new Reader<ViewEnvironment<AppState, Unit, AuthenticatedIdentity, DateTimeOffset, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<a>>, AppState>(rx<a>.dbr);
+                    new Reader<ViewEnvironment<AppState, Unit, AuthenticatedIdentity, DateTimeOffset, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<a>>, AppState>(Actions.ViewModule.bvl<a>.dwj);
                 ViewInfo<ViewEnvironment<AppState, Unit, AuthenticatedIdentity, DateTimeOffset, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, GarteNex.Mobile.App.Shared.AppViewOutputValue<ActionsView, c>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, AppState> state =
                     new ViewInfo<ViewEnvironment<AppState, Unit, AuthenticatedIdentity, DateTimeOffset, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, GarteNex.Mobile.App.Shared.AppViewOutputValue<ActionsView, c>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, AppState>(
                         new Reader<ViewEnvironment<AppState, Unit, AuthenticatedIdentity, DateTimeOffset, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, GarteNex.Mobile.App.Shared.AppViewOutputValue<ActionsView, c>>, FSharpResult<AppState, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(
-                            new ry<d, e, f, a, b, c>(stateReader)));
+                            new Actions.ViewModule.bvm<a, b, ActionsView, c, d, e, f>(stateReader)));
 
                 // look up the stored message list
                 ViewInfo<ViewEnvironment<AppState, Unit, AuthenticatedIdentity, DateTimeOffset, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, GarteNex.Mobile.App.Shared.AppViewOutputValue<ActionsView, c>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, EntityInfo<string, VersionedResultSet>> entity =
                     new ViewInfo<ViewEnvironment<AppState, Unit, AuthenticatedIdentity, DateTimeOffset, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, GarteNex.Mobile.App.Shared.AppViewOutputValue<ActionsView, c>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, EntityInfo<string, VersionedResultSet>>(
                         new Reader<ViewEnvironment<AppState, Unit, AuthenticatedIdentity, DateTimeOffset, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, GarteNex.Mobile.App.Shared.AppViewOutputValue<ActionsView, c>>, FSharpResult<EntityInfo<string, VersionedResultSet>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(
-                            new rz<d, e, f, a, b, c>(key, dependency.ViewInfo, state.ViewInfo)));
+                            new GarteNex.Mobile.App.Shared.EntityTargetModule.T.OnlineMessageList.LookupEntityInfo<Unit, AuthenticatedIdentity, DateTimeOffset, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<a>, b, GarteNex.Mobile.App.Shared.AppViewOutputValue<ActionsView, c>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>(key, dependency.ViewInfo, state.ViewInfo)));
                 // This step takes the versioned result set out of the entity info found by the
                 // lookup.
                 ViewInfo<ViewEnvironment<AppState, Unit, AuthenticatedIdentity, DateTimeOffset, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, GarteNex.Mobile.App.Shared.AppViewOutputValue<ActionsView, c>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, VersionedResultSet> resultSet =
                     new ViewInfo<ViewEnvironment<AppState, Unit, AuthenticatedIdentity, DateTimeOffset, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, GarteNex.Mobile.App.Shared.AppViewOutputValue<ActionsView, c>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, VersionedResultSet>(
                         new Reader<ViewEnvironment<AppState, Unit, AuthenticatedIdentity, DateTimeOffset, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, GarteNex.Mobile.App.Shared.AppViewOutputValue<ActionsView, c>>, FSharpResult<VersionedResultSet, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(
-                            new sh<d, e, f, a, b, c>(entity.ViewInfo)));
+                            new Actions.ViewModule.EntityStateReader<a, b, ActionsView, c, d, e, f>(entity.ViewInfo)));
 
                 // build the messages view
                 ViewInfo<ViewEnvironment<AppState, Unit, AuthenticatedIdentity, DateTimeOffset, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, GarteNex.Mobile.App.Shared.AppViewOutputValue<ActionsView, c>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, MessagesView> view =
                     new ViewInfo<ViewEnvironment<AppState, Unit, AuthenticatedIdentity, DateTimeOffset, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, GarteNex.Mobile.App.Shared.AppViewOutputValue<ActionsView, c>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, MessagesView>(
                         new Reader<ViewEnvironment<AppState, Unit, AuthenticatedIdentity, DateTimeOffset, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, GarteNex.Mobile.App.Shared.AppViewOutputValue<ActionsView, c>>, FSharpResult<MessagesView, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(
-                            new ta<d, e, f, a, b, c>(dca, resultSet.ViewInfo)));
+                            new Actions.ViewModule.bwo<a, b, ActionsView, c, d, e, f>(dca, resultSet.ViewInfo)));
                 // The steps above only build readers and run nothing. This call runs the whole
                 // chain against the current environment and returns the messages view, or a
                 // ViewError, together with the output the steps collected.

@@ -3,7 +3,7 @@ using Microsoft.FSharp.Core;
 using GarteNex.Mobile.App.Shared;
 using GarteNex.Platform.Domain;
 using GarteNex.Platform.Mvu;
-using GarteNex.Shared.Initiator;
+using Key = GarteNex.Shared.Initiator.Key;
 using ActionsView = GarteNex.Mobile.App.Actions.View;
 using MessagesView = GarteNex.Mobile.App.Actions.Chat.Messages.View;
 using MessagesErrorView = GarteNex.Mobile.App.Actions.Chat.MessagesErrorView;
@@ -13,7 +13,7 @@ namespace GarteNex.Mobile.App;
 public static partial class ViewModule
 {
   [Serializable]
-  internal sealed partial class MessagesViewReader<TError1, TError2, TError3, TEnvironment, TOutput, TOutputValue>
+  internal sealed partial class MessagesViewReader47<TError1, TError2, TError3, TEnvironment, TOutput, TOutputValue>
     : FSharpFunc<
         ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>>,
         Writer<
@@ -54,7 +54,7 @@ public static partial class ViewModule
     /// Stores its arguments as given, without checks; a null reader shows up only when the closure
     /// is invoked.
     /// </summary>
-    internal MessagesViewReader(
+    internal MessagesViewReader47(
       ViewInfo.Builder builder,
       Key initiator,
       Reader<
@@ -78,7 +78,7 @@ public static partial class ViewModule
   /// later readers see the same state.
   /// </summary>
   [Serializable]
-  internal sealed class IdentityViewReader<TError1, TError2, TError3, TEnvironment, TOutput, TOutputValue>
+  internal sealed class IdentityViewReader47<TError1, TError2, TError3, TEnvironment, TOutput, TOutputValue>
     : FSharpFunc<
         AuthenticatedIdentity,
         Writer<
@@ -98,7 +98,7 @@ public static partial class ViewModule
     /// </summary>
     public ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>> environment;
 
-    internal IdentityViewReader(
+    internal IdentityViewReader47(
       ViewInfo.Builder builder,
       ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>> environment) {
       this.builder = builder;
@@ -126,9 +126,9 @@ public static partial class ViewModule
         new Reader<
             ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>>,
             DateTimeOffset
-          >(ViewModule.ru<TEnvironment>.dbq);
+          >(Actions.Chat.Messages.ViewModule.NowSelector<Unit, AppViewEnvironmentValue<TEnvironment>>.Instance);
 
-      // Wraps the change-time read so it yields a Writer of a Result, the shape MessagesViewReader
+      // Wraps the change-time read so it yields a Writer of a Result, the shape MessagesViewReader47
       // expects; a plain Reader of DateTimeOffset could not carry view errors or output.
       var changeTimeInfo =
         new ViewInfo<
@@ -146,7 +146,7 @@ public static partial class ViewModule
                     ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>
                   >
                 >
-              >(new ViewModule.rv<TError1, TError2, TError3, TEnvironment, TOutput, TOutputValue>(changeTime))
+              >(new Actions.Chat.Messages.ViewModule.NowReader<Unit, AppViewEnvironmentValue<TEnvironment>, TOutput, ActionsView, TOutputValue, TError1, TError2, TError3>(changeTime))
           );
 
       // Builds the messages reader on top of the change-time reader, so the change time is read in
@@ -168,7 +168,7 @@ public static partial class ViewModule
                   >
                 >
               >(
-                new MessagesViewReader<TError1, TError2, TError3, TEnvironment, TOutput, TOutputValue>(
+                new MessagesViewReader47<TError1, TError2, TError3, TEnvironment, TOutput, TOutputValue>(
                   builder,
                   initiator,
                   changeTimeInfo.ViewInfo
@@ -184,7 +184,7 @@ public static partial class ViewModule
   }
 
   [Serializable]
-  internal sealed partial class AuthenticatedViewReader<TError1, TError2, TError3, TEnvironment, TOutput, TOutputValue>
+  internal sealed partial class AuthenticatedViewReader47<TError1, TError2, TError3, TEnvironment, TOutput, TOutputValue>
     : FSharpFunc<
         ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>>,
         Writer<
@@ -216,7 +216,7 @@ public static partial class ViewModule
     /// <summary>
     /// Stores its arguments as given; nothing is read until the closure is invoked.
     /// </summary>
-    internal AuthenticatedViewReader(
+    internal AuthenticatedViewReader47(
       ViewInfo.Builder builder,
       Reader<
           ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>>,
@@ -238,10 +238,10 @@ public static partial class ViewModule
   /// MessagesErrorView share one type.
   /// </summary>
   [Serializable]
-  internal sealed class OkMessagesView
+  internal sealed class OkMessagesView47
     : FSharpFunc<MessagesView, FSharpResult<MessagesView, MessagesErrorView>>
   {
-    internal OkMessagesView() {
+    internal OkMessagesView47() {
     }
 
     public override FSharpResult<MessagesView, MessagesErrorView> Invoke(MessagesView ResultValue) =>
@@ -250,7 +250,7 @@ public static partial class ViewModule
     /// <summary>
     /// Holds no state, so a single shared instance serves every call.
     /// </summary>
-    internal static readonly OkMessagesView Instance = new OkMessagesView();
+    internal static readonly OkMessagesView47 Instance = new OkMessagesView47();
   }
 
   [Serializable]

@@ -35,24 +35,24 @@ public static partial class ViewModule
                 case 2:
                 {
                     // The chat combines three readers: the identity, the checked message list and
-                    // the input box. Each is built separately and joined in tm.
-                    var identity = ToViewInfo(new rr<d, e, f, a, b, c>(
-                        new Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, AuthenticatedIdentity>(rq<a>.dbo)));
-                    // Fetched before the message steps because te needs the builder together with
+                    // the input box. Each is built separately and joined in ChatViewReader.
+                    var identity = ToViewInfo(new Actions.ViewModule.bvf<a, b, Actions.View, c, d, e, f>(
+                        new Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, AuthenticatedIdentity>(Actions.ViewModule.bve<a>.dwg)));
+                    // Fetched before the message steps because MessagesViewFromIdentityReader needs the builder together with
                     // the message identity.
                     ViewInfo.Builder builder = ViewInfoBuilder.viewInfo;
                     // The message list runs as a chain, each step wrapping the previous one's
                     // ViewInfo: identity, messages, result, checked. Reordering the steps changes
-                    // what tm receives.
-                    var messagesIdentity = ToViewInfo(new rt<d, e, f, a, b, c>(
-                        new Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, AuthenticatedIdentity>(rs<a>.dbp)));
-                    var messages = ToViewInfo(new te<d, e, f, a, b, c>(builder, messagesIdentity.ViewInfo));
-                    var messagesResult = ToViewInfo(new tg<d, e, f, a, b, c>(messages.ViewInfo));
-                    var messagesChecked = ToViewInfo(new tl<d, e, f, a, b, c>(messagesResult.ViewInfo));
+                    // what ChatViewReader receives.
+                    var messagesIdentity = ToViewInfo(new Actions.ViewModule.bvh<a, b, Actions.View, c, d, e, f>(
+                        new Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, AuthenticatedIdentity>(Actions.ViewModule.bvg<a>.dwh)));
+                    var messages = ToViewInfo(new Actions.ViewModule.MessagesViewFromIdentityReader<a, b, Actions.View, c, d, e, f>(builder, messagesIdentity.ViewInfo));
+                    var messagesResult = ToViewInfo(new Actions.ViewModule.MessagesViewResult<a, b, Actions.View, c, d, e, f>(messages.ViewInfo));
+                    var messagesChecked = ToViewInfo(new Actions.ViewModule.MessagesOrErrorReader<a, b, Actions.View, c, d, e, f>(messagesResult.ViewInfo));
                     var input = Actions.Chat.Input.ViewModule.info<Unit, DateTimeOffset, AppViewEnvironmentValue<a>, b, AppViewOutputValue<Actions.View, c>, d, e, f>();
-                    var chat = ToViewInfo(new tm<d, e, f, a, b, c>(identity.ViewInfo, messagesChecked.ViewInfo, input.ViewInfo));
-                    var chatAsActions = ToViewInfo(new tp<d, e, f, a, b, c>(chat.ViewInfo));
-                    info = ToViewInfo(new tq<d, e, f, a, b, c>(chatAsActions.ViewInfo));
+                    var chat = ToViewInfo(new Actions.ViewModule.ChatViewReader<a, b, Actions.View, c, d, e, f>(identity.ViewInfo, messagesChecked.ViewInfo, input.ViewInfo));
+                    var chatAsActions = ToViewInfo(new Actions.ViewModule.ChatViewMapping<a, b, Actions.View, c, d, e, f>(chat.ViewInfo));
+                    info = ToViewInfo(new Actions.ViewModule.ChatAtLocation<a, b, Actions.View, c, d, e, f>(chatAsActions.ViewInfo));
                     break;
                 }
 
@@ -64,8 +64,8 @@ public static partial class ViewModule
                         ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>();
                     // The screen's ViewInfo is wrapped twice so that this branch yields the same
                     // ViewInfo type as info. The same pattern appears in cases 4 to 7.
-                    var instructionsAsActions = ToViewInfo(new tv<d, e, f, a, b, c>(instructions.ViewInfo));
-                    info = ToViewInfo(new tw<d, e, f, a, b, c>(instructionsAsActions.ViewInfo));
+                    var instructionsAsActions = ToViewInfo(new Actions.ViewModule.InstructionsViewMapping<a, b, Actions.View, c, d, e, f>(instructions.ViewInfo));
+                    info = ToViewInfo(new Actions.ViewModule.DropLocationForInstructions<a, b, Actions.View, c, d, e, f>(instructionsAsActions.ViewInfo));
                     break;
                 }
 
@@ -75,8 +75,8 @@ public static partial class ViewModule
                         ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>,
                         ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>,
                         ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>();
-                    var aboutUsAsActions = ToViewInfo(new ts<d, e, f, a, b, c>(aboutUs.ViewInfo));
-                    info = ToViewInfo(new tt<d, e, f, a, b, c>(aboutUsAsActions.ViewInfo));
+                    var aboutUsAsActions = ToViewInfo(new Actions.ViewModule.AboutUsViewMapping<a, b, Actions.View, c, d, e, f>(aboutUs.ViewInfo));
+                    info = ToViewInfo(new Actions.ViewModule.DropLocationForAboutUs<a, b, Actions.View, c, d, e, f>(aboutUsAsActions.ViewInfo));
                     break;
                 }
 
@@ -86,8 +86,8 @@ public static partial class ViewModule
                         ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>,
                         ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>,
                         ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>();
-                    var contactUsAsActions = ToViewInfo(new ty<d, e, f, a, b, c>(contactUs.ViewInfo));
-                    info = ToViewInfo(new tz<d, e, f, a, b, c>(contactUsAsActions.ViewInfo));
+                    var contactUsAsActions = ToViewInfo(new Actions.ViewModule.ContactUsViewMapper<a, b, Actions.View, c, d, e, f>(contactUs.ViewInfo));
+                    info = ToViewInfo(new Actions.ViewModule.ContactUsEnvironmentAdapter<a, b, Actions.View, c, d, e, f>(contactUsAsActions.ViewInfo));
                     break;
                 }
 
@@ -97,8 +97,8 @@ public static partial class ViewModule
                         ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>,
                         ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>,
                         ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>();
-                    var surveyAsActions = ToViewInfo(new ub<d, e, f, a, b, c>(survey.ViewInfo));
-                    info = ToViewInfo(new uc<d, e, f, a, b, c>(surveyAsActions.ViewInfo));
+                    var surveyAsActions = ToViewInfo(new Actions.ViewModule.SurveyViewMapper<a, b, Actions.View, c, d, e, f>(survey.ViewInfo));
+                    info = ToViewInfo(new Actions.ViewModule.SurveyAtLocation<a, b, Actions.View, c, d, e, f>(surveyAsActions.ViewInfo));
                     break;
                 }
 
@@ -108,8 +108,8 @@ public static partial class ViewModule
                         ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>,
                         ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>,
                         ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>();
-                    var settingsAsActions = ToViewInfo(new ue<d, e, f, a, b, c>(settings.ViewInfo));
-                    info = ToViewInfo(new uf<d, e, f, a, b, c>(settingsAsActions.ViewInfo));
+                    var settingsAsActions = ToViewInfo(new Actions.ViewModule.SettingsAsView<a, b, Actions.View, c, d, e, f>(settings.ViewInfo));
+                    info = ToViewInfo(new Actions.ViewModule.SettingsAtLocation<a, b, Actions.View, c, d, e, f>(settingsAsActions.ViewInfo));
                     break;
                 }
 

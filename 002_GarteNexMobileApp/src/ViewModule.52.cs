@@ -10,7 +10,7 @@ using Microsoft.FSharp.Core;
 public static partial class ViewModule
 {
     [Serializable]
-    internal sealed partial class RenderViewClosure<d, e, f, a, b, c> : FSharpFunc<ValueTuple<View, ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
+    internal sealed partial class RenderViewClosure<d, e, f, a, b, c> : FSharpFunc<ValueTuple<Body.View, ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
     {
         /// <summary>
         /// Captured values the closure carries into each invocation; it maps a (View, pending

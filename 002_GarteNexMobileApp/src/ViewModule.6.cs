@@ -5,6 +5,8 @@ using GarteNex.Mobile.App.Shared;
 using GarteNex.Platform.Domain;
 using GarteNex.Platform.Mvu;
 using GarteNex.Shared;
+using Item = GarteNex.Mobile.App.Actions.Chat.Messages.Item;
+using ResultSet = GarteNex.Platform.Domain.ResultSet;
 using System;
 using System.Diagnostics;
 

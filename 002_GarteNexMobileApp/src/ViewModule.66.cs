@@ -12,14 +12,14 @@ namespace GarteNex.Mobile.App;
 public static partial class ViewModule
 {
     [Serializable]
-    internal sealed partial class LocationView<TNode, TOutput, TTarget, TEnvironmentValue, TActionOutput, TViewOutput> : FSharpFunc<Location, Writer<ViewOutput<EntityTarget, TViewOutput, AppViewOutputValue<Actions.View, TActionOutput>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TNode, TOutput, TTarget>>>>
+    internal sealed partial class LocationView<TError1, TError2, TError3, TEnvironmentValue, TOutputValue, TOutput> : FSharpFunc<Location, Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<Actions.View, TOutputValue>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>>>
     {
         /// <summary>
         /// Holds the screen description. Its last type argument fixes which view is shown when the
         /// user is not authenticated.
         /// </summary>
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        public ViewInfo<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<TEnvironmentValue>>, ViewOutput<EntityTarget, TViewOutput, AppViewOutputValue<Actions.View, TActionOutput>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TNode, TOutput, TTarget>, WhenNotAuthenticated.View> valueViewInfo;
+        public ViewInfo<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<TEnvironmentValue>>, ViewOutput<EntityTarget, TOutput, AppViewOutputValue<Actions.View, TOutputValue>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>, WhenNotAuthenticated.View> valueViewInfo;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public ViewInfo.Builder builder;
@@ -37,7 +37,7 @@ public static partial class ViewModule
         /// inner result holds either the identified screen or an error screen.
         /// </summary>
         [DebuggerNonUserCode]
-        internal LocationView(ViewInfo<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<TEnvironmentValue>>, ViewOutput<EntityTarget, TViewOutput, AppViewOutputValue<Actions.View, TActionOutput>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TNode, TOutput, TTarget>, WhenNotAuthenticated.View> valueViewInfo, ViewInfo.Builder builder, ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<TEnvironmentValue>> environment)
+        internal LocationView(ViewInfo<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<TEnvironmentValue>>, ViewOutput<EntityTarget, TOutput, AppViewOutputValue<Actions.View, TOutputValue>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>, WhenNotAuthenticated.View> valueViewInfo, ViewInfo.Builder builder, ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<TEnvironmentValue>> environment)
         {
             this.valueViewInfo = valueViewInfo;
             this.builder = builder;

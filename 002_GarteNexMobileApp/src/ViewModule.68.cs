@@ -4,7 +4,6 @@ using Microsoft.FSharp.Core;
 using GarteNex.Mobile.App.Shared;
 using GarteNex.Platform.Domain;
 using GarteNex.Platform.Mvu;
-using GarteNex.P.Domain;
 using FSharpUnit = Microsoft.FSharp.Core.Unit;
 
 namespace GarteNex.Mobile.App
@@ -12,7 +11,7 @@ namespace GarteNex.Mobile.App
     public static partial class ViewModule
     {
         [Serializable]
-        internal sealed class xu<d, e, f, a, c, b> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<FSharpUnit>, EntityStatusView<string>, d, e, f>>>>
+        internal sealed partial class xu<d, e, f, a, c, b> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<FSharpUnit>, EntityStatusView<string>, d, e, f>>>>
         {
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
             public ViewInfo<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, ViewError<EntityStatusView<FSharpUnit>, EntityStatusView<string>, d, e, f>, WhenNotAuthenticated.View> valueViewInfo;

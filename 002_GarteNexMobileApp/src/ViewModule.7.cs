@@ -19,7 +19,7 @@ public static partial class ViewModule
     /// environment is expected.
     /// </summary>
     [Serializable]
-    internal sealed class ReaderFunc<TEnvironmentValue, TErrorA, TErrorB, TErrorC, TOutputMessage, TOutputValue> : FSharpFunc<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironmentValue>>, Writer<ViewOutput<EntityTarget, TOutputMessage, AppViewOutputValue<Actions.View, TOutputValue>>, FSharpResult<FSharpResult<Actions.Chat.Messages.Item.View, ItemErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>>>
+    internal sealed partial class ReaderFunc<TEnvironmentValue, TErrorA, TErrorB, TErrorC, TOutputMessage, TOutputValue> : FSharpFunc<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironmentValue>>, Writer<ViewOutput<EntityTarget, TOutputMessage, AppViewOutputValue<Actions.View, TOutputValue>>, FSharpResult<FSharpResult<Actions.Chat.Messages.Item.View, ItemErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>>>
     {
         public Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironmentValue>>, Writer<ViewOutput<EntityTarget, TOutputMessage, AppViewOutputValue<Actions.View, TOutputValue>>, FSharpResult<FSharpResult<Actions.Chat.Messages.Item.View, ItemErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>>> reader;
 

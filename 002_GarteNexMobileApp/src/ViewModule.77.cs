@@ -3,7 +3,8 @@ namespace GarteNex.Mobile.App
     using System;
     using System.Diagnostics;
     using GarteNex.Mobile.App.Shared;
-    using GarteNex.Mobile.App.Shared.T;
+    using OnlineMessageList = GarteNex.Mobile.App.Shared.T.OnlineMessageList;
+    using ResultSet = GarteNex.Platform.Domain.ResultSet;
     using GarteNex.Platform.Domain;
     using GarteNex.Platform.Mvu;
     using GarteNex.Shared;
@@ -62,7 +63,7 @@ namespace GarteNex.Mobile.App
         /// </summary>
         [Serializable]
         internal sealed class
-            LiftState<d, e, f, a, c, b>
+            LiftState77<d, e, f, a, c, b>
             : FSharpFunc<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset,
                 AppViewEnvironmentValue<a>>,
                 Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>,
@@ -76,7 +77,7 @@ namespace GarteNex.Mobile.App
                 AppViewEnvironmentValue<a>>, State> ma;
 
             [DebuggerNonUserCode]
-            internal LiftState(
+            internal LiftState77(
                 Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>,
                     State> ma)
             {
@@ -108,7 +109,7 @@ namespace GarteNex.Mobile.App
         /// first yields Unit, and the second yields the state.
         /// </summary>
         [Serializable]
-        internal sealed class
+        internal sealed partial class
             BindKeyedState<d, e, f, a, c, b> : FSharpFunc<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset,
                 AppViewEnvironmentValue<a>>,
                 Writer<
@@ -230,7 +231,7 @@ namespace GarteNex.Mobile.App
         /// keys. Both readers use the same environment and error types.
         /// </summary>
         [Serializable]
-        internal sealed class
+        internal sealed partial class
             BindVersionedState<d, e, f, a, c, b> : FSharpFunc<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset,
                 AppViewEnvironmentValue<a>>,
                 Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>,

@@ -7,6 +7,7 @@ using GarteNex.Mobile.App.Shared;
 using GarteNex.Platform.Domain;
 using GarteNex.Platform.Mvu;
 using GarteNex.Shared;
+using Item = GarteNex.Mobile.App.Actions.Chat.Messages.Item;
 
 namespace GarteNex.Mobile.App
 {
@@ -14,17 +15,17 @@ namespace GarteNex.Mobile.App
     public static partial class ViewModule
     {
         [Serializable]
-        internal sealed partial class ViewMessageValidationReader<TError1, TError2, TError3, TValue, TProps, TMessage> : FSharpFunc<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TValue>>, Writer<ViewOutput<EntityTarget, TMessage, AppViewOutputValue<View, TProps>>, FSharpResult<FSharpResult<Item.View, ItemErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>>>
+        internal sealed partial class ViewMessageValidationReader<TError1, TError2, TError3, TValue, TProps, TMessage> : FSharpFunc<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TValue>>, Writer<ViewOutput<EntityTarget, TMessage, AppViewOutputValue<Actions.View, TProps>>, FSharpResult<FSharpResult<Item.View, ItemErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>>>
         {
             /// <summary>
             /// Hidden from the debugger's variable view. Inspect the reader through this instance
             /// instead.
             /// </summary>
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TValue>>, Writer<ViewOutput<EntityTarget, TMessage, AppViewOutputValue<View, TProps>>, FSharpResult<FSharpResult<Item.View, ItemErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>>> reader;
+            public Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TValue>>, Writer<ViewOutput<EntityTarget, TMessage, AppViewOutputValue<Actions.View, TProps>>, FSharpResult<FSharpResult<Item.View, ItemErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>>> reader;
 
             [DebuggerNonUserCode]
-            internal ViewMessageValidationReader(Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TValue>>, Writer<ViewOutput<EntityTarget, TMessage, AppViewOutputValue<View, TProps>>, FSharpResult<FSharpResult<Item.View, ItemErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>>> reader) : base()
+            internal ViewMessageValidationReader(Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TValue>>, Writer<ViewOutput<EntityTarget, TMessage, AppViewOutputValue<Actions.View, TProps>>, FSharpResult<FSharpResult<Item.View, ItemErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>>> reader) : base()
             {
                 this.reader = reader;
             }
@@ -35,13 +36,13 @@ namespace GarteNex.Mobile.App
         /// traceable to their source.
         /// </summary>
         [Serializable]
-        internal sealed class IdentifyItem : FSharpFunc<FSharpResult<Item.View, ItemErrorView>, Identified<OnlineMessage.Key, FSharpResult<Item.View, ItemErrorView>>>
+        internal sealed class IdentifyItem80 : FSharpFunc<FSharpResult<Item.View, ItemErrorView>, Identified<OnlineMessage.Key, FSharpResult<Item.View, ItemErrorView>>>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             public OnlineMessage.Key key;
 
             [DebuggerNonUserCode]
-            internal IdentifyItem(OnlineMessage.Key key) : base()
+            internal IdentifyItem80(OnlineMessage.Key key) : base()
             {
                 this.key = key;
             }
@@ -59,7 +60,7 @@ namespace GarteNex.Mobile.App
         /// message key, keeping the view output.
         /// </summary>
         [Serializable]
-        internal sealed class IdentifiedReader<TError1, TError2, TError3, TValue, TProps, TMessage> : FSharpFunc<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TValue>>, Writer<ViewOutput<EntityTarget, TMessage, AppViewOutputValue<View, TProps>>, FSharpResult<Identified<OnlineMessage.Key, FSharpResult<Item.View, ItemErrorView>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>>>
+        internal sealed class IdentifiedReader<TError1, TError2, TError3, TValue, TProps, TMessage> : FSharpFunc<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TValue>>, Writer<ViewOutput<EntityTarget, TMessage, AppViewOutputValue<Actions.View, TProps>>, FSharpResult<Identified<OnlineMessage.Key, FSharpResult<Item.View, ItemErrorView>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>>>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             public OnlineMessage.Key key;
@@ -69,28 +70,28 @@ namespace GarteNex.Mobile.App
             /// construction.
             /// </summary>
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TValue>>, Writer<ViewOutput<EntityTarget, TMessage, AppViewOutputValue<View, TProps>>, FSharpResult<FSharpResult<Item.View, ItemErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>>> ma;
+            public Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TValue>>, Writer<ViewOutput<EntityTarget, TMessage, AppViewOutputValue<Actions.View, TProps>>, FSharpResult<FSharpResult<Item.View, ItemErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>>> ma;
 
             [DebuggerNonUserCode]
-            internal IdentifiedReader(OnlineMessage.Key key, Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TValue>>, Writer<ViewOutput<EntityTarget, TMessage, AppViewOutputValue<View, TProps>>, FSharpResult<FSharpResult<Item.View, ItemErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>>> ma) : base()
+            internal IdentifiedReader(OnlineMessage.Key key, Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TValue>>, Writer<ViewOutput<EntityTarget, TMessage, AppViewOutputValue<Actions.View, TProps>>, FSharpResult<FSharpResult<Item.View, ItemErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>>> ma) : base()
             {
                 this.key = key;
                 this.ma = ma;
             }
 
-            public override Writer<ViewOutput<EntityTarget, TMessage, AppViewOutputValue<View, TProps>>, FSharpResult<Identified<OnlineMessage.Key, FSharpResult<Item.View, ItemErrorView>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>> Invoke(ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TValue>> environment)
+            public override Writer<ViewOutput<EntityTarget, TMessage, AppViewOutputValue<Actions.View, TProps>>, FSharpResult<Identified<OnlineMessage.Key, FSharpResult<Item.View, ItemErrorView>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>> Invoke(ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TValue>> environment)
             {
                 // The wrapped reader runs once per call, with the same environment this reader
                 // receives, so its output and value come from one evaluation.
                 var writer = ma.Reader.Invoke(environment);
                 // Only the outer Ok is mapped, so a ViewError passes through without the key, and
                 // the output collected by the inner reader is passed on as it is.
-                return new Writer<ViewOutput<EntityTarget, TMessage, AppViewOutputValue<View, TProps>>, FSharpResult<Identified<OnlineMessage.Key, FSharpResult<Item.View, ItemErrorView>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>>(ResultModule.Map(new IdentifyItem(key), writer.Value), writer.Output);
+                return new Writer<ViewOutput<EntityTarget, TMessage, AppViewOutputValue<Actions.View, TProps>>, FSharpResult<Identified<OnlineMessage.Key, FSharpResult<Item.View, ItemErrorView>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>>(ResultModule.Map(new IdentifyItem80(key), writer.Value), writer.Output);
             }
         }
 
         [Serializable]
-        internal sealed partial class IdentifiedViewInfo<TError1, TError2, TError3, TValue, TProps, TMessage> : FSharpFunc<OnlineMessage.Key, ViewInfo<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TValue>>, ViewOutput<EntityTarget, TMessage, AppViewOutputValue<View, TProps>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>, Identified<OnlineMessage.Key, FSharpResult<Item.View, ItemErrorView>>>>
+        internal sealed partial class IdentifiedViewInfo<TError1, TError2, TError3, TValue, TProps, TMessage> : FSharpFunc<OnlineMessage.Key, ViewInfo<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TValue>>, ViewOutput<EntityTarget, TMessage, AppViewOutputValue<Actions.View, TProps>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>, Identified<OnlineMessage.Key, FSharpResult<Item.View, ItemErrorView>>>>
         {
             /// <summary>
             /// Has no fields, so instances carry no state between calls.

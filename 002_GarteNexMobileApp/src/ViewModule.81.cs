@@ -40,7 +40,7 @@ namespace GarteNex.Mobile.App
                 >
                 Invoke(MessageKey key)
             {
-                // The same key is passed to IdentifyItem below, so the tag always matches the item
+                // The same key is passed to IdentifiedItemView below, so the tag always matches the item
                 // that was looked up.
                 var itemInfo = ItemViewModule.info<Unit, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>, TAction, ActionView, TOutput, TError1, TError2, TError3>(key);
 
@@ -61,7 +61,7 @@ namespace GarteNex.Mobile.App
                                 FSharpResult<ItemResult, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>
                             >
                         >(
-                            new WrapItemResult<TError1, TError2, TError3, TEnvironment, TOutput, TAction>(itemInfo.ViewInfo)
+                            new Actions.Chat.Messages.ViewModule.ToItemResult<Unit, AppViewEnvironmentValue<TEnvironment>, TAction, ActionView, TOutput, TError1, TError2, TError3>(itemInfo.ViewInfo)
                         )
                     );
 
@@ -82,7 +82,7 @@ namespace GarteNex.Mobile.App
                                 FSharpResult<ItemResult, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>
                             >
                         >(
-                            new HandleItemError<TError1, TError2, TError3, TEnvironment, TOutput, TAction>(wrapped.ViewInfo)
+                            new Actions.Chat.Messages.ViewModule.MapItemResult<Unit, AppViewEnvironmentValue<TEnvironment>, TAction, ActionView, TOutput, TError1, TError2, TError3>(wrapped.ViewInfo)
                         )
                     );
 
@@ -102,7 +102,7 @@ namespace GarteNex.Mobile.App
                                 FSharpResult<IdentifiedItem, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>
                             >
                         >(
-                            new IdentifyItem<TError1, TError2, TError3, TEnvironment, TOutput, TAction>(key, handled.ViewInfo)
+                            new Actions.Chat.Messages.ViewModule.IdentifiedItemView<Unit, AppViewEnvironmentValue<TEnvironment>, TAction, ActionView, TOutput, TError1, TError2, TError3>(key, handled.ViewInfo)
                         )
                     );
             }

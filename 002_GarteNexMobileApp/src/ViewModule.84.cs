@@ -7,13 +7,14 @@ using GarteNex.Platform.Mvu;
 using GarteNex.Mobile.App.Shared;
 using GarteNex.Mobile.App.Actions;
 using GarteNex.Mobile.App.Actions.Chat;
+using Messages = GarteNex.Mobile.App.Actions.Chat.Messages;
 
 public static partial class ViewModule {
 
     [Serializable]
     internal sealed partial class ChatViewWithTime<TError1, TError2, TError3, TValue, TViewValue, TOutput>
         : FSharpFunc<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TValue>>,
-            Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<View, TViewValue>>,
+            Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<Actions.View, TViewValue>>,
                 FSharpResult<Messages.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>>>
     {
         /// <summary>
@@ -26,14 +27,14 @@ public static partial class ViewModule {
         /// as the chat view, so a failure there can end the chat view with the same error type.
         /// </summary>
         public Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TValue>>,
-            Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<View, TViewValue>>,
+            Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<Actions.View, TViewValue>>,
                 FSharpResult<DateTimeOffset, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>>> reader;
 
         internal ChatViewWithTime(
             ViewInfo.Builder builder,
             GarteNex.Shared.Initiator.Key initiator,
             Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TValue>>,
-                Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<View, TViewValue>>,
+                Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<Actions.View, TViewValue>>,
                     FSharpResult<DateTimeOffset, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>>> reader)
         {
             this.builder = builder;
@@ -50,7 +51,7 @@ public static partial class ViewModule {
     [Serializable]
     internal sealed class ChatViewForIdentity<TError1, TError2, TError3, TValue, TViewValue, TOutput>
         : FSharpFunc<AuthenticatedIdentity,
-            Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<View, TViewValue>>,
+            Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<Actions.View, TViewValue>>,
                 FSharpResult<Messages.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>>>
     {
         public ViewInfo.Builder builder;
@@ -68,7 +69,7 @@ public static partial class ViewModule {
             this.environment = environment;
         }
 
-        public override Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<View, TViewValue>>,
+        public override Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<Actions.View, TViewValue>>,
             FSharpResult<Messages.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>> Invoke(AuthenticatedIdentity identity)
         {
             // The initiator is taken from the identity passed in, not re-read from the
@@ -79,28 +80,28 @@ public static partial class ViewModule {
             // The current time comes from the view environment, not the system clock, so one
             // render uses one consistent time and a test can supply its own.
             var timeReader = new Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TValue>>, DateTimeOffset>(
-                CurrentTime<TValue>.Instance);
+                Actions.Chat.Messages.ViewModule.NowSelector<Unit, AppViewEnvironmentValue<TValue>>.Instance);
 
             // The time reader is wrapped so it always yields Ok; reading the current time from the
             // environment has no error path here, and the wrapper only widens it to the shared
             // result and error types.
             var timeInfo = new ViewInfo<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TValue>>,
-                ViewOutput<EntityTarget, TOutput, AppViewOutputValue<View, TViewValue>>,
+                ViewOutput<EntityTarget, TOutput, AppViewOutputValue<Actions.View, TViewValue>>,
                 ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>,
                 DateTimeOffset>(
                 new Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TValue>>,
-                    Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<View, TViewValue>>,
+                    Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<Actions.View, TViewValue>>,
                         FSharpResult<DateTimeOffset, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>>>(
-                    new OkTimeReader<TError1, TError2, TError3, TValue, TViewValue, TOutput>(timeReader)));
+                    new Actions.Chat.Messages.ViewModule.NowReader<Unit, AppViewEnvironmentValue<TValue>, TOutput, Actions.View, TViewValue, TError1, TError2, TError3>(timeReader)));
 
             // The chat step receives the time step's reader rather than a time value, so the time
             // is read inside the chat step and can add output or errors through the same writer.
             var chatInfo = new ViewInfo<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TValue>>,
-                ViewOutput<EntityTarget, TOutput, AppViewOutputValue<View, TViewValue>>,
+                ViewOutput<EntityTarget, TOutput, AppViewOutputValue<Actions.View, TViewValue>>,
                 ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>,
                 Messages.View>(
                 new Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TValue>>,
-                    Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<View, TViewValue>>,
+                    Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<Actions.View, TViewValue>>,
                         FSharpResult<Messages.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>>>(
                     new ChatViewWithTime<TError1, TError2, TError3, TValue, TViewValue, TOutput>(builder, initiator, timeInfo.ViewInfo)));
 
@@ -113,7 +114,7 @@ public static partial class ViewModule {
     [Serializable]
     internal sealed partial class ChatViewWithIdentity<TError1, TError2, TError3, TValue, TViewValue, TOutput>
         : FSharpFunc<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TValue>>,
-            Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<View, TViewValue>>,
+            Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<Actions.View, TViewValue>>,
                 FSharpResult<Messages.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>>>
     {
         public ViewInfo.Builder builder;
@@ -122,13 +123,13 @@ public static partial class ViewModule {
         /// built for an Ok identity.
         /// </summary>
         public Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TValue>>,
-            Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<View, TViewValue>>,
+            Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<Actions.View, TViewValue>>,
                 FSharpResult<AuthenticatedIdentity, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>>> reader;
 
         internal ChatViewWithIdentity(
             ViewInfo.Builder builder,
             Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TValue>>,
-                Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<View, TViewValue>>,
+                Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<Actions.View, TViewValue>>,
                     FSharpResult<AuthenticatedIdentity, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>>> reader)
         {
             this.builder = builder;
@@ -140,10 +141,10 @@ public static partial class ViewModule {
     /// Stateless, so a single shared Instance serves every call.
     /// </summary>
     [Serializable]
-    internal sealed class OkMessagesView
+    internal sealed class OkMessagesView84
         : FSharpFunc<Messages.View, FSharpResult<Messages.View, MessagesErrorView>>
     {
-        internal OkMessagesView()
+        internal OkMessagesView84()
         {
         }
 
@@ -156,13 +157,13 @@ public static partial class ViewModule {
             return FSharpResult<Messages.View, MessagesErrorView>.NewOk(view);
         }
 
-        internal static readonly OkMessagesView Instance = new OkMessagesView();
+        internal static readonly OkMessagesView84 Instance = new OkMessagesView84();
     }
 
     [Serializable]
     internal sealed partial class ChatViewResult<TError1, TError2, TError3, TValue, TViewValue, TOutput>
         : FSharpFunc<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TValue>>,
-            Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<View, TViewValue>>,
+            Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<Actions.View, TViewValue>>,
                 FSharpResult<FSharpResult<Messages.View, MessagesErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>>>
     {
         /// <summary>
@@ -170,12 +171,12 @@ public static partial class ViewModule {
         /// successful view is mapped into the inner messages result.
         /// </summary>
         public Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TValue>>,
-            Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<View, TViewValue>>,
+            Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<Actions.View, TViewValue>>,
                 FSharpResult<Messages.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>>> viewReader;
 
         internal ChatViewResult(
             Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TValue>>,
-                Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<View, TViewValue>>,
+                Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<Actions.View, TViewValue>>,
                     FSharpResult<Messages.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>>> viewReader)
         {
             this.viewReader = viewReader;

@@ -29,16 +29,16 @@ public static partial class ViewModule
                 // it fits the outer result.
                 var current = actionsLocation.Item;
                 var builder = viewInfo;
-                var readLocation = new Domain.Reader<Mvu.ViewEnvironment<Shared.State, Shared.ActionsLocation, Shared.AuthenticatedIdentity, DateTimeOffset, Shared.AppViewEnvironmentValue<a>>, Shared.ActionsLocation>(zq<a>.dfd);
+                var readLocation = new Domain.Reader<Mvu.ViewEnvironment<Shared.State, Shared.ActionsLocation, Shared.AuthenticatedIdentity, DateTimeOffset, Shared.AppViewEnvironmentValue<a>>, Shared.ActionsLocation>(GarteNex.Mobile.App.Actions.ViewModule.CurrentLocation<a>().Reader);
                 // Each wrapper below is passed into the constructor of the next: locationInfo,
                 // then actionsView, then locatedView, then result. They can only be built in this
                 // order.
                 var locationInfo = new Mvu.ViewInfo<Mvu.ViewEnvironment<Shared.State, Shared.ActionsLocation, Shared.AuthenticatedIdentity, DateTimeOffset, Shared.AppViewEnvironmentValue<a>>, Mvu.ViewOutput<Shared.EntityTarget, b, Shared.AppViewOutputValue<Actions.View, c>>, Mvu.ViewError<Mvu.EntityStatusView<Unit>, Mvu.EntityStatusView<string>, d, e, f>, Shared.ActionsLocation>(
                     new Domain.Reader<Mvu.ViewEnvironment<Shared.State, Shared.ActionsLocation, Shared.AuthenticatedIdentity, DateTimeOffset, Shared.AppViewEnvironmentValue<a>>, Domain.Writer<Mvu.ViewOutput<Shared.EntityTarget, b, Shared.AppViewOutputValue<Actions.View, c>>, FSharpResult<Shared.ActionsLocation, Mvu.ViewError<Mvu.EntityStatusView<Unit>, Mvu.EntityStatusView<string>, d, e, f>>>>(
-                        new zr<d, e, f, a, c, b>(readLocation)));
+                        new GarteNex.Mobile.App.Actions.ViewModule.bvd<a, b, Actions.View, c, d, e, f>(readLocation)));
                 var actionsView = new Mvu.ViewInfo<Mvu.ViewEnvironment<Shared.State, Shared.ActionsLocation, Shared.AuthenticatedIdentity, DateTimeOffset, Shared.AppViewEnvironmentValue<a>>, Mvu.ViewOutput<Shared.EntityTarget, b, Shared.AppViewOutputValue<Actions.View, c>>, Mvu.ViewError<Mvu.EntityStatusView<Unit>, Mvu.EntityStatusView<string>, d, e, f>, Actions.View>(
                     new Domain.Reader<Mvu.ViewEnvironment<Shared.State, Shared.ActionsLocation, Shared.AuthenticatedIdentity, DateTimeOffset, Shared.AppViewEnvironmentValue<a>>, Domain.Writer<Mvu.ViewOutput<Shared.EntityTarget, b, Shared.AppViewOutputValue<Actions.View, c>>, FSharpResult<Actions.View, Mvu.ViewError<Mvu.EntityStatusView<Unit>, Mvu.EntityStatusView<string>, d, e, f>>>>(
-                        new aci<d, e, f, a, c, b>(builder, locationInfo.ViewInfo)));
+                        new GarteNex.Mobile.App.Actions.ViewModule.ViewReaderClosure<a, b, Actions.View, c, d, e, f>(builder, locationInfo.ViewInfo)));
                 var locatedView = new Mvu.ViewInfo<Mvu.ViewEnvironment<Shared.State, Shared.Location, Shared.AuthenticatedIdentity, DateTimeOffset, Shared.AppViewEnvironmentValue<a>>, Mvu.ViewOutput<Shared.EntityTarget, b, Shared.AppViewOutputValue<Actions.View, c>>, Mvu.ViewError<Mvu.EntityStatusView<Unit>, Mvu.EntityStatusView<string>, d, e, f>, Actions.View>(
                     new Domain.Reader<Mvu.ViewEnvironment<Shared.State, Shared.Location, Shared.AuthenticatedIdentity, DateTimeOffset, Shared.AppViewEnvironmentValue<a>>, Domain.Writer<Mvu.ViewOutput<Shared.EntityTarget, b, Shared.AppViewOutputValue<Actions.View, c>>, FSharpResult<Actions.View, Mvu.ViewError<Mvu.EntityStatusView<Unit>, Mvu.EntityStatusView<string>, d, e, f>>>>(
                         new acj<d, e, f, a, c, b>(current, actionsView.ViewInfo)));

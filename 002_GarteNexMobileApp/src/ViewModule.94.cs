@@ -22,13 +22,13 @@ public static partial class ViewModule
             // c passes through unchanged and only the result type changes.
             Reader<ViewEnvironment<global::GarteNex.Mobile.App.Shared.State, global::GarteNex.Mobile.App.Shared.Location, global::GarteNex.Mobile.App.Shared.AuthenticatedIdentity, DateTimeOffset, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<a>>, Writer<ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, b, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<global::GarteNex.Mobile.App.Actions.View, c>>, FSharpResult<global::GarteNex.Mobile.App.WhenProfileNotFilled.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> featureReader = valueViewInfo.ViewInfo;
 
-            // Wraps adi around the feature's reader so that the outer result becomes a nested
+            // Wraps MapProfileNotFilled around the feature's reader so that the outer result becomes a nested
             // FSharpResult. The inner level carries either an Identified<AuthenticatedIdentity,
             // OkView> or an ErrorView. The outer level still carries the ViewError, so view errors
             // stay separate from the Ok/Error choice the mapping makes.
             ViewInfo<ViewEnvironment<global::GarteNex.Mobile.App.Shared.State, global::GarteNex.Mobile.App.Shared.Location, global::GarteNex.Mobile.App.Shared.AuthenticatedIdentity, DateTimeOffset, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<a>>, ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, b, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<global::GarteNex.Mobile.App.Actions.View, c>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, FSharpResult<Identified<global::GarteNex.Mobile.App.Shared.AuthenticatedIdentity, OkView>, ErrorView>> mappedInfo =
                 new(new Reader<ViewEnvironment<global::GarteNex.Mobile.App.Shared.State, global::GarteNex.Mobile.App.Shared.Location, global::GarteNex.Mobile.App.Shared.AuthenticatedIdentity, DateTimeOffset, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<a>>, Writer<ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, b, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<global::GarteNex.Mobile.App.Actions.View, c>>, FSharpResult<FSharpResult<Identified<global::GarteNex.Mobile.App.Shared.AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(
-                    new adi<d, e, f, a, c, b>(featureReader)));
+                    new MapProfileNotFilled<d, e, f, a, c, b>(featureReader)));
 
             // The reader is read back out of the ViewInfo rather than reusing the one passed to
             // the constructor, so any wrapping the ViewInfo applies is kept.
@@ -47,7 +47,7 @@ public static partial class ViewModule
     /// the two can be chained.
     /// </summary>
     [Serializable]
-    internal sealed class adk<TError1, TError2, TError3, TEnvironmentValue, TOutputValue, TOutput>
+    internal sealed partial class adk<TError1, TError2, TError3, TEnvironmentValue, TOutputValue, TOutput>
         : FSharpFunc<ViewEnvironment<global::GarteNex.Mobile.App.Shared.State, global::GarteNex.Mobile.App.Shared.Location, global::GarteNex.Mobile.App.Shared.AuthenticatedIdentity, DateTimeOffset, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<TEnvironmentValue>>, Writer<ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, TOutput, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<global::GarteNex.Mobile.App.Actions.View, TOutputValue>>, FSharpResult<FSharpResult<Identified<global::GarteNex.Mobile.App.Shared.AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>>>
     {
         /// <summary>

@@ -4,8 +4,6 @@ using System;
 using Microsoft.FSharp.Core;
 using GarteNex.Mobile.App;
 using GarteNex.Mobile.App.Actions;
-using GarteNex.Mobile.App.Internals;
-using GarteNex.Mobile.App.Internals.UseCases;
 using GarteNex.Mobile.App.Shared;
 using GarteNex.Mobile.App.WhenNotAuthenticated;
 using GarteNex.Platform.Domain;
@@ -65,7 +63,7 @@ public static partial class ViewModule
                     new Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>,
                         Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<ActionView, c>>,
                             FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(
-                        new ady<d, e, f, a, c, b>(emptyWriter)));
+                        new aez<d, e, f, a, c, b>(emptyWriter)));
             }
             else
             {
@@ -110,7 +108,7 @@ public static partial class ViewModule
                     new Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>,
                         Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<ActionView, c>>,
                             FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(
-                        new adx<d, e, f, a, c, b>(resultWriter)));
+                        new aez<d, e, f, a, c, b>(resultWriter)));
             }
 
             // The recorded output step is handed on together with the not-authenticated view info
@@ -124,7 +122,7 @@ public static partial class ViewModule
                     Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<ActionView, c>>,
                         FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>,
                             ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(
-                    new aec<d, e, f, a, c, b>(valueViewInfo, dhb, outputStep.ViewInfo)));
+                    new UnitViewReader<d, e, f, a, c, b>(valueViewInfo, dhb, outputStep.ViewInfo)));
 
             // The continuation runs at once against the environment captured by the constructor,
             // so every call of this function reads that same environment, whatever it is later

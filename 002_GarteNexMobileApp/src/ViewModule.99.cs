@@ -11,7 +11,7 @@ public static partial class ViewModule
 {
     internal sealed partial class aee<d, e, f, a, c, b>
         : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget,
-                b, AppViewOutputValue<View, c>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>,
+                b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>,
                     ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
     {
         /// <summary>
@@ -21,12 +21,12 @@ public static partial class ViewModule
         /// </summary>
         internal aee(
             ViewInfo<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>,
-                ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>, ViewError<EntityStatusView<Unit>,
+                ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, ViewError<EntityStatusView<Unit>,
                     EntityStatusView<string>, d, e, f>, WhenNotAuthenticated.View> valueViewInfo,
             ViewInfo.Builder builder,
             Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>,
                 Writer<ViewOutput<EntityTarget,
-                    b, AppViewOutputValue<View, c>>, FSharpResult<FSharpValueOption<View>, ViewError<EntityStatusView<Unit>,
+                    b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpValueOption<Actions.View>, ViewError<EntityStatusView<Unit>,
                         EntityStatusView<string>, d, e, f>>>> reader)
         {
             this.valueViewInfo = valueViewInfo;
@@ -38,11 +38,11 @@ public static partial class ViewModule
 
     [Serializable]
     internal sealed partial class aef<d, e, f, a, c, b>
-        : FSharpFunc<Location, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>,
+        : FSharpFunc<Location, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>,
             ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
     {
         public ViewInfo<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>,
-            ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>, ViewError<EntityStatusView<Unit>,
+            ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, ViewError<EntityStatusView<Unit>,
                 EntityStatusView<string>, d, e, f>, WhenNotAuthenticated.View> valueViewInfo;
 
         public ViewInfo.Builder dhd;
@@ -55,7 +55,7 @@ public static partial class ViewModule
         /// </summary>
         internal aef(
             ViewInfo<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>,
-                ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>, ViewError<EntityStatusView<Unit>,
+                ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, ViewError<EntityStatusView<Unit>,
                     EntityStatusView<string>, d, e, f>, WhenNotAuthenticated.View> valueViewInfo,
             ViewInfo.Builder builder,
             ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>> environment)

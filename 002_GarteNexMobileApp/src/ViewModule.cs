@@ -12,7 +12,7 @@ namespace GarteNex.Mobile.App;
 /// View-info builders that wrap a view's content in an FSharpResult, either as a successful
 /// identified page or as an error view.
 /// </summary>
-public static class ViewModule
+public static partial class ViewModule
 {
     /// <summary>
     /// Produces an Ok result that pairs the given identity with the rendered body and the output

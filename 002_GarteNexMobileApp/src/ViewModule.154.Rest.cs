@@ -1,0 +1,53 @@
+using System;
+using Microsoft.FSharp.Core;
+using GarteNex.Mobile.App.Shared;
+using GarteNex.Platform.Domain;
+using GarteNex.Platform.Mvu;
+
+namespace GarteNex.Mobile.App
+{
+  using Environment = ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<Unit>>;
+  using Output = ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>;
+  using Error = ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>;
+
+  /// <summary>
+  /// The app's own instantiation of the body's closures (uv in ViewModule.g.cs): the tab bar
+  /// (rl), the location (rm, rn), the actions panel (un), their pair (uo) and the OkView (uu).
+  /// </summary>
+  public static partial class ViewModule
+  {
+    internal sealed partial class amg
+    {
+      public AuthenticatedIdentity identity;
+      public ViewInfo.Builder dkn;
+      public Environment environment;
+
+      internal amg(AuthenticatedIdentity identity, ViewInfo.Builder dkn, Environment environment)
+      {
+        this.identity = identity;
+        this.dkn = dkn;
+        this.environment = environment;
+      }
+    }
+
+    internal sealed class aix(Shared.TabBar.Environment tabBarEnvironment, Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<Shared.TabBar.Environment>>, Writer<Output, FSharpResult<TabBar.View, Error>>> reader)
+      : rl<EntityStatusView<string>, Unit, Unit, Unit, Location, MVOption<Never>>(tabBarEnvironment, reader);
+
+    internal sealed class aiy : rm<Unit>
+    {
+      internal static readonly aiy djg = new aiy();
+    }
+
+    internal sealed class aiz(Reader<Environment, Location> ma)
+      : rn<EntityStatusView<string>, Unit, Unit, Unit, Location, MVOption<Never>>(ma);
+
+    internal sealed class aly(ViewInfo.Builder builder, Reader<Environment, Writer<Output, FSharpResult<Location, Error>>> reader)
+      : un<EntityStatusView<string>, Unit, Unit, Unit, Location, MVOption<Never>>(builder, reader);
+
+    internal sealed class alz(Reader<Environment, Writer<Output, FSharpResult<TabBar.View, Error>>> ma, Reader<Environment, Writer<Output, FSharpResult<FSharpValueOption<Actions.View>, Error>>> mb)
+      : uo<EntityStatusView<string>, Unit, Unit, Unit, Location, MVOption<Never>>(ma, mb);
+
+    internal sealed class amf(AuthenticatedIdentity identity, ViewInfo.Builder builder, Body.View body, Reader<Environment, Writer<Output, FSharpResult<ValueTuple<TabBar.View, FSharpValueOption<Actions.View>>, Error>>> reader)
+      : uu<EntityStatusView<string>, Unit, Unit, Unit, Location, MVOption<Never>>(identity, builder, body, reader);
+  }
+}

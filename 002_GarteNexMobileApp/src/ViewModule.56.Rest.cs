@@ -1,0 +1,60 @@
+using System;
+using Microsoft.FSharp.Core;
+using GarteNex.Platform.Domain;
+using GarteNex.Platform.Mvu;
+using GarteNex.Mobile.App.Shared;
+
+namespace GarteNex.Mobile.App {
+    public static partial class ViewModule
+    {
+        internal sealed partial class ViewWithLocation<TEntityError, TOutputError, TIdentityError, TModel, TMsg, TOutput>
+        {
+            /// <summary>
+            /// Reads the location, writes the actions panel open there, if any (acn), and shows the
+            /// profile form as the WhenProfileNotFilled screen.
+            /// </summary>
+            public override Writer<ViewOutput<EntityTarget, TMsg, AppViewOutputValue<Actions.View, TOutput>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TEntityError, TOutputError, TIdentityError>>> Invoke(ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TModel>> environment) =>
+                Then(reader.Reader.Invoke(environment), location => Then(new acn<TEntityError, TOutputError, TIdentityError, TModel, TOutput, TMsg>(environment).Invoke(location), action =>
+                    Then(WriteActionOption<TMsg, TOutput, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TEntityError, TOutputError, TIdentityError>>(action), _ =>
+                    {
+                        var written = valueViewInfo.ViewInfo.Reader.Invoke(environment);
+                        return new Writer<ViewOutput<EntityTarget, TMsg, AppViewOutputValue<Actions.View, TOutput>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TEntityError, TOutputError, TIdentityError>>>(
+                            ResultModule.Map(FSharpFunc<WhenProfileNotFilled.View, FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>>.FromConverter(view => FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>.NewError(ErrorView.NewWhenProfileNotFilled(view))), written.Value),
+                            written.Output);
+                    })));
+        }
+
+        internal sealed partial class OnMobileUserState<TEntityError, TOutputError, TIdentityError, TModel, TMsg, TOutput>
+        {
+            /// <summary>
+            /// A user whose mandatory fields are filled gets the body with the tab bar and the
+            /// actions panel (uv); any other gets the profile form (ViewWithLocation). Both run as
+            /// the authenticated identity (WithAuthenticatedIdentity).
+            /// </summary>
+            public override Writer<ViewOutput<EntityTarget, TMsg, AppViewOutputValue<Actions.View, TOutput>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TEntityError, TOutputError, TIdentityError>>> Invoke(Versioned<Int64Version, GarteNex.P.MobileUser.State<GarteNex.Shared.GeorgianAddress>> userState)
+            {
+                FSharpFunc<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TModel>>, Writer<ViewOutput<EntityTarget, TMsg, AppViewOutputValue<Actions.View, TOutput>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TEntityError, TOutputError, TIdentityError>>>> content;
+                if (GarteNex.P.MobileUser.State.areMandatoryFieldsFilled(userState.Item))
+                {
+                    var body = ViewInfo.listen(Body.ViewModule.info<DateTimeOffset, TModel, TMsg, TOutput, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TEntityError, TOutputError, TIdentityError>>()).ViewInfo;
+                    content = FSharpFunc<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TModel>>, Writer<ViewOutput<EntityTarget, TMsg, AppViewOutputValue<Actions.View, TOutput>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TEntityError, TOutputError, TIdentityError>>>>.FromConverter(authenticated =>
+                        Then(body.Reader.Invoke(authenticated), bodyWithOutput => new uv<TEntityError, TOutputError, TIdentityError, TModel, TMsg, TOutput>(authenticatedIdentity, builder, authenticated).Invoke(bodyWithOutput)));
+                }
+                else
+                {
+                    var profile = Pages.Profile.ViewModule.info<Location, DateTimeOffset, AppViewEnvironmentValue<TModel>, TMsg, Actions.View, TOutput, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TEntityError, TOutputError, TIdentityError>>().ViewInfo;
+                    var notFilled = new ViewInfo<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TModel>>, ViewOutput<EntityTarget, TMsg, AppViewOutputValue<Actions.View, TOutput>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TEntityError, TOutputError, TIdentityError>, WhenProfileNotFilled.View>(
+                        new(FSharpFunc<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TModel>>, Writer<ViewOutput<EntityTarget, TMsg, AppViewOutputValue<Actions.View, TOutput>>, FSharpResult<WhenProfileNotFilled.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TEntityError, TOutputError, TIdentityError>>>>.FromConverter(authenticated =>
+                        {
+                            var written = profile.Reader.Invoke(authenticated);
+                            return new(ResultModule.Map(FSharpFunc<Pages.Profile.View, WhenProfileNotFilled.View>.FromConverter(view => new WhenProfileNotFilled.View(view)), written.Value), written.Output);
+                        })));
+                    var location = new Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TModel>>, Writer<ViewOutput<EntityTarget, TMsg, AppViewOutputValue<Actions.View, TOutput>>, FSharpResult<Location, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TEntityError, TOutputError, TIdentityError>>>>(
+                        new rn<TEntityError, TOutputError, TIdentityError, TModel, TMsg, TOutput>(new(rm<TModel>.dbm)));
+                    content = new ViewWithLocation<TEntityError, TOutputError, TIdentityError, TModel, TMsg, TOutput>(notFilled, builder, location);
+                }
+                return new WithAuthenticatedIdentity<TEntityError, TOutputError, TIdentityError, TModel, TMsg, TOutput>(authenticatedIdentity, new(content)).Invoke(environment);
+            }
+        }
+    }
+}
