@@ -22,7 +22,7 @@ namespace GarteNex.Mobile.App
         /// rather than a finished View, for the matching step on the location screen.
         /// </summary>
         [Serializable]
-        internal sealed class LocationViewMapping : FSharpFunc<ViewEnvironment<GarteNex.Mobile.App.Shared.State, FSharpValueOption<Location>, GarteNex.Mobile.App.Shared.Identity, global::System.DateTimeOffset, Env>, Writer<ViewOutput<EntityTarget, Location, Output>, FSharpResult<View, LocationViewError>>>
+        internal sealed partial class LocationViewMapping : FSharpFunc<ViewEnvironment<GarteNex.Mobile.App.Shared.State, FSharpValueOption<Location>, GarteNex.Mobile.App.Shared.Identity, global::System.DateTimeOffset, Env>, Writer<ViewOutput<EntityTarget, Location, Output>, FSharpResult<View, LocationViewError>>>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             public GarteNex.Platform.Mvu.ViewInfo.Builder viewInfoBuilder;

@@ -37,7 +37,7 @@ namespace GarteNex.Mobile.App {
                 ViewInfo<ViewEnv, ViewOut, ViewErr, FSharpValueOption<Actions.View>> optionalViewInfo;
                 if (actionsViewInfo.IsValueSome) {
                     optionalViewInfo = new ViewInfo<ViewEnv, ViewOut, ViewErr, FSharpValueOption<Actions.View>>(
-                        new Reader<ViewEnv, Writer<ViewOut, FSharpResult<FSharpValueOption<Actions.View>, ViewErr>>>(new agt(actionsViewInfo.Item.ViewInfo)));
+                        new Reader<ViewEnv, Writer<ViewOut, FSharpResult<FSharpValueOption<Actions.View>, ViewErr>>>(new MapToValueSome<EntityStatusView<string>, Unit, Unit, Unit, Location, MVOption<Never>>(actionsViewInfo.Item.ViewInfo)));
                 } else {
                     // With no action view the result is still Ok, carrying ValueNone, and the
                     // output is the monoid's empty value. The combination step therefore still
@@ -46,13 +46,13 @@ namespace GarteNex.Mobile.App {
                         FSharpResult<FSharpValueOption<Actions.View>, ViewErr>.NewOk(FSharpValueOption<Actions.View>.ValueNone),
                         Monoid.Empty<ViewOut>());
                     optionalViewInfo = new ViewInfo<ViewEnv, ViewOut, ViewErr, FSharpValueOption<Actions.View>>(
-                        new Reader<ViewEnv, Writer<ViewOut, FSharpResult<FSharpValueOption<Actions.View>, ViewErr>>>(new agu(noneWriter)));
+                        new Reader<ViewEnv, Writer<ViewOut, FSharpResult<FSharpValueOption<Actions.View>, ViewErr>>>(new ConstantViewOption<EntityStatusView<string>, Unit, Unit, Unit, Location, MVOption<Never>>(noneWriter)));
                 }
 
                 // Combines valueViewInfo, dil and the optional action view into one view whose
                 // value is either an identified OkView or an ErrorView.
                 ViewInfo<ViewEnv, ViewOut, ViewErr, FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>> combined = new ViewInfo<ViewEnv, ViewOut, ViewErr, FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>>(
-                    new Reader<ViewEnv, Writer<ViewOut, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewErr>>>(new ahc(valueViewInfo, dil, optionalViewInfo.ViewInfo)));
+                    new Reader<ViewEnv, Writer<ViewOut, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewErr>>>(new wc<EntityStatusView<string>, Unit, Unit, Unit, Location, MVOption<Never>>(valueViewInfo, dil, optionalViewInfo.ViewInfo)));
                 // The reader runs here with environment, so callers get a Writer with the output
                 // and result rather than a deferred view.
                 return combined.ViewInfo.Reader.Invoke(environment);

@@ -3,11 +3,8 @@ using System.Collections.Immutable;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using GarteNex.Mobile.App.Shared;
-using GarteNex.P.Domain;
 using GarteNex.Platform.Domain;
 using GarteNex.Platform.Mvu;
-using GarteNex.Shared.Client;
-using GarteNex.T.Domain;
 
 namespace GarteNex.Mobile.App
 {
@@ -15,7 +12,7 @@ namespace GarteNex.Mobile.App
     public static partial class ViewModule
     {
         [Serializable()]
-        internal sealed partial class ValueViewClosure : global::Microsoft.FSharp.Core.FSharpFunc<ViewEnvironment<Shared.State, Shared.Location, Shared.Identity, global::System.DateTimeOffset, AppViewEnvironmentValue<global::Microsoft.FSharp.Core.Unit>>, global::GarteNex.Platform.Domain.Writer<ViewOutput<EntityTarget, Shared.Location, AppViewOutputValue<Actions.View, MVOption<global::GarteNex.Platform.Domain.Never>>>, global::Microsoft.FSharp.Core.FSharpResult<global::Microsoft.FSharp.Core.FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<global::Microsoft.FSharp.Core.Unit>, EntityStatusView<string>, EntityStatusView<string>, global::Microsoft.FSharp.Core.Unit, global::Microsoft.FSharp.Core.Unit>>>>
+        internal sealed partial class ValueViewClosure127 : global::Microsoft.FSharp.Core.FSharpFunc<ViewEnvironment<Shared.State, Shared.Location, Shared.Identity, global::System.DateTimeOffset, AppViewEnvironmentValue<global::Microsoft.FSharp.Core.Unit>>, global::GarteNex.Platform.Domain.Writer<ViewOutput<EntityTarget, Shared.Location, AppViewOutputValue<Actions.View, MVOption<global::GarteNex.Platform.Domain.Never>>>, global::Microsoft.FSharp.Core.FSharpResult<global::Microsoft.FSharp.Core.FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<global::Microsoft.FSharp.Core.Unit>, EntityStatusView<string>, EntityStatusView<string>, global::Microsoft.FSharp.Core.Unit, global::Microsoft.FSharp.Core.Unit>>>>
         {
             [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
             public global::GarteNex.Platform.Mvu.ViewInfo<global::GarteNex.Platform.Mvu.ViewEnvironment<global::GarteNex.Mobile.App.Shared.State, global::GarteNex.Mobile.App.Shared.Location, global::GarteNex.Mobile.App.Shared.Identity, global::System.DateTimeOffset, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<global::Microsoft.FSharp.Core.Unit>>, global::GarteNex.Platform.Mvu.ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, global::GarteNex.Mobile.App.Shared.Location, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<global::GarteNex.Mobile.App.Actions.View, global::GarteNex.Platform.Domain.MVOption<global::GarteNex.Platform.Domain.Never>>>, global::GarteNex.Platform.Mvu.ViewError<global::GarteNex.Platform.Mvu.EntityStatusView<global::Microsoft.FSharp.Core.Unit>, global::GarteNex.Platform.Mvu.EntityStatusView<global::System.String>, global::GarteNex.Platform.Mvu.EntityStatusView<global::System.String>, global::Microsoft.FSharp.Core.Unit, global::Microsoft.FSharp.Core.Unit>, global::GarteNex.Mobile.App.WhenNotAuthenticated.View> valueViewInfo;
@@ -30,7 +27,7 @@ namespace GarteNex.Mobile.App
             /// checked or copied here.
             /// </summary>
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            internal ValueViewClosure(global::GarteNex.Platform.Mvu.ViewInfo<global::GarteNex.Platform.Mvu.ViewEnvironment<global::GarteNex.Mobile.App.Shared.State, global::GarteNex.Mobile.App.Shared.Location, global::GarteNex.Mobile.App.Shared.Identity, global::System.DateTimeOffset, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<global::Microsoft.FSharp.Core.Unit>>, global::GarteNex.Platform.Mvu.ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, global::GarteNex.Mobile.App.Shared.Location, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<global::GarteNex.Mobile.App.Actions.View, global::GarteNex.Platform.Domain.MVOption<global::GarteNex.Platform.Domain.Never>>>, global::GarteNex.Platform.Mvu.ViewError<global::GarteNex.Platform.Mvu.EntityStatusView<global::Microsoft.FSharp.Core.Unit>, global::GarteNex.Platform.Mvu.EntityStatusView<global::System.String>, global::GarteNex.Platform.Mvu.EntityStatusView<global::System.String>, global::Microsoft.FSharp.Core.Unit, global::Microsoft.FSharp.Core.Unit>, global::GarteNex.Mobile.App.WhenNotAuthenticated.View> valueViewInfo, global::GarteNex.Platform.Mvu.ViewInfo.Builder builder, global::GarteNex.Platform.Domain.Reader<global::GarteNex.Platform.Mvu.ViewEnvironment<global::GarteNex.Mobile.App.Shared.State, global::GarteNex.Mobile.App.Shared.Location, global::GarteNex.Mobile.App.Shared.Identity, global::System.DateTimeOffset, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<global::Microsoft.FSharp.Core.Unit>>, global::GarteNex.Platform.Domain.Writer<global::GarteNex.Platform.Mvu.ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, global::GarteNex.Mobile.App.Shared.Location, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<global::GarteNex.Mobile.App.Actions.View, global::GarteNex.Platform.Domain.MVOption<global::GarteNex.Platform.Domain.Never>>>, global::Microsoft.FSharp.Core.FSharpResult<global::GarteNex.Mobile.App.Shared.Location, global::GarteNex.Platform.Mvu.ViewError<global::GarteNex.Platform.Mvu.EntityStatusView<global::Microsoft.FSharp.Core.Unit>, global::GarteNex.Platform.Mvu.EntityStatusView<global::System.String>, global::GarteNex.Platform.Mvu.EntityStatusView<global::System.String>, global::Microsoft.FSharp.Core.Unit, global::Microsoft.FSharp.Core.Unit>>>> reader)
+            internal ValueViewClosure127(global::GarteNex.Platform.Mvu.ViewInfo<global::GarteNex.Platform.Mvu.ViewEnvironment<global::GarteNex.Mobile.App.Shared.State, global::GarteNex.Mobile.App.Shared.Location, global::GarteNex.Mobile.App.Shared.Identity, global::System.DateTimeOffset, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<global::Microsoft.FSharp.Core.Unit>>, global::GarteNex.Platform.Mvu.ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, global::GarteNex.Mobile.App.Shared.Location, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<global::GarteNex.Mobile.App.Actions.View, global::GarteNex.Platform.Domain.MVOption<global::GarteNex.Platform.Domain.Never>>>, global::GarteNex.Platform.Mvu.ViewError<global::GarteNex.Platform.Mvu.EntityStatusView<global::Microsoft.FSharp.Core.Unit>, global::GarteNex.Platform.Mvu.EntityStatusView<global::System.String>, global::GarteNex.Platform.Mvu.EntityStatusView<global::System.String>, global::Microsoft.FSharp.Core.Unit, global::Microsoft.FSharp.Core.Unit>, global::GarteNex.Mobile.App.WhenNotAuthenticated.View> valueViewInfo, global::GarteNex.Platform.Mvu.ViewInfo.Builder builder, global::GarteNex.Platform.Domain.Reader<global::GarteNex.Platform.Mvu.ViewEnvironment<global::GarteNex.Mobile.App.Shared.State, global::GarteNex.Mobile.App.Shared.Location, global::GarteNex.Mobile.App.Shared.Identity, global::System.DateTimeOffset, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<global::Microsoft.FSharp.Core.Unit>>, global::GarteNex.Platform.Domain.Writer<global::GarteNex.Platform.Mvu.ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, global::GarteNex.Mobile.App.Shared.Location, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<global::GarteNex.Mobile.App.Actions.View, global::GarteNex.Platform.Domain.MVOption<global::GarteNex.Platform.Domain.Never>>>, global::Microsoft.FSharp.Core.FSharpResult<global::GarteNex.Mobile.App.Shared.Location, global::GarteNex.Platform.Mvu.ViewError<global::GarteNex.Platform.Mvu.EntityStatusView<global::Microsoft.FSharp.Core.Unit>, global::GarteNex.Platform.Mvu.EntityStatusView<global::System.String>, global::GarteNex.Platform.Mvu.EntityStatusView<global::System.String>, global::Microsoft.FSharp.Core.Unit, global::Microsoft.FSharp.Core.Unit>>>> reader)
             {
                 this.valueViewInfo = valueViewInfo;
                 this.builder = builder;
@@ -42,10 +39,10 @@ namespace GarteNex.Mobile.App
         /// A step that reads the current location from the view environment.
         /// </summary>
         [global::System.Serializable()]
-        internal sealed class GetLocation: global::Microsoft.FSharp.Core.FSharpFunc<ViewEnvironment<Shared.State, Shared.Location, Shared.Identity, global::System.DateTimeOffset, AppViewEnvironmentValue<global::Microsoft.FSharp.Core.Unit>>, global::GarteNex.Mobile.App.Shared.Location>
+        internal sealed class GetLocation127: global::Microsoft.FSharp.Core.FSharpFunc<ViewEnvironment<Shared.State, Shared.Location, Shared.Identity, global::System.DateTimeOffset, AppViewEnvironmentValue<global::Microsoft.FSharp.Core.Unit>>, global::GarteNex.Mobile.App.Shared.Location>
         {
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            internal GetLocation()
+            internal GetLocation127()
             {
             }
             public override global::GarteNex.Mobile.App.Shared.Location Invoke(global::GarteNex.Platform.Mvu.ViewEnvironment<global::GarteNex.Mobile.App.Shared.State, global::GarteNex.Mobile.App.Shared.Location, global::GarteNex.Mobile.App.Shared.Identity, global::System.DateTimeOffset, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<global::Microsoft.FSharp.Core.Unit>> viewEnvironment)
@@ -58,7 +55,7 @@ namespace GarteNex.Mobile.App
             /// <summary>
             /// The step keeps no fields, so one shared instance serves every caller.
             /// </summary>
-            internal static readonly global::GarteNex.Mobile.App.ViewModule.GetLocation Instance = new global::GarteNex.Mobile.App.ViewModule.GetLocation();
+            internal static readonly global::GarteNex.Mobile.App.ViewModule.GetLocation127 Instance = new global::GarteNex.Mobile.App.ViewModule.GetLocation127();
         }
 
         /// <summary>
@@ -66,14 +63,14 @@ namespace GarteNex.Mobile.App
         /// with empty output.
         /// </summary>
         [global::System.Serializable()]
-        internal sealed class ReturnLocation: global::Microsoft.FSharp.Core.FSharpFunc<ViewEnvironment<Shared.State, Shared.Location, Shared.Identity, global::System.DateTimeOffset, AppViewEnvironmentValue<global::Microsoft.FSharp.Core.Unit>>, 
+        internal sealed class ReturnLocation127: global::Microsoft.FSharp.Core.FSharpFunc<ViewEnvironment<Shared.State, Shared.Location, Shared.Identity, global::System.DateTimeOffset, AppViewEnvironmentValue<global::Microsoft.FSharp.Core.Unit>>, 
             global::GarteNex.Platform.Domain.Writer<ViewOutput<EntityTarget, Shared.Location, AppViewOutputValue<Actions.View, MVOption<global::GarteNex.Platform.Domain.Never>>>, global::Microsoft.FSharp.Core.FSharpResult<global::GarteNex.Mobile.App.Shared.Location,
             global::GarteNex.Platform.Mvu.ViewError<global::GarteNex.Platform.Mvu.EntityStatusView<global::Microsoft.FSharp.Core.Unit>, global::GarteNex.Platform.Mvu.EntityStatusView<global::System.String>, global::GarteNex.Platform.Mvu.EntityStatusView<global::System.String>, global::Microsoft.FSharp.Core.Unit, global::Microsoft.FSharp.Core.Unit>>>>
         {
             [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
             public global::GarteNex.Platform.Domain.Reader<global::GarteNex.Platform.Mvu.ViewEnvironment<global::GarteNex.Mobile.App.Shared.State, global::GarteNex.Mobile.App.Shared.Location, global::GarteNex.Mobile.App.Shared.Identity, global::System.DateTimeOffset, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<global::Microsoft.FSharp.Core.Unit>>, global::GarteNex.Mobile.App.Shared.Location> ma;
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            internal ReturnLocation(global::GarteNex.Platform.Domain.Reader<global::GarteNex.Platform.Mvu.ViewEnvironment<global::GarteNex.Mobile.App.Shared.State, global::GarteNex.Mobile.App.Shared.Location, global::GarteNex.Mobile.App.Shared.Identity, global::System.DateTimeOffset, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<global::Microsoft.FSharp.Core.Unit>>, global::GarteNex.Mobile.App.Shared.Location> ma)
+            internal ReturnLocation127(global::GarteNex.Platform.Domain.Reader<global::GarteNex.Platform.Mvu.ViewEnvironment<global::GarteNex.Mobile.App.Shared.State, global::GarteNex.Mobile.App.Shared.Location, global::GarteNex.Mobile.App.Shared.Identity, global::System.DateTimeOffset, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<global::Microsoft.FSharp.Core.Unit>>, global::GarteNex.Mobile.App.Shared.Location> ma)
             {
                 // Stored as given, with no null check. The reader is only invoked when this step
                 // itself is invoked.
@@ -100,10 +97,10 @@ namespace GarteNex.Mobile.App
         /// input maps to ValueNone.
         /// </summary>
         [global::System.Serializable()]
-        internal sealed class SomeView: global::Microsoft.FSharp.Core.FSharpFunc<global::GarteNex.Mobile.App.Actions.View, global::Microsoft.FSharp.Core.FSharpValueOption<global::GarteNex.Mobile.App.Actions.View>>
+        internal sealed class SomeView127: global::Microsoft.FSharp.Core.FSharpFunc<global::GarteNex.Mobile.App.Actions.View, global::Microsoft.FSharp.Core.FSharpValueOption<global::GarteNex.Mobile.App.Actions.View>>
         {
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            internal SomeView()
+            internal SomeView127()
             {
             }
             public override global::Microsoft.FSharp.Core.FSharpValueOption<global::GarteNex.Mobile.App.Actions.View> Invoke(global::GarteNex.Mobile.App.Actions.View Item)
@@ -116,7 +113,7 @@ namespace GarteNex.Mobile.App
            /// <summary>
            /// The function keeps no fields, so one shared instance serves every caller.
            /// </summary>
-           internal static readonly global::GarteNex.Mobile.App.ViewModule.SomeView Instance = new global::GarteNex.Mobile.App.ViewModule.SomeView();
+           internal static readonly global::GarteNex.Mobile.App.ViewModule.SomeView127 Instance = new global::GarteNex.Mobile.App.ViewModule.SomeView127();
         }
 
         /// <summary>
@@ -151,7 +148,7 @@ namespace GarteNex.Mobile.App
                 // The inner writer's output is carried over as it is, so anything the wrapped step
                 // emitted is kept and not replaced by an empty output.
                 return new global::GarteNex.Platform.Domain.Writer<global::GarteNex.Platform.Mvu.ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, global::GarteNex.Mobile.App.Shared.Location, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<global::GarteNex.Mobile.App.Actions.View, global::GarteNex.Platform.Domain.MVOption<global::GarteNex.Platform.Domain.Never>>>, global::Microsoft.FSharp.Core.FSharpResult<global::Microsoft.FSharp.Core.FSharpValueOption<global::GarteNex.Mobile.App.Actions.View>, global::GarteNex.Platform.Mvu.ViewError<global::GarteNex.Platform.Mvu.EntityStatusView<global::Microsoft.FSharp.Core.Unit>, global::GarteNex.Platform.Mvu.EntityStatusView<global::System.String>, global::GarteNex.Platform.Mvu.EntityStatusView<global::System.String>, global::Microsoft.FSharp.Core.Unit, global::Microsoft.FSharp.Core.Unit>>>(
-                    global::Microsoft.FSharp.Core.ResultModule.Map<global::GarteNex.Mobile.App.Actions.View, global::Microsoft.FSharp.Core.FSharpValueOption<global::GarteNex.Mobile.App.Actions.View>, global::GarteNex.Platform.Mvu.ViewError<global::GarteNex.Platform.Mvu.EntityStatusView<global::Microsoft.FSharp.Core.Unit>, global::GarteNex.Platform.Mvu.EntityStatusView<global::System.String>, global::GarteNex.Platform.Mvu.EntityStatusView<global::System.String>, global::Microsoft.FSharp.Core.Unit, global::Microsoft.FSharp.Core.Unit>>(ViewModule.SomeView.Instance, writer.Value),
+                    global::Microsoft.FSharp.Core.ResultModule.Map<global::GarteNex.Mobile.App.Actions.View, global::Microsoft.FSharp.Core.FSharpValueOption<global::GarteNex.Mobile.App.Actions.View>, global::GarteNex.Platform.Mvu.ViewError<global::GarteNex.Platform.Mvu.EntityStatusView<global::Microsoft.FSharp.Core.Unit>, global::GarteNex.Platform.Mvu.EntityStatusView<global::System.String>, global::GarteNex.Platform.Mvu.EntityStatusView<global::System.String>, global::Microsoft.FSharp.Core.Unit, global::Microsoft.FSharp.Core.Unit>>(ViewModule.SomeView127.Instance, writer.Value),
                     writer.Output);
             }
         }

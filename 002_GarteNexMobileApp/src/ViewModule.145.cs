@@ -12,7 +12,7 @@ public static partial class ViewModule
     : FSharpFunc<GarteNex.Platform.Mvu.ViewEnvironment<GarteNex.Mobile.App.Shared.State, Unit, GarteNex.Mobile.App.Shared.AuthenticatedIdentity, DateTimeOffset, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<Unit>>, Writer<GarteNex.Platform.Mvu.ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget, GarteNex.Mobile.App.Shared.Location, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, GarteNex.Platform.Domain.MVOption<GarteNex.Platform.Domain.Never>>>, FSharpResult<GarteNex.Mobile.App.Actions.View, GarteNex.Platform.Mvu.ViewError<GarteNex.Platform.Mvu.EntityStatusView<Unit>, GarteNex.Platform.Mvu.EntityStatusView<string>, GarteNex.Platform.Mvu.EntityStatusView<string>, Unit, Unit>>>>
   {
     /// <summary>
-    /// Runs ma with the caller's environment and maps its Ok value with alf.dkc. This turns an
+    /// Runs ma with the caller's environment and maps its Ok value with InstructionsViewWrapper.Instance. This turns an
     /// Instructions view result into an actions view result.
     /// </summary>
     public override Writer<GarteNex.Platform.Mvu.ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget, GarteNex.Mobile.App.Shared.Location, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, GarteNex.Platform.Domain.MVOption<GarteNex.Platform.Domain.Never>>>, FSharpResult<GarteNex.Mobile.App.Actions.View, GarteNex.Platform.Mvu.ViewError<GarteNex.Platform.Mvu.EntityStatusView<Unit>, GarteNex.Platform.Mvu.EntityStatusView<string>, GarteNex.Platform.Mvu.EntityStatusView<string>, Unit, Unit>>> Invoke(ViewEnvironment<GarteNex.Mobile.App.Shared.State, Unit, GarteNex.Mobile.App.Shared.AuthenticatedIdentity, DateTimeOffset, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<Unit>> environment)
@@ -24,7 +24,7 @@ public static partial class ViewModule
       // share the same ViewError type. The output collected by the inner step is returned as is,
       // so nothing the sub-screen emitted is lost or reordered.
       return new Writer<GarteNex.Platform.Mvu.ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget, GarteNex.Mobile.App.Shared.Location, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, GarteNex.Platform.Domain.MVOption<GarteNex.Platform.Domain.Never>>>, FSharpResult<GarteNex.Mobile.App.Actions.View, GarteNex.Platform.Mvu.ViewError<GarteNex.Platform.Mvu.EntityStatusView<Unit>, GarteNex.Platform.Mvu.EntityStatusView<string>, GarteNex.Platform.Mvu.EntityStatusView<string>, Unit, Unit>>>(
-                                                                                                                                                                            ResultModule.Map(alf.dkc,
+                                                                                                                                                                            ResultModule.Map(InstructionsViewWrapper.Instance,
                                                                                                                                                                                              a.Value),
                                                                                                                                                                             a.Output);
     }
@@ -84,7 +84,7 @@ public static partial class ViewModule
   /// serves every mapping.
   /// </summary>
   [global::System.Serializable]
-  internal sealed class ContactUsToView
+  internal sealed class ContactUsToView145
     : FSharpFunc<GarteNex.Mobile.App.Actions.ContactUs.View,
       GarteNex.Mobile.App.Actions.View>
   {
@@ -92,10 +92,10 @@ public static partial class ViewModule
     /// Reused by every MapContactUsResult call. Invoke depends only on its argument, so sharing it
     /// is sound.
     /// </summary>
-    internal static readonly ContactUsToView Instance = new ContactUsToView();
+    internal static readonly ContactUsToView145 Instance = new ContactUsToView145();
 
     [global::System.Diagnostics.DebuggerNonUserCode]
-    internal ContactUsToView()
+    internal ContactUsToView145()
     {
     }
 
@@ -145,7 +145,7 @@ public static partial class ViewModule
       // An Ok contact-us view is wrapped as the ContactUs case of the actions view. An Error is
       // left untouched, and the sub-screen's output is handed back unchanged.
       return new Writer<GarteNex.Platform.Mvu.ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget, GarteNex.Mobile.App.Shared.Location, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, GarteNex.Platform.Domain.MVOption<GarteNex.Platform.Domain.Never>>>, FSharpResult<GarteNex.Mobile.App.Actions.View, GarteNex.Platform.Mvu.ViewError<GarteNex.Platform.Mvu.EntityStatusView<Unit>, GarteNex.Platform.Mvu.EntityStatusView<string>, GarteNex.Platform.Mvu.EntityStatusView<string>, Unit, Unit>>>(
-                                                                                                                                                                            ResultModule.Map(ContactUsToView.Instance,
+                                                                                                                                                                            ResultModule.Map(ContactUsToView145.Instance,
                                                                                                                                                                                              a.Value),
                                                                                                                                                                             a.Output);
     }

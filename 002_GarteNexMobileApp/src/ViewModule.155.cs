@@ -70,14 +70,14 @@ public static partial class ViewModule
     }
 
     [Serializable]
-    internal sealed class EnvironmentLocation : FSharpFunc<AppEnvironment, Location>
+    internal sealed class EnvironmentLocation155 : FSharpFunc<AppEnvironment, Location>
     {
         /// <summary>
         /// Holds no fields, so one shared instance serves every call.
         /// </summary>
-        internal static readonly EnvironmentLocation Instance = new EnvironmentLocation();
+        internal static readonly EnvironmentLocation155 Instance = new EnvironmentLocation155();
 
-        internal EnvironmentLocation()
+        internal EnvironmentLocation155()
         {
         }
 
@@ -91,11 +91,11 @@ public static partial class ViewModule
     /// Lifts a plain environment read into a page step that always succeeds.
     /// </summary>
     [Serializable]
-    internal sealed class ReturnLocation : FSharpFunc<AppEnvironment, Writer<AppOutput, FSharpResult<Location, AppViewError>>>
+    internal sealed class ReturnLocation155 : FSharpFunc<AppEnvironment, Writer<AppOutput, FSharpResult<Location, AppViewError>>>
     {
         public Reader<AppEnvironment, Location> ma;
 
-        internal ReturnLocation(Reader<AppEnvironment, Location> ma)
+        internal ReturnLocation155(Reader<AppEnvironment, Location> ma)
         {
             this.ma = ma;
         }

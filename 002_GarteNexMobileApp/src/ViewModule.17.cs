@@ -1,3 +1,4 @@
+using System;
 namespace GarteNex.Mobile.App;
 
 public static partial class ViewModule
@@ -207,7 +208,7 @@ public static partial class ViewModule
     /// ViewError type as the final result, so its errors need no conversion.
     /// </summary>
     [Serializable]
-    internal sealed class no<a, b, e, f, g, c, d, h> : Microsoft.FSharp.Core.FSharpFunc<GarteNex.Platform.Mvu.ViewEnvironment<GarteNex.Mobile.App.Shared.State,GarteNex.Mobile.App.Shared.Location,GarteNex.Mobile.App.Shared.AuthenticatedIdentity,System.DateTimeOffset,GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<b>>,GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget,c,GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View,d>>,Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Core.FSharpResult<GarteNex.Platform.Domain.Identified<a,OkView>,h>,GarteNex.Platform.Mvu.ViewError<GarteNex.Platform.Mvu.EntityStatusView<Microsoft.FSharp.Core.Unit>,GarteNex.Platform.Mvu.EntityStatusView<string>,e,f,g>>>>
+    internal sealed partial class no<a, b, e, f, g, c, d, h> : Microsoft.FSharp.Core.FSharpFunc<GarteNex.Platform.Mvu.ViewEnvironment<GarteNex.Mobile.App.Shared.State,GarteNex.Mobile.App.Shared.Location,GarteNex.Mobile.App.Shared.AuthenticatedIdentity,System.DateTimeOffset,GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<b>>,GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget,c,GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View,d>>,Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Core.FSharpResult<GarteNex.Platform.Domain.Identified<a,OkView>,h>,GarteNex.Platform.Mvu.ViewError<GarteNex.Platform.Mvu.EntityStatusView<Microsoft.FSharp.Core.Unit>,GarteNex.Platform.Mvu.EntityStatusView<string>,e,f,g>>>>
     {
         public a identity;
 

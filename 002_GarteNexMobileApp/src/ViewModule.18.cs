@@ -9,7 +9,7 @@ namespace GarteNex.Mobile.App;
 
 public static partial class ViewModule
 {
-    internal sealed partial class np<a, b, e, f, g, c, d, h> : FSharpFunc<(Body.View output, ViewOutput<EntityTarget, c, AppViewOutputValue<Actions.View, d>>),
+    internal sealed partial class np<a, b, e, f, g, c, d, h> : FSharpFunc<(Body.View, ViewOutput<EntityTarget, c, AppViewOutputValue<Actions.View, d>>),
             Writer<ViewOutput<EntityTarget, c, AppViewOutputValue<Actions.View, d>>, FSharpResult<FSharpResult<Identified<a, OkView>, h>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, e, f, g>>>>
     {
         /// <summary>

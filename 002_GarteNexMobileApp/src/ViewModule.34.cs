@@ -86,13 +86,13 @@ namespace GarteNex.Mobile.App
                     // action. Every other field keeps its empty value, so this step contributes
                     // nothing but the action.
                     var value = new Shared.AppViewOutputValue<Actions.View, TOutput>(
-                        emptyValue.Flag,
+                        emptyValue.IsPending,
                         emptyValue.NavigationItem,
-                        emptyValue.Header,
+                        emptyValue.HeaderOutput,
                         MVOption<Actions.View>.NewMVOption(FSharpValueOption<Actions.View>.NewValueSome(action.Item)),
-                        emptyValue.Item5,
-                        emptyValue.Item6,
-                        emptyValue.Item7);
+                        emptyValue.NotificationTokenUpdate,
+                        emptyValue.UnreadOnlineMessages,
+                        emptyValue.Toasts);
                     var emptyOutput = Monoid.Empty<ViewOutput<Shared.EntityTarget, TTarget, Shared.AppViewOutputValue<Actions.View, TOutput>>>();
                     // Every field except the value comes from the empty output. This step adds no
                     // expiration, entity targets, connectivity issues or redirect.
@@ -128,7 +128,7 @@ namespace GarteNex.Mobile.App
                                 ViewOutput<Shared.EntityTarget, TTarget, Shared.AppViewOutputValue<Actions.View, TOutput>>,
                                 FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>
                             >
-                        >(new SetActionOutputClosure<TErrorA, TErrorB, TErrorC, TEnvironment, TTarget, TOutput>(result)));
+                        >(new FirstConstantUnit<TErrorA, TErrorB, TErrorC, TEnvironment, TTarget, TOutput>(result)));
                 }
                 else
                 {
@@ -152,7 +152,7 @@ namespace GarteNex.Mobile.App
                                 ViewOutput<Shared.EntityTarget, TTarget, Shared.AppViewOutputValue<Actions.View, TOutput>>,
                                 FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>
                             >
-                        >(new NoActionOutputClosure<TErrorA, TErrorB, TErrorC, TEnvironment, TTarget, TOutput>(result)));
+                        >(new SecondConstantUnit<TErrorA, TErrorB, TErrorC, TEnvironment, TTarget, TOutput>(result)));
                 }
 
                 // Only the action step's reader is passed on. Its ViewInfo wrapper is not needed
@@ -177,7 +177,7 @@ namespace GarteNex.Mobile.App
                                 ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>
                             >
                         >
-                    >(new BindWhenNotAuthenticatedClosure<TErrorA, TErrorB, TErrorC, TEnvironment, TTarget, TOutput>(valueViewInfo, builder, actionReader)));
+                    >(new wa<TErrorA, TErrorB, TErrorC, TEnvironment, TTarget, TOutput>(valueViewInfo, builder, actionReader)));
                 var viewModelReader = viewModelInfo.ViewInfo;
                 // The composed reader is run here with the captured environment, so calling this
                 // closure yields the finished writer rather than a deferred reader.

@@ -17,13 +17,13 @@ namespace GarteNex.Mobile.App{
     /// result type is the versioned state alone.
     /// </summary>
     [Serializable]
-    internal sealed class EntityStateReader<d, e, f, a, b, c> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>, FSharpResult<Versioned<Int64Version, MobileUserState>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
+    internal sealed partial class EntityStateReader<d, e, f, a, b, c> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Versioned<Int64Version, MobileUserState>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
     {
       [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-      public Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>, FSharpResult<EntityInfo<string, Versioned<Int64Version, MobileUserState>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> reader;
+      public Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<EntityInfo<string, Versioned<Int64Version, MobileUserState>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> reader;
 
       [global::System.Diagnostics.DebuggerNonUserCode]
-      internal EntityStateReader(Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>, FSharpResult<EntityInfo<string, Versioned<Int64Version, MobileUserState>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> reader)
+      internal EntityStateReader(Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<EntityInfo<string, Versioned<Int64Version, MobileUserState>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> reader)
       {
         this.reader = reader;
       }
@@ -35,33 +35,33 @@ namespace GarteNex.Mobile.App{
     /// carried through without conversion.
     /// </summary>
     [Serializable]
-    internal sealed class ViewWithOutput<d, e, f, a, b, c> : FSharpFunc<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>, FSharpResult<ValueTuple<Body.View, ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
+    internal sealed class ViewWithOutput<d, e, f, a, b, c> : FSharpFunc<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<ValueTuple<Body.View, ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
     {
       [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-      public Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>, FSharpResult<Body.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> ma;
+      public Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Body.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> ma;
 
       [global::System.Diagnostics.DebuggerNonUserCode]
-      internal ViewWithOutput(Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>, FSharpResult<Body.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> ma)
+      internal ViewWithOutput(Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Body.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> ma)
       {
         this.ma = ma;
       }
 
-      public override Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>, FSharpResult<ValueTuple<Body.View, ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> Invoke(ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>> environment)
+      public override Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<ValueTuple<Body.View, ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> Invoke(ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>> environment)
       {
-        Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>, FSharpResult<Body.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> tma = ma.Reader.Invoke(environment);
+        Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Body.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> tma = ma.Reader.Invoke(environment);
         // The run's output goes into the tuple and also stays as the writer's output. On success
         // the caller can therefore read the output both from the result and from the writer.
-        Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>, ValueTuple<FSharpResult<Body.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>, ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>>> tuple = new Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>, ValueTuple<FSharpResult<Body.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>, ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>>>(new ValueTuple<FSharpResult<Body.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>, ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>>(tma.Value, tma.Output), tma.Output);
-        ValueTuple<FSharpResult<Body.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>, ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>> value = tuple.Value;
+        Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, ValueTuple<FSharpResult<Body.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>, ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>>> tuple = new Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, ValueTuple<FSharpResult<Body.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>, ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>>>(new ValueTuple<FSharpResult<Body.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>, ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>>(tma.Value, tma.Output), tma.Output);
+        ValueTuple<FSharpResult<Body.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>, ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>> value = tuple.Value;
         FSharpResult<Body.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>> item = value.Item1;
-        ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>> item2 = value.Item2;
-        FSharpResult<ValueTuple<Body.View, ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>> result;
+        ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>> item2 = value.Item2;
+        FSharpResult<ValueTuple<Body.View, ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>> result;
         if (!item.IsError)
-          result = FSharpResult<ValueTuple<Body.View, ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>.NewOk(new ValueTuple<Body.View, ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>>(item.ResultValue, item2));
+          result = FSharpResult<ValueTuple<Body.View, ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>.NewOk(new ValueTuple<Body.View, ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>>(item.ResultValue, item2));
         else
-          result = FSharpResult<ValueTuple<Body.View, ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>.NewError(item.ErrorValue);
+          result = FSharpResult<ValueTuple<Body.View, ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>.NewError(item.ErrorValue);
         // Both branches return tma.Output, so the output is kept when the result is an error.
-        return new Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>, FSharpResult<ValueTuple<Body.View, ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>(result, tma.Output);
+        return new Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<ValueTuple<Body.View, ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>(result, tma.Output);
       }
     }
 
@@ -69,13 +69,13 @@ namespace GarteNex.Mobile.App{
     /// A function that ignores its argument and always returns the environment it was built with.
     /// </summary>
     [Serializable]
-    internal sealed class ConstantTabBarEnvironment<a> : FSharpFunc<a, Shared.TabBar.Environment>
+    internal sealed class ConstantTabBarEnvironment38<a> : FSharpFunc<a, Shared.TabBar.Environment>
     {
       [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
       public Shared.TabBar.Environment environment;
 
       [global::System.Diagnostics.DebuggerNonUserCode]
-      internal ConstantTabBarEnvironment(Shared.TabBar.Environment environment)
+      internal ConstantTabBarEnvironment38(Shared.TabBar.Environment environment)
       {
         this.environment = environment;
       }
@@ -91,7 +91,7 @@ namespace GarteNex.Mobile.App{
     /// last value has the caller's type a.
     /// </summary>
     [Serializable]
-    internal sealed class TabBarEnvironmentReader<d, e, f, a, b, c> : FSharpFunc<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>, FSharpResult<TabBar.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
+    internal sealed class TabBarEnvironmentReader<d, e, f, a, b, c> : FSharpFunc<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<TabBar.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
     {
       [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
       public Shared.TabBar.Environment environment0;
@@ -101,20 +101,20 @@ namespace GarteNex.Mobile.App{
       /// provides it there.
       /// </summary>
       [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-      public Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<Shared.TabBar.Environment>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>, FSharpResult<TabBar.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> reader;
+      public Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<Shared.TabBar.Environment>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<TabBar.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> reader;
 
       [global::System.Diagnostics.DebuggerNonUserCode]
-      internal TabBarEnvironmentReader(Shared.TabBar.Environment environment0, Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<Shared.TabBar.Environment>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>, FSharpResult<TabBar.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> reader)
+      internal TabBarEnvironmentReader(Shared.TabBar.Environment environment0, Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<Shared.TabBar.Environment>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<TabBar.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> reader)
       {
         this.environment0 = environment0;
         this.reader = reader;
       }
 
-      public override Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>, FSharpResult<TabBar.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> Invoke(ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>> environment)
+      public override Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<TabBar.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> Invoke(ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>> environment)
       {
         // The inner reader's writer and result types equal this Invoke's, so its return value
         // passes straight through.
-        FSharpFunc<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<Shared.TabBar.Environment>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>, FSharpResult<TabBar.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> reader = this.reader.Reader;
+        FSharpFunc<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<Shared.TabBar.Environment>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<TabBar.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> reader = this.reader.Reader;
         ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>> viewEnvironment1 = environment;
         State state = viewEnvironment1.State;
         Location location = viewEnvironment1.Location;
@@ -125,7 +125,7 @@ namespace GarteNex.Mobile.App{
         AppViewEnvironmentValue<a> appEnvValue = value;
         // Whatever the a-typed value is, it is replaced by the stored environment0. The caller's
         // value never reaches the inner reader.
-        FSharpFunc<a, Shared.TabBar.Environment> toTabBarEnvironment = new ViewModule.ConstantTabBarEnvironment<a>(environment0);
+        FSharpFunc<a, Shared.TabBar.Environment> toTabBarEnvironment = new ViewModule.ConstantTabBarEnvironment38<a>(environment0);
         AppViewEnvironmentValue<a> appViewEnvironmentValue = appEnvValue;
         // State, location, identity, time and the first three app values (ctv, ctw, ctx) are
         // copied as they are. Only the last field, cty, changes type. A reader that needs cty of
@@ -157,7 +157,7 @@ namespace GarteNex.Mobile.App{
     }
 
     [Serializable]
-    internal sealed partial class LocationResult<d, e, f, a, b, c> : FSharpFunc<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>, FSharpResult<Location, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
+    internal sealed partial class LocationResult<d, e, f, a, b, c> : FSharpFunc<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Location, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
     {
       /// <summary>
       /// The wrapped reader yields a bare Location with no output and no error case. This class's

@@ -52,24 +52,24 @@ public static partial class ViewModule
         // missing value.
         Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> writer =
           new Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>(FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>.NewOk(null), Monoid.Empty<ViewOutput<EntityTarget, b, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, c>>>());
-        selectionViewInfo = new ViewInfo<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, c>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, Unit>(new Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(new vw<d, e, f, a, b, c>(writer)));
+        selectionViewInfo = new ViewInfo<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, c>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, Unit>(new Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(new SecondConstantUnit<d, e, f, a, b, c>(writer)));
       }
       else
       {
         GarteNex.Mobile.App.Actions.View view1 = fsharpValueOption3.Item;
         GarteNex.Mobile.App.Actions.View view2 = view1;
         // Starts from the empty app output and copies each field back unchanged, so only the
-        // action slot differs. Expiration, tabs, header, location, external redirect and popped
-        // location keep their empty values.
+        // action slot differs. The pending flag, navigation item, header, token update, unread
+        // messages and toasts keep their empty values.
         AppViewOutputValue<GarteNex.Mobile.App.Actions.View, c> actions = AppViewOutputValue.empty<GarteNex.Mobile.App.Actions.View, c>();
-        OrBool ct = actions.Expiration;
-        MVOption<GarteNex.Mobile.App.Shared.TabBar.NavigationItem> tabs = actions.Tabs;
-        GarteNex.Mobile.App.Shared.Header.Output header = actions.Header;
+        OrBool ct = actions.IsPending;
+        MVOption<GarteNex.Mobile.App.Shared.TabBar.NavigationItem> tabs = actions.NavigationItem;
+        GarteNex.Mobile.App.Shared.Header.Output header = actions.HeaderOutput;
         GarteNex.Mobile.App.Actions.View item = view2;
         FSharpValueOption<GarteNex.Mobile.App.Actions.View> some = FSharpValueOption<GarteNex.Mobile.App.Actions.View>.NewValueSome(item);
         // The fourth argument is the action slot. It receives ValueSome of the selected screen,
         // and this is the only data this branch adds.
-        AppViewOutputValue<GarteNex.Mobile.App.Actions.View, c> appViewOutputValue = new AppViewOutputValue<GarteNex.Mobile.App.Actions.View, c>(ct, tabs, header, MVOption<GarteNex.Mobile.App.Actions.View>.NewMVOption(some), actions.Location, actions.RedirectExternal, actions.PoppedLocation);
+        AppViewOutputValue<GarteNex.Mobile.App.Actions.View, c> appViewOutputValue = new AppViewOutputValue<GarteNex.Mobile.App.Actions.View, c>(ct, tabs, header, MVOption<GarteNex.Mobile.App.Actions.View>.NewMVOption(some), actions.NotificationTokenUpdate, actions.UnreadOnlineMessages, actions.Toasts);
         ViewOutput<EntityTarget, b, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, c>> entityTargets = Monoid.Empty<ViewOutput<EntityTarget, b, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, c>>>();
         // The same pattern applies one level up. Expiration, entity targets, connectivity issues
         // and redirect location come from the empty output, and only the app value carries the
@@ -81,7 +81,7 @@ public static partial class ViewModule
         // ViewError here.
         Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> writer =
           new Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>(FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>.NewOk(outputWriter.Value), outputWriter.Output);
-        selectionViewInfo = new ViewInfo<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, c>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, Unit>(new Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(new vv<d, e, f, a, b, c>(writer)));
+        selectionViewInfo = new ViewInfo<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, c>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, Unit>(new Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(new FirstConstantUnit<d, e, f, a, b, c>(writer)));
       }
 
       Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> reader = selectionViewInfo.ViewInfo;

@@ -14,34 +14,34 @@ namespace GarteNex.Mobile.App
                 Writer<
                     ViewOutput<EntityTarget, TOutput, AppViewOutputValue<Actions.View, TOutputValue>>,
                     FSharpResult<
-                        FSharpResult<Chat.Messages.View, Chat.MessagesErrorView>,
+                        FSharpResult<Actions.Chat.Messages.View, Actions.Chat.MessagesErrorView>,
                         ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>>>
             viewChatMessagesFirstRunHeadless<TError1, TError2, TError3, TEnvironmentValue, TOutputValue, TOutput>()
         {
             // Created once per call to this method and shared by every invocation of the returned
             // reader.
-            var reader = viewChatMessagesFirstRun<TError1, TError2, TError3, TEnvironmentValue, TOutputValue, TOutput>();
+            var reader = Actions.Chat.Messages.ViewModule.info<Unit, AppViewEnvironmentValue<TEnvironmentValue>, TOutput, Actions.View, TOutputValue, TError1, TError2, TError3>().ViewInfo;
             return new Reader<
                 ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironmentValue>>,
                 Writer<
                     ViewOutput<EntityTarget, TOutput, AppViewOutputValue<Actions.View, TOutputValue>>,
                     FSharpResult<
-                        FSharpResult<Chat.Messages.View, Chat.MessagesErrorView>,
+                        FSharpResult<Actions.Chat.Messages.View, Actions.Chat.MessagesErrorView>,
                         ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>>>(
                 FuncConvert.FromFunc((ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironmentValue>> environment) =>
                 {
                     // The wrapped reader runs once per environment. Only its value is reshaped;
                     // its output stays as written.
                     var written = reader.Reader.Invoke(environment);
-                    // Map calls toMessagesResult only on the outer Ok case, so a ViewError flows
+                    // Map makes the view the inner Ok only on the outer Ok case, so a ViewError flows
                     // through unchanged. The written output is handed on without change.
                     return new Writer<
                         ViewOutput<EntityTarget, TOutput, AppViewOutputValue<Actions.View, TOutputValue>>,
                         FSharpResult<
-                            FSharpResult<Chat.Messages.View, Chat.MessagesErrorView>,
+                            FSharpResult<Actions.Chat.Messages.View, Actions.Chat.MessagesErrorView>,
                             ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>>(
                         ResultModule.Map(
-                            FuncConvert.FromFunc<Chat.Messages.View, FSharpResult<Chat.Messages.View, Chat.MessagesErrorView>>(toMessagesResult),
+                            FuncConvert.FromFunc<Actions.Chat.Messages.View, FSharpResult<Actions.Chat.Messages.View, Actions.Chat.MessagesErrorView>>(FSharpResult<Actions.Chat.Messages.View, Actions.Chat.MessagesErrorView>.NewOk),
                             written.Value),
                         written.Output);
                 }));
@@ -56,19 +56,19 @@ namespace GarteNex.Mobile.App
                 Writer<
                     ViewOutput<EntityTarget, TOutput, AppViewOutputValue<Actions.View, TOutputValue>>,
                     FSharpResult<
-                        FSharpResult<Chat.Messages.View, Chat.MessagesErrorView>,
+                        FSharpResult<Actions.Chat.Messages.View, Actions.Chat.MessagesErrorView>,
                         ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>>>
             viewChatMessagesPendingHeadless<TError1, TError2, TError3, TEnvironmentValue, TOutputValue, TOutput>()
         {
             // Created once per call to this method and reused for every environment the returned
             // reader is given.
-            var reader = viewChatMessagesPending<TError1, TError2, TError3, TEnvironmentValue, TOutputValue, TOutput>();
+            var reader = Actions.Chat.Messages.WhenPending.ViewModule.info<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironmentValue>>, ViewOutput<EntityTarget, TOutput, AppViewOutputValue<Actions.View, TOutputValue>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>().ViewInfo;
             return new Reader<
                 ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironmentValue>>,
                 Writer<
                     ViewOutput<EntityTarget, TOutput, AppViewOutputValue<Actions.View, TOutputValue>>,
                     FSharpResult<
-                        FSharpResult<Chat.Messages.View, Chat.MessagesErrorView>,
+                        FSharpResult<Actions.Chat.Messages.View, Actions.Chat.MessagesErrorView>,
                         ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>>>(
                 FuncConvert.FromFunc((ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironmentValue>> environment) =>
                 {
@@ -79,12 +79,12 @@ namespace GarteNex.Mobile.App
                     return new Writer<
                         ViewOutput<EntityTarget, TOutput, AppViewOutputValue<Actions.View, TOutputValue>>,
                         FSharpResult<
-                            FSharpResult<Chat.Messages.View, Chat.MessagesErrorView>,
+                            FSharpResult<Actions.Chat.Messages.View, Actions.Chat.MessagesErrorView>,
                             ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>>(
                         ResultModule.Map(
-                            FuncConvert.FromFunc((Chat.Messages.WhenPending.View view) =>
-                                FSharpResult<Chat.Messages.View, Chat.MessagesErrorView>.NewError(
-                                    Chat.MessagesErrorView.NewWhenPending(view))),
+                            FuncConvert.FromFunc((Actions.Chat.Messages.WhenPending.View view) =>
+                                FSharpResult<Actions.Chat.Messages.View, Actions.Chat.MessagesErrorView>.NewError(
+                                    Actions.Chat.MessagesErrorView.NewWhenPending(view))),
                             written.Value),
                         written.Output);
                 }));

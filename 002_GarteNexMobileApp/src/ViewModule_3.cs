@@ -4,6 +4,7 @@ using GarteNex.Mobile.App.Shared;
 using GarteNex.Platform.Domain;
 using GarteNex.Platform.Mvu;
 using GarteNex.Shared;
+using ResultSet = GarteNex.Platform.Domain.ResultSet;
 
 namespace GarteNex.Mobile.App;
 
@@ -109,15 +110,14 @@ public static partial class ViewModule
                                 EntityStatusView<
                                     global::Microsoft.FSharp.Core.Unit>,
                                 EntityStatusView<global::System.String>, e, f,
-                                g>>>>(new kn<
-                        b, e, f, g, c, d>(dependencyResult)));
+                                g>>>>(new Actions.Chat.ViewModule.ConstantWriter<global::GarteNex.Mobile.App.Actions.View, d, global::Microsoft.FSharp.Core.Unit, AppViewEnvironmentValue<b>, c, e, f, g>(dependencyResult)));
 
             var stateReader =
                 new Reader<ViewEnvironment<State, global::Microsoft.FSharp.Core.Unit,
                         AuthenticatedIdentity
                         , global::System.DateTimeOffset, AppViewEnvironmentValue<
                             b>>, State>(
-                    ko<b>.cyt);
+                    Actions.Chat.ViewModule.GetState<global::Microsoft.FSharp.Core.Unit, AppViewEnvironmentValue<b>>.Instance);
             // Exposes the State from the environment as a step of the same shape as the others, so
             // the entity lookup can consume it.
             var getState = new ViewInfo<ViewEnvironment<State, global::Microsoft.FSharp.Core.Unit,
@@ -136,7 +136,7 @@ public static partial class ViewModule
                         FSharpResult<State, ViewError<EntityStatusView<
                                 global::Microsoft.FSharp.Core.Unit>, EntityStatusView<global::System.String>, e,
                             f, g>>>>(
-                    new kp<b, e, f, g, c, d>(stateReader)));
+                    new Actions.Chat.ViewModule.LiftState<global::GarteNex.Mobile.App.Actions.View, d, global::Microsoft.FSharp.Core.Unit, AppViewEnvironmentValue<b>, c, e, f, g>(stateReader)));
 
             var dependencyReader = registerDependency.ViewInfo;
             var stateView = getState.ViewInfo;
@@ -167,8 +167,7 @@ public static partial class ViewModule
                                         global::Microsoft.FSharp.Core.Unit>,
                                     EntityStatusView<global::System.String>, e, f,
                                     g>>>>(
-                        new kq<b, e, f, g, c
-                            , d>(
+                        new Actions.Chat.ViewModule.LoadMessageListInfo<global::GarteNex.Mobile.App.Actions.View, d, global::Microsoft.FSharp.Core.Unit, AppViewEnvironmentValue<b>, c, e, f, g>(
                             key, dependencyReader, stateView)));
 
             var entityInfoReader = entityInfo.ViewInfo;
@@ -199,7 +198,7 @@ public static partial class ViewModule
                                         global::Microsoft.FSharp.Core.Unit>,
                                     EntityStatusView<global::System.String>, e, f,
                                     g>>>>(
-                        new ky<b, e, f, g, c, d>(entityInfoReader)));
+                        new Actions.Chat.ViewModule.ResolveMessageKeys<global::GarteNex.Mobile.App.Actions.View, d, global::Microsoft.FSharp.Core.Unit, AppViewEnvironmentValue<b>, c, e, f, g>(entityInfoReader)));
 
             var messageSetReader = messageSet.ViewInfo;
 
@@ -228,8 +227,7 @@ public static partial class ViewModule
                                 EntityStatusView<
                                     global::Microsoft.FSharp.Core.Unit>,
                                 EntityStatusView<global::System.String>, e, f,
-                                g>>>>(new lr<
-                        b, e, f, g, c, d>(czc, messageSetReader)));
+                                g>>>>(new Actions.Chat.ViewModule.MessagesViewReader<global::GarteNex.Mobile.App.Actions.View, d, global::Microsoft.FSharp.Core.Unit, AppViewEnvironmentValue<b>, c, e, f, g>(czc, messageSetReader)));
 
             var func = matchValue.ViewInfo;
             // Nothing above reads state or records output until this call supplies the

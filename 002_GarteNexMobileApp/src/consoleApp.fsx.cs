@@ -31,19 +31,19 @@ namespace GarteNex.Mobile.App
                 var tabBarReader = tabBarInfo.ViewInfo;
                 var tabBar = new ViewInfo<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, TabBar.View>(
                     new Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<TabBar.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(
-                        new zn<d, e, f, a, c, b>(tabBarEnvironment, tabBarReader)));
+                        new TabBarEnvironmentReader<d, e, f, a, b, c>(tabBarEnvironment, tabBarReader)));
 
                 ViewInfo.Builder builder = ViewInfoBuilder.viewInfo;
-                var locationReader = new Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Location>(zo<a>.dfc);
+                var locationReader = new Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Location>(LocationGetter<a>.Instance);
                 var locationInfo = new ViewInfo<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, Location>(
                     new Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Location, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(
-                        new zp<d, e, f, a, c, b>(locationReader)));
+                        new LocationResult<d, e, f, a, b, c>(locationReader)));
                 var location = locationInfo.ViewInfo;
                 // Built from location, so location has to exist first; the action is a ValueOption
                 // and is ValueNone when no action is chosen.
                 var actionInfo = new ViewInfo<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, FSharpValueOption<Actions.View>>(
                     new Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpValueOption<Actions.View>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(
-                        new aco<d, e, f, a, c, b>(builder, location)));
+                        new RunBuilderReader<d, e, f, a, b, c>(builder, location)));
 
                 var tabBarView = tabBar.ViewInfo;
                 var action = actionInfo.ViewInfo;
@@ -51,7 +51,7 @@ namespace GarteNex.Mobile.App
                 // result.
                 var combinedInfo = new ViewInfo<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, (TabBar.View, FSharpValueOption<Actions.View>)>(
                     new Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<(TabBar.View, FSharpValueOption<Actions.View>), ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(
-                        new acp<d, e, f, a, c, b>(tabBarView, action)));
+                        new ZipTabBarAndActions<d, e, f, a, b, c>(tabBarView, action)));
                 var combined = combinedInfo.ViewInfo;
 
                 // Inner Result picks the finished screen for the signed-in identity or the error
@@ -59,7 +59,7 @@ namespace GarteNex.Mobile.App
                 // rendered error screen.
                 var info = new ViewInfo<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>>(
                     new Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(
-                        new acv<d, e, f, a, c, b>(identity, dgj, state, combined)));
+                        new no<AuthenticatedIdentity, a, d, e, f, b, c, ErrorView>(identity, dgj, state, combined)));
                 var reader = info.ViewInfo;
                 // The composed reader is applied to the environment once, here.
                 return reader.Reader.Invoke(environment);

@@ -1,0 +1,57 @@
+using System;
+using Microsoft.FSharp.Core;
+using GarteNex.Mobile.App.Shared;
+using GarteNex.Platform.Domain;
+using GarteNex.Platform.Mvu;
+
+namespace GarteNex.Mobile.App;
+
+public static partial class ViewModule
+{
+    internal sealed partial class wb<d, e, f, a, b, c>
+    {
+        public ViewInfo<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, WhenNotAuthenticated.View> valueViewInfo;
+
+        public ViewInfo.Builder ddl;
+
+        public ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>> environment;
+    }
+
+    /// <summary>
+    /// Runs the reader of the optional action panel, then records it and shows the signed-out view
+    /// (wb).
+    /// </summary>
+    internal sealed partial class wc<d, e, f, a, b, c>
+    {
+        public override Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> Invoke(ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>> environment) =>
+            Then(reader.Reader.Invoke(environment), view => new wb<d, e, f, a, b, c>(valueViewInfo, ddm, environment).Invoke(view));
+    }
+
+    /// <summary>
+    /// Runs the step that records the action panel, then the signed-out view, whose view becomes
+    /// the ErrorView.WhenNotAuthenticated of the screen's result.
+    /// </summary>
+    [Serializable]
+    internal sealed class wa<d, e, f, a, b, c> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
+    {
+        public ViewInfo<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, WhenNotAuthenticated.View> valueViewInfo;
+
+        public ViewInfo.Builder builder;
+
+        public Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> reader;
+
+        internal wa(ViewInfo<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, WhenNotAuthenticated.View> valueViewInfo, ViewInfo.Builder builder, Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> reader)
+        {
+            this.valueViewInfo = valueViewInfo;
+            this.builder = builder;
+            this.reader = reader;
+        }
+
+        public override Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> Invoke(ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>> environment) =>
+            Then(reader.Reader.Invoke(environment), _ =>
+            {
+                var written = valueViewInfo.ViewInfo.Reader.Invoke(environment);
+                return new Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>(ResultModule.Map(ToNotAuthenticatedError58.Instance, written.Value), written.Output);
+            });
+    }
+}
