@@ -94,6 +94,10 @@ public static partial class ViewModule
                 var profile = Pages.Profile.ViewModule.info<Location, DateTimeOffset, AppViewEnvironmentValue<a>, b, Actions.View, c, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>().ViewInfo.Reader.Invoke(environment);
                 return new(ResultModule.Map(FSharpFunc<Pages.Profile.View, FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>>.FromConverter(view => FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>.NewError(ErrorView.NewWhenProfileNotFilled(new WhenProfileNotFilled.View(view)))), profile.Value), profile.Output);
             }
+            // The signed-in pages offer the video call as the user's own UsesGesl says (WithUsesGesl).
+            var usesGesl = userState.Item.UsesGesl;
+            environment = new ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>(environment.State, environment.Location, environment.Identity, environment.Now,
+                new AppViewEnvironmentValue<a>(environment.Value.Language, usesGesl.Tag != 0 && usesGesl.Item.Item, environment.Value.NotificationToken, environment.Value.Value));
             // The body, then the tab bar from the navigation item and connectivity the body wrote,
             // then the panel of the location's actions, written as the output's Actions.
             return Then(ViewInfo.listen(Body.ViewModule.info<DateTimeOffset, a, b, c, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>()).ViewInfo.Reader.Invoke(environment), bodyWithOutput =>

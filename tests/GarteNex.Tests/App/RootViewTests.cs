@@ -46,7 +46,7 @@ public class RootViewTests
         Event.NewP(GarteNex.Mobile.App.Shared.P.Event.NewMobileUser(new Identified<GarteNex.Shared.Initiator.Key, EntityEvent<string, Versioned<Int64Version, User>>>(Initiator,
             EntityEvent<string, Versioned<Int64Version, User>>.NewReceived(new Stamp<Versioned<Int64Version, User>>(At, new Versioned<Int64Version, User>(Int64Version.NewInt64Version(1), user))))));
 
-    static User Named(bool withAddress)
+    static User Named(bool withAddress, bool usesGesl = false)
     {
         var address = new MU.Address<GarteNex.Shared.GeorgianAddress>(MU.AddressTypeModule.cases.Head, new GarteNex.Shared.GeorgianAddress(DistrictModule.ofRegion(RegionModule.cases.Head).Head, Line.NewLine("Rustaveli 1")), FSharpValueOption<GarteNex.Shared.Geolocation>.ValueNone);
         var addresses = withAddress
@@ -54,7 +54,7 @@ public class RootViewTests
             : MapModule.Empty<GarteNex.Shared.MobileUser.AddressKey, MU.AddressValue<GarteNex.Shared.GeorgianAddress>>();
         return new User(FSharpValueOption<MU.FirstName>.NewValueSome(MU.FirstName.NewFirstName("Nino")), FSharpValueOption<MU.LastName>.NewValueSome(MU.LastName.NewLastName("Beridze")),
             FSharpValueOption<MU.BirthDate>.NewValueSome(MU.BirthDate.NewBirthDate(new DateOnly(1990, 5, 20))), FSharpValueOption<MU.EmergencyContact>.ValueNone,
-            FSharpValueOption<MU.UsesGesl>.NewValueSome(MU.UsesGesl.NewUsesGesl(false)), addresses);
+            FSharpValueOption<MU.UsesGesl>.NewValueSome(MU.UsesGesl.NewUsesGesl(usesGesl)), addresses);
     }
 
     static (ViewContent Content, Output Output) Run(State state, FSharpValueOption<Location> location, FSharpValueOption<Token> token = default, FSharpValueOption<Language> language = default)
@@ -87,6 +87,16 @@ public class RootViewTests
         var (signedIn, _) = Run(Fold(active, UserIs(Named(withAddress: true))), FSharpValueOption<Location>.NewValueSome(Main));
         Assert.Equal(new AuthenticatedIdentity(Initiator), signedIn.Content.ResultValue.Key);
         Assert.True(signedIn.Content.ResultValue.Value.Body.IsMain);
+    }
+
+    [Fact]
+    public void TheVideoCallIsOfferedAsTheUsersProfileSays()
+    {
+        bool CanMakeVideoCall(bool usesGesl) =>
+            ((GarteNex.Mobile.App.Body.View.Main)Run(Fold(SessionIs(Active(FSharpValueOption<Token>.ValueNone)), UserIs(Named(withAddress: true, usesGesl))), FSharpValueOption<Location>.NewValueSome(Main))
+                .Content.Content.ResultValue.Value.Body).Item.Actions.CanMakeVideoCall;
+        Assert.True(CanMakeVideoCall(true));
+        Assert.False(CanMakeVideoCall(false));
     }
 
     [Fact]
