@@ -52,14 +52,5 @@ namespace GarteNex.Mobile.App
             public override Writer<AppOutput, FSharpResult<AuthenticatedResult, AppError>> Invoke(AppEnvironment environment) =>
                 Then(reader.Reader.Invoke(environment), unit => new aho(valueViewInfo, environment).Invoke(unit));
         }
-
-        /// <summary>
-        /// Records the action panel, if any, then shows the signed-out view (wb).
-        /// </summary>
-        internal sealed partial class ahq
-        {
-            public override Writer<AppOutput, FSharpResult<AuthenticatedResult, AppError>> Invoke(FSharpValueOption<Actions.View> view) =>
-                new wb<EntityStatusView<string>, Unit, Unit, Unit, Location, MVOption<Never>>(valueViewInfo, dis, environment).Invoke(view);
-        }
     }
 }

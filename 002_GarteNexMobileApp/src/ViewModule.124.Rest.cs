@@ -16,20 +16,6 @@ namespace GarteNex.Mobile.App
   /// </summary>
   public static partial class ViewModule
   {
-    internal sealed partial class ActionViewStep
-    {
-      public ViewInfo<Environment, Output, Error, WhenNotAuthenticated.View> valueViewInfo;
-      public ViewInfo.Builder dis;
-      public Environment environment;
-
-      internal ActionViewStep(ViewInfo<Environment, Output, Error, WhenNotAuthenticated.View> valueViewInfo, ViewInfo.Builder dis, Environment environment)
-      {
-        this.valueViewInfo = valueViewInfo;
-        this.dis = dis;
-        this.environment = environment;
-      }
-    }
-
     internal sealed class ShowViewReader(Writer<Output, FSharpResult<Unit, Error>> written)
       : ConstantStep<Environment, Writer<Output, FSharpResult<Unit, Error>>>(written);
 

@@ -32,7 +32,7 @@ namespace GarteNex.Mobile.App
                     var bodyInfo = Body.ViewModule.info<DateTimeOffset, Unit, Location, MVOption<Never>, AppError>();
                     var bodyWithShell = new ViewInfo<AppEnvironment, AppOutput, AppError, ValueTuple<Body.View, AppOutput>>(
                         new Reader<AppEnvironment, Writer<AppOutput, FSharpResult<ValueTuple<Body.View, AppOutput>, AppError>>>(
-                            new aiv(bodyInfo.ViewInfo)));
+                            new ViewWithOutput<EntityStatusView<string>, Unit, Unit, Unit, Location, MVOption<Never>>(bodyInfo.ViewInfo)));
                     // Attach the authenticated identity to the body's result, turning the
                     // body-and-output pair into AppResult.
                     var identifiedBody = new ViewInfo<AppEnvironment, AppOutput, AppError, AppResult>(
@@ -44,7 +44,7 @@ namespace GarteNex.Mobile.App
                 }
                 else
                 {
-                    var notFilledInfo = ProfileNotFilledInfo161();
+                    var notFilledInfo = WhenProfileNotFilled.ViewModule.info<Location, DateTimeOffset, AppViewEnvironmentValue<Unit>, Location, Actions.View, MVOption<Never>, AppError>();
                     var builder = ViewInfoBuilder.viewInfo;
                     // The prompt needs the current location, read from the environment rather than
                     // the profile.
@@ -54,14 +54,14 @@ namespace GarteNex.Mobile.App
                             new LocationReader<EntityStatusView<string>, Unit, Unit, Unit, Location, MVOption<Never>>(location)));
                     profileView = new ViewInfo<AppEnvironment, AppOutput, AppError, AppResult>(
                         new Reader<AppEnvironment, Writer<AppOutput, FSharpResult<AppResult, AppError>>>(
-                            new amx(notFilledInfo, builder, locationInfo.ViewInfo)));
+                            new ViewWithLocation<EntityStatusView<string>, Unit, Unit, Unit, Location, MVOption<Never>>(notFilledInfo, builder, locationInfo.ViewInfo)));
                 }
 
                 // Both branches are built over AppEnvironment; this outer view runs over
                 // IdentityEnvironment and gets the authenticated identity.
                 var view = new ViewInfo<IdentityEnvironment, AppOutput, AppError, AppResult>(
                     new Reader<IdentityEnvironment, Writer<AppOutput, FSharpResult<AppResult, AppError>>>(
-                        new amy(authenticatedIdentity, profileView.ViewInfo)));
+                        new WithAuthenticatedIdentity<EntityStatusView<string>, Unit, Unit, Unit, Location, MVOption<Never>>(authenticatedIdentity, profileView.ViewInfo)));
                 // The reader is run at once against the captured environment, so the caller gets
                 // the output and result, not a deferred view.
                 return view.ViewInfo.Reader.Invoke(environment);

@@ -38,7 +38,7 @@ public static partial class ViewModule {
                     ViewOutput<Shared.EntityTarget, b, Shared.AppViewOutputValue<Actions.View, c>>,
                     ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>,
                     ValueTuple<Body.View, ViewOutput<Shared.EntityTarget, b, Shared.AppViewOutputValue<Actions.View, c>>>>(
-                        new(new rj<d, e, f, a, b, c>(bodyView))).ViewInfo;
+                        new(new ViewWithOutput<d, e, f, a, b, c>(bodyView))).ViewInfo;
 
                 // The body's result becomes the OkView side, identified by the authenticated
                 // identity.
@@ -47,9 +47,9 @@ public static partial class ViewModule {
                     ViewOutput<Shared.EntityTarget, b, Shared.AppViewOutputValue<Actions.View, c>>,
                     ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>,
                     FSharpResult<Identified<Shared.AuthenticatedIdentity, OkView>, ErrorView>>(
-                        new(new uw<d, e, f, a, b, c>(authenticatedIdentity, builder, bodyWithOutput))).ViewInfo;
+                        new(new IdentifiedViewReader<d, e, f, a, b, c>(authenticatedIdentity, builder, bodyWithOutput))).ViewInfo;
 
-                content = new(new(new ux<d, e, f, a, b, c>(userState, identifiedView)));
+                content = new(new(new UsesGeslEnvironmentReader<d, e, f, a, b, c>(userState, identifiedView)));
             } else {
                 var profileView = WhenProfileNotFilled.ViewModule.info<Shared.Location, DateTimeOffset, Shared.AppViewEnvironmentValue<a>, b, Actions.View, c,
                     ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>();
@@ -59,16 +59,16 @@ public static partial class ViewModule {
                 // environment alone.
                 var location = new Reader<
                     ViewEnvironment<Shared.State, Shared.Location, Shared.AuthenticatedIdentity, DateTimeOffset, Shared.AppViewEnvironmentValue<a>>,
-                    Shared.Location>(uy<a>.dcv);
+                    Shared.Location>(LocationSelector<a>.Instance);
 
                 var locationView = new ViewInfo<
                     ViewEnvironment<Shared.State, Shared.Location, Shared.AuthenticatedIdentity, DateTimeOffset, Shared.AppViewEnvironmentValue<a>>,
                     ViewOutput<Shared.EntityTarget, b, Shared.AppViewOutputValue<Actions.View, c>>,
                     ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>,
                     Shared.Location>(
-                        new(new uz<d, e, f, a, b, c>(location))).ViewInfo;
+                        new(new LocationReader<d, e, f, a, b, c>(location))).ViewInfo;
 
-                content = new(new(new vm<d, e, f, a, b, c>(profileView, builder, locationView)));
+                content = new(new(new ViewWithLocation<d, e, f, a, b, c>(profileView, builder, locationView)));
             }
 
             // The outer environment is typed over Shared.Identity, while both branches are built
@@ -79,7 +79,7 @@ public static partial class ViewModule {
                 ViewOutput<Shared.EntityTarget, b, Shared.AppViewOutputValue<Actions.View, c>>,
                 ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>,
                 FSharpResult<Identified<Shared.AuthenticatedIdentity, OkView>, ErrorView>>(
-                    new(new vn<d, e, f, a, b, c>(authenticatedIdentity, content.ViewInfo))).ViewInfo;
+                    new(new WithAuthenticatedIdentity<d, e, f, a, b, c>(authenticatedIdentity, content.ViewInfo))).ViewInfo;
 
             // The composed view runs at once against environment, so each call yields a fresh
             // Writer of output and result; nothing is cached between calls.

@@ -39,15 +39,15 @@ namespace GarteNex.Mobile.App
           // Pairs the body view with the output it wrote, as the ValueTuple result type shows.
           var bodyWithOutput = new ViewInfo<ViewEnvironment<AppState, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, AppViewOutputValue<ActionView, c>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, ValueTuple<BodyView, ViewOutput<EntityTarget, b, AppViewOutputValue<ActionView, c>>>>(
             new Reader<ViewEnvironment<AppState, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<ActionView, c>>, FSharpResult<ValueTuple<BodyView, ViewOutput<EntityTarget, b, AppViewOutputValue<ActionView, c>>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(
-              new zl<d, e, f, a, c, b>(bodyInfo.ViewInfo)));
+              new ViewWithOutput<d, e, f, a, b, c>(bodyInfo.ViewInfo)));
           var withIdentity = new ViewInfo<ViewEnvironment<AppState, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, AppViewOutputValue<ActionView, c>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>>(
             new Reader<ViewEnvironment<AppState, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<ActionView, c>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(
-              new acx<d, e, f, a, c, b>(identity, builder, bodyWithOutput.ViewInfo)));
+              new IdentifiedViewReader<d, e, f, a, b, c>(identity, builder, bodyWithOutput.ViewInfo)));
           // The user state is handed in again here, so this branch's final view is built from the
           // same snapshot that passed the mandatory-field check.
           profileView = new ViewInfo<ViewEnvironment<AppState, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, AppViewOutputValue<ActionView, c>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>>(
             new Reader<ViewEnvironment<AppState, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<ActionView, c>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(
-              new acy<d, e, f, a, c, b>(user, withIdentity.ViewInfo)));
+              new UsesGeslEnvironmentReader<d, e, f, a, b, c>(user, withIdentity.ViewInfo)));
         }
         else
         {
@@ -55,20 +55,20 @@ namespace GarteNex.Mobile.App
           ViewInfo.Builder builder = ViewInfoBuilder.viewInfo;
           // A plain reader from the environment to its Location. It cannot fail or write output
           // until it is lifted on the next line.
-          var locationReader = new Reader<ViewEnvironment<AppState, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Location>(acz<a>.dgl);
+          var locationReader = new Reader<ViewEnvironment<AppState, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Location>(LocationSelector<a>.Instance);
           var locationInfo = new ViewInfo<ViewEnvironment<AppState, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, AppViewOutputValue<ActionView, c>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, Location>(
             new Reader<ViewEnvironment<AppState, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<ActionView, c>>, FSharpResult<Location, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(
-              new ada<d, e, f, a, c, b>(locationReader)));
+              new LocationReader<d, e, f, a, b, c>(locationReader)));
           profileView = new ViewInfo<ViewEnvironment<AppState, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, AppViewOutputValue<ActionView, c>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>>(
             new Reader<ViewEnvironment<AppState, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<ActionView, c>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(
-              new ado<d, e, f, a, c, b>(notFilledInfo, builder, locationInfo.ViewInfo)));
+              new ViewWithLocation<d, e, f, a, b, c>(notFilledInfo, builder, locationInfo.ViewInfo)));
         }
         // profileView reads an environment typed over AuthenticatedIdentity, while this one reads
         // an environment typed over Identity. profileView is therefore wrapped with
         // authenticatedIdentity rather than invoked on environment directly.
         var result = new ViewInfo<ViewEnvironment<AppState, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, AppViewOutputValue<ActionView, c>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>>(
           new Reader<ViewEnvironment<AppState, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<ActionView, c>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(
-            new adp<d, e, f, a, c, b>(authenticatedIdentity, profileView.ViewInfo)));
+            new WithAuthenticatedIdentity<d, e, f, a, b, c>(authenticatedIdentity, profileView.ViewInfo)));
         // Everything above only composes readers. Nothing runs until this single invocation, which
         // evaluates the chosen branch once and returns its accumulated output together with its
         // result.

@@ -15,9 +15,9 @@ namespace GarteNex.Mobile.App;
 public static partial class ViewModule
 {
     /// <summary>
-    /// Produces an Ok result that pairs the given identity with the rendered body and the output
-    /// that body wrote. It never produces Error, so TResultError only has to match the caller's
-    /// expected result type.
+    /// Produces an Ok result that pairs the given identity with the rendered body and the tab bar
+    /// built from the output that body wrote (Render). It never produces Error, so TResultError
+    /// only has to match the caller's expected result type.
     /// </summary>
     public static ViewInfo<
         ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironmentValue>>,
@@ -31,7 +31,7 @@ public static partial class ViewModule
         // without converting errors.
         var bodyInfo = Body.ViewModule.info<DateTimeOffset, TEnvironmentValue, TOutput, TOutputState, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>();
         // Listening pairs the body with the output it emitted. Without it only the body would
-        // reach the lambda and OkView could not carry the output.
+        // reach the lambda and the tab bar could not be built from the output.
         var listenedBodyInfo = ViewInfo.listen(bodyInfo);
         return builder.Bind(
             listenedBodyInfo,
@@ -42,13 +42,13 @@ public static partial class ViewModule
                     ViewOutput<EntityTarget, TOutput, AppViewOutputValue<ActionsView, TOutputState>>,
                     ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>,
                     FSharpResult<Identified<TIdentity, OkView>, TResultError>>>.FromConverter(
-                bodyWithOutput => builder.Return<
+                bodyWithOutput => ViewInfo.Generate<
                     ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironmentValue>>,
                     ViewOutput<EntityTarget, TOutput, AppViewOutputValue<ActionsView, TOutputState>>,
                     ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>,
                     FSharpResult<Identified<TIdentity, OkView>, TResultError>>(
-                    FSharpResult<Identified<TIdentity, OkView>, TResultError>.NewOk(
-                        Identified.create(identity, OkView.create(bodyWithOutput.Item1, bodyWithOutput.Item2))))));
+                    environment => new Render<TIdentity, TEnvironmentValue, TError1, TError2, TError3, TOutput, TOutputState, TResultError>(identity, builder, environment)
+                        .Invoke(bodyWithOutput))));
     }
 
     /// <summary>

@@ -1,0 +1,20 @@
+using System;
+using GarteNex.Mobile.App.Shared;
+using GarteNex.Platform.Mvu;
+
+namespace GarteNex.Mobile.App;
+
+public static partial class ViewModule
+{
+    internal sealed partial class vo<d, e, f, a, b, c>
+    {
+        public AuthenticatedIdentity authenticatedIdentity;
+        public ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>> environment;
+
+        internal vo(AuthenticatedIdentity authenticatedIdentity, ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>> environment)
+        {
+            this.authenticatedIdentity = authenticatedIdentity;
+            this.environment = environment;
+        }
+    }
+}
