@@ -9,13 +9,13 @@ namespace GarteNex.Mobile.App;
 
 public static partial class ViewModule
 {
-    internal sealed partial class alx : FSharpFunc<Location, Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<View, MVOption<Never>>>, FSharpResult<FSharpValueOption<View>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>>
+    internal sealed partial class ActionsViewOfLocation : FSharpFunc<Location, Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>, FSharpResult<FSharpValueOption<Actions.View>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>>
     {
         /// <summary>
         /// Captures the builder and environment so that this function value can later map a
         /// requested Location to its view result or view error.
         /// </summary>
-        internal alx(
+        internal ActionsViewOfLocation(
             ViewInfo.Builder builder,
             ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<Unit>> environment
         )

@@ -16,8 +16,6 @@ public static partial class ViewModule
     internal sealed partial class ActionsViewOfLocation
     {
         public LocationEnvironment environment;
-
-        internal ActionsViewOfLocation(LocationEnvironment environment) => this.environment = environment;
     }
 
     /// <summary>

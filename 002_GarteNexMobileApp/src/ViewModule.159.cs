@@ -33,18 +33,18 @@ public static partial class ViewModule
             {
                 switch (actionsLocation.Item.Tag)
                 {
-                    case ActionsLocation.Tags.Home:
+                    case ActionsLocation.Tags.TermsAndConditions:
                         actionsInfo = FSharpValueOption<ActionsInfo>.NewValueSome(
                             ActionsViews.infoWhenTermsAndConditions<State, Location, AuthenticatedIdentity, System.DateTimeOffset, AppViewEnvironmentValue<Unit>, AppOutput, AppError>());
                         break;
-                    case ActionsLocation.Tags.TermsAndConditions:
+                    case ActionsLocation.Tags.Language:
                         actionsInfo = FSharpValueOption<ActionsInfo>.NewValueSome(
                             ActionsViews.infoWhenLanguage<State, Location, AuthenticatedIdentity, System.DateTimeOffset, Unit, AppOutput, AppError>());
                         break;
                 }
             }
 
-            // Both branches wrap their result in the same OptionalInfo type, so amv receives one
+            // Both branches wrap their result in the same OptionalInfo type, so adm receives one
             // shape whether or not an actions view exists.
             OptionalInfo optionalInfo;
             if (actionsInfo.IsSome)
@@ -58,14 +58,14 @@ public static partial class ViewModule
                 // With no actions view, the result is Ok(ValueNone) with an empty output. Nothing
                 // is emitted and no error reaches the shared rendering.
                 OptionalWriter noView = new OptionalWriter(
-                    OptionalResult.NewOk(OptionalView.ValueNone),
+                    OptionalResult.NewOk(FSharpValueOption<ActionsView>.ValueNone),
                     GarteNex.Platform.Domain.Monoid.Empty<AppOutput>());
                 optionalInfo = new OptionalInfo(new OptionalReader(new amn(noView)));
             }
 
             // The optional actions view is combined with valueViewInfo and dkw into the signed-in
             // user's rendered view.
-            RenderedInfo renderedInfo = new RenderedInfo(new RenderedReader(new amv(valueViewInfo, dkw, optionalInfo.ViewInfo)));
+            RenderedInfo renderedInfo = new RenderedInfo(new RenderedReader(new adm<GarteNex.Platform.Mvu.EntityStatusView<string>, Unit, Unit, Unit, GarteNex.Platform.Domain.MVOption<GarteNex.Platform.Domain.Never>, Location>(valueViewInfo, dkw, optionalInfo.ViewInfo)));
             // Runs the composed reader against environment, giving the output together with either
             // the rendered view or an AppError.
             return renderedInfo.ViewInfo.Reader.Invoke(environment);

@@ -17,7 +17,7 @@ public static partial class ViewModule
     /// run inside the adapter above.
     /// </summary>
     [Serializable]
-        internal sealed class ProfileNotFilledViewFunc : FSharpFunc<ViewEnvironment<State, Location, AuthenticatedIdentity, System.DateTimeOffset, AppViewEnvironmentValue<Unit>>, Writer<GarteNex.Platform.Mvu.ViewOutput<EntityTarget, Location, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, MVOption<Never>>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>>
+        internal sealed partial class ProfileNotFilledViewFunc : FSharpFunc<ViewEnvironment<State, Location, AuthenticatedIdentity, System.DateTimeOffset, AppViewEnvironmentValue<Unit>>, Writer<GarteNex.Platform.Mvu.ViewOutput<EntityTarget, Location, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, MVOption<Never>>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>>
         {
           /// <summary>
           /// View info tying the environment, output and error types to WhenProfileNotFilled.View.

@@ -41,11 +41,11 @@ public static partial class ViewModule
                 FSharpResult<Unit, ViewErr>.NewOk(writer.Value),
                 writer.Output);
             var invalidationInfo = new ViewInfo<Env, Output, ViewErr, Unit>(
-                new Reader<Env, Writer<Output, FSharpResult<Unit, ViewErr>>>(new afx(invalidation)));
+                new Reader<Env, Writer<Output, FSharpResult<Unit, ViewErr>>>(new ConstantWriter110(invalidation)));
 
-            var stateReader = new Reader<Env, AppState>(afy.dia);
+            var stateReader = new Reader<Env, AppState>(StateSelector110.Instance);
             var stateInfo = new ViewInfo<Env, Output, ViewErr, AppState>(
-                new Reader<Env, Writer<Output, FSharpResult<AppState, ViewErr>>>(new afz(stateReader)));
+                new Reader<Env, Writer<Output, FSharpResult<AppState, ViewErr>>>(new StateReader(stateReader)));
 
             // The session lookup takes both the invalidation and state steps, so both must be
             // built before it.
@@ -54,7 +54,7 @@ public static partial class ViewModule
                     new aga(tSession, invalidationInfo.ViewInfo, stateInfo.ViewInfo)));
 
             var sessionStateInfo = new ViewInfo<Env, Output, ViewErr, SessionState>(
-                new Reader<Env, Writer<Output, FSharpResult<SessionState, ViewErr>>>(new agi(sessionInfo.ViewInfo)));
+                new Reader<Env, Writer<Output, FSharpResult<SessionState, ViewErr>>>(new ov<EntityStatusView<string>, Unit, Unit, Unit, GarteNex.Mobile.App.Shared.Location, MVOption<Never>>(sessionInfo.ViewInfo)));
 
             // Built on the session state, which is built on the session lookup, so this order
             // cannot be rearranged.

@@ -16,15 +16,5 @@ namespace GarteNex.Mobile.App
       public override Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> Invoke(ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>> environment) =>
         Then(reader.Reader.Invoke(environment), _ => new pn<d, e, f, a, b, c>(valueViewInfo, builder, environment).Invoke(null));
     }
-
-    /// <summary>
-    /// Writes the action, if any, as the output's Actions, then runs the signed-out view
-    /// (ViewActionBinder).
-    /// </summary>
-    internal sealed partial class pp<d, e, f, a, b, c>
-    {
-      public override Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> Invoke(FSharpValueOption<Actions.View> action) =>
-        new ViewActionBinder<d, e, f, a, b, c>(valueViewInfo, dap, environment).Invoke(action);
-    }
   }
 }

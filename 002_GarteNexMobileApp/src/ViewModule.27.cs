@@ -88,7 +88,7 @@ namespace GarteNex.Mobile.App
         /// picked action.
         /// </summary>
         [Serializable]
-        internal sealed class ValuePattern<T1, T2, T3, T4, T5, T6> : FSharpFunc<ViewEnvironment<Shared.State, Shared.Location, Shared.Identity, DateTimeOffset, Shared.AppViewEnvironmentValue<T4>>, Writer<ViewOutput<Shared.EntityTarget, T5, Shared.AppViewOutputValue<Actions.View, T6>>, FSharpResult<FSharpResult<Identified<Shared.AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, T1, T2, T3>>>>
+        internal sealed partial class ValuePattern<T1, T2, T3, T4, T5, T6> : FSharpFunc<ViewEnvironment<Shared.State, Shared.Location, Shared.Identity, DateTimeOffset, Shared.AppViewEnvironmentValue<T4>>, Writer<ViewOutput<Shared.EntityTarget, T5, Shared.AppViewOutputValue<Actions.View, T6>>, FSharpResult<FSharpResult<Identified<Shared.AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, T1, T2, T3>>>>
         {
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
             public ViewInfo<

@@ -7,7 +7,7 @@ using GarteNex.Platform.Mvu;
 
 namespace GarteNex.Mobile.App;
 /// <summary>
-/// View functions
+/// Actions.View functions
 /// </summary>
 public static partial class ViewModule
 {
@@ -16,7 +16,7 @@ public static partial class ViewModule
     /// location points at one of them, combined with the identity result view
     /// </summary>
     internal sealed partial class adn<d, e, f, a, c, b> : FSharpFunc<Location,
-        Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>,
+        Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>,
             FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>,
                 ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
     {
@@ -24,77 +24,77 @@ public static partial class ViewModule
         /// Picks the optional view for the location, combines it with the identity result view and
         /// renders both against the environment in one call.
         /// </summary>
-        public override Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>,
+        public override Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>,
             FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>,
                 ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> Invoke(Location location)
         {
             var actionsLocation = location.cts;
             FSharpValueOption<ViewInfo<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>,
-                ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>,
-                ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, View>> actionsViewInfo;
+                ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>,
+                ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, Actions.View>> actionsViewInfo;
             // Tag 0 picks the terms and conditions view and tag 1 the language view. Any other
             // tag, or no actions location at all, leaves actionsViewInfo as ValueNone.
             if (actionsLocation.IsSome && actionsLocation.Item.Tag == 0)
                 actionsViewInfo = FSharpValueOption<ViewInfo<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>,
-                    ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>,
-                    ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, View>>.NewValueSome(
+                    ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>,
+                    ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, Actions.View>>.NewValueSome(
                     Actions.ViewModule.infoWhenTermsAndConditions<State, Location, AuthenticatedIdentity, DateTimeOffset,
-                        AppViewEnvironmentValue<a>, ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>,
+                        AppViewEnvironmentValue<a>, ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>,
                         ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>());
             else if (actionsLocation.IsSome && actionsLocation.Item.Tag == 1)
                 actionsViewInfo = FSharpValueOption<ViewInfo<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>,
-                    ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>,
-                    ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, View>>.NewValueSome(
+                    ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>,
+                    ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, Actions.View>>.NewValueSome(
                     Actions.ViewModule.infoWhenLanguage<State, Location, AuthenticatedIdentity, DateTimeOffset,
-                        a, ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>,
+                        a, ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>,
                         ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>());
             else
                 actionsViewInfo = FSharpValueOption<ViewInfo<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>,
-                    ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>,
-                    ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, View>>.ValueNone;
+                    ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>,
+                    ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, Actions.View>>.ValueNone;
 
             ViewInfo<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>,
-                ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>,
-                ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, FSharpValueOption<View>> optionalViewInfo;
-            // Both branches build the same ViewInfo type over an optional View, so the combining
+                ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>,
+                ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, FSharpValueOption<Actions.View>> optionalViewInfo;
+            // Both branches build the same ViewInfo type over an optional Actions.View, so the combining
             // step below has a single shape whether or not a view was picked.
             if (actionsViewInfo.IsSome)
             {
                 optionalViewInfo = new ViewInfo<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>,
-                    ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>,
-                    ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, FSharpValueOption<View>>(
+                    ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>,
+                    ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, FSharpValueOption<Actions.View>>(
                     new Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>,
-                        Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>,
-                            FSharpResult<FSharpValueOption<View>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(
-                        new adc<d, e, f, a, c, b>(actionsViewInfo.Item.ViewInfo)));
+                        Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>,
+                            FSharpResult<FSharpValueOption<Actions.View>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(
+                        new uk<d, e, f, a, b, c>(actionsViewInfo.Item.ViewInfo)));
             }
             else
             {
                 // With no terms or language view, this step still succeeds: Ok with ValueNone and
                 // the monoid's empty output. Combined with the identity result view, it adds no
                 // output and raises no error.
-                var emptyWriter = new Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>,
-                    FSharpResult<FSharpValueOption<View>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>(
-                    FSharpResult<FSharpValueOption<View>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>.NewOk(
-                        FSharpValueOption<View>.ValueNone),
-                    Monoid.Empty<ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>>());
+                var emptyWriter = new Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>,
+                    FSharpResult<FSharpValueOption<Actions.View>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>(
+                    FSharpResult<FSharpValueOption<Actions.View>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>.NewOk(
+                        FSharpValueOption<Actions.View>.ValueNone),
+                    Monoid.Empty<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>>());
                 optionalViewInfo = new ViewInfo<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>,
-                    ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>,
-                    ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, FSharpValueOption<View>>(
+                    ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>,
+                    ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, FSharpValueOption<Actions.View>>(
                     new Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>,
-                        Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>,
-                            FSharpResult<FSharpValueOption<View>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(
+                        Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>,
+                            FSharpResult<FSharpValueOption<Actions.View>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(
                         new ade<d, e, f, a, c, b>(emptyWriter)));
             }
 
             // This only builds the combined step from valueViewInfo, dgs and the optional view
             // step. Nothing is rendered until its reader is invoked below.
             var viewInfo = new ViewInfo<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>,
-                ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>,
+                ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>,
                 ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>,
                 FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>>(
                 new Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>,
-                    Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<View, c>>,
+                    Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>,
                         FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>,
                             ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(
                     new adm<d, e, f, a, c, b>(valueViewInfo, dgs, optionalViewInfo.ViewInfo)));
