@@ -22,7 +22,7 @@ public static partial class ViewModule
     }
 
     /// <summary>
-    /// Picks the screen for the user: the app (body, tab bar and actions, np) when the user's
+    /// Picks the screen for the user: the signed-in screen (aem's WhenUser) when the user's
     /// mandatory fields are filled, else the profile form; both for the authenticated identity.
     /// </summary>
     internal sealed partial class MobileUserStateClosure<TError1, TError2, TError3, TEnvironmentValue, TOutputValue, TOutput>
@@ -33,9 +33,8 @@ public static partial class ViewModule
             FSharpFunc<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironmentValue>>, Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<Actions.View, TOutputValue>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>>> screen;
             if (GarteNex.P.MobileUser.State.areMandatoryFieldsFilled(userState.Item))
             {
-                var body = ViewInfo.listen(Body.ViewModule.info<DateTimeOffset, TEnvironmentValue, TOutput, TOutputValue, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>()).ViewInfo;
                 screen = FSharpFunc<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironmentValue>>, Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<Actions.View, TOutputValue>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>>>.FromConverter(
-                    authenticated => Then(body.Reader.Invoke(authenticated), bodyWithOutput => new np<AuthenticatedIdentity, TEnvironmentValue, TError1, TError2, TError3, TOutput, TOutputValue, ErrorView>(authenticatedIdentity, builder, authenticated).Invoke(bodyWithOutput)));
+                    authenticated => aem<TError1, TError2, TError3, TEnvironmentValue, TOutputValue, TOutput>.WhenUser(authenticatedIdentity, userState, authenticated));
             }
             else
             {

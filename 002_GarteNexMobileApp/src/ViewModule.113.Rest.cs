@@ -18,52 +18,21 @@ public static partial class ViewModule
         internal agh(AppEnvironment environment) => this.environment = environment;
     }
 
-    /// <summary>
-    /// A step that gives the same writer in every environment.
-    /// </summary>
-    internal class ConstantStep113<TEnvironment, TOutput, TResult> : FSharpFunc<TEnvironment, Writer<TOutput, TResult>>
-    {
-        public Writer<TOutput, TResult> written;
-
-        internal ConstantStep113(Writer<TOutput, TResult> written) => this.written = written;
-
-        public override Writer<TOutput, TResult> Invoke(TEnvironment environment) => written;
-    }
-
-    /// <summary>
-    /// Runs the first step (ma) for its output, then gives the second step (mb).
-    /// </summary>
-    internal class ThenStep113<TEnvironment, TOutput, TError, TValue> : FSharpFunc<TEnvironment, Writer<TOutput, FSharpResult<TValue, TError>>>
-        where TOutput : IMonoid<TOutput>
-    {
-        public Reader<TEnvironment, Writer<TOutput, FSharpResult<Unit, TError>>> ma;
-        public Reader<TEnvironment, Writer<TOutput, FSharpResult<TValue, TError>>> mb;
-
-        internal ThenStep113(Reader<TEnvironment, Writer<TOutput, FSharpResult<Unit, TError>>> ma, Reader<TEnvironment, Writer<TOutput, FSharpResult<TValue, TError>>> mb)
-        {
-            this.ma = ma;
-            this.mb = mb;
-        }
-
-        public override Writer<TOutput, FSharpResult<TValue, TError>> Invoke(TEnvironment environment) =>
-            Then(ma.Reader.Invoke(environment), _ => mb.Reader.Invoke(environment));
-    }
-
     /// <summary>The session's Failed view.</summary>
-    internal sealed class agf(Writer<AppOutput, FSharpResult<SessionState, AppError>> written) : ConstantStep113<AppEnvironment, AppOutput, FSharpResult<SessionState, AppError>>(written);
+    internal sealed class agf(Writer<AppOutput, FSharpResult<SessionState, AppError>> written) : ConstantStep<AppEnvironment, Writer<AppOutput, FSharpResult<SessionState, AppError>>>(written);
 
     /// <summary>The session's Absent view.</summary>
-    internal sealed class agg(Writer<AppOutput, FSharpResult<SessionState, AppError>> written) : ConstantStep113<AppEnvironment, AppOutput, FSharpResult<SessionState, AppError>>(written);
+    internal sealed class agg(Writer<AppOutput, FSharpResult<SessionState, AppError>> written) : ConstantStep<AppEnvironment, Writer<AppOutput, FSharpResult<SessionState, AppError>>>(written);
 
     /// <summary>The session's value when no failure is on record.</summary>
-    internal sealed class age113(Writer<AppOutput, FSharpResult<SessionState, AppError>> written) : ConstantStep113<AppEnvironment, AppOutput, FSharpResult<SessionState, AppError>>(written);
+    internal sealed class age113(Writer<AppOutput, FSharpResult<SessionState, AppError>> written) : ConstantStep<AppEnvironment, Writer<AppOutput, FSharpResult<SessionState, AppError>>>(written);
 
     /// <summary>The session's value when a failure is also on record.</summary>
-    internal sealed class agb113(Writer<AppOutput, FSharpResult<SessionState, AppError>> written) : ConstantStep113<AppEnvironment, AppOutput, FSharpResult<SessionState, AppError>>(written);
+    internal sealed class agb113(Writer<AppOutput, FSharpResult<SessionState, AppError>> written) : ConstantStep<AppEnvironment, Writer<AppOutput, FSharpResult<SessionState, AppError>>>(written);
 
     /// <summary>The stale flag's output.</summary>
-    internal sealed class agc113(Writer<AppOutput, FSharpResult<Unit, AppError>> written) : ConstantStep113<AppEnvironment, AppOutput, FSharpResult<Unit, AppError>>(written);
+    internal sealed class agc113(Writer<AppOutput, FSharpResult<Unit, AppError>> written) : ConstantStep<AppEnvironment, Writer<AppOutput, FSharpResult<Unit, AppError>>>(written);
 
     /// <summary>The stale flag, then the session's value.</summary>
-    internal sealed class agd113(Reader<AppEnvironment, Writer<AppOutput, FSharpResult<Unit, AppError>>> ma, Reader<AppEnvironment, Writer<AppOutput, FSharpResult<SessionState, AppError>>> mb) : ThenStep113<AppEnvironment, AppOutput, AppError, SessionState>(ma, mb);
+    internal sealed class agd113(Reader<AppEnvironment, Writer<AppOutput, FSharpResult<Unit, AppError>>> ma, Reader<AppEnvironment, Writer<AppOutput, FSharpResult<SessionState, AppError>>> mb) : SequenceStep<AppEnvironment, AppOutput, AppError, SessionState>(ma, mb);
 }

@@ -43,6 +43,6 @@ public static partial class ViewModule
         }
 
         public override Writer<ScreenOutput, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ScreenError>> Invoke(ScreenEnvironment environment) =>
-            Then(reader.Reader.Invoke(environment), action => NotAuthenticatedWithAction29<EntityStatusView<string>, Unit, Unit, Unit, Location, MVOption<Never>>(action, valueViewInfo, builder, environment));
+            Then(reader.Reader.Invoke(environment), action => new pp<EntityStatusView<string>, Unit, Unit, Unit, Location, MVOption<Never>>(valueViewInfo, builder, environment).Invoke(action));
     }
 }

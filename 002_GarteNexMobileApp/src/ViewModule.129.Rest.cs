@@ -43,6 +43,6 @@ public static partial class ViewModule
     internal sealed partial class SelectedViewContinuation
     {
         public override Writer<AppOutput, FSharpResult<ScreenResult, AppError>> Invoke(FSharpValueOption<Actions.View> view) =>
-            Then(WriteOptionalActions67<Location, MVOption<Never>, AppError>(view), _ => new DeferredNotAuthenticatedView(valueViewInfo, builder, environment).Invoke(null));
+            Then(WriteOptionalActions<Location, MVOption<Never>, AppError>(view), _ => new DeferredNotAuthenticatedView(valueViewInfo, builder, environment).Invoke(null));
     }
 }

@@ -17,7 +17,7 @@ public static partial class ViewModule
         /// Reads the location, then shows its actions panel and the signed-out view.
         /// </summary>
         public override Writer<ViewOutput, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>> Invoke(ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<Unit>> environment) =>
-            Then(reader.Reader.Invoke(environment), location => NotAuthenticatedAtLocation29<EntityStatusView<string>, Unit, Unit, Unit, Location, MVOption<Never>>(location, valueViewInfo, builder, environment));
+            Then(reader.Reader.Invoke(environment), location => new ValueViewInfoAtLocation<EntityStatusView<string>, Unit, Unit, Unit, Location, MVOption<Never>>(valueViewInfo, builder, environment).Invoke(location));
     }
 
     internal sealed partial class MobileUserEntityLookup

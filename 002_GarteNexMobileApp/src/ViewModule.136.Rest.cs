@@ -20,86 +20,31 @@ namespace GarteNex.Mobile.App
 		/// <summary>
 		/// The data, the same writer in every environment.
 		/// </summary>
-		[Serializable]
-		internal sealed class ajm : FSharpFunc<AppEnvironment, StateWriter>
-		{
-			public StateWriter written;
-
-			internal ajm(StateWriter written) => this.written = written;
-
-			public override StateWriter Invoke(AppEnvironment environment) => written;
-		}
+		internal sealed class ajm(StateWriter written) : ConstantStep<AppEnvironment, StateWriter>(written);
 
 		/// <summary>
 		/// The loading mark, the same writer in every environment.
 		/// </summary>
-		[Serializable]
-		internal sealed class ajn : FSharpFunc<AppEnvironment, UnitWriter>
-		{
-			public UnitWriter written;
-
-			internal ajn(UnitWriter written) => this.written = written;
-
-			public override UnitWriter Invoke(AppEnvironment environment) => written;
-		}
+		internal sealed class ajn(UnitWriter written) : ConstantStep<AppEnvironment, UnitWriter>(written);
 
 		/// <summary>
 		/// Writes the loading mark, then the data.
 		/// </summary>
-		[Serializable]
-		internal sealed class ajo : FSharpFunc<AppEnvironment, StateWriter>
-		{
-			public GarteNex.Platform.Domain.Reader<AppEnvironment, UnitWriter> reader;
-
-			public GarteNex.Platform.Domain.Reader<AppEnvironment, StateWriter> next;
-
-			internal ajo(GarteNex.Platform.Domain.Reader<AppEnvironment, UnitWriter> reader, GarteNex.Platform.Domain.Reader<AppEnvironment, StateWriter> next)
-			{
-				this.reader = reader;
-				this.next = next;
-			}
-
-			public override StateWriter Invoke(AppEnvironment environment) =>
-				Then(reader.Reader.Invoke(environment), _ => next.Reader.Invoke(environment));
-		}
+		internal sealed class ajo(GarteNex.Platform.Domain.Reader<AppEnvironment, UnitWriter> reader, GarteNex.Platform.Domain.Reader<AppEnvironment, StateWriter> next) : SequenceStep<AppEnvironment, AppOutput, AppError, MessagesState>(reader, next);
 
 		/// <summary>
 		/// The data without an error, the same writer in every environment.
 		/// </summary>
-		[Serializable]
-		internal sealed class ajp : FSharpFunc<AppEnvironment, StateWriter>
-		{
-			public StateWriter written;
-
-			internal ajp(StateWriter written) => this.written = written;
-
-			public override StateWriter Invoke(AppEnvironment environment) => written;
-		}
+		internal sealed class ajp(StateWriter written) : ConstantStep<AppEnvironment, StateWriter>(written);
 
 		/// <summary>
 		/// The entity's failure, the same writer in every environment.
 		/// </summary>
-		[Serializable]
-		internal sealed class ajq : FSharpFunc<AppEnvironment, StateWriter>
-		{
-			public StateWriter written;
-
-			internal ajq(StateWriter written) => this.written = written;
-
-			public override StateWriter Invoke(AppEnvironment environment) => written;
-		}
+		internal sealed class ajq(StateWriter written) : ConstantStep<AppEnvironment, StateWriter>(written);
 
 		/// <summary>
 		/// The entity's absence, the same writer in every environment.
 		/// </summary>
-		[Serializable]
-		internal sealed class ajr : FSharpFunc<AppEnvironment, StateWriter>
-		{
-			public StateWriter written;
-
-			internal ajr(StateWriter written) => this.written = written;
-
-			public override StateWriter Invoke(AppEnvironment environment) => written;
-		}
+		internal sealed class ajr(StateWriter written) : ConstantStep<AppEnvironment, StateWriter>(written);
 	}
 }

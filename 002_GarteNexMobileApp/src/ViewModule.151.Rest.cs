@@ -22,14 +22,7 @@ public static partial class ViewModule
     /// A step that writes the same value and output in every environment.
     /// </summary>
     [Serializable]
-    internal sealed class ConstantActionsViewResult : FSharpFunc<LocationEnvironment, Writer<ViewOut, FSharpResult<FSharpValueOption<Actions.View>, ViewErr>>>
-    {
-        public Writer<ViewOut, FSharpResult<FSharpValueOption<Actions.View>, ViewErr>> written;
-
-        internal ConstantActionsViewResult(Writer<ViewOut, FSharpResult<FSharpValueOption<Actions.View>, ViewErr>> written) => this.written = written;
-
-        public override Writer<ViewOut, FSharpResult<FSharpValueOption<Actions.View>, ViewErr>> Invoke(LocationEnvironment environment) => written;
-    }
+    internal sealed class ConstantActionsViewResult(Writer<ViewOut, FSharpResult<FSharpValueOption<Actions.View>, ViewErr>> written) : ConstantStep<LocationEnvironment, Writer<ViewOut, FSharpResult<FSharpValueOption<Actions.View>, ViewErr>>>(written);
 
     /// <summary>
     /// Runs the actions panel reader at the given actions location; the rest of the environment

@@ -14,12 +14,12 @@ using PageWriter = Writer<AppOutput, FSharpResult<FSharpResult<Identified<Authen
 public static partial class ViewModule
 {
     /// <summary>
-    /// Runs the body (with the output it wrote), then the tab bar and the actions panel (WhenBody).
+    /// Runs the body (with the output it wrote), then the tab bar and the actions panel (uv).
     /// </summary>
     internal sealed partial class IdentifiedView
     {
         public override PageWriter Invoke(AppEnvironment environment) =>
-            Then(reader.Reader.Invoke(environment), bodyWithOutput => WhenBody<EntityStatusView<string>, Unit, Unit, Unit, Location, MVOption<Never>>(identity, bodyWithOutput.Item1, bodyWithOutput.Item2, environment));
+            Then(reader.Reader.Invoke(environment), bodyWithOutput => new uv<EntityStatusView<string>, Unit, Unit, Unit, Location, MVOption<Never>>(identity, builder, environment).Invoke(bodyWithOutput));
     }
 
     /// <summary>
@@ -27,10 +27,7 @@ public static partial class ViewModule
     /// </summary>
     internal sealed partial class OptionalAction : FSharpFunc<AppEnvironment, Writer<AppOutput, FSharpResult<FSharpValueOption<Actions.View>, AppViewError>>>
     {
-        public override Writer<AppOutput, FSharpResult<FSharpValueOption<Actions.View>, AppViewError>> Invoke(AppEnvironment environment)
-        {
-            var written = ma.Reader.Invoke(environment);
-            return new Writer<AppOutput, FSharpResult<FSharpValueOption<Actions.View>, AppViewError>>(ResultModule.Map(SomeAction.Instance, written.Value), written.Output);
-        }
+        public override Writer<AppOutput, FSharpResult<FSharpValueOption<Actions.View>, AppViewError>> Invoke(AppEnvironment environment) =>
+            SomeActions16(ma.Reader.Invoke(environment));
     }
 }

@@ -31,15 +31,7 @@ public static partial class ViewModule
     internal static Writer<ViewOutput<EntityTarget, TEntity, AppViewOutputValue<Actions.View, TOutput>>, FSharpResult<FSharpValueOption<Actions.View>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>> ActionsOfLocation16<TEnvironmentValue, TEntity, TOutput, TErrorA, TErrorB, TErrorC>(
         Writer<ViewOutput<EntityTarget, TEntity, AppViewOutputValue<Actions.View, TOutput>>, FSharpResult<Location, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>> located,
         ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironmentValue>> environment) =>
-        Then(located, location =>
-        {
-            if (location.Actions.IsNone)
-            {
-                return Return16<ViewOutput<EntityTarget, TEntity, AppViewOutputValue<Actions.View, TOutput>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>, FSharpValueOption<Actions.View>>(FSharpValueOption<Actions.View>.ValueNone);
-            }
-            var actionsEnvironment = new ViewEnvironment<State, ActionsLocation, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironmentValue>>(environment.State, location.Actions.Value, environment.Identity, environment.Now, environment.Value);
-            return SomeActions16(Actions.ViewModule.infoWhenLocation<TEnvironmentValue, TEntity, Actions.View, TOutput, TErrorA, TErrorB, TErrorC>().ViewInfo.Reader.Invoke(actionsEnvironment));
-        });
+        Then(located, location => OptionalLocationActions53<TEnvironmentValue, TEntity, TOutput, TErrorA, TErrorB, TErrorC>(environment, location));
 
     /// <summary>
     /// The actions panel that a screen before the app (sign-in, profile form) shows at the location:
@@ -72,7 +64,7 @@ public static partial class ViewModule
     /// </summary>
     internal static Writer<ViewOutput<EntityTarget, TEntity, AppViewOutputValue<Actions.View, TOutput>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, TError>> ErrorScreen16<TEnvironment, TEntity, TOutput, TError, TView>(
         FSharpValueOption<Actions.View> actions, ViewInfo<TEnvironment, ViewOutput<EntityTarget, TEntity, AppViewOutputValue<Actions.View, TOutput>>, TError, TView> info, TEnvironment environment, Func<TView, ErrorView> toErrorView) =>
-        Then(ActionsWritten16<TEntity, TOutput, TError>(actions), _ =>
+        Then(WriteOptionalActions<TEntity, TOutput, TError>(actions), _ =>
         {
             var written = info.ViewInfo.Reader.Invoke(environment);
             return new Writer<ViewOutput<EntityTarget, TEntity, AppViewOutputValue<Actions.View, TOutput>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, TError>>(
@@ -92,12 +84,6 @@ public static partial class ViewModule
     internal static Writer<TOutput, FSharpResult<TValue, TError>> Return16<TOutput, TError, TValue>(TValue value)
         where TOutput : IMonoid<TOutput> =>
         new(FSharpResult<TValue, TError>.NewOk(value), Monoid.Empty<TOutput>());
-
-    /// <summary>
-    /// The writer of the optional actions panel: the panel as the output's Actions, or nothing.
-    /// </summary>
-    internal static Writer<ViewOutput<EntityTarget, TEntity, AppViewOutputValue<Actions.View, TOutput>>, FSharpResult<Unit, TError>> ActionsWritten16<TEntity, TOutput, TError>(FSharpValueOption<Actions.View> actions) =>
-        actions.IsSome ? WriteActions<TEntity, TOutput, TError>(actions.Item) : Return16<ViewOutput<EntityTarget, TEntity, AppViewOutputValue<Actions.View, TOutput>>, TError, Unit>(null);
 
     /// <summary>
     /// The value of an entity step: the entity's last value, or the error for a failed or absent

@@ -27,7 +27,7 @@ public static partial class ViewModule
     /// the rest of the environment as given.
     /// </summary>
     [Serializable]
-    internal sealed class TabBarView19<TEnvironment, TErrorValid, TErrorInvalid, TErrorStatus, TStatus, TTabAction> : FSharpFunc<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>>, Writer<ViewOutput<EntityTarget, TStatus, AppViewOutputValue<Actions.View, TTabAction>>, FSharpResult<TabBar.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorValid, TErrorInvalid, TErrorStatus>>>>
+    internal class TabBarView19<TEnvironment, TErrorValid, TErrorInvalid, TErrorStatus, TStatus, TTabAction> : FSharpFunc<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>>, Writer<ViewOutput<EntityTarget, TStatus, AppViewOutputValue<Actions.View, TTabAction>>, FSharpResult<TabBar.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorValid, TErrorInvalid, TErrorStatus>>>>
     {
         public Shared.TabBar.Environment tabBarEnvironment;
         public Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<Shared.TabBar.Environment>>, Writer<ViewOutput<EntityTarget, TStatus, AppViewOutputValue<Actions.View, TTabAction>>, FSharpResult<TabBar.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorValid, TErrorInvalid, TErrorStatus>>>> reader;
@@ -50,7 +50,7 @@ public static partial class ViewModule
     /// Projects the location out of the view environment.
     /// </summary>
     [Serializable]
-    internal sealed class CurrentLocation19<TEnvironment> : FSharpFunc<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>>, Location>
+    internal class CurrentLocation19<TEnvironment> : FSharpFunc<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>>, Location>
     {
         internal static readonly CurrentLocation19<TEnvironment> Instance = new CurrentLocation19<TEnvironment>();
 
@@ -61,7 +61,7 @@ public static partial class ViewModule
     /// Lifts the location reader into a step that never fails and writes nothing.
     /// </summary>
     [Serializable]
-    internal sealed class LocationView19<TEnvironment, TErrorValid, TErrorInvalid, TErrorStatus, TStatus, TTabAction> : FSharpFunc<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>>, Writer<ViewOutput<EntityTarget, TStatus, AppViewOutputValue<Actions.View, TTabAction>>, FSharpResult<Location, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorValid, TErrorInvalid, TErrorStatus>>>>
+    internal class LocationView19<TEnvironment, TErrorValid, TErrorInvalid, TErrorStatus, TStatus, TTabAction> : FSharpFunc<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>>, Writer<ViewOutput<EntityTarget, TStatus, AppViewOutputValue<Actions.View, TTabAction>>, FSharpResult<Location, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorValid, TErrorInvalid, TErrorStatus>>>>
     {
         public Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>>, Location> ma;
 
@@ -76,7 +76,7 @@ public static partial class ViewModule
     /// a location without actions gives ValueNone.
     /// </summary>
     [Serializable]
-    internal sealed class ActionsView19<TEnvironment, TErrorValid, TErrorInvalid, TErrorStatus, TStatus, TTabAction> : FSharpFunc<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>>, Writer<ViewOutput<EntityTarget, TStatus, AppViewOutputValue<Actions.View, TTabAction>>, FSharpResult<FSharpValueOption<Actions.View>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorValid, TErrorInvalid, TErrorStatus>>>>
+    internal class ActionsView19<TEnvironment, TErrorValid, TErrorInvalid, TErrorStatus, TStatus, TTabAction> : FSharpFunc<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>>, Writer<ViewOutput<EntityTarget, TStatus, AppViewOutputValue<Actions.View, TTabAction>>, FSharpResult<FSharpValueOption<Actions.View>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorValid, TErrorInvalid, TErrorStatus>>>>
     {
         public ViewInfo.Builder builder;
         public Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>>, Writer<ViewOutput<EntityTarget, TStatus, AppViewOutputValue<Actions.View, TTabAction>>, FSharpResult<Location, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorValid, TErrorInvalid, TErrorStatus>>>> reader;
@@ -88,25 +88,14 @@ public static partial class ViewModule
         }
 
         public override Writer<ViewOutput<EntityTarget, TStatus, AppViewOutputValue<Actions.View, TTabAction>>, FSharpResult<FSharpValueOption<Actions.View>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorValid, TErrorInvalid, TErrorStatus>>> Invoke(ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>> environment) =>
-            Then(reader.Reader.Invoke(environment), location =>
-            {
-                if (location.Actions.IsNone)
-                {
-                    return new Writer<ViewOutput<EntityTarget, TStatus, AppViewOutputValue<Actions.View, TTabAction>>, FSharpResult<FSharpValueOption<Actions.View>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorValid, TErrorInvalid, TErrorStatus>>>(
-                        FSharpResult<FSharpValueOption<Actions.View>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorValid, TErrorInvalid, TErrorStatus>>.NewOk(FSharpValueOption<Actions.View>.ValueNone), Monoid.Empty<ViewOutput<EntityTarget, TStatus, AppViewOutputValue<Actions.View, TTabAction>>>());
-                }
-                var actionsEnvironment = new ViewEnvironment<State, ActionsLocation, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>>(environment.State, location.Actions.Value, environment.Identity, environment.Now, environment.Value);
-                var written = Actions.ViewModule.infoWhenLocation<TEnvironment, TStatus, Actions.View, TTabAction, TErrorValid, TErrorInvalid, TErrorStatus>().ViewInfo.Reader.Invoke(actionsEnvironment);
-                return new Writer<ViewOutput<EntityTarget, TStatus, AppViewOutputValue<Actions.View, TTabAction>>, FSharpResult<FSharpValueOption<Actions.View>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorValid, TErrorInvalid, TErrorStatus>>>(
-                    ResultModule.Map(FSharpFunc<Actions.View, FSharpValueOption<Actions.View>>.FromConverter(FSharpValueOption<Actions.View>.NewValueSome), written.Value), written.Output);
-            });
+            Then(reader.Reader.Invoke(environment), location => OptionalLocationActions53<TEnvironment, TStatus, TTabAction, TErrorValid, TErrorInvalid, TErrorStatus>(environment, location));
     }
 
     /// <summary>
     /// Runs the tab bar, then the actions panel, and pairs their values.
     /// </summary>
     [Serializable]
-    internal sealed class TabBarWithActionsView19<TEnvironment, TErrorValid, TErrorInvalid, TErrorStatus, TStatus, TTabAction> : FSharpFunc<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>>, Writer<ViewOutput<EntityTarget, TStatus, AppViewOutputValue<Actions.View, TTabAction>>, FSharpResult<(TabBar.View, FSharpValueOption<Actions.View>), ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorValid, TErrorInvalid, TErrorStatus>>>>
+    internal class TabBarWithActionsView19<TEnvironment, TErrorValid, TErrorInvalid, TErrorStatus, TStatus, TTabAction> : FSharpFunc<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>>, Writer<ViewOutput<EntityTarget, TStatus, AppViewOutputValue<Actions.View, TTabAction>>, FSharpResult<(TabBar.View, FSharpValueOption<Actions.View>), ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorValid, TErrorInvalid, TErrorStatus>>>>
     {
         public Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>>, Writer<ViewOutput<EntityTarget, TStatus, AppViewOutputValue<Actions.View, TTabAction>>, FSharpResult<TabBar.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorValid, TErrorInvalid, TErrorStatus>>>> tabBar;
         public Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>>, Writer<ViewOutput<EntityTarget, TStatus, AppViewOutputValue<Actions.View, TTabAction>>, FSharpResult<FSharpValueOption<Actions.View>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorValid, TErrorInvalid, TErrorStatus>>>> actions;
@@ -128,7 +117,7 @@ public static partial class ViewModule
     /// gives the identified screen of the body and the tab bar.
     /// </summary>
     [Serializable]
-    internal sealed class TabBarBodyView19<TIdentified, TEnvironment, TErrorValid, TErrorInvalid, TErrorStatus, TStatus, TTabAction, TNotPermitted> : FSharpFunc<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>>, Writer<ViewOutput<EntityTarget, TStatus, AppViewOutputValue<Actions.View, TTabAction>>, FSharpResult<FSharpResult<Identified<TIdentified, OkView>, TNotPermitted>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorValid, TErrorInvalid, TErrorStatus>>>>
+    internal class TabBarBodyView19<TIdentified, TEnvironment, TErrorValid, TErrorInvalid, TErrorStatus, TStatus, TTabAction, TNotPermitted> : FSharpFunc<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>>, Writer<ViewOutput<EntityTarget, TStatus, AppViewOutputValue<Actions.View, TTabAction>>, FSharpResult<FSharpResult<Identified<TIdentified, OkView>, TNotPermitted>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorValid, TErrorInvalid, TErrorStatus>>>>
     {
         public TIdentified identity;
         public ViewInfo.Builder builder;
@@ -145,7 +134,7 @@ public static partial class ViewModule
 
         public override Writer<ViewOutput<EntityTarget, TStatus, AppViewOutputValue<Actions.View, TTabAction>>, FSharpResult<FSharpResult<Identified<TIdentified, OkView>, TNotPermitted>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorValid, TErrorInvalid, TErrorStatus>>> Invoke(ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>> environment) =>
             Then(reader.Reader.Invoke(environment), pair =>
-                Then(WriteOptionalAction29<TStatus, TTabAction, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorValid, TErrorInvalid, TErrorStatus>>(pair.Item2), _ =>
+                Then(WriteOptionalActions<TStatus, TTabAction, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorValid, TErrorInvalid, TErrorStatus>>(pair.Item2), _ =>
                     new Writer<ViewOutput<EntityTarget, TStatus, AppViewOutputValue<Actions.View, TTabAction>>, FSharpResult<FSharpResult<Identified<TIdentified, OkView>, TNotPermitted>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorValid, TErrorInvalid, TErrorStatus>>>(
                         FSharpResult<FSharpResult<Identified<TIdentified, OkView>, TNotPermitted>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorValid, TErrorInvalid, TErrorStatus>>.NewOk(FSharpResult<Identified<TIdentified, OkView>, TNotPermitted>.NewOk(Identified.OfValues(identity, new OkView(body, pair.Item1)))),
                         Monoid.Empty<ViewOutput<EntityTarget, TStatus, AppViewOutputValue<Actions.View, TTabAction>>>())));

@@ -50,27 +50,13 @@ public static partial class ViewModule
     /// The step that records the requested view: the same writer in every environment.
     /// </summary>
     [System.Serializable]
-    internal sealed class nw<c, d, e, f, g, h, i, j> : FSharpFunc<GarteNex.Platform.Mvu.ViewEnvironment<c, GarteNex.Mobile.App.Shared.Location, d, e, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<f>>, GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<g, h, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, i>>, FSharpResult<Unit, j>>>
-    {
-        public GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<g, h, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, i>>, FSharpResult<Unit, j>> written;
-
-        internal nw(GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<g, h, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, i>>, FSharpResult<Unit, j>> written) => this.written = written;
-
-        public override GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<g, h, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, i>>, FSharpResult<Unit, j>> Invoke(GarteNex.Platform.Mvu.ViewEnvironment<c, GarteNex.Mobile.App.Shared.Location, d, e, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<f>> environment) => written;
-    }
+    internal sealed class nw<c, d, e, f, g, h, i, j>(GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<g, h, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, i>>, FSharpResult<Unit, j>> written) : ConstantStep<GarteNex.Platform.Mvu.ViewEnvironment<c, GarteNex.Mobile.App.Shared.Location, d, e, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<f>>, GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<g, h, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, i>>, FSharpResult<Unit, j>>>(written);
 
     /// <summary>
     /// The step that records nothing: the same empty writer in every environment.
     /// </summary>
     [System.Serializable]
-    internal sealed class nx<c, d, e, f, g, h, i, j> : FSharpFunc<GarteNex.Platform.Mvu.ViewEnvironment<c, GarteNex.Mobile.App.Shared.Location, d, e, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<f>>, GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<g, h, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, i>>, FSharpResult<Unit, j>>>
-    {
-        public GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<g, h, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, i>>, FSharpResult<Unit, j>> written;
-
-        internal nx(GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<g, h, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, i>>, FSharpResult<Unit, j>> written) => this.written = written;
-
-        public override GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<g, h, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, i>>, FSharpResult<Unit, j>> Invoke(GarteNex.Platform.Mvu.ViewEnvironment<c, GarteNex.Mobile.App.Shared.Location, d, e, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<f>> environment) => written;
-    }
+    internal sealed class nx<c, d, e, f, g, h, i, j>(GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<g, h, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, i>>, FSharpResult<Unit, j>> written) : ConstantStep<GarteNex.Platform.Mvu.ViewEnvironment<c, GarteNex.Mobile.App.Shared.Location, d, e, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<f>>, GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<g, h, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, i>>, FSharpResult<Unit, j>>>(written);
 
     /// <summary>
     /// Runs the unit step, then the value step mapped through viewSelector (oa).

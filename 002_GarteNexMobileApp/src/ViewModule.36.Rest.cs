@@ -12,17 +12,11 @@ namespace GarteNex.Mobile.App
         internal sealed partial class AuthenticatedViewReader<TErrorA, TErrorB, TErrorC, TEnvValue, TOutput, TOutputValue>
         {
             /// <summary>
-            /// Reads the location, then the actions panel that a signed-out user may have open there
-            /// (NotAuthenticatedActions), writes it, and shows the sign-in screen (RunAppViewFunc).
+            /// Reads the location, then shows the sign-in screen with the actions panel a signed-out
+            /// user may have open there (ValueViewInfoAtLocation).
             /// </summary>
             public override Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<Actions.View, TOutputValue>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>> Invoke(ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<TEnvValue>> environment) =>
-                Then(reader.Reader.Invoke(environment), location => Then(NotAuthenticatedActions<TErrorA, TErrorB, TErrorC, TEnvValue, TOutputValue, TOutput>(location).Reader.Invoke(environment), action =>
-                {
-                    FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<TEnvValue>>, Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<Actions.View, TOutputValue>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>>> written = action.IsSome
-                        ? new SkipUnitWriter<TErrorA, TErrorB, TErrorC, TEnvValue, TOutput, TOutputValue>(WriteActions<TOutput, TOutputValue, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>(action.Item))
-                        : new ReturnUnitWriter36<TErrorA, TErrorB, TErrorC, TEnvValue, TOutput, TOutputValue>(new(FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>.NewOk(null), Monoid.Empty<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<Actions.View, TOutputValue>>>()));
-                    return new RunAppViewFunc<TErrorA, TErrorB, TErrorC, TEnvValue, TOutput, TOutputValue>(valueViewInfo, builder, new(written)).Invoke(environment);
-                }));
+                Then(reader.Reader.Invoke(environment), location => new ValueViewInfoAtLocation<TErrorA, TErrorB, TErrorC, TEnvValue, TOutput, TOutputValue>(valueViewInfo, builder, environment).Invoke(location));
         }
 
         internal sealed partial class UserEntityReader<TErrorA, TErrorB, TErrorC, TEnvValue, TOutput, TOutputValue>

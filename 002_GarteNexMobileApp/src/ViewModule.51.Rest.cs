@@ -39,7 +39,7 @@ public static partial class ViewModule
             ValueTuple<TabBar.View, FSharpValueOption<Actions.View>> tabBarAndActions)
         {
             var (tabBar, actions) = tabBarAndActions;
-            var written = ActionsWritten16<TOutputState, TOutputValue, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>(actions);
+            var written = WriteOptionalActions<TOutputState, TOutputValue, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>(actions);
             FSharpFunc<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironmentValue>>, Writer<ViewOutput<EntityTarget, TOutputState, AppViewOutputValue<Actions.View, TOutputValue>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>>> step =
                 actions.IsSome ? new ReturnWriterFirst<TErrorA, TErrorB, TErrorC, TEnvironmentValue, TOutputState, TOutputValue>(written) : new ReturnWriterSecond<TErrorA, TErrorB, TErrorC, TEnvironmentValue, TOutputState, TOutputValue>(written);
             return new IdentifyReaderResult<TErrorA, TErrorB, TErrorC, TEnvironmentValue, TOutputState, TOutputValue>(identity, body, tabBar,

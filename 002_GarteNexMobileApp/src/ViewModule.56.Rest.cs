@@ -15,7 +15,7 @@ namespace GarteNex.Mobile.App {
             /// </summary>
             public override Writer<ViewOutput<EntityTarget, TMsg, AppViewOutputValue<Actions.View, TOutput>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TEntityError, TOutputError, TIdentityError>>> Invoke(ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TModel>> environment) =>
                 Then(reader.Reader.Invoke(environment), location => Then(new acn<TEntityError, TOutputError, TIdentityError, TModel, TOutput, TMsg>(environment).Invoke(location), action =>
-                    Then(WriteActionOption<TMsg, TOutput, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TEntityError, TOutputError, TIdentityError>>(action), _ =>
+                    Then(WriteOptionalActions<TMsg, TOutput, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TEntityError, TOutputError, TIdentityError>>(action), _ =>
                     {
                         var written = valueViewInfo.ViewInfo.Reader.Invoke(environment);
                         return new Writer<ViewOutput<EntityTarget, TMsg, AppViewOutputValue<Actions.View, TOutput>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TEntityError, TOutputError, TIdentityError>>>(
@@ -27,18 +27,17 @@ namespace GarteNex.Mobile.App {
         internal sealed partial class OnMobileUserState<TEntityError, TOutputError, TIdentityError, TModel, TMsg, TOutput>
         {
             /// <summary>
-            /// A user whose mandatory fields are filled gets the body with the tab bar and the
-            /// actions panel (uv); any other gets the profile form (ViewWithLocation). Both run as
-            /// the authenticated identity (WithAuthenticatedIdentity).
+            /// A user whose mandatory fields are filled gets the signed-in screen (aem's WhenUser);
+            /// any other gets the profile form (ViewWithLocation). Both run as the authenticated
+            /// identity (WithAuthenticatedIdentity).
             /// </summary>
             public override Writer<ViewOutput<EntityTarget, TMsg, AppViewOutputValue<Actions.View, TOutput>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TEntityError, TOutputError, TIdentityError>>> Invoke(Versioned<Int64Version, GarteNex.P.MobileUser.State<GarteNex.Shared.GeorgianAddress>> userState)
             {
                 FSharpFunc<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TModel>>, Writer<ViewOutput<EntityTarget, TMsg, AppViewOutputValue<Actions.View, TOutput>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TEntityError, TOutputError, TIdentityError>>>> content;
                 if (GarteNex.P.MobileUser.State.areMandatoryFieldsFilled(userState.Item))
                 {
-                    var body = ViewInfo.listen(Body.ViewModule.info<DateTimeOffset, TModel, TMsg, TOutput, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TEntityError, TOutputError, TIdentityError>>()).ViewInfo;
                     content = FSharpFunc<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TModel>>, Writer<ViewOutput<EntityTarget, TMsg, AppViewOutputValue<Actions.View, TOutput>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TEntityError, TOutputError, TIdentityError>>>>.FromConverter(authenticated =>
-                        Then(body.Reader.Invoke(authenticated), bodyWithOutput => new uv<TEntityError, TOutputError, TIdentityError, TModel, TMsg, TOutput>(authenticatedIdentity, builder, authenticated).Invoke(bodyWithOutput)));
+                        aem<TEntityError, TOutputError, TIdentityError, TModel, TOutput, TMsg>.WhenUser(authenticatedIdentity, userState, authenticated));
                 }
                 else
                 {

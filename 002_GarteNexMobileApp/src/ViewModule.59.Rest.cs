@@ -29,7 +29,7 @@ public static partial class ViewModule
 
     /// <summary>
     /// Runs the step that records the action panel, then the signed-out view, whose view becomes
-    /// the ErrorView.WhenNotAuthenticated of the screen's result.
+    /// the ErrorView.WhenNotAuthenticated of the screen's result (the same step as UnitViewReader).
     /// </summary>
     [Serializable]
     internal sealed class wa<d, e, f, a, b, c> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
@@ -48,10 +48,6 @@ public static partial class ViewModule
         }
 
         public override Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> Invoke(ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>> environment) =>
-            Then(reader.Reader.Invoke(environment), _ =>
-            {
-                var written = valueViewInfo.ViewInfo.Reader.Invoke(environment);
-                return new Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>(ResultModule.Map(ToNotAuthenticatedError58.Instance, written.Value), written.Output);
-            });
+            new UnitViewReader<d, e, f, a, c, b>(valueViewInfo, builder, reader).Invoke(environment);
     }
 }

@@ -23,32 +23,14 @@ public static partial class ViewModule
     }
 
     /// <summary>
-    /// Runs the actions panel reader and gives its panel as present.
+    /// Runs the actions panel reader and gives its panel as present (adv).
     /// </summary>
-    internal sealed class xj67<d, e, f, a, c, b> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpValueOption<Actions.View>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
-    {
-        public Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Actions.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> ma;
-
-        internal xj67(Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Actions.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> ma) => this.ma = ma;
-
-        public override Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpValueOption<Actions.View>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> Invoke(ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>> environment)
-        {
-            var written = ma.Reader.Invoke(environment);
-            return new(ResultModule.Map(ValueSomeMapper.Instance, written.Value), written.Output);
-        }
-    }
+    internal sealed class xj67<d, e, f, a, c, b>(Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Actions.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> ma) : adv<d, e, f, a, c, b>(ma);
 
     /// <summary>
     /// A step that gives the same optional panel and output in every environment.
     /// </summary>
-    internal sealed class xk67<d, e, f, a, c, b> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpValueOption<Actions.View>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
-    {
-        public Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpValueOption<Actions.View>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> written;
-
-        internal xk67(Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpValueOption<Actions.View>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> written) => this.written = written;
-
-        public override Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpValueOption<Actions.View>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> Invoke(ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>> environment) => written;
-    }
+    internal sealed class xk67<d, e, f, a, c, b>(Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpValueOption<Actions.View>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> written) : ConstantStep<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpValueOption<Actions.View>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(written);
 
     /// <summary>
     /// Runs the optional actions panel reader, writes the panel, then gives the not-signed-in
@@ -69,14 +51,6 @@ public static partial class ViewModule
 
         public override Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> Invoke(ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>> environment) =>
             Then(reader.Reader.Invoke(environment), view =>
-                Then(WriteOptionalActions67<b, c, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>(view), _ => new NotAuthenticatedViewThunk<d, e, f, a, c, b>(valueViewInfo, builder, environment).Invoke(null)));
+                Then(WriteOptionalActions<b, c, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>(view), _ => new NotAuthenticatedViewThunk<d, e, f, a, c, b>(valueViewInfo, builder, environment).Invoke(null)));
     }
-
-    /// <summary>
-    /// Writes an optional actions panel as the output's Actions; no panel writes nothing.
-    /// </summary>
-    internal static Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, TError>> WriteOptionalActions67<b, c, TError>(FSharpValueOption<Actions.View> view) =>
-        view.IsSome
-            ? WriteActions<b, c, TError>(view.Item)
-            : new(FSharpResult<Unit, TError>.NewOk(null), Monoid.Empty<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>>());
 }

@@ -21,19 +21,11 @@ public static partial class ViewModule
     }
 
     /// <summary>
-    /// The view of one message, as shown or pending (ViewMessageValidationReader), with its key.
+    /// The view of one message, as shown or pending, with its key: the same step as ItemDataInfo.
     /// </summary>
     internal sealed partial class IdentifiedViewInfo<TError1, TError2, TError3, TValue, TProps, TMessage>
     {
-        public override ViewInfo<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TValue>>, ViewOutput<EntityTarget, TMessage, AppViewOutputValue<Actions.View, TProps>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>, Identified<OnlineMessage.Key, FSharpResult<Item.View, ItemErrorView>>> Invoke(OnlineMessage.Key key)
-        {
-            var item = Item.ViewModule.info<Unit, DateTimeOffset, AppViewEnvironmentValue<TValue>, TMessage, Actions.View, TProps, TError1, TError2, TError3>(key);
-            var shown = new Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TValue>>, Writer<ViewOutput<EntityTarget, TMessage, AppViewOutputValue<Actions.View, TProps>>, FSharpResult<FSharpResult<Item.View, ItemErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>>>(
-                new Actions.Chat.Messages.ViewModule.ToItemResult<Unit, AppViewEnvironmentValue<TValue>, TMessage, Actions.View, TProps, TError1, TError2, TError3>(item.ViewInfo));
-            var pending = new Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TValue>>, Writer<ViewOutput<EntityTarget, TMessage, AppViewOutputValue<Actions.View, TProps>>, FSharpResult<FSharpResult<Item.View, ItemErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>>>(
-                new ViewMessageValidationReader<TError1, TError2, TError3, TValue, TProps, TMessage>(shown));
-            return new(new Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TValue>>, Writer<ViewOutput<EntityTarget, TMessage, AppViewOutputValue<Actions.View, TProps>>, FSharpResult<Identified<OnlineMessage.Key, FSharpResult<Item.View, ItemErrorView>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>>>(
-                new IdentifiedReader<TError1, TError2, TError3, TValue, TProps, TMessage>(key, pending)));
-        }
+        public override ViewInfo<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TValue>>, ViewOutput<EntityTarget, TMessage, AppViewOutputValue<Actions.View, TProps>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>, Identified<OnlineMessage.Key, FSharpResult<Item.View, ItemErrorView>>> Invoke(OnlineMessage.Key key) =>
+            new ItemDataInfo<TValue, TError1, TError2, TError3, TMessage, TProps>().Invoke(key);
     }
 }

@@ -23,7 +23,8 @@ public static partial class ViewModule
     }
 
     /// <summary>
-    /// Writes the optional actions panel, then the identified screen of the body and the tab bar.
+    /// Writes the optional actions panel, then the identified screen of the body and the tab bar
+    /// (the same step as IdentifyTabBarResult).
     /// </summary>
     internal sealed partial class BuildOkViewFromTabBar<TErrorA, TErrorB, TErrorC, TEnvironment, TOutput, TEntity>
     {
@@ -36,14 +37,7 @@ public static partial class ViewModule
         }
 
         public override Writer<ViewOutput<EntityTarget, TEntity, AppViewOutputValue<Actions.View, TOutput>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>> Invoke(
-            ValueTuple<TabBar.View, FSharpValueOption<Actions.View>> tabBarAndActions)
-        {
-            var (tabBar, actions) = tabBarAndActions;
-            var written = ActionsWritten16<TEntity, TOutput, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>(actions);
-            FSharpFunc<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>>, Writer<ViewOutput<EntityTarget, TEntity, AppViewOutputValue<Actions.View, TOutput>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>>> step =
-                actions.IsSome ? new ReturnWriter<TErrorA, TErrorB, TErrorC, TEnvironment, TOutput, TEntity>(written) : new ReturnWriterAlt<TErrorA, TErrorB, TErrorC, TEnvironment, TOutput, TEntity>(written);
-            return new MapToOkView<TErrorA, TErrorB, TErrorC, TEnvironment, TOutput, TEntity>(identity, body, tabBar,
-                new Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>>, Writer<ViewOutput<EntityTarget, TEntity, AppViewOutputValue<Actions.View, TOutput>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>>>(step)).Invoke(environment);
-        }
+            ValueTuple<TabBar.View, FSharpValueOption<Actions.View>> tabBarAndActions) =>
+            new IdentifyTabBarResult<TErrorA, TErrorB, TErrorC, TEnvironment, TEntity, TOutput>(identity, builder, body, environment).Invoke(tabBarAndActions);
     }
 }
