@@ -83,8 +83,8 @@ public static partial class ViewModule
                     notAuthenticated = WhenNotAuthenticated.ViewModule.infoWhenAgreement<Location, DateTimeOffset, AppViewEnvironmentValue<a>, b, Actions.View, c, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>();
                     break;
             }
-            var written = notAuthenticated.ViewInfo.Reader.Invoke(environment);
-            return new(ResultModule.Map(FSharpFunc<WhenNotAuthenticated.View, FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>>.FromConverter(view => FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>.NewError(ErrorView.NewWhenNotAuthenticated(view))), written.Value), written.Output);
+            // The signed-out screen, with the terms or language panel of the location (ValueViewInfoAtLocation).
+            return new ValueViewInfoAtLocation<d, e, f, a, b, c>(notAuthenticated, ViewInfoBuilder.viewInfo, environment).Invoke(environment.Location);
         }
 
         internal static Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> WhenUser(AuthenticatedIdentity identity, MobileUserState userState, ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>> environment)

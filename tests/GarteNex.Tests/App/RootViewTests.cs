@@ -130,4 +130,15 @@ public class RootViewTests
         Assert.True(Run(agreement, FSharpValueOption<Location>.NewValueSome(Main)).Content.Actions.Value.IsLanguage);
         Assert.True(Run(agreement, FSharpValueOption<Location>.NewValueSome(Main), language: FSharpValueOption<Language>.NewValueSome(Language.English)).Content.Actions.IsNone);
     }
+
+    [Fact]
+    public void BeforeSignInTheAddressOpensOnlyTheTermsOrTheLanguagePanel()
+    {
+        var english = FSharpValueOption<Language>.NewValueSome(Language.English);
+        FSharpValueOption<GarteNex.Mobile.App.Actions.View> Panel(ActionsLocation actions) =>
+            Run(Fold(SessionIs(Stage.NewPhoneNumberEntry(Entry))), FSharpValueOption<Location>.NewValueSome(new Location(PageLocation.MainPage, FSharpValueOption<ActionsLocation>.NewValueSome(actions))), language: english).Content.Actions;
+        Assert.True(Panel(ActionsLocation.Language).Value.IsLanguage);
+        Assert.True(Panel(ActionsLocation.TermsAndConditions).Value.IsTermsAndConditions);
+        Assert.True(Panel(ActionsLocation.Chat).IsNone);
+    }
 }
