@@ -91,8 +91,11 @@ public static partial class ViewModule
         {
             if (!GarteNex.P.MobileUser.State.areMandatoryFieldsFilled(userState.Item))
             {
-                var profile = Pages.Profile.ViewModule.info<Location, DateTimeOffset, AppViewEnvironmentValue<a>, b, Actions.View, c, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>().ViewInfo.Reader.Invoke(environment);
-                return new(ResultModule.Map(FSharpFunc<Pages.Profile.View, FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>>.FromConverter(view => FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>.NewError(ErrorView.NewWhenProfileNotFilled(new WhenProfileNotFilled.View(view)))), profile.Value), profile.Output);
+                // The profile form (WhenProfileNotFilled), with the actions panel of the location (ViewWithLocation).
+                var notFilled = WhenProfileNotFilled.ViewModule.info<Location, DateTimeOffset, AppViewEnvironmentValue<a>, b, Actions.View, c, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>();
+                var location = new Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Location, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(
+                    new LocationReader<d, e, f, a, b, c>(new Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Location>(LocationSelector<a>.Instance)));
+                return new ViewWithLocation<d, e, f, a, b, c>(notFilled, ViewInfoBuilder.viewInfo, location).Invoke(environment);
             }
             // The signed-in pages offer the video call as the user's own UsesGesl says (WithUsesGesl).
             var usesGesl = userState.Item.UsesGesl;

@@ -132,13 +132,17 @@ public class RootViewTests
     }
 
     [Fact]
-    public void BeforeSignInTheAddressOpensOnlyTheTermsOrTheLanguagePanel()
+    public void TheAddressOpensItsPanelBeforeSignInAndOverTheProfileForm()
     {
         var english = FSharpValueOption<Language>.NewValueSome(Language.English);
-        FSharpValueOption<GarteNex.Mobile.App.Actions.View> Panel(ActionsLocation actions) =>
-            Run(Fold(SessionIs(Stage.NewPhoneNumberEntry(Entry))), FSharpValueOption<Location>.NewValueSome(new Location(PageLocation.MainPage, FSharpValueOption<ActionsLocation>.NewValueSome(actions))), language: english).Content.Actions;
-        Assert.True(Panel(ActionsLocation.Language).Value.IsLanguage);
-        Assert.True(Panel(ActionsLocation.TermsAndConditions).Value.IsTermsAndConditions);
-        Assert.True(Panel(ActionsLocation.Chat).IsNone);
+        FSharpValueOption<GarteNex.Mobile.App.Actions.View> Panel(State state, ActionsLocation actions) =>
+            Run(state, FSharpValueOption<Location>.NewValueSome(new Location(PageLocation.MainPage, FSharpValueOption<ActionsLocation>.NewValueSome(actions))), language: english).Content.Actions;
+        // Before sign-in only the terms and the language have a panel.
+        var entering = Fold(SessionIs(Stage.NewPhoneNumberEntry(Entry)));
+        Assert.True(Panel(entering, ActionsLocation.Language).Value.IsLanguage);
+        Assert.True(Panel(entering, ActionsLocation.TermsAndConditions).Value.IsTermsAndConditions);
+        Assert.True(Panel(entering, ActionsLocation.Chat).IsNone);
+        var profileForm = Fold(SessionIs(Active(FSharpValueOption<Token>.ValueNone)), UserIs(Named(withAddress: false)));
+        Assert.True(Panel(profileForm, ActionsLocation.Language).Value.IsLanguage);
     }
 }
