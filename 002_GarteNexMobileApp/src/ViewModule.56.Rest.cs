@@ -27,32 +27,13 @@ namespace GarteNex.Mobile.App {
         internal sealed partial class OnMobileUserState<TEntityError, TOutputError, TIdentityError, TModel, TMsg, TOutput>
         {
             /// <summary>
-            /// A user whose mandatory fields are filled gets the signed-in screen (aem's WhenUser);
-            /// any other gets the profile form (ViewWithLocation). Both run as the authenticated
-            /// identity (WithAuthenticatedIdentity).
+            /// The screen for the user as aem's WhenUser picks it, run as the authenticated identity
+            /// (WithAuthenticatedIdentity).
             /// </summary>
             public override Writer<ViewOutput<EntityTarget, TMsg, AppViewOutputValue<Actions.View, TOutput>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TEntityError, TOutputError, TIdentityError>>> Invoke(Versioned<Int64Version, GarteNex.P.MobileUser.State<GarteNex.Shared.GeorgianAddress>> userState)
             {
-                FSharpFunc<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TModel>>, Writer<ViewOutput<EntityTarget, TMsg, AppViewOutputValue<Actions.View, TOutput>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TEntityError, TOutputError, TIdentityError>>>> content;
-                if (GarteNex.P.MobileUser.State.areMandatoryFieldsFilled(userState.Item))
-                {
-                    content = FSharpFunc<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TModel>>, Writer<ViewOutput<EntityTarget, TMsg, AppViewOutputValue<Actions.View, TOutput>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TEntityError, TOutputError, TIdentityError>>>>.FromConverter(authenticated =>
-                        aem<TEntityError, TOutputError, TIdentityError, TModel, TOutput, TMsg>.WhenUser(authenticatedIdentity, userState, authenticated));
-                }
-                else
-                {
-                    var profile = Pages.Profile.ViewModule.info<Location, DateTimeOffset, AppViewEnvironmentValue<TModel>, TMsg, Actions.View, TOutput, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TEntityError, TOutputError, TIdentityError>>().ViewInfo;
-                    var notFilled = new ViewInfo<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TModel>>, ViewOutput<EntityTarget, TMsg, AppViewOutputValue<Actions.View, TOutput>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TEntityError, TOutputError, TIdentityError>, WhenProfileNotFilled.View>(
-                        new(FSharpFunc<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TModel>>, Writer<ViewOutput<EntityTarget, TMsg, AppViewOutputValue<Actions.View, TOutput>>, FSharpResult<WhenProfileNotFilled.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TEntityError, TOutputError, TIdentityError>>>>.FromConverter(authenticated =>
-                        {
-                            var written = profile.Reader.Invoke(authenticated);
-                            return new(ResultModule.Map(FSharpFunc<Pages.Profile.View, WhenProfileNotFilled.View>.FromConverter(view => new WhenProfileNotFilled.View(view)), written.Value), written.Output);
-                        })));
-                    var location = new Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TModel>>, Writer<ViewOutput<EntityTarget, TMsg, AppViewOutputValue<Actions.View, TOutput>>, FSharpResult<Location, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TEntityError, TOutputError, TIdentityError>>>>(
-                        new rn<TEntityError, TOutputError, TIdentityError, TModel, TMsg, TOutput>(new(rm<TModel>.dbm)));
-                    content = new ViewWithLocation<TEntityError, TOutputError, TIdentityError, TModel, TMsg, TOutput>(notFilled, builder, location);
-                }
-                return new WithAuthenticatedIdentity<TEntityError, TOutputError, TIdentityError, TModel, TMsg, TOutput>(authenticatedIdentity, new(content)).Invoke(environment);
+                return new WithAuthenticatedIdentity<TEntityError, TOutputError, TIdentityError, TModel, TMsg, TOutput>(authenticatedIdentity, new(FSharpFunc<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TModel>>, Writer<ViewOutput<EntityTarget, TMsg, AppViewOutputValue<Actions.View, TOutput>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TEntityError, TOutputError, TIdentityError>>>>.FromConverter(authenticated =>
+                    aem<TEntityError, TOutputError, TIdentityError, TModel, TOutput, TMsg>.WhenUser(authenticatedIdentity, userState, authenticated)))).Invoke(environment);
             }
         }
     }
