@@ -9,7 +9,7 @@ using WhatToDoPage = GarteNex.Mobile.App.Pages.Recommendations.DomesticViolence.
 using ViolatorPage = GarteNex.Mobile.App.Pages.Recommendations.DomesticViolence.Violator;
 using PublicServicesPage = GarteNex.Mobile.App.Pages.Recommendations.DomesticViolence.PublicServices;
 using HotLinePage = GarteNex.Mobile.App.Pages.Recommendations.DomesticViolence.HotLine;
-// The page helpers (headerOutput, output, ok, map, create, fun) are those of EarlyMarriage.ViewModule.
+// The page helpers (topicInfo, ok, map, create) are those of EarlyMarriage.ViewModule.
 using static GarteNex.Mobile.App.Pages.Recommendations.EarlyMarriage.ViewModule;
 
 namespace GarteNex.Mobile.App.Pages.Recommendations.DomesticViolence
@@ -43,67 +43,8 @@ namespace GarteNex.Mobile.App.Pages.Recommendations.DomesticViolence
                 TMessage>
             ()
         {
-            var builder = ViewInfoBuilder.viewInfo;
-
-            // Reads the location from the environment without writing any output.
-            var locationInfo =
-                create((ViewEnvironment<TState, FSharpValueOption<DomesticViolenceLocation>, TIdentity, TNow, TValue> environment) =>
-                    ok<ViewOutput<TTarget, TRedirect, AppViewOutputValue<TTranslation, TNavigationLabel>>, TMessage, FSharpValueOption<DomesticViolenceLocation>>(
-                        environment.Location,
-                        Monoid.Empty<ViewOutput<TTarget, TRedirect, AppViewOutputValue<TTranslation, TNavigationLabel>>>()));
-
-            var titleHeader = Shared.Header.OutputModule.empty;
-            // Only the title is set here. The back target is copied from the empty header, and the
-            // back link is written later as a separate output.
-            var titleInfo =
-                output<
-                    ViewEnvironment<TState, FSharpValueOption<DomesticViolenceLocation>, TIdentity, TNow, TValue>,
-                    ViewOutput<TTarget, TRedirect, AppViewOutputValue<TTranslation, TNavigationLabel>>,
-                    TMessage>(
-                    headerOutput<TTarget, TRedirect, TTranslation, TNavigationLabel>(
-                        new Shared.Header.Output(
-                            titleHeader.Back,
-                            MVOption<string>.NewMVOption(FSharpValueOption<string>.NewValueSome("domesticViolence")))));
-
-            var sources = builder.MergeSources(locationInfo, titleInfo);
-
-            // Steps run in order: read the location and write the title, then build the chosen
-            // topic page, then write the back link. The back link depends on whether a topic was
-            // found.
-            return builder.Bind(sources, fun((ValueTuple<FSharpValueOption<DomesticViolenceLocation>, Unit> source) =>
-            {
-                var domesticViolenceInfo =
-                    withoutLocation(
-                        domesticViolenceOption<TState, TIdentity, TNow, TValue, TTarget, TRedirect, TTranslation, TNavigationLabel, TMessage>(
-                            source.Item1));
-
-                return builder.Bind(domesticViolenceInfo, fun((FSharpValueOption<DomesticViolence> domesticViolenceOption) =>
-                {
-                    // The overview (no topic) links back to the general recommendations list. A
-                    // chosen topic links back to the domestic-violence overview.
-                    var back =
-                        domesticViolenceOption.IsNone ?
-                        Shared.Header.Back.Recommendations :
-                        Shared.Header.Back.DomesticViolence;
-
-                    var backHeader = Shared.Header.OutputModule.empty;
-                    // Only the back target is set here. The title is copied from the empty header,
-                    // so the title written earlier is not repeated.
-                    var backInfo =
-                        output<
-                            ViewEnvironment<TState, FSharpValueOption<DomesticViolenceLocation>, TIdentity, TNow, TValue>,
-                            ViewOutput<TTarget, TRedirect, AppViewOutputValue<TTranslation, TNavigationLabel>>,
-                            TMessage>(
-                            headerOutput<TTarget, TRedirect, TTranslation, TNavigationLabel>(
-                                new Shared.Header.Output(
-                                    MVOption<Shared.Header.Back>.NewMVOption(FSharpValueOption<Shared.Header.Back>.NewValueSome(back)),
-                                    backHeader.Title)));
-
-                    // backInfo adds only output. The view itself comes from the topic option, so
-                    // the back link never affects what is shown.
-                    return map(backInfo, (Unit _) => new View(domesticViolenceOption));
-                }));
-            }));
+            return topicInfo<TState, TIdentity, TNow, TValue, TTarget, TRedirect, TTranslation, TNavigationLabel, TMessage, DomesticViolenceLocation, DomesticViolence, View>(
+                "domesticViolence", Shared.Header.Back.DomesticViolence, domesticViolenceOption<TState, TIdentity, TNow, TValue, TTarget, TRedirect, TTranslation, TNavigationLabel, TMessage>, option => new View(option));
         }
 
         private static ViewInfo<
@@ -214,36 +155,6 @@ namespace GarteNex.Mobile.App.Pages.Recommendations.DomesticViolence
             // A matched location always produces ValueSome. ValueNone comes only from the
             // no-location branch.
             return map(domesticViolenceInfo, domesticViolence => FSharpValueOption<DomesticViolence>.NewValueSome(domesticViolence));
-        }
-
-        /// <summary>
-        /// Lets a page built for a Unit-location environment run inside this page's environment,
-        /// which carries an optional domestic-violence location.
-        /// </summary>
-        private static ViewInfo<
-            ViewEnvironment<
-                TState,
-                FSharpValueOption<DomesticViolenceLocation>,
-                TIdentity,
-                TNow,
-                TValue>,
-            TOut,
-            TMessage,
-            T>
-            withoutLocation<TState, TIdentity, TNow, TValue, TOut, TMessage, T>
-            (ViewInfo<ViewEnvironment<TState, Unit, TIdentity, TNow, TValue>, TOut, TMessage, T> info)
-        {
-            // Sub-pages are built against an environment whose location is Unit, so they never see
-            // the domestic-violence location. F# unit appears as null from C#, which is why null is
-            // passed. State, identity, time and value are passed through unchanged.
-            return create((ViewEnvironment<TState, FSharpValueOption<DomesticViolenceLocation>, TIdentity, TNow, TValue> environment) =>
-                info.ViewInfo.Reader.Invoke(
-                    new ViewEnvironment<TState, Unit, TIdentity, TNow, TValue>(
-                        environment.State,
-                        null,
-                        environment.Identity,
-                        environment.Now,
-                        environment.Value)));
         }
     }
 }

@@ -39,12 +39,27 @@ namespace GarteNex.Mobile.App.Pages.Recommendations.EarlyMarriage
                 TMessage>
             ()
         {
+            return topicInfo<TState, TIdentity, TNow, TValue, TTarget, TRedirect, TTranslation, TNavigationLabel, TMessage, EarlyMarriageLocation, EarlyMarriage, View>(
+                "earlyMarriage", Shared.Header.Back.EarlyMarriage, earlyMarriageOption<TState, TIdentity, TNow, TValue, TTarget, TRedirect, TTranslation, TNavigationLabel, TMessage>, option => new View(option));
+        }
+
+        /// <summary>
+        /// The page of a recommendations topic (early marriage, domestic violence, natural
+        /// disasters): the title, the chosen page of the topic, and the back link.
+        /// </summary>
+        internal static ViewInfo<ViewEnvironment<TState, FSharpValueOption<TLocation>, TIdentity, TNow, TValue>, ViewOutput<TTarget, TRedirect, AppViewOutputValue<TTranslation, TNavigationLabel>>, TMessage, TView>
+            topicInfo<TState, TIdentity, TNow, TValue, TTarget, TRedirect, TTranslation, TNavigationLabel, TMessage, TLocation, TTopic, TView>(
+                string title,
+                Shared.Header.Back overview,
+                Func<FSharpValueOption<TLocation>, ViewInfo<ViewEnvironment<TState, Unit, TIdentity, TNow, TValue>, ViewOutput<TTarget, TRedirect, AppViewOutputValue<TTranslation, TNavigationLabel>>, TMessage, FSharpValueOption<TTopic>>> topicOption,
+                Func<FSharpValueOption<TTopic>, TView> view)
+        {
             var builder = ViewInfoBuilder.viewInfo;
 
             // Reads the location from the environment without writing any output.
             var locationInfo =
-                create((ViewEnvironment<TState, FSharpValueOption<EarlyMarriageLocation>, TIdentity, TNow, TValue> environment) =>
-                    ok<ViewOutput<TTarget, TRedirect, AppViewOutputValue<TTranslation, TNavigationLabel>>, TMessage, FSharpValueOption<EarlyMarriageLocation>>(
+                create((ViewEnvironment<TState, FSharpValueOption<TLocation>, TIdentity, TNow, TValue> environment) =>
+                    ok<ViewOutput<TTarget, TRedirect, AppViewOutputValue<TTranslation, TNavigationLabel>>, TMessage, FSharpValueOption<TLocation>>(
                         environment.Location,
                         Monoid.Empty<ViewOutput<TTarget, TRedirect, AppViewOutputValue<TTranslation, TNavigationLabel>>>()));
 
@@ -53,41 +68,40 @@ namespace GarteNex.Mobile.App.Pages.Recommendations.EarlyMarriage
             // back link is written later as a separate output.
             var titleInfo =
                 output<
-                    ViewEnvironment<TState, FSharpValueOption<EarlyMarriageLocation>, TIdentity, TNow, TValue>,
+                    ViewEnvironment<TState, FSharpValueOption<TLocation>, TIdentity, TNow, TValue>,
                     ViewOutput<TTarget, TRedirect, AppViewOutputValue<TTranslation, TNavigationLabel>>,
                     TMessage>(
                     headerOutput<TTarget, TRedirect, TTranslation, TNavigationLabel>(
                         new Shared.Header.Output(
                             titleHeader.Back,
-                            MVOption<string>.NewMVOption(FSharpValueOption<string>.NewValueSome("earlyMarriage")))));
+                            MVOption<string>.NewMVOption(FSharpValueOption<string>.NewValueSome(title)))));
 
             var sources = builder.MergeSources(locationInfo, titleInfo);
 
             // Steps run in order: read the location and write the title, then build the chosen
             // topic page, then write the back link. The back link depends on whether a topic was
             // found.
-            return builder.Bind(sources, fun((ValueTuple<FSharpValueOption<EarlyMarriageLocation>, Unit> source) =>
+            return builder.Bind(sources, fun((ValueTuple<FSharpValueOption<TLocation>, Unit> source) =>
             {
-                var earlyMarriageInfo =
-                    withoutLocation(
-                        earlyMarriageOption<TState, TIdentity, TNow, TValue, TTarget, TRedirect, TTranslation, TNavigationLabel, TMessage>(
-                            source.Item1));
+                var pageInfo =
+                    withoutLocation<TState, TIdentity, TNow, TValue, ViewOutput<TTarget, TRedirect, AppViewOutputValue<TTranslation, TNavigationLabel>>, TMessage, FSharpValueOption<TTopic>, TLocation>(
+                        topicOption(source.Item1));
 
-                return builder.Bind(earlyMarriageInfo, fun((FSharpValueOption<EarlyMarriage> earlyMarriageOption) =>
+                return builder.Bind(pageInfo, fun((FSharpValueOption<TTopic> topic) =>
                 {
                     // The overview (no topic) links back to the general recommendations list. A
-                    // chosen topic links back to the early-marriage overview.
+                    // chosen topic links back to the topic's overview.
                     var back =
-                        earlyMarriageOption.IsNone ?
+                        topic.IsNone ?
                         Shared.Header.Back.Recommendations :
-                        Shared.Header.Back.EarlyMarriage;
+                        overview;
 
                     var backHeader = Shared.Header.OutputModule.empty;
                     // Only the back target is set here. The title is copied from the empty header,
                     // so the title written earlier is not repeated.
                     var backInfo =
                         output<
-                            ViewEnvironment<TState, FSharpValueOption<EarlyMarriageLocation>, TIdentity, TNow, TValue>,
+                            ViewEnvironment<TState, FSharpValueOption<TLocation>, TIdentity, TNow, TValue>,
                             ViewOutput<TTarget, TRedirect, AppViewOutputValue<TTranslation, TNavigationLabel>>,
                             TMessage>(
                             headerOutput<TTarget, TRedirect, TTranslation, TNavigationLabel>(
@@ -97,7 +111,7 @@ namespace GarteNex.Mobile.App.Pages.Recommendations.EarlyMarriage
 
                     // backInfo adds only output. The view itself comes from the topic option, so
                     // the back link never affects what is shown.
-                    return map(backInfo, (Unit _) => new View(earlyMarriageOption));
+                    return map(backInfo, (Unit _) => view(topic));
                 }));
             }));
         }
@@ -195,25 +209,25 @@ namespace GarteNex.Mobile.App.Pages.Recommendations.EarlyMarriage
 
         /// <summary>
         /// Lets a page built for a Unit-location environment run inside this page's environment,
-        /// which carries an optional early-marriage location.
+        /// which carries an optional topic location.
         /// </summary>
         private static ViewInfo<
             ViewEnvironment<
                 TState,
-                FSharpValueOption<EarlyMarriageLocation>,
+                FSharpValueOption<TLocation>,
                 TIdentity,
                 TNow,
                 TValue>,
             TOut,
             TMessage,
             T>
-            withoutLocation<TState, TIdentity, TNow, TValue, TOut, TMessage, T>
+            withoutLocation<TState, TIdentity, TNow, TValue, TOut, TMessage, T, TLocation>
             (ViewInfo<ViewEnvironment<TState, Unit, TIdentity, TNow, TValue>, TOut, TMessage, T> info)
         {
             // Sub-pages are built against an environment whose location is Unit, so they never see
-            // the early-marriage location. F# unit appears as null from C#, which is why null is
+            // the topic's location. F# unit appears as null from C#, which is why null is
             // passed. State, identity, time and value are passed through unchanged.
-            return create((ViewEnvironment<TState, FSharpValueOption<EarlyMarriageLocation>, TIdentity, TNow, TValue> environment) =>
+            return create((ViewEnvironment<TState, FSharpValueOption<TLocation>, TIdentity, TNow, TValue> environment) =>
                 info.ViewInfo.Reader.Invoke(
                     new ViewEnvironment<TState, Unit, TIdentity, TNow, TValue>(
                         environment.State,
