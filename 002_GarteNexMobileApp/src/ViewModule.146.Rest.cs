@@ -1,6 +1,5 @@
 using System;
 using Microsoft.FSharp.Core;
-using SView = GarteNex.Mobile.App.Actions.Survey.View;
 using WView = GarteNex.Mobile.App.Actions.Settings.View;
 using AView = GarteNex.Mobile.App.Actions.View;
 using AppViewError = GarteNex.Platform.Mvu.ViewError<
@@ -9,23 +8,9 @@ using AppViewError = GarteNex.Platform.Mvu.ViewError<
     GarteNex.Platform.Mvu.EntityStatusView<string>,
     Microsoft.FSharp.Core.Unit,
     Microsoft.FSharp.Core.Unit>;
-using ViewResult = Microsoft.FSharp.Core.FSharpResult<
-    GarteNex.Mobile.App.Actions.View,
-    GarteNex.Platform.Mvu.ViewError<
-        GarteNex.Platform.Mvu.EntityStatusView<Microsoft.FSharp.Core.Unit>,
-        GarteNex.Platform.Mvu.EntityStatusView<string>,
-        GarteNex.Platform.Mvu.EntityStatusView<string>,
-        Microsoft.FSharp.Core.Unit,
-        Microsoft.FSharp.Core.Unit>>;
 using LocalEnvironment = GarteNex.Platform.Mvu.ViewEnvironment<
     GarteNex.Mobile.App.Shared.State,
     Microsoft.FSharp.Core.Unit,
-    GarteNex.Mobile.App.Shared.AuthenticatedIdentity,
-    System.DateTimeOffset,
-    GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<Microsoft.FSharp.Core.Unit>>;
-using ActionsEnvironment = GarteNex.Platform.Mvu.ViewEnvironment<
-    GarteNex.Mobile.App.Shared.State,
-    GarteNex.Mobile.App.Shared.ActionsLocation,
     GarteNex.Mobile.App.Shared.AuthenticatedIdentity,
     System.DateTimeOffset,
     GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<Microsoft.FSharp.Core.Unit>>;
@@ -37,20 +22,6 @@ using ActionsWriter = GarteNex.Platform.Domain.Writer<
         GarteNex.Platform.Domain.MVOption<GarteNex.Platform.Domain.Never>>>,
     Microsoft.FSharp.Core.FSharpResult<
         GarteNex.Mobile.App.Actions.View,
-        GarteNex.Platform.Mvu.ViewError<
-            GarteNex.Platform.Mvu.EntityStatusView<Microsoft.FSharp.Core.Unit>,
-            GarteNex.Platform.Mvu.EntityStatusView<string>,
-            GarteNex.Platform.Mvu.EntityStatusView<string>,
-            Microsoft.FSharp.Core.Unit,
-            Microsoft.FSharp.Core.Unit>>>;
-using SurveyWriter = GarteNex.Platform.Domain.Writer<
-    GarteNex.Platform.Mvu.ViewOutput<
-        GarteNex.Mobile.App.Shared.EntityTarget,
-        GarteNex.Mobile.App.Shared.Location,
-        GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View,
-        GarteNex.Platform.Domain.MVOption<GarteNex.Platform.Domain.Never>>>,
-    Microsoft.FSharp.Core.FSharpResult<
-        GarteNex.Mobile.App.Actions.Survey.View,
         GarteNex.Platform.Mvu.ViewError<
             GarteNex.Platform.Mvu.EntityStatusView<Microsoft.FSharp.Core.Unit>,
             GarteNex.Platform.Mvu.EntityStatusView<string>,
@@ -72,48 +43,6 @@ using ActionsReader = GarteNex.Platform.Domain.Reader<
             GarteNex.Platform.Domain.MVOption<GarteNex.Platform.Domain.Never>>>,
         Microsoft.FSharp.Core.FSharpResult<
             GarteNex.Mobile.App.Actions.View,
-            GarteNex.Platform.Mvu.ViewError<
-                GarteNex.Platform.Mvu.EntityStatusView<Microsoft.FSharp.Core.Unit>,
-                GarteNex.Platform.Mvu.EntityStatusView<string>,
-                GarteNex.Platform.Mvu.EntityStatusView<string>,
-                Microsoft.FSharp.Core.Unit,
-                Microsoft.FSharp.Core.Unit>>>>;
-using SurveyReader = GarteNex.Platform.Domain.Reader<
-    GarteNex.Platform.Mvu.ViewEnvironment<
-        GarteNex.Mobile.App.Shared.State,
-        Microsoft.FSharp.Core.Unit,
-        GarteNex.Mobile.App.Shared.AuthenticatedIdentity,
-        System.DateTimeOffset,
-        GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<Microsoft.FSharp.Core.Unit>>,
-    GarteNex.Platform.Domain.Writer<
-        GarteNex.Platform.Mvu.ViewOutput<
-            GarteNex.Mobile.App.Shared.EntityTarget,
-            GarteNex.Mobile.App.Shared.Location,
-            GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View,
-            GarteNex.Platform.Domain.MVOption<GarteNex.Platform.Domain.Never>>>,
-        Microsoft.FSharp.Core.FSharpResult<
-            GarteNex.Mobile.App.Actions.Survey.View,
-            GarteNex.Platform.Mvu.ViewError<
-                GarteNex.Platform.Mvu.EntityStatusView<Microsoft.FSharp.Core.Unit>,
-                GarteNex.Platform.Mvu.EntityStatusView<string>,
-                GarteNex.Platform.Mvu.EntityStatusView<string>,
-                Microsoft.FSharp.Core.Unit,
-                Microsoft.FSharp.Core.Unit>>>>;
-using SettingsReader = GarteNex.Platform.Domain.Reader<
-    GarteNex.Platform.Mvu.ViewEnvironment<
-        GarteNex.Mobile.App.Shared.State,
-        Microsoft.FSharp.Core.Unit,
-        GarteNex.Mobile.App.Shared.AuthenticatedIdentity,
-        System.DateTimeOffset,
-        GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<Microsoft.FSharp.Core.Unit>>,
-    GarteNex.Platform.Domain.Writer<
-        GarteNex.Platform.Mvu.ViewOutput<
-            GarteNex.Mobile.App.Shared.EntityTarget,
-            GarteNex.Mobile.App.Shared.Location,
-            GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View,
-            GarteNex.Platform.Domain.MVOption<GarteNex.Platform.Domain.Never>>>,
-        Microsoft.FSharp.Core.FSharpResult<
-            GarteNex.Mobile.App.Actions.Settings.View,
             GarteNex.Platform.Mvu.ViewError<
                 GarteNex.Platform.Mvu.EntityStatusView<Microsoft.FSharp.Core.Unit>,
                 GarteNex.Platform.Mvu.EntityStatusView<string>,

@@ -5,7 +5,6 @@ using GarteNex.Platform.Mvu;
 using GarteNex.Mobile.App.Shared;
 using AppState = GarteNex.Mobile.App.Shared.State;
 using ActionView = GarteNex.Mobile.App.Actions.View;
-using MessageListKey = GarteNex.Mobile.App.Shared.T.OnlineMessageList.Key;
 using VersionedMessageSet = GarteNex.Platform.Domain.Versioned<GarteNex.Platform.Domain.DynamicVersion<GarteNex.Platform.Domain.Int64Version>, GarteNex.Platform.Domain.ResultSet.State<GarteNex.Shared.OnlineMessage.Key>>;
 
 namespace GarteNex.Mobile.App
