@@ -7,6 +7,7 @@
 //   GARTENEX_ALERT_ANSWER     how alerts are answered: "accept" (default) or "cancel"
 //   GARTENEX_NETWORK          "off": no network access; anything else or unset: the internet is on
 //   GARTENEX_PUSH_TOKEN       the Firebase push token; unset or empty: no token
+//   GARTENEX_PUSH_PORT        the port on 127.0.0.1 at which the device takes the pushes for its token (default 5292)
 //   GARTENEX_WEBVIEW_PORT     the port on 127.0.0.1 at which the web view is served (default 5080; 0: any free port)
 using System;
 using System.Globalization;
@@ -34,6 +35,11 @@ internal static class DeviceSettings
         !string.Equals(Value("GARTENEX_NETWORK"), "off", StringComparison.OrdinalIgnoreCase);
 
     public static string? PushToken => Value("GARTENEX_PUSH_TOKEN");
+
+    public static int PushPort =>
+        Value("GARTENEX_PUSH_PORT") is { } text
+            ? int.Parse(text, NumberStyles.None, CultureInfo.InvariantCulture)
+            : 5292;
 
     public static int WebViewPort =>
         Value("GARTENEX_WEBVIEW_PORT") is { } text

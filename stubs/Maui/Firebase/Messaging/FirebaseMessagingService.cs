@@ -1,5 +1,6 @@
 // Stand-in for Firebase.Messaging.FirebaseMessagingService (Firebase Cloud Messaging): the service that
-// receives new tokens and push messages; no push service reaches the stand-in device.
+// receives new tokens and push messages. The stand-in device creates the app's service and hands it its
+// token and the pushes for it (StandIn/PushReceiver.cs).
 using Android.App;
 
 namespace Firebase.Messaging;

@@ -5,7 +5,7 @@ namespace Firebase.Messaging;
 
 public sealed class RemoteMessage
 {
-    internal RemoteMessage(IDictionary<string, string> data)
+    public RemoteMessage(IDictionary<string, string> data)
     {
         Data = data;
     }
