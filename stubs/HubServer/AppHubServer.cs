@@ -21,7 +21,8 @@ public static class AppHubServer
             .AddSingleton(settings)
             .AddSingleton<Sessions>()
             .AddSingleton<Profiles>()
-            .AddSingleton<Messages>();
+            .AddSingleton<Messages>()
+            .AddSingleton<Pushes>();
         builder.Services
             .AddSignalR()
             .AddJsonProtocol(options => options.PayloadSerializerOptions = JsonHelper.Options);

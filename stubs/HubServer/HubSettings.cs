@@ -12,6 +12,13 @@ public sealed record HubSettings(int Port, string VerificationCode, ConnectionIn
 {
     public const int DefaultPort = 5290;
     public const string DefaultVerificationCode = "1234";
+    public const int DefaultPushPort = 5292;
+
+    /// <summary>
+    /// The port on 127.0.0.1 at which the device takes its pushes (GARTENEX_PUSH_PORT).
+    /// </summary>
+    public int PushPort { get; init; } =
+        int.Parse(Environment.GetEnvironmentVariable("GARTENEX_PUSH_PORT") is { Length: > 0 } value ? value : DefaultPushPort.ToString());
 
     public static HubSettings FromEnvironment()
     {

@@ -1,6 +1,7 @@
 // Part of the stand-in for the app's hub server (see Program.cs).
 using System.Collections.Concurrent;
 using System.Reactive.Linq;
+using GarteNex.Mobile.App.Shared.ChatNotificationBundle;
 using GarteNex.Platform.Domain;
 using GarteNex.Platform.Mvu;
 using GarteNex.Shared;
@@ -11,6 +12,7 @@ using AddressKey = GarteNex.Shared.MobileUser.AddressKey;
 using EmployeeKey = GarteNex.Shared.Employee.Key;
 using MessageKey = GarteNex.Shared.OnlineMessage.Key;
 using MessageState = GarteNex.T.OnlineMessage.State<GarteNex.Shared.PhoneNumber, GarteNex.Shared.MobileUser.AddressKey, GarteNex.Shared.Employee.Key>;
+using SentMessage = GarteNex.T.OnlineMessage.OnlineMessage<GarteNex.Shared.PhoneNumber, GarteNex.Shared.MobileUser.AddressKey, GarteNex.Shared.Employee.Key>.Sent;
 using MessageEvent = GarteNex.T.OnlineMessage.Event<GarteNex.Shared.PhoneNumber, GarteNex.Shared.MobileUser.AddressKey, GarteNex.Shared.Employee.Key>;
 using MessageStateEvent = GarteNex.T.OnlineMessage.TStateEvent<GarteNex.Shared.PhoneNumber, GarteNex.Shared.MobileUser.AddressKey, GarteNex.Shared.Employee.Key>;
 using ListState = GarteNex.Platform.Domain.ResultSet.State<GarteNex.Shared.OnlineMessage.Key>;
@@ -23,9 +25,10 @@ namespace HubServer;
 /// The chat: each message (T.OnlineMessage) folded by the message's own rules, and each user's
 /// chat, the ResultSet of the keys of the messages to and from that user's phone number. What the
 /// user sends is a received message; what the operator sends is a sent one, which is delivered
-/// when the app opens it and then read.
+/// when the app opens it and then read. Whenever a user's unread operator messages change, they go to
+/// the user's devices as a push.
 /// </summary>
-public sealed class Messages
+public sealed class Messages(Pushes pushes)
 {
     private readonly ConcurrentDictionary<MessageKey, VersionedEntity<MessageState, MessageEvent, MessageStateEvent>> messages = new();
     private readonly ConcurrentDictionary<Initiator.Key, VersionedEntity<ListState, ListEvent, ListStateEvent>> chats = new();
@@ -95,6 +98,7 @@ public sealed class Messages
         this.MessageOf(key).Append(_ => [MessageEvent.NewSent(new SentEvent<PhoneNumber, EmployeeKey>(to.Item, this.operatorKey, SentBody.NewText(new TextBody(text)), DateTimeOffset.UtcNow))]);
         this.AddToChat(to, key);
         Console.WriteLine($"[operator to {to.Item.Item}] {text}");
+        this.PushUnread(to.Item);
         return FSharpValueOption<MessageKey>.NewValueSome(key);
     }
 
@@ -120,8 +124,19 @@ public sealed class Messages
         if (this.Advance(key, MessageEvent.NewRead(new ReadEvent(DateTimeOffset.UtcNow))))
         {
             Console.WriteLine($"[message {key.Item}] read");
+            this.PushUnread(((SentMessage)GarteNex.T.OnlineMessage.State.onlineMessageOptionOf(this.MessageOf(key).Current.Item).Item).Item.To);
         }
     }
+
+    /// <summary>
+    /// Pushes the user's unread operator messages, each by its key, as of now.
+    /// </summary>
+    private void PushUnread(PhoneNumber user) =>
+        pushes.Send(user, new ChatNotificationBundle(DateTimeOffset.UtcNow, MapModule.OfSeq(
+            from key in this.ChatOf(Initiator.Key.NewKey(user)).Current.Item.Keys
+            let message = GarteNex.T.OnlineMessage.State.onlineMessageOptionOf(this.MessageOf(key).Current.Item)
+            where message.IsSome && message.Item is SentMessage { Item.Status.IsRead: false }
+            select Tuple.Create(key, new ChatNotificationMessage(((SentMessage)message.Item).Item.Body.Item.Text, GarteNex.T.OnlineMessage.State.originTimeOfOnlineMessage(message.Item))))));
 
     /// <summary>
     /// Keeps the event only where the message's rules take it: a second delivery, a read of the

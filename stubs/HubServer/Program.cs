@@ -12,6 +12,9 @@
 //   GARTENEX_SIP_SERVER, GARTENEX_SIP_USER, GARTENEX_SIP_PASSWORD, GARTENEX_CALL_PHONE_NUMBER
 //                               what a video call would connect with (defaults localhost, mobile,
 //                               empty, 112); the video call is hidden in the app
+//   GARTENEX_PUSH_PORT          the port on 127.0.0.1 of the device's push receiver (default 5292):
+//                               whenever a user's unread operator messages change, a push goes there
+//                               to the token that the user's session registered
 using HubServer;
 
 var settings = HubSettings.FromEnvironment();

@@ -80,6 +80,17 @@ public sealed class Sessions
         return version;
     }
 
+    /// <summary>
+    /// The push tokens that the phone number's signed-in sessions registered (UpdateNotificationToken).
+    /// </summary>
+    public IEnumerable<Token> TokensOf(GarteNex.Shared.PhoneNumber phoneNumber) =>
+        this.sessions.Values
+            .Select(session => session.App.Current.Item)
+            .OfType<State<Unit, Token>.Active>()
+            .Where(active => active.Item.Previous.PhoneNumber.Equals(phoneNumber) && active.Item.Token.IsSome)
+            .Select(active => active.Item.Token.Item)
+            .Distinct();
+
     private static string Name(Command<SmsVerificationToken, Token> command) =>
         command.GetType().Name;
 
