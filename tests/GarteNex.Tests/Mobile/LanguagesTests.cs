@@ -9,6 +9,7 @@ using System.Threading.Tasks;
 using Bunit;
 using GarteNex.Mobile.App.Actions.Instructions;
 using GarteNex.Mobile.App.Shared;
+using GarteNex.Tests.Hub;
 using Microsoft.AspNetCore.Components.Web;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.FSharp.Core;
@@ -16,6 +17,10 @@ using Xunit;
 
 namespace GarteNex.Tests.Mobile;
 
+/// <summary>
+/// The preferences folder and the culture are the process's, which other tests set too: these run apart from them.
+/// </summary>
+[Collection(nameof(HubTests))]
 public class LanguagesTests : IDisposable
 {
     readonly string folder = Path.Combine(Path.GetTempPath(), "gartenex-languages-" + Guid.NewGuid().ToString("N"));
