@@ -96,7 +96,7 @@ public sealed class AppHub(Sessions sessions, Profiles profiles, Messages messag
         messages.Read(key);
 
     /// <summary>
-    /// The video call is hidden in the app: this answers with the call settings only.
+    /// The settings of the call, whose call server (CallServer.cs) runs beside this hub.
     /// </summary>
     public ConnectionInfo RequestConnectionInfoCore(bool isWebRtc, ConnectionContext context)
     {

@@ -6,7 +6,7 @@ namespace HubServer;
 
 /// <summary>
 /// The server's settings: its port on 127.0.0.1, the verification code that the sign-in accepts,
-/// and what a video call would connect with.
+/// and what a video call connects with.
 /// </summary>
 public sealed record HubSettings(int Port, string VerificationCode, ConnectionInfo ConnectionInfo)
 {
@@ -23,7 +23,7 @@ public sealed record HubSettings(int Port, string VerificationCode, ConnectionIn
             int.Parse(Setting("GARTENEX_HUB_PORT", DefaultPort.ToString())),
             Setting("GARTENEX_VERIFICATION_CODE", DefaultVerificationCode),
             new ConnectionInfo(
-                new ServerInfo(sipServer, 5060, sipServer, 3478, sipServer, 5060, 443, "/ws", 10000, 20000, false),
+                new ServerInfo(sipServer, 5060, sipServer, 3478, sipServer, 5060, int.Parse(Setting("GARTENEX_SIP_WSS_PORT", "5291")), "/ws", 10000, 20000, false),
                 new SipAccountInfo(Setting("GARTENEX_SIP_USER", "mobile"), Setting("GARTENEX_SIP_PASSWORD", "")),
                 PhoneNumber.NewPhoneNumber(Setting("GARTENEX_CALL_PHONE_NUMBER", "112"))));
     }

@@ -10,22 +10,32 @@
 //   GARTENEX_VERIFICATION_CODE  the SMS code that the sign-in accepts (default 1234); it never
 //                               goes to the app: the SMS that would carry it is printed here
 //   GARTENEX_SIP_SERVER, GARTENEX_SIP_USER, GARTENEX_SIP_PASSWORD, GARTENEX_CALL_PHONE_NUMBER
-//                               what a video call would connect with (defaults localhost, mobile,
-//                               empty, 112); the video call is hidden in the app
+//                               what a video call connects with (defaults localhost, mobile,
+//                               empty, 112)
+//   GARTENEX_SIP_WSS_PORT       the port of the call server (CallServer.cs) on localhost (default
+//                               5291), at ws://localhost:PORT/ws; "hangup" typed here ends its calls
 using HubServer;
 
 var settings = HubSettings.FromEnvironment();
 var app = AppHubServer.Create(settings);
 await app.StartAsync();
 Console.WriteLine($"The app hub listens at {app.Urls.First()}{AppHubServer.Path}");
-Console.WriteLine("Type a line to send it to the newest chat as the operator.");
+var callServer = CallServer.Create(settings.ConnectionInfo.ServerInfo);
+await callServer.StartAsync();
+Console.WriteLine($"The call server listens at ws://localhost:{settings.ConnectionInfo.ServerInfo.WssServerPort}{settings.ConnectionInfo.ServerInfo.WssServerSegment}");
+Console.WriteLine("Type a line to send it to the newest chat as the operator, or hangup to end the video calls.");
 
 var messages = app.Services.GetRequiredService<Messages>();
+var calls = callServer.Services.GetRequiredService<CallServer>();
 new Thread(() =>
 {
     while (Console.ReadLine() is { } line)
     {
-        if (!string.IsNullOrWhiteSpace(line))
+        if (line.Trim() == "hangup")
+        {
+            calls.HangUp().GetAwaiter().GetResult();
+        }
+        else if (!string.IsNullOrWhiteSpace(line))
         {
             messages.SendFromOperator(line);
         }
