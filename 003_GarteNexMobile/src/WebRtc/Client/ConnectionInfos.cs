@@ -6,11 +6,12 @@ namespace GarteNex.Mobile.WebRtc.Client;
 
 /// <summary>
 /// The connection infos of the video calls to connect, handed from the call phase to the web view's
-/// WebRTC client; a plain subject, so the client sees only those given after it subscribes.
+/// WebRTC client. The call phase gives each before the in-call view (InCallView, the client) is shown,
+/// so the latest is kept for it.
 /// </summary>
 public sealed class ConnectionInfos : ISubject<ConnectionInfo>, IDisposable
 {
-    private readonly Subject<ConnectionInfo> subject = new();
+    private readonly ReplaySubject<ConnectionInfo> subject = new(1);
 
     public void OnNext(ConnectionInfo value) => subject.OnNext(value);
 
