@@ -61,7 +61,9 @@ internal sealed class VideoCallCommandService : IVideoCallCommandService
                         by.LocationPhase(timestamped.Value),
                         by.CallPhase(timestamped.Value)
                     )
-                    .Merge(by.deviceDisplayKeepOn)
+                    // The screen stays on only until the phases end, so a call that ends by itself (ended
+                    // by the far side, or a call phase that failed) is cleared as a hung-up one is.
+                    .Publish(phases => phases.Merge(by.deviceDisplayKeepOn.TakeUntil(phases.LastOrDefaultAsync())))
                     .TakeUntil(by.hangUps)
                     .Append(VideoCallCommand.Event.Cleared)
             )
