@@ -36,17 +36,17 @@ internal sealed class VideoCallCommandService : IVideoCallCommandService
     {
         this.appHubConnections = appHubConnections;
         this.callPhase = callPhase;
-        // The screen stays on only while a call is active; disposing this disposable turns it off
-        // again.
-        IDisposable disposable = Disposable.Create(() => DeviceDisplay.KeepScreenOn = false);
+        // The screen stays on only while a call is active; each call's subscription turns it off
+        // again when it is disposed.
+        Action keepScreenOff = () => DeviceDisplay.KeepScreenOn = false;
         // Emits no events; its only effect is keeping the screen on for as long as the call stream
         // is subscribed.
-        this.deviceDisplayKeepOn = FillsObservable.Create<IDisposable, VideoCallCommand.Event>(
-            disposable,
-            (deviceDisplayKeepOnDisposable, _) =>
+        this.deviceDisplayKeepOn = FillsObservable.Create<Action, VideoCallCommand.Event>(
+            keepScreenOff,
+            (deviceDisplayKeepOff, _) =>
             {
                 DeviceDisplay.KeepScreenOn = true;
-                return deviceDisplayKeepOnDisposable;
+                return Disposable.Create(deviceDisplayKeepOff);
             },
             Hint.Of<VideoCallCommand.Event>()
         );
