@@ -501,7 +501,7 @@ namespace GarteNex.Mobile.App.Shared
                         .Where(static command => command.IsOpenSurvey)
                         .Select(static _ => ActionsLocation.Survey))
                     .Select(this, static (@this, actionsLocation) =>
-                        Observable.FromAsync(
+                        Observable.Catch(Observable.FromAsync(
                             async cancellationToken =>
                             { var locationOption =  await @this.locations.FirstAsync().ToTask(cancellationToken);
 
@@ -518,7 +518,8 @@ namespace GarteNex.Mobile.App.Shared
                                 }
 
                                 await task.ConfigureAwait(false);
-                            }))
+                            }),
+                            static (Exception _) => Observable.Empty<Unit>()))
                     .Concat()
                     .IgnoreElements(Hint.Of<Event>());
 
