@@ -63,7 +63,7 @@ namespace GarteNex.Mobile.App.Shared.P.MobileUser
                 arg
                   .observable
                   .Select(versioned => Identified.OfValues(arg.key, versioned))
-                  .Subscribe(arg.versionedStates.Subject);
+                  .Subscribe(arg.versionedStates.Subject.OnNext, _ => { });
 
               try
               {
