@@ -64,7 +64,7 @@ namespace GarteNex.Mobile.App.Shared.T.MobileUserSession
                 arg
                   .observable
                   .Select(versioned => Identified.OfValues(arg.key, versioned))
-                  .Subscribe(arg.versionedStates.Subject);
+                  .Subscribe(arg.versionedStates.Subject.OnNext, _ => { }, () => { });
 
               try
               {
