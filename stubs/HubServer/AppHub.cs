@@ -28,7 +28,7 @@ public sealed class AppHub(Sessions sessions, Profiles profiles, Messages messag
 {
     // Sign-in: each answers with the session's version after the command.
 
-    public VersionResponse AgreeToTermsAndConditions(SessionKey key, EmptyRequest request) =>
+    public VersionResponse AuthenticationAgreeToTermsAndConditions(SessionKey key, EmptyRequest request) =>
         new(sessions.Execute(key, SessionCommand.NewAgreeToTermsAndConditions()));
 
     public VersionResponse AuthenticationEnterPhoneNumber(SessionKey key, EnterPhoneNumberRequest request) =>

@@ -46,7 +46,7 @@ internal sealed class CommandService : ICommandService
     /// cancellation stops both the wait and the invocation.
     /// </summary>
     public async Task<Authentication.AgreeToTermsAndConditionsCommand.Response> AgreeToTermsAndConditions(MobileUserSession.Key key, Authentication.AgreeToTermsAndConditionsCommand.Request request, CancellationToken cancellationToken) =>
-        await (await appHubConnections.FirstAsync().ToTask(cancellationToken).ConfigureAwait(false)).InvokeAsync<Authentication.AgreeToTermsAndConditionsCommand.Response>("AgreeToTermsAndConditions", key, request, cancellationToken).ConfigureAwait(false);
+        await (await appHubConnections.FirstAsync().ToTask(cancellationToken).ConfigureAwait(false)).InvokeAsync<Authentication.AgreeToTermsAndConditionsCommand.Response>("AuthenticationAgreeToTermsAndConditions", key, request, cancellationToken).ConfigureAwait(false);
 
     public async Task<Authentication.EnterPhoneNumberCommand.Response> EnterPhoneNumber(MobileUserSession.Key key, Authentication.EnterPhoneNumberCommand.Request request, CancellationToken cancellationToken) =>
         await (await appHubConnections.FirstAsync().ToTask(cancellationToken).ConfigureAwait(false)).InvokeAsync<Authentication.EnterPhoneNumberCommand.Response>("AuthenticationEnterPhoneNumber", key, request, cancellationToken).ConfigureAwait(false);
