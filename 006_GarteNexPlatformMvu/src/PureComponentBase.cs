@@ -83,9 +83,9 @@ public abstract class PureComponentBase<TArg, TView, TCommand> : ManualRenderCom
                     modified = true;
                     break;
                 default:
-                    // This assignment overwrites any earlier true, so only the last unknown
-                    // parameter decides the flag.
-                    modified = await SetParameter(parameterValue);
+                    // The result is combined with any earlier true, so a handler returning false
+                    // does not clear the flag.
+                    modified |= await SetParameter(parameterValue);
                     break;
             }
         }
