@@ -51,8 +51,8 @@ public static partial class EntityViewInfo
         var listened = new ViewInfo<TEnvironment, ViewOutput<TSessionId, TSystemEvent, TMonoidMetadata>, ViewError<TEntityStatuIdTypeX, TStampStatusIdTypeX, TStampStatusIdPreventedX, TStampStatusIdNotExpected, Unit>, (EntityInfo<TEntityStatusId, Versioned<TVersion, TValue>>, ViewOutput<TSessionId, TSystemEvent, TMonoidMetadata>)>(
             new Reader<TEnvironment, Writer<ViewOutput<TSessionId, TSystemEvent, TMonoidMetadata>, FSharpResult<(EntityInfo<TEntityStatusId, Versioned<TVersion, TValue>>, ViewOutput<TSessionId, TSystemEvent, TMonoidMetadata>), ViewError<TEntityStatuIdTypeX, TStampStatusIdTypeX, TStampStatusIdPreventedX, TStampStatusIdNotExpected, Unit>>>>(
                 new ResultOutputPairer<TVersion, TEnvironment, TSessionId, TSystemEvent, TMonoidMetadata, TEntityStatuIdTypeX, TStampStatusIdTypeX, TStampStatusIdPreventedX, TStampStatusIdNotExpected, TEntityStatusId, TValue>(reader)));
-        // Second step: the output is cleared from the writer, so the copy carried in the value is
-        // now the only one. The later steps re-emit it just on the rejecting branches.
+        // Second step: on success the output is cleared from the writer, so the copy carried in the
+        // value is now the only one. The later steps re-emit it just on the rejecting branches.
         var silenced = new ViewInfo<TEnvironment, ViewOutput<TSessionId, TSystemEvent, TMonoidMetadata>, ViewError<TEntityStatuIdTypeX, TStampStatusIdTypeX, TStampStatusIdPreventedX, TStampStatusIdNotExpected, Unit>, (EntityInfo<TEntityStatusId, Versioned<TVersion, TValue>>, ViewOutput<TSessionId, TSystemEvent, TMonoidMetadata>)>(
             new Reader<TEnvironment, Writer<ViewOutput<TSessionId, TSystemEvent, TMonoidMetadata>, FSharpResult<(EntityInfo<TEntityStatusId, Versioned<TVersion, TValue>>, ViewOutput<TSessionId, TSystemEvent, TMonoidMetadata>), ViewError<TEntityStatuIdTypeX, TStampStatusIdTypeX, TStampStatusIdPreventedX, TStampStatusIdNotExpected, Unit>>>>(
                 new OutputReader<TVersion, TEnvironment, TSessionId, TSystemEvent, TMonoidMetadata, TEntityStatuIdTypeX, TStampStatusIdTypeX, TStampStatusIdPreventedX, TStampStatusIdNotExpected, TEntityStatusId, TValue>(listened.it)));
@@ -476,8 +476,9 @@ public static partial class EntityViewInfo
     }
 
     /// <summary>
-    /// Keeps the inner value but swaps the written output for the empty one. This works only
-    /// because ResultOutputPairer has already copied the output into the value.
+    /// Keeps the inner value and, on Ok, swaps the written output for the empty one. This works
+    /// only because ResultOutputPairer has already copied the output into the Ok value; an error
+    /// keeps its written output.
     /// </summary>
     internal sealed class OutputReader<TVersion, TEnvironment, TSessionId, TSystemEvent, TMonoidMetadata, TEntityStatuIdTypeX, TStampStatusIdTypeX, TStampStatusIdPreventedX, TStampStatusIdNotExpected, TEntityStatusId, TValue> : FSharpFunc<TEnvironment, Writer<ViewOutput<TSessionId, TSystemEvent, TMonoidMetadata>, FSharpResult<(EntityInfo<TEntityStatusId, Versioned<TVersion, TValue>>, ViewOutput<TSessionId, TSystemEvent, TMonoidMetadata>), ViewError<TEntityStatuIdTypeX, TStampStatusIdTypeX, TStampStatusIdPreventedX, TStampStatusIdNotExpected, Unit>>>>
         where TMonoidMetadata : IMonoid<TMonoidMetadata>
@@ -493,7 +494,7 @@ public static partial class EntityViewInfo
         {
             var written = InnerReader.Reader.Invoke(environment);
             return new Writer<ViewOutput<TSessionId, TSystemEvent, TMonoidMetadata>, FSharpResult<(EntityInfo<TEntityStatusId, Versioned<TVersion, TValue>>, ViewOutput<TSessionId, TSystemEvent, TMonoidMetadata>), ViewError<TEntityStatuIdTypeX, TStampStatusIdTypeX, TStampStatusIdPreventedX, TStampStatusIdNotExpected, Unit>>>(
-                written.Value, Monoid.Empty<ViewOutput<TSessionId, TSystemEvent, TMonoidMetadata>>());
+                written.Value, written.Value.IsError ? written.Output : Monoid.Empty<ViewOutput<TSessionId, TSystemEvent, TMonoidMetadata>>());
         }
     }
 
