@@ -72,6 +72,7 @@ namespace GarteNex.Platform.Serialization
             readonly TKey key;
             readonly IObservable<TElement> innerObservable;
             int hasSubscribed;
+            bool isReconnect;
 
             public FactoryState(ObservableMemo<TArg, TKey, TElement> parent, TKey key)
             {
@@ -84,13 +85,13 @@ namespace GarteNex.Platform.Serialization
 
             public IObservable<TElement> Observable { get; set; } = null!;
 
-            public static readonly Func<FactoryState, IObservable<TElement>> InnerObservableOf = static (a) => a.innerObservable;
+            public static readonly Func<FactoryState, IObservable<TElement>> InnerObservableOf = static (a) => a.isReconnect ? a.parent[a.key] : a.innerObservable;
 
             public FactoryState Use()
             {
                 // Each state allows only one subscription to the inner stream; the hot selector
-                // must share it, and a second subscribe throws.
-                if (Interlocked.Exchange(ref hasSubscribed, 1) == 1) throw new InvalidOperationException();
+                // must share it, and a later reconnect is routed to the currently cached entry.
+                if (Interlocked.Exchange(ref hasSubscribed, 1) == 1) isReconnect = true;
                 return this;
             }
 
