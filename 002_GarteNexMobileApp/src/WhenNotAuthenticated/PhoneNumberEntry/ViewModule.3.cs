@@ -113,14 +113,14 @@ public static partial class ViewModule
             // The inner step still runs in full with the given environment; only its emitted
             // output is replaced.
             var ma = this.ma.Reader.Invoke(environment);
-            // The output channel is emptied, but an Ok value still holds whatever ViewOutput the
-            // step paired into it, so that output stays available to the caller without being
-            // emitted again.
+            // On Ok the output channel is emptied, but the Ok value still holds whatever ViewOutput
+            // the step paired into it, so that output stays available to the caller without being
+            // emitted again. An error keeps its written output.
             return new Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>,
                 FSharpResult<(EntityInfo<string, Versioned<Int64Version, T.MobileUserSession.State<
                         Unit, Shared.MobileUserSession.Token>>>,
     ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>), ViewError<object, object, object, object, Unit>>>(
-                ma.Value, Monoid.Empty<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>>());
+                ma.Value, ma.Value.IsError ? ma.Output : Monoid.Empty<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>>());
         }
 
         private readonly Reader<ViewEnvironment<State, a, Identity, b,

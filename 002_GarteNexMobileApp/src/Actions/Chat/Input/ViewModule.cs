@@ -38,8 +38,8 @@ namespace GarteNex.Mobile.App.Actions.Chat.Input
                 // Monoid.Empty is the identity of the log type, so combining it with any other
                 // output leaves that output unchanged. A caller that appends this step's log
                 // therefore gains nothing from it. f.Value is reused as is, so an error from the
-                // wrapped step still comes through.
-                return new Writer<ViewOutput<EntityTarget, TMessage, TLog>, FSharpResult<ValueTuple<EntityInfo<string, Versioned<Int64Version, GarteNex.T.OnlineMessage.State<PhoneNumber, AddressKey, Key>>>, ViewOutput<EntityTarget, TMessage, TLog>>, ViewError<object, object, object, object, Unit>>>(f.Value, Monoid.Empty<ViewOutput<EntityTarget, TMessage, TLog>>());
+                // wrapped step still comes through, with the output that it wrote.
+                return new Writer<ViewOutput<EntityTarget, TMessage, TLog>, FSharpResult<ValueTuple<EntityInfo<string, Versioned<Int64Version, GarteNex.T.OnlineMessage.State<PhoneNumber, AddressKey, Key>>>, ViewOutput<EntityTarget, TMessage, TLog>>, ViewError<object, object, object, object, Unit>>>(f.Value, f.Value.IsError ? f.Output : Monoid.Empty<ViewOutput<EntityTarget, TMessage, TLog>>());
             }
         }
 
