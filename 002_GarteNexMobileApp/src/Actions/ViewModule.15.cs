@@ -22,7 +22,7 @@ namespace GarteNex.Mobile.App.Actions
                 ViewInfo<ViewEnvironment<State, ActionsLocation, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvValue>>, ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TOutValueA, TOutValueB>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>, View> info;
                 switch (location.Tag)
                 {
-                    case 0:
+                    case ActionsLocation.Tags.TermsAndConditions:
                     // Any tag outside 0 to 7 falls through to the terms and conditions screen. A
                     // new ActionsLocation case without its own branch will show terms rather than
                     // fail.
@@ -32,10 +32,10 @@ namespace GarteNex.Mobile.App.Actions
                         // can be assigned to info directly.
                         info = ViewModule.infoWhenTermsAndConditions<State, ActionsLocation, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvValue>, ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TOutValueA, TOutValueB>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>();
                         break;
-                    case 1:
+                    case ActionsLocation.Tags.Language:
                         info = ViewModule.infoWhenLanguage<State, ActionsLocation, AuthenticatedIdentity, DateTimeOffset, TEnvValue, ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TOutValueA, TOutValueB>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>();
                         break;
-                    case 2:
+                    case ActionsLocation.Tags.Chat:
                         {
                             // This is the identity used by the chat itself. It is built separately
                             // from messagesIdentity below, and each has its own reader and result
@@ -102,7 +102,7 @@ namespace GarteNex.Mobile.App.Actions
                     // own view over the Unit-location environment. Then an AsView adapter converts
                     // it to View, and an AtLocation adapter lifts it to the ActionsLocation
                     // environment. A new screen of this kind needs both wrappers.
-                    case 3:
+                    case ActionsLocation.Tags.Instructions:
                         {
                             var instructions = Instructions.ViewModule.info<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvValue>>, ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TOutValueA, TOutValueB>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>();
                             var instructionsView = new ViewInfo<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvValue>>, ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TOutValueA, TOutValueB>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>, View>(
@@ -113,7 +113,7 @@ namespace GarteNex.Mobile.App.Actions
                                     new DropLocationForInstructions<TEnvValue, TOutput, TOutValueA, TOutValueB, TErrorA, TErrorB, TErrorC>(instructionsView.ViewInfo)));
                             break;
                         }
-                    case 4:
+                    case ActionsLocation.Tags.AboutUs:
                         {
                             var aboutUs = AboutUs.ViewModule.info<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvValue>>, ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TOutValueA, TOutValueB>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>();
                             var aboutUsView = new ViewInfo<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvValue>>, ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TOutValueA, TOutValueB>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>, View>(
@@ -124,7 +124,7 @@ namespace GarteNex.Mobile.App.Actions
                                     new DropLocationForAboutUs<TEnvValue, TOutput, TOutValueA, TOutValueB, TErrorA, TErrorB, TErrorC>(aboutUsView.ViewInfo)));
                             break;
                         }
-                    case 5:
+                    case ActionsLocation.Tags.ContactUs:
                         {
                             var contactUs = ContactUs.ViewModule.info<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvValue>>, ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TOutValueA, TOutValueB>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>();
                             var contactUsView = new ViewInfo<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvValue>>, ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TOutValueA, TOutValueB>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>, View>(
@@ -135,7 +135,7 @@ namespace GarteNex.Mobile.App.Actions
                                     new ContactUsEnvironmentAdapter<TEnvValue, TOutput, TOutValueA, TOutValueB, TErrorA, TErrorB, TErrorC>(contactUsView.ViewInfo)));
                             break;
                         }
-                    case 6:
+                    case ActionsLocation.Tags.Survey:
                         {
                             var survey = Survey.ViewModule.info<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvValue>>, ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TOutValueA, TOutValueB>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>();
                             var surveyView = new ViewInfo<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvValue>>, ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TOutValueA, TOutValueB>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>, View>(
@@ -146,7 +146,7 @@ namespace GarteNex.Mobile.App.Actions
                                     new SurveyAtLocation<TEnvValue, TOutput, TOutValueA, TOutValueB, TErrorA, TErrorB, TErrorC>(surveyView.ViewInfo)));
                             break;
                         }
-                    case 7:
+                    case ActionsLocation.Tags.Settings:
                         {
                             var settings = Settings.ViewModule.info<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvValue>>, ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TOutValueA, TOutValueB>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>();
                             var settingsView = new ViewInfo<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvValue>>, ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TOutValueA, TOutValueB>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>, View>(
