@@ -44,7 +44,7 @@ namespace GarteNex.Mobile.App.Pages.Main
                     VideoCallCommand.StartedState started = startedState.Item;
                     ViewInfo<ViewEnvironment<AppState, a, b, c, AppViewEnvironmentValue<d>>, ViewOutput<e, f, AppViewOutputValue<ActionsView, g>>, h, VideoCallView> videoCallView;
                     switch (started.Tag) {
-                        case 0: {
+                        case VideoCallCommand.StartedState.Tags.AcquiringLocation: {
                             // The three steps keep one fixed order and one label each across every
                             // phase, split into past, current and upcoming. Here nothing is done
                             // yet: getting the location is current, and sending and calling wait.
@@ -71,7 +71,7 @@ namespace GarteNex.Mobile.App.Pages.Main
                                     ProcessCallingRequestOutput<a, b, c, d, e, f, g, h>(callingInfo.ViewInfo).Reader));
                         }
                             break;
-                        case 1: {
+                        case VideoCallCommand.StartedState.Tags.SendingLocation: {
                             // The location has been obtained, so that step moves to the past as
                             // Completed and sending becomes current. canSkip stays
                             // true through this phase as in the first one.
@@ -95,7 +95,7 @@ namespace GarteNex.Mobile.App.Pages.Main
                                     ProcessCallingRequestOutput<a, b, c, d, e, f, g, h>(callingInfo.ViewInfo).Reader));
                         }
                             break;
-                        case 2: {
+                        case VideoCallCommand.StartedState.Tags.Calling: {
                             VideoCallCommand.CallingState callingState = ((VideoCallCommand.StartedState.Calling)started).item;
                             VideoCallCommand.CallingStatePrevious previous = callingState.csf;
                             System.ValueTuple<PastStepState, PastStepState> stepStates;
@@ -140,7 +140,7 @@ namespace GarteNex.Mobile.App.Pages.Main
                                     ProcessCallingRequestOutput<a, b, c, d, e, f, g, h>(callingInfo.ViewInfo).Reader));
                         }
                             break;
-                        case 3: {
+                        case VideoCallCommand.StartedState.Tags.CallConnecting: {
                             // The call is connected but its start time is not known, so the
                             // in-call view gets ValueNone.
                             InCallView inCallView = new InCallView(
