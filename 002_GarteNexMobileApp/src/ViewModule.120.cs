@@ -21,12 +21,12 @@ namespace GarteNex.Mobile.App {
                 if (actionsLocation.IsValueSome) {
                     switch (actionsLocation.Item.Tag) {
                     // Tag 0 selects the terms and conditions action view.
-                    case 0:
+                    case ActionsLocation.Tags.TermsAndConditions:
                         actionsViewInfo = FSharpValueOption<ViewInfo<ViewEnv, ViewOut, ViewErr, Actions.View>>.NewValueSome(Actions.ViewModule.infoWhenTermsAndConditions<State, Location, Identity, global::System.DateTimeOffset, AppViewEnvironmentValue<Unit>, ViewOut, ViewErr>());
                         break;
                     // Tag 1 selects the language action view. Its environment value type argument
                     // is Unit rather than AppViewEnvironmentValue<Unit>.
-                    case 1:
+                    case ActionsLocation.Tags.Language:
                         actionsViewInfo = FSharpValueOption<ViewInfo<ViewEnv, ViewOut, ViewErr, Actions.View>>.NewValueSome(Actions.ViewModule.infoWhenLanguage<State, Location, Identity, global::System.DateTimeOffset, Unit, ViewOut, ViewErr>());
                         break;
                     }

@@ -39,14 +39,14 @@ namespace GarteNex.Mobile.App
                 {
                     // The language screen is built directly over the actions environment. Unlike
                     // the other cases, it has no lifting step.
-                    case 1:
+                    case ActionsLocation.Tags.Language:
                         info = Actions.ViewModule.infoWhenLanguage<State, ActionsLocation, AuthenticatedIdentity, DateTimeOffset, Unit, Output, Error>();
                         break;
 
                     // The chat screen is put together from three parts: the identity, the messages
                     // (or their error), and the input box. Each part must be built before the step
                     // that takes its ViewInfo, so the order of these lines cannot change.
-                    case 2:
+                    case ActionsLocation.Tags.Chat:
                     {
                         // This reads the signed-in identity for the chat itself. The messages part
                         // gets its own reader below.
@@ -103,7 +103,7 @@ namespace GarteNex.Mobile.App
                     // steps. First the screen's own info is built over the Unit-location
                     // environment. Then it is turned into an ActionsView. Finally it is lifted to
                     // the ActionsLocation environment.
-                    case 3:
+                    case ActionsLocation.Tags.Instructions:
                     {
                         ViewInfo<UnitEnvironment, Output, Error, InstructionsView> instructionsInfo =
                             Actions.Instructions.ViewModule.info<UnitEnvironment, Output, Error>();
@@ -116,7 +116,7 @@ namespace GarteNex.Mobile.App
                         break;
                     }
 
-                    case 4:
+                    case ActionsLocation.Tags.AboutUs:
                     {
                         ViewInfo<UnitEnvironment, Output, Error, AboutUsView> aboutUsInfo =
                             Actions.AboutUs.ViewModule.info<UnitEnvironment, Output, Error>();
@@ -129,7 +129,7 @@ namespace GarteNex.Mobile.App
                         break;
                     }
 
-                    case 5:
+                    case ActionsLocation.Tags.ContactUs:
                     {
                         ViewInfo<UnitEnvironment, Output, Error, ContactUsView> contactUsInfo =
                             Actions.ContactUs.ViewModule.info<UnitEnvironment, Output, Error>();
@@ -142,7 +142,7 @@ namespace GarteNex.Mobile.App
                         break;
                     }
 
-                    case 6:
+                    case ActionsLocation.Tags.Survey:
                     {
                         ViewInfo<UnitEnvironment, Output, Error, SurveyView> surveyInfo =
                             Actions.Survey.ViewModule.info<UnitEnvironment, Output, Error>();
@@ -155,7 +155,7 @@ namespace GarteNex.Mobile.App
                         break;
                     }
 
-                    case 7:
+                    case ActionsLocation.Tags.Settings:
                     {
                         ViewInfo<UnitEnvironment, Output, Error, SettingsView> settingsInfo =
                             Actions.Settings.ViewModule.info<UnitEnvironment, Output, Error>();

@@ -23,7 +23,7 @@ public static partial class ViewModule
             // end.
             switch (location.Tag)
             {
-                case 1:
+                case ActionsLocation.Tags.Language:
                     // Language and terms are built over the full ActionsLocation environment,
                     // while the screens in cases 2 to 7 read an environment whose location is
                     // Unit.
@@ -32,7 +32,7 @@ public static partial class ViewModule
                         ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>();
                     break;
 
-                case 2:
+                case ActionsLocation.Tags.Chat:
                 {
                     // The chat combines three readers: the identity, the checked message list and
                     // the input box. Each is built separately and joined in ChatViewReader.
@@ -56,7 +56,7 @@ public static partial class ViewModule
                     break;
                 }
 
-                case 3:
+                case ActionsLocation.Tags.Instructions:
                 {
                     var instructions = Actions.Instructions.ViewModule.info<
                         ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>,
@@ -69,7 +69,7 @@ public static partial class ViewModule
                     break;
                 }
 
-                case 4:
+                case ActionsLocation.Tags.AboutUs:
                 {
                     var aboutUs = Actions.AboutUs.ViewModule.info<
                         ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>,
@@ -80,7 +80,7 @@ public static partial class ViewModule
                     break;
                 }
 
-                case 5:
+                case ActionsLocation.Tags.ContactUs:
                 {
                     var contactUs = Actions.ContactUs.ViewModule.info<
                         ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>,
@@ -91,7 +91,7 @@ public static partial class ViewModule
                     break;
                 }
 
-                case 6:
+                case ActionsLocation.Tags.Survey:
                 {
                     var survey = Actions.Survey.ViewModule.info<
                         ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>,
@@ -102,7 +102,7 @@ public static partial class ViewModule
                     break;
                 }
 
-                case 7:
+                case ActionsLocation.Tags.Settings:
                 {
                     var settings = Actions.Settings.ViewModule.info<
                         ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>,

@@ -34,14 +34,14 @@ public static partial class ViewModule
                 ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, Actions.View>> actionsViewInfo;
             // Tag 0 picks the terms and conditions view and tag 1 the language view. Any other
             // tag, or no actions location at all, leaves actionsViewInfo as ValueNone.
-            if (actionsLocation.IsSome && actionsLocation.Item.Tag == 0)
+            if (actionsLocation.IsSome && actionsLocation.Item.Tag == ActionsLocation.Tags.TermsAndConditions)
                 actionsViewInfo = FSharpValueOption<ViewInfo<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>,
                     ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>,
                     ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, Actions.View>>.NewValueSome(
                     Actions.ViewModule.infoWhenTermsAndConditions<State, Location, AuthenticatedIdentity, DateTimeOffset,
                         AppViewEnvironmentValue<a>, ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>,
                         ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>());
-            else if (actionsLocation.IsSome && actionsLocation.Item.Tag == 1)
+            else if (actionsLocation.IsSome && actionsLocation.Item.Tag == ActionsLocation.Tags.Language)
                 actionsViewInfo = FSharpValueOption<ViewInfo<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>,
                     ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>,
                     ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, Actions.View>>.NewValueSome(
