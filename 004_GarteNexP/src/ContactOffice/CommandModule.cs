@@ -17,7 +17,7 @@ namespace GarteNex.P.ContactOffice {
       Command command2 = command;
       // Tags 0 to 6 follow the Command case order. Any tag not listed falls to the default branch.
       switch (command2.Tag) {
-        case 0: {
+        case Command.Tags.UpdateName: {
             var updateName = (Command.UpdateName)command2;
             var item = updateName.Item;
             // The name is compared with ordinal, case-sensitive equality, so "Ann" to "ann" is a
@@ -39,7 +39,7 @@ namespace GarteNex.P.ContactOffice {
             // Nothing here runs until a caller supplies an environment and a state.
             return new CommandExecution<CommandExecutionEnvironment<TProgram>, TState, ExecutionError, FSharpList<Event>>(withTimestamp<TState, TProgram>(binding.CommandExecution, readTime.CommandExecution, time => Event.NewNameUpdated(new NameUpdatedEvent(item.Name, time))));
           }
-        case 1: {
+        case Command.Tags.RemoveName: {
             var removeName = (Command.RemoveName)command2;
             // This command carries no data to compare. It is refused only when no name is set.
             FSharpResult<Unit, ExecutionError> result = state.Name.IsNone
@@ -50,7 +50,7 @@ namespace GarteNex.P.ContactOffice {
             var readTime = new CommandExecution<CommandExecutionEnvironment<TProgram>, TState, ExecutionError, DateTimeOffset>(new Reader<CommandExecutionEnvironment<TProgram>, MState<TState, FSharpResult<DateTimeOffset, ExecutionError>>>(new RemoveCommandTimestampReader<TState, TProgram>(new Reader<CommandExecutionEnvironment<TProgram>, DateTimeOffset>(RemoveCommandNowReader<TProgram>.Instance))));
             return new CommandExecution<CommandExecutionEnvironment<TProgram>, TState, ExecutionError, FSharpList<Event>>(withTimestamp<TState, TProgram>(binding.CommandExecution, readTime.CommandExecution, time => Event.NewNameRemoved(new NameRemovedEvent(time))));
           }
-        case 2: {
+        case Command.Tags.AddTag: {
             var addTag = (Command.AddTag)command2;
             var item = addTag.Item;
             // F# Set membership uses structural comparison, which is ordinal for strings. Tags
@@ -63,7 +63,7 @@ namespace GarteNex.P.ContactOffice {
             var readTime = new CommandExecution<CommandExecutionEnvironment<TProgram>, TState, ExecutionError, DateTimeOffset>(new Reader<CommandExecutionEnvironment<TProgram>, MState<TState, FSharpResult<DateTimeOffset, ExecutionError>>>(new AddCommandTimestampReader<TState, TProgram>(new Reader<CommandExecutionEnvironment<TProgram>, DateTimeOffset>(AddCommandNowReader<TProgram>.Instance))));
             return new CommandExecution<CommandExecutionEnvironment<TProgram>, TState, ExecutionError, FSharpList<Event>>(withTimestamp<TState, TProgram>(binding.CommandExecution, readTime.CommandExecution, time => Event.NewTagAdded(new TagAddedEvent(item.Tag, time))));
           }
-        case 3: {
+        case Command.Tags.RemoveTag: {
             var removeTag = (Command.RemoveTag)command2;
             var item = removeTag.Item;
             // The branches are the reverse of AddTag: finding the tag is the success case, and a
@@ -76,7 +76,7 @@ namespace GarteNex.P.ContactOffice {
             var readTime = new CommandExecution<CommandExecutionEnvironment<TProgram>, TState, ExecutionError, DateTimeOffset>(new Reader<CommandExecutionEnvironment<TProgram>, MState<TState, FSharpResult<DateTimeOffset, ExecutionError>>>(new RemoveCommandTimestampReader<TState, TProgram>(new Reader<CommandExecutionEnvironment<TProgram>, DateTimeOffset>(RemoveCommandNowReader<TProgram>.Instance))));
             return new CommandExecution<CommandExecutionEnvironment<TProgram>, TState, ExecutionError, FSharpList<Event>>(withTimestamp<TState, TProgram>(binding.CommandExecution, readTime.CommandExecution, time => Event.NewTagRemoved(new TagRemovedEvent(item.Tag, time))));
           }
-        case 4: {
+        case Command.Tags.AddPrivatePhoneNumber: {
             var addPrivatePhoneNumber = (Command.AddPrivatePhoneNumber)command2;
             var item = addPrivatePhoneNumber.Item;
             // Only the private set is checked. A number already stored as public can still be
@@ -89,7 +89,7 @@ namespace GarteNex.P.ContactOffice {
             var readTime = new CommandExecution<CommandExecutionEnvironment<TProgram>, TState, ExecutionError, DateTimeOffset>(new Reader<CommandExecutionEnvironment<TProgram>, MState<TState, FSharpResult<DateTimeOffset, ExecutionError>>>(new AddCommandTimestampReader<TState, TProgram>(new Reader<CommandExecutionEnvironment<TProgram>, DateTimeOffset>(AddCommandNowReader<TProgram>.Instance))));
             return new CommandExecution<CommandExecutionEnvironment<TProgram>, TState, ExecutionError, FSharpList<Event>>(addPrivatePhoneNumber<TState, TProgram>(item, binding.CommandExecution, readTime.CommandExecution));
           }
-        case 5: {
+        case Command.Tags.RemovePrivatePhoneNumber: {
             var removePrivatePhoneNumber = (Command.RemovePrivatePhoneNumber)command2;
             var item = removePrivatePhoneNumber.Item;
             // Removal requires the number to be in the private set. If it is only in the public
@@ -102,7 +102,7 @@ namespace GarteNex.P.ContactOffice {
             var readTime = new CommandExecution<CommandExecutionEnvironment<TProgram>, TState, ExecutionError, DateTimeOffset>(new Reader<CommandExecutionEnvironment<TProgram>, MState<TState, FSharpResult<DateTimeOffset, ExecutionError>>>(new RemoveCommandTimestampReader<TState, TProgram>(new Reader<CommandExecutionEnvironment<TProgram>, DateTimeOffset>(RemoveCommandNowReader<TProgram>.Instance))));
             return new CommandExecution<CommandExecutionEnvironment<TProgram>, TState, ExecutionError, FSharpList<Event>>(removePrivatePhoneNumber<TState, TProgram>(item, binding.CommandExecution, readTime.CommandExecution));
           }
-        case 6: {
+        case Command.Tags.AddPublicPhoneNumber: {
             var addPublicPhoneNumber = (Command.AddPublicPhoneNumber)command2;
             var item = addPublicPhoneNumber.Item;
             // Only the public set is checked, mirroring the private case, so the same number may

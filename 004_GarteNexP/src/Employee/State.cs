@@ -15,7 +15,7 @@ public static class State{
 		State<TPicture> state_1 = tupledArg.Item1;
 		switch(tupledArg.Item2.Tag)
 		{
-		case 0:
+		case Event<TPicture>.Tags.NameUpdated:
 		// Any tag outside 1 to 5 also lands here, so the direct cast throws InvalidCastException
 		// unless the event really is NameUpdated.
 		default:
@@ -27,7 +27,7 @@ public static class State{
 			result = new State<TPicture>(FSharpValueOption<Name>.NewValueSome(name.oy),state_1.pj,state_1.pk);
 			break;
 		}
-		case 1:
+		case Event<TPicture>.Tags.NameRemoved:
 		{
 			var remove_name = tupledArg.Item2 as Event<TPicture>.NameRemoved;
 			// Removing yields ValueNone for that part only, whether or not a value was present
@@ -35,27 +35,27 @@ public static class State{
 			result = new State<TPicture>(FSharpValueOption<Name>.ValueNone,state_1.pj,state_1.pk);
 			break;
 		}
-		case 2:
+		case Event<TPicture>.Tags.PinUpdated:
 		{
 			var new_pin = tupledArg.Item2 as Event<TPicture>.PinUpdated;
 			var pin = new_pin.item;
 			result = new State<TPicture>(state_1.pi,FSharpValueOption<Pin>.NewValueSome(pin.pb),state_1.pk);
 			break;
 		}
-		case 3:
+		case Event<TPicture>.Tags.PinRemoved:
 		{
 			var remove_pin = tupledArg.Item2 as Event<TPicture>.PinRemoved;
 			result = new State<TPicture>(state_1.pi,FSharpValueOption<Pin>.ValueNone,state_1.pk);
 			break;
 		}
-		case 4:
+		case Event<TPicture>.Tags.PictureUpdated:
 		{
 			var new_picture = tupledArg.Item2 as Event<TPicture>.PictureUpdated;
 			var picture = new_picture.item;
 			result = new State<TPicture>(state_1.pi,state_1.pj,FSharpValueOption<TPicture>.NewValueSome(picture.pf));
 			break;
 		}
-		case 5:
+		case Event<TPicture>.Tags.PictureRemoved:
 		{
 			var remove_picture = tupledArg.Item2 as Event<TPicture>.PictureRemoved;
 			result = new State<TPicture>(state_1.pi,state_1.pj,FSharpValueOption<TPicture>.ValueNone);
