@@ -90,7 +90,7 @@ public readonly struct TCommandExecutionStateEvent<Direction, Operator> : IEquat
         {
             // Any tag not listed below also lands here, and the cast to OpenAndAssign then throws
             // InvalidCastException.
-            case 0:
+            case Command<Direction, Operator>.Tags.OpenAndAssign:
             default:
             {
                 var message = ((Command<Direction, Operator>.OpenAndAssign)command).item;
@@ -106,7 +106,7 @@ public readonly struct TCommandExecutionStateEvent<Direction, Operator> : IEquat
             }
             // Opens without a handler: it has the same AlreadyOpen guard as case 0, and its message
             // carries the direction to open in.
-            case 1:
+            case Command<Direction, Operator>.Tags.Open:
             {
                 var message = ((Command<Direction, Operator>.Open)command).item;
                 var guard = state is State<Direction, Operator>.Open
@@ -115,7 +115,7 @@ public readonly struct TCommandExecutionStateEvent<Direction, Operator> : IEquat
                 var now = FromReader(new FunctionClosures.ReturnCurrentTimeStateFunc(new Reader<Env, DateTimeOffset>(FunctionClosures.CurrentTimeSource.Instance)));
                 return FromReader(new FunctionClosures.CombineResultsFunc<Direction, Operator>(message, guard.CommandExecution, now.CommandExecution));
             }
-            case 2:
+            case Command<Direction, Operator>.Tags.AssignOperator:
             {
                 var message = ((Command<Direction, Operator>.AssignOperator)command).item;
                 var builder = CommandExecutionBuilder.commandExecution;
@@ -128,7 +128,7 @@ public readonly struct TCommandExecutionStateEvent<Direction, Operator> : IEquat
                 // from the environment once the open session is found.
                 return FromReader(new FunctionClosures.AssignOperatorFunc<Direction, Operator>(message, builder, session.CommandExecution));
             }
-            case 3:
+            case Command<Direction, Operator>.Tags.RevokeOperator:
             {
                 var message = ((Command<Direction, Operator>.RevokeOperator)command).item;
                 var builder = CommandExecutionBuilder.commandExecution;
@@ -139,7 +139,7 @@ public readonly struct TCommandExecutionStateEvent<Direction, Operator> : IEquat
                     : FromReader(new FunctionClosures.OpenSessionStateProvider<Direction, Operator>(new MState<ExecState, FSharpResult<OpenSession<Direction, Operator>, Command.ExecutionError>>(new FunctionClosures.ReturnClosedErrorSessionFunc<Direction, Operator>(FSharpResult<OpenSession<Direction, Operator>, Command.ExecutionError>.NewError(Command.ExecutionError.Closed)))));
                 return FromReader(new FunctionClosures.RevokeOperatorFunc<Direction, Operator>(message, builder, session.CommandExecution));
             }
-            case 4:
+            case Command<Direction, Operator>.Tags.Close:
             {
                 // The guard is the reverse of opening: open passes, and closed yields
                 // ExecutionError.Closed.
