@@ -11,7 +11,7 @@ namespace GarteNex.Mobile.App
   using Error = ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>;
 
   /// <summary>
-  /// The app's own instantiation of the body's closures (uv in ViewModule.g.cs): the tab bar
+  /// The app's own instantiation of the body's closures (uv in ViewModule.BodyWithTabBarAndActions.cs): the tab bar
   /// (rl), the location (rm, rn), the actions panel (un), their pair (uo) and the OkView (uu).
   /// </summary>
   public static partial class ViewModule
