@@ -136,7 +136,7 @@ namespace GarteNex.T.MobileUserSession
                         _ => Fail<TServiceData, ActiveState<TPhoneNumber, TToken>>(ExecutionError.NoPhoneNumberEntered),
                     };
 
-                    // withActiveState (Command.3.cs) also requires a token to remove. The event
+                    // withActiveState (Command.RemoveToken.cs) also requires a token to remove. The event
                     // carries nothing but its metadata.
                     return new CommandExecution<CommandExecutionEnvironment<TServiceData>, CommandExecutionState, ExecutionError, FSharpList<Event<TVerificationToken, TToken>>>(
                         withActiveState<TPhoneNumber, TServiceData, TVerificationToken, TToken>(activeCheck.CommandExecution));
@@ -156,7 +156,7 @@ namespace GarteNex.T.MobileUserSession
                         _ => Fail<TServiceData, Unit>(ExecutionError.NotUsedYet),
                     };
 
-                    // assessEligiblity (Command.4.cs) runs the check, then stamps the Closed event.
+                    // assessEligiblity (Command.Close.cs) runs the check, then stamps the Closed event.
                     return new CommandExecution<CommandExecutionEnvironment<TServiceData>, CommandExecutionState, ExecutionError, FSharpList<Event<TVerificationToken, TToken>>>(
                         assessEligiblity<TServiceData, TVerificationToken, TToken>(check.CommandExecution));
                 }
