@@ -12,7 +12,7 @@ namespace GarteNex.Mobile.App
 
   /// <summary>
   /// The app's own instantiation of the signed-out screen's closures (yf and its constant steps
-  /// in ViewModule.68.cs and GarteNex.Mobile.App.Shared.Actions.View.cs).
+  /// in ViewModule.SignedOutLocationReaderSteps.cs and GarteNex.Mobile.App.Shared.Actions.View.cs).
   /// </summary>
   public static partial class ViewModule
   {
