@@ -55,7 +55,7 @@ public static partial class ViewModule
                 // if any, was chosen.
                 optionalInfo = new ViewInfo<ViewEnvironment<Shared.State, Shared.Location, Shared.Identity, DateTimeOffset, Shared.AppViewEnvironmentValue<a>>, ViewOutput<Shared.EntityTarget, b, Shared.AppViewOutputValue<Actions.View, c>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, FSharpValueOption<Actions.View>>(
                     new Reader<ViewEnvironment<Shared.State, Shared.Location, Shared.Identity, DateTimeOffset, Shared.AppViewEnvironmentValue<a>>, Writer<ViewOutput<Shared.EntityTarget, b, Shared.AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpValueOption<Actions.View>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(
-                        new xj67<d, e, f, a, c, b>(actionsReader)));
+                        new ActionsPanelAsSome<d, e, f, a, c, b>(actionsReader)));
             }
             else
             {
@@ -68,7 +68,7 @@ public static partial class ViewModule
                     Monoid.Empty<ViewOutput<Shared.EntityTarget, b, Shared.AppViewOutputValue<Actions.View, c>>>());
                 optionalInfo = new ViewInfo<ViewEnvironment<Shared.State, Shared.Location, Shared.Identity, DateTimeOffset, Shared.AppViewEnvironmentValue<a>>, ViewOutput<Shared.EntityTarget, b, Shared.AppViewOutputValue<Actions.View, c>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, FSharpValueOption<Actions.View>>(
                     new Reader<ViewEnvironment<Shared.State, Shared.Location, Shared.Identity, DateTimeOffset, Shared.AppViewEnvironmentValue<a>>, Writer<ViewOutput<Shared.EntityTarget, b, Shared.AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpValueOption<Actions.View>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(
-                        new xk67<d, e, f, a, c, b>(emptyOutput)));
+                        new ConstantOptionalActionsPanel<d, e, f, a, c, b>(emptyOutput)));
             }
 
             var optionalReader = optionalInfo.ViewInfo;
@@ -76,7 +76,7 @@ public static partial class ViewModule
             // error levels: ErrorView inside the Ok value, and ViewError as the outer error.
             var info = new ViewInfo<ViewEnvironment<Shared.State, Shared.Location, Shared.Identity, DateTimeOffset, Shared.AppViewEnvironmentValue<a>>, ViewOutput<Shared.EntityTarget, b, Shared.AppViewOutputValue<Actions.View, c>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, FSharpResult<Identified<Shared.AuthenticatedIdentity, OkView>, ErrorView>>(
                 new Reader<ViewEnvironment<Shared.State, Shared.Location, Shared.Identity, DateTimeOffset, Shared.AppViewEnvironmentValue<a>>, Writer<ViewOutput<Shared.EntityTarget, b, Shared.AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpResult<Identified<Shared.AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(
-                    new xs67<d, e, f, a, c, b>(valueViewInfo, dar, optionalReader)));
+                    new OptionalPanelThenSignedOutAsError<d, e, f, a, c, b>(valueViewInfo, dar, optionalReader)));
             var reader = info.ViewInfo;
             // The composed reader runs here against environment on every call. The returned writer
             // carries the accumulated output together with the result.

@@ -141,10 +141,10 @@ public static partial class ViewModule {
     /// Stateless, so a single shared Instance serves every call.
     /// </summary>
     [Serializable]
-    internal sealed class OkMessagesView84
+    internal sealed class MessagesViewAsOk
         : FSharpFunc<Messages.View, FSharpResult<Messages.View, MessagesErrorView>>
     {
-        internal OkMessagesView84()
+        internal MessagesViewAsOk()
         {
         }
 
@@ -157,7 +157,7 @@ public static partial class ViewModule {
             return FSharpResult<Messages.View, MessagesErrorView>.NewOk(view);
         }
 
-        internal static readonly OkMessagesView84 Instance = new OkMessagesView84();
+        internal static readonly MessagesViewAsOk Instance = new MessagesViewAsOk();
     }
 
     [Serializable]

@@ -119,17 +119,17 @@ namespace GarteNex.Mobile.App
         /// the mapping function for a successful result.
         /// </summary>
         [System.Serializable]
-        internal sealed class ContactUsToView87 : FSharpFunc<Actions.ContactUs.View, Actions.View>
+        internal sealed class ContactUsToActionsView : FSharpFunc<Actions.ContactUs.View, Actions.View>
         {
             public override Actions.View Invoke(Actions.ContactUs.View Item) => Actions.View.NewContactUs(Item);
             [System.Diagnostics.DebuggerNonUserCode]
-            internal ContactUsToView87()
+            internal ContactUsToActionsView()
             {
             }
             /// <summary>
             /// The function holds no state, so one shared instance serves every map call.
             /// </summary>
-            internal static readonly ContactUsToView87 Instance = new ContactUsToView87();
+            internal static readonly ContactUsToActionsView Instance = new ContactUsToActionsView();
         }
         /// <summary>
         /// Turns a contact screen reader into one that yields the overall actions model. The
@@ -145,7 +145,7 @@ namespace GarteNex.Mobile.App
                 var written = ma.Reader.Invoke(environment);
                 // Only an Ok value is wrapped as the contact case. An Error is returned unchanged,
                 // and the output is kept on both paths.
-                return new Writer<ViewOutput<Shared.EntityTarget, TCommand, Shared.AppViewOutputValue<Actions.View, TEffect>>, FSharpResult<Actions.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>>(ResultModule.Map(ViewModule.ContactUsToView87.Instance, written.Value), written.Output);
+                return new Writer<ViewOutput<Shared.EntityTarget, TCommand, Shared.AppViewOutputValue<Actions.View, TEffect>>, FSharpResult<Actions.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>>(ResultModule.Map(ViewModule.ContactUsToActionsView.Instance, written.Value), written.Output);
             }
 
             [System.Diagnostics.DebuggerNonUserCode]

@@ -36,13 +36,13 @@ namespace GarteNex.Mobile.App
         /// traceable to their source.
         /// </summary>
         [Serializable]
-        internal sealed class IdentifyItem80 : FSharpFunc<FSharpResult<Item.View, ItemErrorView>, Identified<OnlineMessage.Key, FSharpResult<Item.View, ItemErrorView>>>
+        internal sealed class IdentifyByMessageKey : FSharpFunc<FSharpResult<Item.View, ItemErrorView>, Identified<OnlineMessage.Key, FSharpResult<Item.View, ItemErrorView>>>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             public OnlineMessage.Key key;
 
             [DebuggerNonUserCode]
-            internal IdentifyItem80(OnlineMessage.Key key) : base()
+            internal IdentifyByMessageKey(OnlineMessage.Key key) : base()
             {
                 this.key = key;
             }
@@ -86,7 +86,7 @@ namespace GarteNex.Mobile.App
                 var writer = ma.Reader.Invoke(environment);
                 // Only the outer Ok is mapped, so a ViewError passes through without the key, and
                 // the output collected by the inner reader is passed on as it is.
-                return new Writer<ViewOutput<EntityTarget, TMessage, AppViewOutputValue<Actions.View, TProps>>, FSharpResult<Identified<OnlineMessage.Key, FSharpResult<Item.View, ItemErrorView>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>>(ResultModule.Map(new IdentifyItem80(key), writer.Value), writer.Output);
+                return new Writer<ViewOutput<EntityTarget, TMessage, AppViewOutputValue<Actions.View, TProps>>, FSharpResult<Identified<OnlineMessage.Key, FSharpResult<Item.View, ItemErrorView>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>>(ResultModule.Map(new IdentifyByMessageKey(key), writer.Value), writer.Output);
             }
         }
 

@@ -63,7 +63,7 @@ namespace GarteNex.Mobile.App
         /// </summary>
         [Serializable]
         internal sealed class
-            LiftState77<d, e, f, a, c, b>
+            LiftMessageListState<d, e, f, a, c, b>
             : FSharpFunc<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset,
                 AppViewEnvironmentValue<a>>,
                 Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>,
@@ -77,7 +77,7 @@ namespace GarteNex.Mobile.App
                 AppViewEnvironmentValue<a>>, State> ma;
 
             [DebuggerNonUserCode]
-            internal LiftState77(
+            internal LiftMessageListState(
                 Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>,
                     State> ma)
             {

@@ -17,11 +17,11 @@ namespace GarteNex.Mobile.App
                 // Evaluates the captured message-list reader against this same environment, so the
                 // list and the outer view read one consistent state, identity and time.
                 Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpList<Identified<GarteNex.Shared.OnlineMessage.Key, FSharpResult<Actions.Chat.Messages.Item.View, Actions.Chat.Messages.ItemErrorView>>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> messages = ma.Reader.Invoke(environment);
-                // Only a successful list is turned into the messages view by ToMessagesView82.Instance; an error
+                // Only a successful list is turned into the messages view by MessageItemsToMessagesView.Instance; an error
                 // passes through unchanged, so a load failure still reaches the screen as a
                 // ViewError instead of being dropped.
                 return new Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Actions.Chat.Messages.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>(
-                    ResultModule.Map<FSharpList<Identified<GarteNex.Shared.OnlineMessage.Key, FSharpResult<Actions.Chat.Messages.Item.View, Actions.Chat.Messages.ItemErrorView>>>, Actions.Chat.Messages.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>(ToMessagesView82.Instance, messages.Value),
+                    ResultModule.Map<FSharpList<Identified<GarteNex.Shared.OnlineMessage.Key, FSharpResult<Actions.Chat.Messages.Item.View, Actions.Chat.Messages.ItemErrorView>>>, Actions.Chat.Messages.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>(MessageItemsToMessagesView.Instance, messages.Value),
                     messages.Output);
             }
         }

@@ -18,7 +18,7 @@ public static partial class ViewModule
       EntityViewInfo.success(new ViewInfo<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<d>>, ViewOutput<EntityTarget, f, AppViewOutputValue<Actions.View, e>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, a, b, c>, EntityInfo<string, MobileUserState>>(reader)).ViewInfo.Reader.Invoke(environment);
   }
 
-  internal sealed partial class LiftLocation76<a, b, c, d, e, f>
+  internal sealed partial class SignedInLocationReader<a, b, c, d, e, f>
   {
     public override Domain.Writer<ViewOutput<EntityTarget, f, AppViewOutputValue<Actions.View, e>>, FSharpResult<Location, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, a, b, c>>> Invoke(ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<d>> environment) =>
       new(FSharpResult<Location, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, a, b, c>>.NewOk(reader.Reader.Invoke(environment)), Domain.Monoid.Empty<ViewOutput<EntityTarget, f, AppViewOutputValue<Actions.View, e>>>());

@@ -64,11 +64,11 @@ public static partial class ViewModule
   }
 
   [Serializable]
-  internal sealed class ConstantTabBarEnvironment76<a> : FSharpFunc<a, Shared.TabBar.Environment>
+  internal sealed class ReplaceWithTabBarEnvironment<a> : FSharpFunc<a, Shared.TabBar.Environment>
   {
     public Shared.TabBar.Environment environment;
 
-    internal ConstantTabBarEnvironment76(Shared.TabBar.Environment environment) : base()
+    internal ReplaceWithTabBarEnvironment(Shared.TabBar.Environment environment) : base()
     {
       this.environment = environment;
     }
@@ -106,7 +106,7 @@ public static partial class ViewModule
       var value = environment.Value;
       // The argument given to Invoke is ignored, so the caller's value in that slot never reaches
       // the inner view.
-      var replace = new ConstantTabBarEnvironment76<d>(tabBarEnvironment);
+      var replace = new ReplaceWithTabBarEnvironment<d>(tabBarEnvironment);
       // All slots except the last slot of the value are copied through as they are. The last slot,
       // whatever its type d, is replaced by the fixed tab-bar settings, so a reader typed on
       // Shared.TabBar.Environment runs under any outer environment. The writer it returns is
@@ -116,9 +116,9 @@ public static partial class ViewModule
   }
 
   [Serializable]
-  internal sealed class GetLocation76<a> : FSharpFunc<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Location>
+  internal sealed class SignedInLocationSelector<a> : FSharpFunc<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Location>
   {
-    internal GetLocation76() : base()
+    internal SignedInLocationSelector() : base()
     {
     }
 
@@ -131,11 +131,11 @@ public static partial class ViewModule
     /// One shared instance per type argument. It holds no state, so the same instance can be
     /// reused.
     /// </summary>
-    internal static readonly GetLocation76<a> Instance = new ViewModule.GetLocation76<a>();
+    internal static readonly SignedInLocationSelector<a> Instance = new ViewModule.SignedInLocationSelector<a>();
   }
 
   [Serializable]
-  internal sealed partial class LiftLocation76<a, b, c, d, e, f> : FSharpFunc<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<d>>, Domain.Writer<ViewOutput<EntityTarget, f, AppViewOutputValue<Actions.View, e>>, FSharpResult<Location, ViewError<GarteNex.Platform.Mvu.EntityStatusView<Unit>, GarteNex.Platform.Mvu.EntityStatusView<string>, a, b, c>>>>
+  internal sealed partial class SignedInLocationReader<a, b, c, d, e, f> : FSharpFunc<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<d>>, Domain.Writer<ViewOutput<EntityTarget, f, AppViewOutputValue<Actions.View, e>>, FSharpResult<Location, ViewError<GarteNex.Platform.Mvu.EntityStatusView<Unit>, GarteNex.Platform.Mvu.EntityStatusView<string>, a, b, c>>>>
   {
     /// <summary>
     /// This reader only produces a location. The function type this class implements returns that
@@ -143,7 +143,7 @@ public static partial class ViewModule
     /// </summary>
     public Domain.Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<d>>, Location> reader;
 
-    internal LiftLocation76(Domain.Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<d>>, Location> reader) : base()
+    internal SignedInLocationReader(Domain.Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<d>>, Location> reader) : base()
     {
       this.reader = reader;
     }

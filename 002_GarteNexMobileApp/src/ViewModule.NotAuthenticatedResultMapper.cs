@@ -24,10 +24,10 @@ namespace GarteNex.Mobile.App
         /// expects.
         /// </summary>
         [Serializable]
-        internal sealed class NotAuthenticatedToError70 : FSharpFunc<WhenNotAuthenticated.View, FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>>
+        internal sealed class NotAuthenticatedResultToError : FSharpFunc<WhenNotAuthenticated.View, FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>>
         {
             [DebuggerNonUserCode]
-            internal NotAuthenticatedToError70() : base()
+            internal NotAuthenticatedResultToError() : base()
             {
             }
         
@@ -43,7 +43,7 @@ namespace GarteNex.Mobile.App
             /// The mapper holds no state, so one shared instance serves every call and every
             /// generic instantiation of the callers.
             /// </summary>
-            internal static readonly NotAuthenticatedToError70 Instance = new NotAuthenticatedToError70();
+            internal static readonly NotAuthenticatedResultToError Instance = new NotAuthenticatedResultToError();
         }
         
         /// <summary>
@@ -71,7 +71,7 @@ namespace GarteNex.Mobile.App
                 // unchanged as the outer Error. The inner view's side output (g.Output) is kept as
                 // is, so nothing it wrote is lost. A not-signed-in view therefore ends up as
                 // Ok(Error(ErrorView.WhenNotAuthenticated view)).
-                return new Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>(ResultModule.Map<WhenNotAuthenticated.View, FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>(ViewModule.NotAuthenticatedToError70.Instance, g.Value), g.Output);
+                return new Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>(ResultModule.Map<WhenNotAuthenticated.View, FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>(ViewModule.NotAuthenticatedResultToError.Instance, g.Value), g.Output);
             }
         }
         

@@ -15,7 +15,7 @@ public static partial class ViewModule
             ActionsOfLocation16<TEnvironment, TEntity, TOutput, TErrorA, TErrorB, TErrorC>(reader.Reader.Invoke(environment), environment);
     }
 
-    internal sealed partial class ZipTabBarAndActions90<TErrorA, TErrorB, TErrorC, TEnvironment, TOutput, TEntity>
+    internal sealed partial class PairTabBarWithOptionalActions<TErrorA, TErrorB, TErrorC, TEnvironment, TOutput, TEntity>
     {
         public override Writer<ViewOutput<EntityTarget, TEntity, AppViewOutputValue<Actions.View, TOutput>>, FSharpResult<ValueTuple<TabBar.View, FSharpValueOption<Actions.View>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>> Invoke(
             ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>> environment) =>

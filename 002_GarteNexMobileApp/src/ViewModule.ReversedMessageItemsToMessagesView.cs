@@ -45,8 +45,8 @@ namespace GarteNex.Mobile.App {
         /// Stateless, so one shared Instance is reused across every reversal rather than allocating
         /// a function per call.
         /// </summary>
-        internal sealed class ReverseItems82 : FSharpFunc<MessageItems, MessageItems> {
-            internal ReverseItems82() {
+        internal sealed class ReverseMessageItemList : FSharpFunc<MessageItems, MessageItems> {
+            internal ReverseMessageItemList() {
             }
 
             public override MessageItems Invoke(MessageItems list) {
@@ -55,7 +55,7 @@ namespace GarteNex.Mobile.App {
                 return ListModule.Reverse<MessageItem>(list);
             }
 
-            internal static readonly ReverseItems82 Instance = new ReverseItems82();
+            internal static readonly ReverseMessageItemList Instance = new ReverseMessageItemList();
         }
 
         /// <summary>
@@ -78,7 +78,7 @@ namespace GarteNex.Mobile.App {
                 Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<AppView, c>>, FSharpResult<MessageItems, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> written = ma.Reader.Invoke(environment);
                 // Only an Ok list is reversed; an error passes through Map unchanged, so a failed
                 // read still reports its original ViewError rather than a partial list.
-                FSharpResult<MessageItems, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>> reversed = ResultModule.Map<MessageItems, MessageItems, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>(ReverseItems82.Instance, written.Value);
+                FSharpResult<MessageItems, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>> reversed = ResultModule.Map<MessageItems, MessageItems, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>(ReverseMessageItemList.Instance, written.Value);
                 // The Writer output from the inner reader is carried over as is, so any view
                 // outputs it logged survive the reversal; building a fresh Writer without it would
                 // drop them.
@@ -89,8 +89,8 @@ namespace GarteNex.Mobile.App {
         /// <summary>
         /// Stateless mapper from the final item list to the messages view, shared through Instance.
         /// </summary>
-        internal sealed class ToMessagesView82 : FSharpFunc<MessageItems, MessagesView> {
-            internal ToMessagesView82() {
+        internal sealed class MessageItemsToMessagesView : FSharpFunc<MessageItems, MessagesView> {
+            internal MessageItemsToMessagesView() {
             }
 
             /// <summary>
@@ -101,7 +101,7 @@ namespace GarteNex.Mobile.App {
                 return new MessagesView(items);
             }
 
-            internal static readonly ToMessagesView82 Instance = new ToMessagesView82();
+            internal static readonly MessageItemsToMessagesView Instance = new MessageItemsToMessagesView();
         }
 
         internal sealed partial class aba<d, e, f, a, c, b> : FSharpFunc<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<AppView, c>>, FSharpResult<MessagesView, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> {

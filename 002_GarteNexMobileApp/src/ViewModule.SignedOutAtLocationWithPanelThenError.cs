@@ -51,7 +51,7 @@ namespace GarteNex.Mobile.App
                     // either branch in the same way.
                     optionalViewInfo = new ViewInfo<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, AppViewOutputValue<ActionsView, c>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, FSharpValueOption<ActionsView>>(
                         new Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<ActionsView, c>>, FSharpResult<FSharpValueOption<ActionsView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(
-                            new ViewModule.xj67<d, e, f, a, c, b>(actionsReader)));
+                            new ViewModule.ActionsPanelAsSome<d, e, f, a, c, b>(actionsReader)));
                 }
                 else
                 {
@@ -66,7 +66,7 @@ namespace GarteNex.Mobile.App
                             Monoid.Empty<ViewOutput<EntityTarget, b, AppViewOutputValue<ActionsView, c>>>());
                     optionalViewInfo = new ViewInfo<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, AppViewOutputValue<ActionsView, c>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, FSharpValueOption<ActionsView>>(
                         new Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<ActionsView, c>>, FSharpResult<FSharpValueOption<ActionsView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(
-                            new ViewModule.xk67<d, e, f, a, c, b>(noViewWriter)));
+                            new ViewModule.ConstantOptionalActionsPanel<d, e, f, a, c, b>(noViewWriter)));
                 }
 
                 Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<ActionsView, c>>, FSharpResult<FSharpValueOption<ActionsView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> optionalView = optionalViewInfo.ViewInfo;
@@ -76,7 +76,7 @@ namespace GarteNex.Mobile.App
                 ViewInfo<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, AppViewOutputValue<ActionsView, c>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>> viewInfo =
                     new ViewInfo<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, AppViewOutputValue<ActionsView, c>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>>(
                         new Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<ActionsView, c>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(
-                            new ViewModule.xs67<d, e, f, a, c, b>(valueViewInfo, deh, optionalView)));
+                            new ViewModule.OptionalPanelThenSignedOutAsError<d, e, f, a, c, b>(valueViewInfo, deh, optionalView)));
 
                 Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<ActionsView, c>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> reader = viewInfo.ViewInfo;
                 // The composed reader is run once, here, against the stored environment. Its
