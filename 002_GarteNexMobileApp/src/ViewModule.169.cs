@@ -41,9 +41,9 @@ public static partial class ViewModule
                 FSharpResult<Unit, ViewErr>.NewOk(writer.Value),
                 writer.Output);
             var invalidationInfo = new ViewInfo<Env, Output, ViewErr, Unit>(
-                new Reader<Env, Writer<Output, FSharpResult<Unit, ViewErr>>>(new ConstantWriter110(invalidation)));
+                new Reader<Env, Writer<Output, FSharpResult<Unit, ViewErr>>>(new ConstantSessionTargetWriter(invalidation)));
 
-            var stateReader = new Reader<Env, AppState>(StateSelector110.Instance);
+            var stateReader = new Reader<Env, AppState>(RootContentStateSelector.Instance);
             var stateInfo = new ViewInfo<Env, Output, ViewErr, AppState>(
                 new Reader<Env, Writer<Output, FSharpResult<AppState, ViewErr>>>(new StateReader(stateReader)));
 

@@ -155,13 +155,13 @@ public static partial class ViewModule
     /// Reader that ignores the environment and returns a writer fixed at construction time.
     /// </summary>
     [Serializable]
-    internal sealed class ConstantWriter104<TErrorA, TErrorB, TErrorC, TEnvironmentValue, TOutputValue, TOutputEntry> : FSharpFunc<ViewEnvironment<GarteNex.Mobile.App.Shared.State, GarteNex.Mobile.App.Shared.Location, GarteNex.Mobile.App.Shared.Identity, DateTimeOffset, AppViewEnvironmentValue<TEnvironmentValue>>, Writer<ViewOutput<EntityTarget, TOutputEntry, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, TOutputValue>>, FSharpResult<FSharpResult<Identified<GarteNex.Mobile.App.Shared.AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>>>
+    internal sealed class ConstantIdentityScreenResult<TErrorA, TErrorB, TErrorC, TEnvironmentValue, TOutputValue, TOutputEntry> : FSharpFunc<ViewEnvironment<GarteNex.Mobile.App.Shared.State, GarteNex.Mobile.App.Shared.Location, GarteNex.Mobile.App.Shared.Identity, DateTimeOffset, AppViewEnvironmentValue<TEnvironmentValue>>, Writer<ViewOutput<EntityTarget, TOutputEntry, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, TOutputValue>>, FSharpResult<FSharpResult<Identified<GarteNex.Mobile.App.Shared.AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>>>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public Writer<ViewOutput<EntityTarget, TOutputEntry, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, TOutputValue>>, FSharpResult<FSharpResult<Identified<GarteNex.Mobile.App.Shared.AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>> writer;
 
         [DebuggerNonUserCode]
-        internal ConstantWriter104(Writer<ViewOutput<EntityTarget, TOutputEntry, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, TOutputValue>>, FSharpResult<FSharpResult<Identified<GarteNex.Mobile.App.Shared.AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>> writer)
+        internal ConstantIdentityScreenResult(Writer<ViewOutput<EntityTarget, TOutputEntry, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, TOutputValue>>, FSharpResult<FSharpResult<Identified<GarteNex.Mobile.App.Shared.AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>> writer)
         {
             this.writer = writer;
         }
@@ -180,13 +180,13 @@ public static partial class ViewModule
     /// Reader that ignores the environment and returns the writer it was built with.
     /// </summary>
     [Serializable]
-    internal sealed class ConstantWriterSecond104<TErrorA, TErrorB, TErrorC, TEnvironmentValue, TOutputValue, TOutputEntry> : FSharpFunc<ViewEnvironment<GarteNex.Mobile.App.Shared.State, GarteNex.Mobile.App.Shared.Location, GarteNex.Mobile.App.Shared.Identity, DateTimeOffset, AppViewEnvironmentValue<TEnvironmentValue>>, Writer<ViewOutput<EntityTarget, TOutputEntry, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, TOutputValue>>, FSharpResult<FSharpResult<Identified<GarteNex.Mobile.App.Shared.AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>>>
+    internal sealed class ConstantIdentityScreenResultSecond<TErrorA, TErrorB, TErrorC, TEnvironmentValue, TOutputValue, TOutputEntry> : FSharpFunc<ViewEnvironment<GarteNex.Mobile.App.Shared.State, GarteNex.Mobile.App.Shared.Location, GarteNex.Mobile.App.Shared.Identity, DateTimeOffset, AppViewEnvironmentValue<TEnvironmentValue>>, Writer<ViewOutput<EntityTarget, TOutputEntry, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, TOutputValue>>, FSharpResult<FSharpResult<Identified<GarteNex.Mobile.App.Shared.AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>>>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public Writer<ViewOutput<EntityTarget, TOutputEntry, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, TOutputValue>>, FSharpResult<FSharpResult<Identified<GarteNex.Mobile.App.Shared.AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>> writer;
 
         [DebuggerNonUserCode]
-        internal ConstantWriterSecond104(Writer<ViewOutput<EntityTarget, TOutputEntry, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, TOutputValue>>, FSharpResult<FSharpResult<Identified<GarteNex.Mobile.App.Shared.AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>> writer)
+        internal ConstantIdentityScreenResultSecond(Writer<ViewOutput<EntityTarget, TOutputEntry, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, TOutputValue>>, FSharpResult<FSharpResult<Identified<GarteNex.Mobile.App.Shared.AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>> writer)
         {
             this.writer = writer;
         }

@@ -69,14 +69,14 @@ public static partial class ViewModule
     }
 
     [Serializable]
-    internal sealed class IdentitySelector109 : FSharpFunc<ViewEnv, Identity>
+    internal sealed class RootIdentitySelector : FSharpFunc<ViewEnv, Identity>
     {
         /// <summary>
         /// The selector holds no state, so this one instance can be shared by all callers.
         /// </summary>
-        internal static readonly IdentitySelector109 Instance = new IdentitySelector109();
+        internal static readonly RootIdentitySelector Instance = new RootIdentitySelector();
 
-        internal IdentitySelector109()
+        internal RootIdentitySelector()
         {
         }
 

@@ -25,14 +25,14 @@ public static partial class ViewModule
     internal sealed class agg(Writer<AppOutput, FSharpResult<SessionState, AppError>> written) : ConstantStep<AppEnvironment, Writer<AppOutput, FSharpResult<SessionState, AppError>>>(written);
 
     /// <summary>The session's value when no failure is on record.</summary>
-    internal sealed class age113(Writer<AppOutput, FSharpResult<SessionState, AppError>> written) : ConstantStep<AppEnvironment, Writer<AppOutput, FSharpResult<SessionState, AppError>>>(written);
+    internal sealed class RootSessionValueWithoutFailure(Writer<AppOutput, FSharpResult<SessionState, AppError>> written) : ConstantStep<AppEnvironment, Writer<AppOutput, FSharpResult<SessionState, AppError>>>(written);
 
     /// <summary>The session's value when a failure is also on record.</summary>
-    internal sealed class agb113(Writer<AppOutput, FSharpResult<SessionState, AppError>> written) : ConstantStep<AppEnvironment, Writer<AppOutput, FSharpResult<SessionState, AppError>>>(written);
+    internal sealed class RootSessionValueBesideFailure(Writer<AppOutput, FSharpResult<SessionState, AppError>> written) : ConstantStep<AppEnvironment, Writer<AppOutput, FSharpResult<SessionState, AppError>>>(written);
 
     /// <summary>The stale flag's output.</summary>
-    internal sealed class agc113(Writer<AppOutput, FSharpResult<Unit, AppError>> written) : ConstantStep<AppEnvironment, Writer<AppOutput, FSharpResult<Unit, AppError>>>(written);
+    internal sealed class RootSessionStaleFlag(Writer<AppOutput, FSharpResult<Unit, AppError>> written) : ConstantStep<AppEnvironment, Writer<AppOutput, FSharpResult<Unit, AppError>>>(written);
 
     /// <summary>The stale flag, then the session's value.</summary>
-    internal sealed class agd113(Reader<AppEnvironment, Writer<AppOutput, FSharpResult<Unit, AppError>>> ma, Reader<AppEnvironment, Writer<AppOutput, FSharpResult<SessionState, AppError>>> mb) : SequenceStep<AppEnvironment, AppOutput, AppError, SessionState>(ma, mb);
+    internal sealed class RootSessionStaleFlagThenValue(Reader<AppEnvironment, Writer<AppOutput, FSharpResult<Unit, AppError>>> ma, Reader<AppEnvironment, Writer<AppOutput, FSharpResult<SessionState, AppError>>> mb) : SequenceStep<AppEnvironment, AppOutput, AppError, SessionState>(ma, mb);
 }

@@ -11,7 +11,7 @@ public static partial class ViewModule
     /// <summary>
     /// Runs the location step, then the identity step, and pairs their values.
     /// </summary>
-    internal sealed partial class LocationIdentityPair110
+    internal sealed partial class RootLocationIdentityPair
     {
         public Reader<ViewEnvironment<State, FSharpValueOption<Location>, Identity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<MVOption<Never>, MVOption<Never>>>, FSharpResult<Location, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>> ma;
 

@@ -9,14 +9,14 @@ namespace GarteNex.Mobile.App
 {
 public static partial class ViewModule
 {
-  internal sealed partial class LocationIdentityPair110 : FSharpFunc<ViewEnvironment<State,FSharpValueOption<Location>,Identity,System.DateTimeOffset,AppViewEnvironmentValue<Unit>>,Writer<ViewOutput<EntityTarget,Location,AppViewOutputValue<MVOption<Never>,MVOption<Never>>>,FSharpResult<ValueTuple<Location,Identity>,ViewError<EntityStatusView<Unit>,EntityStatusView<string>,EntityStatusView<string>,Unit,Unit>>>>
+  internal sealed partial class RootLocationIdentityPair : FSharpFunc<ViewEnvironment<State,FSharpValueOption<Location>,Identity,System.DateTimeOffset,AppViewEnvironmentValue<Unit>>,Writer<ViewOutput<EntityTarget,Location,AppViewOutputValue<MVOption<Never>,MVOption<Never>>>,FSharpResult<ValueTuple<Location,Identity>,ViewError<EntityStatusView<Unit>,EntityStatusView<string>,EntityStatusView<string>,Unit,Unit>>>>
   {
     /// <summary>
     /// The two readers are stored to be run against the same environment; the Location result from
     /// ma and the Identity result from mb are paired, so the pair exists only when both are Ok.
     /// </summary>
     [DebuggerNonUserCode]
-    internal LocationIdentityPair110(Reader<ViewEnvironment<State,FSharpValueOption<Location>,Identity,System.DateTimeOffset,AppViewEnvironmentValue<Unit>>,Writer<ViewOutput<EntityTarget,Location,AppViewOutputValue<MVOption<Never>,MVOption<Never>>>,FSharpResult<Location,ViewError<EntityStatusView<Unit>,EntityStatusView<string>,EntityStatusView<string>,Unit,Unit>>>> ma, Reader<ViewEnvironment<State,FSharpValueOption<Location>,Identity,System.DateTimeOffset,AppViewEnvironmentValue<Unit>>,Writer<ViewOutput<EntityTarget,Location,AppViewOutputValue<MVOption<Never>,MVOption<Never>>>,FSharpResult<Identity,ViewError<EntityStatusView<Unit>,EntityStatusView<string>,EntityStatusView<string>,Unit,Unit>>>> mb)
+    internal RootLocationIdentityPair(Reader<ViewEnvironment<State,FSharpValueOption<Location>,Identity,System.DateTimeOffset,AppViewEnvironmentValue<Unit>>,Writer<ViewOutput<EntityTarget,Location,AppViewOutputValue<MVOption<Never>,MVOption<Never>>>,FSharpResult<Location,ViewError<EntityStatusView<Unit>,EntityStatusView<string>,EntityStatusView<string>,Unit,Unit>>>> ma, Reader<ViewEnvironment<State,FSharpValueOption<Location>,Identity,System.DateTimeOffset,AppViewEnvironmentValue<Unit>>,Writer<ViewOutput<EntityTarget,Location,AppViewOutputValue<MVOption<Never>,MVOption<Never>>>,FSharpResult<Identity,ViewError<EntityStatusView<Unit>,EntityStatusView<string>,EntityStatusView<string>,Unit,Unit>>>> mb)
     
     {
       this.ma = ma;
@@ -27,19 +27,19 @@ public static partial class ViewModule
 
 
   /// <summary>
-  /// Note the environment's location here is a plain Location, whereas LocationIdentityPair110 reads
+  /// Note the environment's location here is a plain Location, whereas RootLocationIdentityPair reads
   /// an environment holding an optional one; the two are not interchangeable.
   /// </summary>
   [Serializable]
-  internal sealed class IdentitySelector110 : FSharpFunc<ViewEnvironment<State,Location,Identity,System.DateTimeOffset,AppViewEnvironmentValue<Unit>>,Identity>
+  internal sealed class RootContentIdentitySelector : FSharpFunc<ViewEnvironment<State,Location,Identity,System.DateTimeOffset,AppViewEnvironmentValue<Unit>>,Identity>
   {
     [DebuggerNonUserCode]
-    internal IdentitySelector110()
+    internal RootContentIdentitySelector()
       
     {
     }
     /// <summary>
-    /// Pure projection with no result or output wrapping; IdentityReader110 lifts it into a Writer.
+    /// Pure projection with no result or output wrapping; RootContentIdentityReader lifts it into a Writer.
     /// </summary>
     public override Identity Invoke(ViewEnvironment<State,Location,Identity,System.DateTimeOffset,AppViewEnvironmentValue<Unit>> viewEnvironment)
     {
@@ -49,17 +49,17 @@ public static partial class ViewModule
     /// <summary>
     /// Stateless, so one shared instance is enough for every composition.
     /// </summary>
-    internal static readonly IdentitySelector110 Instance = new IdentitySelector110();
+    internal static readonly RootContentIdentitySelector Instance = new RootContentIdentitySelector();
   }
 
   [Serializable]
-  internal sealed class IdentityReader110 : FSharpFunc<ViewEnvironment<State,Location,Identity,System.DateTimeOffset,AppViewEnvironmentValue<Unit>>,Writer<ViewOutput<EntityTarget,Location,AppViewOutputValue<Actions.View,MVOption<Never>>>,FSharpResult<Identity,ViewError<EntityStatusView<Unit>,EntityStatusView<string>,EntityStatusView<string>,Unit,Unit>>>>
+  internal sealed class RootContentIdentityReader : FSharpFunc<ViewEnvironment<State,Location,Identity,System.DateTimeOffset,AppViewEnvironmentValue<Unit>>,Writer<ViewOutput<EntityTarget,Location,AppViewOutputValue<Actions.View,MVOption<Never>>>,FSharpResult<Identity,ViewError<EntityStatusView<Unit>,EntityStatusView<string>,EntityStatusView<string>,Unit,Unit>>>>
   {
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
     public Reader<ViewEnvironment<State,Location,Identity,System.DateTimeOffset,AppViewEnvironmentValue<Unit>>,Identity> ma;
 
     [DebuggerNonUserCode]
-    internal IdentityReader110(Reader<ViewEnvironment<State,Location,Identity,System.DateTimeOffset,AppViewEnvironmentValue<Unit>>,Identity> ma)
+    internal RootContentIdentityReader(Reader<ViewEnvironment<State,Location,Identity,System.DateTimeOffset,AppViewEnvironmentValue<Unit>>,Identity> ma)
       
       {
         this.ma = ma;
@@ -67,7 +67,7 @@ public static partial class ViewModule
 
     public override Writer<ViewOutput<EntityTarget,Location,AppViewOutputValue<Actions.View,MVOption<Never>>>,FSharpResult<Identity,ViewError<EntityStatusView<Unit>,EntityStatusView<string>,EntityStatusView<string>,Unit,Unit>>> Invoke(ViewEnvironment<State,Location,Identity,System.DateTimeOffset,AppViewEnvironmentValue<Unit>> environment)
     {
-      // The inner reader is a plain projection (IdentitySelector110), so any exception it throws
+      // The inner reader is a plain projection (RootContentIdentitySelector), so any exception it throws
       // propagates rather than becoming a ViewError.
       Identity value = ma.Reader.Invoke(environment);
       // Wraps the value as Ok with the empty ViewOutput, so this step can never fail and never
@@ -82,13 +82,13 @@ public static partial class ViewModule
   /// steps that do read it.
   /// </summary>
   [Serializable]
-  internal sealed class ConstantWriter110 : FSharpFunc<ViewEnvironment<State,Location,Identity,System.DateTimeOffset,AppViewEnvironmentValue<Unit>>,Writer<ViewOutput<EntityTarget,Location,AppViewOutputValue<Actions.View,MVOption<Never>>>,FSharpResult<Unit,ViewError<EntityStatusView<Unit>,EntityStatusView<string>,EntityStatusView<string>,Unit,Unit>>>>
+  internal sealed class ConstantSessionTargetWriter : FSharpFunc<ViewEnvironment<State,Location,Identity,System.DateTimeOffset,AppViewEnvironmentValue<Unit>>,Writer<ViewOutput<EntityTarget,Location,AppViewOutputValue<Actions.View,MVOption<Never>>>,FSharpResult<Unit,ViewError<EntityStatusView<Unit>,EntityStatusView<string>,EntityStatusView<string>,Unit,Unit>>>>
   {
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
     public Writer<ViewOutput<EntityTarget,Location,AppViewOutputValue<Actions.View,MVOption<Never>>>,FSharpResult<Unit,ViewError<EntityStatusView<Unit>,EntityStatusView<string>,EntityStatusView<string>,Unit,Unit>>> writer;
 
     [DebuggerNonUserCode]
-    internal ConstantWriter110(Writer<ViewOutput<EntityTarget,Location,AppViewOutputValue<Actions.View,MVOption<Never>>>,FSharpResult<Unit,ViewError<EntityStatusView<Unit>,EntityStatusView<string>,EntityStatusView<string>,Unit,Unit>>> writer)
+    internal ConstantSessionTargetWriter(Writer<ViewOutput<EntityTarget,Location,AppViewOutputValue<Actions.View,MVOption<Never>>>,FSharpResult<Unit,ViewError<EntityStatusView<Unit>,EntityStatusView<string>,EntityStatusView<string>,Unit,Unit>>> writer)
       
       {
         this.writer = writer;
@@ -105,10 +105,10 @@ public static partial class ViewModule
 
 
   [Serializable]
-  internal sealed class StateSelector110 : FSharpFunc<ViewEnvironment<State,Location,Identity,System.DateTimeOffset,AppViewEnvironmentValue<Unit>>,State>
+  internal sealed class RootContentStateSelector : FSharpFunc<ViewEnvironment<State,Location,Identity,System.DateTimeOffset,AppViewEnvironmentValue<Unit>>,State>
   {
     [DebuggerNonUserCode]
-    internal StateSelector110()
+    internal RootContentStateSelector()
       
     {
     }
@@ -123,7 +123,7 @@ public static partial class ViewModule
     /// <summary>
     /// Stateless, so one shared instance is enough for every composition.
     /// </summary>
-    internal static readonly StateSelector110 Instance = new StateSelector110();
+    internal static readonly RootContentStateSelector Instance = new RootContentStateSelector();
   }
 
   [Serializable]
@@ -142,7 +142,7 @@ public static partial class ViewModule
     public override Writer<ViewOutput<EntityTarget,Location,AppViewOutputValue<Actions.View,MVOption<Never>>>,FSharpResult<State,ViewError<EntityStatusView<Unit>,EntityStatusView<string>,EntityStatusView<string>,Unit,Unit>>> Invoke(ViewEnvironment<State,Location,Identity,System.DateTimeOffset,AppViewEnvironmentValue<Unit>> environment)
     {
       State value = ma.Reader.Invoke(environment);
-      // Same shape as IdentityReader110: always Ok, with the monoid's empty output, so composing this
+      // Same shape as RootContentIdentityReader: always Ok, with the monoid's empty output, so composing this
       // step leaves the accumulated ViewOutput unchanged.
       return new Writer<ViewOutput<EntityTarget,Location,AppViewOutputValue<Actions.View,MVOption<Never>>>,FSharpResult<State,ViewError<EntityStatusView<Unit>,EntityStatusView<string>,EntityStatusView<string>,Unit,Unit>>>(FSharpResult<State,ViewError<EntityStatusView<Unit>,EntityStatusView<string>,EntityStatusView<string>,Unit,Unit>>.NewOk(value),Monoid.Empty<ViewOutput<EntityTarget,Location,AppViewOutputValue<Actions.View,MVOption<Never>>>>());
     }

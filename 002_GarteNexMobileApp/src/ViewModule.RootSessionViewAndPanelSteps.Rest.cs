@@ -15,8 +15,8 @@ public static partial class ViewModule {
       Then(reader.Reader.Invoke(environment), value => new pb<EntityStatusView<string>, Unit, Unit, Unit, App.Shared.Location, MVOption<Never>>(session, sessionVersionedState, builder, environment).Invoke(value));
   }
 
-  internal sealed partial class UnitWriter116 {
-    internal UnitWriter116(UnitWriterValue writer) => this.writer = writer;
+  internal sealed partial class RootConstantUnitWriter {
+    internal RootConstantUnitWriter(UnitWriterValue writer) => this.writer = writer;
 
     public override UnitWriterValue Invoke(AppEnvironment environment) => writer;
   }

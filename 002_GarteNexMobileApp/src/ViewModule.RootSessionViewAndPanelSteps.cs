@@ -42,16 +42,16 @@ public static partial class ViewModule {
   /// Instance serves every caller.
   /// </summary>
   [Serializable]
-  internal sealed class GetLocation116 : FSharpFunc<ViewEnvironment<App.Shared.State, App.Shared.Location, App.Shared.Identity, DateTimeOffset, App.Shared.AppViewEnvironmentValue<Unit>>, App.Shared.Location> {
+  internal sealed class RootContentLocationSelector : FSharpFunc<ViewEnvironment<App.Shared.State, App.Shared.Location, App.Shared.Identity, DateTimeOffset, App.Shared.AppViewEnvironmentValue<Unit>>, App.Shared.Location> {
     [DebuggerNonUserCode]
-    internal GetLocation116() {
+    internal RootContentLocationSelector() {
     }
   
     public override App.Shared.Location Invoke(ViewEnvironment<App.Shared.State, App.Shared.Location, App.Shared.Identity, DateTimeOffset, App.Shared.AppViewEnvironmentValue<Unit>> viewEnvironment) {
       return viewEnvironment.Location;
     }
 
-    internal static readonly GetLocation116 Instance = new GetLocation116();
+    internal static readonly RootContentLocationSelector Instance = new RootContentLocationSelector();
   }
 
   /// <summary>
@@ -59,12 +59,12 @@ public static partial class ViewModule {
   /// that write output or fail.
   /// </summary>
   [Serializable]
-  internal sealed class ReturnLocation116 : FSharpFunc<ViewEnvironment<App.Shared.State, App.Shared.Location, App.Shared.Identity, DateTimeOffset, App.Shared.AppViewEnvironmentValue<Unit>>, Writer<ViewOutput<App.Shared.EntityTarget, App.Shared.Location, App.Shared.AppViewOutputValue<App.Actions.View, MVOption<Never>>>, FSharpResult<App.Shared.Location, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>> {
+  internal sealed class RootContentLocationReader : FSharpFunc<ViewEnvironment<App.Shared.State, App.Shared.Location, App.Shared.Identity, DateTimeOffset, App.Shared.AppViewEnvironmentValue<Unit>>, Writer<ViewOutput<App.Shared.EntityTarget, App.Shared.Location, App.Shared.AppViewOutputValue<App.Actions.View, MVOption<Never>>>, FSharpResult<App.Shared.Location, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>> {
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
     public Reader<ViewEnvironment<App.Shared.State, App.Shared.Location, App.Shared.Identity, DateTimeOffset, App.Shared.AppViewEnvironmentValue<Unit>>, App.Shared.Location> ma;
 
     [DebuggerNonUserCode]
-    internal ReturnLocation116(Reader<ViewEnvironment<App.Shared.State, App.Shared.Location, App.Shared.Identity, DateTimeOffset, App.Shared.AppViewEnvironmentValue<Unit>>, App.Shared.Location> ma) {
+    internal RootContentLocationReader(Reader<ViewEnvironment<App.Shared.State, App.Shared.Location, App.Shared.Identity, DateTimeOffset, App.Shared.AppViewEnvironmentValue<Unit>>, App.Shared.Location> ma) {
       this.ma = ma;
     }
   
@@ -119,12 +119,12 @@ public static partial class ViewModule {
   /// Passes one precomputed result along as a view step, for any environment.
   /// </summary>
   [Serializable]
-  internal sealed class ConstantWriter116 : FSharpFunc<ViewEnvironment<App.Shared.State, App.Shared.Location, App.Shared.Identity, DateTimeOffset, App.Shared.AppViewEnvironmentValue<Unit>>, Writer<ViewOutput<App.Shared.EntityTarget, App.Shared.Location, App.Shared.AppViewOutputValue<App.Actions.View, MVOption<Never>>>, FSharpResult<FSharpValueOption<App.Actions.View>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>> {
+  internal sealed class RootConstantOptionalActionsPanel : FSharpFunc<ViewEnvironment<App.Shared.State, App.Shared.Location, App.Shared.Identity, DateTimeOffset, App.Shared.AppViewEnvironmentValue<Unit>>, Writer<ViewOutput<App.Shared.EntityTarget, App.Shared.Location, App.Shared.AppViewOutputValue<App.Actions.View, MVOption<Never>>>, FSharpResult<FSharpValueOption<App.Actions.View>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>> {
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
     public Writer<ViewOutput<App.Shared.EntityTarget, App.Shared.Location, App.Shared.AppViewOutputValue<App.Actions.View, MVOption<Never>>>, FSharpResult<FSharpValueOption<App.Actions.View>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>> writer;
 
     [DebuggerNonUserCode]
-    internal ConstantWriter116(Writer<ViewOutput<App.Shared.EntityTarget, App.Shared.Location, App.Shared.AppViewOutputValue<App.Actions.View, MVOption<Never>>>, FSharpResult<FSharpValueOption<App.Actions.View>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>> writer) {
+    internal RootConstantOptionalActionsPanel(Writer<ViewOutput<App.Shared.EntityTarget, App.Shared.Location, App.Shared.AppViewOutputValue<App.Actions.View, MVOption<Never>>>, FSharpResult<FSharpValueOption<App.Actions.View>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>> writer) {
       this.writer = writer;
     }
   
@@ -138,7 +138,7 @@ public static partial class ViewModule {
   }
 
   [Serializable]
-  internal sealed partial class UnitWriter116 : FSharpFunc<ViewEnvironment<App.Shared.State, App.Shared.Location, App.Shared.Identity, DateTimeOffset, App.Shared.AppViewEnvironmentValue<Unit>>, Writer<ViewOutput<App.Shared.EntityTarget, App.Shared.Location, App.Shared.AppViewOutputValue<App.Actions.View, MVOption<Never>>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>> {
+  internal sealed partial class RootConstantUnitWriter : FSharpFunc<ViewEnvironment<App.Shared.State, App.Shared.Location, App.Shared.Identity, DateTimeOffset, App.Shared.AppViewEnvironmentValue<Unit>>, Writer<ViewOutput<App.Shared.EntityTarget, App.Shared.Location, App.Shared.AppViewOutputValue<App.Actions.View, MVOption<Never>>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>> {
     /// <summary>
     /// Fixed writer whose result carries no value, only success or a view error, along with its
     /// output.
