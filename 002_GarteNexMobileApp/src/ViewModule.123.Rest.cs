@@ -40,7 +40,7 @@ namespace GarteNex.Mobile.App
             public override Writer<AppOutput, FSharpResult<AuthenticatedResult, AppError>> Invoke(AppEnvironment environment)
             {
                 var written = ma.Reader.Invoke(environment);
-                return new Writer<AppOutput, FSharpResult<AuthenticatedResult, AppError>>(ResultModule.Map(ToNotAuthenticatedError58.Instance, written.Value), written.Output);
+                return new Writer<AppOutput, FSharpResult<AuthenticatedResult, AppError>>(ResultModule.Map(SignedOutViewToErrorView.Instance, written.Value), written.Output);
             }
         }
 

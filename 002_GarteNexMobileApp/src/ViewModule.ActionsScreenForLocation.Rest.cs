@@ -8,13 +8,13 @@ namespace GarteNex.Mobile.App;
 
 public static partial class ViewModule
 {
-    internal sealed partial class ActionsLocationView15<TAppViewEnvironmentValue, TEntityStatusViewPayload1, TEntityStatusViewPayload2, TViewErrorPayload, TEntityTarget, TAppViewOutputValue>
+    internal sealed partial class ActionsScreenForLocation<TAppViewEnvironmentValue, TEntityStatusViewPayload1, TEntityStatusViewPayload2, TViewErrorPayload, TEntityTarget, TAppViewOutputValue>
     {
         /// <summary>
         /// The environment the chosen screen is run against.
         /// </summary>
         public ViewEnvironment<State, ActionsLocation, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TAppViewEnvironmentValue>> environment;
 
-        internal ActionsLocationView15(ViewEnvironment<State, ActionsLocation, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TAppViewEnvironmentValue>> environment) => this.environment = environment;
+        internal ActionsScreenForLocation(ViewEnvironment<State, ActionsLocation, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TAppViewEnvironmentValue>> environment) => this.environment = environment;
     }
 }

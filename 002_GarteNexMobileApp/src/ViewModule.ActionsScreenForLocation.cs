@@ -10,7 +10,7 @@ using Microsoft.FSharp.Core;
 /// </summary>
 public static partial class ViewModule
 {
-    internal sealed partial class ActionsLocationView15<TAppViewEnvironmentValue, TEntityStatusViewPayload1, TEntityStatusViewPayload2, TViewErrorPayload, TEntityTarget, TAppViewOutputValue>
+    internal sealed partial class ActionsScreenForLocation<TAppViewEnvironmentValue, TEntityStatusViewPayload1, TEntityStatusViewPayload2, TViewErrorPayload, TEntityTarget, TAppViewOutputValue>
         : FSharpFunc<ActionsLocation, Writer<ViewOutput<EntityTarget, TEntityTarget, AppViewOutputValue<Actions.View, TAppViewOutputValue>>, FSharpResult<Actions.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TEntityStatusViewPayload1, TEntityStatusViewPayload2, TViewErrorPayload>>>>
     {
         /// <summary>

@@ -171,7 +171,7 @@ public static partial class ViewModule
 
     /// Wraps a view as a present optional value.
     [Serializable]
-    internal sealed class ValueSomeView32
+    internal sealed class ActionsViewAsValueSome
         : FSharpFunc<
             GarteNex.Mobile.App.Actions.View,
             FSharpValueOption<GarteNex.Mobile.App.Actions.View>
@@ -180,9 +180,9 @@ public static partial class ViewModule
         /// <summary>
         /// The class holds no state, so one shared instance serves every call.
         /// </summary>
-        internal static readonly ValueSomeView32 Instance = new ValueSomeView32();
+        internal static readonly ActionsViewAsValueSome Instance = new ActionsViewAsValueSome();
 
-        internal ValueSomeView32()
+        internal ActionsViewAsValueSome()
         {
         }
 
@@ -267,7 +267,7 @@ public static partial class ViewModule
                     FSharpValueOption<GarteNex.Mobile.App.Actions.View>,
                     ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TNotAuthenticatedMsg, TAuthenticateMsg, TConfigureMsg>
                 >(
-                    ValueSomeView32.Instance,
+                    ActionsViewAsValueSome.Instance,
                     writer.Value
                 ),
                 writer.Output
@@ -330,7 +330,7 @@ public static partial class ViewModule
 
     /// Returns the same unit result for every environment.
     [Serializable]
-    internal sealed class ConstantUnitWriter32<TNotAuthenticatedMsg, TAuthenticateMsg, TConfigureMsg, TValue, TEntityMsg, TOutput>
+    internal sealed class SignedOutConstantUnitWriter<TNotAuthenticatedMsg, TAuthenticateMsg, TConfigureMsg, TValue, TEntityMsg, TOutput>
         : FSharpFunc<
             ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<TValue>>,
             Writer<
@@ -350,7 +350,7 @@ public static partial class ViewModule
             >
         > writer;
 
-        internal ConstantUnitWriter32(
+        internal SignedOutConstantUnitWriter(
             Writer<
                 ViewOutput<EntityTarget, TEntityMsg, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, TOutput>>,
                 FSharpResult<

@@ -94,10 +94,10 @@ namespace GarteNex.Mobile.App
         /// Function object that projects the current app state out of the view environment; it has
         /// no fields, so a single shared instance per TEnvValue serves every caller.
         /// </summary>
-        internal sealed class GetState36<TEnvValue>
+        internal sealed class GetStateForUserEntity<TEnvValue>
             : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<TEnvValue>>, State>
         {
-            internal GetState36()
+            internal GetStateForUserEntity()
             {
             }
 
@@ -110,14 +110,14 @@ namespace GarteNex.Mobile.App
             /// <summary>
             /// Shared singleton. It is safe to reuse because Invoke reads only its argument.
             /// </summary>
-            internal static readonly GetState36<TEnvValue> Instance = new GetState36<TEnvValue>();
+            internal static readonly GetStateForUserEntity<TEnvValue> Instance = new GetStateForUserEntity<TEnvValue>();
         }
 
         /// <summary>
         /// Turns a plain state reader into a view step with the same environment, output and error
         /// types as its neighbours, so it can be chained with steps that may fail or write output.
         /// </summary>
-        internal sealed class LiftStateReader36<TErrorA, TErrorB, TErrorC, TEnvValue, TOutput, TOutputValue>
+        internal sealed class LiftStateForUserEntity<TErrorA, TErrorB, TErrorC, TEnvValue, TOutput, TOutputValue>
             : FSharpFunc<
                 ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<TEnvValue>>,
                 Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<Actions.View, TOutputValue>>,
@@ -125,7 +125,7 @@ namespace GarteNex.Mobile.App
         {
             public Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<TEnvValue>>, State> stateReader;
 
-            internal LiftStateReader36(
+            internal LiftStateForUserEntity(
                 Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<TEnvValue>>, State> stateReader)
             {
                 this.stateReader = stateReader;
@@ -232,7 +232,7 @@ namespace GarteNex.Mobile.App
         /// Constant step with the same shape as SkipUnitWriter: the environment is ignored and the
         /// stored writer is returned as is.
         /// </summary>
-        internal sealed class ReturnUnitWriter36<TErrorA, TErrorB, TErrorC, TEnvValue, TOutput, TOutputValue>
+        internal sealed class ReturnUnitForUserEntity<TErrorA, TErrorB, TErrorC, TEnvValue, TOutput, TOutputValue>
             : FSharpFunc<
                 ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<TEnvValue>>,
                 Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<Actions.View, TOutputValue>>,
@@ -241,7 +241,7 @@ namespace GarteNex.Mobile.App
             public Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<Actions.View, TOutputValue>>,
                 FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>> writer;
 
-            internal ReturnUnitWriter36(
+            internal ReturnUnitForUserEntity(
                 Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<Actions.View, TOutputValue>>,
                     FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>> writer)
             {

@@ -35,15 +35,15 @@ namespace GarteNex.Mobile.App
         /// of the main app screen.
         /// </summary>
         [Serializable]
-        internal sealed class WhenNotAuthenticatedToError33
+        internal sealed class SignInViewToErrorView
             : FSharpFunc<WhenNotAuthenticated.View, FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>>
         {
             /// <summary>
             /// The type holds no state, so this one shared instance can serve every call.
             /// </summary>
-            internal static readonly WhenNotAuthenticatedToError33 Instance = new WhenNotAuthenticatedToError33();
+            internal static readonly SignInViewToErrorView Instance = new SignInViewToErrorView();
 
-            internal WhenNotAuthenticatedToError33()
+            internal SignInViewToErrorView()
             {
             }
 
@@ -125,7 +125,7 @@ namespace GarteNex.Mobile.App
                             WhenNotAuthenticated.View,
                             FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>,
                             ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>
-                        >(WhenNotAuthenticatedToError33.Instance, valueWriter.Value),
+                        >(SignInViewToErrorView.Instance, valueWriter.Value),
                         valueWriter.Output
                     );
             }

@@ -11,16 +11,16 @@ namespace GarteNex.Mobile.App;
 
 public static partial class ViewModule
 {
-  internal sealed partial class MessagesViewReader47<TError1, TError2, TError3, TEnvironment, TOutput, TOutputValue>
+  internal sealed partial class ChatMessagesViewReader<TError1, TError2, TError3, TEnvironment, TOutput, TOutputValue>
   {
     public override Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<ActionsView, TOutputValue>>, FSharpResult<MessagesView, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>> Invoke(ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>> environment) =>
       InitiatorMessagesAt<TEnvironment, TError1, TError2, TError3, TOutput, TOutputValue>(builder, initiator, changeTimeReader, environment);
   }
 
-  internal sealed partial class AuthenticatedViewReader47<TError1, TError2, TError3, TEnvironment, TOutput, TOutputValue>
+  internal sealed partial class ChatMessagesAuthenticatedReader<TError1, TError2, TError3, TEnvironment, TOutput, TOutputValue>
   {
     public override Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<ActionsView, TOutputValue>>, FSharpResult<MessagesView, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>> Invoke(ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>> environment) =>
-      Then(identityReader.Reader.Invoke(environment), identity => new IdentityViewReader47<TError1, TError2, TError3, TEnvironment, TOutput, TOutputValue>(builder, environment).Invoke(identity));
+      Then(identityReader.Reader.Invoke(environment), identity => new ChatMessagesIdentityStep<TError1, TError2, TError3, TEnvironment, TOutput, TOutputValue>(builder, environment).Invoke(identity));
   }
 
   internal sealed partial class MessagesResultReader<TError1, TError2, TError3, TEnvironment, TOutput, TOutputValue>
@@ -33,5 +33,5 @@ public static partial class ViewModule
   /// Wraps the messages view as the Ok of the chat's messages result; an error and the output pass through.
   /// </summary>
   internal static Writer<TOutput, FSharpResult<FSharpResult<MessagesView, MessagesErrorView>, TError>> MessagesAsOk<TOutput, TError>(Writer<TOutput, FSharpResult<MessagesView, TError>> written) =>
-    new(ResultModule.Map<MessagesView, FSharpResult<MessagesView, MessagesErrorView>, TError>(OkMessagesView47.Instance, written.Value), written.Output);
+    new(ResultModule.Map<MessagesView, FSharpResult<MessagesView, MessagesErrorView>, TError>(ChatMessagesViewAsOk.Instance, written.Value), written.Output);
 }

@@ -13,7 +13,7 @@ namespace GarteNex.Mobile.App;
 public static partial class ViewModule
 {
   [Serializable]
-  internal sealed partial class MessagesViewReader47<TError1, TError2, TError3, TEnvironment, TOutput, TOutputValue>
+  internal sealed partial class ChatMessagesViewReader<TError1, TError2, TError3, TEnvironment, TOutput, TOutputValue>
     : FSharpFunc<
         ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>>,
         Writer<
@@ -54,7 +54,7 @@ public static partial class ViewModule
     /// Stores its arguments as given, without checks; a null reader shows up only when the closure
     /// is invoked.
     /// </summary>
-    internal MessagesViewReader47(
+    internal ChatMessagesViewReader(
       ViewInfo.Builder builder,
       Key initiator,
       Reader<
@@ -78,7 +78,7 @@ public static partial class ViewModule
   /// later readers see the same state.
   /// </summary>
   [Serializable]
-  internal sealed class IdentityViewReader47<TError1, TError2, TError3, TEnvironment, TOutput, TOutputValue>
+  internal sealed class ChatMessagesIdentityStep<TError1, TError2, TError3, TEnvironment, TOutput, TOutputValue>
     : FSharpFunc<
         AuthenticatedIdentity,
         Writer<
@@ -98,7 +98,7 @@ public static partial class ViewModule
     /// </summary>
     public ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>> environment;
 
-    internal IdentityViewReader47(
+    internal ChatMessagesIdentityStep(
       ViewInfo.Builder builder,
       ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>> environment) {
       this.builder = builder;
@@ -128,7 +128,7 @@ public static partial class ViewModule
             DateTimeOffset
           >(Actions.Chat.Messages.ViewModule.NowSelector<Unit, AppViewEnvironmentValue<TEnvironment>>.Instance);
 
-      // Wraps the change-time read so it yields a Writer of a Result, the shape MessagesViewReader47
+      // Wraps the change-time read so it yields a Writer of a Result, the shape ChatMessagesViewReader
       // expects; a plain Reader of DateTimeOffset could not carry view errors or output.
       var changeTimeInfo =
         new ViewInfo<
@@ -168,7 +168,7 @@ public static partial class ViewModule
                   >
                 >
               >(
-                new MessagesViewReader47<TError1, TError2, TError3, TEnvironment, TOutput, TOutputValue>(
+                new ChatMessagesViewReader<TError1, TError2, TError3, TEnvironment, TOutput, TOutputValue>(
                   builder,
                   initiator,
                   changeTimeInfo.ViewInfo
@@ -184,7 +184,7 @@ public static partial class ViewModule
   }
 
   [Serializable]
-  internal sealed partial class AuthenticatedViewReader47<TError1, TError2, TError3, TEnvironment, TOutput, TOutputValue>
+  internal sealed partial class ChatMessagesAuthenticatedReader<TError1, TError2, TError3, TEnvironment, TOutput, TOutputValue>
     : FSharpFunc<
         ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>>,
         Writer<
@@ -216,7 +216,7 @@ public static partial class ViewModule
     /// <summary>
     /// Stores its arguments as given; nothing is read until the closure is invoked.
     /// </summary>
-    internal AuthenticatedViewReader47(
+    internal ChatMessagesAuthenticatedReader(
       ViewInfo.Builder builder,
       Reader<
           ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>>,
@@ -238,10 +238,10 @@ public static partial class ViewModule
   /// MessagesErrorView share one type.
   /// </summary>
   [Serializable]
-  internal sealed class OkMessagesView47
+  internal sealed class ChatMessagesViewAsOk
     : FSharpFunc<MessagesView, FSharpResult<MessagesView, MessagesErrorView>>
   {
-    internal OkMessagesView47() {
+    internal ChatMessagesViewAsOk() {
     }
 
     public override FSharpResult<MessagesView, MessagesErrorView> Invoke(MessagesView ResultValue) =>
@@ -250,7 +250,7 @@ public static partial class ViewModule
     /// <summary>
     /// Holds no state, so a single shared instance serves every call.
     /// </summary>
-    internal static readonly OkMessagesView47 Instance = new OkMessagesView47();
+    internal static readonly ChatMessagesViewAsOk Instance = new ChatMessagesViewAsOk();
   }
 
   [Serializable]

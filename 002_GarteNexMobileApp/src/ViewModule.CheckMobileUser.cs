@@ -39,10 +39,10 @@ public static partial class ViewModule
     }
 
     [Serializable]
-    internal sealed class GetLocation58<a> : FSharpFunc<Platform.Mvu.ViewEnvironment<Shared.State, Shared.Location, Shared.Identity, DateTimeOffset, Shared.AppViewEnvironmentValue<a> >, Shared.Location>
+    internal sealed class GetSignedOutLocation<a> : FSharpFunc<Platform.Mvu.ViewEnvironment<Shared.State, Shared.Location, Shared.Identity, DateTimeOffset, Shared.AppViewEnvironmentValue<a> >, Shared.Location>
     {
         [DebuggerNonUserCode]
-        internal GetLocation58() : base() { }
+        internal GetSignedOutLocation() : base() { }
 
         public override Shared.Location Invoke(Platform.Mvu.ViewEnvironment<Shared.State, Shared.Location, Shared.Identity, DateTimeOffset, Shared.AppViewEnvironmentValue<a> > viewEnvironment) => viewEnvironment.Location;
 
@@ -50,7 +50,7 @@ public static partial class ViewModule
         /// The function holds no state, so one shared instance is enough. Being a static field of a
         /// generic class, there is one instance per type argument a.
         /// </summary>
-        internal static readonly GetLocation58<a> Instance = new GetLocation58<a>();
+        internal static readonly GetSignedOutLocation<a> Instance = new GetSignedOutLocation<a>();
     }
 
     /// <summary>
@@ -170,10 +170,10 @@ public static partial class ViewModule
     /// Maps the not-signed-in screen into the error branch of the authenticated-screen result.
     /// </summary>
     [Serializable]
-    internal sealed class ToNotAuthenticatedError58 : FSharpFunc<WhenNotAuthenticated.View, FSharpResult<Platform.Domain.Identified<Shared.AuthenticatedIdentity, OkView>, ErrorView> >
+    internal sealed class SignedOutViewToErrorView : FSharpFunc<WhenNotAuthenticated.View, FSharpResult<Platform.Domain.Identified<Shared.AuthenticatedIdentity, OkView>, ErrorView> >
     {
         [DebuggerNonUserCode]
-        internal ToNotAuthenticatedError58() : base() { }
+        internal SignedOutViewToErrorView() : base() { }
 
         public override FSharpResult<Platform.Domain.Identified<Shared.AuthenticatedIdentity, OkView>, ErrorView> Invoke(WhenNotAuthenticated.View notAuthenticatedView) {
             WhenNotAuthenticated.View view = notAuthenticatedView;
@@ -183,6 +183,6 @@ public static partial class ViewModule
             return FSharpResult<Platform.Domain.Identified<Shared.AuthenticatedIdentity, OkView>, ErrorView>.NewError(ErrorView.NewWhenNotAuthenticated(view));
         }
 
-        internal static readonly ToNotAuthenticatedError58 Instance = new ToNotAuthenticatedError58();
+        internal static readonly SignedOutViewToErrorView Instance = new SignedOutViewToErrorView();
     }
 }

@@ -85,11 +85,11 @@ public static partial class ViewModule
   /// its Value are fixed when the object is built.
   /// </summary>
   [Serializable]
-  internal sealed class ConstantWriter10<TEnvironment, TError1, TError2, TError3, TOutput, TValue> : FSharpFunc<ViewEnvironment<Shared.State, Unit, Shared.AuthenticatedIdentity, DateTimeOffset, Shared.AppViewEnvironmentValue<TEnvironment>>, Writer<ViewOutput<Shared.EntityTarget, TOutput, Shared.AppViewOutputValue<Actions.View, TValue>>, FSharpResult<FSharpResult<Actions.Chat.Messages.View, Actions.Chat.MessagesErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>>>
+  internal sealed class ConstantMessagesResultWriter<TEnvironment, TError1, TError2, TError3, TOutput, TValue> : FSharpFunc<ViewEnvironment<Shared.State, Unit, Shared.AuthenticatedIdentity, DateTimeOffset, Shared.AppViewEnvironmentValue<TEnvironment>>, Writer<ViewOutput<Shared.EntityTarget, TOutput, Shared.AppViewOutputValue<Actions.View, TValue>>, FSharpResult<FSharpResult<Actions.Chat.Messages.View, Actions.Chat.MessagesErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>>>
   {
     public Writer<ViewOutput<Shared.EntityTarget, TOutput, Shared.AppViewOutputValue<Actions.View, TValue>>, FSharpResult<FSharpResult<Actions.Chat.Messages.View, Actions.Chat.MessagesErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>> writer;
 
-    internal ConstantWriter10(Writer<ViewOutput<Shared.EntityTarget, TOutput, Shared.AppViewOutputValue<Actions.View, TValue>>, FSharpResult<FSharpResult<Actions.Chat.Messages.View, Actions.Chat.MessagesErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>> writer)
+    internal ConstantMessagesResultWriter(Writer<ViewOutput<Shared.EntityTarget, TOutput, Shared.AppViewOutputValue<Actions.View, TValue>>, FSharpResult<FSharpResult<Actions.Chat.Messages.View, Actions.Chat.MessagesErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>> writer)
     {
       this.writer = writer;
     }
@@ -98,7 +98,7 @@ public static partial class ViewModule
   }
 
   /// <summary>
-  /// Behaves the same as ConstantWriter10. It ignores the environment and always returns the Writer
+  /// Behaves the same as ConstantMessagesResultWriter. It ignores the environment and always returns the Writer
   /// it was given.
   /// </summary>
   [Serializable]

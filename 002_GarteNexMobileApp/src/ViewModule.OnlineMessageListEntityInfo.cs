@@ -92,7 +92,7 @@ namespace GarteNex.Mobile.App
         /// <summary>
         /// A constant view step: whatever writer it is built with is returned for any environment.
         /// </summary>
-        internal sealed class ReturnUnit5<TView, TInvalidState, TFetchError, TCommandError, TCommand, TOutput>
+        internal sealed class ReturnUnitForMessageList<TView, TInvalidState, TFetchError, TCommandError, TCommand, TOutput>
             : FSharpFunc<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TView>>,
                 Writer<ViewOutput<EntityTarget, TCommand, AppViewOutputValue<Actions.View, TOutput>>,
                     FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TInvalidState, TFetchError, TCommandError>>>>
@@ -100,7 +100,7 @@ namespace GarteNex.Mobile.App
             public Writer<ViewOutput<EntityTarget, TCommand, AppViewOutputValue<Actions.View, TOutput>>,
                 FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TInvalidState, TFetchError, TCommandError>>> writer;
 
-            internal ReturnUnit5(Writer<ViewOutput<EntityTarget, TCommand, AppViewOutputValue<Actions.View, TOutput>>,
+            internal ReturnUnitForMessageList(Writer<ViewOutput<EntityTarget, TCommand, AppViewOutputValue<Actions.View, TOutput>>,
                 FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TInvalidState, TFetchError, TCommandError>>> writer)
             {
                 this.writer = writer;
@@ -121,15 +121,15 @@ namespace GarteNex.Mobile.App
         /// Projects the app state out of the view environment; stateless like GetNow, so one shared
         /// instance per view type is enough.
         /// </summary>
-        internal sealed class GetState5<TView>
+        internal sealed class GetStateForMessageList<TView>
             : FSharpFunc<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TView>>, State>
         {
             /// <summary>
             /// Shared per TView because the projection holds no data.
             /// </summary>
-            internal static readonly GetState5<TView> Instance = new GetState5<TView>();
+            internal static readonly GetStateForMessageList<TView> Instance = new GetStateForMessageList<TView>();
 
-            internal GetState5()
+            internal GetStateForMessageList()
             {
             }
 
@@ -143,14 +143,14 @@ namespace GarteNex.Mobile.App
         /// Lifts a state reader into a view step that succeeds with the app state and writes no
         /// output.
         /// </summary>
-        internal sealed class LiftState5<TView, TInvalidState, TFetchError, TCommandError, TCommand, TOutput>
+        internal sealed class LiftStateForMessageList<TView, TInvalidState, TFetchError, TCommandError, TCommand, TOutput>
             : FSharpFunc<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TView>>,
                 Writer<ViewOutput<EntityTarget, TCommand, AppViewOutputValue<Actions.View, TOutput>>,
                     FSharpResult<State, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TInvalidState, TFetchError, TCommandError>>>>
         {
             public Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TView>>, State> reader;
 
-            internal LiftState5(Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TView>>, State> reader)
+            internal LiftStateForMessageList(Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TView>>, State> reader)
             {
                 this.reader = reader;
             }

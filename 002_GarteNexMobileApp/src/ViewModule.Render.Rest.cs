@@ -27,12 +27,12 @@ public static partial class ViewModule
     /// the rest of the environment as given.
     /// </summary>
     [Serializable]
-    internal class TabBarView19<TEnvironment, TErrorValid, TErrorInvalid, TErrorStatus, TStatus, TTabAction> : FSharpFunc<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>>, Writer<ViewOutput<EntityTarget, TStatus, AppViewOutputValue<Actions.View, TTabAction>>, FSharpResult<TabBar.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorValid, TErrorInvalid, TErrorStatus>>>>
+    internal class RenderTabBarView<TEnvironment, TErrorValid, TErrorInvalid, TErrorStatus, TStatus, TTabAction> : FSharpFunc<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>>, Writer<ViewOutput<EntityTarget, TStatus, AppViewOutputValue<Actions.View, TTabAction>>, FSharpResult<TabBar.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorValid, TErrorInvalid, TErrorStatus>>>>
     {
         public Shared.TabBar.Environment tabBarEnvironment;
         public Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<Shared.TabBar.Environment>>, Writer<ViewOutput<EntityTarget, TStatus, AppViewOutputValue<Actions.View, TTabAction>>, FSharpResult<TabBar.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorValid, TErrorInvalid, TErrorStatus>>>> reader;
 
-        internal TabBarView19(Shared.TabBar.Environment tabBarEnvironment, Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<Shared.TabBar.Environment>>, Writer<ViewOutput<EntityTarget, TStatus, AppViewOutputValue<Actions.View, TTabAction>>, FSharpResult<TabBar.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorValid, TErrorInvalid, TErrorStatus>>>> reader)
+        internal RenderTabBarView(Shared.TabBar.Environment tabBarEnvironment, Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<Shared.TabBar.Environment>>, Writer<ViewOutput<EntityTarget, TStatus, AppViewOutputValue<Actions.View, TTabAction>>, FSharpResult<TabBar.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorValid, TErrorInvalid, TErrorStatus>>>> reader)
         {
             this.tabBarEnvironment = tabBarEnvironment;
             this.reader = reader;
@@ -50,9 +50,9 @@ public static partial class ViewModule
     /// Projects the location out of the view environment.
     /// </summary>
     [Serializable]
-    internal class CurrentLocation19<TEnvironment> : FSharpFunc<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>>, Location>
+    internal class RenderCurrentLocation<TEnvironment> : FSharpFunc<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>>, Location>
     {
-        internal static readonly CurrentLocation19<TEnvironment> Instance = new CurrentLocation19<TEnvironment>();
+        internal static readonly RenderCurrentLocation<TEnvironment> Instance = new RenderCurrentLocation<TEnvironment>();
 
         public override Location Invoke(ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>> environment) => environment.Location;
     }
@@ -61,11 +61,11 @@ public static partial class ViewModule
     /// Lifts the location reader into a step that never fails and writes nothing.
     /// </summary>
     [Serializable]
-    internal class LocationView19<TEnvironment, TErrorValid, TErrorInvalid, TErrorStatus, TStatus, TTabAction> : FSharpFunc<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>>, Writer<ViewOutput<EntityTarget, TStatus, AppViewOutputValue<Actions.View, TTabAction>>, FSharpResult<Location, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorValid, TErrorInvalid, TErrorStatus>>>>
+    internal class RenderLocationView<TEnvironment, TErrorValid, TErrorInvalid, TErrorStatus, TStatus, TTabAction> : FSharpFunc<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>>, Writer<ViewOutput<EntityTarget, TStatus, AppViewOutputValue<Actions.View, TTabAction>>, FSharpResult<Location, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorValid, TErrorInvalid, TErrorStatus>>>>
     {
         public Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>>, Location> ma;
 
-        internal LocationView19(Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>>, Location> ma) => this.ma = ma;
+        internal RenderLocationView(Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>>, Location> ma) => this.ma = ma;
 
         public override Writer<ViewOutput<EntityTarget, TStatus, AppViewOutputValue<Actions.View, TTabAction>>, FSharpResult<Location, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorValid, TErrorInvalid, TErrorStatus>>> Invoke(ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>> environment) =>
             new(FSharpResult<Location, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorValid, TErrorInvalid, TErrorStatus>>.NewOk(ma.Reader.Invoke(environment)), Monoid.Empty<ViewOutput<EntityTarget, TStatus, AppViewOutputValue<Actions.View, TTabAction>>>());
@@ -76,12 +76,12 @@ public static partial class ViewModule
     /// a location without actions gives ValueNone.
     /// </summary>
     [Serializable]
-    internal class ActionsView19<TEnvironment, TErrorValid, TErrorInvalid, TErrorStatus, TStatus, TTabAction> : FSharpFunc<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>>, Writer<ViewOutput<EntityTarget, TStatus, AppViewOutputValue<Actions.View, TTabAction>>, FSharpResult<FSharpValueOption<Actions.View>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorValid, TErrorInvalid, TErrorStatus>>>>
+    internal class RenderActionsView<TEnvironment, TErrorValid, TErrorInvalid, TErrorStatus, TStatus, TTabAction> : FSharpFunc<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>>, Writer<ViewOutput<EntityTarget, TStatus, AppViewOutputValue<Actions.View, TTabAction>>, FSharpResult<FSharpValueOption<Actions.View>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorValid, TErrorInvalid, TErrorStatus>>>>
     {
         public ViewInfo.Builder builder;
         public Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>>, Writer<ViewOutput<EntityTarget, TStatus, AppViewOutputValue<Actions.View, TTabAction>>, FSharpResult<Location, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorValid, TErrorInvalid, TErrorStatus>>>> reader;
 
-        internal ActionsView19(ViewInfo.Builder builder, Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>>, Writer<ViewOutput<EntityTarget, TStatus, AppViewOutputValue<Actions.View, TTabAction>>, FSharpResult<Location, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorValid, TErrorInvalid, TErrorStatus>>>> reader)
+        internal RenderActionsView(ViewInfo.Builder builder, Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>>, Writer<ViewOutput<EntityTarget, TStatus, AppViewOutputValue<Actions.View, TTabAction>>, FSharpResult<Location, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorValid, TErrorInvalid, TErrorStatus>>>> reader)
         {
             this.builder = builder;
             this.reader = reader;
@@ -95,12 +95,12 @@ public static partial class ViewModule
     /// Runs the tab bar, then the actions panel, and pairs their values.
     /// </summary>
     [Serializable]
-    internal class TabBarWithActionsView19<TEnvironment, TErrorValid, TErrorInvalid, TErrorStatus, TStatus, TTabAction> : FSharpFunc<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>>, Writer<ViewOutput<EntityTarget, TStatus, AppViewOutputValue<Actions.View, TTabAction>>, FSharpResult<(TabBar.View, FSharpValueOption<Actions.View>), ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorValid, TErrorInvalid, TErrorStatus>>>>
+    internal class RenderTabBarWithActionsView<TEnvironment, TErrorValid, TErrorInvalid, TErrorStatus, TStatus, TTabAction> : FSharpFunc<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>>, Writer<ViewOutput<EntityTarget, TStatus, AppViewOutputValue<Actions.View, TTabAction>>, FSharpResult<(TabBar.View, FSharpValueOption<Actions.View>), ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorValid, TErrorInvalid, TErrorStatus>>>>
     {
         public Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>>, Writer<ViewOutput<EntityTarget, TStatus, AppViewOutputValue<Actions.View, TTabAction>>, FSharpResult<TabBar.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorValid, TErrorInvalid, TErrorStatus>>>> tabBar;
         public Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>>, Writer<ViewOutput<EntityTarget, TStatus, AppViewOutputValue<Actions.View, TTabAction>>, FSharpResult<FSharpValueOption<Actions.View>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorValid, TErrorInvalid, TErrorStatus>>>> actions;
 
-        internal TabBarWithActionsView19(Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>>, Writer<ViewOutput<EntityTarget, TStatus, AppViewOutputValue<Actions.View, TTabAction>>, FSharpResult<TabBar.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorValid, TErrorInvalid, TErrorStatus>>>> tabBar, Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>>, Writer<ViewOutput<EntityTarget, TStatus, AppViewOutputValue<Actions.View, TTabAction>>, FSharpResult<FSharpValueOption<Actions.View>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorValid, TErrorInvalid, TErrorStatus>>>> actions)
+        internal RenderTabBarWithActionsView(Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>>, Writer<ViewOutput<EntityTarget, TStatus, AppViewOutputValue<Actions.View, TTabAction>>, FSharpResult<TabBar.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorValid, TErrorInvalid, TErrorStatus>>>> tabBar, Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>>, Writer<ViewOutput<EntityTarget, TStatus, AppViewOutputValue<Actions.View, TTabAction>>, FSharpResult<FSharpValueOption<Actions.View>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorValid, TErrorInvalid, TErrorStatus>>>> actions)
         {
             this.tabBar = tabBar;
             this.actions = actions;
@@ -117,14 +117,14 @@ public static partial class ViewModule
     /// gives the identified screen of the body and the tab bar.
     /// </summary>
     [Serializable]
-    internal class TabBarBodyView19<TIdentified, TEnvironment, TErrorValid, TErrorInvalid, TErrorStatus, TStatus, TTabAction, TNotPermitted> : FSharpFunc<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>>, Writer<ViewOutput<EntityTarget, TStatus, AppViewOutputValue<Actions.View, TTabAction>>, FSharpResult<FSharpResult<Identified<TIdentified, OkView>, TNotPermitted>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorValid, TErrorInvalid, TErrorStatus>>>>
+    internal class RenderTabBarBodyView<TIdentified, TEnvironment, TErrorValid, TErrorInvalid, TErrorStatus, TStatus, TTabAction, TNotPermitted> : FSharpFunc<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>>, Writer<ViewOutput<EntityTarget, TStatus, AppViewOutputValue<Actions.View, TTabAction>>, FSharpResult<FSharpResult<Identified<TIdentified, OkView>, TNotPermitted>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorValid, TErrorInvalid, TErrorStatus>>>>
     {
         public TIdentified identity;
         public ViewInfo.Builder builder;
         public Body.View body;
         public Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>>, Writer<ViewOutput<EntityTarget, TStatus, AppViewOutputValue<Actions.View, TTabAction>>, FSharpResult<(TabBar.View, FSharpValueOption<Actions.View>), ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorValid, TErrorInvalid, TErrorStatus>>>> reader;
 
-        internal TabBarBodyView19(TIdentified identity, ViewInfo.Builder builder, Body.View body, Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>>, Writer<ViewOutput<EntityTarget, TStatus, AppViewOutputValue<Actions.View, TTabAction>>, FSharpResult<(TabBar.View, FSharpValueOption<Actions.View>), ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorValid, TErrorInvalid, TErrorStatus>>>> reader)
+        internal RenderTabBarBodyView(TIdentified identity, ViewInfo.Builder builder, Body.View body, Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>>, Writer<ViewOutput<EntityTarget, TStatus, AppViewOutputValue<Actions.View, TTabAction>>, FSharpResult<(TabBar.View, FSharpValueOption<Actions.View>), ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorValid, TErrorInvalid, TErrorStatus>>>> reader)
         {
             this.identity = identity;
             this.builder = builder;

@@ -38,7 +38,7 @@ namespace GarteNex.Mobile.App
                 var tabBarEnvironment = new Shared.TabBar.Environment(output.Value.cua, output.ConnectivityIssues);
 
                 // These type arguments must match the environment, output and error types of the
-                // readers below, because this ViewInfo is handed to TabBarView19.
+                // readers below, because this ViewInfo is handed to RenderTabBarView.
                 var tabBarInfo = TabBar.ViewModule.info<
                     Shared.State,
                     Shared.Location,
@@ -57,7 +57,7 @@ namespace GarteNex.Mobile.App
                         Writer<
                             ViewOutput<EntityTarget, TStatus, AppViewOutputValue<Actions.View, TTabAction>>,
                             FSharpResult<TabBar.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorValid, TErrorInvalid, TErrorStatus>>>>(
-                        new TabBarView19<TEnvironment, TErrorValid, TErrorInvalid, TErrorStatus, TStatus, TTabAction>(tabBarEnvironment, tabBarInfo.ViewInfo)));
+                        new RenderTabBarView<TEnvironment, TErrorValid, TErrorInvalid, TErrorStatus, TStatus, TTabAction>(tabBarEnvironment, tabBarInfo.ViewInfo)));
 
                 // This shared builder is what the actions step uses to derive actions from the
                 // location.
@@ -68,7 +68,7 @@ namespace GarteNex.Mobile.App
                 var locationReader = new Reader<
                     ViewEnvironment<Shared.State, Shared.Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>>,
                     Shared.Location>(
-                    CurrentLocation19<TEnvironment>.Instance);
+                    RenderCurrentLocation<TEnvironment>.Instance);
 
                 var locationViewInfo = new ViewInfo<
                     ViewEnvironment<Shared.State, Shared.Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>>,
@@ -80,7 +80,7 @@ namespace GarteNex.Mobile.App
                         Writer<
                             ViewOutput<EntityTarget, TStatus, AppViewOutputValue<Actions.View, TTabAction>>,
                             FSharpResult<Shared.Location, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorValid, TErrorInvalid, TErrorStatus>>>>(
-                        new LocationView19<TEnvironment, TErrorValid, TErrorInvalid, TErrorStatus, TStatus, TTabAction>(locationReader)));
+                        new RenderLocationView<TEnvironment, TErrorValid, TErrorInvalid, TErrorStatus, TStatus, TTabAction>(locationReader)));
 
                 // Actions are derived from the location, so locationViewInfo has to exist before
                 // this step. ValueNone stands for a location with no actions.
@@ -94,7 +94,7 @@ namespace GarteNex.Mobile.App
                         Writer<
                             ViewOutput<EntityTarget, TStatus, AppViewOutputValue<Actions.View, TTabAction>>,
                             FSharpResult<FSharpValueOption<Actions.View>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorValid, TErrorInvalid, TErrorStatus>>>>(
-                        new ActionsView19<TEnvironment, TErrorValid, TErrorInvalid, TErrorStatus, TStatus, TTabAction>(builder, locationViewInfo.ViewInfo)));
+                        new RenderActionsView<TEnvironment, TErrorValid, TErrorInvalid, TErrorStatus, TStatus, TTabAction>(builder, locationViewInfo.ViewInfo)));
 
                 // The tab bar and the actions are paired into one value so the body step gets both
                 // from a single reader.
@@ -108,7 +108,7 @@ namespace GarteNex.Mobile.App
                         Writer<
                             ViewOutput<EntityTarget, TStatus, AppViewOutputValue<Actions.View, TTabAction>>,
                             FSharpResult<(TabBar.View, FSharpValueOption<Actions.View>), ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorValid, TErrorInvalid, TErrorStatus>>>>(
-                        new TabBarWithActionsView19<TEnvironment, TErrorValid, TErrorInvalid, TErrorStatus, TStatus, TTabAction>(tabBarViewInfo.ViewInfo, actionsViewInfo.ViewInfo)));
+                        new RenderTabBarWithActionsView<TEnvironment, TErrorValid, TErrorInvalid, TErrorStatus, TStatus, TTabAction>(tabBarViewInfo.ViewInfo, actionsViewInfo.ViewInfo)));
 
                 // This is the outermost step. Its result type is the same as the one Invoke
                 // returns, so the Writer it produces is returned without any mapping.
@@ -124,7 +124,7 @@ namespace GarteNex.Mobile.App
                             FSharpResult<
                                 FSharpResult<Identified<TIdentified, OkView>, TNotPermitted>,
                                 ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorValid, TErrorInvalid, TErrorStatus>>>>(
-                        new TabBarBodyView19<TIdentified, TEnvironment, TErrorValid, TErrorInvalid, TErrorStatus, TStatus, TTabAction, TNotPermitted>(
+                        new RenderTabBarBodyView<TIdentified, TEnvironment, TErrorValid, TErrorInvalid, TErrorStatus, TStatus, TTabAction, TNotPermitted>(
                             identity, viewInfoBuilder, bodyView, tabBarWithActionsViewInfo.ViewInfo)));
 
                 var reader = bodyViewInfo.ViewInfo;

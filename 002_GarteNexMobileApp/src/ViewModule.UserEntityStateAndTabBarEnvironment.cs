@@ -69,13 +69,13 @@ namespace GarteNex.Mobile.App{
     /// A function that ignores its argument and always returns the environment it was built with.
     /// </summary>
     [Serializable]
-    internal sealed class ConstantTabBarEnvironment38<a> : FSharpFunc<a, Shared.TabBar.Environment>
+    internal sealed class StoredTabBarEnvironment<a> : FSharpFunc<a, Shared.TabBar.Environment>
     {
       [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
       public Shared.TabBar.Environment environment;
 
       [global::System.Diagnostics.DebuggerNonUserCode]
-      internal ConstantTabBarEnvironment38(Shared.TabBar.Environment environment)
+      internal StoredTabBarEnvironment(Shared.TabBar.Environment environment)
       {
         this.environment = environment;
       }
@@ -125,7 +125,7 @@ namespace GarteNex.Mobile.App{
         AppViewEnvironmentValue<a> appEnvValue = value;
         // Whatever the a-typed value is, it is replaced by the stored environment0. The caller's
         // value never reaches the inner reader.
-        FSharpFunc<a, Shared.TabBar.Environment> toTabBarEnvironment = new ViewModule.ConstantTabBarEnvironment38<a>(environment0);
+        FSharpFunc<a, Shared.TabBar.Environment> toTabBarEnvironment = new ViewModule.StoredTabBarEnvironment<a>(environment0);
         AppViewEnvironmentValue<a> appViewEnvironmentValue = appEnvValue;
         // State, location, identity, time and the first three app values (ctv, ctw, ctx) are
         // copied as they are. Only the last field, cty, changes type. A reader that needs cty of

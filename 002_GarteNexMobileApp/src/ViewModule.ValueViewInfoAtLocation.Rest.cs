@@ -30,7 +30,7 @@ public static partial class ViewModule
     /// Runs the optional screen reader, then writes the screen and runs the signed-out view (pp).
     /// </summary>
     [Serializable]
-    internal sealed class IdentifiedViewReader31<D, E, F, A, B, C> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<A>>, Writer<ViewOutput<EntityTarget, B, AppViewOutputValue<Actions.View, C>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, D, E, F>>>>
+    internal sealed class OptionalActionThenSignedOutView<D, E, F, A, B, C> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<A>>, Writer<ViewOutput<EntityTarget, B, AppViewOutputValue<Actions.View, C>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, D, E, F>>>>
     {
         public ViewInfo<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<A>>, ViewOutput<EntityTarget, B, AppViewOutputValue<Actions.View, C>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, D, E, F>, WhenNotAuthenticated.View> valueViewInfo;
 
@@ -38,7 +38,7 @@ public static partial class ViewModule
 
         public Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<A>>, Writer<ViewOutput<EntityTarget, B, AppViewOutputValue<Actions.View, C>>, FSharpResult<FSharpValueOption<Actions.View>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, D, E, F>>>> reader;
 
-        internal IdentifiedViewReader31(ViewInfo<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<A>>, ViewOutput<EntityTarget, B, AppViewOutputValue<Actions.View, C>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, D, E, F>, WhenNotAuthenticated.View> valueViewInfo, ViewInfo.Builder builder, Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<A>>, Writer<ViewOutput<EntityTarget, B, AppViewOutputValue<Actions.View, C>>, FSharpResult<FSharpValueOption<Actions.View>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, D, E, F>>>> reader)
+        internal OptionalActionThenSignedOutView(ViewInfo<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<A>>, ViewOutput<EntityTarget, B, AppViewOutputValue<Actions.View, C>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, D, E, F>, WhenNotAuthenticated.View> valueViewInfo, ViewInfo.Builder builder, Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<A>>, Writer<ViewOutput<EntityTarget, B, AppViewOutputValue<Actions.View, C>>, FSharpResult<FSharpValueOption<Actions.View>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, D, E, F>>>> reader)
         {
             this.valueViewInfo = valueViewInfo;
             this.builder = builder;

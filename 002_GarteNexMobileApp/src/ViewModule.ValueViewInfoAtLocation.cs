@@ -150,7 +150,7 @@ public static partial class ViewModule
                     ViewOutput<EntityTarget, B, AppViewOutputValue<Actions.View, C>>,
                     ViewError<EntityStatusView<Unit>, EntityStatusView<string>, D, E, F>,
                     FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>>
-                identifiedInfo = new(new(new IdentifiedViewReader31<D, E, F, A, B, C>(
+                identifiedInfo = new(new(new OptionalActionThenSignedOutView<D, E, F, A, B, C>(
                     valueViewInfo, viewInfoBuilder, optionalInfo.ViewInfo)));
 
             // Nothing is read from the environment until this call. The branches above only choose

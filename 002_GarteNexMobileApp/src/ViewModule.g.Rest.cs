@@ -26,20 +26,20 @@ public static partial class ViewModule
     /// tab bar (rl), the location (rm, rn), the actions panel (un), their pair (uo) and the OkView (uu).
     /// </summary>
     internal class rl<d, e, f, a, b, c>(Shared.TabBar.Environment tabBarEnvironment, Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<Shared.TabBar.Environment>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<TabBar.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> reader)
-        : TabBarView19<a, d, e, f, b, c>(tabBarEnvironment, reader);
+        : RenderTabBarView<a, d, e, f, b, c>(tabBarEnvironment, reader);
 
-    internal class rm<a> : CurrentLocation19<a>
+    internal class rm<a> : RenderCurrentLocation<a>
     {
         internal static readonly rm<a> dbm = new rm<a>();
     }
 
-    internal class rn<d, e, f, a, b, c>(Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Location> ma) : LocationView19<a, d, e, f, b, c>(ma);
+    internal class rn<d, e, f, a, b, c>(Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Location> ma) : RenderLocationView<a, d, e, f, b, c>(ma);
 
-    internal class un<d, e, f, a, b, c>(ViewInfo.Builder builder, Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Location, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> reader) : ActionsView19<a, d, e, f, b, c>(builder, reader);
+    internal class un<d, e, f, a, b, c>(ViewInfo.Builder builder, Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Location, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> reader) : RenderActionsView<a, d, e, f, b, c>(builder, reader);
 
     internal class uo<d, e, f, a, b, c>(Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<TabBar.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> ma, Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpValueOption<Actions.View>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> mb)
-        : TabBarWithActionsView19<a, d, e, f, b, c>(ma, mb);
+        : RenderTabBarWithActionsView<a, d, e, f, b, c>(ma, mb);
 
     internal class uu<d, e, f, a, b, c>(AuthenticatedIdentity identity, ViewInfo.Builder builder, Body.View body, Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<ValueTuple<TabBar.View, FSharpValueOption<Actions.View>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> reader)
-        : TabBarBodyView19<AuthenticatedIdentity, a, d, e, f, b, c, ErrorView>(identity, builder, body, reader);
+        : RenderTabBarBodyView<AuthenticatedIdentity, a, d, e, f, b, c, ErrorView>(identity, builder, body, reader);
 }
