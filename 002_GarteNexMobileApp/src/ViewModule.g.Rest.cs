@@ -22,7 +22,7 @@ public static partial class ViewModule
     }
 
     /// <summary>
-    /// The steps of uv are Render's (ViewModule.19.Rest.cs), under the names uv's fragment uses: the
+    /// The steps of uv are Render's (ViewModule.Render.Rest.cs), under the names uv's fragment uses: the
     /// tab bar (rl), the location (rm, rn), the actions panel (un), their pair (uo) and the OkView (uu).
     /// </summary>
     internal class rl<d, e, f, a, b, c>(Shared.TabBar.Environment tabBarEnvironment, Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<Shared.TabBar.Environment>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<TabBar.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> reader)
