@@ -93,11 +93,11 @@ namespace GarteNex.Mobile.App
         /// The class holds no state, so the shared Instance serves every caller.
         /// </summary>
         [Serializable]
-        internal sealed class ValueSomeView162 : FSharpFunc<ActionsView, FSharpValueOption<ActionsView>>
+        internal sealed class ValueSomeViewForUserScreen : FSharpFunc<ActionsView, FSharpValueOption<ActionsView>>
         {
-            internal static readonly ValueSomeView162 Instance = new ValueSomeView162();
+            internal static readonly ValueSomeViewForUserScreen Instance = new ValueSomeViewForUserScreen();
 
-            internal ValueSomeView162()
+            internal ValueSomeViewForUserScreen()
             {
             }
 
@@ -114,11 +114,11 @@ namespace GarteNex.Mobile.App
         /// that expect a screen which may be absent.
         /// </summary>
         [Serializable]
-        internal sealed class OptionalView162 : FSharpFunc<AppViewEnvironment, ViewOptionWriter>
+        internal sealed class OptionalViewForUserScreen : FSharpFunc<AppViewEnvironment, ViewOptionWriter>
         {
             public ViewReader ma;
 
-            internal OptionalView162(ViewReader ma)
+            internal OptionalViewForUserScreen(ViewReader ma)
             {
                 this.ma = ma;
             }
@@ -130,7 +130,7 @@ namespace GarteNex.Mobile.App
                 // unchanged. The inner writer's Output is carried over as is, so outputs collected
                 // by the inner step survive the wrap. For example, Ok v with outputs [a, b]
                 // becomes Ok (ValueSome v) with the same [a, b].
-                return new ViewOptionWriter(ResultModule.Map<ActionsView, FSharpValueOption<ActionsView>, AppViewError>(ValueSomeView162.Instance, writer.Value), writer.Output);
+                return new ViewOptionWriter(ResultModule.Map<ActionsView, FSharpValueOption<ActionsView>, AppViewError>(ValueSomeViewForUserScreen.Instance, writer.Value), writer.Output);
             }
         }
 

@@ -24,7 +24,7 @@ public static partial class ViewModule
     /// <summary>
     /// The screen for the session state: the same step as wf.
     /// </summary>
-    internal sealed partial class SessionViewFunc166
+    internal sealed partial class DeferredSessionViewFunc
     {
         public override Writer<AppOutput, FSharpResult<IdentifiedResult, AppError>> Invoke(Unit unitValue) =>
             new wf<EntityStatusView<string>, Unit, Unit, Unit, Location, MVOption<Never>>(builder, sessionVersionedState, environment).Invoke(null);

@@ -25,7 +25,7 @@ namespace GarteNex.Mobile.App
             public GarteNex.Platform.Mvu.ViewInfo<GarteNex.Platform.Mvu.ViewEnvironment<GarteNex.Mobile.App.Shared.State, GarteNex.Mobile.App.Shared.Location, GarteNex.Mobile.App.Shared.Identity, DateTimeOffset, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<Unit>>, GarteNex.Platform.Mvu.ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget, GarteNex.Mobile.App.Shared.Location, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, GarteNex.Platform.Domain.MVOption<GarteNex.Platform.Domain.Never>>>, GarteNex.Platform.Mvu.ViewError<GarteNex.Platform.Mvu.EntityStatusView<Unit>, GarteNex.Platform.Mvu.EntityStatusView<string>, GarteNex.Platform.Mvu.EntityStatusView<string>, Unit, Unit>, GarteNex.Mobile.App.WhenNotAuthenticated.View> valueViewInfo;
 
             /// <summary>
-            /// The builder is shared with SessionViewFunc166. Both classes store the same builder type
+            /// The builder is shared with DeferredSessionViewFunc. Both classes store the same builder type
             /// so one instance can be handed from one to the other.
             /// </summary>
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
@@ -53,7 +53,7 @@ namespace GarteNex.Mobile.App
         }
 
         [Serializable]
-        internal sealed partial class SessionViewFunc166 : FSharpFunc<Unit, GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget, GarteNex.Mobile.App.Shared.Location, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, GarteNex.Platform.Domain.MVOption<GarteNex.Platform.Domain.Never>>>, FSharpResult<FSharpResult<GarteNex.Platform.Domain.Identified<GarteNex.Mobile.App.Shared.AuthenticatedIdentity, GarteNex.Mobile.App.OkView>, GarteNex.Mobile.App.ErrorView>, GarteNex.Platform.Mvu.ViewError<GarteNex.Platform.Mvu.EntityStatusView<Unit>, GarteNex.Platform.Mvu.EntityStatusView<string>, GarteNex.Platform.Mvu.EntityStatusView<string>, Unit, Unit>>>>
+        internal sealed partial class DeferredSessionViewFunc : FSharpFunc<Unit, GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget, GarteNex.Mobile.App.Shared.Location, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, GarteNex.Platform.Domain.MVOption<GarteNex.Platform.Domain.Never>>>, FSharpResult<FSharpResult<GarteNex.Platform.Domain.Identified<GarteNex.Mobile.App.Shared.AuthenticatedIdentity, GarteNex.Mobile.App.OkView>, GarteNex.Mobile.App.ErrorView>, GarteNex.Platform.Mvu.ViewError<GarteNex.Platform.Mvu.EntityStatusView<Unit>, GarteNex.Platform.Mvu.EntityStatusView<string>, GarteNex.Platform.Mvu.EntityStatusView<string>, Unit, Unit>>>>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             public GarteNex.Platform.Mvu.ViewInfo.Builder builder;
@@ -74,7 +74,7 @@ namespace GarteNex.Mobile.App
             /// value.
             /// </summary>
             [DebuggerNonUserCode]
-            internal SessionViewFunc166(GarteNex.Platform.Mvu.ViewInfo.Builder builder, GarteNex.Platform.Domain.Versioned<GarteNex.Platform.Domain.Int64Version, GarteNex.T.MobileUserSession.State<Unit, GarteNex.Shared.MobileUserSession.Token>> sessionVersionedState, GarteNex.Platform.Mvu.ViewEnvironment<GarteNex.Mobile.App.Shared.State, GarteNex.Mobile.App.Shared.Location, GarteNex.Mobile.App.Shared.Identity, DateTimeOffset, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<Unit>> environment)
+            internal DeferredSessionViewFunc(GarteNex.Platform.Mvu.ViewInfo.Builder builder, GarteNex.Platform.Domain.Versioned<GarteNex.Platform.Domain.Int64Version, GarteNex.T.MobileUserSession.State<Unit, GarteNex.Shared.MobileUserSession.Token>> sessionVersionedState, GarteNex.Platform.Mvu.ViewEnvironment<GarteNex.Mobile.App.Shared.State, GarteNex.Mobile.App.Shared.Location, GarteNex.Mobile.App.Shared.Identity, DateTimeOffset, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<Unit>> environment)
             {
                 this.builder = builder;
                 this.sessionVersionedState = sessionVersionedState;

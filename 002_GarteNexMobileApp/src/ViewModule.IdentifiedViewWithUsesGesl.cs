@@ -70,14 +70,14 @@ public static partial class ViewModule
     }
 
     [Serializable]
-    internal sealed class EnvironmentLocation155 : FSharpFunc<AppEnvironment, Location>
+    internal sealed class EnvironmentLocationForIdentifiedView : FSharpFunc<AppEnvironment, Location>
     {
         /// <summary>
         /// Holds no fields, so one shared instance serves every call.
         /// </summary>
-        internal static readonly EnvironmentLocation155 Instance = new EnvironmentLocation155();
+        internal static readonly EnvironmentLocationForIdentifiedView Instance = new EnvironmentLocationForIdentifiedView();
 
-        internal EnvironmentLocation155()
+        internal EnvironmentLocationForIdentifiedView()
         {
         }
 
@@ -91,11 +91,11 @@ public static partial class ViewModule
     /// Lifts a plain environment read into a page step that always succeeds.
     /// </summary>
     [Serializable]
-    internal sealed class ReturnLocation155 : FSharpFunc<AppEnvironment, Writer<AppOutput, FSharpResult<Location, AppViewError>>>
+    internal sealed class ReturnLocationForIdentifiedView : FSharpFunc<AppEnvironment, Writer<AppOutput, FSharpResult<Location, AppViewError>>>
     {
         public Reader<AppEnvironment, Location> ma;
 
-        internal ReturnLocation155(Reader<AppEnvironment, Location> ma)
+        internal ReturnLocationForIdentifiedView(Reader<AppEnvironment, Location> ma)
         {
             this.ma = ma;
         }

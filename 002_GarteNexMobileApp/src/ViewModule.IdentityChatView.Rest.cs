@@ -18,9 +18,9 @@ public static partial class ViewModule
     internal sealed partial class IdentityChatView
     {
         /// <summary>
-        /// Reads the signed-in identity, then renders the chat for it (ChatView142).
+        /// Reads the signed-in identity, then renders the chat for it (ChatMessagesForIdentity).
         /// </summary>
         public override ChatWriter Invoke(ChatEnvironment environment) =>
-            Then(reader.Reader.Invoke(environment), identity => new ChatView142(builder, environment).Invoke(identity));
+            Then(reader.Reader.Invoke(environment), identity => new ChatMessagesForIdentity(builder, environment).Invoke(identity));
     }
 }

@@ -33,12 +33,12 @@ public static partial class ViewModule
     /// Curried step of the chat view: given the signed-in identity, it builds the messages reader
     /// for that user and runs it at once against the captured environment.
     /// </summary>
-    internal sealed class ChatView142 : Microsoft.FSharp.Core.FSharpFunc<GarteNex.Mobile.App.Shared.AuthenticatedIdentity, GarteNex.Platform.Domain.Writer<ChatOutput, Microsoft.FSharp.Core.FSharpResult<MessagesView, ChatError>>>
+    internal sealed class ChatMessagesForIdentity : Microsoft.FSharp.Core.FSharpFunc<GarteNex.Mobile.App.Shared.AuthenticatedIdentity, GarteNex.Platform.Domain.Writer<ChatOutput, Microsoft.FSharp.Core.FSharpResult<MessagesView, ChatError>>>
     {
         public GarteNex.Platform.Mvu.ViewInfo.Builder builder;
         public ChatEnvironment environment;
 
-        internal ChatView142(GarteNex.Platform.Mvu.ViewInfo.Builder builder, ChatEnvironment environment)
+        internal ChatMessagesForIdentity(GarteNex.Platform.Mvu.ViewInfo.Builder builder, ChatEnvironment environment)
         {
             this.builder = builder;
             this.environment = environment;

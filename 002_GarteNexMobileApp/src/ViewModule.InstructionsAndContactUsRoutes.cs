@@ -84,7 +84,7 @@ public static partial class ViewModule
   /// serves every mapping.
   /// </summary>
   [global::System.Serializable]
-  internal sealed class ContactUsToView145
+  internal sealed class ContactUsViewWrapper
     : FSharpFunc<GarteNex.Mobile.App.Actions.ContactUs.View,
       GarteNex.Mobile.App.Actions.View>
   {
@@ -92,10 +92,10 @@ public static partial class ViewModule
     /// Reused by every MapContactUsResult call. Invoke depends only on its argument, so sharing it
     /// is sound.
     /// </summary>
-    internal static readonly ContactUsToView145 Instance = new ContactUsToView145();
+    internal static readonly ContactUsViewWrapper Instance = new ContactUsViewWrapper();
 
     [global::System.Diagnostics.DebuggerNonUserCode]
-    internal ContactUsToView145()
+    internal ContactUsViewWrapper()
     {
     }
 
@@ -145,7 +145,7 @@ public static partial class ViewModule
       // An Ok contact-us view is wrapped as the ContactUs case of the actions view. An Error is
       // left untouched, and the sub-screen's output is handed back unchanged.
       return new Writer<GarteNex.Platform.Mvu.ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget, GarteNex.Mobile.App.Shared.Location, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, GarteNex.Platform.Domain.MVOption<GarteNex.Platform.Domain.Never>>>, FSharpResult<GarteNex.Mobile.App.Actions.View, GarteNex.Platform.Mvu.ViewError<GarteNex.Platform.Mvu.EntityStatusView<Unit>, GarteNex.Platform.Mvu.EntityStatusView<string>, GarteNex.Platform.Mvu.EntityStatusView<string>, Unit, Unit>>>(
-                                                                                                                                                                            ResultModule.Map(ContactUsToView145.Instance,
+                                                                                                                                                                            ResultModule.Map(ContactUsViewWrapper.Instance,
                                                                                                                                                                                              a.Value),
                                                                                                                                                                             a.Output);
     }

@@ -12,7 +12,7 @@ public static partial class ViewModule
     /// The sign-in screen at a location: the location's terms or language panel, then the sign-in
     /// view (EnvironmentViewClosure), in the captured environment.
     /// </summary>
-    internal sealed partial class LocationViewClosure125
+    internal sealed partial class LocationViewClosureForNotAuthenticated
     {
         public override Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>> Invoke(Location location) =>
             new EnvironmentViewClosure(valueViewInfo, builder,

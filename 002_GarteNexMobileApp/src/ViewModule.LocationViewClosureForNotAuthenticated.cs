@@ -4,9 +4,9 @@ namespace GarteNex.Mobile.App
 {
     public static partial class ViewModule
     {
-        #region LocationViewClosure125
+        #region LocationViewClosureForNotAuthenticated
         [global::System.Serializable]
-        internal sealed partial class LocationViewClosure125 : global::Microsoft.FSharp.Core.FSharpFunc<global::GarteNex.Mobile.App.Shared.Location, global::GarteNex.Platform.Domain.Writer<global::GarteNex.Platform.Mvu.ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, global::GarteNex.Mobile.App.Shared.Location, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<global::GarteNex.Mobile.App.Actions.View, global::GarteNex.Platform.Domain.MVOption<global::GarteNex.Platform.Domain.Never>>>, global::Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Core.FSharpResult<global::GarteNex.Platform.Domain.Identified<global::GarteNex.Mobile.App.Shared.AuthenticatedIdentity,OkView>,ErrorView>,global::GarteNex.Platform.Mvu.ViewError<global::GarteNex.Platform.Mvu.EntityStatusView<global::Microsoft.FSharp.Core.Unit>,global::GarteNex.Platform.Mvu.EntityStatusView<string>,global::GarteNex.Platform.Mvu.EntityStatusView<string>,global::Microsoft.FSharp.Core.Unit,global::Microsoft.FSharp.Core.Unit>>>>
+        internal sealed partial class LocationViewClosureForNotAuthenticated : global::Microsoft.FSharp.Core.FSharpFunc<global::GarteNex.Mobile.App.Shared.Location, global::GarteNex.Platform.Domain.Writer<global::GarteNex.Platform.Mvu.ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, global::GarteNex.Mobile.App.Shared.Location, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<global::GarteNex.Mobile.App.Actions.View, global::GarteNex.Platform.Domain.MVOption<global::GarteNex.Platform.Domain.Never>>>, global::Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Core.FSharpResult<global::GarteNex.Platform.Domain.Identified<global::GarteNex.Mobile.App.Shared.AuthenticatedIdentity,OkView>,ErrorView>,global::GarteNex.Platform.Mvu.ViewError<global::GarteNex.Platform.Mvu.EntityStatusView<global::Microsoft.FSharp.Core.Unit>,global::GarteNex.Platform.Mvu.EntityStatusView<string>,global::GarteNex.Platform.Mvu.EntityStatusView<string>,global::Microsoft.FSharp.Core.Unit,global::Microsoft.FSharp.Core.Unit>>>>
         {
             /// <summary>
             /// Arguments for this closure's own types stay fixed here: the environment carries Unit
@@ -40,7 +40,7 @@ namespace GarteNex.Mobile.App
             /// that are ready for use.
             /// </summary>
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-            internal LocationViewClosure125(global::GarteNex.Platform.Mvu.ViewInfo<global::GarteNex.Platform.Mvu.ViewEnvironment<global::GarteNex.Mobile.App.Shared.State, global::GarteNex.Mobile.App.Shared.Location, global::GarteNex.Mobile.App.Shared.Identity, global::System.DateTimeOffset, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<global::Microsoft.FSharp.Core.Unit>>, global::GarteNex.Platform.Mvu.ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, global::GarteNex.Mobile.App.Shared.Location, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<global::GarteNex.Mobile.App.Actions.View, global::GarteNex.Platform.Domain.MVOption<global::GarteNex.Platform.Domain.Never>>>, global::GarteNex.Platform.Mvu.ViewError<global::GarteNex.Platform.Mvu.EntityStatusView<global::Microsoft.FSharp.Core.Unit>, global::GarteNex.Platform.Mvu.EntityStatusView<string>, global::GarteNex.Platform.Mvu.EntityStatusView<string>, global::Microsoft.FSharp.Core.Unit, global::Microsoft.FSharp.Core.Unit>, global::GarteNex.Mobile.App.WhenNotAuthenticated.View> valueViewInfo, global::GarteNex.Platform.Mvu.ViewInfo.Builder a, global::GarteNex.Platform.Mvu.ViewEnvironment<global::GarteNex.Mobile.App.Shared.State, global::GarteNex.Mobile.App.Shared.Location, global::GarteNex.Mobile.App.Shared.Identity, global::System.DateTimeOffset, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<global::Microsoft.FSharp.Core.Unit>> environment)
+            internal LocationViewClosureForNotAuthenticated(global::GarteNex.Platform.Mvu.ViewInfo<global::GarteNex.Platform.Mvu.ViewEnvironment<global::GarteNex.Mobile.App.Shared.State, global::GarteNex.Mobile.App.Shared.Location, global::GarteNex.Mobile.App.Shared.Identity, global::System.DateTimeOffset, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<global::Microsoft.FSharp.Core.Unit>>, global::GarteNex.Platform.Mvu.ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, global::GarteNex.Mobile.App.Shared.Location, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<global::GarteNex.Mobile.App.Actions.View, global::GarteNex.Platform.Domain.MVOption<global::GarteNex.Platform.Domain.Never>>>, global::GarteNex.Platform.Mvu.ViewError<global::GarteNex.Platform.Mvu.EntityStatusView<global::Microsoft.FSharp.Core.Unit>, global::GarteNex.Platform.Mvu.EntityStatusView<string>, global::GarteNex.Platform.Mvu.EntityStatusView<string>, global::Microsoft.FSharp.Core.Unit, global::Microsoft.FSharp.Core.Unit>, global::GarteNex.Mobile.App.WhenNotAuthenticated.View> valueViewInfo, global::GarteNex.Platform.Mvu.ViewInfo.Builder a, global::GarteNex.Platform.Mvu.ViewEnvironment<global::GarteNex.Mobile.App.Shared.State, global::GarteNex.Mobile.App.Shared.Location, global::GarteNex.Mobile.App.Shared.Identity, global::System.DateTimeOffset, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<global::Microsoft.FSharp.Core.Unit>> environment)
             {
                 this.valueViewInfo = valueViewInfo;
                 // The builder is taken as the parameter a and kept as builder. A search for one
@@ -49,13 +49,13 @@ namespace GarteNex.Mobile.App
                 this.environment = environment;
             }
         }
-        #endregion LocationViewClosure125
+        #endregion LocationViewClosureForNotAuthenticated
         #region EnvironmentViewClosure
         [global::System.Serializable]
         internal sealed partial class EnvironmentViewClosure : global::Microsoft.FSharp.Core.FSharpFunc<global::GarteNex.Platform.Mvu.ViewEnvironment<global::GarteNex.Mobile.App.Shared.State, global::GarteNex.Mobile.App.Shared.Location, global::GarteNex.Mobile.App.Shared.Identity, global::System.DateTimeOffset, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<global::Microsoft.FSharp.Core.Unit>>, global::GarteNex.Platform.Domain.Writer<global::GarteNex.Platform.Mvu.ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, global::GarteNex.Mobile.App.Shared.Location, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<global::GarteNex.Mobile.App.Actions.View, global::GarteNex.Platform.Domain.MVOption<global::GarteNex.Platform.Domain.Never>>>, global::Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Core.FSharpResult<global::GarteNex.Platform.Domain.Identified<global::GarteNex.Mobile.App.Shared.AuthenticatedIdentity,OkView>,ErrorView>,global::GarteNex.Platform.Mvu.ViewError<global::GarteNex.Platform.Mvu.EntityStatusView<global::Microsoft.FSharp.Core.Unit>,global::GarteNex.Platform.Mvu.EntityStatusView<string>,global::GarteNex.Platform.Mvu.EntityStatusView<string>,global::Microsoft.FSharp.Core.Unit,global::Microsoft.FSharp.Core.Unit>>>>
         {
             /// <summary>
-            /// This field has the same ViewInfo type as the one in LocationViewClosure125. Both
+            /// This field has the same ViewInfo type as the one in LocationViewClosureForNotAuthenticated. Both
             /// closures therefore turn their input into the same output and error types, and one
             /// can stand in for the other once a location or an environment is supplied.
             /// </summary>
@@ -79,7 +79,7 @@ namespace GarteNex.Mobile.App
             public global::GarteNex.Platform.Domain.Reader<global::GarteNex.Platform.Mvu.ViewEnvironment<global::GarteNex.Mobile.App.Shared.State, global::GarteNex.Mobile.App.Shared.Location, global::GarteNex.Mobile.App.Shared.Identity, global::System.DateTimeOffset, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<global::Microsoft.FSharp.Core.Unit>>, global::GarteNex.Platform.Domain.Writer<global::GarteNex.Platform.Mvu.ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, global::GarteNex.Mobile.App.Shared.Location, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<global::GarteNex.Mobile.App.Actions.View, global::GarteNex.Platform.Domain.MVOption<global::GarteNex.Platform.Domain.Never>>>, global::Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Core.FSharpValueOption<global::GarteNex.Mobile.App.Actions.View>, global::GarteNex.Platform.Mvu.ViewError<global::GarteNex.Platform.Mvu.EntityStatusView<global::Microsoft.FSharp.Core.Unit>, global::GarteNex.Platform.Mvu.EntityStatusView<string>, global::GarteNex.Platform.Mvu.EntityStatusView<string>, global::Microsoft.FSharp.Core.Unit, global::Microsoft.FSharp.Core.Unit>>>> reader;
 
             /// <summary>
-            /// As in LocationViewClosure125, the constructor stores its arguments with no checks. The
+            /// As in LocationViewClosureForNotAuthenticated, the constructor stores its arguments with no checks. The
             /// reader is kept unevaluated, so any work it does happens each time the closure is
             /// invoked, not at construction.
             /// </summary>
@@ -88,7 +88,7 @@ namespace GarteNex.Mobile.App
             {
                 this.valueViewInfo = valueViewInfo;
                 // The builder arrives as a and is kept as builder, the same as in
-                // LocationViewClosure125.
+                // LocationViewClosureForNotAuthenticated.
                 this.builder = a;
                 this.reader = reader;
             }

@@ -17,7 +17,7 @@ public static partial class ViewModule
             MessagesOfKeys<EntityStatusView<string>, Unit, Unit, Unit, MVOption<Never>, Location>(viewInfo, keys, environment);
     }
 
-    internal sealed partial class MessagesViewReader140
+    internal sealed partial class MessagesViewReaderFromResultSet
     {
         public override ChatWriter Invoke(ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<Unit>> environment) =>
             Then(reader.Reader.Invoke(environment), keys => new MessagesViewFromResultSet(viewInfo, environment).Invoke(keys));

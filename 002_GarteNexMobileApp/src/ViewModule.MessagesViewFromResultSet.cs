@@ -163,7 +163,7 @@ public static partial class ViewModule
     /// error from that reader keeps the same error type as the final messages view.
     /// </summary>
     [Serializable]
-    internal sealed partial class MessagesViewReader140 :
+    internal sealed partial class MessagesViewReaderFromResultSet :
         FSharpFunc<
             ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<Unit>>,
             Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>,
@@ -181,7 +181,7 @@ public static partial class ViewModule
                         EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>> reader;
 
         [DebuggerNonUserCode]
-        internal MessagesViewReader140(
+        internal MessagesViewReaderFromResultSet(
             ViewInfo.Builder viewInfo,
             Reader<
                 ViewEnvironment<

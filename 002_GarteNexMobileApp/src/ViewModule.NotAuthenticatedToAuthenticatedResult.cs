@@ -22,13 +22,13 @@ public static partial class ViewModule
     /// Lifts a fixed writer into a function of the screen context, for callers that expect one.
     /// </summary>
     [Serializable]
-    internal sealed class ConstantWriter128 : FSharpFunc<AppEnvironment, UnitWriter>
+    internal sealed class ConstantWriterForAuthenticatedResult : FSharpFunc<AppEnvironment, UnitWriter>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public UnitWriter writer;
 
         [DebuggerNonUserCode]
-        internal ConstantWriter128(UnitWriter writer)
+        internal ConstantWriterForAuthenticatedResult(UnitWriter writer)
         {
             this.writer = writer;
         }
@@ -60,15 +60,15 @@ public static partial class ViewModule
     }
 
     [Serializable]
-    internal sealed class ToNotAuthenticatedError128 : FSharpFunc<WhenNotAuthenticated.View, AuthenticatedResult>
+    internal sealed class ToAuthenticatedResultMapper : FSharpFunc<WhenNotAuthenticated.View, AuthenticatedResult>
     {
         /// <summary>
         /// Holds no state, so one shared instance serves every call.
         /// </summary>
-        internal static readonly ToNotAuthenticatedError128 Instance = new ToNotAuthenticatedError128();
+        internal static readonly ToAuthenticatedResultMapper Instance = new ToAuthenticatedResultMapper();
 
         [DebuggerNonUserCode]
-        internal ToNotAuthenticatedError128()
+        internal ToAuthenticatedResultMapper()
         {
         }
 
@@ -100,7 +100,7 @@ public static partial class ViewModule
             // Ok(Error(WhenNotAuthenticated screen)), while an outer view error passes through
             // unchanged. The output is carried over exactly as the screen produced it.
             return new AuthenticatedWriter(
-                ResultModule.Map<WhenNotAuthenticated.View, AuthenticatedResult, AppViewError>(ToNotAuthenticatedError128.Instance, screen.Value),
+                ResultModule.Map<WhenNotAuthenticated.View, AuthenticatedResult, AppViewError>(ToAuthenticatedResultMapper.Instance, screen.Value),
                 screen.Output);
         }
     }

@@ -12,7 +12,7 @@ public static partial class ViewModule
     /// Lifts a reader of the signed-in identity into a view step that succeeds with that identity.
     /// </summary>
     [Serializable]
-    internal sealed class IdentityResult134 : FSharpFunc<
+    internal sealed class IdentityResultForMessageList : FSharpFunc<
         ViewEnvironment<State,Unit,AuthenticatedIdentity,DateTimeOffset,AppViewEnvironmentValue<Unit>>,
         Writer<ViewOutput<EntityTarget,Location,AppViewOutputValue<global::GarteNex.Mobile.App.Actions.View,MVOption<Never>>>,FSharpResult<AuthenticatedIdentity,ViewError<EntityStatusView<Unit>,EntityStatusView<string>,EntityStatusView<string>,Unit,Unit>>>>
     {
@@ -20,7 +20,7 @@ public static partial class ViewModule
         public Reader <ViewEnvironment<State,Unit,AuthenticatedIdentity,DateTimeOffset,AppViewEnvironmentValue<Unit>>,AuthenticatedIdentity> ma;
 
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        internal IdentityResult134(Reader <ViewEnvironment<State,Unit,AuthenticatedIdentity,DateTimeOffset,AppViewEnvironmentValue<Unit>>,AuthenticatedIdentity> ma)
+        internal IdentityResultForMessageList(Reader <ViewEnvironment<State,Unit,AuthenticatedIdentity,DateTimeOffset,AppViewEnvironmentValue<Unit>>,AuthenticatedIdentity> ma)
         {
             this.ma = ma;
         }
@@ -60,7 +60,7 @@ public static partial class ViewModule
     }
 
     /// <summary>
-    /// Same shape as IdentityResult134, for the current time.
+    /// Same shape as IdentityResultForMessageList, for the current time.
     /// </summary>
     [Serializable]
     internal sealed class NowResult : FSharpFunc<
@@ -78,7 +78,7 @@ public static partial class ViewModule
         public override Writer<ViewOutput<EntityTarget,Location,AppViewOutputValue<global::GarteNex.Mobile.App.Actions.View,MVOption<Never>>>,FSharpResult<DateTimeOffset,ViewError<EntityStatusView<Unit>,EntityStatusView<string>,EntityStatusView<string>,Unit,Unit>>> Invoke(ViewEnvironment<State,Unit,AuthenticatedIdentity,DateTimeOffset,AppViewEnvironmentValue<Unit>> environment)
         {
             var a = ma.Reader.Invoke(environment);
-            // Always Ok with empty output, as in IdentityResult134.
+            // Always Ok with empty output, as in IdentityResultForMessageList.
             return new Writer<ViewOutput<EntityTarget,Location,AppViewOutputValue<global::GarteNex.Mobile.App.Actions.View,MVOption<Never>>>,FSharpResult<DateTimeOffset,ViewError<EntityStatusView<Unit>,EntityStatusView<string>,EntityStatusView<string>,Unit,Unit>>>(FSharpResult<DateTimeOffset,ViewError<EntityStatusView<Unit>,EntityStatusView<string>,EntityStatusView<string>,Unit,Unit>>.NewOk(a), Monoid.Empty<ViewOutput<EntityTarget,Location,AppViewOutputValue<global::GarteNex.Mobile.App.Actions.View,MVOption<Never>>>>());
         }
     }
@@ -112,11 +112,11 @@ public static partial class ViewModule
     /// Reads the app state from the view environment.
     /// </summary>
     [Serializable]
-    internal sealed class StateSelector134 : FSharpFunc<
+    internal sealed class StateSelectorForMessageList : FSharpFunc<
         ViewEnvironment<State,Unit,AuthenticatedIdentity,DateTimeOffset,AppViewEnvironmentValue<Unit>>,State>
     {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        internal StateSelector134() : base()
+        internal StateSelectorForMessageList() : base()
         {
         }
         public override State Invoke(ViewEnvironment<State,Unit,AuthenticatedIdentity,DateTimeOffset,AppViewEnvironmentValue<Unit>> viewEnvironment)
@@ -127,12 +127,12 @@ public static partial class ViewModule
         /// <summary>
         /// The selector has no fields, so one shared instance serves every caller.
         /// </summary>
-        internal static readonly ViewModule.StateSelector134 Instance =
-            new ViewModule.StateSelector134();
+        internal static readonly ViewModule.StateSelectorForMessageList Instance =
+            new ViewModule.StateSelectorForMessageList();
     }
 
     /// <summary>
-    /// Same shape as IdentityResult134, for the app state.
+    /// Same shape as IdentityResultForMessageList, for the app state.
     /// </summary>
     [Serializable]
     internal sealed class StateResult : FSharpFunc<
@@ -150,7 +150,7 @@ public static partial class ViewModule
         public override Writer<ViewOutput<EntityTarget,Location,AppViewOutputValue<global::GarteNex.Mobile.App.Actions.View,MVOption<Never>>>,FSharpResult<State,ViewError<EntityStatusView<Unit>,EntityStatusView<string>,EntityStatusView<string>,Unit,Unit>>> Invoke(ViewEnvironment<State,Unit,AuthenticatedIdentity,DateTimeOffset,AppViewEnvironmentValue<Unit>> environment)
         {
             var a = ma.Reader.Invoke(environment);
-            // Always Ok with empty output, as in IdentityResult134.
+            // Always Ok with empty output, as in IdentityResultForMessageList.
             return new Writer<ViewOutput<EntityTarget,Location,AppViewOutputValue<global::GarteNex.Mobile.App.Actions.View,MVOption<Never>>>,FSharpResult<State,ViewError<EntityStatusView<Unit>,EntityStatusView<string>,EntityStatusView<string>,Unit,Unit>>>(FSharpResult<State,ViewError<EntityStatusView<Unit>,EntityStatusView<string>,EntityStatusView<string>,Unit,Unit>>.NewOk(a), Monoid.Empty<ViewOutput<EntityTarget,Location,AppViewOutputValue<global::GarteNex.Mobile.App.Actions.View,MVOption<Never>>>>());
         }
     }

@@ -8,7 +8,7 @@ namespace GarteNex.Mobile.App;
 
 public static partial class ViewModule
 {
-    internal sealed partial class OptionalActionView158 : FSharpFunc<FSharpValueOption<Actions.View>, Writer<
+    internal sealed partial class OptionalActionViewForProfileNotFilled : FSharpFunc<FSharpValueOption<Actions.View>, Writer<
         ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>,
         FSharpResult<FSharpResult<GarteNex.Platform.Domain.Identified<AuthenticatedIdentity, OkView>, ErrorView>,
             ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>>

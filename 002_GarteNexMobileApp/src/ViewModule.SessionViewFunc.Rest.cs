@@ -14,12 +14,12 @@ namespace GarteNex.Mobile.App;
 public static partial class ViewModule
 {
     /// <summary>
-    /// Runs the unit step, then the screen for the session (SessionViewFunc166).
+    /// Runs the unit step, then the screen for the session (DeferredSessionViewFunc).
     /// </summary>
     internal sealed partial class SessionViewFunc
     {
         public override Writer<AppOutput, FSharpResult<IdentifiedResult, AppError>> Invoke(AppEnvironment environment) =>
-            Then(reader.Reader.Invoke(environment), _ => new SessionViewFunc166(builder, sessionVersionedState, environment).Invoke(null));
+            Then(reader.Reader.Invoke(environment), _ => new DeferredSessionViewFunc(builder, sessionVersionedState, environment).Invoke(null));
     }
 
     /// <summary>

@@ -12,7 +12,7 @@ namespace GarteNex.Mobile.App
     public static partial class ViewModule
     {
         [Serializable()]
-        internal sealed partial class ValueViewClosure127 : global::Microsoft.FSharp.Core.FSharpFunc<ViewEnvironment<Shared.State, Shared.Location, Shared.Identity, global::System.DateTimeOffset, AppViewEnvironmentValue<global::Microsoft.FSharp.Core.Unit>>, global::GarteNex.Platform.Domain.Writer<ViewOutput<EntityTarget, Shared.Location, AppViewOutputValue<Actions.View, MVOption<global::GarteNex.Platform.Domain.Never>>>, global::Microsoft.FSharp.Core.FSharpResult<global::Microsoft.FSharp.Core.FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<global::Microsoft.FSharp.Core.Unit>, EntityStatusView<string>, EntityStatusView<string>, global::Microsoft.FSharp.Core.Unit, global::Microsoft.FSharp.Core.Unit>>>>
+        internal sealed partial class ValueViewClosureForNotAuthenticated : global::Microsoft.FSharp.Core.FSharpFunc<ViewEnvironment<Shared.State, Shared.Location, Shared.Identity, global::System.DateTimeOffset, AppViewEnvironmentValue<global::Microsoft.FSharp.Core.Unit>>, global::GarteNex.Platform.Domain.Writer<ViewOutput<EntityTarget, Shared.Location, AppViewOutputValue<Actions.View, MVOption<global::GarteNex.Platform.Domain.Never>>>, global::Microsoft.FSharp.Core.FSharpResult<global::Microsoft.FSharp.Core.FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<global::Microsoft.FSharp.Core.Unit>, EntityStatusView<string>, EntityStatusView<string>, global::Microsoft.FSharp.Core.Unit, global::Microsoft.FSharp.Core.Unit>>>>
         {
             [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
             public global::GarteNex.Platform.Mvu.ViewInfo<global::GarteNex.Platform.Mvu.ViewEnvironment<global::GarteNex.Mobile.App.Shared.State, global::GarteNex.Mobile.App.Shared.Location, global::GarteNex.Mobile.App.Shared.Identity, global::System.DateTimeOffset, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<global::Microsoft.FSharp.Core.Unit>>, global::GarteNex.Platform.Mvu.ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, global::GarteNex.Mobile.App.Shared.Location, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<global::GarteNex.Mobile.App.Actions.View, global::GarteNex.Platform.Domain.MVOption<global::GarteNex.Platform.Domain.Never>>>, global::GarteNex.Platform.Mvu.ViewError<global::GarteNex.Platform.Mvu.EntityStatusView<global::Microsoft.FSharp.Core.Unit>, global::GarteNex.Platform.Mvu.EntityStatusView<global::System.String>, global::GarteNex.Platform.Mvu.EntityStatusView<global::System.String>, global::Microsoft.FSharp.Core.Unit, global::Microsoft.FSharp.Core.Unit>, global::GarteNex.Mobile.App.WhenNotAuthenticated.View> valueViewInfo;
@@ -27,7 +27,7 @@ namespace GarteNex.Mobile.App
             /// checked or copied here.
             /// </summary>
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            internal ValueViewClosure127(global::GarteNex.Platform.Mvu.ViewInfo<global::GarteNex.Platform.Mvu.ViewEnvironment<global::GarteNex.Mobile.App.Shared.State, global::GarteNex.Mobile.App.Shared.Location, global::GarteNex.Mobile.App.Shared.Identity, global::System.DateTimeOffset, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<global::Microsoft.FSharp.Core.Unit>>, global::GarteNex.Platform.Mvu.ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, global::GarteNex.Mobile.App.Shared.Location, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<global::GarteNex.Mobile.App.Actions.View, global::GarteNex.Platform.Domain.MVOption<global::GarteNex.Platform.Domain.Never>>>, global::GarteNex.Platform.Mvu.ViewError<global::GarteNex.Platform.Mvu.EntityStatusView<global::Microsoft.FSharp.Core.Unit>, global::GarteNex.Platform.Mvu.EntityStatusView<global::System.String>, global::GarteNex.Platform.Mvu.EntityStatusView<global::System.String>, global::Microsoft.FSharp.Core.Unit, global::Microsoft.FSharp.Core.Unit>, global::GarteNex.Mobile.App.WhenNotAuthenticated.View> valueViewInfo, global::GarteNex.Platform.Mvu.ViewInfo.Builder builder, global::GarteNex.Platform.Domain.Reader<global::GarteNex.Platform.Mvu.ViewEnvironment<global::GarteNex.Mobile.App.Shared.State, global::GarteNex.Mobile.App.Shared.Location, global::GarteNex.Mobile.App.Shared.Identity, global::System.DateTimeOffset, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<global::Microsoft.FSharp.Core.Unit>>, global::GarteNex.Platform.Domain.Writer<global::GarteNex.Platform.Mvu.ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, global::GarteNex.Mobile.App.Shared.Location, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<global::GarteNex.Mobile.App.Actions.View, global::GarteNex.Platform.Domain.MVOption<global::GarteNex.Platform.Domain.Never>>>, global::Microsoft.FSharp.Core.FSharpResult<global::GarteNex.Mobile.App.Shared.Location, global::GarteNex.Platform.Mvu.ViewError<global::GarteNex.Platform.Mvu.EntityStatusView<global::Microsoft.FSharp.Core.Unit>, global::GarteNex.Platform.Mvu.EntityStatusView<global::System.String>, global::GarteNex.Platform.Mvu.EntityStatusView<global::System.String>, global::Microsoft.FSharp.Core.Unit, global::Microsoft.FSharp.Core.Unit>>>> reader)
+            internal ValueViewClosureForNotAuthenticated(global::GarteNex.Platform.Mvu.ViewInfo<global::GarteNex.Platform.Mvu.ViewEnvironment<global::GarteNex.Mobile.App.Shared.State, global::GarteNex.Mobile.App.Shared.Location, global::GarteNex.Mobile.App.Shared.Identity, global::System.DateTimeOffset, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<global::Microsoft.FSharp.Core.Unit>>, global::GarteNex.Platform.Mvu.ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, global::GarteNex.Mobile.App.Shared.Location, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<global::GarteNex.Mobile.App.Actions.View, global::GarteNex.Platform.Domain.MVOption<global::GarteNex.Platform.Domain.Never>>>, global::GarteNex.Platform.Mvu.ViewError<global::GarteNex.Platform.Mvu.EntityStatusView<global::Microsoft.FSharp.Core.Unit>, global::GarteNex.Platform.Mvu.EntityStatusView<global::System.String>, global::GarteNex.Platform.Mvu.EntityStatusView<global::System.String>, global::Microsoft.FSharp.Core.Unit, global::Microsoft.FSharp.Core.Unit>, global::GarteNex.Mobile.App.WhenNotAuthenticated.View> valueViewInfo, global::GarteNex.Platform.Mvu.ViewInfo.Builder builder, global::GarteNex.Platform.Domain.Reader<global::GarteNex.Platform.Mvu.ViewEnvironment<global::GarteNex.Mobile.App.Shared.State, global::GarteNex.Mobile.App.Shared.Location, global::GarteNex.Mobile.App.Shared.Identity, global::System.DateTimeOffset, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<global::Microsoft.FSharp.Core.Unit>>, global::GarteNex.Platform.Domain.Writer<global::GarteNex.Platform.Mvu.ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, global::GarteNex.Mobile.App.Shared.Location, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<global::GarteNex.Mobile.App.Actions.View, global::GarteNex.Platform.Domain.MVOption<global::GarteNex.Platform.Domain.Never>>>, global::Microsoft.FSharp.Core.FSharpResult<global::GarteNex.Mobile.App.Shared.Location, global::GarteNex.Platform.Mvu.ViewError<global::GarteNex.Platform.Mvu.EntityStatusView<global::Microsoft.FSharp.Core.Unit>, global::GarteNex.Platform.Mvu.EntityStatusView<global::System.String>, global::GarteNex.Platform.Mvu.EntityStatusView<global::System.String>, global::Microsoft.FSharp.Core.Unit, global::Microsoft.FSharp.Core.Unit>>>> reader)
             {
                 this.valueViewInfo = valueViewInfo;
                 this.builder = builder;
@@ -39,10 +39,10 @@ namespace GarteNex.Mobile.App
         /// A step that reads the current location from the view environment.
         /// </summary>
         [global::System.Serializable()]
-        internal sealed class GetLocation127: global::Microsoft.FSharp.Core.FSharpFunc<ViewEnvironment<Shared.State, Shared.Location, Shared.Identity, global::System.DateTimeOffset, AppViewEnvironmentValue<global::Microsoft.FSharp.Core.Unit>>, global::GarteNex.Mobile.App.Shared.Location>
+        internal sealed class GetLocationForNotAuthenticatedClosure: global::Microsoft.FSharp.Core.FSharpFunc<ViewEnvironment<Shared.State, Shared.Location, Shared.Identity, global::System.DateTimeOffset, AppViewEnvironmentValue<global::Microsoft.FSharp.Core.Unit>>, global::GarteNex.Mobile.App.Shared.Location>
         {
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            internal GetLocation127()
+            internal GetLocationForNotAuthenticatedClosure()
             {
             }
             public override global::GarteNex.Mobile.App.Shared.Location Invoke(global::GarteNex.Platform.Mvu.ViewEnvironment<global::GarteNex.Mobile.App.Shared.State, global::GarteNex.Mobile.App.Shared.Location, global::GarteNex.Mobile.App.Shared.Identity, global::System.DateTimeOffset, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<global::Microsoft.FSharp.Core.Unit>> viewEnvironment)
@@ -55,7 +55,7 @@ namespace GarteNex.Mobile.App
             /// <summary>
             /// The step keeps no fields, so one shared instance serves every caller.
             /// </summary>
-            internal static readonly global::GarteNex.Mobile.App.ViewModule.GetLocation127 Instance = new global::GarteNex.Mobile.App.ViewModule.GetLocation127();
+            internal static readonly global::GarteNex.Mobile.App.ViewModule.GetLocationForNotAuthenticatedClosure Instance = new global::GarteNex.Mobile.App.ViewModule.GetLocationForNotAuthenticatedClosure();
         }
 
         /// <summary>
@@ -63,14 +63,14 @@ namespace GarteNex.Mobile.App
         /// with empty output.
         /// </summary>
         [global::System.Serializable()]
-        internal sealed class ReturnLocation127: global::Microsoft.FSharp.Core.FSharpFunc<ViewEnvironment<Shared.State, Shared.Location, Shared.Identity, global::System.DateTimeOffset, AppViewEnvironmentValue<global::Microsoft.FSharp.Core.Unit>>, 
+        internal sealed class ReturnLocationForNotAuthenticatedClosure: global::Microsoft.FSharp.Core.FSharpFunc<ViewEnvironment<Shared.State, Shared.Location, Shared.Identity, global::System.DateTimeOffset, AppViewEnvironmentValue<global::Microsoft.FSharp.Core.Unit>>, 
             global::GarteNex.Platform.Domain.Writer<ViewOutput<EntityTarget, Shared.Location, AppViewOutputValue<Actions.View, MVOption<global::GarteNex.Platform.Domain.Never>>>, global::Microsoft.FSharp.Core.FSharpResult<global::GarteNex.Mobile.App.Shared.Location,
             global::GarteNex.Platform.Mvu.ViewError<global::GarteNex.Platform.Mvu.EntityStatusView<global::Microsoft.FSharp.Core.Unit>, global::GarteNex.Platform.Mvu.EntityStatusView<global::System.String>, global::GarteNex.Platform.Mvu.EntityStatusView<global::System.String>, global::Microsoft.FSharp.Core.Unit, global::Microsoft.FSharp.Core.Unit>>>>
         {
             [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
             public global::GarteNex.Platform.Domain.Reader<global::GarteNex.Platform.Mvu.ViewEnvironment<global::GarteNex.Mobile.App.Shared.State, global::GarteNex.Mobile.App.Shared.Location, global::GarteNex.Mobile.App.Shared.Identity, global::System.DateTimeOffset, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<global::Microsoft.FSharp.Core.Unit>>, global::GarteNex.Mobile.App.Shared.Location> ma;
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            internal ReturnLocation127(global::GarteNex.Platform.Domain.Reader<global::GarteNex.Platform.Mvu.ViewEnvironment<global::GarteNex.Mobile.App.Shared.State, global::GarteNex.Mobile.App.Shared.Location, global::GarteNex.Mobile.App.Shared.Identity, global::System.DateTimeOffset, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<global::Microsoft.FSharp.Core.Unit>>, global::GarteNex.Mobile.App.Shared.Location> ma)
+            internal ReturnLocationForNotAuthenticatedClosure(global::GarteNex.Platform.Domain.Reader<global::GarteNex.Platform.Mvu.ViewEnvironment<global::GarteNex.Mobile.App.Shared.State, global::GarteNex.Mobile.App.Shared.Location, global::GarteNex.Mobile.App.Shared.Identity, global::System.DateTimeOffset, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<global::Microsoft.FSharp.Core.Unit>>, global::GarteNex.Mobile.App.Shared.Location> ma)
             {
                 // Stored as given, with no null check. The reader is only invoked when this step
                 // itself is invoked.
@@ -97,10 +97,10 @@ namespace GarteNex.Mobile.App
         /// input maps to ValueNone.
         /// </summary>
         [global::System.Serializable()]
-        internal sealed class SomeView127: global::Microsoft.FSharp.Core.FSharpFunc<global::GarteNex.Mobile.App.Actions.View, global::Microsoft.FSharp.Core.FSharpValueOption<global::GarteNex.Mobile.App.Actions.View>>
+        internal sealed class SomeViewForMapViewToOption: global::Microsoft.FSharp.Core.FSharpFunc<global::GarteNex.Mobile.App.Actions.View, global::Microsoft.FSharp.Core.FSharpValueOption<global::GarteNex.Mobile.App.Actions.View>>
         {
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            internal SomeView127()
+            internal SomeViewForMapViewToOption()
             {
             }
             public override global::Microsoft.FSharp.Core.FSharpValueOption<global::GarteNex.Mobile.App.Actions.View> Invoke(global::GarteNex.Mobile.App.Actions.View Item)
@@ -113,7 +113,7 @@ namespace GarteNex.Mobile.App
            /// <summary>
            /// The function keeps no fields, so one shared instance serves every caller.
            /// </summary>
-           internal static readonly global::GarteNex.Mobile.App.ViewModule.SomeView127 Instance = new global::GarteNex.Mobile.App.ViewModule.SomeView127();
+           internal static readonly global::GarteNex.Mobile.App.ViewModule.SomeViewForMapViewToOption Instance = new global::GarteNex.Mobile.App.ViewModule.SomeViewForMapViewToOption();
         }
 
         /// <summary>
@@ -148,7 +148,7 @@ namespace GarteNex.Mobile.App
                 // The inner writer's output is carried over as it is, so anything the wrapped step
                 // emitted is kept and not replaced by an empty output.
                 return new global::GarteNex.Platform.Domain.Writer<global::GarteNex.Platform.Mvu.ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, global::GarteNex.Mobile.App.Shared.Location, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<global::GarteNex.Mobile.App.Actions.View, global::GarteNex.Platform.Domain.MVOption<global::GarteNex.Platform.Domain.Never>>>, global::Microsoft.FSharp.Core.FSharpResult<global::Microsoft.FSharp.Core.FSharpValueOption<global::GarteNex.Mobile.App.Actions.View>, global::GarteNex.Platform.Mvu.ViewError<global::GarteNex.Platform.Mvu.EntityStatusView<global::Microsoft.FSharp.Core.Unit>, global::GarteNex.Platform.Mvu.EntityStatusView<global::System.String>, global::GarteNex.Platform.Mvu.EntityStatusView<global::System.String>, global::Microsoft.FSharp.Core.Unit, global::Microsoft.FSharp.Core.Unit>>>(
-                    global::Microsoft.FSharp.Core.ResultModule.Map<global::GarteNex.Mobile.App.Actions.View, global::Microsoft.FSharp.Core.FSharpValueOption<global::GarteNex.Mobile.App.Actions.View>, global::GarteNex.Platform.Mvu.ViewError<global::GarteNex.Platform.Mvu.EntityStatusView<global::Microsoft.FSharp.Core.Unit>, global::GarteNex.Platform.Mvu.EntityStatusView<global::System.String>, global::GarteNex.Platform.Mvu.EntityStatusView<global::System.String>, global::Microsoft.FSharp.Core.Unit, global::Microsoft.FSharp.Core.Unit>>(ViewModule.SomeView127.Instance, writer.Value),
+                    global::Microsoft.FSharp.Core.ResultModule.Map<global::GarteNex.Mobile.App.Actions.View, global::Microsoft.FSharp.Core.FSharpValueOption<global::GarteNex.Mobile.App.Actions.View>, global::GarteNex.Platform.Mvu.ViewError<global::GarteNex.Platform.Mvu.EntityStatusView<global::Microsoft.FSharp.Core.Unit>, global::GarteNex.Platform.Mvu.EntityStatusView<global::System.String>, global::GarteNex.Platform.Mvu.EntityStatusView<global::System.String>, global::Microsoft.FSharp.Core.Unit, global::Microsoft.FSharp.Core.Unit>>(ViewModule.SomeViewForMapViewToOption.Instance, writer.Value),
                     writer.Output);
             }
         }

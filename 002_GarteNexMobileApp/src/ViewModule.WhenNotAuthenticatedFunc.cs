@@ -55,11 +55,11 @@ namespace GarteNex.Mobile.App
         /// Error case of the inner result.
         /// </summary>
         [Serializable]
-        internal sealed class NotAuthenticatedToError122 : FSharpFunc<WhenNotAuthenticated.View, FSharpResult<Identified<Shared.AuthenticatedIdentity, OkView>, ErrorView>>
+        internal sealed class WhenNotAuthenticatedFuncMapper : FSharpFunc<WhenNotAuthenticated.View, FSharpResult<Identified<Shared.AuthenticatedIdentity, OkView>, ErrorView>>
         {
-            internal static readonly NotAuthenticatedToError122 Instance = new NotAuthenticatedToError122();
+            internal static readonly WhenNotAuthenticatedFuncMapper Instance = new WhenNotAuthenticatedFuncMapper();
 
-            internal NotAuthenticatedToError122()
+            internal WhenNotAuthenticatedFuncMapper()
             {
             }
 
@@ -90,7 +90,7 @@ namespace GarteNex.Mobile.App
 
                 // Map rewrites only an Ok value; a ViewError passes through untouched. The output
                 // from the reader is kept as is.
-                return new Writer<ViewOutput, FSharpResult<FSharpResult<Identified<Shared.AuthenticatedIdentity, OkView>, ErrorView>, ViewError>>(ResultModule.Map<WhenNotAuthenticated.View, FSharpResult<Identified<Shared.AuthenticatedIdentity, OkView>, ErrorView>, ViewError>(NotAuthenticatedToError122.Instance, a.Value), a.Output);
+                return new Writer<ViewOutput, FSharpResult<FSharpResult<Identified<Shared.AuthenticatedIdentity, OkView>, ErrorView>, ViewError>>(ResultModule.Map<WhenNotAuthenticated.View, FSharpResult<Identified<Shared.AuthenticatedIdentity, OkView>, ErrorView>, ViewError>(WhenNotAuthenticatedFuncMapper.Instance, a.Value), a.Output);
             }
         }
 

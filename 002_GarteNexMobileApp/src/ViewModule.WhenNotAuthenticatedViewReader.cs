@@ -27,8 +27,8 @@ namespace GarteNex.Mobile.App
     }
 
     [Serializable]
-    internal sealed class EnvironmentLocation121 : FSharpFunc<AppEnvironment, Shared.Location> {
-      internal EnvironmentLocation121() {
+    internal sealed class EnvironmentLocationForNotAuthenticatedReader : FSharpFunc<AppEnvironment, Shared.Location> {
+      internal EnvironmentLocationForNotAuthenticatedReader() {
       }
 
       public override Shared.Location Invoke(AppEnvironment viewEnvironment) {
@@ -38,7 +38,7 @@ namespace GarteNex.Mobile.App
       /// <summary>
       /// Stateless, so one shared instance serves every call.
       /// </summary>
-      internal static readonly EnvironmentLocation121 Instance = new EnvironmentLocation121();
+      internal static readonly EnvironmentLocationForNotAuthenticatedReader Instance = new EnvironmentLocationForNotAuthenticatedReader();
     }
 
     /// <summary>
