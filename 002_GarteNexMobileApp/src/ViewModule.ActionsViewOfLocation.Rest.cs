@@ -55,6 +55,6 @@ public static partial class ViewModule
         internal OptionalActionsViewResult(Reader<LocationEnvironment, Writer<ViewOut, FSharpResult<Actions.View, ViewErr>>> reader) => this.reader = reader;
 
         public override Writer<ViewOut, FSharpResult<FSharpValueOption<Actions.View>, ViewErr>> Invoke(LocationEnvironment environment) =>
-            SomeActions16(reader.Reader.Invoke(environment));
+            SomeActions(reader.Reader.Invoke(environment));
     }
 }

@@ -12,14 +12,14 @@ public static partial class ViewModule
     {
         public override Writer<ViewOutput<EntityTarget, TEntity, AppViewOutputValue<Actions.View, TOutput>>, FSharpResult<FSharpValueOption<Actions.View>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>> Invoke(
             ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>> environment) =>
-            ActionsOfLocation16<TEnvironment, TEntity, TOutput, TErrorA, TErrorB, TErrorC>(reader.Reader.Invoke(environment), environment);
+            ActionsOfLocation<TEnvironment, TEntity, TOutput, TErrorA, TErrorB, TErrorC>(reader.Reader.Invoke(environment), environment);
     }
 
     internal sealed partial class PairTabBarWithOptionalActions<TErrorA, TErrorB, TErrorC, TEnvironment, TOutput, TEntity>
     {
         public override Writer<ViewOutput<EntityTarget, TEntity, AppViewOutputValue<Actions.View, TOutput>>, FSharpResult<ValueTuple<TabBar.View, FSharpValueOption<Actions.View>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>> Invoke(
             ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>> environment) =>
-            Pair16(ma.Reader.Invoke(environment), () => mb.Reader.Invoke(environment));
+            Pair(ma.Reader.Invoke(environment), () => mb.Reader.Invoke(environment));
     }
 
     /// <summary>

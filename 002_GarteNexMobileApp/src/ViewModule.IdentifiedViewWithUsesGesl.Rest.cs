@@ -28,6 +28,6 @@ public static partial class ViewModule
     internal sealed partial class OptionalAction : FSharpFunc<AppEnvironment, Writer<AppOutput, FSharpResult<FSharpValueOption<Actions.View>, AppViewError>>>
     {
         public override Writer<AppOutput, FSharpResult<FSharpValueOption<Actions.View>, AppViewError>> Invoke(AppEnvironment environment) =>
-            SomeActions16(ma.Reader.Invoke(environment));
+            SomeActions(ma.Reader.Invoke(environment));
     }
 }

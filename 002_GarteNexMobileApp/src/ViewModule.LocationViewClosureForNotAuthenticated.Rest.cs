@@ -18,7 +18,7 @@ public static partial class ViewModule
             new EnvironmentViewClosure(valueViewInfo, builder,
                 new Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>, FSharpResult<FSharpValueOption<Actions.View>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>>(
                     FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>, FSharpResult<FSharpValueOption<Actions.View>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>>.FromConverter(
-                        environment => TermsOrLanguageOfLocation16<Identity, Unit, Location, MVOption<Never>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>(location, environment)))).Invoke(environment);
+                        environment => TermsOrLanguageOfLocation<Identity, Unit, Location, MVOption<Never>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>(location, environment)))).Invoke(environment);
     }
 
     /// <summary>
@@ -27,6 +27,6 @@ public static partial class ViewModule
     internal sealed partial class EnvironmentViewClosure
     {
         public override Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>> Invoke(ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<Unit>> environment) =>
-            Then(reader.Reader.Invoke(environment), actions => ErrorScreen16(actions, valueViewInfo, environment, ErrorView.NewWhenNotAuthenticated));
+            Then(reader.Reader.Invoke(environment), actions => ErrorScreen(actions, valueViewInfo, environment, ErrorView.NewWhenNotAuthenticated));
     }
 }

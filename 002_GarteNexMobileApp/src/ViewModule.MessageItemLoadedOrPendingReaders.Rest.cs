@@ -14,7 +14,7 @@ public static partial class ViewModule
   internal sealed partial class EntityInfoReaderFunc
   {
     public override GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget, GarteNex.Mobile.App.Shared.Location, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, MVOption<Never>>>, FSharpResult<Versioned<GarteNex.Platform.Domain.DynamicVersion<Int64Version>, GarteNex.Platform.Domain.ResultSet.State<GarteNex.Shared.OnlineMessage.Key>>, ViewError<GarteNex.Platform.Mvu.EntityStatusView<FSharpUnit>, GarteNex.Platform.Mvu.EntityStatusView<string>, GarteNex.Platform.Mvu.EntityStatusView<string>, FSharpUnit, FSharpUnit>>> Invoke(GarteNex.Platform.Mvu.ViewEnvironment<GarteNex.Mobile.App.Shared.State, FSharpUnit, GarteNex.Mobile.App.Shared.AuthenticatedIdentity, System.DateTimeOffset, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<FSharpUnit>> environment) =>
-      EntityValue16(reader, environment);
+      EntityValue(reader, environment);
   }
 
   /// <summary>

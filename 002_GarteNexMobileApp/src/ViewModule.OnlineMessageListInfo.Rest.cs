@@ -26,6 +26,6 @@ public static partial class ViewModule
         }
 
         public override Writer<AppOutput, FSharpResult<MessageListInfo, AppError>> Invoke(MessagesEnvironment environment) =>
-            LookupInState73(ma.Reader.Invoke(environment), () => mb.Reader.Invoke(environment), state => EntityTargetModule.T.OnlineMessageList.TStoredEntityTarget.EntityInfo__(key, state));
+            LookupInState(ma.Reader.Invoke(environment), () => mb.Reader.Invoke(environment), state => EntityTargetModule.T.OnlineMessageList.TStoredEntityTarget.EntityInfo__(key, state));
     }
 }

@@ -17,8 +17,8 @@ public static partial class ViewModule
         public override Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<Actions.View, TOutputValue>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>> Invoke(
             ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironmentValue>> environment) =>
             Then(reader.Reader.Invoke(environment), location =>
-                Then(TermsOrLanguageOfLocation16<AuthenticatedIdentity, TEnvironmentValue, TOutput, TOutputValue, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>(location, environment),
-                    actions => ErrorScreen16(actions, valueViewInfo, environment, ErrorView.NewWhenProfileNotFilled)));
+                Then(TermsOrLanguageOfLocation<AuthenticatedIdentity, TEnvironmentValue, TOutput, TOutputValue, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>(location, environment),
+                    actions => ErrorScreen(actions, valueViewInfo, environment, ErrorView.NewWhenProfileNotFilled)));
     }
 
     /// <summary>

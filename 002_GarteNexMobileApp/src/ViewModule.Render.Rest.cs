@@ -88,7 +88,7 @@ public static partial class ViewModule
         }
 
         public override Writer<ViewOutput<EntityTarget, TStatus, AppViewOutputValue<Actions.View, TTabAction>>, FSharpResult<FSharpValueOption<Actions.View>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorValid, TErrorInvalid, TErrorStatus>>> Invoke(ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>> environment) =>
-            Then(reader.Reader.Invoke(environment), location => OptionalLocationActions53<TEnvironment, TStatus, TTabAction, TErrorValid, TErrorInvalid, TErrorStatus>(environment, location));
+            Then(reader.Reader.Invoke(environment), location => OptionalLocationActions<TEnvironment, TStatus, TTabAction, TErrorValid, TErrorInvalid, TErrorStatus>(environment, location));
     }
 
     /// <summary>

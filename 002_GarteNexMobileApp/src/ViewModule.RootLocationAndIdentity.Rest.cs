@@ -29,13 +29,6 @@ public static partial class ViewModule
         }
 
         public override Writer<ViewOut, FSharpResult<ValueTuple<Location, Identity>, ViewErr>> Invoke(ViewEnv environment) =>
-            Both109(ma.Reader.Invoke(environment), () => mb.Reader.Invoke(environment));
+            Pair(ma.Reader.Invoke(environment), () => mb.Reader.Invoke(environment));
     }
-
-    /// <summary>
-    /// Runs the first step, then (if it succeeded) the second, and pairs their values.
-    /// </summary>
-    internal static Writer<TOutput, FSharpResult<ValueTuple<T1, T2>, TError>> Both109<TOutput, TError, T1, T2>(Writer<TOutput, FSharpResult<T1, TError>> first, Func<Writer<TOutput, FSharpResult<T2, TError>>> second)
-        where TOutput : IMonoid<TOutput> =>
-        Then(first, value1 => Then(second(), value2 => new Writer<TOutput, FSharpResult<ValueTuple<T1, T2>, TError>>(FSharpResult<ValueTuple<T1, T2>, TError>.NewOk((value1, value2)), Monoid.Empty<TOutput>())));
 }

@@ -18,7 +18,7 @@ public static partial class ViewModule
         public Reader<ViewEnvironment<State, FSharpValueOption<Location>, Identity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<MVOption<Never>, MVOption<Never>>>, FSharpResult<Identity, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>> mb;
 
         public override Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<MVOption<Never>, MVOption<Never>>>, FSharpResult<ValueTuple<Location, Identity>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>> Invoke(ViewEnvironment<State, FSharpValueOption<Location>, Identity, DateTimeOffset, AppViewEnvironmentValue<Unit>> environment) =>
-            Pair16(ma.Reader.Invoke(environment), () => mb.Reader.Invoke(environment));
+            Pair(ma.Reader.Invoke(environment), () => mb.Reader.Invoke(environment));
     }
 
     /// <summary>
@@ -38,7 +38,7 @@ public static partial class ViewModule
 
         public override Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>, FSharpResult<EntityInfo<string, Versioned<Int64Version, T.MobileUserSession.State<Unit, GarteNex.Shared.MobileUserSession.Token>>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>> Invoke(ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<Unit>> environment) =>
             Then(ma.Reader.Invoke(environment), _ => Then(mb.Reader.Invoke(environment), state =>
-                Return16<ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>, EntityInfo<string, Versioned<Int64Version, T.MobileUserSession.State<Unit, GarteNex.Shared.MobileUserSession.Token>>>>(
+                ReturnOk<ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>, EntityInfo<string, Versioned<Int64Version, T.MobileUserSession.State<Unit, GarteNex.Shared.MobileUserSession.Token>>>>(
                     EntityTargetModule.T.MobileUserSession.TStoredEntityTarget.EntityInfo__(key, state))));
     }
 }

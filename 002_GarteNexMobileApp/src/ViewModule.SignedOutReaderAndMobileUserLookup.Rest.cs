@@ -25,13 +25,13 @@ public static partial class ViewModule
     internal sealed partial class zc<d, e, f, a, c, b>
     {
         public override Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<MobileUserInfo, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> Invoke(ViewEnvironment<Shared.State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>> environment) =>
-            LookupInState73(ma.Reader.Invoke(environment), () => mb.Reader.Invoke(environment), state => EntityTargetModule.P.MobileUser.TStoredEntityTarget.EntityInfo__(key, state));
+            LookupInState(ma.Reader.Invoke(environment), () => mb.Reader.Invoke(environment), state => EntityTargetModule.P.MobileUser.TStoredEntityTarget.EntityInfo__(key, state));
     }
 
     /// <summary>
     /// Writes an entity's target, then reads the state and looks the entity up in it.
     /// </summary>
-    internal static Writer<TOutput, FSharpResult<TInfo, TError>> LookupInState73<TOutput, TError, TInfo>(Writer<TOutput, FSharpResult<Unit, TError>> target, Func<Writer<TOutput, FSharpResult<Shared.State, TError>>> readState, Func<Shared.State, TInfo> lookup)
+    internal static Writer<TOutput, FSharpResult<TInfo, TError>> LookupInState<TOutput, TError, TInfo>(Writer<TOutput, FSharpResult<Unit, TError>> target, Func<Writer<TOutput, FSharpResult<Shared.State, TError>>> readState, Func<Shared.State, TInfo> lookup)
         where TOutput : IMonoid<TOutput> =>
         Then(target, _ => Then(readState(), state => new Writer<TOutput, FSharpResult<TInfo, TError>>(FSharpResult<TInfo, TError>.NewOk(lookup(state)), Monoid.Empty<TOutput>())));
 }

@@ -17,7 +17,7 @@ public static partial class ViewModule
     internal sealed partial class ActionsFromLocation
     {
         public override Writer<AppOutput, FSharpResult<FSharpValueOption<Actions.View>, AppError>> Invoke(AppEnvironment environment) =>
-            Then(reader.Reader.Invoke(environment), location => OptionalLocationActions53<Unit, Location, MVOption<Never>, EntityStatusView<string>, Unit, Unit>(environment, location));
+            Then(reader.Reader.Invoke(environment), location => OptionalLocationActions<Unit, Location, MVOption<Never>, EntityStatusView<string>, Unit, Unit>(environment, location));
     }
 
     /// <summary>
@@ -26,6 +26,6 @@ public static partial class ViewModule
     internal sealed partial class TabBarAndActions
     {
         public override Writer<AppOutput, FSharpResult<ValueTuple<TabBar.View, FSharpValueOption<Actions.View>>, AppError>> Invoke(AppEnvironment environment) =>
-            Both109(ma.Reader.Invoke(environment), () => mb.Reader.Invoke(environment));
+            Pair(ma.Reader.Invoke(environment), () => mb.Reader.Invoke(environment));
     }
 }

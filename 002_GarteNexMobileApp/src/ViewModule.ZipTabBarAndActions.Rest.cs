@@ -12,14 +12,14 @@ public static partial class ViewModule
     {
         public override Writer<ViewOutput<EntityTarget, TOutputState, AppViewOutputValue<Actions.View, TOutputValue>>, FSharpResult<FSharpValueOption<Actions.View>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>> Invoke(
             ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironmentValue>> environment) =>
-            ActionsOfLocation16<TEnvironmentValue, TOutputState, TOutputValue, TErrorA, TErrorB, TErrorC>(reader.Reader.Invoke(environment), environment);
+            ActionsOfLocation<TEnvironmentValue, TOutputState, TOutputValue, TErrorA, TErrorB, TErrorC>(reader.Reader.Invoke(environment), environment);
     }
 
     internal sealed partial class ZipTabBarAndActions<TErrorA, TErrorB, TErrorC, TEnvironmentValue, TOutputState, TOutputValue>
     {
         public override Writer<ViewOutput<EntityTarget, TOutputState, AppViewOutputValue<Actions.View, TOutputValue>>, FSharpResult<ValueTuple<TabBar.View, FSharpValueOption<Actions.View>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>> Invoke(
             ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironmentValue>> environment) =>
-            Pair16(tabBarReader.Reader.Invoke(environment), () => actionsReader.Reader.Invoke(environment));
+            Pair(tabBarReader.Reader.Invoke(environment), () => actionsReader.Reader.Invoke(environment));
     }
 
     /// <summary>
