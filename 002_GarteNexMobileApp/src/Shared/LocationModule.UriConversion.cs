@@ -104,7 +104,7 @@ public static partial class LocationModule
     internal static readonly Parser<UriState, Location> parser =
         new Parser<UriState, Location>(new LocationParser(
             new Parser<UriState, (PageLocation, FSharpValueOption<string>)>(new PairParser(
-                new Parser<UriState, PageLocation>(new PageParser(new Parser<UriState, FSharpValueOption<string>>(new cjn(Parser.Char.AnyString, Parser.Uri.segmentMemory)))),
+                new Parser<UriState, PageLocation>(new PageParser(new Parser<UriState, FSharpValueOption<string>>(new PathSegmentKeyParser(Parser.Char.AnyString, Parser.Uri.segmentMemory)))),
                 new Parser<UriState, FSharpValueOption<string>>(new OptionalQueryParser(actionsKey, Parser.Char.AnyString,
                     new Parser<UriState, ReadOnlyMemory<char>>(new QueryValueParser(actionsKey))))))));
 
@@ -218,27 +218,27 @@ public static partial class LocationModule
     }
 
     [Serializable]
-    internal sealed class cjn : OptionalSegmentParser
+    internal sealed class PathSegmentKeyParser : OptionalSegmentParser
     {
-        internal cjn(Parser<ReadOnlyMemory<char>, string> parser, Parser<UriState, ReadOnlyMemory<char>> segmentParser) : base(parser, segmentParser) { }
+        internal PathSegmentKeyParser(Parser<ReadOnlyMemory<char>, string> parser, Parser<UriState, ReadOnlyMemory<char>> segmentParser) : base(parser, segmentParser) { }
     }
 
     [Serializable]
-    internal sealed class cjx : OptionalSegmentParser
+    internal sealed class DomesticViolenceSegmentKeyParser : OptionalSegmentParser
     {
-        internal cjx(Parser<ReadOnlyMemory<char>, string> parser, Parser<UriState, ReadOnlyMemory<char>> segmentParser) : base(parser, segmentParser) { }
+        internal DomesticViolenceSegmentKeyParser(Parser<ReadOnlyMemory<char>, string> parser, Parser<UriState, ReadOnlyMemory<char>> segmentParser) : base(parser, segmentParser) { }
     }
 
     [Serializable]
-    internal sealed class ckj : OptionalSegmentParser
+    internal sealed class NaturalDisastersSegmentKeyParser : OptionalSegmentParser
     {
-        internal ckj(Parser<ReadOnlyMemory<char>, string> parser, Parser<UriState, ReadOnlyMemory<char>> segmentParser) : base(parser, segmentParser) { }
+        internal NaturalDisastersSegmentKeyParser(Parser<ReadOnlyMemory<char>, string> parser, Parser<UriState, ReadOnlyMemory<char>> segmentParser) : base(parser, segmentParser) { }
     }
 
     [Serializable]
-    internal sealed class cky : OptionalSegmentParser
+    internal sealed class EarlyMarriageSegmentKeyParser : OptionalSegmentParser
     {
-        internal cky(Parser<ReadOnlyMemory<char>, string> parser, Parser<UriState, ReadOnlyMemory<char>> segmentParser) : base(parser, segmentParser) { }
+        internal EarlyMarriageSegmentKeyParser(Parser<ReadOnlyMemory<char>, string> parser, Parser<UriState, ReadOnlyMemory<char>> segmentParser) : base(parser, segmentParser) { }
     }
 
     /// <summary>
@@ -281,33 +281,33 @@ public static partial class LocationModule
     }
 
     [Serializable]
-    internal sealed class cjw : TopicParser<TobaccoControlLocation>
+    internal sealed class TobaccoControlTopicParser : TopicParser<TobaccoControlLocation>
     {
-        internal cjw(Parser.Builder builder, Parser<UriState, FSharpValueOption<string>> keyParser) : base(builder, keyParser) { }
+        internal TobaccoControlTopicParser(Parser.Builder builder, Parser<UriState, FSharpValueOption<string>> keyParser) : base(builder, keyParser) { }
         private protected override (string Key, TobaccoControlLocation Location)[] Keys => tobaccoControlKeys;
         private protected override RecommendationsPageLocation Topic(FSharpValueOption<TobaccoControlLocation> page) => RecommendationsPageLocation.NewTobaccoControl(page);
     }
 
     [Serializable]
-    internal sealed class cki : TopicParser<DomesticViolenceLocation>
+    internal sealed class DomesticViolenceTopicParser : TopicParser<DomesticViolenceLocation>
     {
-        internal cki(Parser.Builder builder, Parser<UriState, FSharpValueOption<string>> keyParser) : base(builder, keyParser) { }
+        internal DomesticViolenceTopicParser(Parser.Builder builder, Parser<UriState, FSharpValueOption<string>> keyParser) : base(builder, keyParser) { }
         private protected override (string Key, DomesticViolenceLocation Location)[] Keys => domesticViolenceKeys;
         private protected override RecommendationsPageLocation Topic(FSharpValueOption<DomesticViolenceLocation> page) => RecommendationsPageLocation.NewDomesticViolence(page);
     }
 
     [Serializable]
-    internal sealed class ckx : TopicParser<NaturalDisastersLocation>
+    internal sealed class NaturalDisastersTopicParser : TopicParser<NaturalDisastersLocation>
     {
-        internal ckx(Parser.Builder builder, Parser<UriState, FSharpValueOption<string>> keyParser) : base(builder, keyParser) { }
+        internal NaturalDisastersTopicParser(Parser.Builder builder, Parser<UriState, FSharpValueOption<string>> keyParser) : base(builder, keyParser) { }
         private protected override (string Key, NaturalDisastersLocation Location)[] Keys => naturalDisastersKeys;
         private protected override RecommendationsPageLocation Topic(FSharpValueOption<NaturalDisastersLocation> page) => RecommendationsPageLocation.NewNaturalDisasters(page);
     }
 
     [Serializable]
-    internal sealed class clh : TopicParser<EarlyMarriageLocation>
+    internal sealed class EarlyMarriageTopicParser : TopicParser<EarlyMarriageLocation>
     {
-        internal clh(Parser.Builder builder, Parser<UriState, FSharpValueOption<string>> keyParser) : base(builder, keyParser) { }
+        internal EarlyMarriageTopicParser(Parser.Builder builder, Parser<UriState, FSharpValueOption<string>> keyParser) : base(builder, keyParser) { }
         private protected override (string Key, EarlyMarriageLocation Location)[] Keys => earlyMarriageKeys;
         private protected override RecommendationsPageLocation Topic(FSharpValueOption<EarlyMarriageLocation> page) => RecommendationsPageLocation.NewEarlyMarriage(page);
     }
@@ -316,20 +316,20 @@ public static partial class LocationModule
     /// An unknown topic: fails without consuming anything.
     /// </summary>
     [Serializable]
-    internal sealed class cli : FSharpFunc<UriState, FSharpValueOption<(RecommendationsPageLocation, UriState)>>
+    internal sealed class UnknownTopicParser : FSharpFunc<UriState, FSharpValueOption<(RecommendationsPageLocation, UriState)>>
     {
-        internal static readonly cli eam = new cli();
+        internal static readonly UnknownTopicParser eam = new UnknownTopicParser();
 
         public override FSharpValueOption<(RecommendationsPageLocation, UriState)> Invoke(UriState state) =>
             FSharpValueOption<(RecommendationsPageLocation, UriState)>.ValueNone;
     }
 
     [Serializable]
-    internal sealed class clj : FSharpFunc<UriState, FSharpValueOption<(FSharpValueOption<RecommendationsPageLocation>, UriState)>>
+    internal sealed class SomeTopicParser : FSharpFunc<UriState, FSharpValueOption<(FSharpValueOption<RecommendationsPageLocation>, UriState)>>
     {
         public Parser<UriState, RecommendationsPageLocation> parser;
 
-        internal clj(Parser<UriState, RecommendationsPageLocation> parser) => this.parser = parser;
+        internal SomeTopicParser(Parser<UriState, RecommendationsPageLocation> parser) => this.parser = parser;
 
         public override FSharpValueOption<(FSharpValueOption<RecommendationsPageLocation>, UriState)> Invoke(UriState state)
         {
@@ -341,22 +341,22 @@ public static partial class LocationModule
     }
 
     [Serializable]
-    internal sealed class clk : FSharpFunc<UriState, FSharpValueOption<(FSharpValueOption<RecommendationsPageLocation>, UriState)>>
+    internal sealed class ReturnTopicParser : FSharpFunc<UriState, FSharpValueOption<(FSharpValueOption<RecommendationsPageLocation>, UriState)>>
     {
         public FSharpValueOption<RecommendationsPageLocation> value;
 
-        internal clk(FSharpValueOption<RecommendationsPageLocation> value) => this.value = value;
+        internal ReturnTopicParser(FSharpValueOption<RecommendationsPageLocation> value) => this.value = value;
 
         public override FSharpValueOption<(FSharpValueOption<RecommendationsPageLocation>, UriState)> Invoke(UriState state) =>
             FSharpValueOption<(FSharpValueOption<RecommendationsPageLocation>, UriState)>.NewValueSome((value, state));
     }
 
     [Serializable]
-    internal sealed class cll : FSharpFunc<UriState, FSharpValueOption<(PageLocation, UriState)>>
+    internal sealed class TopicToRecommendationsPageParser : FSharpFunc<UriState, FSharpValueOption<(PageLocation, UriState)>>
     {
         public Parser<UriState, FSharpValueOption<RecommendationsPageLocation>> parser;
 
-        internal cll(Parser<UriState, FSharpValueOption<RecommendationsPageLocation>> parser) => this.parser = parser;
+        internal TopicToRecommendationsPageParser(Parser<UriState, FSharpValueOption<RecommendationsPageLocation>> parser) => this.parser = parser;
 
         public override FSharpValueOption<(PageLocation, UriState)> Invoke(UriState state)
         {
@@ -370,11 +370,11 @@ public static partial class LocationModule
     /// <summary>
     /// Reads the recommendations page after its "recommendations" segment; ma reads the topic.
     /// </summary>
-    internal sealed partial class clm
+    internal sealed partial class RecommendationsPageParser
     {
         public Parser<UriState, FSharpValueOption<string>> ma;
 
-        internal clm(Parser<UriState, FSharpValueOption<string>> ma) => this.ma = ma;
+        internal RecommendationsPageParser(Parser<UriState, FSharpValueOption<string>> ma) => this.ma = ma;
     }
 
     /// <summary>
@@ -398,7 +398,7 @@ public static partial class LocationModule
             (FSharpValueOption<string> page, UriState rest) = key.Item;
             FSharpFunc<UriState, FSharpValueOption<(PageLocation, UriState)>> pageParser = !page.IsSome ? new ReturnLocationParser(PageLocation.MainPage)
                 : page.Item == "profile" ? new ReturnLocationParser(PageLocation.ProfilePage)
-                : page.Item == "recommendations" ? new clm(new Parser<UriState, FSharpValueOption<string>>(new cjn(Parser.Char.AnyString, Parser.Uri.segmentMemory)))
+                : page.Item == "recommendations" ? new RecommendationsPageParser(new Parser<UriState, FSharpValueOption<string>>(new PathSegmentKeyParser(Parser.Char.AnyString, Parser.Uri.segmentMemory)))
                 : NoLocationParser.Instance;
             return pageParser.Invoke(rest);
         }
@@ -432,12 +432,12 @@ public static partial class LocationModule
             {
                 return FSharpValueOption<(Location, UriState)>.ValueNone;
             }
-            FSharpValueOption<(ActionsLocation, UriState)> panel = new cls(actions.Item).Invoke(rest);
+            FSharpValueOption<(ActionsLocation, UriState)> panel = new ReturnActionsLocationParser(actions.Item).Invoke(rest);
             return FSharpValueOption<(Location, UriState)>.NewValueSome((new Location(page, FSharpValueOption<ActionsLocation>.NewValueSome(panel.Item.Item1)), panel.Item.Item2));
         }
     }
 
-    internal sealed partial class cls
+    internal sealed partial class ReturnActionsLocationParser
     {
         /// <summary>
         /// Always gives the panel it was made with and consumes nothing.

@@ -8,7 +8,7 @@ using UriState = global::GarteNex.Platform.Domain.Parser.Uri.State;
 
 public static partial class LocationModule
 {
-    internal sealed partial class clm : FSharpFunc<UriState, FSharpValueOption<(PageLocation, UriState)>>
+    internal sealed partial class RecommendationsPageParser : FSharpFunc<UriState, FSharpValueOption<(PageLocation, UriState)>>
     {
         public override FSharpValueOption<(PageLocation, UriState)> Invoke(UriState state)
         {
@@ -37,48 +37,48 @@ public static partial class LocationModule
                         // cached between invocations.
                         Parser.Builder builder = ParserBuilder.parser;
                         var keyParser = new Parser<UriState, FSharpValueOption<string>>(
-                            new cjn(Parser.Char.AnyString, Parser.Uri.segmentMemory));
-                        subParser = new Parser<UriState, RecommendationsPageLocation>(new cjw(builder, keyParser));
+                            new PathSegmentKeyParser(Parser.Char.AnyString, Parser.Uri.segmentMemory));
+                        subParser = new Parser<UriState, RecommendationsPageLocation>(new TobaccoControlTopicParser(builder, keyParser));
                         break;
                     }
                     case "domestic-violence":
                     {
                         Parser.Builder builder = ParserBuilder.parser;
                         var keyParser = new Parser<UriState, FSharpValueOption<string>>(
-                            new cjx(Parser.Char.AnyString, Parser.Uri.segmentMemory));
-                        subParser = new Parser<UriState, RecommendationsPageLocation>(new cki(builder, keyParser));
+                            new DomesticViolenceSegmentKeyParser(Parser.Char.AnyString, Parser.Uri.segmentMemory));
+                        subParser = new Parser<UriState, RecommendationsPageLocation>(new DomesticViolenceTopicParser(builder, keyParser));
                         break;
                     }
                     case "natural-disasters":
                     {
                         Parser.Builder builder = ParserBuilder.parser;
                         var keyParser = new Parser<UriState, FSharpValueOption<string>>(
-                            new ckj(Parser.Char.AnyString, Parser.Uri.segmentMemory));
-                        subParser = new Parser<UriState, RecommendationsPageLocation>(new ckx(builder, keyParser));
+                            new NaturalDisastersSegmentKeyParser(Parser.Char.AnyString, Parser.Uri.segmentMemory));
+                        subParser = new Parser<UriState, RecommendationsPageLocation>(new NaturalDisastersTopicParser(builder, keyParser));
                         break;
                     }
                     case "early-marriage":
                     {
                         Parser.Builder builder = ParserBuilder.parser;
                         var keyParser = new Parser<UriState, FSharpValueOption<string>>(
-                            new cky(Parser.Char.AnyString, Parser.Uri.segmentMemory));
-                        subParser = new Parser<UriState, RecommendationsPageLocation>(new clh(builder, keyParser));
+                            new EarlyMarriageSegmentKeyParser(Parser.Char.AnyString, Parser.Uri.segmentMemory));
+                        subParser = new Parser<UriState, RecommendationsPageLocation>(new EarlyMarriageTopicParser(builder, keyParser));
                         break;
                     }
                     default:
-                        subParser = new Parser<UriState, RecommendationsPageLocation>(cli.eam);
+                        subParser = new Parser<UriState, RecommendationsPageLocation>(UnknownTopicParser.eam);
                         break;
                 }
 
-                pageParser = new Parser<UriState, FSharpValueOption<RecommendationsPageLocation>>(new clj(subParser));
+                pageParser = new Parser<UriState, FSharpValueOption<RecommendationsPageLocation>>(new SomeTopicParser(subParser));
             }
             else
             {
                 pageParser = new Parser<UriState, FSharpValueOption<RecommendationsPageLocation>>(
-                    new clk(FSharpValueOption<RecommendationsPageLocation>.ValueNone));
+                    new ReturnTopicParser(FSharpValueOption<RecommendationsPageLocation>.ValueNone));
             }
 
-            var locationParser = new Parser<UriState, PageLocation>(new cll(pageParser));
+            var locationParser = new Parser<UriState, PageLocation>(new TopicToRecommendationsPageParser(pageParser));
             // Runs on the state after the key step, so the key is not read a second time.
             return locationParser.Parser.Invoke(rest);
         }
@@ -263,11 +263,11 @@ public static partial class LocationModule
     }
 
     [Serializable]
-    internal sealed partial class cls : FSharpFunc<UriState, FSharpValueOption<(ActionsLocation, UriState)>>
+    internal sealed partial class ReturnActionsLocationParser : FSharpFunc<UriState, FSharpValueOption<(ActionsLocation, UriState)>>
     {
         public ActionsLocation a;
 
-        internal cls(ActionsLocation a)
+        internal ReturnActionsLocationParser(ActionsLocation a)
         {
             this.a = a;
         }
