@@ -21,7 +21,7 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.Agreement
 {
   public static partial class ViewModule
   {
-    internal sealed partial class axi<a, b, c, g, d, e, f> : FSharpFunc<Unit, PlatformMvu.ViewInfo<PlatformMvu.ViewEnvironment<Shared.State, a, Shared.Identity, b, c>, PlatformMvu.ViewOutput<Shared.EntityTarget, d, Shared.AppViewOutputValue<e, f>>, g, AgreementStatus>>
+    internal sealed partial class AgreementStatusOfCommand<a, b, c, g, d, e, f> : FSharpFunc<Unit, PlatformMvu.ViewInfo<PlatformMvu.ViewEnvironment<Shared.State, a, Shared.Identity, b, c>, PlatformMvu.ViewOutput<Shared.EntityTarget, d, Shared.AppViewOutputValue<e, f>>, g, AgreementStatus>>
     {
       /// <summary>
       /// Builds the view step for the terms agreement from the command's latest outcome: a success
@@ -70,7 +70,7 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.Agreement
         if (latest.IsSome)
         {
           var result = latest.Item.Item;
-          // Success path. Everything built here is returned wrapped by axf together with
+          // Success path. Everything built here is returned wrapped by AgreementStatusAfterSuccess together with
           // commandState.
           if (!result.IsError)
           {
@@ -95,16 +95,16 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.Agreement
               ReturnWritten<a, b, c, d, e, f, FSharpResult<Unit, ViewError>>(targetWriter));
 
             // The state is read from the view environment, not from the response.
-            var stateReader = new PlatformDomain.Reader<PlatformMvu.ViewEnvironment<Shared.State, a, Shared.Identity, b, c>, Shared.State>(awi<a, b, c>.dng);
+            var stateReader = new PlatformDomain.Reader<PlatformMvu.ViewEnvironment<Shared.State, a, Shared.Identity, b, c>, Shared.State>(AgreementStateOfEnvironment<a, b, c>.dng);
             var getState = new PlatformMvu.ViewInfo<PlatformMvu.ViewEnvironment<Shared.State, a, Shared.Identity, b, c>, PlatformMvu.ViewOutput<Shared.EntityTarget, d, Shared.AppViewOutputValue<e, f>>, ViewError, Shared.State>(
               new PlatformDomain.Reader<PlatformMvu.ViewEnvironment<Shared.State, a, Shared.Identity, b, c>, PlatformDomain.Writer<PlatformMvu.ViewOutput<Shared.EntityTarget, d, Shared.AppViewOutputValue<e, f>>, FSharpResult<Shared.State, ViewError>>>(
-                new awj<a, b, c, d, e, f>(stateReader)));
+                new AgreementStateStep<a, b, c, d, e, f>(stateReader)));
 
             // The session lookup receives both the step that adds the target and the step that
             // reads the state.
             var sessionInfo = new PlatformMvu.ViewInfo<PlatformMvu.ViewEnvironment<Shared.State, a, Shared.Identity, b, c>, PlatformMvu.ViewOutput<Shared.EntityTarget, d, Shared.AppViewOutputValue<e, f>>, ViewError, PlatformMvu.EntityInfo<string, UserSessionEntity>>(
               new PlatformDomain.Reader<PlatformMvu.ViewEnvironment<Shared.State, a, Shared.Identity, b, c>, PlatformDomain.Writer<PlatformMvu.ViewOutput<Shared.EntityTarget, d, Shared.AppViewOutputValue<e, f>>, FSharpResult<PlatformMvu.EntityInfo<string, UserSessionEntity>, ViewError>>>(
-                new awk<a, b, c, d, e, f>(session, addTarget.ViewInfo, getState.ViewInfo)));
+                new AgreementSessionLookup<a, b, c, d, e, f>(session, addTarget.ViewInfo, getState.ViewInfo)));
 
             // This value from the response goes into the session step below, alongside the checked
             // session.
@@ -118,7 +118,7 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.Agreement
 
             var sessionEntity = new PlatformMvu.ViewInfo<PlatformMvu.ViewEnvironment<Shared.State, a, Shared.Identity, b, c>, PlatformMvu.ViewOutput<Shared.EntityTarget, d, Shared.AppViewOutputValue<e, f>>, ViewError, UserSessionEntity>(
               new PlatformDomain.Reader<PlatformMvu.ViewEnvironment<Shared.State, a, Shared.Identity, b, c>, PlatformDomain.Writer<PlatformMvu.ViewOutput<Shared.EntityTarget, d, Shared.AppViewOutputValue<e, f>>, FSharpResult<UserSessionEntity, ViewError>>>(
-                new axa<a, b, c, d, e, f>(version, checkedSession.ViewInfo)));
+                new AgreementSessionAtVersion<a, b, c, d, e, f>(version, checkedSession.ViewInfo)));
 
             // An input status with no attempt leaves no error or pending request on screen once
             // the agreement has succeeded.
@@ -127,12 +127,12 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.Agreement
             // steps changes which output is written and when the status is produced.
             var statusInfo = new PlatformMvu.ViewInfo<PlatformMvu.ViewEnvironment<Shared.State, a, Shared.Identity, b, c>, PlatformMvu.ViewOutput<Shared.EntityTarget, d, Shared.AppViewOutputValue<e, f>>, ViewError, AgreementStatus>(
               new PlatformDomain.Reader<PlatformMvu.ViewEnvironment<Shared.State, a, Shared.Identity, b, c>, PlatformDomain.Writer<PlatformMvu.ViewOutput<Shared.EntityTarget, d, Shared.AppViewOutputValue<e, f>>, FSharpResult<AgreementStatus, ViewError>>>(
-                new axc<a, b, c, d, e, f>(clearedStatus, sessionEntity.ViewInfo)));
+                new AgreementStatusAfterSession<a, b, c, d, e, f>(clearedStatus, sessionEntity.ViewInfo)));
 
             // The inner steps use ViewError, while this step's result is typed with g.
             return new PlatformMvu.ViewInfo<PlatformMvu.ViewEnvironment<Shared.State, a, Shared.Identity, b, c>, PlatformMvu.ViewOutput<Shared.EntityTarget, d, Shared.AppViewOutputValue<e, f>>, g, AgreementStatus>(
               new PlatformDomain.Reader<PlatformMvu.ViewEnvironment<Shared.State, a, Shared.Identity, b, c>, PlatformDomain.Writer<PlatformMvu.ViewOutput<Shared.EntityTarget, d, Shared.AppViewOutputValue<e, f>>, FSharpResult<AgreementStatus, g>>>(
-                new axf<a, b, c, g, d, e, f>(commandState, statusInfo.ViewInfo)));
+                new AgreementStatusAfterSuccess<a, b, c, g, d, e, f>(commandState, statusInfo.ViewInfo)));
           }
 
           // Failure path. The request that failed is kept with its error, so the input still holds

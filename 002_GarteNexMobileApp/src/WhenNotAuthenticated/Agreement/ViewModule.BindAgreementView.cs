@@ -54,18 +54,18 @@ public static partial class ViewModule {
                     Monoid.Empty<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>>());
                 commandStatus = new ViewInfo<ViewEnvironment<Shared.State, a, Identity, b, c>, ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, g, CommandStatus<AgreeToTermsAndConditionsCommand.Request, string>>(
                     new Reader<ViewEnvironment<Shared.State, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<CommandStatus<AgreeToTermsAndConditionsCommand.Request, string>, g>>>(
-                        new axj<a, b, c, g, d, e, f>(writer)));
+                        new ReturnAgreementStatusWriter<a, b, c, g, d, e, f>(writer)));
             } else {
-                // An existing request is turned into its status by axi, keyed by the same session
+                // An existing request is turned into its status by AgreementStatusOfCommand, keyed by the same session
                 // key; the null argument is the unit value for the call.
-                commandStatus = new axi<a, b, c, g, d, e, f>(sessionKey, agreementCommand).Invoke(null);
+                commandStatus = new AgreementStatusOfCommand<a, b, c, g, d, e, f>(sessionKey, agreementCommand).Invoke(null);
             }
 
-            // The final view is built from the command status by axp, so the status must be
+            // The final view is built from the command status by AgreementViewOfStatus, so the status must be
             // settled first on both branches.
             var view = new ViewInfo<ViewEnvironment<Shared.State, a, Identity, b, c>, ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, g, View>(
                 new Reader<ViewEnvironment<Shared.State, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<View, g>>>(
-                    new axp<a, b, c, g, d, e, f>(builder, commandStatus.ViewInfo)));
+                    new AgreementViewOfStatus<a, b, c, g, d, e, f>(builder, commandStatus.ViewInfo)));
             // The reader is run against the environment captured at construction, not one passed
             // in with the input.
             return view.ViewInfo.Reader.Invoke(environment);

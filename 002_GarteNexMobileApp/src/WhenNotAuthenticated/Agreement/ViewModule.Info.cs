@@ -51,12 +51,12 @@ public static partial class ViewModule
     /// Reads the app state of the environment.
     /// </summary>
     [Serializable]
-    internal sealed class awi<a, b, c> : FSharpFunc<ViewEnvironment<AppState, a, Identity, b, c>, AppState>
+    internal sealed class AgreementStateOfEnvironment<a, b, c> : FSharpFunc<ViewEnvironment<AppState, a, Identity, b, c>, AppState>
     {
-        internal static readonly awi<a, b, c> dng = new awi<a, b, c>();
+        internal static readonly AgreementStateOfEnvironment<a, b, c> dng = new AgreementStateOfEnvironment<a, b, c>();
 
         [DebuggerNonUserCode]
-        internal awi()
+        internal AgreementStateOfEnvironment()
         {
         }
 
@@ -67,13 +67,13 @@ public static partial class ViewModule
     /// A step that yields the state read by ma, writes nothing and never fails.
     /// </summary>
     [Serializable]
-    internal sealed class awj<a, b, c, d, e, f> : FSharpFunc<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<AppState, SessionViewError>>>
+    internal sealed class AgreementStateStep<a, b, c, d, e, f> : FSharpFunc<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<AppState, SessionViewError>>>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public Reader<ViewEnvironment<AppState, a, Identity, b, c>, AppState> ma;
 
         [DebuggerNonUserCode]
-        internal awj(Reader<ViewEnvironment<AppState, a, Identity, b, c>, AppState> ma)
+        internal AgreementStateStep(Reader<ViewEnvironment<AppState, a, Identity, b, c>, AppState> ma)
         {
             this.ma = ma;
         }
@@ -89,7 +89,7 @@ public static partial class ViewModule
     /// outputs of both steps are kept in that order; the first error ends the lookup.
     /// </summary>
     [Serializable]
-    internal sealed class awk<a, b, c, d, e, f> : FSharpFunc<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<EntityInfo<string, VersionedSession>, SessionViewError>>>
+    internal sealed class AgreementSessionLookup<a, b, c, d, e, f> : FSharpFunc<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<EntityInfo<string, VersionedSession>, SessionViewError>>>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public SessionKey key;
@@ -101,7 +101,7 @@ public static partial class ViewModule
         public Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<AppState, SessionViewError>>> mb;
 
         [DebuggerNonUserCode]
-        internal awk(SessionKey key, Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Unit, SessionViewError>>> ma, Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<AppState, SessionViewError>>> mb)
+        internal AgreementSessionLookup(SessionKey key, Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Unit, SessionViewError>>> ma, Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<AppState, SessionViewError>>> mb)
         {
             this.key = key;
             this.ma = ma;
@@ -130,7 +130,7 @@ public static partial class ViewModule
     /// error of ma skips mb.
     /// </summary>
     [Serializable]
-    internal sealed class awq<a, b, c, d, e, f> : FSharpFunc<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<VersionedSession, SessionViewError>>>
+    internal sealed class AgreementThenSessionStep<a, b, c, d, e, f> : FSharpFunc<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<VersionedSession, SessionViewError>>>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Unit, SessionViewError>>> ma;
@@ -139,7 +139,7 @@ public static partial class ViewModule
         public Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<VersionedSession, SessionViewError>>> mb;
 
         [DebuggerNonUserCode]
-        internal awq(Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Unit, SessionViewError>>> ma, Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<VersionedSession, SessionViewError>>> mb)
+        internal AgreementThenSessionStep(Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Unit, SessionViewError>>> ma, Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<VersionedSession, SessionViewError>>> mb)
         {
             this.ma = ma;
             this.mb = mb;
@@ -155,7 +155,7 @@ public static partial class ViewModule
     /// Runs ma, then mb, both for their output; an error of ma skips mb.
     /// </summary>
     [Serializable]
-    internal sealed class awu<a, b, c, d, e, f> : FSharpFunc<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Unit, SessionViewError>>>
+    internal sealed class AgreementThenUnitStep<a, b, c, d, e, f> : FSharpFunc<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Unit, SessionViewError>>>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Unit, SessionViewError>>> ma;
@@ -164,7 +164,7 @@ public static partial class ViewModule
         public Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Unit, SessionViewError>>> mb;
 
         [DebuggerNonUserCode]
-        internal awu(Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Unit, SessionViewError>>> ma, Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Unit, SessionViewError>>> mb)
+        internal AgreementThenUnitStep(Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Unit, SessionViewError>>> ma, Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Unit, SessionViewError>>> mb)
         {
             this.ma = ma;
             this.mb = mb;
@@ -180,7 +180,7 @@ public static partial class ViewModule
     /// Runs ma and, when it succeeds, yields item in place of its unit; the output is kept.
     /// </summary>
     [Serializable]
-    internal sealed class aww<a, b, c, d, e, f> : FSharpFunc<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<VersionedSession, SessionViewError>>>
+    internal sealed class AgreementSessionAfterCheck<a, b, c, d, e, f> : FSharpFunc<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<VersionedSession, SessionViewError>>>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public VersionedSession item;
@@ -189,7 +189,7 @@ public static partial class ViewModule
         public Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Unit, SessionViewError>>> ma;
 
         [DebuggerNonUserCode]
-        internal aww(VersionedSession item, Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Unit, SessionViewError>>> ma)
+        internal AgreementSessionAfterCheck(VersionedSession item, Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Unit, SessionViewError>>> ma)
         {
             this.item = item;
             this.ma = ma;
@@ -241,7 +241,7 @@ public static partial class ViewModule
     /// or past expectedVersion; the outputs are kept in that order and an error skips the check.
     /// </summary>
     [Serializable]
-    internal sealed class axa<a, b, c, d, e, f> : FSharpFunc<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<VersionedSession, SessionViewError>>>
+    internal sealed class AgreementSessionAtVersion<a, b, c, d, e, f> : FSharpFunc<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<VersionedSession, SessionViewError>>>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public Int64Version expectedVersion;
@@ -250,7 +250,7 @@ public static partial class ViewModule
         public Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<ValueTuple<EntityInfo<string, VersionedSession>, ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>>, SessionViewError>>> reader;
 
         [DebuggerNonUserCode]
-        internal axa(Int64Version expectedVersion, Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<ValueTuple<EntityInfo<string, VersionedSession>, ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>>, SessionViewError>>> reader)
+        internal AgreementSessionAtVersion(Int64Version expectedVersion, Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<ValueTuple<EntityInfo<string, VersionedSession>, ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>>, SessionViewError>>> reader)
         {
             this.expectedVersion = expectedVersion;
             this.reader = reader;
@@ -267,7 +267,7 @@ public static partial class ViewModule
     /// is kept.
     /// </summary>
     [Serializable]
-    internal sealed class axc<a, b, c, d, e, f> : FSharpFunc<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<AgreementStatus, SessionViewError>>>
+    internal sealed class AgreementStatusAfterSession<a, b, c, d, e, f> : FSharpFunc<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<AgreementStatus, SessionViewError>>>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public AgreementStatus status;
@@ -276,7 +276,7 @@ public static partial class ViewModule
         public Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<VersionedSession, SessionViewError>>> reader;
 
         [DebuggerNonUserCode]
-        internal axc(AgreementStatus status, Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<VersionedSession, SessionViewError>>> reader)
+        internal AgreementStatusAfterSession(AgreementStatus status, Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<VersionedSession, SessionViewError>>> reader)
         {
             this.status = status;
             this.reader = reader;
@@ -297,7 +297,7 @@ public static partial class ViewModule
     /// output that asks for the session is kept either way.
     /// </summary>
     [Serializable]
-    internal sealed class axf<a, b, c, g, d, e, f> : FSharpFunc<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<AgreementStatus, g>>>
+    internal sealed class AgreementStatusAfterSuccess<a, b, c, g, d, e, f> : FSharpFunc<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<AgreementStatus, g>>>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public AgreementState commandState;
@@ -306,7 +306,7 @@ public static partial class ViewModule
         public Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<AgreementStatus, SessionViewError>>> reader;
 
         [DebuggerNonUserCode]
-        internal axf(AgreementState commandState, Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<AgreementStatus, SessionViewError>>> reader)
+        internal AgreementStatusAfterSuccess(AgreementState commandState, Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<AgreementStatus, SessionViewError>>> reader)
         {
             this.commandState = commandState;
             this.reader = reader;
@@ -322,7 +322,7 @@ public static partial class ViewModule
         }
     }
 
-    internal sealed partial class axi<a, b, c, g, d, e, f>
+    internal sealed partial class AgreementStatusOfCommand<a, b, c, g, d, e, f>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public SessionKey session;
@@ -331,7 +331,7 @@ public static partial class ViewModule
         public FSharpValueOption<AgreementState> commandStateOption;
 
         [DebuggerNonUserCode]
-        internal axi(SessionKey session, FSharpValueOption<AgreementState> commandStateOption)
+        internal AgreementStatusOfCommand(SessionKey session, FSharpValueOption<AgreementState> commandStateOption)
         {
             this.session = session;
             this.commandStateOption = commandStateOption;
@@ -342,13 +342,13 @@ public static partial class ViewModule
     /// A step that yields the given status writer whatever the environment.
     /// </summary>
     [Serializable]
-    internal sealed class axj<a, b, c, g, d, e, f> : FSharpFunc<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<AgreementStatus, g>>>
+    internal sealed class ReturnAgreementStatusWriter<a, b, c, g, d, e, f> : FSharpFunc<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<AgreementStatus, g>>>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<AgreementStatus, g>> writer;
 
         [DebuggerNonUserCode]
-        internal axj(Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<AgreementStatus, g>> writer)
+        internal ReturnAgreementStatusWriter(Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<AgreementStatus, g>> writer)
         {
             this.writer = writer;
         }
@@ -360,7 +360,7 @@ public static partial class ViewModule
     /// The page of a status: a request being sent marks the app as pending.
     /// </summary>
     [Serializable]
-    internal sealed class axp<a, b, c, g, d, e, f> : FSharpFunc<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<View, g>>>
+    internal sealed class AgreementViewOfStatus<a, b, c, g, d, e, f> : FSharpFunc<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<View, g>>>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public ViewInfo.Builder builder;
@@ -369,7 +369,7 @@ public static partial class ViewModule
         public Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<AgreementStatus, g>>> reader;
 
         [DebuggerNonUserCode]
-        internal axp(ViewInfo.Builder builder, Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<AgreementStatus, g>>> reader)
+        internal AgreementViewOfStatus(ViewInfo.Builder builder, Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<AgreementStatus, g>>> reader)
         {
             this.builder = builder;
             this.reader = reader;

@@ -96,7 +96,7 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.Agreement
                             Unit>(
                             new Reader<ViewEnvironment<State, TEnvA, Identity, TEnvB, TEnvC>,
                                 Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TValue, TResult>>, FSharpResult<Unit, ViewError<object, object, object, object, Unit>>>>(
-                                new awu<TEnvA, TEnvB, TEnvC, TOutput, TValue, TResult>(operationReader, failureReader)));
+                                new AgreementThenUnitStep<TEnvA, TEnvB, TEnvC, TOutput, TValue, TResult>(operationReader, failureReader)));
                 }
 
                 var checkReader = check.ViewInfo;
@@ -109,7 +109,7 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.Agreement
                         Versioned<Int64Version, State<Unit, Token>>>(
                         new Reader<ViewEnvironment<State, TEnvA, Identity, TEnvB, TEnvC>,
                             Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TValue, TResult>>, FSharpResult<Versioned<Int64Version, State<Unit, Token>>, ViewError<object, object, object, object, Unit>>>>(
-                            new aww<TEnvA, TEnvB, TEnvC, TOutput, TValue, TResult>(item, checkReader)));
+                            new AgreementSessionAfterCheck<TEnvA, TEnvB, TEnvC, TOutput, TValue, TResult>(item, checkReader)));
                 var itemReader = itemView.ViewInfo;
                 // Evaluates immediately against the captured environment instead of handing back a
                 // deferred reader.
