@@ -13,7 +13,7 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.PhoneNumberEntry
 {
     public static partial class ViewModule
     {
-        internal sealed partial class avg<TViewParameter, TSerializers, TAuthenticatedIdentity, TOutputParameter, TFirstKey, TSecondKey>
+        internal sealed partial class PhoneNumberLastOkSessionAtVersion<TViewParameter, TSerializers, TAuthenticatedIdentity, TOutputParameter, TFirstKey, TSecondKey>
             : FSharpFunc<
                 ValueTuple<
                     EntityInfo<string, VersionedSession>,
@@ -77,7 +77,7 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.PhoneNumberEntry
                         ViewOutput<AppEntityTarget, TOutputParameter, GarteNex.Mobile.App.Shared.AppViewOutputValue<TFirstKey, TSecondKey>>,
                         Unit>(null, okOutput);
                     // The unit writer is lifted into an Ok result with the same output, so it fits
-                    // the view shape that aux expects.
+                    // the view shape that PhoneNumberThenSessionStep expects.
                     var outputWriter = new Writer<
                         ViewOutput<AppEntityTarget, TOutputParameter, GarteNex.Mobile.App.Shared.AppViewOutputValue<TFirstKey, TSecondKey>>,
                         FSharpResult<Unit, SessionViewError>>(
@@ -117,7 +117,7 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.PhoneNumberEntry
 
                     var outputReader = outputView.ViewInfo;
                     var errorReader = errorView.ViewInfo;
-                    // aux gets the output reader and the not-supported reader as one view. The
+                    // PhoneNumberThenSessionStep gets the output reader and the not-supported reader as one view. The
                     // result type stays VersionedSession, so the version check below needs no
                     // special case for this branch.
                     sessionView = new ViewInfo<
@@ -130,13 +130,13 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.PhoneNumberEntry
                             Writer<
                                 ViewOutput<AppEntityTarget, TOutputParameter, GarteNex.Mobile.App.Shared.AppViewOutputValue<TFirstKey, TSecondKey>>,
                                 FSharpResult<VersionedSession, SessionViewError>>>(
-                            new aux<TViewParameter, TSerializers, TAuthenticatedIdentity, TOutputParameter, TFirstKey, TSecondKey>(outputReader, errorReader)));
+                            new PhoneNumberThenSessionStep<TViewParameter, TSerializers, TAuthenticatedIdentity, TOutputParameter, TFirstKey, TSecondKey>(outputReader, errorReader)));
                 }
 
                 var sessionReader = sessionView.ViewInfo;
                 // Both branches end in sessionView, so the check built from expectedVersion wraps
                 // the session result whether it came from LastOk or from the not-supported path.
-                // okOutput is handed to avf here as well as being kept in the else branch.
+                // okOutput is handed to PhoneNumberSessionVersionCheck here as well as being kept in the else branch.
                 var versionCheckedView = new ViewInfo<
                     ViewEnvironment<AppState, TViewParameter, AppIdentity, TSerializers, TAuthenticatedIdentity>,
                     ViewOutput<AppEntityTarget, TOutputParameter, GarteNex.Mobile.App.Shared.AppViewOutputValue<TFirstKey, TSecondKey>>,
@@ -147,7 +147,7 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.PhoneNumberEntry
                         Writer<
                             ViewOutput<AppEntityTarget, TOutputParameter, GarteNex.Mobile.App.Shared.AppViewOutputValue<TFirstKey, TSecondKey>>,
                             FSharpResult<VersionedSession, SessionViewError>>>(
-                        new avf<TViewParameter, TSerializers, TAuthenticatedIdentity, TOutputParameter, TFirstKey, TSecondKey>(expectedVersion, okOutput, sessionReader)));
+                        new PhoneNumberSessionVersionCheck<TViewParameter, TSerializers, TAuthenticatedIdentity, TOutputParameter, TFirstKey, TSecondKey>(expectedVersion, okOutput, sessionReader)));
 
                 var reader = versionCheckedView.ViewInfo;
                 // Only here is the assembled reader applied to environment. The readers built

@@ -83,7 +83,7 @@ public static partial class ViewModule
     /// error of ma skips mb.
     /// </summary>
     [Serializable]
-    internal sealed class aux<a, b, c, d, e, f> : FSharpFunc<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<VersionedSession, SessionViewError>>>
+    internal sealed class PhoneNumberThenSessionStep<a, b, c, d, e, f> : FSharpFunc<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<VersionedSession, SessionViewError>>>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Unit, SessionViewError>>> ma;
@@ -92,7 +92,7 @@ public static partial class ViewModule
         public Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<VersionedSession, SessionViewError>>> mb;
 
         [DebuggerNonUserCode]
-        internal aux(Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Unit, SessionViewError>>> ma, Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<VersionedSession, SessionViewError>>> mb)
+        internal PhoneNumberThenSessionStep(Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Unit, SessionViewError>>> ma, Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<VersionedSession, SessionViewError>>> mb)
         {
             this.ma = ma;
             this.mb = mb;
@@ -109,7 +109,7 @@ public static partial class ViewModule
     /// (which asks for the session again) and fails with NotSupported.
     /// </summary>
     [Serializable]
-    internal sealed class ave<a, b, c, d, e, f> : FSharpFunc<VersionedSession, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<VersionedSession, SessionViewError>>>
+    internal sealed class PhoneNumberSessionVersionGuard<a, b, c, d, e, f> : FSharpFunc<VersionedSession, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<VersionedSession, SessionViewError>>>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public Int64Version expectedVersion;
@@ -118,7 +118,7 @@ public static partial class ViewModule
         public ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>> output;
 
         [DebuggerNonUserCode]
-        internal ave(Int64Version expectedVersion, ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>> output)
+        internal PhoneNumberSessionVersionGuard(Int64Version expectedVersion, ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>> output)
         {
             this.expectedVersion = expectedVersion;
             this.output = output;
@@ -139,7 +139,7 @@ public static partial class ViewModule
     /// that order and an error skips the check.
     /// </summary>
     [Serializable]
-    internal sealed class avf<a, b, c, d, e, f> : FSharpFunc<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<VersionedSession, SessionViewError>>>
+    internal sealed class PhoneNumberSessionVersionCheck<a, b, c, d, e, f> : FSharpFunc<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<VersionedSession, SessionViewError>>>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public Int64Version expectedVersion;
@@ -151,7 +151,7 @@ public static partial class ViewModule
         public Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<VersionedSession, SessionViewError>>> reader;
 
         [DebuggerNonUserCode]
-        internal avf(Int64Version expectedVersion, ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>> output, Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<VersionedSession, SessionViewError>>> reader)
+        internal PhoneNumberSessionVersionCheck(Int64Version expectedVersion, ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>> output, Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<VersionedSession, SessionViewError>>> reader)
         {
             this.expectedVersion = expectedVersion;
             this.output = output;
@@ -160,11 +160,11 @@ public static partial class ViewModule
 
         public override Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<VersionedSession, SessionViewError>> Invoke(ViewEnvironment<AppState, a, Identity, b, c> environment)
         {
-            return global::GarteNex.Mobile.App.ViewModule.Then(reader.Reader.Invoke(environment), value => new ave<a, b, c, d, e, f>(expectedVersion, output).Invoke(value));
+            return global::GarteNex.Mobile.App.ViewModule.Then(reader.Reader.Invoke(environment), value => new PhoneNumberSessionVersionGuard<a, b, c, d, e, f>(expectedVersion, output).Invoke(value));
         }
     }
 
-    internal sealed partial class avg<TViewParameter, TSerializers, TAuthenticatedIdentity, TOutputParameter, TFirstKey, TSecondKey>
+    internal sealed partial class PhoneNumberLastOkSessionAtVersion<TViewParameter, TSerializers, TAuthenticatedIdentity, TOutputParameter, TFirstKey, TSecondKey>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public Int64Version expectedVersion;
@@ -173,7 +173,7 @@ public static partial class ViewModule
         public ViewEnvironment<AppState, TViewParameter, Identity, TSerializers, TAuthenticatedIdentity> environment;
 
         [DebuggerNonUserCode]
-        internal avg(Int64Version expectedVersion, ViewEnvironment<AppState, TViewParameter, Identity, TSerializers, TAuthenticatedIdentity> environment)
+        internal PhoneNumberLastOkSessionAtVersion(Int64Version expectedVersion, ViewEnvironment<AppState, TViewParameter, Identity, TSerializers, TAuthenticatedIdentity> environment)
         {
             this.expectedVersion = expectedVersion;
             this.environment = environment;
@@ -185,7 +185,7 @@ public static partial class ViewModule
     /// or past expectedVersion; the outputs are kept in that order and an error skips the check.
     /// </summary>
     [Serializable]
-    internal sealed class avh<a, b, c, d, e, f> : FSharpFunc<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<VersionedSession, SessionViewError>>>
+    internal sealed class PhoneNumberSessionAtVersion<a, b, c, d, e, f> : FSharpFunc<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<VersionedSession, SessionViewError>>>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public Int64Version expectedVersion;
@@ -194,7 +194,7 @@ public static partial class ViewModule
         public Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<ValueTuple<EntityInfo<string, VersionedSession>, ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>>, SessionViewError>>> reader;
 
         [DebuggerNonUserCode]
-        internal avh(Int64Version expectedVersion, Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<ValueTuple<EntityInfo<string, VersionedSession>, ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>>, SessionViewError>>> reader)
+        internal PhoneNumberSessionAtVersion(Int64Version expectedVersion, Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<ValueTuple<EntityInfo<string, VersionedSession>, ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>>, SessionViewError>>> reader)
         {
             this.expectedVersion = expectedVersion;
             this.reader = reader;
@@ -202,7 +202,7 @@ public static partial class ViewModule
 
         public override Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<VersionedSession, SessionViewError>> Invoke(ViewEnvironment<AppState, a, Identity, b, c> environment)
         {
-            return global::GarteNex.Mobile.App.ViewModule.Then(reader.Reader.Invoke(environment), value => new avg<a, b, c, d, e, f>(expectedVersion, environment).Invoke(value));
+            return global::GarteNex.Mobile.App.ViewModule.Then(reader.Reader.Invoke(environment), value => new PhoneNumberLastOkSessionAtVersion<a, b, c, d, e, f>(expectedVersion, environment).Invoke(value));
         }
     }
 
@@ -211,7 +211,7 @@ public static partial class ViewModule
     /// is kept.
     /// </summary>
     [Serializable]
-    internal sealed class avj<a, b, c, d, e, f> : FSharpFunc<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<PhoneNumberStatus, SessionViewError>>>
+    internal sealed class PhoneNumberStatusAfterSession<a, b, c, d, e, f> : FSharpFunc<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<PhoneNumberStatus, SessionViewError>>>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public PhoneNumberStatus status;
@@ -220,7 +220,7 @@ public static partial class ViewModule
         public Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<VersionedSession, SessionViewError>>> reader;
 
         [DebuggerNonUserCode]
-        internal avj(PhoneNumberStatus status, Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<VersionedSession, SessionViewError>>> reader)
+        internal PhoneNumberStatusAfterSession(PhoneNumberStatus status, Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<VersionedSession, SessionViewError>>> reader)
         {
             this.status = status;
             this.reader = reader;
@@ -241,7 +241,7 @@ public static partial class ViewModule
     /// sent; the output that asks for the session is kept either way.
     /// </summary>
     [Serializable]
-    internal sealed class avm<a, b, c, g, d, e, f> : FSharpFunc<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<PhoneNumberStatus, g>>>
+    internal sealed class PhoneNumberStatusAfterSuccess<a, b, c, g, d, e, f> : FSharpFunc<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<PhoneNumberStatus, g>>>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public PhoneNumberState commandState;
@@ -250,7 +250,7 @@ public static partial class ViewModule
         public Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<PhoneNumberStatus, SessionViewError>>> reader;
 
         [DebuggerNonUserCode]
-        internal avm(PhoneNumberState commandState, Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<PhoneNumberStatus, SessionViewError>>> reader)
+        internal PhoneNumberStatusAfterSuccess(PhoneNumberState commandState, Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<PhoneNumberStatus, SessionViewError>>> reader)
         {
             this.commandState = commandState;
             this.reader = reader;
@@ -266,7 +266,7 @@ public static partial class ViewModule
         }
     }
 
-    internal sealed partial class avp<a, b, c, g, d, e, f>
+    internal sealed partial class PhoneNumberStatusOfCommand<a, b, c, g, d, e, f>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public SessionKey session;
@@ -275,7 +275,7 @@ public static partial class ViewModule
         public FSharpValueOption<PhoneNumberState> commandStateOption;
 
         [DebuggerNonUserCode]
-        internal avp(SessionKey session, FSharpValueOption<PhoneNumberState> commandStateOption)
+        internal PhoneNumberStatusOfCommand(SessionKey session, FSharpValueOption<PhoneNumberState> commandStateOption)
         {
             this.session = session;
             this.commandStateOption = commandStateOption;
@@ -324,7 +324,7 @@ public static partial class ViewModule
             }
             else
             {
-                status = new avp<a, b, c, g, d, e, f>(session, commandStateOption).Invoke(null).ViewInfo.Reader.Invoke(environment);
+                status = new PhoneNumberStatusOfCommand<a, b, c, g, d, e, f>(session, commandStateOption).Invoke(null).ViewInfo.Reader.Invoke(environment);
             }
             var output = ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>.Append(input.Output, status.Output);
             if (status.Value.IsError)
