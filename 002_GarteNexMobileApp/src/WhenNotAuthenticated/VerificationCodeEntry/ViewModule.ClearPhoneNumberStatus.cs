@@ -113,19 +113,19 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.VerificationCodeEntry
 
             var invalidateSession =
               new ViewInfo<ViewEnvironment<AppState, a, AppIdentity, b, c>, ViewOutput<AppEntityTarget, d, AppViewOutputValue<e, f>>, UnitViewError, Unit>(
-                new(new aqc<a, b, c, d, e, f>(writerResult)));
+                new(new ReturnSessionTargetWriter<a, b, c, d, e, f>(writerResult)));
 
             // Read: reload the session for the key
             var readState =
               new ViewInfo<ViewEnvironment<AppState, a, AppIdentity, b, c>, ViewOutput<AppEntityTarget, d, AppViewOutputValue<e, f>>, UnitViewError, AppState>(
-                new(new aqe<a, b, c, d, e, f>(
-                  new Reader<ViewEnvironment<AppState, a, AppIdentity, b, c>, AppState>(aqd<a, b, c>.dmm))));
+                new(new VerificationStateStep<a, b, c, d, e, f>(
+                  new Reader<ViewEnvironment<AppState, a, AppIdentity, b, c>, AppState>(VerificationStateOfEnvironment<a, b, c>.dmm))));
 
             // The invalidation is handed over together with the read for the same key, so the
             // reload follows the write that marks the session.
             var sessionEntity =
               new ViewInfo<ViewEnvironment<AppState, a, AppIdentity, b, c>, ViewOutput<AppEntityTarget, d, AppViewOutputValue<e, f>>, UnitViewError, SessionEntityInfo>(
-                new(new aqf<a, b, c, d, e, f>(key, invalidateSession.ViewInfo, readState.ViewInfo)));
+                new(new VerificationSessionLookup<a, b, c, d, e, f>(key, invalidateSession.ViewInfo, readState.ViewInfo)));
 
             // The version carried by the successful response goes into the session chain with
             // checkedSession.
@@ -133,7 +133,7 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.VerificationCodeEntry
 
             var sessionWithOutput =
               new ViewInfo<ViewEnvironment<AppState, a, AppIdentity, b, c>, ViewOutput<AppEntityTarget, d, AppViewOutputValue<e, f>>, UnitViewError, ValueTuple<SessionEntityInfo, ViewOutput<AppEntityTarget, d, AppViewOutputValue<e, f>>>>(
-                new(new aqg<a, b, c, d, e, f>(sessionEntity.ViewInfo)));
+                new(new ListenVerificationSession<a, b, c, d, e, f>(sessionEntity.ViewInfo)));
 
             var checkedSession =
               new ViewInfo<ViewEnvironment<AppState, a, AppIdentity, b, c>, ViewOutput<AppEntityTarget, d, AppViewOutputValue<e, f>>, UnitViewError, ValueTuple<SessionEntityInfo, ViewOutput<AppEntityTarget, d, AppViewOutputValue<e, f>>>>(

@@ -38,7 +38,7 @@ public static partial class ViewModule
             new Reader<ViewEnvironment<AppState, a, Identity, b, c>, AuthenticationState>(FSharpFunc<ViewEnvironment<AppState, a, Identity, b, c>, AuthenticationState>.FromConverter(environment => environment.State.Authentication)));
         var identity = new ViewInfo<ViewEnvironment<AppState, a, Identity, b, c>, ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, g, Identity>(
             new Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Identity, g>>>(
-                new apy<a, b, c, g, d, e, f>(new Reader<ViewEnvironment<AppState, a, Identity, b, c>, Identity>(FSharpFunc<ViewEnvironment<AppState, a, Identity, b, c>, Identity>.FromConverter(environment => environment.Identity)))));
+                new VerificationIdentityStep<a, b, c, g, d, e, f>(new Reader<ViewEnvironment<AppState, a, Identity, b, c>, Identity>(FSharpFunc<ViewEnvironment<AppState, a, Identity, b, c>, Identity>.FromConverter(environment => environment.Identity)))));
 
         // Only the header title differs from the empty output.
         var emptyHeader = GarteNex.Mobile.App.Shared.Header.OutputModule.empty;
@@ -49,14 +49,14 @@ public static partial class ViewModule
         var headerOutput = new ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>(emptyOutput.Expiration, emptyOutput.EntityTargets, emptyOutput.ConnectivityIssues, emptyOutput.RedirectLocation, value);
         var headerView = new ViewInfo<ViewEnvironment<AppState, a, Identity, b, c>, ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, g, Unit>(
             new Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Unit, g>>>(
-                new apz<a, b, c, g, d, e, f>(new Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Unit, g>>(FSharpResult<Unit, g>.NewOk(null), headerOutput))));
+                new ReturnVerificationHeaderWriter<a, b, c, g, d, e, f>(new Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Unit, g>>(FSharpResult<Unit, g>.NewOk(null), headerOutput))));
 
         var identityAndHeader = new ViewInfo<ViewEnvironment<AppState, a, Identity, b, c>, ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, g, (Identity, Unit)>(
             new Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<(Identity, Unit), g>>>(
-                new aqa<a, b, c, g, d, e, f>(identity.ViewInfo, headerView.ViewInfo)));
+                new VerificationIdentityAndHeader<a, b, c, g, d, e, f>(identity.ViewInfo, headerView.ViewInfo)));
         var input = new ViewInfo<ViewEnvironment<AppState, a, Identity, b, c>, ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, g, (AuthenticationState, (Identity, Unit))>(
             new Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<(AuthenticationState, (Identity, Unit)), g>>>(
-                new aqb<a, b, c, g, d, e, f>(authenticationState.ViewInfo, identityAndHeader.ViewInfo)));
+                new VerificationAuthenticationWithIdentityAndHeader<a, b, c, g, d, e, f>(authenticationState.ViewInfo, identityAndHeader.ViewInfo)));
 
         return ViewInfo.Generate<ViewEnvironment<AppState, a, Identity, b, c>, ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, g, View>(environment =>
         {
@@ -120,7 +120,7 @@ public static partial class ViewModule
                 Monoid.Empty<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>>());
             var verify = (verifyOption.IsNone
                 ? new ViewInfo<ViewEnvironment<AppState, a, Identity, b, c>, ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, g, VerifyStatus>(new Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<VerifyStatus, g>>>(new ConstantStatusWriter<a, b, c, g, d, e, f>(verifyInput)))
-                : new atv<a, b, c, g, d, e, f>(session, verifyOption).Invoke(null)).ViewInfo.Reader.Invoke(environment);
+                : new VerifyStatusOfCommand<a, b, c, g, d, e, f>(session, verifyOption).Invoke(null)).ViewInfo.Reader.Invoke(environment);
             output = ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>.Append(output, verify.Output);
             if (verify.Value.IsError)
             {
@@ -139,13 +139,13 @@ public static partial class ViewModule
         });
     }
 
-    internal sealed partial class apy<a, b, c, g, d, e, f>
+    internal sealed partial class VerificationIdentityStep<a, b, c, g, d, e, f>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public Reader<ViewEnvironment<AppState, a, Identity, b, c>, Identity> ma;
 
         [DebuggerNonUserCode]
-        internal apy(Reader<ViewEnvironment<AppState, a, Identity, b, c>, Identity> ma)
+        internal VerificationIdentityStep(Reader<ViewEnvironment<AppState, a, Identity, b, c>, Identity> ma)
         {
             this.ma = ma;
         }
@@ -201,7 +201,7 @@ public static partial class ViewModule
         /// </summary>
         public override Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<VersionedSession, SessionViewError>> Invoke(ViewEnvironment<AppState, a, Identity, b, c> environment)
         {
-            return global::GarteNex.Mobile.App.ViewModule.Then(reader.Reader.Invoke(environment), value => new asd<a, b, c, d, e, f>(expectedVersion, environment).Invoke(value));
+            return global::GarteNex.Mobile.App.ViewModule.Then(reader.Reader.Invoke(environment), value => new NewCodeLastOkSessionAtVersion<a, b, c, d, e, f>(expectedVersion, environment).Invoke(value));
         }
     }
 

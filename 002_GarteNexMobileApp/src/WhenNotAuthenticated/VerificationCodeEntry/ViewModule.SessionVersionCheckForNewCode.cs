@@ -8,7 +8,7 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.VerificationCodeEntry
 {
     public static partial class ViewModule
     {
-    internal sealed partial class asb<a, b, c, d, e, f> : Microsoft.FSharp.Core.FSharpFunc<GarteNex.Platform.Domain.Versioned<GarteNex.Platform.Domain.Int64Version, GarteNex.T.MobileUserSession.State<Microsoft.FSharp.Core.Unit, GarteNex.Shared.MobileUserSession.Token>>, GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget, d, AppViewOutputValue<e, f>>, Microsoft.FSharp.Core.FSharpResult<GarteNex.Platform.Domain.Versioned<GarteNex.Platform.Domain.Int64Version, GarteNex.T.MobileUserSession.State<Microsoft.FSharp.Core.Unit, GarteNex.Shared.MobileUserSession.Token>>, GarteNex.Platform.Mvu.ViewError<object, object, object, object, Microsoft.FSharp.Core.Unit>>>> {
+    internal sealed partial class NewCodeSessionVersionGuard<a, b, c, d, e, f> : Microsoft.FSharp.Core.FSharpFunc<GarteNex.Platform.Domain.Versioned<GarteNex.Platform.Domain.Int64Version, GarteNex.T.MobileUserSession.State<Microsoft.FSharp.Core.Unit, GarteNex.Shared.MobileUserSession.Token>>, GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget, d, AppViewOutputValue<e, f>>, Microsoft.FSharp.Core.FSharpResult<GarteNex.Platform.Domain.Versioned<GarteNex.Platform.Domain.Int64Version, GarteNex.T.MobileUserSession.State<Microsoft.FSharp.Core.Unit, GarteNex.Shared.MobileUserSession.Token>>, GarteNex.Platform.Mvu.ViewError<object, object, object, object, Microsoft.FSharp.Core.Unit>>>> {
       /// <summary>
       /// Checks the stored session's version against expectedVersion and returns the view's writer
       /// for this environment. The success value is the session exactly as received.
@@ -179,12 +179,12 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.VerificationCodeEntry
 /// A function value.
 /// </summary>
 [System.Serializable]
-    internal sealed class asc<a, b, c, d, e, f> : FSharpFunc<GarteNex.Platform.Mvu.ViewEnvironment<GarteNex.Mobile.App.Shared.State, a, GarteNex.Mobile.App.Shared.Identity, b, c>, Writer<GarteNex.Platform.Mvu.ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<GarteNex.Platform.Domain.Versioned<GarteNex.Platform.Domain.Int64Version, GarteNex.T.MobileUserSession.State<Unit, GarteNex.Shared.MobileUserSession.Token>>, GarteNex.Platform.Mvu.ViewError<object, object, object, object, Unit>>>> {
+    internal sealed class NewCodeSessionVersionCheck<a, b, c, d, e, f> : FSharpFunc<GarteNex.Platform.Mvu.ViewEnvironment<GarteNex.Mobile.App.Shared.State, a, GarteNex.Mobile.App.Shared.Identity, b, c>, Writer<GarteNex.Platform.Mvu.ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<GarteNex.Platform.Domain.Versioned<GarteNex.Platform.Domain.Int64Version, GarteNex.T.MobileUserSession.State<Unit, GarteNex.Shared.MobileUserSession.Token>>, GarteNex.Platform.Mvu.ViewError<object, object, object, object, Unit>>>> {
       /// <summary>
       /// Captures the expected version, the output to write and a reader over the same environment
       /// and writer types. This class adds no other state.
       /// </summary>
-      internal asc(GarteNex.Platform.Domain.Int64Version expectedVersion, GarteNex.Platform.Mvu.ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget, d, AppViewOutputValue<e, f>> output, Reader<GarteNex.Platform.Mvu.ViewEnvironment<GarteNex.Mobile.App.Shared.State, a, GarteNex.Mobile.App.Shared.Identity, b, c>, Writer<GarteNex.Platform.Mvu.ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<GarteNex.Platform.Domain.Versioned<GarteNex.Platform.Domain.Int64Version, GarteNex.T.MobileUserSession.State<Unit, GarteNex.Shared.MobileUserSession.Token>>, GarteNex.Platform.Mvu.ViewError<object, object, object, object, Unit>>>> reader) {
+      internal NewCodeSessionVersionCheck(GarteNex.Platform.Domain.Int64Version expectedVersion, GarteNex.Platform.Mvu.ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget, d, AppViewOutputValue<e, f>> output, Reader<GarteNex.Platform.Mvu.ViewEnvironment<GarteNex.Mobile.App.Shared.State, a, GarteNex.Mobile.App.Shared.Identity, b, c>, Writer<GarteNex.Platform.Mvu.ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<GarteNex.Platform.Domain.Versioned<GarteNex.Platform.Domain.Int64Version, GarteNex.T.MobileUserSession.State<Unit, GarteNex.Shared.MobileUserSession.Token>>, GarteNex.Platform.Mvu.ViewError<object, object, object, object, Unit>>>> reader) {
         this.expectedVersion = expectedVersion;
         this.output = output;
         this.reader = reader;
@@ -199,7 +199,7 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.VerificationCodeEntry
         if (session.Value.IsError) {
           return session;
         }
-        var check = new ViewModule.asb<a, b, c, d, e, f>(this.expectedVersion, this.output, environment).Invoke(session.Value.ResultValue);
+        var check = new ViewModule.NewCodeSessionVersionGuard<a, b, c, d, e, f>(this.expectedVersion, this.output, environment).Invoke(session.Value.ResultValue);
         return new Writer<GarteNex.Platform.Mvu.ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<GarteNex.Platform.Domain.Versioned<GarteNex.Platform.Domain.Int64Version, GarteNex.T.MobileUserSession.State<Unit, GarteNex.Shared.MobileUserSession.Token>>, GarteNex.Platform.Mvu.ViewError<object, object, object, object, Unit>>>(check.Value, GarteNex.Platform.Mvu.ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget, d, AppViewOutputValue<e, f>>.Append(session.Output, check.Output));
       }
 
@@ -218,7 +218,7 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.VerificationCodeEntry
 /// A function value.
 /// </summary>
 [System.Serializable]
-    internal sealed partial class asd<a, b, c, d, e, f> : Microsoft.FSharp.Core.FSharpFunc<System.ValueTuple<GarteNex.Platform.Mvu.EntityInfo<string, GarteNex.Platform.Domain.Versioned<GarteNex.Platform.Domain.Int64Version, GarteNex.T.MobileUserSession.State<Microsoft.FSharp.Core.Unit, GarteNex.Shared.MobileUserSession.Token>>>, GarteNex.Platform.Mvu.ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget, d, AppViewOutputValue<e, f>>>, GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget, d, AppViewOutputValue<e, f>>, Microsoft.FSharp.Core.FSharpResult<GarteNex.Platform.Domain.Versioned<GarteNex.Platform.Domain.Int64Version, GarteNex.T.MobileUserSession.State<Microsoft.FSharp.Core.Unit, GarteNex.Shared.MobileUserSession.Token>>, GarteNex.Platform.Mvu.ViewError<object, object, object, object, Microsoft.FSharp.Core.Unit>>>> {
+    internal sealed partial class NewCodeLastOkSessionAtVersion<a, b, c, d, e, f> : Microsoft.FSharp.Core.FSharpFunc<System.ValueTuple<GarteNex.Platform.Mvu.EntityInfo<string, GarteNex.Platform.Domain.Versioned<GarteNex.Platform.Domain.Int64Version, GarteNex.T.MobileUserSession.State<Microsoft.FSharp.Core.Unit, GarteNex.Shared.MobileUserSession.Token>>>, GarteNex.Platform.Mvu.ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget, d, AppViewOutputValue<e, f>>>, GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget, d, AppViewOutputValue<e, f>>, Microsoft.FSharp.Core.FSharpResult<GarteNex.Platform.Domain.Versioned<GarteNex.Platform.Domain.Int64Version, GarteNex.T.MobileUserSession.State<Microsoft.FSharp.Core.Unit, GarteNex.Shared.MobileUserSession.Token>>, GarteNex.Platform.Mvu.ViewError<object, object, object, object, Microsoft.FSharp.Core.Unit>>>> {
       [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
       public GarteNex.Platform.Domain.Int64Version expectedVersion;
       [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
@@ -228,7 +228,7 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.VerificationCodeEntry
       /// Captures only the expected version and the environment. The tuple of entity info and
       /// output arrives later as the function argument.
       /// </summary>
-      internal asd(GarteNex.Platform.Domain.Int64Version expectedVersion, GarteNex.Platform.Mvu.ViewEnvironment<GarteNex.Mobile.App.Shared.State, a, GarteNex.Mobile.App.Shared.Identity, b, c> environment) {
+      internal NewCodeLastOkSessionAtVersion(GarteNex.Platform.Domain.Int64Version expectedVersion, GarteNex.Platform.Mvu.ViewEnvironment<GarteNex.Mobile.App.Shared.State, a, GarteNex.Mobile.App.Shared.Identity, b, c> environment) {
         this.expectedVersion = expectedVersion;
         this.environment = environment;
       }

@@ -95,7 +95,7 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.VerificationCodeEntry
             }
         }
 
-        internal sealed partial class asb<a, b, c, d, e, f> : FSharpFunc<Versioned<Int64Version, MobileUserSession.State<Unit, Token>>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Versioned<Int64Version, MobileUserSession.State<Unit, Token>>, ViewError<object, object, object, object, Unit>>>>
+        internal sealed partial class NewCodeSessionVersionGuard<a, b, c, d, e, f> : FSharpFunc<Versioned<Int64Version, MobileUserSession.State<Unit, Token>>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Versioned<Int64Version, MobileUserSession.State<Unit, Token>>, ViewError<object, object, object, object, Unit>>>>
         {
             /// <summary>
             /// The expected version, the output gathered so far and the environment are captured
@@ -108,7 +108,7 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.VerificationCodeEntry
             public ViewEnvironment<State, a, Identity, b, c> environment;
 
             [DebuggerNonUserCode]
-            internal asb(Int64Version expectedVersion, ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>> output, ViewEnvironment<State, a, Identity, b, c> environment)
+            internal NewCodeSessionVersionGuard(Int64Version expectedVersion, ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>> output, ViewEnvironment<State, a, Identity, b, c> environment)
             {
                 this.expectedVersion = expectedVersion;
                 this.output = output;

@@ -18,7 +18,7 @@ using VersionedSession = GarteNex.Platform.Domain.Versioned<GarteNex.Platform.Do
 
 public static partial class ViewModule
 {
-    internal sealed partial class atv<a, b, c, g, d, e, f>
+    internal sealed partial class VerifyStatusOfCommand<a, b, c, g, d, e, f>
         : FSharpFunc<Unit, ViewInfo<ViewEnvironment<AppState, a, AppIdentity, b, c>, ViewOutput<AppTarget, d, AppViewOutputValue<e, f>>, g, VerifyStatus>>
     {
         public override ViewInfo<ViewEnvironment<AppState, a, AppIdentity, b, c>, ViewOutput<AppTarget, d, AppViewOutputValue<e, f>>, g, VerifyStatus> Invoke(Unit unitVar)
@@ -97,29 +97,29 @@ public static partial class ViewModule
                 var targetWriter = new Writer<ViewOutput<AppTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Unit, ViewErr>>(
                     FSharpResult<Unit, ViewErr>.NewOk(unitWriter.Value),
                     unitWriter.Output);
-                // The pieces built from here to the return are nested views passed into aqc, aqe,
-                // aqf and the rest. Nothing is evaluated until the returned Reader runs against an
+                // The pieces built from here to the return are nested views passed into ReturnSessionTargetWriter, VerificationStateStep,
+                // VerificationSessionLookup and the rest. Nothing is evaluated until the returned Reader runs against an
                 // environment.
                 var addTarget = new ViewInfo<ViewEnvironment<AppState, a, AppIdentity, b, c>, ViewOutput<AppTarget, d, AppViewOutputValue<e, f>>, ViewErr, Unit>(
                     new Reader<ViewEnvironment<AppState, a, AppIdentity, b, c>, Writer<ViewOutput<AppTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Unit, ViewErr>>>(
-                        new aqc<a, b, c, d, e, f>(targetWriter)));
+                        new ReturnSessionTargetWriter<a, b, c, d, e, f>(targetWriter)));
 
-                var stateReader = new Reader<ViewEnvironment<AppState, a, AppIdentity, b, c>, AppState>(aqd<a, b, c>.dmm);
+                var stateReader = new Reader<ViewEnvironment<AppState, a, AppIdentity, b, c>, AppState>(VerificationStateOfEnvironment<a, b, c>.dmm);
                 var readState = new ViewInfo<ViewEnvironment<AppState, a, AppIdentity, b, c>, ViewOutput<AppTarget, d, AppViewOutputValue<e, f>>, ViewErr, AppState>(
                     new Reader<ViewEnvironment<AppState, a, AppIdentity, b, c>, Writer<ViewOutput<AppTarget, d, AppViewOutputValue<e, f>>, FSharpResult<AppState, ViewErr>>>(
-                        new aqe<a, b, c, d, e, f>(stateReader)));
+                        new VerificationStateStep<a, b, c, d, e, f>(stateReader)));
 
                 // sessionEntity is built from addTarget and readState, so the session key, the
-                // target output and the state read all feed aqf together.
+                // target output and the state read all feed VerificationSessionLookup together.
                 var sessionEntity = new ViewInfo<ViewEnvironment<AppState, a, AppIdentity, b, c>, ViewOutput<AppTarget, d, AppViewOutputValue<e, f>>, ViewErr, EntityInfo<string, VersionedSession>>(
                     new Reader<ViewEnvironment<AppState, a, AppIdentity, b, c>, Writer<ViewOutput<AppTarget, d, AppViewOutputValue<e, f>>, FSharpResult<EntityInfo<string, VersionedSession>, ViewErr>>>(
-                        new aqf<a, b, c, d, e, f>(sessionKey, addTarget.ViewInfo, readState.ViewInfo)));
+                        new VerificationSessionLookup<a, b, c, d, e, f>(sessionKey, addTarget.ViewInfo, readState.ViewInfo)));
 
                 var version = response.cpa;
 
                 var sessionWithOutput = new ViewInfo<ViewEnvironment<AppState, a, AppIdentity, b, c>, ViewOutput<AppTarget, d, AppViewOutputValue<e, f>>, ViewErr, (EntityInfo<string, VersionedSession>, ViewOutput<AppTarget, d, AppViewOutputValue<e, f>>)>(
                     new Reader<ViewEnvironment<AppState, a, AppIdentity, b, c>, Writer<ViewOutput<AppTarget, d, AppViewOutputValue<e, f>>, FSharpResult<(EntityInfo<string, VersionedSession>, ViewOutput<AppTarget, d, AppViewOutputValue<e, f>>), ViewErr>>>(
-                        new aqg<a, b, c, d, e, f>(sessionEntity.ViewInfo)));
+                        new ListenVerificationSession<a, b, c, d, e, f>(sessionEntity.ViewInfo)));
                 var checkedSessionWithOutput = new ViewInfo<ViewEnvironment<AppState, a, AppIdentity, b, c>, ViewOutput<AppTarget, d, AppViewOutputValue<e, f>>, ViewErr, (EntityInfo<string, VersionedSession>, ViewOutput<AppTarget, d, AppViewOutputValue<e, f>>)>(
                     new Reader<ViewEnvironment<AppState, a, AppIdentity, b, c>, Writer<ViewOutput<AppTarget, d, AppViewOutputValue<e, f>>, FSharpResult<(EntityInfo<string, VersionedSession>, ViewOutput<AppTarget, d, AppViewOutputValue<e, f>>), ViewErr>>>(
                         new PreserveValueDropOutput<a, b, c, d, e, f>(sessionWithOutput.ViewInfo)));

@@ -56,11 +56,11 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.VerificationCodeEntry
         /// turns a successful session load into that fixed verification status.
         /// </summary>
         [Serializable]
-        internal sealed class ato : FSharpFunc<VersionedSession, VerifyStatus>
+        internal sealed class ConstantVerifyStatus : FSharpFunc<VersionedSession, VerifyStatus>
         {
             public VerifyStatus status;
 
-            internal ato(VerifyStatus status)
+            internal ConstantVerifyStatus(VerifyStatus status)
             {
                 this.status = status;
             }
@@ -116,7 +116,7 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.VerificationCodeEntry
                 return new Writer<ViewOutput<EntityTarget, T3, AppViewOutputValue<T4, T5>>,
                     FSharpResult<VerifyStatus, ViewErr>>(
                     ResultModule.Map<VersionedSession, VerifyStatus, ViewErr>(
-                        new ato(status),
+                        new ConstantVerifyStatus(status),
                         written.Value),
                     written.Output);
             }
@@ -262,7 +262,7 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.VerificationCodeEntry
         }
 
         [Serializable]
-        internal sealed partial class atv<a, b, c, g, d, e, f>
+        internal sealed partial class VerifyStatusOfCommand<a, b, c, g, d, e, f>
             : FSharpFunc<Unit,
                 ViewInfo<ViewEnvironment<AppState, a, Identity, b, c>,
                     ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, g, VerifyStatus>>
@@ -278,7 +278,7 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.VerificationCodeEntry
             /// </summary>
             public FSharpValueOption<VerifyState> commandStateOption;
 
-            internal atv(SessionKey session, FSharpValueOption<VerifyState> commandStateOption)
+            internal VerifyStatusOfCommand(SessionKey session, FSharpValueOption<VerifyState> commandStateOption)
             {
                 this.session = session;
                 this.commandStateOption = commandStateOption;

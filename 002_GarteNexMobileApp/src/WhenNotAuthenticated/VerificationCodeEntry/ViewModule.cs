@@ -17,7 +17,7 @@ using AuthenticationState = GarteNex.Mobile.App.Shared.Authentication.State;
 #nullable enable
 namespace GarteNex.Mobile.App.WhenNotAuthenticated.VerificationCodeEntry {
     public static partial class ViewModule {
-        internal sealed partial class apy<a, b, c, g, d, e, f> : FSharpFunc<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Identity, g>>>
+        internal sealed partial class VerificationIdentityStep<a, b, c, g, d, e, f> : FSharpFunc<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Identity, g>>>
         {
             /// <summary>
             /// Lifts a plain identity reader into the step shape used by the rest of the view. The
@@ -36,13 +36,13 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.VerificationCodeEntry {
         /// A constant step that returns a writer built once, whatever environment it is given.
         /// </summary>
         [Serializable]
-        internal sealed class apz<T0, b, c, g, d, e, f> : FSharpFunc<ViewEnvironment<AppState, T0, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Unit, g>>>
+        internal sealed class ReturnVerificationHeaderWriter<T0, b, c, g, d, e, f> : FSharpFunc<ViewEnvironment<AppState, T0, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Unit, g>>>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             public Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Unit, g>> @output;
 
             [DebuggerNonUserCode]
-            internal apz(Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Unit, g>> output) {
+            internal ReturnVerificationHeaderWriter(Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Unit, g>> output) {
                 // Stores the writer as given. Every later Invoke hands back this same instance.
                 this.@output = output;
             }
@@ -61,7 +61,7 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.VerificationCodeEntry {
         /// (Identity, Unit): ma yields the identity and mb yields Unit.
         /// </summary>
         [Serializable]
-        internal sealed class aqa<a, b, c, g, d, e, f> : FSharpFunc<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<(Identity, Unit), g>>>
+        internal sealed class VerificationIdentityAndHeader<a, b, c, g, d, e, f> : FSharpFunc<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<(Identity, Unit), g>>>
         {
             [DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)]
             public Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Identity, g>>> ma;
@@ -70,7 +70,7 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.VerificationCodeEntry {
             public Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Unit, g>>> mb;
 
             [DebuggerNonUserCode]
-            internal aqa(Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Identity, g>>> ma, Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Unit, g>>> mb) {
+            internal VerificationIdentityAndHeader(Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Identity, g>>> ma, Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Unit, g>>> mb) {
                 this.ma = ma;
                 this.mb = mb;
             }
@@ -97,7 +97,7 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.VerificationCodeEntry {
         /// mb the already paired tail.
         /// </summary>
         [Serializable]
-        internal sealed class aqb<a, b, c, g, d, e, f> : FSharpFunc<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<(AuthenticationState, (Identity, Unit)), g>>>
+        internal sealed class VerificationAuthenticationWithIdentityAndHeader<a, b, c, g, d, e, f> : FSharpFunc<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<(AuthenticationState, (Identity, Unit)), g>>>
         {
             [DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)]
             public Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<AuthenticationState, g>>> ma;
@@ -106,7 +106,7 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.VerificationCodeEntry {
             public Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<(Identity, Unit), g>>> mb;
 
             [DebuggerNonUserCode]
-            internal aqb(Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<AuthenticationState, g>>> ma, Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<(Identity, Unit), g>>> mb) {
+            internal VerificationAuthenticationWithIdentityAndHeader(Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<AuthenticationState, g>>> ma, Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<(Identity, Unit), g>>> mb) {
                 this.ma = ma;
                 this.mb = mb;
             }
@@ -132,13 +132,13 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.VerificationCodeEntry {
         /// object slots and Unit. That lets it combine with steps that report that concrete error.
         /// </summary>
         [Serializable]
-        internal sealed class aqc<T0, b, c, d, e, f> : FSharpFunc<ViewEnvironment<AppState, T0, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Unit, ViewError<object, object, object, object, Unit>>>>
+        internal sealed class ReturnSessionTargetWriter<T0, b, c, d, e, f> : FSharpFunc<ViewEnvironment<AppState, T0, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Unit, ViewError<object, object, object, object, Unit>>>>
         {
             [DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)]
             public Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Unit, ViewError<object, object, object, object, Unit>>> @output;
 
             [DebuggerNonUserCode]
-            internal aqc(Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Unit, ViewError<object, object, object, object, Unit>>> output) {
+            internal ReturnSessionTargetWriter(Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Unit, ViewError<object, object, object, object, Unit>>> output) {
                 this.@output = output;
             }
 
@@ -155,10 +155,10 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.VerificationCodeEntry {
         /// failure case.
         /// </summary>
         [Serializable]
-        internal sealed class aqd<a, b, c> : FSharpFunc<ViewEnvironment<AppState, a, Identity, b, c>, AppState>
+        internal sealed class VerificationStateOfEnvironment<a, b, c> : FSharpFunc<ViewEnvironment<AppState, a, Identity, b, c>, AppState>
         {
             [DebuggerNonUserCode]
-            internal aqd() {
+            internal VerificationStateOfEnvironment() {
             }
 
             public override AppState Invoke(ViewEnvironment<AppState, a, Identity, b, c> viewEnvironment) {
@@ -170,7 +170,7 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.VerificationCodeEntry {
             /// is static in a generic class, each distinct set of type arguments gets its own
             /// instance.
             /// </summary>
-            internal static readonly ViewModule.aqd<a, b, c> dmm = new ViewModule.aqd<a, b, c>();
+            internal static readonly ViewModule.VerificationStateOfEnvironment<a, b, c> dmm = new ViewModule.VerificationStateOfEnvironment<a, b, c>();
         }
 
         /// <summary>
@@ -178,13 +178,13 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.VerificationCodeEntry {
         /// returns Ok with empty output.
         /// </summary>
         [Serializable]
-        internal sealed class aqe<a, b, c, d, e, f> : FSharpFunc<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<AppState, ViewError<object, object, object, object, Unit>>>>
+        internal sealed class VerificationStateStep<a, b, c, d, e, f> : FSharpFunc<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<AppState, ViewError<object, object, object, object, Unit>>>>
         {
             [DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)]
             public Reader<ViewEnvironment<AppState, a, Identity, b, c>, AppState> ma;
 
             [DebuggerNonUserCode]
-            internal aqe(Reader<ViewEnvironment<AppState, a, Identity, b, c>, AppState> ma) {
+            internal VerificationStateStep(Reader<ViewEnvironment<AppState, a, Identity, b, c>, AppState> ma) {
                 this.ma = ma;
             }
 
@@ -200,7 +200,7 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.VerificationCodeEntry {
         /// holding a versioned state with an Int64 version.
         /// </summary>
         [Serializable]
-        internal sealed class aqf<a, b, c, d, e, f> : FSharpFunc<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<EntityInfo<string, Versioned<Int64Version, GarteNex.T.MobileUserSession.State<Unit, GarteNex.Shared.MobileUserSession.Token>>>, ViewError<object, object, object, object, Unit>>>>
+        internal sealed class VerificationSessionLookup<a, b, c, d, e, f> : FSharpFunc<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<EntityInfo<string, Versioned<Int64Version, GarteNex.T.MobileUserSession.State<Unit, GarteNex.Shared.MobileUserSession.Token>>>, ViewError<object, object, object, object, Unit>>>>
         {
             [DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)]
             public GarteNex.Shared.MobileUserSession.Key key;
@@ -212,7 +212,7 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.VerificationCodeEntry {
             public Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<AppState, ViewError<object, object, object, object, Unit>>>> mb;
 
             [DebuggerNonUserCode]
-            internal aqf(GarteNex.Shared.MobileUserSession.Key key, Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Unit, ViewError<object, object, object, object, Unit>>>> ma, Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<AppState, ViewError<object, object, object, object, Unit>>>> mb) {
+            internal VerificationSessionLookup(GarteNex.Shared.MobileUserSession.Key key, Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Unit, ViewError<object, object, object, object, Unit>>>> ma, Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<AppState, ViewError<object, object, object, object, Unit>>>> mb) {
                 // The key is kept as given, so every invocation targets this one session.
                 this.key = key;
                 this.ma = ma;
@@ -239,7 +239,7 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.VerificationCodeEntry {
         }
 
         [Serializable]
-        internal sealed partial class aqg<a, b, c, d, e, f> : FSharpFunc<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<(EntityInfo<string, Versioned<Int64Version, GarteNex.T.MobileUserSession.State<Unit, GarteNex.Shared.MobileUserSession.Token>>>, ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>), ViewError<object, object, object, object, Unit>>>>
+        internal sealed partial class ListenVerificationSession<a, b, c, d, e, f> : FSharpFunc<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<(EntityInfo<string, Versioned<Int64Version, GarteNex.T.MobileUserSession.State<Unit, GarteNex.Shared.MobileUserSession.Token>>>, ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>), ViewError<object, object, object, object, Unit>>>>
         {
             /// <summary>
             /// Yields the stored session record. The enclosing result pairs that record with the
@@ -249,7 +249,7 @@ namespace GarteNex.Mobile.App.WhenNotAuthenticated.VerificationCodeEntry {
             public Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<EntityInfo<string, Versioned<Int64Version, GarteNex.T.MobileUserSession.State<Unit, GarteNex.Shared.MobileUserSession.Token>>>, ViewError<object, object, object, object, Unit>>>> ma;
 
             [DebuggerNonUserCode]
-            internal aqg(Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<EntityInfo<string, Versioned<Int64Version, GarteNex.T.MobileUserSession.State<Unit, GarteNex.Shared.MobileUserSession.Token>>>, ViewError<object, object, object, object, Unit>>>> ma) {
+            internal ListenVerificationSession(Reader<ViewEnvironment<AppState, a, Identity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<EntityInfo<string, Versioned<Int64Version, GarteNex.T.MobileUserSession.State<Unit, GarteNex.Shared.MobileUserSession.Token>>>, ViewError<object, object, object, object, Unit>>>> ma) {
                 this.ma = ma;
             }
         }
