@@ -11,9 +11,9 @@ namespace GarteNex.Mobile.App.Actions.Chat.Input
 {
   public static partial class ViewModule
   {
-    internal sealed partial class ccw<f, g, h, T3, b, c, d, e> : FSharpFunc<ViewEnvironment<AppState, T3, AuthenticatedIdentity, b, c>, Writer<ViewOutput<EntityTarget, d, e>, FSharpResult<Versioned<Int64Version, MobileUser.State<GeorgianAddress>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, f, g, h>>>> where e : IMonoid<e>
+    internal sealed partial class ConstantProfileWriter<f, g, h, T3, b, c, d, e> : FSharpFunc<ViewEnvironment<AppState, T3, AuthenticatedIdentity, b, c>, Writer<ViewOutput<EntityTarget, d, e>, FSharpResult<Versioned<Int64Version, MobileUser.State<GeorgianAddress>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, f, g, h>>>> where e : IMonoid<e>
     {
-      internal ccw(Writer<ViewOutput<EntityTarget, d, e>, FSharpResult<Versioned<Int64Version, MobileUser.State<GeorgianAddress>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, f, g, h>>> writer)
+      internal ConstantProfileWriter(Writer<ViewOutput<EntityTarget, d, e>, FSharpResult<Versioned<Int64Version, MobileUser.State<GeorgianAddress>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, f, g, h>>> writer)
       {
         // The writer is stored once and never reassigned here, so each Invoke sees the same
         // instance.
@@ -86,7 +86,7 @@ namespace GarteNex.Mobile.App.Actions.Chat.Input
     }
 
     [Serializable]
-    internal sealed partial class ccz<f, g, h, a, b, c, d, e> : FSharpFunc<EntityInfo<string, Versioned<Int64Version, MobileUser.State<GeorgianAddress>>>, Writer<ViewOutput<EntityTarget, d, e>, FSharpResult<Versioned<Int64Version, MobileUser.State<GeorgianAddress>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, f, g, h>>>> where e : IMonoid<e>
+    internal sealed partial class ProfileOfEntityInfo<f, g, h, a, b, c, d, e> : FSharpFunc<EntityInfo<string, Versioned<Int64Version, MobileUser.State<GeorgianAddress>>>, Writer<ViewOutput<EntityTarget, d, e>, FSharpResult<Versioned<Int64Version, MobileUser.State<GeorgianAddress>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, f, g, h>>>> where e : IMonoid<e>
     {
       /// <summary>
       /// Holds the environment for a later step that receives the entity info; nothing shown reads
@@ -97,7 +97,7 @@ namespace GarteNex.Mobile.App.Actions.Chat.Input
       /// <summary>
       /// Only stores the environment; no entity is looked at until the function is invoked.
       /// </summary>
-      internal ccz(ViewEnvironment<AppState, a, AuthenticatedIdentity, b, c> environment)
+      internal ProfileOfEntityInfo(ViewEnvironment<AppState, a, AuthenticatedIdentity, b, c> environment)
       {
         this.environment = environment;
       }

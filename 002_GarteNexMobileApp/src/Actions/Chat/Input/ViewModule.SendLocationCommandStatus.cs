@@ -18,7 +18,7 @@ using OnlineMessageEntity = GarteNex.Platform.Mvu.EntityInfo<string, GarteNex.Pl
 namespace GarteNex.Mobile.App.Actions.Chat.Input;
 
 public static partial class ViewModule {
-    internal sealed partial class cbk<f, g, h, a, b, c, d, e>
+    internal sealed partial class SendLocationCommandStatus<f, g, h, a, b, c, d, e>
         : FSharpFunc<Unit, ViewInfo<
             ViewEnvironment<AppState, a, AuthenticatedIdentity, b, c>
             , ViewOutput<AppEntityTarget, d, e>

@@ -43,7 +43,7 @@ public static partial class ViewModule
                     return new(FSharpResult<View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, f, g, h>>.NewError(sendMessage.Value.ErrorValue), sendMessage.Output);
                 }
                 var sendLocation = chat.SendCurrentLocationCommand.IsSome
-                    ? new cbk<f, g, h, a, b, c, d, e>(chat.SendCurrentLocationCommand).Invoke(null).ViewInfo.Reader.Invoke(environment)
+                    ? new SendLocationCommandStatus<f, g, h, a, b, c, d, e>(chat.SendCurrentLocationCommand).Invoke(null).ViewInfo.Reader.Invoke(environment)
                     : new(FSharpResult<SendLocationStatus, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, f, g, h>>.NewOk(SendLocationStatus.NewInput(new InputCommandStatus<SendCurrentLocationCommandRequest, string>(FSharpValueOption<InputCommandStatusAttempt<SendCurrentLocationCommandRequest, string>>.ValueNone))), empty);
                 var output = ViewOutput<EntityTarget, d, e>.Append(sendMessage.Output, sendLocation.Output);
                 if (sendLocation.Value.IsError)
@@ -66,7 +66,7 @@ public static partial class ViewModule
     /// <summary>
     /// The profile of the user, asked for by its key: nothing loaded yet is Absent, only an error
     /// is Failed, and an error not older than the last load still gives the loaded profile with the
-    /// connectivity flag raised (see ccz).
+    /// connectivity flag raised (see ProfileOfEntityInfo).
     /// </summary>
     internal static Reader<ViewEnvironment<AppState, a, AuthenticatedIdentity, b, c>, Writer<ViewOutput<EntityTarget, d, e>, FSharpResult<ProfileState, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, f, g, h>>>> profileOf<f, g, h, a, b, c, d, e>(GarteNex.Shared.Initiator.Key key)
         where e : IMonoid<e>
@@ -86,7 +86,7 @@ public static partial class ViewModule
             {
                 return new(FSharpResult<ProfileState, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, f, g, h>>.NewError(info.Value.ErrorValue), info.Output);
             }
-            var resolved = new ccz<f, g, h, a, b, c, d, e>(environment).Invoke(info.Value.ResultValue);
+            var resolved = new ProfileOfEntityInfo<f, g, h, a, b, c, d, e>(environment).Invoke(info.Value.ResultValue);
             return new(resolved.Value, ViewOutput<EntityTarget, d, e>.Append(info.Output, resolved.Output));
         }));
     }
@@ -212,13 +212,13 @@ public static partial class ViewModule
         }
     }
 
-    internal sealed partial class cbk<f, g, h, a, b, c, d, e>
+    internal sealed partial class SendLocationCommandStatus<f, g, h, a, b, c, d, e>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public FSharpValueOption<CommandState<SendCurrentLocationCommandRequest, string, SendCurrentLocationCommandResponse>> commandStateOption;
 
         [DebuggerNonUserCode]
-        internal cbk(FSharpValueOption<CommandState<SendCurrentLocationCommandRequest, string, SendCurrentLocationCommandResponse>> commandStateOption)
+        internal SendLocationCommandStatus(FSharpValueOption<CommandState<SendCurrentLocationCommandRequest, string, SendCurrentLocationCommandResponse>> commandStateOption)
         {
             this.commandStateOption = commandStateOption;
         }
@@ -520,13 +520,13 @@ public static partial class ViewModule
         public override Writer<ViewOutput<EntityTarget, TOutput, TMessages>, FSharpResult<ProfileState, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>> Invoke(ViewEnvironment<AppState, TEnv1, AuthenticatedIdentity, TEnv2, TEnv3> environment) => result;
     }
 
-    internal sealed partial class ccw<f, g, h, T3, b, c, d, e>
+    internal sealed partial class ConstantProfileWriter<f, g, h, T3, b, c, d, e>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public Writer<ViewOutput<EntityTarget, d, e>, FSharpResult<ProfileState, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, f, g, h>>> a;
     }
 
-    internal sealed partial class ccz<f, g, h, a, b, c, d, e>
+    internal sealed partial class ProfileOfEntityInfo<f, g, h, a, b, c, d, e>
     {
         /// <summary>
         /// The profile last loaded: nothing loaded and no error is Absent, only an error is Failed,
@@ -552,7 +552,7 @@ public static partial class ViewModule
                     output = new ViewOutput<EntityTarget, d, e>(output.Expiration, output.EntityTargets, OrBool.NewOrBool(true), output.RedirectLocation, output.Value);
                 }
             }
-            return new ccw<f, g, h, a, b, c, d, e>(new(result, output)).Invoke(environment);
+            return new ConstantProfileWriter<f, g, h, a, b, c, d, e>(new(result, output)).Invoke(environment);
         }
     }
 }
