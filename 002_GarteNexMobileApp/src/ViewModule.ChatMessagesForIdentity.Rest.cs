@@ -24,8 +24,8 @@ public static partial class ViewModule
     }
 
     /// <summary>
-    /// Reads the time, then renders the initiator's messages for it (the messages screen's cer).
+    /// Reads the time, then renders the initiator's messages for it (the messages screen's InitiatorMessagesViewAtTime).
     /// </summary>
     internal static Writer<ViewOutput<EntityTarget, c, AppViewOutputValue<Actions.View, d>>, FSharpResult<Actions.Chat.Messages.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, e, f, g>>> InitiatorMessagesAt<b, e, f, g, c, d>(ViewInfo.Builder builder, GarteNex.Shared.Initiator.Key initiator, Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<b>>, Writer<ViewOutput<EntityTarget, c, AppViewOutputValue<Actions.View, d>>, FSharpResult<DateTimeOffset, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, e, f, g>>>> now, ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<b>> environment) =>
-        Then(now.Reader.Invoke(environment), time => new Actions.Chat.Messages.ViewModule.cer<Unit, AppViewEnvironmentValue<b>, c, Actions.View, d, e, f, g>(builder, initiator, environment).Invoke(time));
+        Then(now.Reader.Invoke(environment), time => new Actions.Chat.Messages.ViewModule.InitiatorMessagesViewAtTime<Unit, AppViewEnvironmentValue<b>, c, Actions.View, d, e, f, g>(builder, initiator, environment).Invoke(time));
 }

@@ -25,10 +25,10 @@ public static partial class ViewModule
     internal sealed partial class abd<d, e, f, a, c, b>
     {
         /// <summary>
-        /// The initiator's messages at the given time (the messages screen's cer).
+        /// The initiator's messages at the given time (the messages screen's InitiatorMessagesViewAtTime).
         /// </summary>
         public override Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Actions.Chat.Messages.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> Invoke(DateTimeOffset now) =>
-            new MessagesModule.cer<Unit, AppViewEnvironmentValue<a>, b, Actions.View, c, d, e, f>(builder, initiator, environment).Invoke(now);
+            new MessagesModule.InitiatorMessagesViewAtTime<Unit, AppViewEnvironmentValue<a>, b, Actions.View, c, d, e, f>(builder, initiator, environment).Invoke(now);
     }
 
     /// <summary>
@@ -39,7 +39,7 @@ public static partial class ViewModule
         var written = new Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<MessageKeys, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>(
             FSharpResult<MessageKeys, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>.NewOk(keys), Monoid.Empty<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>>());
         var reader = new Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<MessageKeys, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(
-            new MessagesModule.cdv<Unit, AppViewEnvironmentValue<a>, b, Actions.View, c, d, e, f>(written));
+            new MessagesModule.ConstantMessageKeysResult<Unit, AppViewEnvironmentValue<a>, b, Actions.View, c, d, e, f>(written));
         return new MessagesModule.MessagesView<Unit, AppViewEnvironmentValue<a>, b, Actions.View, c, d, e, f>(builder, reader).Invoke(environment);
     }
 }

@@ -26,6 +26,6 @@ public static partial class ViewModule
     internal sealed partial class InitiatorMessagesView
     {
         public override ChatWriter Invoke(DateTimeOffset now) =>
-            new Actions.Chat.Messages.ViewModule.cer<Unit, AppViewEnvironmentValue<Unit>, Location, Actions.View, MVOption<Never>, EntityStatusView<string>, Unit, Unit>(viewInfo, initiator, environment).Invoke(now);
+            new Actions.Chat.Messages.ViewModule.InitiatorMessagesViewAtTime<Unit, AppViewEnvironmentValue<Unit>, Location, Actions.View, MVOption<Never>, EntityStatusView<string>, Unit, Unit>(viewInfo, initiator, environment).Invoke(now);
     }
 }

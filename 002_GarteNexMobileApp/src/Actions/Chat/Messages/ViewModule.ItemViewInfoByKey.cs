@@ -10,7 +10,7 @@ using GarteNex.Platform.Mvu;
 namespace GarteNex.Mobile.App.Actions.Chat.Messages;
 
 public static partial class ViewModule {
-    internal sealed partial class cef : FSharpFunc<FSharpResult<Item.View, ItemErrorView>, Identified<OnlineMessage.Key, FSharpResult<Item.View, ItemErrorView>>> {
+    internal sealed partial class TagItemResultWithKey : FSharpFunc<FSharpResult<Item.View, ItemErrorView>, Identified<OnlineMessage.Key, FSharpResult<Item.View, ItemErrorView>>> {
         /// <summary>
         /// Wraps the whole inner result, so a built view and an ItemErrorView both carry the same
         /// key. A failed item therefore stays in the list next to its key.
@@ -65,7 +65,7 @@ public static partial class ViewModule {
             // Map touches only the Ok case. A ViewError from the reader comes back unchanged and
             // carries no key.
             var mapped = ResultModule.Map(
-                new cef(key), 
+                new TagItemResultWithKey(key), 
                 b0_.Value);
 
             // The reader's output is returned as is, so tagging adds nothing to the view output.

@@ -12,7 +12,7 @@ namespace GarteNex.Mobile.App.Actions.Chat.Messages;
 
 public static partial class ViewModule
 {
-    internal sealed partial class cdv<T0, b, c, d, e, f, g, h> : FSharpFunc<ViewEnvironment<State, T0, AuthenticatedIdentity, DateTimeOffset, b>, Writer<ViewOutput<EntityTarget, c, AppViewOutputValue<d, e>>, FSharpResult<Versioned<DynamicVersion<Int64Version>, State<OnlineMessage.Key>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, f, g, h>>>>
+    internal sealed partial class ConstantMessageKeysResult<T0, b, c, d, e, f, g, h> : FSharpFunc<ViewEnvironment<State, T0, AuthenticatedIdentity, DateTimeOffset, b>, Writer<ViewOutput<EntityTarget, c, AppViewOutputValue<d, e>>, FSharpResult<Versioned<DynamicVersion<Int64Version>, State<OnlineMessage.Key>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, f, g, h>>>>
     {
         /// <summary>
         /// The environment argument is never read, so every call returns the same result whatever
@@ -25,14 +25,14 @@ public static partial class ViewModule
         }
     }
     [Serializable]
-    internal sealed partial class cdw<a, b, c, d, e, f, g, h> : FSharpFunc<EntityInfo<string, Versioned<DynamicVersion<Int64Version>, State<OnlineMessage.Key>>>, Writer<ViewOutput<EntityTarget, c, AppViewOutputValue<d, e>>, FSharpResult<Versioned<DynamicVersion<Int64Version>, State<OnlineMessage.Key>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, f, g, h>>>>
+    internal sealed partial class MessageKeysOfEntityInfo<a, b, c, d, e, f, g, h> : FSharpFunc<EntityInfo<string, Versioned<DynamicVersion<Int64Version>, State<OnlineMessage.Key>>>, Writer<ViewOutput<EntityTarget, c, AppViewOutputValue<d, e>>, FSharpResult<Versioned<DynamicVersion<Int64Version>, State<OnlineMessage.Key>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, f, g, h>>>>
     {
         /// <summary>
         /// Holds the environment given at construction, tying this closure to one view environment
         /// for the loaded entity it receives.
         /// </summary>
         public ViewEnvironment<State, a, AuthenticatedIdentity, DateTimeOffset, b> environment;
-        internal cdw(ViewEnvironment<State, a, AuthenticatedIdentity, DateTimeOffset, b> environment)
+        internal MessageKeysOfEntityInfo(ViewEnvironment<State, a, AuthenticatedIdentity, DateTimeOffset, b> environment)
         {
             this.environment = environment;
         }

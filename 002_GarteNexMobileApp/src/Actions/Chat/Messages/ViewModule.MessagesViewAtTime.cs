@@ -9,7 +9,7 @@ namespace GarteNex.Mobile.App.Actions.Chat.Messages
 
     public static partial class ViewModule
     {
-        internal sealed partial class cer<a, b, c, d, e, f, g, h>
+        internal sealed partial class InitiatorMessagesViewAtTime<a, b, c, d, e, f, g, h>
             : FSharpFunc<DateTimeOffset,
                 Writer<ViewOutput<EntityTarget, c, AppViewOutputValue<d, e>>,
                     FSharpResult<View,

@@ -13,19 +13,19 @@ namespace GarteNex.Mobile.App.Actions.Chat.Messages;
 
 public static partial class ViewModule
 {
-    internal sealed partial class cdv<T0, b, c, d, e, f, g, h>
+    internal sealed partial class ConstantMessageKeysResult<T0, b, c, d, e, f, g, h>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public Writer<ViewOutput<EntityTarget, c, AppViewOutputValue<d, e>>, FSharpResult<MessageKeys, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, f, g, h>>> a;
 
         [DebuggerNonUserCode]
-        internal cdv(Writer<ViewOutput<EntityTarget, c, AppViewOutputValue<d, e>>, FSharpResult<MessageKeys, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, f, g, h>>> a)
+        internal ConstantMessageKeysResult(Writer<ViewOutput<EntityTarget, c, AppViewOutputValue<d, e>>, FSharpResult<MessageKeys, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, f, g, h>>> a)
         {
             this.a = a;
         }
     }
 
-    internal sealed partial class cdw<a, b, c, d, e, f, g, h>
+    internal sealed partial class MessageKeysOfEntityInfo<a, b, c, d, e, f, g, h>
     {
         /// <summary>
         /// The message keys last loaded: nothing loaded and no error is Absent, only an error is
@@ -51,12 +51,12 @@ public static partial class ViewModule
                     output = new ViewOutput<EntityTarget, c, AppViewOutputValue<d, e>>(output.Expiration, output.EntityTargets, OrBool.NewOrBool(true), output.RedirectLocation, output.Value);
                 }
             }
-            return new cdv<a, b, c, d, e, f, g, h>(new(result, output)).Invoke(environment);
+            return new ConstantMessageKeysResult<a, b, c, d, e, f, g, h>(new(result, output)).Invoke(environment);
         }
     }
 
     /// <summary>
-    /// Reads the entity info of the message list, then the keys it holds (see cdw); an error of the
+    /// Reads the entity info of the message list, then the keys it holds (see MessageKeysOfEntityInfo); an error of the
     /// read ends it, and the outputs of both are kept in that order.
     /// </summary>
     [Serializable]
@@ -78,7 +78,7 @@ public static partial class ViewModule
             {
                 return new(FSharpResult<MessageKeys, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, f, g, h>>.NewError(entityInfo.Value.ErrorValue), entityInfo.Output);
             }
-            var keys = new cdw<a, b, c, d, e, f, g, h>(environment).Invoke(entityInfo.Value.ResultValue);
+            var keys = new MessageKeysOfEntityInfo<a, b, c, d, e, f, g, h>(environment).Invoke(entityInfo.Value.ResultValue);
             return new(keys.Value, ViewOutput<EntityTarget, c, AppViewOutputValue<d, e>>.Append(entityInfo.Output, keys.Output));
         }
     }
@@ -135,7 +135,7 @@ public static partial class ViewModule
         }
     }
 
-    internal sealed partial class cer<a, b, c, d, e, f, g, h>
+    internal sealed partial class InitiatorMessagesViewAtTime<a, b, c, d, e, f, g, h>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public ViewInfo.Builder builder;
@@ -147,7 +147,7 @@ public static partial class ViewModule
         public ViewEnvironment<State, a, AuthenticatedIdentity, DateTimeOffset, b> environment;
 
         [DebuggerNonUserCode]
-        internal cer(ViewInfo.Builder builder, Initiator.Key initiator, ViewEnvironment<State, a, AuthenticatedIdentity, DateTimeOffset, b> environment)
+        internal InitiatorMessagesViewAtTime(ViewInfo.Builder builder, Initiator.Key initiator, ViewEnvironment<State, a, AuthenticatedIdentity, DateTimeOffset, b> environment)
         {
             this.builder = builder;
             this.initiator = initiator;
@@ -158,7 +158,7 @@ public static partial class ViewModule
     internal sealed partial class RenderWithCurrentTime<a, b, c, d, e, f, g, h>
     {
         /// <summary>
-        /// Reads the time, then renders the messages of the hours before it (see cer); an error of
+        /// Reads the time, then renders the messages of the hours before it (see InitiatorMessagesViewAtTime); an error of
         /// the read ends it, and the outputs of both are kept in that order.
         /// </summary>
         public override Writer<ViewOutput<EntityTarget, c, AppViewOutputValue<d, e>>, FSharpResult<View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, f, g, h>>> Invoke(ViewEnvironment<State, a, AuthenticatedIdentity, DateTimeOffset, b> environment)
@@ -168,7 +168,7 @@ public static partial class ViewModule
             {
                 return new(FSharpResult<View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, f, g, h>>.NewError(now.Value.ErrorValue), now.Output);
             }
-            var view = new cer<a, b, c, d, e, f, g, h>(builder, initiator, environment).Invoke(now.Value.ResultValue);
+            var view = new InitiatorMessagesViewAtTime<a, b, c, d, e, f, g, h>(builder, initiator, environment).Invoke(now.Value.ResultValue);
             return new(view.Value, ViewOutput<EntityTarget, c, AppViewOutputValue<d, e>>.Append(now.Output, view.Output));
         }
     }
@@ -192,13 +192,13 @@ public static partial class ViewModule
         }
     }
 
-    internal sealed partial class cef
+    internal sealed partial class TagItemResultWithKey
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public OnlineMessage.Key key;
 
         [DebuggerNonUserCode]
-        internal cef(OnlineMessage.Key key)
+        internal TagItemResultWithKey(OnlineMessage.Key key)
         {
             this.key = key;
         }

@@ -82,7 +82,7 @@ public static partial class ViewModule
     }
 
     [Serializable]
-    internal sealed partial class cfi<g, h, i, a, b, c, d, e, f>
+    internal sealed partial class MessageStateOfEntityInfo<g, h, i, a, b, c, d, e, f>
     : FSharpFunc<EntityInfo<string, Versioned<Int64Version, MessageState>>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>,
         FSharpResult<Versioned<Int64Version, MessageState>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, g, h, i>>>>
     {
@@ -94,7 +94,7 @@ public static partial class ViewModule
         public ViewEnvironment<AppState, a, AuthenticatedIdentity, b, c> environment;
 
         [DebuggerNonUserCode]
-        internal cfi(ViewEnvironment<AppState, a, AuthenticatedIdentity, b, c> environment)
+        internal MessageStateOfEntityInfo(ViewEnvironment<AppState, a, AuthenticatedIdentity, b, c> environment)
         {
             this.environment = environment;
         }

@@ -130,7 +130,7 @@ public static partial class ViewModule
     }
 
     /// <summary>
-    /// Turns the looked-up entity info of the message into its stored state (see cfi): nothing
+    /// Turns the looked-up entity info of the message into its stored state (see MessageStateOfEntityInfo): nothing
     /// loaded yet is Absent, only an error is Failed, and an error not older than the last load
     /// still gives the loaded state with the connectivity flag raised.
     /// </summary>
@@ -153,7 +153,7 @@ public static partial class ViewModule
             {
                 return new(FSharpResult<Versioned<Int64Version, MessageState>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, g, h, i>>.NewError(entityInfo.Value.ErrorValue), entityInfo.Output);
             }
-            var resolved = new cfi<g, h, i, a, b, c, d, e, f>(environment).Invoke(entityInfo.Value.ResultValue);
+            var resolved = new MessageStateOfEntityInfo<g, h, i, a, b, c, d, e, f>(environment).Invoke(entityInfo.Value.ResultValue);
             return new(resolved.Value, ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>.Append(entityInfo.Output, resolved.Output));
         }
     }

@@ -8,7 +8,7 @@ namespace GarteNex.Mobile.App.Actions.Chat.Messages.Item
 {
   public static partial class ViewModule
   {
-    internal sealed partial class cfi<g, h, i, a, b, c, d, e, f> : FSharpFunc<EntityInfo<string, OnlineMessageState>, Writer<ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget, d, GarteNex.Mobile.App.Shared.AppViewOutputValue<e, f>>, FSharpResult<OnlineMessageState, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, g, h, i>>>>
+    internal sealed partial class MessageStateOfEntityInfo<g, h, i, a, b, c, d, e, f> : FSharpFunc<EntityInfo<string, OnlineMessageState>, Writer<ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget, d, GarteNex.Mobile.App.Shared.AppViewOutputValue<e, f>>, FSharpResult<OnlineMessageState, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, g, h, i>>>>
     {
       /// <summary>
       /// Maps what was last loaded about one message to its view result and output. There are four
