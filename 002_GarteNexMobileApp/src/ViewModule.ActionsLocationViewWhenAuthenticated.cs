@@ -50,17 +50,17 @@ namespace GarteNex.Mobile.App
                     {
                         // This reads the signed-in identity for the chat itself. The messages part
                         // gets its own reader below.
-                        var identityReader = new Reader<UnitEnvironment, AuthenticatedIdentity>(Actions.ViewModule.bve<Unit>.dwg);
+                        var identityReader = new Reader<UnitEnvironment, AuthenticatedIdentity>(Actions.ViewModule.ChatIdentityOfEnvironment<Unit>.dwg);
                         var identityInfo = new ViewInfo<UnitEnvironment, Output, Error, AuthenticatedIdentity>(
                             new Reader<UnitEnvironment, Writer<Output, FSharpResult<AuthenticatedIdentity, Error>>>(
-                                new Actions.ViewModule.bvf<Unit, Location, ActionsView, MVOption<Never>, EntityStatusView<string>, Unit, Unit>(identityReader)));
+                                new Actions.ViewModule.LiftChatIdentityReader<Unit, Location, ActionsView, MVOption<Never>, EntityStatusView<string>, Unit, Unit>(identityReader)));
 
                         var builder = ViewInfoBuilder.viewInfo;
                         // This second, separate identity reader is used only by the messages part.
-                        var messagesIdentityReader = new Reader<UnitEnvironment, AuthenticatedIdentity>(Actions.ViewModule.bvg<Unit>.dwh);
+                        var messagesIdentityReader = new Reader<UnitEnvironment, AuthenticatedIdentity>(Actions.ViewModule.MessagesIdentityOfEnvironment<Unit>.dwh);
                         var messagesIdentityInfo = new ViewInfo<UnitEnvironment, Output, Error, AuthenticatedIdentity>(
                             new Reader<UnitEnvironment, Writer<Output, FSharpResult<AuthenticatedIdentity, Error>>>(
-                                new Actions.ViewModule.bvh<Unit, Location, ActionsView, MVOption<Never>, EntityStatusView<string>, Unit, Unit>(messagesIdentityReader)));
+                                new Actions.ViewModule.LiftMessagesIdentityReader<Unit, Location, ActionsView, MVOption<Never>, EntityStatusView<string>, Unit, Unit>(messagesIdentityReader)));
 
                         var messagesInfo = new ViewInfo<UnitEnvironment, Output, Error, MessagesView>(
                             new Reader<UnitEnvironment, Writer<Output, FSharpResult<MessagesView, Error>>>(

@@ -36,16 +36,16 @@ public static partial class ViewModule
                 {
                     // The chat combines three readers: the identity, the checked message list and
                     // the input box. Each is built separately and joined in ChatViewReader.
-                    var identity = ToViewInfo(new Actions.ViewModule.bvf<a, b, Actions.View, c, d, e, f>(
-                        new Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, AuthenticatedIdentity>(Actions.ViewModule.bve<a>.dwg)));
+                    var identity = ToViewInfo(new Actions.ViewModule.LiftChatIdentityReader<a, b, Actions.View, c, d, e, f>(
+                        new Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, AuthenticatedIdentity>(Actions.ViewModule.ChatIdentityOfEnvironment<a>.dwg)));
                     // Fetched before the message steps because MessagesViewFromIdentityReader needs the builder together with
                     // the message identity.
                     ViewInfo.Builder builder = ViewInfoBuilder.viewInfo;
                     // The message list runs as a chain, each step wrapping the previous one's
                     // ViewInfo: identity, messages, result, checked. Reordering the steps changes
                     // what ChatViewReader receives.
-                    var messagesIdentity = ToViewInfo(new Actions.ViewModule.bvh<a, b, Actions.View, c, d, e, f>(
-                        new Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, AuthenticatedIdentity>(Actions.ViewModule.bvg<a>.dwh)));
+                    var messagesIdentity = ToViewInfo(new Actions.ViewModule.LiftMessagesIdentityReader<a, b, Actions.View, c, d, e, f>(
+                        new Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, AuthenticatedIdentity>(Actions.ViewModule.MessagesIdentityOfEnvironment<a>.dwh)));
                     var messages = ToViewInfo(new Actions.ViewModule.MessagesViewFromIdentityReader<a, b, Actions.View, c, d, e, f>(builder, messagesIdentity.ViewInfo));
                     var messagesResult = ToViewInfo(new Actions.ViewModule.MessagesViewResult<a, b, Actions.View, c, d, e, f>(messages.ViewInfo));
                     var messagesChecked = ToViewInfo(new Actions.ViewModule.MessagesOrErrorReader<a, b, Actions.View, c, d, e, f>(messagesResult.ViewInfo));

@@ -40,7 +40,7 @@ namespace GarteNex.Mobile.App
                     var actionsReader = Actions.ViewModule.CurrentLocation<Unit>();
                     // The inner steps read an ActionsEnvironment, whose location type is
                     // ActionsLocation rather than Location.
-                    var viewInfo_4 = new ViewInfo<ActionsEnvironment, ViewOut, ViewErr, ActionsLocation>(new Reader<ActionsEnvironment, Writer<ViewOut, FSharpResult<ActionsLocation, ViewErr>>>(new Actions.ViewModule.bvd<Unit, Location, Actions.View, MVOption<Never>, EntityStatusView<string>, Unit, Unit>(actionsReader)));
+                    var viewInfo_4 = new ViewInfo<ActionsEnvironment, ViewOut, ViewErr, ActionsLocation>(new Reader<ActionsEnvironment, Writer<ViewOut, FSharpResult<ActionsLocation, ViewErr>>>(new Actions.ViewModule.LiftActionsLocationReader<Unit, Location, Actions.View, MVOption<Never>, EntityStatusView<string>, Unit, Unit>(actionsReader)));
                     var viewInfo5 = viewInfo_4.ViewInfo;
                     var viewInfo_3 = new ViewInfo<ActionsEnvironment, ViewOut, ViewErr, Actions.View>(new Reader<ActionsEnvironment, Writer<ViewOut, FSharpResult<Actions.View, ViewErr>>>(new Actions.ViewModule.ViewReaderClosure<Unit, Location, Actions.View, MVOption<Never>, EntityStatusView<string>, Unit, Unit>(viewInfo1, viewInfo5)));
                     var viewInfo4 = viewInfo_3.ViewInfo;

@@ -42,7 +42,7 @@ public static partial class ViewModule
             // key used in the target above.
             var entityInfoView = new ViewInfo<ViewEnv, Output, Error, MessageListInfo>(new Reader<ViewEnv, Writer<Output, FSharpResult<MessageListInfo, Error>>>(new KeyedMessageListBind<EntityStatusView<string>, Unit, Unit, Unit, Location, MVOption<Never>>(navigationKey, initializeView.ViewInfo, stateView.ViewInfo)));
             var listStateView = new ViewInfo<ViewEnv, Output, Error, MessageListState>(new Reader<ViewEnv, Writer<Output, FSharpResult<MessageListState, Error>>>(new Actions.ViewModule.EntityStateReader<Unit, Location, Actions.View, MVOption<Never>, EntityStatusView<string>, Unit, Unit>(entityInfoView.ViewInfo)));
-            var resultView = new ViewInfo<ViewEnv, Output, Error, MessagesView>(new Reader<ViewEnv, Writer<Output, FSharpResult<MessagesView, Error>>>(new Actions.ViewModule.bwo<Unit, Location, Actions.View, MVOption<Never>, EntityStatusView<string>, Unit, Unit>(dju, listStateView.ViewInfo)));
+            var resultView = new ViewInfo<ViewEnv, Output, Error, MessagesView>(new Reader<ViewEnv, Writer<Output, FSharpResult<MessagesView, Error>>>(new Actions.ViewModule.MessagesViewFromKeysReader<Unit, Location, Actions.View, MVOption<Never>, EntityStatusView<string>, Unit, Unit>(dju, listStateView.ViewInfo)));
             // Runs the chained views against the environment, so their outputs are combined in the
             // returned writer.
             return resultView.ViewInfo.Reader.Invoke(environment);

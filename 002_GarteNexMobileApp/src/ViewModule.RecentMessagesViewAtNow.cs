@@ -68,15 +68,15 @@ namespace GarteNex.Mobile.App
                 ViewInfo<ViewEnvironment<AppState, Unit, AuthenticatedIdentity, DateTimeOffset, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, GarteNex.Mobile.App.Shared.AppViewOutputValue<ActionsView, c>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, Unit> dependency =
                     new ViewInfo<ViewEnvironment<AppState, Unit, AuthenticatedIdentity, DateTimeOffset, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, GarteNex.Mobile.App.Shared.AppViewOutputValue<ActionsView, c>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, Unit>(
                         new Reader<ViewEnvironment<AppState, Unit, AuthenticatedIdentity, DateTimeOffset, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, GarteNex.Mobile.App.Shared.AppViewOutputValue<ActionsView, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(
-                            new Actions.ViewModule.bvk<a, b, ActionsView, c, d, e, f>(dependencyWriter)));
+                            new Actions.ViewModule.ReturnMessageListDependency<a, b, ActionsView, c, d, e, f>(dependencyWriter)));
 
                 // read the application state
                 Reader<ViewEnvironment<AppState, Unit, AuthenticatedIdentity, DateTimeOffset, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<a>>, AppState> stateReader =
-                    new Reader<ViewEnvironment<AppState, Unit, AuthenticatedIdentity, DateTimeOffset, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<a>>, AppState>(Actions.ViewModule.bvl<a>.dwj);
+                    new Reader<ViewEnvironment<AppState, Unit, AuthenticatedIdentity, DateTimeOffset, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<a>>, AppState>(Actions.ViewModule.MessagesStateOfEnvironment<a>.dwj);
                 ViewInfo<ViewEnvironment<AppState, Unit, AuthenticatedIdentity, DateTimeOffset, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, GarteNex.Mobile.App.Shared.AppViewOutputValue<ActionsView, c>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, AppState> state =
                     new ViewInfo<ViewEnvironment<AppState, Unit, AuthenticatedIdentity, DateTimeOffset, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, GarteNex.Mobile.App.Shared.AppViewOutputValue<ActionsView, c>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, AppState>(
                         new Reader<ViewEnvironment<AppState, Unit, AuthenticatedIdentity, DateTimeOffset, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, GarteNex.Mobile.App.Shared.AppViewOutputValue<ActionsView, c>>, FSharpResult<AppState, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(
-                            new Actions.ViewModule.bvm<a, b, ActionsView, c, d, e, f>(stateReader)));
+                            new Actions.ViewModule.LiftMessagesStateReader<a, b, ActionsView, c, d, e, f>(stateReader)));
 
                 // look up the stored message list
                 ViewInfo<ViewEnvironment<AppState, Unit, AuthenticatedIdentity, DateTimeOffset, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, GarteNex.Mobile.App.Shared.AppViewOutputValue<ActionsView, c>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, EntityInfo<string, VersionedResultSet>> entity =
@@ -94,7 +94,7 @@ namespace GarteNex.Mobile.App
                 ViewInfo<ViewEnvironment<AppState, Unit, AuthenticatedIdentity, DateTimeOffset, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, GarteNex.Mobile.App.Shared.AppViewOutputValue<ActionsView, c>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, MessagesView> view =
                     new ViewInfo<ViewEnvironment<AppState, Unit, AuthenticatedIdentity, DateTimeOffset, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, GarteNex.Mobile.App.Shared.AppViewOutputValue<ActionsView, c>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, MessagesView>(
                         new Reader<ViewEnvironment<AppState, Unit, AuthenticatedIdentity, DateTimeOffset, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, GarteNex.Mobile.App.Shared.AppViewOutputValue<ActionsView, c>>, FSharpResult<MessagesView, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(
-                            new Actions.ViewModule.bwo<a, b, ActionsView, c, d, e, f>(dca, resultSet.ViewInfo)));
+                            new Actions.ViewModule.MessagesViewFromKeysReader<a, b, ActionsView, c, d, e, f>(dca, resultSet.ViewInfo)));
                 // The steps above only build readers and run nothing. This call runs the whole
                 // chain against the current environment and returns the messages view, or a
                 // ViewError, together with the output the steps collected.

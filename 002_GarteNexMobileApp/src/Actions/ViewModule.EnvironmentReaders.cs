@@ -12,14 +12,14 @@ namespace GarteNex.Mobile.App.Actions
 
   public static partial class ViewModule
   {
-    internal sealed partial class bvd<a, b, c, d, e, f, g> : FSharpFunc<ViewEnvironment<State, ActionsLocation, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<c, d>>, FSharpResult<ActionsLocation, ViewError<EntityStatusView<FSharp.Unit>, EntityStatusView<string>, e, f, g>>>>
+    internal sealed partial class LiftActionsLocationReader<a, b, c, d, e, f, g> : FSharpFunc<ViewEnvironment<State, ActionsLocation, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<c, d>>, FSharpResult<ActionsLocation, ViewError<EntityStatusView<FSharp.Unit>, EntityStatusView<string>, e, f, g>>>>
     {
       /// <summary>
       /// This step lifts a reader of the ActionsLocation slot into a writer step. Here the
       /// environment's location type is ActionsLocation, not Unit.
       /// </summary>
       [DebuggerNonUserCode]
-      internal bvd(Reader<ViewEnvironment<State, ActionsLocation, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, ActionsLocation> ma)
+      internal LiftActionsLocationReader(Reader<ViewEnvironment<State, ActionsLocation, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, ActionsLocation> ma)
       {
         this.ma = ma;
       }
@@ -38,10 +38,10 @@ namespace GarteNex.Mobile.App.Actions
     /// This reader returns the signed-in identity stored in the environment.
     /// </summary>
     [Serializable]
-    internal sealed class bve<a> : FSharpFunc<ViewEnvironment<State, FSharp.Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, AuthenticatedIdentity>
+    internal sealed class ChatIdentityOfEnvironment<a> : FSharpFunc<ViewEnvironment<State, FSharp.Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, AuthenticatedIdentity>
     {
       [DebuggerNonUserCode]
-      internal bve()
+      internal ChatIdentityOfEnvironment()
       {
       }
 
@@ -53,7 +53,7 @@ namespace GarteNex.Mobile.App.Actions
       /// <summary>
       /// The reader holds no state, so one shared instance per type argument serves every caller.
       /// </summary>
-      internal static readonly bve<a> dwg = new bve<a>();
+      internal static readonly ChatIdentityOfEnvironment<a> dwg = new ChatIdentityOfEnvironment<a>();
     }
 
     /// <summary>
@@ -61,12 +61,12 @@ namespace GarteNex.Mobile.App.Actions
     /// the output and error types, and no value of them is produced.
     /// </summary>
     [Serializable]
-    internal sealed class bvf<a, b, c, d, e, f, g> : FSharpFunc<ViewEnvironment<State, FSharp.Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<c, d>>, FSharpResult<AuthenticatedIdentity, ViewError<EntityStatusView<FSharp.Unit>, EntityStatusView<string>, e, f, g>>>>
+    internal sealed class LiftChatIdentityReader<a, b, c, d, e, f, g> : FSharpFunc<ViewEnvironment<State, FSharp.Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<c, d>>, FSharpResult<AuthenticatedIdentity, ViewError<EntityStatusView<FSharp.Unit>, EntityStatusView<string>, e, f, g>>>>
     {
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
       public Reader<ViewEnvironment<State, FSharp.Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, AuthenticatedIdentity> ma;
       [DebuggerNonUserCode]
-      internal bvf(Reader<ViewEnvironment<State, FSharp.Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, AuthenticatedIdentity> ma)
+      internal LiftChatIdentityReader(Reader<ViewEnvironment<State, FSharp.Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, AuthenticatedIdentity> ma)
       {
         this.ma = ma;
       }
@@ -85,10 +85,10 @@ namespace GarteNex.Mobile.App.Actions
     /// This reader returns the signed-in identity stored in the environment.
     /// </summary>
     [Serializable]
-    internal sealed class bvg<a> : FSharpFunc<ViewEnvironment<State, FSharp.Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, AuthenticatedIdentity>
+    internal sealed class MessagesIdentityOfEnvironment<a> : FSharpFunc<ViewEnvironment<State, FSharp.Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, AuthenticatedIdentity>
     {
       [DebuggerNonUserCode]
-      internal bvg()
+      internal MessagesIdentityOfEnvironment()
       {
       }
 
@@ -100,16 +100,16 @@ namespace GarteNex.Mobile.App.Actions
       /// <summary>
       /// The reader holds no state, so one shared instance per type argument serves every caller.
       /// </summary>
-      internal static readonly bvg<a> dwh = new bvg<a>();
+      internal static readonly MessagesIdentityOfEnvironment<a> dwh = new MessagesIdentityOfEnvironment<a>();
     }
 
     [Serializable]
-    internal sealed class bvh<a, b, c, d, e, f, g> : FSharpFunc<ViewEnvironment<State, FSharp.Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<c, d>>, FSharpResult<AuthenticatedIdentity, ViewError<EntityStatusView<FSharp.Unit>, EntityStatusView<string>, e, f, g>>>>
+    internal sealed class LiftMessagesIdentityReader<a, b, c, d, e, f, g> : FSharpFunc<ViewEnvironment<State, FSharp.Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<c, d>>, FSharpResult<AuthenticatedIdentity, ViewError<EntityStatusView<FSharp.Unit>, EntityStatusView<string>, e, f, g>>>>
     {
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
       public Reader<ViewEnvironment<State, FSharp.Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, AuthenticatedIdentity> ma;
       [DebuggerNonUserCode]
-      internal bvh(Reader<ViewEnvironment<State, FSharp.Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, AuthenticatedIdentity> ma)
+      internal LiftMessagesIdentityReader(Reader<ViewEnvironment<State, FSharp.Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, AuthenticatedIdentity> ma)
       {
         this.ma = ma;
       }
@@ -128,10 +128,10 @@ namespace GarteNex.Mobile.App.Actions
     /// This reader returns the current time stored in the environment.
     /// </summary>
     [Serializable]
-    internal sealed class bvi<a> : FSharpFunc<ViewEnvironment<State, FSharp.Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, DateTimeOffset>
+    internal sealed class MessagesNowOfEnvironment<a> : FSharpFunc<ViewEnvironment<State, FSharp.Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, DateTimeOffset>
     {
       [DebuggerNonUserCode]
-      internal bvi()
+      internal MessagesNowOfEnvironment()
       {
       }
 
@@ -143,19 +143,19 @@ namespace GarteNex.Mobile.App.Actions
       /// <summary>
       /// The reader holds no state, so one shared instance per type argument serves every caller.
       /// </summary>
-      internal static readonly bvi<a> dwi = new bvi<a>();
+      internal static readonly MessagesNowOfEnvironment<a> dwi = new MessagesNowOfEnvironment<a>();
     }
 
     /// <summary>
     /// This step lifts a time reader into a writer step with an always-Ok result.
     /// </summary>
     [Serializable]
-    internal sealed class bvj<a, b, c, d, e, f, g> : FSharpFunc<ViewEnvironment<State, FSharp.Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<c, d>>, FSharpResult<DateTimeOffset, ViewError<EntityStatusView<FSharp.Unit>, EntityStatusView<string>, e, f, g>>>>
+    internal sealed class LiftMessagesNowReader<a, b, c, d, e, f, g> : FSharpFunc<ViewEnvironment<State, FSharp.Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<c, d>>, FSharpResult<DateTimeOffset, ViewError<EntityStatusView<FSharp.Unit>, EntityStatusView<string>, e, f, g>>>>
     {
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
       public Reader<ViewEnvironment<State, FSharp.Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, DateTimeOffset> ma;
       [DebuggerNonUserCode]
-      internal bvj(Reader<ViewEnvironment<State, FSharp.Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, DateTimeOffset> ma)
+      internal LiftMessagesNowReader(Reader<ViewEnvironment<State, FSharp.Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, DateTimeOffset> ma)
       {
         this.ma = ma;
       }
@@ -176,12 +176,12 @@ namespace GarteNex.Mobile.App.Actions
     /// This step passes on a ready writer. Here the location slot is Unit, so no location is read.
     /// </summary>
     [Serializable]
-    internal sealed class bvk<T0, b, c, d, e, f, g> : FSharpFunc<ViewEnvironment<State, FSharp.Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<T0>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<c, d>>, FSharpResult<FSharp.Unit, ViewError<EntityStatusView<FSharp.Unit>, EntityStatusView<string>, e, f, g>>>>
+    internal sealed class ReturnMessageListDependency<T0, b, c, d, e, f, g> : FSharpFunc<ViewEnvironment<State, FSharp.Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<T0>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<c, d>>, FSharpResult<FSharp.Unit, ViewError<EntityStatusView<FSharp.Unit>, EntityStatusView<string>, e, f, g>>>>
     {
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
       public Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<c, d>>, FSharpResult<FSharp.Unit, ViewError<EntityStatusView<FSharp.Unit>, EntityStatusView<string>, e, f, g>>> a;
       [DebuggerNonUserCode]
-      internal bvk(Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<c, d>>, FSharpResult<FSharp.Unit, ViewError<EntityStatusView<FSharp.Unit>, EntityStatusView<string>, e, f, g>>> a)
+      internal ReturnMessageListDependency(Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<c, d>>, FSharpResult<FSharp.Unit, ViewError<EntityStatusView<FSharp.Unit>, EntityStatusView<string>, e, f, g>>> a)
       {
         this.a = a;
       }
@@ -199,10 +199,10 @@ namespace GarteNex.Mobile.App.Actions
     /// This reader returns the app State stored in the environment.
     /// </summary>
     [Serializable]
-    internal sealed class bvl<a> : FSharpFunc<ViewEnvironment<State, FSharp.Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, State>
+    internal sealed class MessagesStateOfEnvironment<a> : FSharpFunc<ViewEnvironment<State, FSharp.Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, State>
     {
       [DebuggerNonUserCode]
-      internal bvl()
+      internal MessagesStateOfEnvironment()
       {
       }
 
@@ -214,11 +214,11 @@ namespace GarteNex.Mobile.App.Actions
       /// <summary>
       /// The reader holds no state, so one shared instance per type argument serves every caller.
       /// </summary>
-      internal static readonly bvl<a> dwj = new bvl<a>();
+      internal static readonly MessagesStateOfEnvironment<a> dwj = new MessagesStateOfEnvironment<a>();
     }
 
     [Serializable]
-    internal sealed partial class bvm<a, b, c, d, e, f, g> : FSharpFunc<ViewEnvironment<State, FSharp.Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<c, d>>, FSharpResult<State, ViewError<EntityStatusView<FSharp.Unit>, EntityStatusView<string>, e, f, g>>>>
+    internal sealed partial class LiftMessagesStateReader<a, b, c, d, e, f, g> : FSharpFunc<ViewEnvironment<State, FSharp.Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<c, d>>, FSharpResult<State, ViewError<EntityStatusView<FSharp.Unit>, EntityStatusView<string>, e, f, g>>>>
     {
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
       public Reader<ViewEnvironment<State, FSharp.Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, State> ma;
@@ -226,7 +226,7 @@ namespace GarteNex.Mobile.App.Actions
       /// This constructor stores the State reader that this step lifts.
       /// </summary>
       [DebuggerNonUserCode]
-      internal bvm(Reader<ViewEnvironment<State, FSharp.Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, State> ma)
+      internal LiftMessagesStateReader(Reader<ViewEnvironment<State, FSharp.Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, State> ma)
       {
         this.ma = ma;
       }

@@ -32,6 +32,6 @@ namespace GarteNex.Mobile.App.Actions {
       new(new Reader<ViewEnvironment<State, ActionsLocation, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironmentValue>>, Writer<ViewOutput<EntityTarget, TRequirement, AppViewOutputValue<TCommand, TNavigationCommand>>, FSharpResult<View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TServicesError, TDeviceError, TCmdError>>>>(
         new ViewReaderClosure<TEnvironmentValue, TRequirement, TCommand, TNavigationCommand, TServicesError, TDeviceError, TCmdError>(ViewInfoBuilder.viewInfo,
           new Reader<ViewEnvironment<State, ActionsLocation, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironmentValue>>, Writer<ViewOutput<EntityTarget, TRequirement, AppViewOutputValue<TCommand, TNavigationCommand>>, FSharpResult<ActionsLocation, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TServicesError, TDeviceError, TCmdError>>>>(
-            new bvd<TEnvironmentValue, TRequirement, TCommand, TNavigationCommand, TServicesError, TDeviceError, TCmdError>(CurrentLocation<TEnvironmentValue>())))));
+            new LiftActionsLocationReader<TEnvironmentValue, TRequirement, TCommand, TNavigationCommand, TServicesError, TDeviceError, TCmdError>(CurrentLocation<TEnvironmentValue>())))));
   }
 }

@@ -41,10 +41,10 @@ namespace GarteNex.Mobile.App.Actions
                             // from messagesIdentity below, and each has its own reader and result
                             // adapter.
                             var identityReader = new Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvValue>>, AuthenticatedIdentity>(
-                                bve<TEnvValue>.dwg);
+                                ChatIdentityOfEnvironment<TEnvValue>.dwg);
                             var identity = new ViewInfo<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvValue>>, ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TOutValueA, TOutValueB>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>, AuthenticatedIdentity>(
                                 new Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvValue>>, Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TOutValueA, TOutValueB>>, FSharpResult<AuthenticatedIdentity, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>>>(
-                                    new bvf<TEnvValue, TOutput, TOutValueA, TOutValueB, TErrorA, TErrorB, TErrorC>(identityReader)));
+                                    new LiftChatIdentityReader<TEnvValue, TOutput, TOutValueA, TOutValueB, TErrorA, TErrorB, TErrorC>(identityReader)));
 
                             // The viewInfo builder is passed into MessagesViewReader so the
                             // messages view can be composed from messagesIdentity.
@@ -53,10 +53,10 @@ namespace GarteNex.Mobile.App.Actions
                             // ChatIdentity. The two are separate readers even though both yield an
                             // AuthenticatedIdentity.
                             var messagesIdentityReader = new Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvValue>>, AuthenticatedIdentity>(
-                                bvg<TEnvValue>.dwh);
+                                MessagesIdentityOfEnvironment<TEnvValue>.dwh);
                             var messagesIdentity = new ViewInfo<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvValue>>, ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TOutValueA, TOutValueB>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>, AuthenticatedIdentity>(
                                 new Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvValue>>, Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TOutValueA, TOutValueB>>, FSharpResult<AuthenticatedIdentity, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>>>(
-                                    new bvh<TEnvValue, TOutput, TOutValueA, TOutValueB, TErrorA, TErrorB, TErrorC>(messagesIdentityReader)));
+                                    new LiftMessagesIdentityReader<TEnvValue, TOutput, TOutValueA, TOutValueB, TErrorA, TErrorB, TErrorC>(messagesIdentityReader)));
                             var messages = new ViewInfo<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvValue>>, ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TOutValueA, TOutValueB>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>, Chat.Messages.View>(
                                 new Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvValue>>, Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TOutValueA, TOutValueB>>, FSharpResult<Chat.Messages.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>>>(
                                     new MessagesViewFromIdentityReader<TEnvValue, TOutput, TOutValueA, TOutValueB, TErrorA, TErrorB, TErrorC>(builder, messagesIdentity.ViewInfo)));

@@ -46,10 +46,10 @@ namespace GarteNex.Mobile.App.Actions
     }
 
     [Serializable]
-    internal sealed class bwg : FSharpFunc<FSharpList<ITEM_ENTRY>, FSharpList<ITEM_ENTRY>>
+    internal sealed class ReverseItemEntries : FSharpFunc<FSharpList<ITEM_ENTRY>, FSharpList<ITEM_ENTRY>>
     {
       [DebuggerNonUserCode]
-      internal bwg () {
+      internal ReverseItemEntries () {
       }
 
       /// <summary>
@@ -63,17 +63,17 @@ namespace GarteNex.Mobile.App.Actions
       /// <summary>
       /// The class holds no fields, so one shared instance serves every caller.
       /// </summary>
-      internal static readonly bwg dwn = new bwg ();
+      internal static readonly ReverseItemEntries dwn = new ReverseItemEntries ();
     }
 
     [Serializable]
-    internal sealed class bwh<T0, b, c, d, e, f, g> : FSharpFunc<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<T0>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<c, d>>, FSharpResult<FSharpList<ITEM_ENTRY>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, e, f, g>>>>
+    internal sealed class ConstantItemEntriesWriter<T0, b, c, d, e, f, g> : FSharpFunc<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<T0>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<c, d>>, FSharpResult<FSharpList<ITEM_ENTRY>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, e, f, g>>>>
     {
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
       public Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<c, d>>, FSharpResult<FSharpList<ITEM_ENTRY>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, e, f, g>>> writer;
 
       [DebuggerNonUserCode]
-      internal bwh (Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<c, d>>, FSharpResult<FSharpList<ITEM_ENTRY>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, e, f, g>>> writer) {
+      internal ConstantItemEntriesWriter (Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<c, d>>, FSharpResult<FSharpList<ITEM_ENTRY>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, e, f, g>>> writer) {
         this.writer = writer;
       }
 

@@ -10,7 +10,7 @@ namespace GarteNex.Mobile.App.Actions
 {
   public static partial class ViewModule
   {
-    internal sealed partial class bwp<a, b, c, d, e, f, g> : FSharpFunc<DateTimeOffset, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<c, d>>, FSharpResult<Chat.Messages.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, e, f, g>>>>
+    internal sealed partial class ChatMessagesViewAtTime<a, b, c, d, e, f, g> : FSharpFunc<DateTimeOffset, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<c, d>>, FSharpResult<Chat.Messages.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, e, f, g>>>>
     {
       public override Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<c, d>>, FSharpResult<Chat.Messages.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, e, f, g>>> Invoke(DateTimeOffset now)
       {
@@ -37,12 +37,12 @@ namespace GarteNex.Mobile.App.Actions
         var toldResult = new Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<c, d>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, e, f, g>>>(FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, e, f, g>>.NewOk(told.Value), told.Output);
         var tellView = new ViewInfo<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, AppViewOutputValue<c, d>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, e, f, g>, Unit>(
           new Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<c, d>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, e, f, g>>>>(
-            new bvk<a, b, c, d, e, f, g>(toldResult)));
+            new ReturnMessageListDependency<a, b, c, d, e, f, g>(toldResult)));
 
-        var stateReader = new Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, State>(bvl<a>.dwj);
+        var stateReader = new Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, State>(MessagesStateOfEnvironment<a>.dwj);
         var stateView = new ViewInfo<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, AppViewOutputValue<c, d>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, e, f, g>, State>(
           new Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<c, d>>, FSharpResult<State, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, e, f, g>>>>(
-            new bvm<a, b, c, d, e, f, g>(stateReader)));
+            new LiftMessagesStateReader<a, b, c, d, e, f, g>(stateReader)));
 
         var tellReader = tellView.ViewInfo;
         var stateViewReader = stateView.ViewInfo;
@@ -60,7 +60,7 @@ namespace GarteNex.Mobile.App.Actions
         var versionReader = versionView.ViewInfo;
         var messagesView = new ViewInfo<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, AppViewOutputValue<c, d>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, e, f, g>, Chat.Messages.View>(
           new Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<c, d>>, FSharpResult<Chat.Messages.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, e, f, g>>>>(
-            new bwo<a, b, c, d, e, f, g>(builder, versionReader)));
+            new MessagesViewFromKeysReader<a, b, c, d, e, f, g>(builder, versionReader)));
 
         var reader = messagesView.ViewInfo;
         // The whole chain runs only here, against environment. The returned output carries the

@@ -15,7 +15,7 @@ public static partial class ViewModule
     /// at construction; no step here changes them.
     /// </summary>
     [Serializable]
-    internal sealed partial class bwo<a, b, c, d, e, f, g> : Microsoft.FSharp.Core.FSharpFunc<
+    internal sealed partial class MessagesViewFromKeysReader<a, b, c, d, e, f, g> : Microsoft.FSharp.Core.FSharpFunc<
         GarteNex.Platform.Mvu.ViewEnvironment<GarteNex.Mobile.App.Shared.State, Microsoft.FSharp.Core.Unit, GarteNex.Mobile.App.Shared.AuthenticatedIdentity, System.DateTimeOffset, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<a>>,
         GarteNex.Platform.Domain.Writer<
             GarteNex.Platform.Mvu.ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget,
@@ -40,7 +40,7 @@ public static partial class ViewModule
         /// Both arguments are stored as given, with no null check.
         /// </summary>
         [System.Diagnostics.DebuggerNonUserCode]
-        internal bwo(GarteNex.Platform.Mvu.ViewInfo.Builder builder, GarteNex.Platform.Domain.Reader<GarteNex.Platform.Mvu.ViewEnvironment<GarteNex.Mobile.App.Shared.State, Microsoft.FSharp.Core.Unit, GarteNex.Mobile.App.Shared.AuthenticatedIdentity, System.DateTimeOffset, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<a>>, GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget, b, GarteNex.Mobile.App.Shared.AppViewOutputValue<c, d>>, Microsoft.FSharp.Core.FSharpResult<GarteNex.Platform.Domain.Versioned<GarteNex.Platform.Domain.DynamicVersion<GarteNex.Platform.Domain.Int64Version>, GarteNex.Platform.Domain.ResultSet.State<GarteNex.Shared.OnlineMessage.Key>>, GarteNex.Platform.Mvu.ViewError<GarteNex.Platform.Mvu.EntityStatusView<Microsoft.FSharp.Core.Unit>, GarteNex.Platform.Mvu.EntityStatusView<string>, e, f, g>>>> reader)
+        internal MessagesViewFromKeysReader(GarteNex.Platform.Mvu.ViewInfo.Builder builder, GarteNex.Platform.Domain.Reader<GarteNex.Platform.Mvu.ViewEnvironment<GarteNex.Mobile.App.Shared.State, Microsoft.FSharp.Core.Unit, GarteNex.Mobile.App.Shared.AuthenticatedIdentity, System.DateTimeOffset, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<a>>, GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget, b, GarteNex.Mobile.App.Shared.AppViewOutputValue<c, d>>, Microsoft.FSharp.Core.FSharpResult<GarteNex.Platform.Domain.Versioned<GarteNex.Platform.Domain.DynamicVersion<GarteNex.Platform.Domain.Int64Version>, GarteNex.Platform.Domain.ResultSet.State<GarteNex.Shared.OnlineMessage.Key>>, GarteNex.Platform.Mvu.ViewError<GarteNex.Platform.Mvu.EntityStatusView<Microsoft.FSharp.Core.Unit>, GarteNex.Platform.Mvu.EntityStatusView<string>, e, f, g>>>> reader)
         {
             // Builder and reader are public fields so the enclosing module can reach them without
             // accessors. Any other code that holds this instance can reassign them.
@@ -50,7 +50,7 @@ public static partial class ViewModule
     }
 
     [Serializable]
-    internal sealed partial class bwp<a, b, c, d, e, f, g> : Microsoft.FSharp.Core.FSharpFunc<
+    internal sealed partial class ChatMessagesViewAtTime<a, b, c, d, e, f, g> : Microsoft.FSharp.Core.FSharpFunc<
         System.DateTimeOffset,
         GarteNex.Platform.Domain.Writer<
             GarteNex.Platform.Mvu.ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget,
@@ -86,7 +86,7 @@ public static partial class ViewModule
         /// Stores the builder, initiator and environment exactly as passed, with no checks.
         /// </summary>
         [System.Diagnostics.DebuggerNonUserCode]
-        internal bwp(GarteNex.Platform.Mvu.ViewInfo.Builder builder, GarteNex.Shared.Initiator.Key initiator, GarteNex.Platform.Mvu.ViewEnvironment<GarteNex.Mobile.App.Shared.State, Microsoft.FSharp.Core.Unit, GarteNex.Mobile.App.Shared.AuthenticatedIdentity, System.DateTimeOffset, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<a>> environment)
+        internal ChatMessagesViewAtTime(GarteNex.Platform.Mvu.ViewInfo.Builder builder, GarteNex.Shared.Initiator.Key initiator, GarteNex.Platform.Mvu.ViewEnvironment<GarteNex.Mobile.App.Shared.State, Microsoft.FSharp.Core.Unit, GarteNex.Mobile.App.Shared.AuthenticatedIdentity, System.DateTimeOffset, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<a>> environment)
         {
             this.builder = builder;
             this.initiator = initiator;

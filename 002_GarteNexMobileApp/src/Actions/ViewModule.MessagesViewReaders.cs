@@ -90,7 +90,7 @@ public static partial class ViewModule
             // the system clock in this code.
             var currentTime = new Reader<
                 ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>>,
-                DateTimeOffset>(bvi<TEnvironment>.dwi);
+                DateTimeOffset>(MessagesNowOfEnvironment<TEnvironment>.dwi);
 
             // The time reader is only wrapped here, not run. It is evaluated when the messages
             // reader below runs, against the environment used at the end of this method.
@@ -102,7 +102,7 @@ public static partial class ViewModule
                 new Reader<
                     ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>>,
                     Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TOutputA, TOutputB>>, FSharpResult<DateTimeOffset, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>>>(
-                    new bvj<TEnvironment, TOutput, TOutputA, TOutputB, TErrorA, TErrorB, TErrorC>(currentTime)));
+                    new LiftMessagesNowReader<TEnvironment, TOutput, TOutputA, TOutputB, TErrorA, TErrorB, TErrorC>(currentTime)));
 
             // The time is passed as now.ViewInfo rather than as a ready value, so the time read is
             // deferred until the view is evaluated.

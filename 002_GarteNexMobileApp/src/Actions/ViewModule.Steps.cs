@@ -17,13 +17,13 @@ namespace GarteNex.Mobile.App.Actions;
 
 public static partial class ViewModule
 {
-    internal sealed partial class bvd<a, b, c, d, e, f, g>
+    internal sealed partial class LiftActionsLocationReader<a, b, c, d, e, f, g>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public Reader<ViewEnvironment<State, ActionsLocation, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, ActionsLocation> ma;
     }
 
-    internal sealed partial class bvm<a, b, c, d, e, f, g>
+    internal sealed partial class LiftMessagesStateReader<a, b, c, d, e, f, g>
     {
         /// <summary>
         /// The state is wrapped as Ok with the empty output. This step never yields an Error and
@@ -66,11 +66,11 @@ public static partial class ViewModule
         }
     }
 
-    internal sealed partial class bwo<a, b, c, d, e, f, g>
+    internal sealed partial class MessagesViewFromKeysReader<a, b, c, d, e, f, g>
     {
         /// <summary>
         /// Reads the message keys, then views each message by its key in the order of the keys (see
-        /// ItemViewInfoFunc); the list is then reversed (see bwg) and becomes the history. The first
+        /// ItemViewInfoFunc); the list is then reversed (see ReverseItemEntries) and becomes the history. The first
         /// error ends it, and the outputs of the read and of every message are kept in that order.
         /// </summary>
         public override Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<c, d>>, FSharpResult<MessagesView, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, e, f, g>>> Invoke(ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>> environment)
@@ -95,9 +95,9 @@ public static partial class ViewModule
                 items.Add(item.Value.ResultValue);
             }
             var sequenced = error is null
-                ? FSharpResult<FSharpList<ItemEntry>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, e, f, g>>.NewOk(bwg.dwn.Invoke(ListModule.OfSeq(items)))
+                ? FSharpResult<FSharpList<ItemEntry>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, e, f, g>>.NewOk(ReverseItemEntries.dwn.Invoke(ListModule.OfSeq(items)))
                 : FSharpResult<FSharpList<ItemEntry>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, e, f, g>>.NewError(error);
-            var written = new bwh<a, b, c, d, e, f, g>(new(sequenced, output)).Invoke(environment);
+            var written = new ConstantItemEntriesWriter<a, b, c, d, e, f, g>(new(sequenced, output)).Invoke(environment);
             return new(ResultModule.Map(FSharpFunc<FSharpList<ItemEntry>, MessagesView>.FromConverter(list => new MessagesView(list)), written.Value), written.Output);
         }
     }
@@ -105,7 +105,7 @@ public static partial class ViewModule
     internal sealed partial class MessagesViewFromNow<TEnvironment, TOutput, TOutputA, TOutputB, TErrorA, TErrorB, TErrorC>
     {
         /// <summary>
-        /// Reads the time, then renders the messages of the hours before it (see bwp); an error of
+        /// Reads the time, then renders the messages of the hours before it (see ChatMessagesViewAtTime); an error of
         /// the read ends it, and the outputs of both are kept in that order.
         /// </summary>
         public override Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TOutputA, TOutputB>>, FSharpResult<MessagesView, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>> Invoke(ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>> environment)
@@ -115,7 +115,7 @@ public static partial class ViewModule
             {
                 return new(FSharpResult<MessagesView, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>.NewError(time.Value.ErrorValue), time.Output);
             }
-            var view = new bwp<TEnvironment, TOutput, TOutputA, TOutputB, TErrorA, TErrorB, TErrorC>(builder, initiator, environment).Invoke(time.Value.ResultValue);
+            var view = new ChatMessagesViewAtTime<TEnvironment, TOutput, TOutputA, TOutputB, TErrorA, TErrorB, TErrorC>(builder, initiator, environment).Invoke(time.Value.ResultValue);
             return new(view.Value, ViewOutput<EntityTarget, TOutput, AppViewOutputValue<TOutputA, TOutputB>>.Append(time.Output, view.Output));
         }
     }
