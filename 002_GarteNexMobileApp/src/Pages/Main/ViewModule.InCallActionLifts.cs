@@ -250,7 +250,7 @@ public static partial class ViewModule
     }
 
     [Serializable]
-    internal sealed partial class btc<a, b, c, d, e, f, g, h>
+    internal sealed partial class WriteVideoCallActionView<a, b, c, d, e, f, g, h>
         : FSharpFunc<FSharpValueOption<ActionView>,
                      Writer<ViewOutput<e, f, AppShared.AppViewOutputValue<ActionView, g>>, FSharpResult<Unit, h>>>
     {
@@ -266,7 +266,7 @@ public static partial class ViewModule
         /// </summary>
         public ViewEnvironment<AppShared.State, a, b, c, AppShared.AppViewEnvironmentValue<d>> environment;
 
-        internal btc(ViewInfo.Builder builder, ViewEnvironment<AppShared.State, a, b, c, AppShared.AppViewEnvironmentValue<d>> environment)
+        internal WriteVideoCallActionView(ViewInfo.Builder builder, ViewEnvironment<AppShared.State, a, b, c, AppShared.AppViewEnvironmentValue<d>> environment)
         {
             this.dvm = builder;
             this.environment = environment;

@@ -34,13 +34,13 @@ public static partial class ViewModule
         // Each command step reads the main page state and writes the panel of its command, if
         // that command is under way.
         var state = new Reader<ViewEnvironment<AppState, a, b, c, AppViewEnvironmentValue<d>>, Writer<ViewOutput<e, f, AppViewOutputValue<ActionView, g>>, FSharpResult<MainPageState, h>>>(
-            new bsf<a, b, c, d, e, f, g, h>(new Reader<ViewEnvironment<AppState, a, b, c, AppViewEnvironmentValue<d>>, MainPageState>(bse<a, b, c, d>.dve)));
+            new LiftMainPageStateReader<a, b, c, d, e, f, g, h>(new Reader<ViewEnvironment<AppState, a, b, c, AppViewEnvironmentValue<d>>, MainPageState>(MainPageStateOfEnvironment<a, b, c, d>.dve)));
         var call = new ViewInfo<ViewEnvironment<AppState, a, b, c, AppViewEnvironmentValue<d>>, ViewOutput<e, f, AppViewOutputValue<ActionView, g>>, h, Unit>(
             new Reader<ViewEnvironment<AppState, a, b, c, AppViewEnvironmentValue<d>>, Writer<ViewOutput<e, f, AppViewOutputValue<ActionView, g>>, FSharpResult<Unit, h>>>(
                 new BindCallCommand<a, b, c, d, e, f, g, h>(builder, state)));
         var sos = new ViewInfo<ViewEnvironment<AppState, a, b, c, AppViewEnvironmentValue<d>>, ViewOutput<e, f, AppViewOutputValue<ActionView, g>>, h, Unit>(
             new Reader<ViewEnvironment<AppState, a, b, c, AppViewEnvironmentValue<d>>, Writer<ViewOutput<e, f, AppViewOutputValue<ActionView, g>>, FSharpResult<Unit, h>>>(
-                new bsd<a, b, c, d, e, f, g, h>(builder, state)));
+                new BindSosCommand<a, b, c, d, e, f, g, h>(builder, state)));
         var videoCall = new ViewInfo<ViewEnvironment<AppState, a, b, c, AppViewEnvironmentValue<d>>, ViewOutput<e, f, AppViewOutputValue<ActionView, g>>, h, Unit>(
             new Reader<ViewEnvironment<AppState, a, b, c, AppViewEnvironmentValue<d>>, Writer<ViewOutput<e, f, AppViewOutputValue<ActionView, g>>, FSharpResult<Unit, h>>>(
                 new BindVideoCallCommand<a, b, c, d, e, f, g, h>(builder, state)));
@@ -111,7 +111,7 @@ public static partial class ViewModule
                         written.Output);
                 }).ViewInfo;
             }
-            return new bsb<a, b, c, d, e, f, g, h>(builder, callView).Invoke(environment);
+            return new BindSosOrCallActionView<a, b, c, d, e, f, g, h>(builder, callView).Invoke(environment);
         }
     }
 
@@ -166,7 +166,7 @@ public static partial class ViewModule
             {
                 return new Writer<ViewOutput<e, f, AppViewOutputValue<ActionView, g>>, FSharpResult<Unit, h>>(FSharpResult<Unit, h>.NewError(first.Value.ErrorValue), first.Output);
             }
-            Writer<ViewOutput<e, f, AppViewOutputValue<ActionView, g>>, FSharpResult<Unit, h>> next = new bte<a, b, c, d, e, f, g, h>(builder, environment).Invoke(first.Value.ResultValue);
+            Writer<ViewOutput<e, f, AppViewOutputValue<ActionView, g>>, FSharpResult<Unit, h>> next = new VideoCallCommandStep<a, b, c, d, e, f, g, h>(builder, environment).Invoke(first.Value.ResultValue);
             return new Writer<ViewOutput<e, f, AppViewOutputValue<ActionView, g>>, FSharpResult<Unit, h>>(next.Value, ViewOutput<e, f, AppViewOutputValue<ActionView, g>>.Append(first.Output, next.Output));
         }
     }

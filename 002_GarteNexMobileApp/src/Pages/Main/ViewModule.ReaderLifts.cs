@@ -73,7 +73,7 @@ namespace GarteNex.Mobile.App.Pages.Main
 
     public static FSharpFunc<ViewEnvironment<GarteNex.Mobile.App.Shared.State, TAction, TInput, TOutput, AppViewEnvironmentValue<TValue>>, Writer<ViewOutput<TViewAction, TViewInput, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, TViewValue>>, FSharpResult<Unit, TError>>> returnView<TAction, TInput, TOutput, TValue, TViewAction, TViewInput, TViewValue, TError>(Writer<ViewOutput<TViewAction, TViewInput, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, TViewValue>>, FSharpResult<Unit, TError>> result) => FSharpFunc<ViewEnvironment<GarteNex.Mobile.App.Shared.State, TAction, TInput, TOutput, AppViewEnvironmentValue<TValue>>, Writer<ViewOutput<TViewAction, TViewInput, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, TViewValue>>, FSharpResult<Unit, TError>>>.FromConverter(((Converter<ViewEnvironment<GarteNex.Mobile.App.Shared.State, TAction, TInput, TOutput, AppViewEnvironmentValue<TValue>>, Writer<ViewOutput<TViewAction, TViewInput, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, TViewValue>>, FSharpResult<Unit, TError>>>) (environment => result)));
 
-    internal sealed partial class bsa<a, b, c, d, e, f, g, h> : FSharpFunc<FSharpValueOption<GarteNex.Mobile.App.Actions.View>, Writer<ViewOutput<e, f, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, g>>, FSharpResult<Unit, h>>>
+    internal sealed partial class WriteSosOrCallActionView<a, b, c, d, e, f, g, h> : FSharpFunc<FSharpValueOption<GarteNex.Mobile.App.Actions.View>, Writer<ViewOutput<e, f, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, g>>, FSharpResult<Unit, h>>>
     {
       /// <summary>
       /// Kept as a public mutable field, so the instance carries this builder until the field is
@@ -87,7 +87,7 @@ namespace GarteNex.Mobile.App.Pages.Main
       /// </summary>
       public ViewEnvironment<GarteNex.Mobile.App.Shared.State, a, b, c, AppViewEnvironmentValue<d>> environment;
 
-      internal bsa(ViewInfo.Builder builder, ViewEnvironment<GarteNex.Mobile.App.Shared.State, a, b, c, AppViewEnvironmentValue<d>> environment)
+      internal WriteSosOrCallActionView(ViewInfo.Builder builder, ViewEnvironment<GarteNex.Mobile.App.Shared.State, a, b, c, AppViewEnvironmentValue<d>> environment)
       {
         this.builder = builder;
         this.environment = environment;

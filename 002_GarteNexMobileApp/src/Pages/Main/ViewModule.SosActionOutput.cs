@@ -13,7 +13,7 @@ namespace GarteNex.Mobile.App.Pages.Main;
 
 public static partial class ViewModule
 {
-    internal sealed partial class bsa<a, b, c, d, e, f, g, h> : FSharpFunc<FSharpValueOption<GarteNex.Mobile.App.Actions.View>, Writer<GarteNex.Platform.Mvu.ViewOutput<e, f, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, g>>, FSharpResult<Microsoft.FSharp.Core.Unit, h>>>
+    internal sealed partial class WriteSosOrCallActionView<a, b, c, d, e, f, g, h> : FSharpFunc<FSharpValueOption<GarteNex.Mobile.App.Actions.View>, Writer<GarteNex.Platform.Mvu.ViewOutput<e, f, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, g>>, FSharpResult<Microsoft.FSharp.Core.Unit, h>>>
     {
         public override Writer<GarteNex.Platform.Mvu.ViewOutput<e, f, AppViewOutputValue<GarteNex.Mobile.App.Actions.View
             , g>>, FSharpResult<Microsoft.FSharp.Core.Unit, h>> Invoke(FSharpValueOption<GarteNex.Mobile.App.Actions.View> view)
@@ -113,7 +113,7 @@ public static partial class ViewModule
     /// the function above.
     /// </summary>
     [Serializable]
-    internal sealed class bsb<a, b, c, d, e, f, g, h> : FSharpFunc<
+    internal sealed class BindSosOrCallActionView<a, b, c, d, e, f, g, h> : FSharpFunc<
         GarteNex.Platform.Mvu.ViewEnvironment<GarteNex.Mobile.App.Shared.State, a, b, c, AppViewEnvironmentValue<d>>
         ,
         Writer<GarteNex.Platform.Mvu.ViewOutput<e, f, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, g>>,
@@ -140,7 +140,7 @@ public static partial class ViewModule
         /// arguments are kept as given.
         /// </summary>
         [DebuggerNonUserCode]
-        internal bsb(GarteNex.Platform.Mvu.ViewInfo.Builder viewInfoReader, Reader<
+        internal BindSosOrCallActionView(GarteNex.Platform.Mvu.ViewInfo.Builder viewInfoReader, Reader<
             GarteNex.Platform.Mvu.ViewEnvironment<GarteNex.Mobile.App.Shared.State, a, b, c,
                 AppViewEnvironmentValue<d>>,
             Writer<GarteNex.Platform.Mvu.ViewOutput<e, f, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, g>>,
@@ -161,13 +161,13 @@ public static partial class ViewModule
           {
             return new Writer<GarteNex.Platform.Mvu.ViewOutput<e, f, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, g>>, FSharpResult<Unit, h>>(FSharpResult<Unit, h>.NewError(first.Value.ErrorValue), first.Output);
           }
-          Writer<GarteNex.Platform.Mvu.ViewOutput<e, f, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, g>>, FSharpResult<Unit, h>> next = new bsa<a, b, c, d, e, f, g, h>(viewBuilder, environment).Invoke(first.Value.ResultValue);
+          Writer<GarteNex.Platform.Mvu.ViewOutput<e, f, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, g>>, FSharpResult<Unit, h>> next = new WriteSosOrCallActionView<a, b, c, d, e, f, g, h>(viewBuilder, environment).Invoke(first.Value.ResultValue);
           return new Writer<GarteNex.Platform.Mvu.ViewOutput<e, f, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, g>>, FSharpResult<Unit, h>>(next.Value, GarteNex.Platform.Mvu.ViewOutput<e, f, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, g>>.Append(first.Output, next.Output));
         }
     }
 
     [Serializable]
-    internal sealed partial class bsc<a, b, c, d, e, f, g, h> : FSharpFunc<GarteNex.Mobile.App.Shared.MainPage.State, Writer<
+    internal sealed partial class SosCommandStep<a, b, c, d, e, f, g, h> : FSharpFunc<GarteNex.Mobile.App.Shared.MainPage.State, Writer<
         GarteNex.Platform.Mvu.ViewOutput<e, f, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, g>>,
         FSharpResult<
             Microsoft.FSharp.Core.Unit, h>>>
@@ -190,7 +190,7 @@ public static partial class ViewModule
         /// Stores the captured builder and environment unchanged; no validation is done.
         /// </summary>
         [DebuggerNonUserCode]
-        internal bsc(GarteNex.Platform.Mvu.ViewInfo.Builder viewInfoReader,
+        internal SosCommandStep(GarteNex.Platform.Mvu.ViewInfo.Builder viewInfoReader,
             GarteNex.Platform.Mvu.ViewEnvironment<GarteNex.Mobile.App.Shared.State, a, b, c,
                 AppViewEnvironmentValue<d>> environment)
         {

@@ -20,7 +20,7 @@ namespace GarteNex.Mobile.App.Pages.Main;
 
 public static partial class ViewModule
 {
-  internal sealed partial class bsc<a, b, c, d, e, f, g, h> :
+  internal sealed partial class SosCommandStep<a, b, c, d, e, f, g, h> :
     FSharpFunc<MainPageState, Writer<ViewOutput<e, f, AppViewOutputValue<ActionView, g>>, FSharpResult<Unit, h>>>
   {
     /// <summary>
@@ -138,7 +138,7 @@ public static partial class ViewModule
         unitViewInfo =
           new ViewInfo<ViewEnvironment<AppState, a, b, c, AppViewEnvironmentValue<d>>, ViewOutput<e, f, AppViewOutputValue<ActionView, g>>, h, Unit>(
             new Reader<ViewEnvironment<AppState, a, b, c, AppViewEnvironmentValue<d>>, Writer<ViewOutput<e, f, AppViewOutputValue<ActionView, g>>, FSharpResult<Unit, h>>>(
-              new bsb<a, b, c, d, e, f, g, h>(dvc, reader)));
+              new BindSosOrCallActionView<a, b, c, d, e, f, g, h>(dvc, reader)));
 
       return unitViewInfo.ViewInfo.Reader.Invoke(environment);
     }
@@ -147,7 +147,7 @@ public static partial class ViewModule
   /// <summary>
   /// This holds a builder and a state reader and adds no logic of its own.
   /// </summary>
-  internal sealed class bsd<TIpClient, TTClient, TCClient, TComponent, TMsg, TOutput, TBehaviour, TError> :
+  internal sealed class BindSosCommand<TIpClient, TTClient, TCClient, TComponent, TMsg, TOutput, TBehaviour, TError> :
     FSharpFunc<ViewEnvironment<AppState, TIpClient, TTClient, TCClient, AppViewEnvironmentValue<TComponent>>, Writer<ViewOutput<TMsg, TOutput, AppViewOutputValue<ActionView, TBehaviour>>, FSharpResult<Unit, TError>>>
   {
     public ViewInfo.Builder builder;
@@ -155,7 +155,7 @@ public static partial class ViewModule
     public Reader<ViewEnvironment<AppState, TIpClient, TTClient, TCClient, AppViewEnvironmentValue<TComponent>>, Writer<ViewOutput<TMsg, TOutput, AppViewOutputValue<ActionView, TBehaviour>>, FSharpResult<MainPageState, TError>>>
       reader;
 
-    internal bsd(
+    internal BindSosCommand(
       ViewInfo.Builder builder,
       Reader<ViewEnvironment<AppState, TIpClient, TTClient, TCClient, AppViewEnvironmentValue<TComponent>>, Writer<ViewOutput<TMsg, TOutput, AppViewOutputValue<ActionView, TBehaviour>>, FSharpResult<MainPageState, TError>>> reader)
     {
@@ -174,18 +174,18 @@ public static partial class ViewModule
       {
         return new Writer<ViewOutput<TMsg, TOutput, AppViewOutputValue<ActionView, TBehaviour>>, FSharpResult<Unit, TError>>(FSharpResult<Unit, TError>.NewError(first.Value.ErrorValue), first.Output);
       }
-      Writer<ViewOutput<TMsg, TOutput, AppViewOutputValue<ActionView, TBehaviour>>, FSharpResult<Unit, TError>> next = new bsc<TIpClient, TTClient, TCClient, TComponent, TMsg, TOutput, TBehaviour, TError>(builder, environment).Invoke(first.Value.ResultValue);
+      Writer<ViewOutput<TMsg, TOutput, AppViewOutputValue<ActionView, TBehaviour>>, FSharpResult<Unit, TError>> next = new SosCommandStep<TIpClient, TTClient, TCClient, TComponent, TMsg, TOutput, TBehaviour, TError>(builder, environment).Invoke(first.Value.ResultValue);
       return new Writer<ViewOutput<TMsg, TOutput, AppViewOutputValue<ActionView, TBehaviour>>, FSharpResult<Unit, TError>>(next.Value, ViewOutput<TMsg, TOutput, AppViewOutputValue<ActionView, TBehaviour>>.Append(first.Output, next.Output));
     }
   }
 
-  internal sealed class bse<TIpClient, TTClient, TCClient, TComponent> :
+  internal sealed class MainPageStateOfEnvironment<TIpClient, TTClient, TCClient, TComponent> :
     FSharpFunc<ViewEnvironment<AppState, TIpClient, TTClient, TCClient, AppViewEnvironmentValue<TComponent>>, MainPageState>
   {
-    internal static readonly bse<TIpClient, TTClient, TCClient, TComponent> dve =
-      new bse<TIpClient, TTClient, TCClient, TComponent>();
+    internal static readonly MainPageStateOfEnvironment<TIpClient, TTClient, TCClient, TComponent> dve =
+      new MainPageStateOfEnvironment<TIpClient, TTClient, TCClient, TComponent>();
 
-    internal bse()
+    internal MainPageStateOfEnvironment()
     {
     }
 
@@ -198,13 +198,13 @@ public static partial class ViewModule
     }
   }
 
-  internal sealed class bsf<TIpClient, TTClient, TCClient, TComponent, TMsg, TOutput, TBehaviour, TError> :
+  internal sealed class LiftMainPageStateReader<TIpClient, TTClient, TCClient, TComponent, TMsg, TOutput, TBehaviour, TError> :
     FSharpFunc<ViewEnvironment<AppState, TIpClient, TTClient, TCClient, AppViewEnvironmentValue<TComponent>>, Writer<ViewOutput<TMsg, TOutput, AppViewOutputValue<ActionView, TBehaviour>>, FSharpResult<MainPageState, TError>>>
   {
     public Reader<ViewEnvironment<AppState, TIpClient, TTClient, TCClient, AppViewEnvironmentValue<TComponent>>, MainPageState>
       stateReader;
 
-    internal bsf(
+    internal LiftMainPageStateReader(
       Reader<ViewEnvironment<AppState, TIpClient, TTClient, TCClient, AppViewEnvironmentValue<TComponent>>, MainPageState> stateReader)
     {
       this.stateReader = stateReader;

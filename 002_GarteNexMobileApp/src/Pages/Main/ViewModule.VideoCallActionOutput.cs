@@ -14,7 +14,7 @@ namespace GarteNex.Mobile.App.Pages.Main
   public static partial class ViewModule
   {
     [Serializable]
-    internal sealed partial class btd<a, b, c, d, e, f, g, h> : FSharpFunc<ViewEnvironment<State, a, b, c, AppViewEnvironmentValue<d>>, Writer<ViewOutput<e, f, AppViewOutputValue<ActionView, g>>, FSharpResult<Unit, h>>>
+    internal sealed partial class BindVideoCallActionView<a, b, c, d, e, f, g, h> : FSharpFunc<ViewEnvironment<State, a, b, c, AppViewEnvironmentValue<d>>, Writer<ViewOutput<e, f, AppViewOutputValue<ActionView, g>>, FSharpResult<Unit, h>>>
     {
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
       public ViewInfo.Builder dvn;
@@ -23,7 +23,7 @@ namespace GarteNex.Mobile.App.Pages.Main
       public Reader<ViewEnvironment<State, a, b, c, AppViewEnvironmentValue<d>>, Writer<ViewOutput<e, f, AppViewOutputValue<ActionView, g>>, FSharpResult<FSharpValueOption<ActionView>, h>>> reader;
 
       [DebuggerNonUserCode]
-      internal btd(ViewInfo.Builder i, Reader<ViewEnvironment<State, a, b, c, AppViewEnvironmentValue<d>>, Writer<ViewOutput<e, f, AppViewOutputValue<ActionView, g>>, FSharpResult<FSharpValueOption<ActionView>, h>>> reader)
+      internal BindVideoCallActionView(ViewInfo.Builder i, Reader<ViewEnvironment<State, a, b, c, AppViewEnvironmentValue<d>>, Writer<ViewOutput<e, f, AppViewOutputValue<ActionView, g>>, FSharpResult<FSharpValueOption<ActionView>, h>>> reader)
       {
         this.dvn = i;
         this.reader = reader;
@@ -40,13 +40,13 @@ namespace GarteNex.Mobile.App.Pages.Main
         {
           return new Writer<ViewOutput<e, f, AppViewOutputValue<ActionView, g>>, FSharpResult<Unit, h>>(FSharpResult<Unit, h>.NewError(first.Value.ErrorValue), first.Output);
         }
-        Writer<ViewOutput<e, f, AppViewOutputValue<ActionView, g>>, FSharpResult<Unit, h>> next = new btc<a, b, c, d, e, f, g, h>(dvn, environment).Invoke(first.Value.ResultValue);
+        Writer<ViewOutput<e, f, AppViewOutputValue<ActionView, g>>, FSharpResult<Unit, h>> next = new WriteVideoCallActionView<a, b, c, d, e, f, g, h>(dvn, environment).Invoke(first.Value.ResultValue);
         return new Writer<ViewOutput<e, f, AppViewOutputValue<ActionView, g>>, FSharpResult<Unit, h>>(next.Value, ViewOutput<e, f, AppViewOutputValue<ActionView, g>>.Append(first.Output, next.Output));
       }
     }
 
     [Serializable]
-    internal sealed partial class bte<a, b, c, d, e, f, g, h> : FSharpFunc<MainPageState, Writer<ViewOutput<e, f, AppViewOutputValue<ActionView, g>>, FSharpResult<Unit, h>>>
+    internal sealed partial class VideoCallCommandStep<a, b, c, d, e, f, g, h> : FSharpFunc<MainPageState, Writer<ViewOutput<e, f, AppViewOutputValue<ActionView, g>>, FSharpResult<Unit, h>>>
     {
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
       public ViewInfo.Builder dvo;
@@ -55,14 +55,14 @@ namespace GarteNex.Mobile.App.Pages.Main
       public ViewEnvironment<State, a, b, c, AppViewEnvironmentValue<d>> environment;
 
       [DebuggerNonUserCode]
-      internal bte(ViewInfo.Builder i, ViewEnvironment<State, a, b, c, AppViewEnvironmentValue<d>> environment)
+      internal VideoCallCommandStep(ViewInfo.Builder i, ViewEnvironment<State, a, b, c, AppViewEnvironmentValue<d>> environment)
       {
         this.dvo = i;
         this.environment = environment;
       }
     }
 
-    internal sealed partial class btc<a, b, c, d, e, f, g, h> : FSharpFunc<FSharpValueOption<ActionView>, Writer<ViewOutput<e, f, AppViewOutputValue<ActionView, g>>, FSharpResult<Unit, h>>>
+    internal sealed partial class WriteVideoCallActionView<a, b, c, d, e, f, g, h> : FSharpFunc<FSharpValueOption<ActionView>, Writer<ViewOutput<e, f, AppViewOutputValue<ActionView, g>>, FSharpResult<Unit, h>>>
     {
       public override Writer<ViewOutput<e, f, AppViewOutputValue<ActionView, g>>, FSharpResult<Unit, h>> Invoke(FSharpValueOption<ActionView> i)
       {

@@ -17,7 +17,7 @@ namespace GarteNex.Mobile.App.Pages.Main
 
     public static partial class ViewModule
     {
-        internal sealed partial class bte<a, b, c, d, e, f, g, h> : FSharpFunc<MainPageState, Writer<ViewOutput<e, f, AppViewOutputValue<ActionsView, g>>, FSharpResult<Unit, h>>>
+        internal sealed partial class VideoCallCommandStep<a, b, c, d, e, f, g, h> : FSharpFunc<MainPageState, Writer<ViewOutput<e, f, AppViewOutputValue<ActionsView, g>>, FSharpResult<Unit, h>>>
         {
             /// <summary>
             /// Maps the main page state to the video-call part of the screen. When no call has
@@ -185,7 +185,7 @@ namespace GarteNex.Mobile.App.Pages.Main
                 }
                 ViewInfo<ViewEnvironment<AppState, a, b, c, AppViewEnvironmentValue<d>>, ViewOutput<e, f, AppViewOutputValue<ActionsView, g>>, h, Unit> unitView = new ViewInfo<ViewEnvironment<AppState, a, b, c, AppViewEnvironmentValue<d>>, ViewOutput<e, f, AppViewOutputValue<ActionsView, g>>, h, Unit>(
                     new Reader<ViewEnvironment<AppState, a, b, c, AppViewEnvironmentValue<d>>, Writer<ViewOutput<e, f, AppViewOutputValue<ActionsView, g>>, FSharpResult<Unit, h>>>(
-                        new ViewModule.btd<a, b, c, d, e, f, g, h>(dvo, actionView.ViewInfo)));
+                        new ViewModule.BindVideoCallActionView<a, b, c, d, e, f, g, h>(dvo, actionView.ViewInfo)));
                 // Everything built above only describes the view. This call runs it against
                 // environment and returns its result and output.
                 return unitView.ViewInfo.Reader.Invoke(environment);
