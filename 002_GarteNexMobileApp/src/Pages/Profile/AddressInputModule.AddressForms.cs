@@ -62,7 +62,7 @@ public static partial class AddressInputModule
         var content = new MState<FormInput.State<AddressExistingInput>, GeorgianAddressFormView>(new GeorgianAddressStep(contentForm));
         MState<FormInput.State<AddressExistingInput>, FormValueEntry<FSharpValueOption<Geolocation>, Never, FSharpValueOption<Geolocation>>> location =
             updateLocation<Never>(FSharpValueOption<Geolocation>.ValueNone);
-        return new MState<FormInput.State<AddressExistingInput>, AddressFormView>(new bno(order, type, content, location));
+        return new MState<FormInput.State<AddressExistingInput>, AddressFormView>(new BuildExistingAddressForm(order, type, content, location));
     }
 
     /// <summary>
@@ -74,7 +74,7 @@ public static partial class AddressInputModule
         if (SetModule.Contains(key, existingKeys))
         {
             return new MState<FormInput.State<MonoidMap<TKey, AddressInput>>, FSharpValueOption<Identified<TKey, FSharpValueOption<AddressFormView>>>>(
-                new bnp<TKey>(FSharpValueOption<Identified<TKey, FSharpValueOption<AddressFormView>>>.ValueNone));
+                new SkipAlreadySetUpKey<TKey>(FSharpValueOption<Identified<TKey, FSharpValueOption<AddressFormView>>>.ValueNone));
         }
 
         // Only an Existing input produces a view here. It is rebuilt from empty fields, with its
@@ -83,14 +83,14 @@ public static partial class AddressInputModule
         {
             AddressExistingInput input = existing.item;
             MState<FormInput.State<AddressExistingInput>, AddressFormView> x = mdzvelimdzveli(input.cwq);
-            var y = new MState<FormInput.State<AddressExistingInput>, FSharpValueOption<Identified<TKey, FSharpValueOption<AddressFormView>>>>(new bnq<TKey>(key, x));
-            var z = new MState<FormInput.State<AddressInput>, FSharpValueOption<Identified<TKey, FSharpValueOption<AddressFormView>>>>(new bnr<TKey>(input, y));
-            return new MState<FormInput.State<MonoidMap<TKey, AddressInput>>, FSharpValueOption<Identified<TKey, FSharpValueOption<AddressFormView>>>>(new bns<TKey>(key, z));
+            var y = new MState<FormInput.State<AddressExistingInput>, FSharpValueOption<Identified<TKey, FSharpValueOption<AddressFormView>>>>(new IdentifyAddressFormByKey<TKey>(key, x));
+            var z = new MState<FormInput.State<AddressInput>, FSharpValueOption<Identified<TKey, FSharpValueOption<AddressFormView>>>>(new ExistingAddressInputStep<TKey>(input, y));
+            return new MState<FormInput.State<MonoidMap<TKey, AddressInput>>, FSharpValueOption<Identified<TKey, FSharpValueOption<AddressFormView>>>>(new UpdateAddressInputAtKey<TKey>(key, z));
         }
 
         // Any input other than Existing also yields ValueNone.
         return new MState<FormInput.State<MonoidMap<TKey, AddressInput>>, FSharpValueOption<Identified<TKey, FSharpValueOption<AddressFormView>>>>(
-            new bnt<TKey>(FSharpValueOption<Identified<TKey, FSharpValueOption<AddressFormView>>>.ValueNone));
+            new SkipNonExistingAddressInput<TKey>(FSharpValueOption<Identified<TKey, FSharpValueOption<AddressFormView>>>.ValueNone));
     }
 
     /// <summary>

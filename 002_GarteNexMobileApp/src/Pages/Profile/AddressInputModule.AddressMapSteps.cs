@@ -16,7 +16,7 @@ namespace GarteNex.Mobile.App.Pages.Profile
 #nullable enable
   public static partial class AddressInputModule
   {
-    internal sealed partial class bno : FSharpFunc<FormInput.State<AddressExistingInput>, ValueTuple<AddressFormView, FormInput.State<AddressExistingInput>>>
+    internal sealed partial class BuildExistingAddressForm : FSharpFunc<FormInput.State<AddressExistingInput>, ValueTuple<AddressFormView, FormInput.State<AddressExistingInput>>>
     {
       /// <summary>
       /// Runs ma, mb and mc in that order, each fed the state the previous one returned, so the
@@ -39,12 +39,12 @@ namespace GarteNex.Mobile.App.Pages.Profile
       }
     }
     [System.Serializable]
-    internal sealed partial class bnp<T0> : FSharpFunc<FormInput.State<MonoidMap<T0, AddressInput>>, ValueTuple<FSharpValueOption<GarteNex.Platform.Domain.Identified<T0, FSharpValueOption<AddressFormView>>>, FormInput.State<MonoidMap<T0, AddressInput>>>>
+    internal sealed partial class SkipAlreadySetUpKey<T0> : FSharpFunc<FormInput.State<MonoidMap<T0, AddressInput>>, ValueTuple<FSharpValueOption<GarteNex.Platform.Domain.Identified<T0, FSharpValueOption<AddressFormView>>>, FormInput.State<MonoidMap<T0, AddressInput>>>>
     {
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
       public FSharpValueOption<GarteNex.Platform.Domain.Identified<T0, FSharpValueOption<AddressFormView>>> value;
       [DebuggerNonUserCode]
-      internal bnp(FSharpValueOption<GarteNex.Platform.Domain.Identified<T0, FSharpValueOption<AddressFormView>>> value)
+      internal SkipAlreadySetUpKey(FSharpValueOption<GarteNex.Platform.Domain.Identified<T0, FSharpValueOption<AddressFormView>>> value)
       {
         this.value = value;
       }
@@ -54,13 +54,13 @@ namespace GarteNex.Mobile.App.Pages.Profile
       }
     }
     [System.Serializable]
-    internal sealed partial class bnq<TKey> : FSharpFunc<FormInput.State<AddressExistingInput>, ValueTuple<FSharpValueOption<GarteNex.Platform.Domain.Identified<TKey, FSharpValueOption<AddressFormView>>>, FormInput.State<AddressExistingInput>>>
+    internal sealed partial class IdentifyAddressFormByKey<TKey> : FSharpFunc<FormInput.State<AddressExistingInput>, ValueTuple<FSharpValueOption<GarteNex.Platform.Domain.Identified<TKey, FSharpValueOption<AddressFormView>>>, FormInput.State<AddressExistingInput>>>
     {
       public TKey key;
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
       public MState<FormInput.State<AddressExistingInput>, AddressFormView> ma;
       [DebuggerNonUserCode]
-      internal bnq(TKey key, MState<FormInput.State<AddressExistingInput>, AddressFormView> ma)
+      internal IdentifyAddressFormByKey(TKey key, MState<FormInput.State<AddressExistingInput>, AddressFormView> ma)
       {
         this.key = key;
         this.ma = ma;
@@ -79,13 +79,13 @@ namespace GarteNex.Mobile.App.Pages.Profile
       }
     }
     [System.Serializable]
-    internal sealed partial class bnr<TKey> : FSharpFunc<FormInput.State<AddressInput>, ValueTuple<FSharpValueOption<GarteNex.Platform.Domain.Identified<TKey, FSharpValueOption<AddressFormView>>>, FormInput.State<AddressInput>>>
+    internal sealed partial class ExistingAddressInputStep<TKey> : FSharpFunc<FormInput.State<AddressInput>, ValueTuple<FSharpValueOption<GarteNex.Platform.Domain.Identified<TKey, FSharpValueOption<AddressFormView>>>, FormInput.State<AddressInput>>>
     {
       public AddressExistingInput input;
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
       public MState<FormInput.State<AddressExistingInput>, FSharpValueOption<GarteNex.Platform.Domain.Identified<TKey, FSharpValueOption<AddressFormView>>>> state;
       [DebuggerNonUserCode]
-      internal bnr(AddressExistingInput input, MState<FormInput.State<AddressExistingInput>, FSharpValueOption<GarteNex.Platform.Domain.Identified<TKey, FSharpValueOption<AddressFormView>>>> state)
+      internal ExistingAddressInputStep(AddressExistingInput input, MState<FormInput.State<AddressExistingInput>, FSharpValueOption<GarteNex.Platform.Domain.Identified<TKey, FSharpValueOption<AddressFormView>>>> state)
       {
         this.input = input;
         this.state = state;
@@ -108,13 +108,13 @@ namespace GarteNex.Mobile.App.Pages.Profile
       }
     }
     [System.Serializable]
-    internal sealed partial class bns<TKey> : FSharpFunc<FormInput.State<MonoidMap<TKey, AddressInput>>, ValueTuple<FSharpValueOption<GarteNex.Platform.Domain.Identified<TKey, FSharpValueOption<AddressFormView>>>, FormInput.State<MonoidMap<TKey, AddressInput>>>>
+    internal sealed partial class UpdateAddressInputAtKey<TKey> : FSharpFunc<FormInput.State<MonoidMap<TKey, AddressInput>>, ValueTuple<FSharpValueOption<GarteNex.Platform.Domain.Identified<TKey, FSharpValueOption<AddressFormView>>>, FormInput.State<MonoidMap<TKey, AddressInput>>>>
     {
       public TKey key;
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
       public MState<FormInput.State<AddressInput>, FSharpValueOption<GarteNex.Platform.Domain.Identified<TKey, FSharpValueOption<AddressFormView>>>> state;
       [DebuggerNonUserCode]
-      internal bns(TKey key, MState<FormInput.State<AddressInput>, FSharpValueOption<GarteNex.Platform.Domain.Identified<TKey, FSharpValueOption<AddressFormView>>>> state)
+      internal UpdateAddressInputAtKey(TKey key, MState<FormInput.State<AddressInput>, FSharpValueOption<GarteNex.Platform.Domain.Identified<TKey, FSharpValueOption<AddressFormView>>>> state)
       {
         this.key = key;
         this.state = state;
@@ -167,12 +167,12 @@ namespace GarteNex.Mobile.App.Pages.Profile
       }
     }
     [System.Serializable]
-    internal sealed partial class bnt<T0> : FSharpFunc<FormInput.State<MonoidMap<T0, AddressInput>>, ValueTuple<FSharpValueOption<GarteNex.Platform.Domain.Identified<T0, FSharpValueOption<AddressFormView>>>, FormInput.State<MonoidMap<T0, AddressInput>>>>
+    internal sealed partial class SkipNonExistingAddressInput<T0> : FSharpFunc<FormInput.State<MonoidMap<T0, AddressInput>>, ValueTuple<FSharpValueOption<GarteNex.Platform.Domain.Identified<T0, FSharpValueOption<AddressFormView>>>, FormInput.State<MonoidMap<T0, AddressInput>>>>
     {
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
       public FSharpValueOption<GarteNex.Platform.Domain.Identified<T0, FSharpValueOption<AddressFormView>>> value;
       [DebuggerNonUserCode]
-      internal bnt(FSharpValueOption<GarteNex.Platform.Domain.Identified<T0, FSharpValueOption<AddressFormView>>> value)
+      internal SkipNonExistingAddressInput(FSharpValueOption<GarteNex.Platform.Domain.Identified<T0, FSharpValueOption<AddressFormView>>> value)
       {
         this.value = value;
       }
@@ -182,10 +182,10 @@ namespace GarteNex.Mobile.App.Pages.Profile
       }
     }
     [System.Serializable]
-    internal sealed partial class bnu : FSharpFunc<KeyValuePair<AddressKey, AddressValue<GeorgianAddress>>, MState<FormInput.State<MonoidMap<AddressKey, AddressInput>>, GarteNex.Platform.Domain.Identified<AddressKey, FSharpValueOption<AddressFormView>>>>
+    internal sealed partial class StoredAddressFormStep : FSharpFunc<KeyValuePair<AddressKey, AddressValue<GeorgianAddress>>, MState<FormInput.State<MonoidMap<AddressKey, AddressInput>>, GarteNex.Platform.Domain.Identified<AddressKey, FSharpValueOption<AddressFormView>>>>
     {
       [DebuggerNonUserCode]
-      internal bnu() { }
+      internal StoredAddressFormStep() { }
       /// <summary>
       /// Turns each stored key and Georgian address into its own state step, via
       /// jondijondi.
@@ -197,13 +197,13 @@ namespace GarteNex.Mobile.App.Pages.Profile
       /// <summary>
       /// Holds no fields, so this one shared instance serves every call.
       /// </summary>
-      internal static readonly bnu dtp = new bnu();
+      internal static readonly StoredAddressFormStep dtp = new StoredAddressFormStep();
     }
     [System.Serializable]
-    internal sealed partial class bnv : FSharpFunc<FSharpList<GarteNex.Platform.Domain.Identified<AddressKey, FSharpValueOption<AddressFormView>>>, FSharpList<GarteNex.Platform.Domain.Identified<AddressKey, FSharpValueOption<AddressFormView>>>>
+    internal sealed partial class ReverseAddressEntries : FSharpFunc<FSharpList<GarteNex.Platform.Domain.Identified<AddressKey, FSharpValueOption<AddressFormView>>>, FSharpList<GarteNex.Platform.Domain.Identified<AddressKey, FSharpValueOption<AddressFormView>>>>
     {
       [DebuggerNonUserCode]
-      internal bnv() { }
+      internal ReverseAddressEntries() { }
       /// <summary>
       /// Gives back the list in reverse order. Any caller that relies on the order of this list
       /// depends on this step.
@@ -215,15 +215,15 @@ namespace GarteNex.Mobile.App.Pages.Profile
       /// <summary>
       /// Holds no fields, so this one shared instance serves every call.
       /// </summary>
-      internal static readonly bnv dtq = new bnv();
+      internal static readonly ReverseAddressEntries dtq = new ReverseAddressEntries();
     }
     [System.Serializable]
-    internal sealed partial class bnw : FSharpFunc<FormInput.State<MonoidMap<AddressKey, AddressInput>>, ValueTuple<FSharpList<GarteNex.Platform.Domain.Identified<AddressKey, FSharpValueOption<AddressFormView>>>, FormInput.State<MonoidMap<AddressKey, AddressInput>>>>
+    internal sealed partial class ReturnAddressEntries : FSharpFunc<FormInput.State<MonoidMap<AddressKey, AddressInput>>, ValueTuple<FSharpList<GarteNex.Platform.Domain.Identified<AddressKey, FSharpValueOption<AddressFormView>>>, FormInput.State<MonoidMap<AddressKey, AddressInput>>>>
     {
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
       public FSharpList<GarteNex.Platform.Domain.Identified<AddressKey, FSharpValueOption<AddressFormView>>> value;
       [DebuggerNonUserCode]
-      internal bnw(FSharpList<GarteNex.Platform.Domain.Identified<AddressKey, FSharpValueOption<AddressFormView>>> value)
+      internal ReturnAddressEntries(FSharpList<GarteNex.Platform.Domain.Identified<AddressKey, FSharpValueOption<AddressFormView>>> value)
       {
         this.value = value;
       }
@@ -236,7 +236,7 @@ namespace GarteNex.Mobile.App.Pages.Profile
       }
     }
     [System.Serializable]
-    internal sealed partial class bnx : FSharpFunc<FormInput.State<MonoidMap<AddressKey, AddressInput>>, ValueTuple<FSharpList<GarteNex.Platform.Domain.Identified<AddressKey, FSharpValueOption<AddressFormView>>>, FormInput.State<MonoidMap<AddressKey, AddressInput>>>>
+    internal sealed partial class PrependNextAddressEntry : FSharpFunc<FormInput.State<MonoidMap<AddressKey, AddressInput>>, ValueTuple<FSharpList<GarteNex.Platform.Domain.Identified<AddressKey, FSharpValueOption<AddressFormView>>>, FormInput.State<MonoidMap<AddressKey, AddressInput>>>>
     {
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
       public MState<FormInput.State<MonoidMap<AddressKey, AddressInput>>, FSharpList<GarteNex.Platform.Domain.Identified<AddressKey, FSharpValueOption<AddressFormView>>>> tmb;

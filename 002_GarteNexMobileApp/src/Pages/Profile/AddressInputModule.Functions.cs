@@ -180,17 +180,17 @@ public static partial class AddressInputModule
         var formViews = SeqModule.Fold(
             FSharpFunc<MState<AddressesState, FSharpList<AddressEntry>>, FSharpFunc<KeyValuePair<AddressKey, GarteNex.P.MobileUser.AddressValue<GeorgianAddress>>, MState<AddressesState, FSharpList<AddressEntry>>>>.FromConverter(views =>
                 FSharpFunc<KeyValuePair<AddressKey, GarteNex.P.MobileUser.AddressValue<GeorgianAddress>>, MState<AddressesState, FSharpList<AddressEntry>>>.FromConverter(pair =>
-                    new MState<AddressesState, FSharpList<AddressEntry>>(new bnx(views, bnu.dtp.Invoke(pair))))),
-            new MState<AddressesState, FSharpList<AddressEntry>>(new bnw(FSharpList<AddressEntry>.Empty)),
+                    new MState<AddressesState, FSharpList<AddressEntry>>(new PrependNextAddressEntry(views, StoredAddressFormStep.dtp.Invoke(pair))))),
+            new MState<AddressesState, FSharpList<AddressEntry>>(new ReturnAddressEntries(FSharpList<AddressEntry>.Empty)),
             addresses);
-        var inOrder = builder.BindReturn(formViews, bnv.dtq);
+        var inOrder = builder.BindReturn(formViews, ReverseAddressEntries.dtq);
         return new MState<AddressesState, FSharpList<AddressEntry>>(new ApplyStep(builder, inOrder));
     }
 
-    internal sealed partial class bnx
+    internal sealed partial class PrependNextAddressEntry
     {
         [DebuggerNonUserCode]
-        internal bnx(MState<AddressesState, FSharpList<AddressEntry>> tmb, MState<AddressesState, AddressEntry> mb)
+        internal PrependNextAddressEntry(MState<AddressesState, FSharpList<AddressEntry>> tmb, MState<AddressesState, AddressEntry> mb)
         {
             this.tmb = tmb;
             this.mb = mb;
@@ -362,7 +362,7 @@ public static partial class AddressInputModule
         }
     }
 
-    internal sealed partial class bno
+    internal sealed partial class BuildExistingAddressForm
     {
         public MVOption<int> order;
 
@@ -373,7 +373,7 @@ public static partial class AddressInputModule
         public MState<ExistingState, LocationEntry> mc;
 
         [DebuggerNonUserCode]
-        internal bno(MVOption<int> order, MState<ExistingState, TypeEntry> ma, MState<ExistingState, GeorgianAddressFormView> mb, MState<ExistingState, LocationEntry> mc)
+        internal BuildExistingAddressForm(MVOption<int> order, MState<ExistingState, TypeEntry> ma, MState<ExistingState, GeorgianAddressFormView> mb, MState<ExistingState, LocationEntry> mc)
         {
             this.order = order;
             this.ma = ma;
