@@ -22,7 +22,7 @@ public static partial class ViewModule
     {
         ViewInfo.Builder builder = ViewInfoBuilder.viewInfo;
         var identity = new Reader<ViewEnvironment<State, a, AuthenticatedIdentity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<AuthenticatedIdentity, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, g, h, Unit>>>>(
-            new LiftIdentity<a, b, c, g, h, d, e, f>(new Reader<ViewEnvironment<State, a, AuthenticatedIdentity, b, c>, AuthenticatedIdentity>(bos<a, b, c>.dui)));
+            new LiftIdentity<a, b, c, g, h, d, e, f>(new Reader<ViewEnvironment<State, a, AuthenticatedIdentity, b, c>, AuthenticatedIdentity>(ProfileIdentityOfEnvironment<a, b, c>.dui)));
         var pageState = new Reader<ViewEnvironment<State, a, AuthenticatedIdentity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<GarteNex.Mobile.App.Shared.Pages.State, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, g, h, Unit>>>>(
             new LiftPageState<a, b, c, g, h, d, e, f>(new Reader<ViewEnvironment<State, a, AuthenticatedIdentity, b, c>, GarteNex.Mobile.App.Shared.Pages.State>(GetPageState<a, b, c>.Instance)));
         var pair = new Reader<ViewEnvironment<State, a, AuthenticatedIdentity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<(AuthenticatedIdentity Identity, GarteNex.Mobile.App.Shared.Pages.State State), ViewError<EntityStatusView<Unit>, EntityStatusView<string>, g, h, Unit>>>>(
@@ -52,7 +52,7 @@ public static partial class ViewModule
             {
                 return new Writer<ViewOutput<EntityTarget, TPageOutput, AppViewOutputValue<TFirstAppOutput, TSecondAppOutput>>, FSharpResult<Identified<Key, OkView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TFirstCallback, TSecondCallback, Unit>>>(FSharpResult<Identified<Key, OkView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TFirstCallback, TSecondCallback, Unit>>.NewError(first.Value.ErrorValue), first.Output);
             }
-            Writer<ViewOutput<EntityTarget, TPageOutput, AppViewOutputValue<TFirstAppOutput, TSecondAppOutput>>, FSharpResult<Identified<Key, OkView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TFirstCallback, TSecondCallback, Unit>>> next = new bqp<TVersionSupplier, TMachineId, TCodeShare, TFirstCallback, TSecondCallback, TPageOutput, TFirstAppOutput, TSecondAppOutput>(duo, environment).Invoke(first.Value.ResultValue);
+            Writer<ViewOutput<EntityTarget, TPageOutput, AppViewOutputValue<TFirstAppOutput, TSecondAppOutput>>, FSharpResult<Identified<Key, OkView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TFirstCallback, TSecondCallback, Unit>>> next = new ProfilePageForIdentity<TVersionSupplier, TMachineId, TCodeShare, TFirstCallback, TSecondCallback, TPageOutput, TFirstAppOutput, TSecondAppOutput>(duo, environment).Invoke(first.Value.ResultValue);
             return new Writer<ViewOutput<EntityTarget, TPageOutput, AppViewOutputValue<TFirstAppOutput, TSecondAppOutput>>, FSharpResult<Identified<Key, OkView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TFirstCallback, TSecondCallback, Unit>>>(next.Value, ViewOutput<EntityTarget, TPageOutput, AppViewOutputValue<TFirstAppOutput, TSecondAppOutput>>.Append(first.Output, next.Output));
         }
     }
@@ -241,7 +241,7 @@ public static partial class ViewModule
         }
     }
 
-    internal sealed partial class bqi<a, b, c, g, h, d, e, f>
+    internal sealed partial class PairProfileWithUpdateStatus<a, b, c, g, h, d, e, f>
     {
         public override Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<ValueTuple<Versioned<Int64Version, GarteNex.P.MobileUser.State<GeorgianAddress>>, CommandStatus<UpdateMobileUserCommandRequest, string>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, g, h, Unit>>> Invoke(ViewEnvironment<State, a, AuthenticatedIdentity, b, c> environment)
         {

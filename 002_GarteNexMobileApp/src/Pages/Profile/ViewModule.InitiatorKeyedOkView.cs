@@ -20,7 +20,7 @@ public static partial class ViewModule
     /// request status can join the environment-reading pipeline.
     /// </summary>
     [Serializable]
-    internal sealed class bqh<T, b, c, g, h, d, e, f> : FSharpFunc<ViewEnvironment<State, T, AuthenticatedIdentity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>,
+    internal sealed class ConstantInputStatusWriter<T, b, c, g, h, d, e, f> : FSharpFunc<ViewEnvironment<State, T, AuthenticatedIdentity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>,
         FSharpResult<CommandStatus<UpdateMobileUserCommandRequest, string>,
             ViewError<EntityStatusView<Unit>, EntityStatusView<string>, g, h, Unit>>>>
     {
@@ -28,7 +28,7 @@ public static partial class ViewModule
         public Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<CommandStatus<UpdateMobileUserCommandRequest, string>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, g, h, Unit>>> writer;
 
         [DebuggerNonUserCode]
-        internal bqh(
+        internal ConstantInputStatusWriter(
             Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<CommandStatus<UpdateMobileUserCommandRequest, string>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, g, h, Unit>>>
                 writer)
         {
@@ -47,7 +47,7 @@ public static partial class ViewModule
     }
 
     [Serializable]
-    internal sealed partial class bqi<a, b, c, g, h, d, e, f> : FSharpFunc<ViewEnvironment<State, a, AuthenticatedIdentity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>,
+    internal sealed partial class PairProfileWithUpdateStatus<a, b, c, g, h, d, e, f> : FSharpFunc<ViewEnvironment<State, a, AuthenticatedIdentity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>,
         FSharpResult<ValueTuple<Versioned<Int64Version, GarteNex.P.MobileUser.State<GeorgianAddress>>, CommandStatus<UpdateMobileUserCommandRequest, string>>,
             ViewError<EntityStatusView<Unit>, EntityStatusView<string>, g, h, Unit>>>>
     {
@@ -64,7 +64,7 @@ public static partial class ViewModule
             mb;
 
         [DebuggerNonUserCode]
-        internal bqi(
+        internal PairProfileWithUpdateStatus(
             Reader<ViewEnvironment<State, a, AuthenticatedIdentity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Versioned<Int64Version, GarteNex.P.MobileUser.State<GeorgianAddress>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, g, h, Unit>>>> ma,
             Reader<ViewEnvironment<State, a, AuthenticatedIdentity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<CommandStatus<UpdateMobileUserCommandRequest, string>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, g, h, Unit>>>> mb)
         {
@@ -74,17 +74,17 @@ public static partial class ViewModule
     }
 
     /// <summary>
-    /// Same lifting as bqh, for a step whose result is Unit on success.
+    /// Same lifting as ConstantInputStatusWriter, for a step whose result is Unit on success.
     /// </summary>
     [Serializable]
-    internal sealed class bqj<T, b, c, g, h, d, e, f> : FSharpFunc<ViewEnvironment<State, T, AuthenticatedIdentity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>,
+    internal sealed class ConstantIdleOrAwaitingWriter<T, b, c, g, h, d, e, f> : FSharpFunc<ViewEnvironment<State, T, AuthenticatedIdentity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>,
             FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, g, h, Unit>>>>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, g, h, Unit>>> writer;
 
         [DebuggerNonUserCode]
-        internal bqj(
+        internal ConstantIdleOrAwaitingWriter(
             Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, g, h, Unit>>>
                 writer)
         {
@@ -100,17 +100,17 @@ public static partial class ViewModule
     }
 
     /// <summary>
-    /// Identical in shape to bqj. It also ignores the environment and returns its captured writer.
+    /// Identical in shape to ConstantIdleOrAwaitingWriter. It also ignores the environment and returns its captured writer.
     /// </summary>
     [Serializable]
-    internal sealed class bqk<T, b, c, g, h, d, e, f> : FSharpFunc<ViewEnvironment<State, T, AuthenticatedIdentity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>,
+    internal sealed class ConstantSubmitOrVersionErrorWriter<T, b, c, g, h, d, e, f> : FSharpFunc<ViewEnvironment<State, T, AuthenticatedIdentity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>,
         FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, g, h, Unit>>>>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, g, h, Unit>>> writer;
 
         [DebuggerNonUserCode]
-        internal bqk(
+        internal ConstantSubmitOrVersionErrorWriter(
             Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, g, h, Unit>>>
                 writer)
         {
@@ -130,7 +130,7 @@ public static partial class ViewModule
     /// ResultModule.Map over a Unit result.
     /// </summary>
     [Serializable]
-    internal sealed class bql : FSharpFunc<Unit, Identified<Key, OkView>>
+    internal sealed class KeyedProfileOkView : FSharpFunc<Unit, Identified<Key, OkView>>
     {
         public Key initiator;
 
@@ -139,7 +139,7 @@ public static partial class ViewModule
         public Versioned<Int64Version, GarteNex.P.MobileUser.State<GeorgianAddress>> pMobileUserVersionedState;
 
         [DebuggerNonUserCode]
-        internal bql(Key initiator, CommandStatus<UpdateMobileUserCommandRequest, string> status, Versioned<Int64Version, GarteNex.P.MobileUser.State<GeorgianAddress>> pMobileUserVersionedState)
+        internal KeyedProfileOkView(Key initiator, CommandStatus<UpdateMobileUserCommandRequest, string> status, Versioned<Int64Version, GarteNex.P.MobileUser.State<GeorgianAddress>> pMobileUserVersionedState)
         {
             this.initiator = initiator;
             this.status = status;
@@ -170,7 +170,7 @@ public static partial class ViewModule
     /// versioned state are captured when the closure is created, not read from the environment.
     /// </summary>
     [Serializable]
-    internal sealed class bqm<T, b, c, g, h, d, e, f> : FSharpFunc<ViewEnvironment<State, T, AuthenticatedIdentity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Identified<Key, OkView>,
+    internal sealed class ProfileOkViewAfterCommandStep<T, b, c, g, h, d, e, f> : FSharpFunc<ViewEnvironment<State, T, AuthenticatedIdentity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Identified<Key, OkView>,
         ViewError<EntityStatusView<Unit>, EntityStatusView<string>, g, h, Unit>>>>
     {
         public Key initiator;
@@ -186,7 +186,7 @@ public static partial class ViewModule
             ma;
 
         [DebuggerNonUserCode]
-        internal bqm(Key initiator, CommandStatus<UpdateMobileUserCommandRequest, string> status, Versioned<Int64Version, GarteNex.P.MobileUser.State<GeorgianAddress>> pMobileUserVersionedState, Reader<ViewEnvironment<State, T, AuthenticatedIdentity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, g, h, Unit>>>> ma)
+        internal ProfileOkViewAfterCommandStep(Key initiator, CommandStatus<UpdateMobileUserCommandRequest, string> status, Versioned<Int64Version, GarteNex.P.MobileUser.State<GeorgianAddress>> pMobileUserVersionedState, Reader<ViewEnvironment<State, T, AuthenticatedIdentity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, g, h, Unit>>>> ma)
         {
             this.initiator = initiator;
             this.status = status;
@@ -203,13 +203,13 @@ public static partial class ViewModule
                         writer = ma.Reader.Invoke(environment);
             return new Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>,
                     FSharpResult<Identified<Key, OkView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, g, h, Unit>>>
-                (Microsoft.FSharp.Core.ResultModule.Map(new ViewModule.bql(initiator, status, pMobileUserVersionedState), writer.Value),
+                (Microsoft.FSharp.Core.ResultModule.Map(new ViewModule.KeyedProfileOkView(initiator, status, pMobileUserVersionedState), writer.Value),
                     writer.Output);
         }
     }
 
     [Serializable]
-    internal sealed partial class bqn<a, b, c, g, h, d, e, f> : FSharpFunc<ValueTuple<Versioned<Int64Version, GarteNex.P.MobileUser.State<GeorgianAddress>>, CommandStatus<UpdateMobileUserCommandRequest, string>>,
+    internal sealed partial class PageOfProfileAndStatus<a, b, c, g, h, d, e, f> : FSharpFunc<ValueTuple<Versioned<Int64Version, GarteNex.P.MobileUser.State<GeorgianAddress>>, CommandStatus<UpdateMobileUserCommandRequest, string>>,
         Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<Identified<Key, OkView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, g, h, Unit>>>>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
@@ -221,7 +221,7 @@ public static partial class ViewModule
         public ViewEnvironment<State, a, AuthenticatedIdentity, b, c> environment;
 
         [DebuggerNonUserCode]
-        internal bqn(ViewInfo.Builder i, Key initiator, ViewEnvironment<State, a, AuthenticatedIdentity, b, c> environment)
+        internal PageOfProfileAndStatus(ViewInfo.Builder i, Key initiator, ViewEnvironment<State, a, AuthenticatedIdentity, b, c> environment)
         {
             dul = i;
             this.initiator = initiator;

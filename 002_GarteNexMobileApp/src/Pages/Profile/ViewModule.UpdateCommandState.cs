@@ -17,10 +17,10 @@ namespace GarteNex.Mobile.App.Pages.Profile
         /// built with, so the same output and result come back on every call.
         /// </summary>
         [Serializable]
-        internal sealed class bqf<T0, c, d, g, h, b, e, f> : FSharpFunc<ViewEnvironment<State, T0, AuthenticatedIdentity, c, d>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<e, f>>, FSharpResult<CommandStatus<UpdateMobileUserCommandRequest, string>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, g, h, Unit>>>>
+        internal sealed class ConstantSubmitStatusWriter<T0, c, d, g, h, b, e, f> : FSharpFunc<ViewEnvironment<State, T0, AuthenticatedIdentity, c, d>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<e, f>>, FSharpResult<CommandStatus<UpdateMobileUserCommandRequest, string>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, g, h, Unit>>>>
         {
             [DebuggerNonUserCode]
-            internal bqf(Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<e, f>>, FSharpResult<CommandStatus<UpdateMobileUserCommandRequest, string>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, g, h, Unit>>> value) : base()
+            internal ConstantSubmitStatusWriter(Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<e, f>>, FSharpResult<CommandStatus<UpdateMobileUserCommandRequest, string>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, g, h, Unit>>> value) : base()
             {
                 this.value = value;
             }
@@ -39,7 +39,7 @@ namespace GarteNex.Mobile.App.Pages.Profile
         }
 
         [Serializable]
-        internal sealed partial class bqg<a, b, c, g, h, d, e, f> : FSharpFunc<Unit, ViewInfo<ViewEnvironment<State, a, AuthenticatedIdentity, b, c>, ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, g, h, Unit>, CommandStatus<UpdateMobileUserCommandRequest, string>>>
+        internal sealed partial class ProfileUpdateStatusInfo<a, b, c, g, h, d, e, f> : FSharpFunc<Unit, ViewInfo<ViewEnvironment<State, a, AuthenticatedIdentity, b, c>, ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, g, h, Unit>, CommandStatus<UpdateMobileUserCommandRequest, string>>>
         {
             /// <summary>
             /// View info over the profile record being viewed, kept as a field so later steps can
@@ -52,7 +52,7 @@ namespace GarteNex.Mobile.App.Pages.Profile
             /// are fixed when the closure is created.
             /// </summary>
             [DebuggerNonUserCode]
-            internal bqg(ViewInfo<ViewEnvironment<State, a, AuthenticatedIdentity, b, c>, ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, g, h, Unit>, EntityInfo<string, Versioned<Int64Version, GarteNex.P.MobileUser.State<GeorgianAddress>>>> pMobileUserEntityViewInfo, FSharpValueOption<CommandState<UpdateMobileUserCommandRequest, string, UpdateMobileUserCommandResponse>> commandStateOption) : base()
+            internal ProfileUpdateStatusInfo(ViewInfo<ViewEnvironment<State, a, AuthenticatedIdentity, b, c>, ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, g, h, Unit>, EntityInfo<string, Versioned<Int64Version, GarteNex.P.MobileUser.State<GeorgianAddress>>>> pMobileUserEntityViewInfo, FSharpValueOption<CommandState<UpdateMobileUserCommandRequest, string, UpdateMobileUserCommandResponse>> commandStateOption) : base()
             {
                 this.pMobileUserEntityViewInfo = pMobileUserEntityViewInfo;
                 this.commandStateOption = commandStateOption;

@@ -14,7 +14,7 @@ namespace GarteNex.Mobile.App.Pages.Profile
     /// </summary>
     public static partial class ViewModule
     {
-        internal sealed partial class bqg<a, b, c, g, h, d, e, f> : FSharpFunc<Unit, ViewInfo<ViewEnvironment<State, a, AuthenticatedIdentity, b, c>, ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, g, h, Unit>, CommandStatus<UpdateMobileUserCommandRequest, string>>>
+        internal sealed partial class ProfileUpdateStatusInfo<a, b, c, g, h, d, e, f> : FSharpFunc<Unit, ViewInfo<ViewEnvironment<State, a, AuthenticatedIdentity, b, c>, ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, g, h, Unit>, CommandStatus<UpdateMobileUserCommandRequest, string>>>
         {
             /// <summary>
             /// Works out the save-profile status from the newer of the last success and the last
@@ -155,7 +155,7 @@ namespace GarteNex.Mobile.App.Pages.Profile
                 
                 return new ViewInfo<ViewEnvironment<State, a, AuthenticatedIdentity, b, c>, ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, g, h, Unit>, CommandStatus<UpdateMobileUserCommandRequest, string>>(
                     new Reader<ViewEnvironment<State, a, AuthenticatedIdentity, b, c>, Writer<ViewOutput<EntityTarget, d, AppViewOutputValue<e, f>>, FSharpResult<CommandStatus<UpdateMobileUserCommandRequest, string>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, g, h, Unit>>>>(
-                        new bqf<a, b, c, g, h, d, e, f>(submitWriter)));
+                        new ConstantSubmitStatusWriter<a, b, c, g, h, d, e, f>(submitWriter)));
             }
         }
     }

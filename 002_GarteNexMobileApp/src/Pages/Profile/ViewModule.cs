@@ -103,14 +103,14 @@ namespace GarteNex.Mobile.App.Pages.Profile
         }
 
         [Serializable]
-        internal sealed class bos<AppEvent, AppMessage, Message> : FSharpFunc<ViewEnvironment<State, AppEvent, AuthenticatedIdentity, AppMessage, Message>, AuthenticatedIdentity>
+        internal sealed class ProfileIdentityOfEnvironment<AppEvent, AppMessage, Message> : FSharpFunc<ViewEnvironment<State, AppEvent, AuthenticatedIdentity, AppMessage, Message>, AuthenticatedIdentity>
         {
             /// <summary>
             /// The function holds no state, so one shared instance serves every call.
             /// </summary>
-            internal static readonly bos<AppEvent, AppMessage, Message> dui = new bos<AppEvent, AppMessage, Message>();
+            internal static readonly ProfileIdentityOfEnvironment<AppEvent, AppMessage, Message> dui = new ProfileIdentityOfEnvironment<AppEvent, AppMessage, Message>();
 
-            internal bos()
+            internal ProfileIdentityOfEnvironment()
             {
             }
 
