@@ -7,7 +7,7 @@ namespace GarteNex.P.ContactOffice
 {
     public static partial class CommandModule
     {
-        internal sealed partial class lx<b> : FSharpFunc<b, ValueTuple<FSharpResult<Unit, ExecutionError>, b>>
+        internal sealed partial class AddCommandUnitState<b> : FSharpFunc<b, ValueTuple<FSharpResult<Unit, ExecutionError>, b>>
         {
             public FSharpResult<Unit, ExecutionError> a;
 
@@ -15,7 +15,7 @@ namespace GarteNex.P.ContactOffice
             /// Holds a fixed result. When run as a state step, it returns that result and passes
             /// the state through unchanged.
             /// </summary>
-            internal lx(FSharpResult<Unit, ExecutionError> a)
+            internal AddCommandUnitState(FSharpResult<Unit, ExecutionError> a)
             {
                 this.a = a;
             }
@@ -371,7 +371,7 @@ namespace GarteNex.P.ContactOffice
             }
         }
 
-        internal sealed partial class mo<b, a> : FSharpFunc<CommandExecutionEnvironment<a>, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>>
+        internal sealed partial class RemovePublicPhoneNumberEventsReader<b, a> : FSharpFunc<CommandExecutionEnvironment<a>, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>>
         {
             /// <summary>
             /// Holds the same three values as the remove events reader: the command, the check
@@ -384,7 +384,7 @@ namespace GarteNex.P.ContactOffice
             /// <summary>
             /// Stores its arguments as given, without running either reader.
             /// </summary>
-            internal mo(RemovePublicPhoneNumberCommand command, Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<Unit, ExecutionError>>> originalFunctionResult, Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<DateTimeOffset, ExecutionError>>> getNewTimestampFunctionResult)
+            internal RemovePublicPhoneNumberEventsReader(RemovePublicPhoneNumberCommand command, Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<Unit, ExecutionError>>> originalFunctionResult, Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<DateTimeOffset, ExecutionError>>> getNewTimestampFunctionResult)
             {
                 this.command = command;
                 this.originalFunctionResult = originalFunctionResult;

@@ -129,7 +129,7 @@ namespace GarteNex.P.ContactOffice {
             var validation = new MState<TState, FSharpResult<Unit, ExecutionError>>(FuncConvert.FromFunc<TState, ValueTuple<FSharpResult<Unit, ExecutionError>, TState>>(s => (result, s)));
             var binding = new CommandExecution<CommandExecutionEnvironment<TProgram>, TState, ExecutionError, Unit>(new Reader<CommandExecutionEnvironment<TProgram>, MState<TState, FSharpResult<Unit, ExecutionError>>>(FuncConvert.FromFunc<CommandExecutionEnvironment<TProgram>, MState<TState, FSharpResult<Unit, ExecutionError>>>(environment => validation)));
             var readTime = new CommandExecution<CommandExecutionEnvironment<TProgram>, TState, ExecutionError, DateTimeOffset>(new Reader<CommandExecutionEnvironment<TProgram>, MState<TState, FSharpResult<DateTimeOffset, ExecutionError>>>(new RemoveCommandTimestampReader<TState, TProgram>(new Reader<CommandExecutionEnvironment<TProgram>, DateTimeOffset>(RemoveCommandNowReader<TProgram>.Instance))));
-            return new CommandExecution<CommandExecutionEnvironment<TProgram>, TState, ExecutionError, FSharpList<Event>>(new Reader<CommandExecutionEnvironment<TProgram>, MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>>>(new mo<TState, TProgram>(item, binding.CommandExecution, readTime.CommandExecution)));
+            return new CommandExecution<CommandExecutionEnvironment<TProgram>, TState, ExecutionError, FSharpList<Event>>(new Reader<CommandExecutionEnvironment<TProgram>, MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>>>(new RemovePublicPhoneNumberEventsReader<TState, TProgram>(item, binding.CommandExecution, readTime.CommandExecution)));
           }
       }
     }

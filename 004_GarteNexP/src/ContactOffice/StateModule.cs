@@ -11,7 +11,7 @@ namespace GarteNex.P.ContactOffice
     /// </summary>
     public static partial class CommandModule
     {
-        internal sealed partial class mo<b, a> : FSharpFunc<CommandExecutionEnvironment<a>, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>>
+        internal sealed partial class RemovePublicPhoneNumberEventsReader<b, a> : FSharpFunc<CommandExecutionEnvironment<a>, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>>
         {
             /// <summary>
             /// Both readers get the same environment, so the check and the timestamp see identical

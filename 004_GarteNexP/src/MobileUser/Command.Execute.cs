@@ -30,25 +30,25 @@ namespace GarteNex.P.MobileUser
         private static CommandExecution<CommandExecutionEnvironment<TProgram>, TState, ExecutionError, FSharpList<Event<Address>>> executeAt<Address, TProgram, TState>(State<Address> state, UpdateCommand<Address> update, DateTimeOffset now)
         {
             var firstName = new Reader<CommandExecutionEnvironment<TProgram>, MState<TState, FSharpResult<FSharpList<Event<Address>>, ExecutionError>>>(
-                new dq<Address, TProgram, TState>(new MState<TState, FSharpResult<FSharpList<Event<Address>>, ExecutionError>>(new dp<Address, TState>(
+                new FirstNameEventsReader<Address, TProgram, TState>(new MState<TState, FSharpResult<FSharpList<Event<Address>>, ExecutionError>>(new FirstNameEventsState<Address, TState>(
                     fieldEvents<Address, FirstName>(update.FirstName, state.FirstName, value => !string.IsNullOrWhiteSpace(value.Item), ExecutionError.InvalidFirstName, Event<Address>.NewFirstNameUpdated, Event<Address>.NewFirstNameRemoved, now)))));
             var lastName = new Reader<CommandExecutionEnvironment<TProgram>, MState<TState, FSharpResult<FSharpList<Event<Address>>, ExecutionError>>>(
-                new ds<Address, TProgram, TState>(new MState<TState, FSharpResult<FSharpList<Event<Address>>, ExecutionError>>(new dr<Address, TState>(
+                new LastNameEventsReader<Address, TProgram, TState>(new MState<TState, FSharpResult<FSharpList<Event<Address>>, ExecutionError>>(new LastNameEventsState<Address, TState>(
                     fieldEvents<Address, LastName>(update.LastName, state.LastName, value => !string.IsNullOrWhiteSpace(value.Item), ExecutionError.InvalidLastName, Event<Address>.NewLastNameUpdated, Event<Address>.NewLastNameRemoved, now)))));
             var birthDate = new Reader<CommandExecutionEnvironment<TProgram>, MState<TState, FSharpResult<FSharpList<Event<Address>>, ExecutionError>>>(
-                new du<Address, TProgram, TState>(new MState<TState, FSharpResult<FSharpList<Event<Address>>, ExecutionError>>(new dt<Address, TState>(
+                new BirthDateEventsReader<Address, TProgram, TState>(new MState<TState, FSharpResult<FSharpList<Event<Address>>, ExecutionError>>(new BirthDateEventsState<Address, TState>(
                     fieldEvents<Address, BirthDate>(update.BirthDate, state.BirthDate, _ => true, null, Event<Address>.NewBirthDateUpdated, Event<Address>.NewBirthDateRemoved, now)))));
             // The contact must be exactly nine digits, as the profile form asks.
             var emergencyContact = new Reader<CommandExecutionEnvironment<TProgram>, MState<TState, FSharpResult<FSharpList<Event<Address>>, ExecutionError>>>(
-                new dw<Address, TProgram, TState>(new MState<TState, FSharpResult<FSharpList<Event<Address>>, ExecutionError>>(new dv<Address, TState>(
+                new EmergencyContactEventsReader<Address, TProgram, TState>(new MState<TState, FSharpResult<FSharpList<Event<Address>>, ExecutionError>>(new EmergencyContactEventsState<Address, TState>(
                     fieldEvents<Address, EmergencyContact>(update.EmergencyContact, state.EmergencyContact, value => value.Item is { Length: 9 } text && text.All(char.IsDigit), ExecutionError.InvalidEmergencyContact, Event<Address>.NewEmergencyContactUpdated, Event<Address>.NewEmergencyContactRemoved, now)))));
             var usesGesl = new Reader<CommandExecutionEnvironment<TProgram>, MState<TState, FSharpResult<FSharpList<Event<Address>>, ExecutionError>>>(
-                new dy<Address, TProgram, TState>(new MState<TState, FSharpResult<FSharpList<Event<Address>>, ExecutionError>>(new dx<Address, TState>(
+                new UsesGeslEventsReader<Address, TProgram, TState>(new MState<TState, FSharpResult<FSharpList<Event<Address>>, ExecutionError>>(new UsesGeslEventsState<Address, TState>(
                     fieldEvents<Address, UsesGesl>(update.UsesGesl, state.UsesGesl, _ => true, null, Event<Address>.NewUsesGeslUpdated, Event<Address>.NewUsesGeslRemoved, now)))));
 
             // Each address gives its own list of events; the lists are gathered newest first and
             // put back in the order listed before they are joined.
-            var addressStep = new ef<Address, TProgram, TState>(state, now);
+            var addressStep = new AddressEventsStep<Address, TProgram, TState>(state, now);
             var none = FSharpResult<FSharpList<FSharpList<Event<Address>>>, ExecutionError>.NewOk(FSharpList<FSharpList<Event<Address>>>.Empty);
             var gathered = CommandExecution.ret<CommandExecutionEnvironment<TProgram>, TState, ExecutionError, FSharpList<FSharpList<Event<Address>>>>(
                 new MState<TState, FSharpResult<FSharpList<FSharpList<Event<Address>>>, ExecutionError>>(FuncConvert.FromFunc((TState s) => new ValueTuple<FSharpResult<FSharpList<FSharpList<Event<Address>>>, ExecutionError>, TState>(none, s))));
@@ -109,13 +109,13 @@ namespace GarteNex.P.MobileUser
                 : FSharpResult<FSharpList<Event<Address>>, ExecutionError>.NewError(invalid);
         }
 
-        internal sealed partial class dp<T0, c>
+        internal sealed partial class FirstNameEventsState<T0, c>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             public FSharpResult<FSharpList<Event<T0>>, ExecutionError> a;
         }
 
-        internal sealed partial class ef<a, b, c>
+        internal sealed partial class AddressEventsStep<a, b, c>
         {
             /// <summary>
             /// One listed address: ValueSome sets it (no event when it already holds that
@@ -133,17 +133,17 @@ namespace GarteNex.P.MobileUser
                         ? FSharpList<Event<a>>.Empty
                         : FSharpList<Event<a>>.Cons(Event<a>.NewAddressUpdated(new AddressUpdatedEvent<a>(key, value.Item, now)), FSharpList<Event<a>>.Empty));
                     return new CommandExecution<CommandExecutionEnvironment<b>, c, ExecutionError, FSharpList<Event<a>>>(new Reader<CommandExecutionEnvironment<b>, MState<c, FSharpResult<FSharpList<Event<a>>, ExecutionError>>>(
-                        new ea<a, b, c>(new MState<c, FSharpResult<FSharpList<Event<a>>, ExecutionError>>(new dz<a, c>(updated)))));
+                        new AddressSetEventsReader<a, b, c>(new MState<c, FSharpResult<FSharpList<Event<a>>, ExecutionError>>(new AddressSetEventsState<a, c>(updated)))));
                 }
                 if (state.Addresses.ContainsKey(key))
                 {
                     var removed = FSharpResult<FSharpList<Event<a>>, ExecutionError>.NewOk(FSharpList<Event<a>>.Cons(Event<a>.NewAddressRemoved(new AddressRemovedEvent(key, now)), FSharpList<Event<a>>.Empty));
                     return new CommandExecution<CommandExecutionEnvironment<b>, c, ExecutionError, FSharpList<Event<a>>>(new Reader<CommandExecutionEnvironment<b>, MState<c, FSharpResult<FSharpList<Event<a>>, ExecutionError>>>(
-                        new ec<a, b, c>(new MState<c, FSharpResult<FSharpList<Event<a>>, ExecutionError>>(new eb<a, c>(removed)))));
+                        new AddressRemovedEventsReader<a, b, c>(new MState<c, FSharpResult<FSharpList<Event<a>>, ExecutionError>>(new AddressRemovedEventsState<a, c>(removed)))));
                 }
                 var refused = FSharpResult<FSharpList<Event<a>>, ExecutionError>.NewError(ExecutionError.NoAddress);
                 return new CommandExecution<CommandExecutionEnvironment<b>, c, ExecutionError, FSharpList<Event<a>>>(new Reader<CommandExecutionEnvironment<b>, MState<c, FSharpResult<FSharpList<Event<a>>, ExecutionError>>>(
-                    new ee<a, b, c>(new MState<c, FSharpResult<FSharpList<Event<a>>, ExecutionError>>(new ed<a, c>(refused)))));
+                    new AddressRefusedReader<a, b, c>(new MState<c, FSharpResult<FSharpList<Event<a>>, ExecutionError>>(new AddressRefusedState<a, c>(refused)))));
             }
         }
 

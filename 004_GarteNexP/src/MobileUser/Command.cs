@@ -6,14 +6,14 @@ using Microsoft.FSharp.Core;
 namespace GarteNex.P.MobileUser;
 public static partial class Command
 {
-    internal sealed partial class dp<T0, c> : FSharpFunc<c, ValueTuple<FSharpResult<FSharpList<Event<T0>>, ExecutionError>, c>>
+    internal sealed partial class FirstNameEventsState<T0, c> : FSharpFunc<c, ValueTuple<FSharpResult<FSharpList<Event<T0>>, ExecutionError>, c>>
     {
         /// <summary>
         /// Wraps a fixed command result as a state step: given any state, it yields that result and
         /// hands the state on untouched.
         /// </summary>
         [DebuggerNonUserCode]
-        internal dp(FSharpResult<FSharpList<Event<T0>>, ExecutionError> a)
+        internal FirstNameEventsState(FSharpResult<FSharpList<Event<T0>>, ExecutionError> a)
         {
             this.a = a;
         }
@@ -35,13 +35,13 @@ public static partial class Command
     /// where a step that reads the environment is expected.
     /// </summary>
     [Serializable]
-    internal sealed class dq<T0, b, c> : FSharpFunc<CommandExecutionEnvironment<b>, MState<c, FSharpResult<FSharpList<Event<T0>>, ExecutionError>>>
+    internal sealed class FirstNameEventsReader<T0, b, c> : FSharpFunc<CommandExecutionEnvironment<b>, MState<c, FSharpResult<FSharpList<Event<T0>>, ExecutionError>>>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public MState<c, FSharpResult<FSharpList<Event<T0>>, ExecutionError>> a;
     
         [DebuggerNonUserCode]
-        internal dq(MState<c, FSharpResult<FSharpList<Event<T0>>, ExecutionError>> a)
+        internal FirstNameEventsReader(MState<c, FSharpResult<FSharpList<Event<T0>>, ExecutionError>> a)
         {
             this.a = a;
         }
@@ -57,17 +57,17 @@ public static partial class Command
     }
 
     /// <summary>
-    /// Same shape as dp: a state step that always yields the stored result and leaves the state as
+    /// Same shape as FirstNameEventsState: a state step that always yields the stored result and leaves the state as
     /// given.
     /// </summary>
     [Serializable]
-    internal sealed class dr<T0, c> : FSharpFunc<c, ValueTuple<FSharpResult<FSharpList<Event<T0>>, ExecutionError>, c>>
+    internal sealed class LastNameEventsState<T0, c> : FSharpFunc<c, ValueTuple<FSharpResult<FSharpList<Event<T0>>, ExecutionError>, c>>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public FSharpResult<FSharpList<Event<T0>>, ExecutionError> a;
     
         [DebuggerNonUserCode]
-        internal dr(FSharpResult<FSharpList<Event<T0>>, ExecutionError> a)
+        internal LastNameEventsState(FSharpResult<FSharpList<Event<T0>>, ExecutionError> a)
         {
             this.a = a;
         }
@@ -79,17 +79,17 @@ public static partial class Command
     }
 
     /// <summary>
-    /// Same shape as dq: the environment argument is discarded and the stored computation is
+    /// Same shape as FirstNameEventsReader: the environment argument is discarded and the stored computation is
     /// returned.
     /// </summary>
     [Serializable]
-    internal sealed class ds<T0, b, c> : FSharpFunc<CommandExecutionEnvironment<b>, MState<c, FSharpResult<FSharpList<Event<T0>>, ExecutionError>>>
+    internal sealed class LastNameEventsReader<T0, b, c> : FSharpFunc<CommandExecutionEnvironment<b>, MState<c, FSharpResult<FSharpList<Event<T0>>, ExecutionError>>>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public MState<c, FSharpResult<FSharpList<Event<T0>>, ExecutionError>> a;
     
         [DebuggerNonUserCode]
-        internal ds(MState<c, FSharpResult<FSharpList<Event<T0>>, ExecutionError>> a)
+        internal LastNameEventsReader(MState<c, FSharpResult<FSharpList<Event<T0>>, ExecutionError>> a)
         {
             this.a = a;
         }
@@ -101,16 +101,16 @@ public static partial class Command
     }
 
     /// <summary>
-    /// Same shape as dp: fixed result, state unchanged.
+    /// Same shape as FirstNameEventsState: fixed result, state unchanged.
     /// </summary>
     [Serializable]
-    internal sealed class dt<T0, c> : FSharpFunc<c, ValueTuple<FSharpResult<FSharpList<Event<T0>>, ExecutionError>, c>>
+    internal sealed class BirthDateEventsState<T0, c> : FSharpFunc<c, ValueTuple<FSharpResult<FSharpList<Event<T0>>, ExecutionError>, c>>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public FSharpResult<FSharpList<Event<T0>>, ExecutionError> a;
     
         [DebuggerNonUserCode]
-        internal dt(FSharpResult<FSharpList<Event<T0>>, ExecutionError> a)
+        internal BirthDateEventsState(FSharpResult<FSharpList<Event<T0>>, ExecutionError> a)
         {
             this.a = a;
         }
@@ -122,16 +122,16 @@ public static partial class Command
     }
 
     /// <summary>
-    /// Same shape as dq: environment unused, stored computation returned.
+    /// Same shape as FirstNameEventsReader: environment unused, stored computation returned.
     /// </summary>
     [Serializable]
-    internal sealed class du<T0, b, c> : FSharpFunc<CommandExecutionEnvironment<b>, MState<c, FSharpResult<FSharpList<Event<T0>>, ExecutionError>>>
+    internal sealed class BirthDateEventsReader<T0, b, c> : FSharpFunc<CommandExecutionEnvironment<b>, MState<c, FSharpResult<FSharpList<Event<T0>>, ExecutionError>>>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public MState<c, FSharpResult<FSharpList<Event<T0>>, ExecutionError>> a;
     
         [DebuggerNonUserCode]
-        internal du(MState<c, FSharpResult<FSharpList<Event<T0>>, ExecutionError>> a)
+        internal BirthDateEventsReader(MState<c, FSharpResult<FSharpList<Event<T0>>, ExecutionError>> a)
         {
             this.a = a;
         }
@@ -143,16 +143,16 @@ public static partial class Command
     }
 
     /// <summary>
-    /// Same shape as dp: fixed result, state unchanged.
+    /// Same shape as FirstNameEventsState: fixed result, state unchanged.
     /// </summary>
     [Serializable]
-    internal sealed class dv<T0, c> : FSharpFunc<c, ValueTuple<FSharpResult<FSharpList<Event<T0>>, ExecutionError>, c>>
+    internal sealed class EmergencyContactEventsState<T0, c> : FSharpFunc<c, ValueTuple<FSharpResult<FSharpList<Event<T0>>, ExecutionError>, c>>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public FSharpResult<FSharpList<Event<T0>>, ExecutionError> a;
     
         [DebuggerNonUserCode]
-        internal dv(FSharpResult<FSharpList<Event<T0>>, ExecutionError> a)
+        internal EmergencyContactEventsState(FSharpResult<FSharpList<Event<T0>>, ExecutionError> a)
         {
             this.a = a;
         }
@@ -164,16 +164,16 @@ public static partial class Command
     }
 
     /// <summary>
-    /// Same shape as dq: environment unused, stored computation returned.
+    /// Same shape as FirstNameEventsReader: environment unused, stored computation returned.
     /// </summary>
     [Serializable]
-    internal sealed class dw<T0, b, c> : FSharpFunc<CommandExecutionEnvironment<b>, MState<c, FSharpResult<FSharpList<Event<T0>>, ExecutionError>>>
+    internal sealed class EmergencyContactEventsReader<T0, b, c> : FSharpFunc<CommandExecutionEnvironment<b>, MState<c, FSharpResult<FSharpList<Event<T0>>, ExecutionError>>>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public MState<c, FSharpResult<FSharpList<Event<T0>>, ExecutionError>> a;
     
         [DebuggerNonUserCode]
-        internal dw(MState<c, FSharpResult<FSharpList<Event<T0>>, ExecutionError>> a)
+        internal EmergencyContactEventsReader(MState<c, FSharpResult<FSharpList<Event<T0>>, ExecutionError>> a)
         {
             this.a = a;
         }
@@ -185,16 +185,16 @@ public static partial class Command
     }
 
     /// <summary>
-    /// Same shape as dp: fixed result, state unchanged.
+    /// Same shape as FirstNameEventsState: fixed result, state unchanged.
     /// </summary>
     [Serializable]
-    internal sealed class dx<T0, c> : FSharpFunc<c, ValueTuple<FSharpResult<FSharpList<Event<T0>>, ExecutionError>, c>>
+    internal sealed class UsesGeslEventsState<T0, c> : FSharpFunc<c, ValueTuple<FSharpResult<FSharpList<Event<T0>>, ExecutionError>, c>>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public FSharpResult<FSharpList<Event<T0>>, ExecutionError> a;
     
         [DebuggerNonUserCode]
-        internal dx(FSharpResult<FSharpList<Event<T0>>, ExecutionError> a)
+        internal UsesGeslEventsState(FSharpResult<FSharpList<Event<T0>>, ExecutionError> a)
         {
             this.a = a;
         }
@@ -206,16 +206,16 @@ public static partial class Command
     }
 
     /// <summary>
-    /// Same shape as dq: environment unused, stored computation returned.
+    /// Same shape as FirstNameEventsReader: environment unused, stored computation returned.
     /// </summary>
     [Serializable]
-    internal sealed class dy<T0, b, c> : FSharpFunc<CommandExecutionEnvironment<b>, MState<c, FSharpResult<FSharpList<Event<T0>>, ExecutionError>>>
+    internal sealed class UsesGeslEventsReader<T0, b, c> : FSharpFunc<CommandExecutionEnvironment<b>, MState<c, FSharpResult<FSharpList<Event<T0>>, ExecutionError>>>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public MState<c, FSharpResult<FSharpList<Event<T0>>, ExecutionError>> a;
     
         [DebuggerNonUserCode]
-        internal dy(MState<c, FSharpResult<FSharpList<Event<T0>>, ExecutionError>> a)
+        internal UsesGeslEventsReader(MState<c, FSharpResult<FSharpList<Event<T0>>, ExecutionError>> a)
         {
             this.a = a;
         }
@@ -227,16 +227,16 @@ public static partial class Command
     }
 
     /// <summary>
-    /// Same shape as dp: fixed result, state unchanged.
+    /// Same shape as FirstNameEventsState: fixed result, state unchanged.
     /// </summary>
     [Serializable]
-    internal sealed class dz<T0, c> : FSharpFunc<c, ValueTuple<FSharpResult<FSharpList<Event<T0>>, ExecutionError>, c>>
+    internal sealed class AddressSetEventsState<T0, c> : FSharpFunc<c, ValueTuple<FSharpResult<FSharpList<Event<T0>>, ExecutionError>, c>>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public FSharpResult<FSharpList<Event<T0>>, ExecutionError> a;
     
         [DebuggerNonUserCode]
-        internal dz(FSharpResult<FSharpList<Event<T0>>, ExecutionError> a)
+        internal AddressSetEventsState(FSharpResult<FSharpList<Event<T0>>, ExecutionError> a)
         {
             this.a = a;
         }
@@ -248,16 +248,16 @@ public static partial class Command
     }
 
     /// <summary>
-    /// Same shape as dq: environment unused, stored computation returned.
+    /// Same shape as FirstNameEventsReader: environment unused, stored computation returned.
     /// </summary>
     [Serializable]
-    internal sealed class ea<T0, b, c> : FSharpFunc<CommandExecutionEnvironment<b>, MState<c, FSharpResult<FSharpList<Event<T0>>, ExecutionError>>>
+    internal sealed class AddressSetEventsReader<T0, b, c> : FSharpFunc<CommandExecutionEnvironment<b>, MState<c, FSharpResult<FSharpList<Event<T0>>, ExecutionError>>>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public MState<c, FSharpResult<FSharpList<Event<T0>>, ExecutionError>> a;
     
         [DebuggerNonUserCode]
-        internal ea(MState<c, FSharpResult<FSharpList<Event<T0>>, ExecutionError>> a)
+        internal AddressSetEventsReader(MState<c, FSharpResult<FSharpList<Event<T0>>, ExecutionError>> a)
         {
             this.a = a;
         }
@@ -269,16 +269,16 @@ public static partial class Command
     }
 
     /// <summary>
-    /// Same shape as dp: fixed result, state unchanged.
+    /// Same shape as FirstNameEventsState: fixed result, state unchanged.
     /// </summary>
     [Serializable]
-    internal sealed class eb<T0, c> : FSharpFunc<c, ValueTuple<FSharpResult<FSharpList<Event<T0>>, ExecutionError>, c>>
+    internal sealed class AddressRemovedEventsState<T0, c> : FSharpFunc<c, ValueTuple<FSharpResult<FSharpList<Event<T0>>, ExecutionError>, c>>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public FSharpResult<FSharpList<Event<T0>>, ExecutionError> a;
     
         [DebuggerNonUserCode]
-        internal eb(FSharpResult<FSharpList<Event<T0>>, ExecutionError> a)
+        internal AddressRemovedEventsState(FSharpResult<FSharpList<Event<T0>>, ExecutionError> a)
         {
             this.a = a;
         }
@@ -290,16 +290,16 @@ public static partial class Command
     }
 
     /// <summary>
-    /// Same shape as dq: environment unused, stored computation returned.
+    /// Same shape as FirstNameEventsReader: environment unused, stored computation returned.
     /// </summary>
     [Serializable]
-    internal sealed class ec<T0, b, c> : FSharpFunc<CommandExecutionEnvironment<b>, MState<c, FSharpResult<FSharpList<Event<T0>>, ExecutionError>>>
+    internal sealed class AddressRemovedEventsReader<T0, b, c> : FSharpFunc<CommandExecutionEnvironment<b>, MState<c, FSharpResult<FSharpList<Event<T0>>, ExecutionError>>>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public MState<c, FSharpResult<FSharpList<Event<T0>>, ExecutionError>> a;
     
         [DebuggerNonUserCode]
-        internal ec(MState<c, FSharpResult<FSharpList<Event<T0>>, ExecutionError>> a)
+        internal AddressRemovedEventsReader(MState<c, FSharpResult<FSharpList<Event<T0>>, ExecutionError>> a)
         {
             this.a = a;
         }
@@ -311,16 +311,16 @@ public static partial class Command
     }
 
     /// <summary>
-    /// Same shape as dp: fixed result, state unchanged.
+    /// Same shape as FirstNameEventsState: fixed result, state unchanged.
     /// </summary>
     [Serializable]
-    internal sealed class ed<T0, c> : FSharpFunc<c, ValueTuple<FSharpResult<FSharpList<Event<T0>>, ExecutionError>, c>>
+    internal sealed class AddressRefusedState<T0, c> : FSharpFunc<c, ValueTuple<FSharpResult<FSharpList<Event<T0>>, ExecutionError>, c>>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public FSharpResult<FSharpList<Event<T0>>, ExecutionError> a;
     
         [DebuggerNonUserCode]
-        internal ed(FSharpResult<FSharpList<Event<T0>>, ExecutionError> a)
+        internal AddressRefusedState(FSharpResult<FSharpList<Event<T0>>, ExecutionError> a)
         {
             this.a = a;
         }
@@ -332,16 +332,16 @@ public static partial class Command
     }
 
     /// <summary>
-    /// Same shape as dq: environment unused, stored computation returned.
+    /// Same shape as FirstNameEventsReader: environment unused, stored computation returned.
     /// </summary>
     [Serializable]
-    internal sealed class ee<T0, b, c> : FSharpFunc<CommandExecutionEnvironment<b>, MState<c, FSharpResult<FSharpList<Event<T0>>, ExecutionError>>>
+    internal sealed class AddressRefusedReader<T0, b, c> : FSharpFunc<CommandExecutionEnvironment<b>, MState<c, FSharpResult<FSharpList<Event<T0>>, ExecutionError>>>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public MState<c, FSharpResult<FSharpList<Event<T0>>, ExecutionError>> a;
     
         [DebuggerNonUserCode]
-        internal ee(MState<c, FSharpResult<FSharpList<Event<T0>>, ExecutionError>> a)
+        internal AddressRefusedReader(MState<c, FSharpResult<FSharpList<Event<T0>>, ExecutionError>> a)
         {
             this.a = a;
         }
@@ -353,7 +353,7 @@ public static partial class Command
     }
 
     [Serializable]
-    internal sealed partial class ef<a, b, c> : FSharpFunc<Identified<GarteNex.Shared.MobileUser.AddressKey, FSharpValueOption<Address<a>>>, CommandExecution<CommandExecutionEnvironment<b>, c, ExecutionError, FSharpList<Event<a>>>>
+    internal sealed partial class AddressEventsStep<a, b, c> : FSharpFunc<Identified<GarteNex.Shared.MobileUser.AddressKey, FSharpValueOption<Address<a>>>, CommandExecution<CommandExecutionEnvironment<b>, c, ExecutionError, FSharpList<Event<a>>>>
     {
         /// <summary>
         /// Takes an address key paired with an optional existing address and builds the command
@@ -369,7 +369,7 @@ public static partial class Command
         public DateTimeOffset now;
     
         [DebuggerNonUserCode]
-        internal ef(State<a> state, DateTimeOffset now)
+        internal AddressEventsStep(State<a> state, DateTimeOffset now)
         {
             this.state = state;
             this.now = now;
