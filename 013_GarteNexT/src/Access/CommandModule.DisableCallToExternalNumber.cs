@@ -16,9 +16,9 @@ public static partial class CommandModule
     public static CommandExecution<CommandExecutionEnvironment<a>, b, ExecutionError, FSharpList<Event>> disableCallToExternalNumber<b, a>() =>
         new CommandExecution<CommandExecutionEnvironment<a>, b, ExecutionError, FSharpList<Event>>(
             new Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>>(
-                new zf<b, a>(CommandExecutionBuilder.commandExecution, new Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<Unit, ExecutionError>>>(new zh<b, a>(new MState<b, FSharpResult<Unit, ExecutionError>>(new zg<b>(FSharpResult<Unit, ExecutionError>.NewOk(null))))))));
+                new DisableCallToExternalNumberCheckThenExecute<b, a>(CommandExecutionBuilder.commandExecution, new Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<Unit, ExecutionError>>>(new DisableCallToExternalNumberCheckReader<b, a>(new MState<b, FSharpResult<Unit, ExecutionError>>(new DisableCallToExternalNumberCheckState<b>(FSharpResult<Unit, ExecutionError>.NewOk(null))))))));
 
-    internal sealed partial class zc<b, a> : FSharpFunc<Unit, MState<b, FSharpResult<FSharpList<Event>, CommandModule.ExecutionError>>>
+    internal sealed partial class DisableCallToExternalNumberContinuation<b, a> : FSharpFunc<Unit, MState<b, FSharpResult<FSharpList<Event>, CommandModule.ExecutionError>>>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public CommandExecution.Builder bgs;
@@ -27,7 +27,7 @@ public static partial class CommandModule
         public CommandExecutionEnvironment<a> environment;
 
         [DebuggerNonUserCode]
-        internal zc(CommandExecution.Builder builder, CommandExecutionEnvironment<a> environment)
+        internal DisableCallToExternalNumberContinuation(CommandExecution.Builder builder, CommandExecutionEnvironment<a> environment)
         {
             this.bgs = builder;
             this.environment = environment;
@@ -42,14 +42,14 @@ public static partial class CommandModule
         {
             // The time comes from the execution environment, not from the system clock, so the
             // event carries whatever Now the environment supplies.
-            Reader<CommandExecutionEnvironment<a>, DateTimeOffset> now = new Reader<CommandExecutionEnvironment<a>, DateTimeOffset>(zm<a>.bgu);
+            Reader<CommandExecutionEnvironment<a>, DateTimeOffset> now = new Reader<CommandExecutionEnvironment<a>, DateTimeOffset>(EnvironmentNowReader<a>.bgu);
             // Lifting the plain reader gives the time the same state and error threading as the
             // later steps.
-            CommandExecution<CommandExecutionEnvironment<a>, b, CommandModule.ExecutionError, DateTimeOffset> nowExecution = new CommandExecution<CommandExecutionEnvironment<a>, b, CommandModule.ExecutionError, DateTimeOffset>(new Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<DateTimeOffset, CommandModule.ExecutionError>>>(new zo<b, a>(now)));
+            CommandExecution<CommandExecutionEnvironment<a>, b, CommandModule.ExecutionError, DateTimeOffset> nowExecution = new CommandExecution<CommandExecutionEnvironment<a>, b, CommandModule.ExecutionError, DateTimeOffset>(new Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<DateTimeOffset, CommandModule.ExecutionError>>>(new NowAsOkReader<b, a>(now)));
             Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<DateTimeOffset, CommandModule.ExecutionError>>> nowReader = nowExecution.CommandExecution;
             // This step wraps nowReader, so an error from the time step reaches it and is passed
             // on.
-            CommandExecution<CommandExecutionEnvironment<a>, b, CommandModule.ExecutionError, FSharpList<Event>> eventsExecution = new CommandExecution<CommandExecutionEnvironment<a>, b, CommandModule.ExecutionError, FSharpList<Event>>(new Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<FSharpList<Event>, CommandModule.ExecutionError>>>(new zb<b, a>(nowReader)));
+            CommandExecution<CommandExecutionEnvironment<a>, b, CommandModule.ExecutionError, FSharpList<Event>> eventsExecution = new CommandExecution<CommandExecutionEnvironment<a>, b, CommandModule.ExecutionError, FSharpList<Event>>(new Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<FSharpList<Event>, CommandModule.ExecutionError>>>(new CallToExternalNumberDisabledReader<b, a>(nowReader)));
             Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<FSharpList<Event>, CommandModule.ExecutionError>>> eventsReader = eventsExecution.CommandExecution;
             // Nothing runs before this call. Even here, only a state function comes back, and it
             // is not yet applied to any state.
@@ -62,13 +62,13 @@ public static partial class CommandModule
     /// step passes through with no event.
     /// </summary>
     [Serializable]
-    internal sealed class zb<b, a> : FSharpFunc<CommandExecutionEnvironment<a>, MState<b, FSharpResult<FSharpList<Event>, CommandModule.ExecutionError>>>
+    internal sealed class CallToExternalNumberDisabledReader<b, a> : FSharpFunc<CommandExecutionEnvironment<a>, MState<b, FSharpResult<FSharpList<Event>, CommandModule.ExecutionError>>>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<DateTimeOffset, CommandModule.ExecutionError>>> ma;
 
         [DebuggerNonUserCode]
-        internal zb(Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<DateTimeOffset, CommandModule.ExecutionError>>> ma)
+        internal CallToExternalNumberDisabledReader(Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<DateTimeOffset, CommandModule.ExecutionError>>> ma)
         {
             this.ma = ma;
         }
@@ -88,17 +88,17 @@ public static partial class CommandModule
     }
 
     /// <summary>
-    /// A state step that yields a fixed result and hands the incoming state back unchanged. ze uses
+    /// A state step that yields a fixed result and hands the incoming state back unchanged. DisableCallToExternalNumberBindEventsState uses
     /// it to carry an error forward.
     /// </summary>
     [Serializable]
-    internal sealed class zd<b> : FSharpFunc<b, ValueTuple<FSharpResult<FSharpList<Event>, CommandModule.ExecutionError>, b>>
+    internal sealed class DisableCallToExternalNumberCheckErrorState<b> : FSharpFunc<b, ValueTuple<FSharpResult<FSharpList<Event>, CommandModule.ExecutionError>, b>>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public FSharpResult<FSharpList<Event>, CommandModule.ExecutionError> a;
 
         [DebuggerNonUserCode]
-        internal zd(FSharpResult<FSharpList<Event>, CommandModule.ExecutionError> a)
+        internal DisableCallToExternalNumberCheckErrorState(FSharpResult<FSharpList<Event>, CommandModule.ExecutionError> a)
         {
             this.a = a;
         }
@@ -113,7 +113,7 @@ public static partial class CommandModule
     /// error.
     /// </summary>
     [Serializable]
-    internal sealed class ze<b> : FSharpFunc<b, ValueTuple<FSharpResult<FSharpList<Event>, CommandModule.ExecutionError>, b>>
+    internal sealed class DisableCallToExternalNumberBindEventsState<b> : FSharpFunc<b, ValueTuple<FSharpResult<FSharpList<Event>, CommandModule.ExecutionError>, b>>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public FSharpFunc<Unit, MState<b, FSharpResult<FSharpList<Event>, CommandModule.ExecutionError>>> famb;
@@ -122,7 +122,7 @@ public static partial class CommandModule
         public MState<b, FSharpResult<Unit, CommandModule.ExecutionError>> ma;
 
         [DebuggerNonUserCode]
-        internal ze(FSharpFunc<Unit, MState<b, FSharpResult<FSharpList<Event>, CommandModule.ExecutionError>>> famb, MState<b, FSharpResult<Unit, CommandModule.ExecutionError>> ma)
+        internal DisableCallToExternalNumberBindEventsState(FSharpFunc<Unit, MState<b, FSharpResult<FSharpList<Event>, CommandModule.ExecutionError>>> famb, MState<b, FSharpResult<Unit, CommandModule.ExecutionError>> ma)
         {
             this.famb = famb;
             this.ma = ma;
@@ -141,7 +141,7 @@ public static partial class CommandModule
             {
                 CommandModule.ExecutionError error = result.ErrorValue;
                 FSharpResult<FSharpList<Event>, CommandModule.ExecutionError> error2 = FSharpResult<FSharpList<Event>, CommandModule.ExecutionError>.NewError(error);
-                newResult = new MState<b, FSharpResult<FSharpList<Event>, CommandModule.ExecutionError>>(new zd<b>(error2));
+                newResult = new MState<b, FSharpResult<FSharpList<Event>, CommandModule.ExecutionError>>(new DisableCallToExternalNumberCheckErrorState<b>(error2));
             }
             else
             {
@@ -156,11 +156,11 @@ public static partial class CommandModule
     }
 
     /// <summary>
-    /// The reader form of the chain in ze. It takes the environment and yields the chained state
+    /// The reader form of the chain in DisableCallToExternalNumberBindEventsState. It takes the environment and yields the chained state
     /// step.
     /// </summary>
     [Serializable]
-    internal sealed class zf<b, a> : FSharpFunc<CommandExecutionEnvironment<a>, MState<b, FSharpResult<FSharpList<Event>, CommandModule.ExecutionError>>>
+    internal sealed class DisableCallToExternalNumberCheckThenExecute<b, a> : FSharpFunc<CommandExecutionEnvironment<a>, MState<b, FSharpResult<FSharpList<Event>, CommandModule.ExecutionError>>>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public CommandExecution.Builder builder;
@@ -169,7 +169,7 @@ public static partial class CommandModule
         public Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<Unit, CommandModule.ExecutionError>>> reader;
 
         [DebuggerNonUserCode]
-        internal zf(CommandExecution.Builder c, Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<Unit, CommandModule.ExecutionError>>> reader)
+        internal DisableCallToExternalNumberCheckThenExecute(CommandExecution.Builder c, Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<Unit, CommandModule.ExecutionError>>> reader)
         {
             builder = c;
             this.reader = reader;
@@ -178,10 +178,10 @@ public static partial class CommandModule
         {
             // famb is built for this environment, so the continuation sees the same environment
             // that produced ma.
-            FSharpFunc<Unit, MState<b, FSharpResult<FSharpList<Event>, CommandModule.ExecutionError>>> famb = new zc<b, a>(builder, environment);
-            // ma is obtained here, but its state function only runs when the ze step is invoked.
+            FSharpFunc<Unit, MState<b, FSharpResult<FSharpList<Event>, CommandModule.ExecutionError>>> famb = new DisableCallToExternalNumberContinuation<b, a>(builder, environment);
+            // ma is obtained here, but its state function only runs when the DisableCallToExternalNumberBindEventsState step is invoked.
             MState<b, FSharpResult<Unit, CommandModule.ExecutionError>> ma = reader.Reader.Invoke(environment);
-            return new MState<b, FSharpResult<FSharpList<Event>, CommandModule.ExecutionError>>(new ze<b>(famb, ma));
+            return new MState<b, FSharpResult<FSharpList<Event>, CommandModule.ExecutionError>>(new DisableCallToExternalNumberBindEventsState<b>(famb, ma));
         }
     }
 
@@ -189,13 +189,13 @@ public static partial class CommandModule
     /// A state step that yields a fixed Unit result and leaves the state untouched.
     /// </summary>
     [Serializable]
-    internal sealed class zg<b> : FSharpFunc<b, ValueTuple<FSharpResult<Unit, CommandModule.ExecutionError>, b>>
+    internal sealed class DisableCallToExternalNumberCheckState<b> : FSharpFunc<b, ValueTuple<FSharpResult<Unit, CommandModule.ExecutionError>, b>>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public FSharpResult<Unit, CommandModule.ExecutionError> a;
 
         [DebuggerNonUserCode]
-        internal zg(FSharpResult<Unit, CommandModule.ExecutionError> a)
+        internal DisableCallToExternalNumberCheckState(FSharpResult<Unit, CommandModule.ExecutionError> a)
         {
             this.a = a;
         }
@@ -209,13 +209,13 @@ public static partial class CommandModule
     /// A reader that ignores its environment and always yields the same captured step.
     /// </summary>
     [Serializable]
-    internal sealed class zh<b, T1> : FSharpFunc<CommandExecutionEnvironment<T1>, MState<b, FSharpResult<Unit, CommandModule.ExecutionError>>>
+    internal sealed class DisableCallToExternalNumberCheckReader<b, T1> : FSharpFunc<CommandExecutionEnvironment<T1>, MState<b, FSharpResult<Unit, CommandModule.ExecutionError>>>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public MState<b, FSharpResult<Unit, CommandModule.ExecutionError>> a;
 
         [DebuggerNonUserCode]
-        internal zh(MState<b, FSharpResult<Unit, CommandModule.ExecutionError>> a)
+        internal DisableCallToExternalNumberCheckReader(MState<b, FSharpResult<Unit, CommandModule.ExecutionError>> a)
         {
             this.a = a;
         }
@@ -226,16 +226,16 @@ public static partial class CommandModule
     }
 
     /// <summary>
-    /// Same shape as zg: fixed Unit result, state unchanged.
+    /// Same shape as DisableCallToExternalNumberCheckState: fixed Unit result, state unchanged.
     /// </summary>
     [Serializable]
-    internal sealed class zi<b> : FSharpFunc<b, ValueTuple<FSharpResult<Unit, CommandModule.ExecutionError>, b>>
+    internal sealed class DisableCallToExternalNumberReturnUnitState<b> : FSharpFunc<b, ValueTuple<FSharpResult<Unit, CommandModule.ExecutionError>, b>>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public FSharpResult<Unit, CommandModule.ExecutionError> a;
 
         [DebuggerNonUserCode]
-        internal zi(FSharpResult<Unit, CommandModule.ExecutionError> a)
+        internal DisableCallToExternalNumberReturnUnitState(FSharpResult<Unit, CommandModule.ExecutionError> a)
         {
             this.a = a;
         }
@@ -246,16 +246,16 @@ public static partial class CommandModule
     }
 
     /// <summary>
-    /// Same shape as zh: a constant reader that ignores the environment.
+    /// Same shape as DisableCallToExternalNumberCheckReader: a constant reader that ignores the environment.
     /// </summary>
     [Serializable]
-    internal sealed class zj<b, T1> : FSharpFunc<CommandExecutionEnvironment<T1>, MState<b, FSharpResult<Unit, CommandModule.ExecutionError>>>
+    internal sealed class DisableCallToExternalNumberReturnUnitReader<b, T1> : FSharpFunc<CommandExecutionEnvironment<T1>, MState<b, FSharpResult<Unit, CommandModule.ExecutionError>>>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public MState<b, FSharpResult<Unit, CommandModule.ExecutionError>> a;
 
         [DebuggerNonUserCode]
-        internal zj(MState<b, FSharpResult<Unit, CommandModule.ExecutionError>> a)
+        internal DisableCallToExternalNumberReturnUnitReader(MState<b, FSharpResult<Unit, CommandModule.ExecutionError>> a)
         {
             this.a = a;
         }
@@ -266,16 +266,16 @@ public static partial class CommandModule
     }
 
     /// <summary>
-    /// Same shape as zg: fixed Unit result, state unchanged.
+    /// Same shape as DisableCallToExternalNumberCheckState: fixed Unit result, state unchanged.
     /// </summary>
     [Serializable]
-    internal sealed class zk<b> : FSharpFunc<b, ValueTuple<FSharpResult<Unit, CommandModule.ExecutionError>, b>>
+    internal sealed class DisableCallToExternalNumberEmptyUnitState<b> : FSharpFunc<b, ValueTuple<FSharpResult<Unit, CommandModule.ExecutionError>, b>>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public FSharpResult<Unit, CommandModule.ExecutionError> a;
 
         [DebuggerNonUserCode]
-        internal zk(FSharpResult<Unit, CommandModule.ExecutionError> a)
+        internal DisableCallToExternalNumberEmptyUnitState(FSharpResult<Unit, CommandModule.ExecutionError> a)
         {
             this.a = a;
         }
@@ -286,16 +286,16 @@ public static partial class CommandModule
     }
 
     /// <summary>
-    /// Same shape as zh: a constant reader that ignores the environment.
+    /// Same shape as DisableCallToExternalNumberCheckReader: a constant reader that ignores the environment.
     /// </summary>
     [Serializable]
-    internal sealed class zl<b, T1> : FSharpFunc<CommandExecutionEnvironment<T1>, MState<b, FSharpResult<Unit, CommandModule.ExecutionError>>>
+    internal sealed class DisableCallToExternalNumberEmptyUnitReader<b, T1> : FSharpFunc<CommandExecutionEnvironment<T1>, MState<b, FSharpResult<Unit, CommandModule.ExecutionError>>>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public MState<b, FSharpResult<Unit, CommandModule.ExecutionError>> a;
 
         [DebuggerNonUserCode]
-        internal zl(MState<b, FSharpResult<Unit, CommandModule.ExecutionError>> a)
+        internal DisableCallToExternalNumberEmptyUnitReader(MState<b, FSharpResult<Unit, CommandModule.ExecutionError>> a)
         {
             this.a = a;
         }
@@ -310,10 +310,10 @@ public static partial class CommandModule
     /// its Now does.
     /// </summary>
     [Serializable]
-    internal sealed class zm<a> : FSharpFunc<CommandExecutionEnvironment<a>, DateTimeOffset>
+    internal sealed class EnvironmentNowReader<a> : FSharpFunc<CommandExecutionEnvironment<a>, DateTimeOffset>
     {
         [DebuggerNonUserCode]
-        internal zm()
+        internal EnvironmentNowReader()
         {
         }
 
@@ -323,19 +323,19 @@ public static partial class CommandModule
         }
 
         /// <summary>
-        /// zm has no fields, so one shared instance per type argument serves every call.
+        /// EnvironmentNowReader has no fields, so one shared instance per type argument serves every call.
         /// </summary>
-        internal static readonly zm<a> bgu = new zm<a>();
+        internal static readonly EnvironmentNowReader<a> bgu = new EnvironmentNowReader<a>();
     }
 
     [Serializable]
-    internal sealed class zn<b> : FSharpFunc<b, ValueTuple<FSharpResult<DateTimeOffset, CommandModule.ExecutionError>, b>>
+    internal sealed class NowAsOkState<b> : FSharpFunc<b, ValueTuple<FSharpResult<DateTimeOffset, CommandModule.ExecutionError>, b>>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public FSharpResult<DateTimeOffset, CommandModule.ExecutionError> a;
 
         [DebuggerNonUserCode]
-        internal zn(FSharpResult<DateTimeOffset, CommandModule.ExecutionError> a)
+        internal NowAsOkState(FSharpResult<DateTimeOffset, CommandModule.ExecutionError> a)
         {
             this.a = a;
         }
@@ -350,13 +350,13 @@ public static partial class CommandModule
     /// produce an ExecutionError here.
     /// </summary>
     [Serializable]
-    internal sealed class zo<b, a> : FSharpFunc<CommandExecutionEnvironment<a>, MState<b, FSharpResult<DateTimeOffset, CommandModule.ExecutionError>>>
+    internal sealed class NowAsOkReader<b, a> : FSharpFunc<CommandExecutionEnvironment<a>, MState<b, FSharpResult<DateTimeOffset, CommandModule.ExecutionError>>>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public Reader<CommandExecutionEnvironment<a>, DateTimeOffset> ma;
 
         [DebuggerNonUserCode]
-        internal zo(Reader<CommandExecutionEnvironment<a>, DateTimeOffset> ma)
+        internal NowAsOkReader(Reader<CommandExecutionEnvironment<a>, DateTimeOffset> ma)
         {
             this.ma = ma;
         }
@@ -366,7 +366,7 @@ public static partial class CommandModule
             // The result is fixed once the environment is read. The state step built next only
             // pairs it with whatever state it is given.
             FSharpResult<DateTimeOffset, CommandModule.ExecutionError> result = FSharpResult<DateTimeOffset, CommandModule.ExecutionError>.NewOk(time);
-            return new MState<b, FSharpResult<DateTimeOffset, CommandModule.ExecutionError>>(new zn<b>(result));
+            return new MState<b, FSharpResult<DateTimeOffset, CommandModule.ExecutionError>>(new NowAsOkState<b>(result));
         }
     }
 
@@ -375,7 +375,7 @@ public static partial class CommandModule
     /// through untouched.
     /// </summary>
     [Serializable]
-    internal sealed class zp<b> : FSharpFunc<b, ValueTuple<FSharpResult<FSharpList<Event>, CommandModule.ExecutionError>, b>>
+    internal sealed class EmployeeDetailsAccessUpdatedState<b> : FSharpFunc<b, ValueTuple<FSharpResult<FSharpList<Event>, CommandModule.ExecutionError>, b>>
     {
         public EnableEmployeeDetailsAccessCommand command;
 
@@ -383,7 +383,7 @@ public static partial class CommandModule
         public MState<b, FSharpResult<DateTimeOffset, CommandModule.ExecutionError>> state;
 
         [DebuggerNonUserCode]
-        internal zp(EnableEmployeeDetailsAccessCommand command, MState<b, FSharpResult<DateTimeOffset, CommandModule.ExecutionError>> state)
+        internal EmployeeDetailsAccessUpdatedState(EnableEmployeeDetailsAccessCommand command, MState<b, FSharpResult<DateTimeOffset, CommandModule.ExecutionError>> state)
         {
             this.command = command;
             this.state = state;
@@ -416,11 +416,11 @@ public static partial class CommandModule
     }
 
     /// <summary>
-    /// The reader form of zp. The environment is read once, and the resulting time step is shared
-    /// with zp.
+    /// The reader form of EmployeeDetailsAccessUpdatedState. The environment is read once, and the resulting time step is shared
+    /// with EmployeeDetailsAccessUpdatedState.
     /// </summary>
     [Serializable]
-    internal sealed class zq<b, a> : FSharpFunc<CommandExecutionEnvironment<a>, MState<b, FSharpResult<FSharpList<Event>, CommandModule.ExecutionError>>>
+    internal sealed class EmployeeDetailsAccessUpdatedReader<b, a> : FSharpFunc<CommandExecutionEnvironment<a>, MState<b, FSharpResult<FSharpList<Event>, CommandModule.ExecutionError>>>
     {
         public EnableEmployeeDetailsAccessCommand command;
 
@@ -428,7 +428,7 @@ public static partial class CommandModule
         public Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<DateTimeOffset, CommandModule.ExecutionError>>> ma;
 
         [DebuggerNonUserCode]
-        internal zq(EnableEmployeeDetailsAccessCommand command, Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<DateTimeOffset, CommandModule.ExecutionError>>> ma)
+        internal EmployeeDetailsAccessUpdatedReader(EnableEmployeeDetailsAccessCommand command, Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<DateTimeOffset, CommandModule.ExecutionError>>> ma)
         {
             this.command = command;
             this.ma = ma;
@@ -436,12 +436,12 @@ public static partial class CommandModule
         public override MState<b, FSharpResult<FSharpList<Event>, CommandModule.ExecutionError>> Invoke(CommandExecutionEnvironment<a> environment)
         {
             MState<b, FSharpResult<DateTimeOffset, CommandModule.ExecutionError>> state = ma.Reader.Invoke(environment);
-            return new MState<b, FSharpResult<FSharpList<Event>, CommandModule.ExecutionError>>(new zp<b>(command, state));
+            return new MState<b, FSharpResult<FSharpList<Event>, CommandModule.ExecutionError>>(new EmployeeDetailsAccessUpdatedState<b>(command, state));
         }
     }
 
     [Serializable]
-    internal sealed partial class zr<b, a> : FSharpFunc<Unit, MState<b, FSharpResult<FSharpList<Event>, CommandModule.ExecutionError>>>
+    internal sealed partial class EnableEmployeeDetailsAccessContinuation<b, a> : FSharpFunc<Unit, MState<b, FSharpResult<FSharpList<Event>, CommandModule.ExecutionError>>>
     {
         public EnableEmployeeDetailsAccessCommand command;
 
@@ -456,7 +456,7 @@ public static partial class CommandModule
         /// later without its arguments.
         /// </summary>
         [DebuggerNonUserCode]
-        internal zr(EnableEmployeeDetailsAccessCommand command, CommandExecution.Builder c, CommandExecutionEnvironment<a> environment)
+        internal EnableEmployeeDetailsAccessContinuation(EnableEmployeeDetailsAccessCommand command, CommandExecution.Builder c, CommandExecutionEnvironment<a> environment)
         {
             this.command = command;
             bgv = c;

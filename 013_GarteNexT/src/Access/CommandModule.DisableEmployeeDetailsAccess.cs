@@ -14,9 +14,9 @@ namespace GarteNex.T.Access
     public static CommandExecution<CommandExecutionEnvironment<a>, b, ExecutionError, FSharpList<Event>> disableEmployeeDetailsAccess<b, a>() =>
         new CommandExecution<CommandExecutionEnvironment<a>, b, ExecutionError, FSharpList<Event>>(
             new Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>>(
-                new aah<b, a>(CommandExecutionBuilder.commandExecution, new Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<Unit, ExecutionError>>>(new aaj<b, a>(new MState<b, FSharpResult<Unit, ExecutionError>>(new aai<b>(FSharpResult<Unit, ExecutionError>.NewOk(null))))))));
+                new DisableEmployeeDetailsAccessCheckThenExecute<b, a>(CommandExecutionBuilder.commandExecution, new Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<Unit, ExecutionError>>>(new DisableEmployeeDetailsAccessCheckReader<b, a>(new MState<b, FSharpResult<Unit, ExecutionError>>(new DisableEmployeeDetailsAccessCheckState<b>(FSharpResult<Unit, ExecutionError>.NewOk(null))))))));
 
-		internal sealed partial class aae<b, a> : FSharpFunc<Unit, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>>
+		internal sealed partial class DisableEmployeeDetailsAccessContinuation<b, a> : FSharpFunc<Unit, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>>
 		{
 			/// <summary>
 			/// The unit argument is ignored. This builds "read the time, then build the events" and
@@ -25,18 +25,18 @@ namespace GarteNex.T.Access
 			public override MState<b, FSharpResult<FSharpList<Event>, ExecutionError>> Invoke(Unit unitVar)
 			{
 				Reader<CommandExecutionEnvironment<a>, DateTimeOffset> now =
-					new Reader<CommandExecutionEnvironment<a>, DateTimeOffset>(zz<a>.bgx);
+					new Reader<CommandExecutionEnvironment<a>, DateTimeOffset>(DisableEmployeeDetailsAccessNow<a>.bgx);
 				CommandExecution<CommandExecutionEnvironment<a>, b, ExecutionError, DateTimeOffset> time =
 					new CommandExecution<CommandExecutionEnvironment<a>, b, ExecutionError, DateTimeOffset>(
 						new Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<DateTimeOffset, ExecutionError>>>(
-							new aab<b, a>(now)));
+							new DisableEmployeeDetailsAccessNowReader<b, a>(now)));
 				// The next step invokes this reader with an environment itself, so only the bare
 				// reader is passed on, not the wrapper.
 				Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<DateTimeOffset, ExecutionError>>> timeReader = time.CommandExecution;
 				CommandExecution<CommandExecutionEnvironment<a>, b, ExecutionError, FSharpList<Event>> events =
 					new CommandExecution<CommandExecutionEnvironment<a>, b, ExecutionError, FSharpList<Event>>(
 						new Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>>(
-							new aad<b, a>(timeReader)));
+							new EmployeeDetailsAccessDisabledReader<b, a>(timeReader)));
 				Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>> reader = events.CommandExecution;
 				// Returns a state computation; no state is consumed until the caller invokes it.
 				return reader.Reader.Invoke(environment);
@@ -44,13 +44,13 @@ namespace GarteNex.T.Access
 		}
 
 		[Serializable]
-		internal sealed class aaf<b> : FSharpFunc<b, ValueTuple<FSharpResult<FSharpList<Event>, ExecutionError>, b>>
+		internal sealed class DisableEmployeeDetailsAccessCheckErrorState<b> : FSharpFunc<b, ValueTuple<FSharpResult<FSharpList<Event>, ExecutionError>, b>>
 		{
 			[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 			public FSharpResult<FSharpList<Event>, ExecutionError> a;
 
 			[DebuggerNonUserCode]
-			internal aaf(FSharpResult<FSharpList<Event>, ExecutionError> a)
+			internal DisableEmployeeDetailsAccessCheckErrorState(FSharpResult<FSharpList<Event>, ExecutionError> a)
 			{
 				this.a = a;
 			}
@@ -66,7 +66,7 @@ namespace GarteNex.T.Access
 		}
 
 		[Serializable]
-		internal sealed class aag<b> : FSharpFunc<b, ValueTuple<FSharpResult<FSharpList<Event>, ExecutionError>, b>>
+		internal sealed class DisableEmployeeDetailsAccessBindEventsState<b> : FSharpFunc<b, ValueTuple<FSharpResult<FSharpList<Event>, ExecutionError>, b>>
 		{
 			[DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)]
 			public FSharpFunc<Unit, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>> famb;
@@ -75,7 +75,7 @@ namespace GarteNex.T.Access
 			public MState<b, FSharpResult<Unit, ExecutionError>> ma;
 
 			[DebuggerNonUserCode]
-			internal aag(
+			internal DisableEmployeeDetailsAccessBindEventsState(
 				FSharpFunc<Unit, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>> famb,
 				MState<b, FSharpResult<Unit, ExecutionError>> ma
 			)
@@ -101,7 +101,7 @@ namespace GarteNex.T.Access
 					// The error value is kept as is; only the Ok type changes from Unit to the
 					// event list, so a new Result is needed.
 					FSharpResult<FSharpList<Event>, ExecutionError> a = FSharpResult<FSharpList<Event>, ExecutionError>.NewError(errorValue);
-					mState = new MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>(new aaf<b>(a));
+					mState = new MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>(new DisableEmployeeDetailsAccessCheckErrorState<b>(a));
 				}
 				else
 				{
@@ -117,7 +117,7 @@ namespace GarteNex.T.Access
 		}
 
 		[Serializable]
-		internal sealed class aah<b, a> :
+		internal sealed class DisableEmployeeDetailsAccessCheckThenExecute<b, a> :
 			FSharpFunc<CommandExecutionEnvironment<a>, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>>
 		{
 			[DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)]
@@ -127,7 +127,7 @@ namespace GarteNex.T.Access
 			public Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<Unit, ExecutionError>>> reader;
 
 			[DebuggerNonUserCode]
-			internal aah(CommandExecution.Builder builder,
+			internal DisableEmployeeDetailsAccessCheckThenExecute(CommandExecution.Builder builder,
 				Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<Unit, ExecutionError>>> reader)
 			{
 				this.builder = builder;
@@ -142,20 +142,20 @@ namespace GarteNex.T.Access
 			public override MState<b, FSharpResult<FSharpList<Event>, ExecutionError>> Invoke(
 				CommandExecutionEnvironment<a> environment)
 			{
-				FSharpFunc<Unit, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>> famb = new aae<b, a>(builder, environment);
+				FSharpFunc<Unit, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>> famb = new DisableEmployeeDetailsAccessContinuation<b, a>(builder, environment);
 				MState<b, FSharpResult<Unit, ExecutionError>> ma = reader.Reader.Invoke(environment);
-				return new MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>(new aag<b>(famb, ma));
+				return new MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>(new DisableEmployeeDetailsAccessBindEventsState<b>(famb, ma));
 			}
 		}
 
 		[Serializable]
-		internal sealed class aai<b> : FSharpFunc<b, ValueTuple<FSharpResult<Unit, ExecutionError>, b>>
+		internal sealed class DisableEmployeeDetailsAccessCheckState<b> : FSharpFunc<b, ValueTuple<FSharpResult<Unit, ExecutionError>, b>>
 		{
 			[DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)]
 			public FSharpResult<Unit, ExecutionError> a;
 
 			[DebuggerNonUserCode]
-			internal aai(FSharpResult<Unit, ExecutionError> a)
+			internal DisableEmployeeDetailsAccessCheckState(FSharpResult<Unit, ExecutionError> a)
 			{
 				this.a = a;
 			}
@@ -170,13 +170,13 @@ namespace GarteNex.T.Access
 		}
 
 		[Serializable]
-		internal sealed class aaj<b, T1> : FSharpFunc<CommandExecutionEnvironment<T1>, MState<b, FSharpResult<Unit, ExecutionError>>>
+		internal sealed class DisableEmployeeDetailsAccessCheckReader<b, T1> : FSharpFunc<CommandExecutionEnvironment<T1>, MState<b, FSharpResult<Unit, ExecutionError>>>
 		{
 			[DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)]
 			public MState<b, FSharpResult<Unit, ExecutionError>> a;
 
 			[DebuggerNonUserCode]
-			internal aaj(MState<b, FSharpResult<Unit, ExecutionError>> a)
+			internal DisableEmployeeDetailsAccessCheckReader(MState<b, FSharpResult<Unit, ExecutionError>> a)
 			{
 				this.a = a;
 			}
@@ -193,13 +193,13 @@ namespace GarteNex.T.Access
 		}
 
 		[Serializable]
-		internal sealed class aak<b> : FSharpFunc<b, ValueTuple<FSharpResult<Unit, ExecutionError>, b>>
+		internal sealed class DisableEmployeeDetailsAccessReturnUnitState<b> : FSharpFunc<b, ValueTuple<FSharpResult<Unit, ExecutionError>, b>>
 		{
 			[DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)]
 			public FSharpResult<Unit, ExecutionError> a;
 
 			[DebuggerNonUserCode]
-			internal aak(FSharpResult<Unit, ExecutionError> a)
+			internal DisableEmployeeDetailsAccessReturnUnitState(FSharpResult<Unit, ExecutionError> a)
 			{
 				this.a = a;
 			}
@@ -211,19 +211,19 @@ namespace GarteNex.T.Access
 		}
 
 		[Serializable]
-		internal sealed class aal<b, T1> : FSharpFunc<CommandExecutionEnvironment<T1>, MState<b, FSharpResult<Unit, ExecutionError>>>
+		internal sealed class DisableEmployeeDetailsAccessReturnUnitReader<b, T1> : FSharpFunc<CommandExecutionEnvironment<T1>, MState<b, FSharpResult<Unit, ExecutionError>>>
 		{
 			[DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)]
 			public MState<b, FSharpResult<Unit, ExecutionError>> a;
 
 			[DebuggerNonUserCode]
-			internal aal(MState<b, FSharpResult<Unit, ExecutionError>> a)
+			internal DisableEmployeeDetailsAccessReturnUnitReader(MState<b, FSharpResult<Unit, ExecutionError>> a)
 			{
 				this.a = a;
 			}
 
 			/// <summary>
-			/// Same as aaj: the environment is not consulted, so the stored computation is returned
+			/// Same as DisableEmployeeDetailsAccessCheckReader: the environment is not consulted, so the stored computation is returned
 			/// for any environment.
 			/// </summary>
 			public override MState<b, FSharpResult<Unit, ExecutionError>> Invoke(
@@ -234,13 +234,13 @@ namespace GarteNex.T.Access
 		}
 
 		[Serializable]
-		internal sealed class aam<b> : FSharpFunc<b, ValueTuple<FSharpResult<Unit, ExecutionError>, b>>
+		internal sealed class DisableEmployeeDetailsAccessEmptyUnitState<b> : FSharpFunc<b, ValueTuple<FSharpResult<Unit, ExecutionError>, b>>
 		{
 			[DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)]
 			public FSharpResult<Unit, ExecutionError> a;
 
 			[DebuggerNonUserCode]
-			internal aam(FSharpResult<Unit, ExecutionError> a)
+			internal DisableEmployeeDetailsAccessEmptyUnitState(FSharpResult<Unit, ExecutionError> a)
 			{
 				this.a = a;
 			}
@@ -252,19 +252,19 @@ namespace GarteNex.T.Access
 		}
 
 		[Serializable]
-		internal sealed class aan<b, T1> : FSharpFunc<CommandExecutionEnvironment<T1>, MState<b, FSharpResult<Unit, ExecutionError>>>
+		internal sealed class DisableEmployeeDetailsAccessEmptyUnitReader<b, T1> : FSharpFunc<CommandExecutionEnvironment<T1>, MState<b, FSharpResult<Unit, ExecutionError>>>
 		{
 			[DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)]
 			public MState<b, FSharpResult<Unit, ExecutionError>> a;
 
 			[DebuggerNonUserCode]
-			internal aan(MState<b, FSharpResult<Unit, ExecutionError>> a)
+			internal DisableEmployeeDetailsAccessEmptyUnitReader(MState<b, FSharpResult<Unit, ExecutionError>> a)
 			{
 				this.a = a;
 			}
 
 			/// <summary>
-			/// Same as aaj and aal: the result does not depend on the environment.
+			/// Same as DisableEmployeeDetailsAccessCheckReader and DisableEmployeeDetailsAccessReturnUnitReader: the result does not depend on the environment.
 			/// </summary>
 			public override MState<b, FSharpResult<Unit, ExecutionError>> Invoke(
 				CommandExecutionEnvironment<T1> _arg1)
@@ -274,15 +274,15 @@ namespace GarteNex.T.Access
 		}
 
 		[Serializable]
-		internal sealed class aao<a> : FSharpFunc<CommandExecutionEnvironment<a>, DateTimeOffset>
+		internal sealed class EnableMessagingSessionsAccessNow<a> : FSharpFunc<CommandExecutionEnvironment<a>, DateTimeOffset>
 		{
 			/// <summary>
 			/// Stateless, so a single shared instance serves every call.
 			/// </summary>
-			internal static readonly aao<a> bha = new aao<a>();
+			internal static readonly EnableMessagingSessionsAccessNow<a> bha = new EnableMessagingSessionsAccessNow<a>();
 
 			[DebuggerNonUserCode]
-			internal aao()
+			internal EnableMessagingSessionsAccessNow()
 			{
 			}
 
@@ -297,13 +297,13 @@ namespace GarteNex.T.Access
 		}
 
 		[Serializable]
-		internal sealed class aap<b> : FSharpFunc<b, ValueTuple<FSharpResult<DateTimeOffset, ExecutionError>, b>>
+		internal sealed class EnableMessagingSessionsAccessNowState<b> : FSharpFunc<b, ValueTuple<FSharpResult<DateTimeOffset, ExecutionError>, b>>
 		{
 			[DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)]
 			public FSharpResult<DateTimeOffset, ExecutionError> a;
 
 			[DebuggerNonUserCode]
-			internal aap(FSharpResult<DateTimeOffset, ExecutionError> a)
+			internal EnableMessagingSessionsAccessNowState(FSharpResult<DateTimeOffset, ExecutionError> a)
 			{
 				this.a = a;
 			}
@@ -319,13 +319,13 @@ namespace GarteNex.T.Access
 		}
 
 		[Serializable]
-		internal sealed class aaq<b, a> : FSharpFunc<CommandExecutionEnvironment<a>, MState<b, FSharpResult<DateTimeOffset, ExecutionError>>>
+		internal sealed class EnableMessagingSessionsAccessNowReader<b, a> : FSharpFunc<CommandExecutionEnvironment<a>, MState<b, FSharpResult<DateTimeOffset, ExecutionError>>>
 		{
 			[DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)]
 			public Reader<CommandExecutionEnvironment<a>, DateTimeOffset> ma;
 
 			[DebuggerNonUserCode]
-			internal aaq(Reader<CommandExecutionEnvironment<a>, DateTimeOffset> ma)
+			internal EnableMessagingSessionsAccessNowReader(Reader<CommandExecutionEnvironment<a>, DateTimeOffset> ma)
 			{
 				this.ma = ma;
 			}
@@ -339,12 +339,12 @@ namespace GarteNex.T.Access
 			{
 				DateTimeOffset a = ma.Reader.Invoke(environment);
 				FSharpResult<DateTimeOffset, ExecutionError> computation_ = FSharpResult<DateTimeOffset, ExecutionError>.NewOk(a);
-				return new MState<b, FSharpResult<DateTimeOffset, ExecutionError>>(new aap<b>(computation_));
+				return new MState<b, FSharpResult<DateTimeOffset, ExecutionError>>(new EnableMessagingSessionsAccessNowState<b>(computation_));
 			}
 		}
 
 		[Serializable]
-		internal sealed class aar<b> : FSharpFunc<b, ValueTuple<FSharpResult<FSharpList<Event>, ExecutionError>, b>>
+		internal sealed class MessagingSessionsAccessEnabledState<b> : FSharpFunc<b, ValueTuple<FSharpResult<FSharpList<Event>, ExecutionError>, b>>
 		{
 			/// <summary>
 			/// AccessId is read from this command only on the success path.
@@ -355,7 +355,7 @@ namespace GarteNex.T.Access
 			public MState<b, FSharpResult<DateTimeOffset, ExecutionError>> state;
 
 			[DebuggerNonUserCode]
-			internal aar(EnableMessagingSessionsAccessCommand command, MState<b, FSharpResult<DateTimeOffset, ExecutionError>> state)
+			internal MessagingSessionsAccessEnabledState(EnableMessagingSessionsAccessCommand command, MState<b, FSharpResult<DateTimeOffset, ExecutionError>> state)
 			{
 				this.command = command;
 				this.state = state;
@@ -396,7 +396,7 @@ namespace GarteNex.T.Access
 		}
 
 		[Serializable]
-		internal sealed class aas<b, a> : FSharpFunc<CommandExecutionEnvironment<a>, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>>
+		internal sealed class MessagingSessionsAccessEnabledReader<b, a> : FSharpFunc<CommandExecutionEnvironment<a>, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>>
 		{
 			public EnableMessagingSessionsAccessCommand command;
 
@@ -404,7 +404,7 @@ namespace GarteNex.T.Access
 			public Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<DateTimeOffset, ExecutionError>>> ma;
 
 			[DebuggerNonUserCode]
-			internal aas(EnableMessagingSessionsAccessCommand command,
+			internal MessagingSessionsAccessEnabledReader(EnableMessagingSessionsAccessCommand command,
 				Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<DateTimeOffset, ExecutionError>>> ma)
 			{
 				this.command = command;
@@ -412,19 +412,19 @@ namespace GarteNex.T.Access
 			}
 
 			/// <summary>
-			/// The environment is applied to the time reader first. The command is carried into aar
+			/// The environment is applied to the time reader first. The command is carried into MessagingSessionsAccessEnabledState
 			/// so the AccessId is read only when the state computation runs.
 			/// </summary>
 			public override MState<b, FSharpResult<FSharpList<Event>, ExecutionError>> Invoke(
 				CommandExecutionEnvironment<a> environment)
 			{
 				MState<b, FSharpResult<DateTimeOffset, ExecutionError>> state = ma.Reader.Invoke(environment);
-				return new MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>(new aar<b>(command, state));
+				return new MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>(new MessagingSessionsAccessEnabledState<b>(command, state));
 			}
 		}
 
 		[Serializable]
-		internal sealed partial class aat<b, a> : FSharpFunc<Unit, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>>
+		internal sealed partial class EnableMessagingSessionsAccessContinuation<b, a> : FSharpFunc<Unit, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>>
 		{
 			/// <summary>
 			/// Holds the command, builder and environment together so the work can be started later
@@ -439,7 +439,7 @@ namespace GarteNex.T.Access
 			public CommandExecutionEnvironment<a> environment;
 
 			[DebuggerNonUserCode]
-			internal aat(EnableMessagingSessionsAccessCommand command,
+			internal EnableMessagingSessionsAccessContinuation(EnableMessagingSessionsAccessCommand command,
 				CommandExecution.Builder builder,
 				CommandExecutionEnvironment<a> environment)
 			{

@@ -12,12 +12,12 @@ public static partial class CommandModule {
     public static CommandExecution<CommandExecutionEnvironment<a>, b, ExecutionError, FSharpList<Event>> enableEmployeeDetailsAccess<b, a>(EnableEmployeeDetailsAccessCommand command) =>
         new CommandExecution<CommandExecutionEnvironment<a>, b, ExecutionError, FSharpList<Event>>(
             new Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>>(
-                new zu<b, a>(command, CommandExecutionBuilder.commandExecution, new Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<Unit, ExecutionError>>>(new zw<b, a>(new MState<b, FSharpResult<Unit, ExecutionError>>(new zv<b>(FSharpResult<Unit, ExecutionError>.NewOk(null))))))));
+                new EnableEmployeeDetailsAccessCheckThenExecute<b, a>(command, CommandExecutionBuilder.commandExecution, new Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<Unit, ExecutionError>>>(new EnableEmployeeDetailsAccessCheckReader<b, a>(new MState<b, FSharpResult<Unit, ExecutionError>>(new EnableEmployeeDetailsAccessCheckState<b>(FSharpResult<Unit, ExecutionError>.NewOk(null))))))));
 
-  internal sealed partial class zr<b, a> : Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Core.Unit, GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Collections.FSharpList<Event>, CommandModule.ExecutionError>>>
+  internal sealed partial class EnableEmployeeDetailsAccessContinuation<b, a> : Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Core.Unit, GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Collections.FSharpList<Event>, CommandModule.ExecutionError>>>
   {
     /// <summary>
-    /// The unit argument carries no data. In zu this closure is handed to zt as famb, so it runs
+    /// The unit argument carries no data. In EnableEmployeeDetailsAccessCheckThenExecute this closure is handed to EnableEmployeeDetailsAccessBindEventsState as famb, so it runs
     /// only after the earlier step succeeded.
     /// </summary>
     public override GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Collections.FSharpList<Event>, CommandModule.ExecutionError>> Invoke(
@@ -26,15 +26,15 @@ public static partial class CommandModule {
       // The work is built in three layers: a reader of the time, a step wrapping that reader, and
       // the final step combining the command with it.
       GarteNex.Platform.Domain.Reader<GarteNex.Platform.Domain.CommandExecutionEnvironment<a>, System.DateTimeOffset> readNow =
-        new GarteNex.Platform.Domain.Reader<GarteNex.Platform.Domain.CommandExecutionEnvironment<a>, System.DateTimeOffset>(CommandModule.zm<a>.bgu);
+        new GarteNex.Platform.Domain.Reader<GarteNex.Platform.Domain.CommandExecutionEnvironment<a>, System.DateTimeOffset>(CommandModule.EnvironmentNowReader<a>.bgu);
       GarteNex.Platform.Domain.CommandExecution<GarteNex.Platform.Domain.CommandExecutionEnvironment<a>, b, CommandModule.ExecutionError, System.DateTimeOffset> now =
         new GarteNex.Platform.Domain.CommandExecution<GarteNex.Platform.Domain.CommandExecutionEnvironment<a>, b, CommandModule.ExecutionError, System.DateTimeOffset>(
           new GarteNex.Platform.Domain.Reader<GarteNex.Platform.Domain.CommandExecutionEnvironment<a>, GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<System.DateTimeOffset, CommandModule.ExecutionError>>>(
-            new CommandModule.zo<b, a>(readNow)));
+            new CommandModule.NowAsOkReader<b, a>(readNow)));
       GarteNex.Platform.Domain.CommandExecution<GarteNex.Platform.Domain.CommandExecutionEnvironment<a>, b, CommandModule.ExecutionError, Microsoft.FSharp.Collections.FSharpList<Event>> execution =
         new GarteNex.Platform.Domain.CommandExecution<GarteNex.Platform.Domain.CommandExecutionEnvironment<a>, b, CommandModule.ExecutionError, Microsoft.FSharp.Collections.FSharpList<Event>>(
           new GarteNex.Platform.Domain.Reader<GarteNex.Platform.Domain.CommandExecutionEnvironment<a>, GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Collections.FSharpList<Event>, CommandModule.ExecutionError>>>(
-            new CommandModule.zq<b, a>(command, now.CommandExecution)));
+            new CommandModule.EmployeeDetailsAccessUpdatedReader<b, a>(command, now.CommandExecution)));
       // The environment captured when this closure was built is applied here, giving the state
       // step that yields the event list.
       return execution.CommandExecution.Reader.Invoke(environment);
@@ -45,7 +45,7 @@ public static partial class CommandModule {
   /// A state step that always yields the stored event-list result and leaves the state as it was.
   /// </summary>
   [System.Serializable]
-  internal sealed class zs<b> : Microsoft.FSharp.Core.FSharpFunc<b, System.ValueTuple<Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Collections.FSharpList<Event>, CommandModule.ExecutionError>, b>>
+  internal sealed class EnableEmployeeDetailsAccessCheckErrorState<b> : Microsoft.FSharp.Core.FSharpFunc<b, System.ValueTuple<Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Collections.FSharpList<Event>, CommandModule.ExecutionError>, b>>
   {
     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
     public Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Collections.FSharpList<Event>, CommandModule.ExecutionError> a;
@@ -57,7 +57,7 @@ public static partial class CommandModule {
     }
 
     [System.Diagnostics.DebuggerNonUserCode]
-    internal zs(Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Collections.FSharpList<Event>, CommandModule.ExecutionError> a)
+    internal EnableEmployeeDetailsAccessCheckErrorState(Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Collections.FSharpList<Event>, CommandModule.ExecutionError> a)
     {
       this.a = a;
     }
@@ -68,7 +68,7 @@ public static partial class CommandModule {
   /// The state is threaded through in both cases.
   /// </summary>
   [System.Serializable]
-  internal sealed class zt<b> : Microsoft.FSharp.Core.FSharpFunc<b, System.ValueTuple<Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Collections.FSharpList<Event>, CommandModule.ExecutionError>, b>>
+  internal sealed class EnableEmployeeDetailsAccessBindEventsState<b> : Microsoft.FSharp.Core.FSharpFunc<b, System.ValueTuple<Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Collections.FSharpList<Event>, CommandModule.ExecutionError>, b>>
   {
     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
     public Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Core.Unit, GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Collections.FSharpList<Event>, CommandModule.ExecutionError>>> famb;
@@ -76,7 +76,7 @@ public static partial class CommandModule {
     public GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Core.Unit, CommandModule.ExecutionError>> ma;
 
     [System.Diagnostics.DebuggerNonUserCode]
-    internal zt(Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Core.Unit, GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Collections.FSharpList<Event>, CommandModule.ExecutionError>>> famb, GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Core.Unit, CommandModule.ExecutionError>> ma)
+    internal EnableEmployeeDetailsAccessBindEventsState(Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Core.Unit, GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Collections.FSharpList<Event>, CommandModule.ExecutionError>>> famb, GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Core.Unit, CommandModule.ExecutionError>> ma)
     {
       this.famb = famb;
       this.ma = ma;
@@ -101,7 +101,7 @@ public static partial class CommandModule {
           Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Collections.FSharpList<Event>, CommandModule.ExecutionError>.NewError(
             errorValue);
         a1 = new GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Collections.FSharpList<Event>, CommandModule.ExecutionError>>(
-            new CommandModule.zs<b>(a2));
+            new CommandModule.EnableEmployeeDetailsAccessCheckErrorState<b>(a2));
       }
       // The chosen step runs on the state returned by ma, not on the original s, so changes made
       // by ma are kept on both paths. Example: if ma maps s0 to (Error e, s1), the result is
@@ -112,10 +112,10 @@ public static partial class CommandModule {
 
   /// <summary>
   /// Builds the step for EnableEmployeeDetailsAccessCommand: the reader's step first, then the
-  /// continuation held by zr.
+  /// continuation held by EnableEmployeeDetailsAccessContinuation.
   /// </summary>
   [System.Serializable]
-  internal sealed class zu<b, a> : Microsoft.FSharp.Core.FSharpFunc<GarteNex.Platform.Domain.CommandExecutionEnvironment<a>, GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Collections.FSharpList<Event>, CommandModule.ExecutionError>>>
+  internal sealed class EnableEmployeeDetailsAccessCheckThenExecute<b, a> : Microsoft.FSharp.Core.FSharpFunc<GarteNex.Platform.Domain.CommandExecutionEnvironment<a>, GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Collections.FSharpList<Event>, CommandModule.ExecutionError>>>
   {
     public EnableEmployeeDetailsAccessCommand command;
     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
@@ -125,21 +125,21 @@ public static partial class CommandModule {
     public override GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Collections.FSharpList<Event>, CommandModule.ExecutionError>> Invoke(
         GarteNex.Platform.Domain.CommandExecutionEnvironment<a> environment)
     {
-      // zr keeps the command, builder and environment so it can assemble the rest of the command
-      // later. Nothing is evaluated through famb until zt calls it.
+      // EnableEmployeeDetailsAccessContinuation keeps the command, builder and environment so it can assemble the rest of the command
+      // later. Nothing is evaluated through famb until EnableEmployeeDetailsAccessBindEventsState calls it.
       Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Core.Unit, GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Collections.FSharpList<Event>, CommandModule.ExecutionError>>> famb =
-        new CommandModule.zr<b, a>(command, builder, environment);
+        new CommandModule.EnableEmployeeDetailsAccessContinuation<b, a>(command, builder, environment);
       // ma is obtained from the reader as soon as the environment arrives. famb is only built
-      // above. zt invokes famb after ma's state step has produced an Ok.
+      // above. EnableEmployeeDetailsAccessBindEventsState invokes famb after ma's state step has produced an Ok.
       GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Core.Unit, CommandModule.ExecutionError>> ma =
         reader.Reader.Invoke(environment);
       return
         new GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Collections.FSharpList<Event>, CommandModule.ExecutionError>>(
-            new CommandModule.zt<b>(famb, ma));
+            new CommandModule.EnableEmployeeDetailsAccessBindEventsState<b>(famb, ma));
     }
 
     [System.Diagnostics.DebuggerNonUserCode]
-    internal zu(EnableEmployeeDetailsAccessCommand command, GarteNex.Platform.Domain.CommandExecution.Builder builder, GarteNex.Platform.Domain.Reader<GarteNex.Platform.Domain.CommandExecutionEnvironment<a>, GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Core.Unit, CommandModule.ExecutionError>>> reader)
+    internal EnableEmployeeDetailsAccessCheckThenExecute(EnableEmployeeDetailsAccessCommand command, GarteNex.Platform.Domain.CommandExecution.Builder builder, GarteNex.Platform.Domain.Reader<GarteNex.Platform.Domain.CommandExecutionEnvironment<a>, GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Core.Unit, CommandModule.ExecutionError>>> reader)
     {
       this.command = command;
       this.builder = builder;
@@ -151,7 +151,7 @@ public static partial class CommandModule {
   /// A state step that always yields the stored unit result and leaves the state as it was.
   /// </summary>
   [System.Serializable]
-  internal sealed class zv<b> : Microsoft.FSharp.Core.FSharpFunc<b, System.ValueTuple<Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Core.Unit, CommandModule.ExecutionError>, b>>
+  internal sealed class EnableEmployeeDetailsAccessCheckState<b> : Microsoft.FSharp.Core.FSharpFunc<b, System.ValueTuple<Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Core.Unit, CommandModule.ExecutionError>, b>>
   {
     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
     public Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Core.Unit, CommandModule.ExecutionError> a;
@@ -162,7 +162,7 @@ public static partial class CommandModule {
     }
 
     [System.Diagnostics.DebuggerNonUserCode]
-    internal zv(Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Core.Unit, CommandModule.ExecutionError> a)
+    internal EnableEmployeeDetailsAccessCheckState(Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Core.Unit, CommandModule.ExecutionError> a)
     {
       this.a = a;
     }
@@ -172,7 +172,7 @@ public static partial class CommandModule {
   /// Turns an already computed unit step into a reader that does not look at the environment.
   /// </summary>
   [System.Serializable]
-  internal sealed class zw<b, T1> : Microsoft.FSharp.Core.FSharpFunc<GarteNex.Platform.Domain.CommandExecutionEnvironment<T1>, GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Core.Unit, CommandModule.ExecutionError>>>
+  internal sealed class EnableEmployeeDetailsAccessCheckReader<b, T1> : Microsoft.FSharp.Core.FSharpFunc<GarteNex.Platform.Domain.CommandExecutionEnvironment<T1>, GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Core.Unit, CommandModule.ExecutionError>>>
   {
     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
     public GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Core.Unit, CommandModule.ExecutionError>> a;
@@ -185,7 +185,7 @@ public static partial class CommandModule {
     }
 
     [System.Diagnostics.DebuggerNonUserCode]
-    internal zw(GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Core.Unit, CommandModule.ExecutionError>> a)
+    internal EnableEmployeeDetailsAccessCheckReader(GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Core.Unit, CommandModule.ExecutionError>> a)
     {
       this.a = a;
     }
@@ -195,7 +195,7 @@ public static partial class CommandModule {
   /// A state step that always yields the stored unit result and leaves the state as it was.
   /// </summary>
   [System.Serializable]
-  internal sealed class zx<b> : Microsoft.FSharp.Core.FSharpFunc<b, System.ValueTuple<Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Core.Unit, CommandModule.ExecutionError>, b>>
+  internal sealed class EnableEmployeeDetailsAccessReturnUnitState<b> : Microsoft.FSharp.Core.FSharpFunc<b, System.ValueTuple<Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Core.Unit, CommandModule.ExecutionError>, b>>
   {
     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
     public Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Core.Unit, CommandModule.ExecutionError> a;
@@ -206,7 +206,7 @@ public static partial class CommandModule {
     }
 
     [System.Diagnostics.DebuggerNonUserCode]
-    internal zx(Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Core.Unit, CommandModule.ExecutionError> a)
+    internal EnableEmployeeDetailsAccessReturnUnitState(Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Core.Unit, CommandModule.ExecutionError> a)
     {
       this.a = a;
     }
@@ -216,7 +216,7 @@ public static partial class CommandModule {
   /// Turns an already computed unit step into a reader that does not look at the environment.
   /// </summary>
   [System.Serializable]
-  internal sealed class zy<b, T1> : Microsoft.FSharp.Core.FSharpFunc<GarteNex.Platform.Domain.CommandExecutionEnvironment<T1>, GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Core.Unit, CommandModule.ExecutionError>>>
+  internal sealed class EnableEmployeeDetailsAccessReturnUnitReader<b, T1> : Microsoft.FSharp.Core.FSharpFunc<GarteNex.Platform.Domain.CommandExecutionEnvironment<T1>, GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Core.Unit, CommandModule.ExecutionError>>>
   {
     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
     public GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Core.Unit, CommandModule.ExecutionError>> a;
@@ -229,7 +229,7 @@ public static partial class CommandModule {
     }
 
     [System.Diagnostics.DebuggerNonUserCode]
-    internal zy(GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Core.Unit, CommandModule.ExecutionError>> a)
+    internal EnableEmployeeDetailsAccessReturnUnitReader(GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Core.Unit, CommandModule.ExecutionError>> a)
     {
       this.a = a;
     }
@@ -239,13 +239,13 @@ public static partial class CommandModule {
   /// A reader that returns the environment's Now value.
   /// </summary>
   [System.Serializable]
-  internal sealed class zz<a> : Microsoft.FSharp.Core.FSharpFunc<GarteNex.Platform.Domain.CommandExecutionEnvironment<a>, System.DateTimeOffset>
+  internal sealed class DisableEmployeeDetailsAccessNow<a> : Microsoft.FSharp.Core.FSharpFunc<GarteNex.Platform.Domain.CommandExecutionEnvironment<a>, System.DateTimeOffset>
   {
     /// <summary>
     /// There is one shared instance per type argument a, created once by the static constructor.
     /// The class has no fields, so sharing it carries no per-call data.
     /// </summary>
-    internal static readonly CommandModule.zz<a> bgx;
+    internal static readonly CommandModule.DisableEmployeeDetailsAccessNow<a> bgx;
     public override System.DateTimeOffset Invoke(
         GarteNex.Platform.Domain.CommandExecutionEnvironment<a> commandExecutionEnvironment)
     {
@@ -254,13 +254,13 @@ public static partial class CommandModule {
     }
 
     [System.Diagnostics.DebuggerNonUserCode]
-    internal zz()
+    internal DisableEmployeeDetailsAccessNow()
     {
     }
 
-    static zz()
+    static DisableEmployeeDetailsAccessNow()
     {
-      CommandModule.zz<a>.bgx = new CommandModule.zz<a>();
+      CommandModule.DisableEmployeeDetailsAccessNow<a>.bgx = new CommandModule.DisableEmployeeDetailsAccessNow<a>();
     }
   }
 
@@ -268,7 +268,7 @@ public static partial class CommandModule {
   /// A state step that always yields the stored time result and leaves the state as it was.
   /// </summary>
   [System.Serializable]
-  internal sealed class aaa<b> : Microsoft.FSharp.Core.FSharpFunc<b, System.ValueTuple<Microsoft.FSharp.Core.FSharpResult<System.DateTimeOffset, CommandModule.ExecutionError>, b>>
+  internal sealed class DisableEmployeeDetailsAccessNowState<b> : Microsoft.FSharp.Core.FSharpFunc<b, System.ValueTuple<Microsoft.FSharp.Core.FSharpResult<System.DateTimeOffset, CommandModule.ExecutionError>, b>>
   {
     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
     public Microsoft.FSharp.Core.FSharpResult<System.DateTimeOffset, CommandModule.ExecutionError> a;
@@ -279,7 +279,7 @@ public static partial class CommandModule {
     }
 
     [System.Diagnostics.DebuggerNonUserCode]
-    internal aaa(Microsoft.FSharp.Core.FSharpResult<System.DateTimeOffset, CommandModule.ExecutionError> a)
+    internal DisableEmployeeDetailsAccessNowState(Microsoft.FSharp.Core.FSharpResult<System.DateTimeOffset, CommandModule.ExecutionError> a)
     {
       this.a = a;
     }
@@ -289,7 +289,7 @@ public static partial class CommandModule {
   /// Lifts a plain time reader into a state step whose result is always Ok.
   /// </summary>
   [System.Serializable]
-  internal sealed class aab<b, a> : Microsoft.FSharp.Core.FSharpFunc<GarteNex.Platform.Domain.CommandExecutionEnvironment<a>, GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<System.DateTimeOffset, CommandModule.ExecutionError>>>
+  internal sealed class DisableEmployeeDetailsAccessNowReader<b, a> : Microsoft.FSharp.Core.FSharpFunc<GarteNex.Platform.Domain.CommandExecutionEnvironment<a>, GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<System.DateTimeOffset, CommandModule.ExecutionError>>>
   {
     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
     public GarteNex.Platform.Domain.Reader<GarteNex.Platform.Domain.CommandExecutionEnvironment<a>, System.DateTimeOffset> ma;
@@ -304,11 +304,11 @@ public static partial class CommandModule {
         Microsoft.FSharp.Core.FSharpResult<System.DateTimeOffset, CommandModule.ExecutionError>.NewOk(arg00);
       return
         new GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<System.DateTimeOffset, CommandModule.ExecutionError>>(
-            new CommandModule.aaa<b>(a));
+            new CommandModule.DisableEmployeeDetailsAccessNowState<b>(a));
     }
 
     [System.Diagnostics.DebuggerNonUserCode]
-    internal aab(GarteNex.Platform.Domain.Reader<GarteNex.Platform.Domain.CommandExecutionEnvironment<a>, System.DateTimeOffset> ma)
+    internal DisableEmployeeDetailsAccessNowReader(GarteNex.Platform.Domain.Reader<GarteNex.Platform.Domain.CommandExecutionEnvironment<a>, System.DateTimeOffset> ma)
     {
       this.ma = ma;
     }
@@ -318,13 +318,13 @@ public static partial class CommandModule {
   /// Maps a successful time result to the single access event, and passes errors on as they are.
   /// </summary>
   [System.Serializable]
-  internal sealed class aac<b> : Microsoft.FSharp.Core.FSharpFunc<b, System.ValueTuple<Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Collections.FSharpList<Event>, CommandModule.ExecutionError>, b>>
+  internal sealed class EmployeeDetailsAccessDisabledState<b> : Microsoft.FSharp.Core.FSharpFunc<b, System.ValueTuple<Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Collections.FSharpList<Event>, CommandModule.ExecutionError>, b>>
   {
     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
     public GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<System.DateTimeOffset, CommandModule.ExecutionError>> state;
 
     [System.Diagnostics.DebuggerNonUserCode]
-    internal aac(GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<System.DateTimeOffset, CommandModule.ExecutionError>> state)
+    internal EmployeeDetailsAccessDisabledState(GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<System.DateTimeOffset, CommandModule.ExecutionError>> state)
     {
       this.state = state;
     }
@@ -363,34 +363,34 @@ public static partial class CommandModule {
   }
 
   /// <summary>
-  /// Applies the environment to the time step and wraps the resulting state step in aac.
+  /// Applies the environment to the time step and wraps the resulting state step in EmployeeDetailsAccessDisabledState.
   /// </summary>
   [System.Serializable]
-  internal sealed class aad<b, a> : Microsoft.FSharp.Core.FSharpFunc<GarteNex.Platform.Domain.CommandExecutionEnvironment<a>, GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Collections.FSharpList<Event>, CommandModule.ExecutionError>>>
+  internal sealed class EmployeeDetailsAccessDisabledReader<b, a> : Microsoft.FSharp.Core.FSharpFunc<GarteNex.Platform.Domain.CommandExecutionEnvironment<a>, GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Collections.FSharpList<Event>, CommandModule.ExecutionError>>>
   {
     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
     public GarteNex.Platform.Domain.Reader<GarteNex.Platform.Domain.CommandExecutionEnvironment<a>, GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<System.DateTimeOffset, CommandModule.ExecutionError>>> ma;
     public override GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Collections.FSharpList<Event>, CommandModule.ExecutionError>> Invoke(
         GarteNex.Platform.Domain.CommandExecutionEnvironment<a> environment)
     {
-      // The environment is consumed here, before any state is supplied. aac afterwards only
+      // The environment is consumed here, before any state is supplied. EmployeeDetailsAccessDisabledState afterwards only
       // threads the state through.
       GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<System.DateTimeOffset, CommandModule.ExecutionError>> state =
         ma.Reader.Invoke(environment);
       return
         new GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Collections.FSharpList<Event>, CommandModule.ExecutionError>>(
-            new CommandModule.aac<b>(state));
+            new CommandModule.EmployeeDetailsAccessDisabledState<b>(state));
     }
 
     [System.Diagnostics.DebuggerNonUserCode]
-    internal aad(GarteNex.Platform.Domain.Reader<GarteNex.Platform.Domain.CommandExecutionEnvironment<a>, GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<System.DateTimeOffset, CommandModule.ExecutionError>>> ma)
+    internal EmployeeDetailsAccessDisabledReader(GarteNex.Platform.Domain.Reader<GarteNex.Platform.Domain.CommandExecutionEnvironment<a>, GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<System.DateTimeOffset, CommandModule.ExecutionError>>> ma)
     {
       this.ma = ma;
     }
   }
 
   [System.Serializable]
-  internal sealed partial class aae<b, a> : Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Core.Unit, GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Collections.FSharpList<Event>, CommandModule.ExecutionError>>>
+  internal sealed partial class DisableEmployeeDetailsAccessContinuation<b, a> : Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Core.Unit, GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Collections.FSharpList<Event>, CommandModule.ExecutionError>>>
   {
     /// <summary>
     /// Holds the builder and environment captured at construction. The constructor argument c is
@@ -402,7 +402,7 @@ public static partial class CommandModule {
     public GarteNex.Platform.Domain.CommandExecutionEnvironment<a> environment;
 
     [System.Diagnostics.DebuggerNonUserCode]
-    internal aae(GarteNex.Platform.Domain.CommandExecution.Builder c, GarteNex.Platform.Domain.CommandExecutionEnvironment<a> environment)
+    internal DisableEmployeeDetailsAccessContinuation(GarteNex.Platform.Domain.CommandExecution.Builder c, GarteNex.Platform.Domain.CommandExecutionEnvironment<a> environment)
     {
       bgy = c;
       this.environment = environment;

@@ -14,7 +14,7 @@ namespace GarteNex.T.Access {
             new Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>>(
                 new ExecuteCommand<b, a>(command, CommandExecutionBuilder.commandExecution, new Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<Unit, ExecutionError>>>(new ConstantUnitReaderMessaging<b, a>(new MState<b, FSharpResult<Unit, ExecutionError>>(new ConstantUnitResult<b>(FSharpResult<Unit, ExecutionError>.NewOk(null))))))));
 
-    internal sealed partial class aat<b, a> : FSharpFunc<Unit, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>> {
+    internal sealed partial class EnableMessagingSessionsAccessContinuation<b, a> : FSharpFunc<Unit, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>> {
       public override MState<b, FSharpResult<FSharpList<Event>, ExecutionError>> Invoke(Unit unit) {
         Reader<CommandExecutionEnvironment<a>, MState<b, 
         FSharpResult<FSharpList<Event>, ExecutionError>>> eventsReader;
@@ -24,16 +24,16 @@ namespace GarteNex.T.Access {
         CommandExecution<CommandExecutionEnvironment<a>, 
         b, ExecutionError, DateTimeOffset> nowExecution;
         Reader<CommandExecutionEnvironment<a>, DateTimeOffset> nowReader = new Reader<
-        CommandExecutionEnvironment<a>, DateTimeOffset>(aao<a>.bha);
+        CommandExecutionEnvironment<a>, DateTimeOffset>(EnableMessagingSessionsAccessNow<a>.bha);
         nowExecution = new CommandExecution<CommandExecutionEnvironment<a>, 
         b, ExecutionError, DateTimeOffset>(new Reader<CommandExecutionEnvironment<a>, 
-        MState<b, FSharpResult<DateTimeOffset, ExecutionError>>>(new aaq<b, 
+        MState<b, FSharpResult<DateTimeOffset, ExecutionError>>>(new EnableMessagingSessionsAccessNowReader<b, 
         a>(nowReader)));
         Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<DateTimeOffset, 
         ExecutionError>>> nowStateReader = nowExecution.CommandExecution;
         eventsExecution = new CommandExecution<CommandExecutionEnvironment<a>, 
         b, ExecutionError, FSharpList<Event>>(new Reader<CommandExecutionEnvironment<a>, 
-        MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>>(new aas<b, 
+        MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>>(new MessagingSessionsAccessEnabledReader<b, 
         a>(command, nowStateReader)));
         eventsReader = eventsExecution.CommandExecution;
         // This returns a state step for the caller to run. No state is read or changed at this
@@ -119,7 +119,7 @@ namespace GarteNex.T.Access {
       public override MState<TState, FSharpResult<FSharpList<Event>, 
       ExecutionError>> Invoke(CommandExecutionEnvironment<TEnvironment> environment) {
         // This is built for every environment but invoked only on the success branch of the bind.
-        FSharpFunc<Unit, MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>>> continuation = new aat<
+        FSharpFunc<Unit, MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>>> continuation = new EnableMessagingSessionsAccessContinuation<
         TState, TEnvironment>(
         command, this.builder, environment);
         // The reader is applied to the environment here. The state step it returns does not run

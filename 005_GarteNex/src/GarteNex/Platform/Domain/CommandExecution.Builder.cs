@@ -68,7 +68,7 @@ namespace GarteNex.Platform.Domain {
     /// both branches.
     /// </summary>
     [Serializable]
-    internal sealed class ej<a, b, d, e> : FSharpFunc<d, ValueTuple<FSharpResult<b, e>, d>> {
+    internal sealed class StateResultMap<a, b, d, e> : FSharpFunc<d, ValueTuple<FSharpResult<b, e>, d>> {
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
       public FSharpFunc<a, b> MapFunction;
 
@@ -76,7 +76,7 @@ namespace GarteNex.Platform.Domain {
       public MState<d, FSharpResult<a, e>> SourceState;
 
       [DebuggerNonUserCode]
-      internal ej(FSharpFunc<a, b> mapFunction, MState<d, FSharpResult<a, e>> sourceState) {
+      internal StateResultMap(FSharpFunc<a, b> mapFunction, MState<d, FSharpResult<a, e>> sourceState) {
         this.MapFunction = mapFunction;
         this.SourceState = sourceState;
       }

@@ -11,7 +11,7 @@ namespace GarteNex.Platform.Domain {
       /// </summary>
       public override MState<d, FSharpResult<b, e>> Invoke(c environment) {
         MState<d, FSharpResult<a, e>> ma = this.SourceReader.wf.Invoke(environment);
-        return new MState<d, FSharpResult<b, e>>(new global::GarteNex.Platform.Domain.CommandExecution.ej<a, b, d, e>(MapFunction, ma));
+        return new MState<d, FSharpResult<b, e>>(new global::GarteNex.Platform.Domain.CommandExecution.StateResultMap<a, b, d, e>(MapFunction, ma));
       }
     }
     
