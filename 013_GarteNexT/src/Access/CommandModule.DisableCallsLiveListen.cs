@@ -19,7 +19,7 @@ public static partial class CommandModule
                         new ConstantUnitReader<b, a>(new MState<b, FSharpResult<Unit, ExecutionError>>(
                             new ConstantUnitState<b>(FSharpResult<Unit, ExecutionError>.NewOk(null))))))));
 
-    internal sealed partial class xp<b, a> : FSharpFunc<Unit, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>>
+    internal sealed partial class DisableCallsLiveListenContinuation<b, a> : FSharpFunc<Unit, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>>
     {
         public override MState<b, FSharpResult<FSharpList<Event>, ExecutionError>> Invoke(Unit unit)
         {
@@ -112,7 +112,7 @@ public static partial class CommandModule
         {
             // The continuation is built here, but BindEventsState invokes it only when the check
             // passes.
-            FSharpFunc<Unit, MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>>> continuation = new xp<TState, TEnvironment>(builder, environment);
+            FSharpFunc<Unit, MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>>> continuation = new DisableCallsLiveListenContinuation<TState, TEnvironment>(builder, environment);
             var check = reader.Reader.Invoke(environment);
             // Nothing runs yet. The returned step runs the check and the continuation only when it
             // is given a state.
@@ -301,12 +301,12 @@ public static partial class CommandModule
         }
     }
 
-    internal sealed partial class xp<b, a> : FSharpFunc<Unit, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>>
+    internal sealed partial class DisableCallsLiveListenContinuation<b, a> : FSharpFunc<Unit, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>>
     {
         public CommandExecution.Builder bgm;
         public CommandExecutionEnvironment<a> environment;
 
-        internal xp(CommandExecution.Builder builder, CommandExecutionEnvironment<a> environment)
+        internal DisableCallsLiveListenContinuation(CommandExecution.Builder builder, CommandExecutionEnvironment<a> environment)
         {
             bgm = builder;
             this.environment = environment;

@@ -15,7 +15,7 @@ namespace GarteNex.T.Access
                 new Reader<CommandExecutionEnvironment<TPartitionId>, MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>>>(
                     new BindUnitReader<TState, TPartitionId>(CommandExecutionBuilder.commandExecution, new Reader<CommandExecutionEnvironment<TPartitionId>, MState<TState, FSharpResult<Unit, ExecutionError>>>(new ConstantUnitReaderExport<TState, TPartitionId>(new MState<TState, FSharpResult<Unit, ExecutionError>>(new UnitResultStateExport<TState>(FSharpResult<Unit, ExecutionError>.NewOk(null))))))));
 
-        internal sealed partial class aga<TState, TPartitionId> : FSharpFunc<Unit, MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>>>
+        internal sealed partial class DisableExportAccessContinuation<TState, TPartitionId> : FSharpFunc<Unit, MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>>>
         {
             /// <summary>
             /// Builds the export-disabling step for the captured environment and hands back an
@@ -112,7 +112,7 @@ namespace GarteNex.T.Access
             {
                 // The continuation captures this environment, so later steps see the same
                 // environment as the first one.
-                FSharpFunc<Unit, MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>>> continuation = new aga<TState, TPartitionId>(builder, environment);
+                FSharpFunc<Unit, MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>>> continuation = new DisableExportAccessContinuation<TState, TPartitionId>(builder, environment);
                 var first = reader.Reader.Invoke(environment);
                 return new MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>>(new BindUnitStateExport<TState>(continuation, first));
             }
@@ -291,7 +291,7 @@ namespace GarteNex.T.Access
             }
         }
 
-        internal sealed partial class aga<TState, TPartitionId> : FSharpFunc<Unit, MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>>>
+        internal sealed partial class DisableExportAccessContinuation<TState, TPartitionId> : FSharpFunc<Unit, MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>>>
         {
             public CommandExecution.Builder bii;
             public CommandExecutionEnvironment<TPartitionId> environment;
@@ -300,7 +300,7 @@ namespace GarteNex.T.Access
             /// Keeps the builder and environment so later steps can be built against the same
             /// environment.
             /// </summary>
-            internal aga(CommandExecution.Builder builder, CommandExecutionEnvironment<TPartitionId> environment)
+            internal DisableExportAccessContinuation(CommandExecution.Builder builder, CommandExecutionEnvironment<TPartitionId> environment)
             {
                 bii = builder;
                 this.environment = environment;

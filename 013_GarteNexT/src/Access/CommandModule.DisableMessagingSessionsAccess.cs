@@ -16,7 +16,7 @@ namespace GarteNex.T.Access {
             new Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>>(
                 new BindAccessCheckReader<b, a>(CommandExecutionBuilder.commandExecution, new Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<Unit, ExecutionError>>>(new ConstantUnitReaderDirections<b, a>(new MState<b, FSharpResult<Unit, ExecutionError>>(new ConstantUnitStateDirections<b>(FSharpResult<Unit, ExecutionError>.NewOk(null))))))));
 
-    internal sealed partial class abg<b, a> : Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Core.Unit, GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Collections.FSharpList<Event>, CommandModule.ExecutionError>>> {
+    internal sealed partial class DisableMessagingSessionsAccessContinuation<b, a> : Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Core.Unit, GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Collections.FSharpList<Event>, CommandModule.ExecutionError>>> {
       /// <summary>
       /// The reader is built and run only when the step before it returned Ok, because
       /// BindUnitToEventsState invokes this continuation only on Ok. The Unit argument carries
@@ -120,7 +120,7 @@ namespace GarteNex.T.Access {
         GarteNex.Platform.Domain.MState<b, Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Core.Unit, CommandModule.ExecutionError>> bind5c;
         // The continuation captures this environment now, so the later steps read the same
         // environment as the check.
-        bind5b = new CommandModule.abg<b, a>(this.builder, environment);
+        bind5b = new CommandModule.DisableMessagingSessionsAccessContinuation<b, a>(this.builder, environment);
         // This only produces an MState. None of its state functions run until State is invoked, so
         // constructing the return value below executes nothing.
         bind5c = this.reader.Reader.Invoke(environment);

@@ -14,10 +14,10 @@ public static partial class CommandModule
     public static CommandExecution<CommandExecutionEnvironment<a>, b, ExecutionError, FSharpList<Event>> disableSearchAccess<b, a>() =>
         new CommandExecution<CommandExecutionEnvironment<a>, b, ExecutionError, FSharpList<Event>>(
             new Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>>(
-                new ajh<b, a>(CommandExecutionBuilder.commandExecution, new Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<Unit, ExecutionError>>>(new ajj<b, a>(new MState<b, FSharpResult<Unit, ExecutionError>>(new aji<b>(FSharpResult<Unit, ExecutionError>.NewOk(null))))))));
+                new DisableSearchAccessCheckThenExecute<b, a>(CommandExecutionBuilder.commandExecution, new Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<Unit, ExecutionError>>>(new DisableSearchAccessCheckReader<b, a>(new MState<b, FSharpResult<Unit, ExecutionError>>(new DisableSearchAccessCheckState<b>(FSharpResult<Unit, ExecutionError>.NewOk(null))))))));
 
 
-    internal sealed partial class aje<b, a>: FSharpFunc<Unit, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>> {
+    internal sealed partial class DisableSearchAccessContinuation<b, a>: FSharpFunc<Unit, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>> {
         /// <summary>
         /// Builds a DateTimeOffset reader into the command pipeline and runs it against the
         /// captured environment.
@@ -27,10 +27,10 @@ public static partial class CommandModule
             CommandExecution<CommandExecutionEnvironment<a>, b, ExecutionError, FSharpList<Event>> f7;
             CommandExecution.Builder f1 = this.bja;
             CommandExecution<CommandExecutionEnvironment<a>, b, ExecutionError, DateTimeOffset> f8;
-            Reader<CommandExecutionEnvironment<a>, DateTimeOffset> f2 = new Reader<CommandExecutionEnvironment<a>, DateTimeOffset>(ajm<a>.biz);
-            f8 = new CommandExecution<CommandExecutionEnvironment<a>, b, ExecutionError, DateTimeOffset>(new Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<DateTimeOffset, ExecutionError>>>(new ajo<b, a>(f2)));
+            Reader<CommandExecutionEnvironment<a>, DateTimeOffset> f2 = new Reader<CommandExecutionEnvironment<a>, DateTimeOffset>(DisableSearchAccessNow<a>.biz);
+            f8 = new CommandExecution<CommandExecutionEnvironment<a>, b, ExecutionError, DateTimeOffset>(new Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<DateTimeOffset, ExecutionError>>>(new DisableSearchAccessNowReader<b, a>(f2)));
             Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<DateTimeOffset, ExecutionError>>> f4 = f8.CommandExecution;
-            f7 = new CommandExecution<CommandExecutionEnvironment<a>, b, ExecutionError, FSharpList<Event>>(new Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>>(new ajq<b, a>(f4)));
+            f7 = new CommandExecution<CommandExecutionEnvironment<a>, b, ExecutionError, FSharpList<Event>>(new Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>>(new SearchAccessDisabledReader<b, a>(f4)));
             f6 = f7.CommandExecution;
             // Applying the reader here fixes the environment to the one captured with this
             // continuation. The result is a state step that still needs a state value to run.
@@ -43,11 +43,11 @@ public static partial class CommandModule
     /// lifts an already known error into the pipeline.
     /// </summary>
     [Serializable]
-    internal sealed class ajf<b>: FSharpFunc<b, ValueTuple<FSharpResult<FSharpList<Event>, ExecutionError>, b>> {
+    internal sealed class DisableSearchAccessCheckErrorState<b>: FSharpFunc<b, ValueTuple<FSharpResult<FSharpList<Event>, ExecutionError>, b>> {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public FSharpResult<FSharpList<Event>, ExecutionError> result;
         [DebuggerNonUserCode]
-        internal ajf(FSharpResult<FSharpList<Event>, ExecutionError> result) {
+        internal DisableSearchAccessCheckErrorState(FSharpResult<FSharpList<Event>, ExecutionError> result) {
             this.result = result;
         }
         public override ValueTuple<FSharpResult<FSharpList<Event>, ExecutionError>, b> Invoke(b s) {
@@ -60,13 +60,13 @@ public static partial class CommandModule
     /// second.
     /// </summary>
     [Serializable]
-    internal sealed class ajg<b>: FSharpFunc<b, ValueTuple<FSharpResult<FSharpList<Event>, ExecutionError>, b>> {
+    internal sealed class DisableSearchAccessBindEventsState<b>: FSharpFunc<b, ValueTuple<FSharpResult<FSharpList<Event>, ExecutionError>, b>> {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public FSharpFunc<Unit, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>> famb;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public MState<b, FSharpResult<Unit, ExecutionError>> ma;
         [DebuggerNonUserCode]
-        internal ajg(FSharpFunc<Unit, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>> famb, MState<b, FSharpResult<Unit, ExecutionError>> ma) {
+        internal DisableSearchAccessBindEventsState(FSharpFunc<Unit, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>> famb, MState<b, FSharpResult<Unit, ExecutionError>> ma) {
             this.famb = famb;
             this.ma = ma;
         }
@@ -82,7 +82,7 @@ public static partial class CommandModule
             // invoked.
             if (f3.Tag == 1) {
                 FSharpResult<FSharpList<Event>, ExecutionError> f5 = FSharpResult<FSharpList<Event>, ExecutionError>.NewError(f3.ErrorValue);
-                f4 = new MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>(new ajf<b>(f5));
+                f4 = new MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>(new DisableSearchAccessCheckErrorState<b>(f5));
             } else {
                 f4 = this.famb.Invoke(f3.ResultValue);
             }
@@ -97,22 +97,22 @@ public static partial class CommandModule
     /// environment.
     /// </summary>
     [Serializable]
-    internal sealed class ajh<b, a>: FSharpFunc<CommandExecutionEnvironment<a>, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>> {
+    internal sealed class DisableSearchAccessCheckThenExecute<b, a>: FSharpFunc<CommandExecutionEnvironment<a>, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>> {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public CommandExecution.Builder builder;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<Unit, ExecutionError>>> reader;
         [DebuggerNonUserCode]
-        internal ajh(CommandExecution.Builder c, Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<Unit, ExecutionError>>> reader) {
+        internal DisableSearchAccessCheckThenExecute(CommandExecution.Builder c, Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<Unit, ExecutionError>>> reader) {
             this.builder = c;
             this.reader = reader;
         }
         public override MState<b, FSharpResult<FSharpList<Event>, ExecutionError>> Invoke(CommandExecutionEnvironment<a> environment) {
-            FSharpFunc<Unit, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>> f1 = new aje<b, a>(this.builder, environment);
+            FSharpFunc<Unit, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>> f1 = new DisableSearchAccessContinuation<b, a>(this.builder, environment);
             // The reader runs as soon as an environment arrives, before any state is supplied.
             // Only the MState it returns waits for a state.
             MState<b, FSharpResult<Unit, ExecutionError>> f2 = this.reader.Reader.Invoke(environment);
-            return new MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>(new ajg<b>(f1, f2));
+            return new MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>(new DisableSearchAccessBindEventsState<b>(f1, f2));
         }
     }
 
@@ -120,11 +120,11 @@ public static partial class CommandModule
     /// A constant state step for a Unit result, with the state passed through unchanged.
     /// </summary>
     [Serializable]
-    internal sealed class aji<b>: FSharpFunc<b, ValueTuple<FSharpResult<Unit, ExecutionError>, b>> {
+    internal sealed class DisableSearchAccessCheckState<b>: FSharpFunc<b, ValueTuple<FSharpResult<Unit, ExecutionError>, b>> {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public FSharpResult<Unit, ExecutionError> result;
         [DebuggerNonUserCode]
-        internal aji(FSharpResult<Unit, ExecutionError> result) {
+        internal DisableSearchAccessCheckState(FSharpResult<Unit, ExecutionError> result) {
             this.result = result;
         }
         public override ValueTuple<FSharpResult<Unit, ExecutionError>, b> Invoke(b s) {
@@ -136,11 +136,11 @@ public static partial class CommandModule
     /// A reader that ignores its environment and always returns the stored step.
     /// </summary>
     [Serializable]
-    internal sealed class ajj<b, T1>: FSharpFunc<CommandExecutionEnvironment<T1>, MState<b, FSharpResult<Unit, ExecutionError>>> {
+    internal sealed class DisableSearchAccessCheckReader<b, T1>: FSharpFunc<CommandExecutionEnvironment<T1>, MState<b, FSharpResult<Unit, ExecutionError>>> {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public MState<b, FSharpResult<Unit, ExecutionError>> state;
         [DebuggerNonUserCode]
-        internal ajj(MState<b, FSharpResult<Unit, ExecutionError>> state) {
+        internal DisableSearchAccessCheckReader(MState<b, FSharpResult<Unit, ExecutionError>> state) {
             this.state = state;
         }
         public override MState<b, FSharpResult<Unit, ExecutionError>> Invoke(CommandExecutionEnvironment<T1> _arg1) {
@@ -152,11 +152,11 @@ public static partial class CommandModule
     /// A constant state step for a Unit result, with the state passed through unchanged.
     /// </summary>
     [Serializable]
-    internal sealed class ajk<b>: FSharpFunc<b, ValueTuple<FSharpResult<Unit, ExecutionError>, b>> {
+    internal sealed class DisableSearchAccessReturnUnitState<b>: FSharpFunc<b, ValueTuple<FSharpResult<Unit, ExecutionError>, b>> {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public FSharpResult<Unit, ExecutionError> result;
         [DebuggerNonUserCode]
-        internal ajk(FSharpResult<Unit, ExecutionError> result) {
+        internal DisableSearchAccessReturnUnitState(FSharpResult<Unit, ExecutionError> result) {
             this.result = result;
         }
         public override ValueTuple<FSharpResult<Unit, ExecutionError>, b> Invoke(b s) {
@@ -168,11 +168,11 @@ public static partial class CommandModule
     /// A reader that ignores its environment and always returns the stored step.
     /// </summary>
     [Serializable]
-    internal sealed class ajl<b, T1>: FSharpFunc<CommandExecutionEnvironment<T1>, MState<b, FSharpResult<Unit, ExecutionError>>> {
+    internal sealed class DisableSearchAccessReturnUnitReader<b, T1>: FSharpFunc<CommandExecutionEnvironment<T1>, MState<b, FSharpResult<Unit, ExecutionError>>> {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public MState<b, FSharpResult<Unit, ExecutionError>> state;
         [DebuggerNonUserCode]
-        internal ajl(MState<b, FSharpResult<Unit, ExecutionError>> state) {
+        internal DisableSearchAccessReturnUnitReader(MState<b, FSharpResult<Unit, ExecutionError>> state) {
             this.state = state;
         }
         public override MState<b, FSharpResult<Unit, ExecutionError>> Invoke(CommandExecutionEnvironment<T1> _arg1) {
@@ -184,9 +184,9 @@ public static partial class CommandModule
     /// Reads the command time from the environment's Now.
     /// </summary>
     [Serializable]
-    internal sealed class ajm<a>: FSharpFunc<CommandExecutionEnvironment<a>, DateTimeOffset> {
+    internal sealed class DisableSearchAccessNow<a>: FSharpFunc<CommandExecutionEnvironment<a>, DateTimeOffset> {
         [DebuggerNonUserCode]
-        internal ajm() {
+        internal DisableSearchAccessNow() {
             
         }
 
@@ -196,18 +196,18 @@ public static partial class CommandModule
         /// <summary>
         /// The type is stateless, so one shared instance per type argument a is enough.
         /// </summary>
-        internal static readonly ajm<a> biz = new ajm<a>();
+        internal static readonly DisableSearchAccessNow<a> biz = new DisableSearchAccessNow<a>();
     }
 
     /// <summary>
     /// A constant state step carrying a time result, with the state passed through unchanged.
     /// </summary>
     [Serializable]
-    internal sealed class ajn<b>: FSharpFunc<b, ValueTuple<FSharpResult<DateTimeOffset, ExecutionError>, b>> {
+    internal sealed class DisableSearchAccessNowState<b>: FSharpFunc<b, ValueTuple<FSharpResult<DateTimeOffset, ExecutionError>, b>> {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public FSharpResult<DateTimeOffset, ExecutionError> result;
         [DebuggerNonUserCode]
-        internal ajn(FSharpResult<DateTimeOffset, ExecutionError> result) {
+        internal DisableSearchAccessNowState(FSharpResult<DateTimeOffset, ExecutionError> result) {
             this.result = result;
         }
         public override ValueTuple<FSharpResult<DateTimeOffset, ExecutionError>, b> Invoke(b s) {
@@ -220,11 +220,11 @@ public static partial class CommandModule
     /// never looks at the state.
     /// </summary>
     [Serializable]
-    internal sealed class ajo<b, a>: FSharpFunc<CommandExecutionEnvironment<a>, MState<b, FSharpResult<DateTimeOffset, ExecutionError>>> {
+    internal sealed class DisableSearchAccessNowReader<b, a>: FSharpFunc<CommandExecutionEnvironment<a>, MState<b, FSharpResult<DateTimeOffset, ExecutionError>>> {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public Reader<CommandExecutionEnvironment<a>, DateTimeOffset> ma;
         [DebuggerNonUserCode]
-        internal ajo(Reader<CommandExecutionEnvironment<a>, DateTimeOffset> ma) {
+        internal DisableSearchAccessNowReader(Reader<CommandExecutionEnvironment<a>, DateTimeOffset> ma) {
             this.ma = ma;
         }
         public override MState<b, FSharpResult<DateTimeOffset, ExecutionError>> Invoke(CommandExecutionEnvironment<a> environment) {
@@ -232,7 +232,7 @@ public static partial class CommandModule
             // step runs.
             DateTimeOffset f2 = this.ma.Reader.Invoke(environment);
             FSharpResult<DateTimeOffset, ExecutionError> f3 = FSharpResult<DateTimeOffset, ExecutionError>.NewOk(f2);
-            return new MState<b, FSharpResult<DateTimeOffset, ExecutionError>>(new ajn<b>(f3));
+            return new MState<b, FSharpResult<DateTimeOffset, ExecutionError>>(new DisableSearchAccessNowState<b>(f3));
         }
     }
 
@@ -241,11 +241,11 @@ public static partial class CommandModule
     /// unchanged.
     /// </summary>
     [Serializable]
-    internal sealed class ajp<b>: FSharpFunc<b, ValueTuple<FSharpResult<FSharpList<Event>, ExecutionError>, b>> {
+    internal sealed class SearchAccessDisabledState<b>: FSharpFunc<b, ValueTuple<FSharpResult<FSharpList<Event>, ExecutionError>, b>> {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public MState<b, FSharpResult<DateTimeOffset, ExecutionError>> state;
         [DebuggerNonUserCode]
-        internal ajp(MState<b, FSharpResult<DateTimeOffset, ExecutionError>> state) {
+        internal SearchAccessDisabledState(MState<b, FSharpResult<DateTimeOffset, ExecutionError>> state) {
             this.state = state;
         }
         public override ValueTuple<FSharpResult<FSharpList<Event>, ExecutionError>, b> Invoke(b s) {
@@ -274,21 +274,21 @@ public static partial class CommandModule
     /// Maps a time reader into an event-list reader over the same environment.
     /// </summary>
     [Serializable]
-    internal sealed class ajq<b, a>: FSharpFunc<CommandExecutionEnvironment<a>, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>> {
+    internal sealed class SearchAccessDisabledReader<b, a>: FSharpFunc<CommandExecutionEnvironment<a>, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>> {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<DateTimeOffset, ExecutionError>>> ma;
         [DebuggerNonUserCode]
-        internal ajq(Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<DateTimeOffset, ExecutionError>>> ma) {
+        internal SearchAccessDisabledReader(Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<DateTimeOffset, ExecutionError>>> ma) {
             this.ma = ma;
         }
         public override MState<b, FSharpResult<FSharpList<Event>, ExecutionError>> Invoke(CommandExecutionEnvironment<a> environment) {
             MState<b, FSharpResult<DateTimeOffset, ExecutionError>> f2 = this.ma.Reader.Invoke(environment);
-            return new MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>(new ajp<b>(f2));
+            return new MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>(new SearchAccessDisabledState<b>(f2));
         }
     }
 
     [Serializable]
-    internal sealed partial class aje<b, a>: FSharpFunc<Unit, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>> {
+    internal sealed partial class DisableSearchAccessContinuation<b, a>: FSharpFunc<Unit, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>> {
         /// <summary>
         /// The builder and environment are captured at construction, so later use does not need
         /// them passed again.
@@ -298,7 +298,7 @@ public static partial class CommandModule
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public CommandExecutionEnvironment<a> environment;
         [DebuggerNonUserCode]
-        internal aje(CommandExecution.Builder c, CommandExecutionEnvironment<a> environment) {
+        internal DisableSearchAccessContinuation(CommandExecution.Builder c, CommandExecutionEnvironment<a> environment) {
             this.bja = c;
             this.environment = environment;
         }

@@ -302,14 +302,14 @@ namespace GarteNex.T.Access {
       }
     }
     [Serializable]
-    internal sealed partial class abg<b, a> : FSharpFunc<Unit, MState<b, FSharpResult<
+    internal sealed partial class DisableMessagingSessionsAccessContinuation<b, a> : FSharpFunc<Unit, MState<b, FSharpResult<
     FSharpList<Event>, ExecutionError>>> {
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
       public CommandExecution.Builder bhe;
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
       public CommandExecutionEnvironment<a> environment;
       [DebuggerNonUserCode]
-      internal abg(CommandExecution.Builder builder, CommandExecutionEnvironment<
+      internal DisableMessagingSessionsAccessContinuation(CommandExecution.Builder builder, CommandExecutionEnvironment<
       a> environment) {
         this.bhe = builder;
         this.environment = environment;

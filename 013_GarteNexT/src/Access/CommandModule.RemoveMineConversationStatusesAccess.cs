@@ -14,15 +14,15 @@ public static partial class CommandModule
     public static CommandExecution<CommandExecutionEnvironment<a>, b, ExecutionError, FSharpList<Event>> removeMineConversationStatusesAccess<b, a>() =>
         new CommandExecution<CommandExecutionEnvironment<a>, b, ExecutionError, FSharpList<Event>>(
             new Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>>(
-                FuncConvert.FromFunc<CommandExecutionEnvironment<a>, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>>(environment => new MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>(new BindToEventsState<b>(new ahp<b, a>(CommandExecutionBuilder.commandExecution, environment), new Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<Unit, ExecutionError>>>(new ahh<b, a>(new MState<b, FSharpResult<Unit, ExecutionError>>(new ahg<b>(FSharpResult<Unit, ExecutionError>.NewOk(null))))).Reader.Invoke(environment))))));
+                FuncConvert.FromFunc<CommandExecutionEnvironment<a>, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>>(environment => new MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>(new BindToEventsState<b>(new RemoveMineConversationStatusesAccessContinuation<b, a>(CommandExecutionBuilder.commandExecution, environment), new Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<Unit, ExecutionError>>>(new RemoveMineConversationStatusesAccessCheckReader<b, a>(new MState<b, FSharpResult<Unit, ExecutionError>>(new RemoveMineConversationStatusesAccessCheckState<b>(FSharpResult<Unit, ExecutionError>.NewOk(null))))).Reader.Invoke(environment))))));
 
-    internal sealed partial class ahc<b, a> : FSharpFunc<Unit, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>>
+    internal sealed partial class UpdateMineConversationStatusesAccessContinuation<b, a> : FSharpFunc<Unit, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>>
     {
         public UpdateMineConversationStatusesAccessCommand command;
         public CommandExecution.Builder bil;
         public CommandExecutionEnvironment<a> environment;
 
-        internal ahc(UpdateMineConversationStatusesAccessCommand command, CommandExecution.Builder c, CommandExecutionEnvironment<a> environment)
+        internal UpdateMineConversationStatusesAccessContinuation(UpdateMineConversationStatusesAccessCommand command, CommandExecution.Builder c, CommandExecutionEnvironment<a> environment)
         {
             this.command = command;
             bil = c;
@@ -35,11 +35,11 @@ public static partial class CommandModule
         /// </summary>
         public override MState<b, FSharpResult<FSharpList<Event>, ExecutionError>> Invoke(Unit c)
         {
-            var now = new Reader<CommandExecutionEnvironment<a>, DateTimeOffset>(ahk<a>.bin);
+            var now = new Reader<CommandExecutionEnvironment<a>, DateTimeOffset>(MineConversationStatusesAccessNow<a>.bin);
             var nowExecution = new CommandExecution<CommandExecutionEnvironment<a>, b, ExecutionError, DateTimeOffset>(
-                new Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<DateTimeOffset, ExecutionError>>>(new ahm<b, a>(now)));
+                new Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<DateTimeOffset, ExecutionError>>>(new MineConversationStatusesAccessNowReader<b, a>(now)));
             var eventsExecution = new CommandExecution<CommandExecutionEnvironment<a>, b, ExecutionError, FSharpList<Event>>(
-                new Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>>(new ahb<b, a>(command, nowExecution.CommandExecution)));
+                new Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>>(new MineConversationStatusesAccessUpdatedReader<b, a>(command, nowExecution.CommandExecution)));
             // This only builds the composed MState. Nothing runs until a state is passed to its
             // state function.
             return eventsExecution.CommandExecution.Reader.Invoke(environment);
@@ -106,11 +106,11 @@ public static partial class CommandModule
     }
 
     /// <summary>
-    /// Reader for the whole command. The prerequisite reader's result is bound before ahc, so ahc
+    /// Reader for the whole command. The prerequisite reader's result is bound before UpdateMineConversationStatusesAccessContinuation, so UpdateMineConversationStatusesAccessContinuation
     /// runs only when that result is Ok.
     /// </summary>
     [Serializable]
-    internal sealed class ahf<TState, TEnvironment> : FSharpFunc<CommandExecutionEnvironment<TEnvironment>, MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>>>
+    internal sealed class UpdateMineConversationStatusesAccessCheckThenExecute<TState, TEnvironment> : FSharpFunc<CommandExecutionEnvironment<TEnvironment>, MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>>>
     {
         public UpdateMineConversationStatusesAccessCommand command;
 
@@ -120,7 +120,7 @@ public static partial class CommandModule
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public Reader<CommandExecutionEnvironment<TEnvironment>, MState<TState, FSharpResult<Unit, ExecutionError>>> reader;
 
-        internal ahf(UpdateMineConversationStatusesAccessCommand command, CommandExecution.Builder builder, Reader<CommandExecutionEnvironment<TEnvironment>, MState<TState, FSharpResult<Unit, ExecutionError>>> reader)
+        internal UpdateMineConversationStatusesAccessCheckThenExecute(UpdateMineConversationStatusesAccessCommand command, CommandExecution.Builder builder, Reader<CommandExecutionEnvironment<TEnvironment>, MState<TState, FSharpResult<Unit, ExecutionError>>> reader)
         {
             this.command = command;
             this.builder = builder;
@@ -131,7 +131,7 @@ public static partial class CommandModule
         {
             // The continuation keeps this same environment, so the later steps run against it
             // without being handed it again.
-            FSharpFunc<Unit, MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>>> continuation = new ahc<TState, TEnvironment>(command, builder, environment);
+            FSharpFunc<Unit, MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>>> continuation = new UpdateMineConversationStatusesAccessContinuation<TState, TEnvironment>(command, builder, environment);
             // This only builds the prerequisite's MState. Its state function runs later, inside
             // BindToEventsState.
             MState<TState, FSharpResult<Unit, ExecutionError>> state = reader.Reader.Invoke(environment);
@@ -140,12 +140,12 @@ public static partial class CommandModule
     }
 
     [Serializable]
-    internal sealed class ahg<TState> : FSharpFunc<TState, ValueTuple<FSharpResult<Unit, ExecutionError>, TState>>
+    internal sealed class RemoveMineConversationStatusesAccessCheckState<TState> : FSharpFunc<TState, ValueTuple<FSharpResult<Unit, ExecutionError>, TState>>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public FSharpResult<Unit, ExecutionError> result;
 
-        internal ahg(FSharpResult<Unit, ExecutionError> result)
+        internal RemoveMineConversationStatusesAccessCheckState(FSharpResult<Unit, ExecutionError> result)
         {
             this.result = result;
         }
@@ -158,12 +158,12 @@ public static partial class CommandModule
     }
 
     [Serializable]
-    internal sealed class ahh<TState, TEnvironment> : FSharpFunc<CommandExecutionEnvironment<TEnvironment>, MState<TState, FSharpResult<Unit, ExecutionError>>>
+    internal sealed class RemoveMineConversationStatusesAccessCheckReader<TState, TEnvironment> : FSharpFunc<CommandExecutionEnvironment<TEnvironment>, MState<TState, FSharpResult<Unit, ExecutionError>>>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public MState<TState, FSharpResult<Unit, ExecutionError>> state;
 
-        internal ahh(MState<TState, FSharpResult<Unit, ExecutionError>> state)
+        internal RemoveMineConversationStatusesAccessCheckReader(MState<TState, FSharpResult<Unit, ExecutionError>> state)
         {
             this.state = state;
         }
@@ -177,12 +177,12 @@ public static partial class CommandModule
     }
 
     [Serializable]
-    internal sealed class ahi<TState> : FSharpFunc<TState, ValueTuple<FSharpResult<Unit, ExecutionError>, TState>>
+    internal sealed class RemoveMineConversationStatusesAccessReturnUnitState<TState> : FSharpFunc<TState, ValueTuple<FSharpResult<Unit, ExecutionError>, TState>>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public FSharpResult<Unit, ExecutionError> result;
 
-        internal ahi(FSharpResult<Unit, ExecutionError> result)
+        internal RemoveMineConversationStatusesAccessReturnUnitState(FSharpResult<Unit, ExecutionError> result)
         {
             this.result = result;
         }
@@ -195,27 +195,27 @@ public static partial class CommandModule
     }
 
     [Serializable]
-    internal sealed class ahj<TState, TEnvironment> : FSharpFunc<CommandExecutionEnvironment<TEnvironment>, MState<TState, FSharpResult<Unit, ExecutionError>>>
+    internal sealed class RemoveMineConversationStatusesAccessReturnUnitReader<TState, TEnvironment> : FSharpFunc<CommandExecutionEnvironment<TEnvironment>, MState<TState, FSharpResult<Unit, ExecutionError>>>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public MState<TState, FSharpResult<Unit, ExecutionError>> state;
 
-        internal ahj(MState<TState, FSharpResult<Unit, ExecutionError>> state)
+        internal RemoveMineConversationStatusesAccessReturnUnitReader(MState<TState, FSharpResult<Unit, ExecutionError>> state)
         {
             this.state = state;
         }
 
         public override MState<TState, FSharpResult<Unit, ExecutionError>> Invoke(CommandExecutionEnvironment<TEnvironment> environment)
         {
-            // Same as ahh: the environment is ignored and the stored state is returned unchanged.
+            // Same as RemoveMineConversationStatusesAccessCheckReader: the environment is ignored and the stored state is returned unchanged.
             return state;
         }
     }
 
     [Serializable]
-    internal sealed class ahk<TEnvironment> : FSharpFunc<CommandExecutionEnvironment<TEnvironment>, DateTimeOffset>
+    internal sealed class MineConversationStatusesAccessNow<TEnvironment> : FSharpFunc<CommandExecutionEnvironment<TEnvironment>, DateTimeOffset>
     {
-        internal ahk()
+        internal MineConversationStatusesAccessNow()
         {
         }
 
@@ -227,9 +227,9 @@ public static partial class CommandModule
         }
 
         /// <summary>
-        /// ahk holds no fields, so one shared instance per TEnvironment serves every call.
+        /// MineConversationStatusesAccessNow holds no fields, so one shared instance per TEnvironment serves every call.
         /// </summary>
-        internal static readonly ahk<TEnvironment> bin = new ahk<TEnvironment>();
+        internal static readonly MineConversationStatusesAccessNow<TEnvironment> bin = new MineConversationStatusesAccessNow<TEnvironment>();
     }
 
     [Serializable]
@@ -251,12 +251,12 @@ public static partial class CommandModule
     }
 
     [Serializable]
-    internal sealed class ahm<TState, TEnvironment> : FSharpFunc<CommandExecutionEnvironment<TEnvironment>, MState<TState, FSharpResult<DateTimeOffset, ExecutionError>>>
+    internal sealed class MineConversationStatusesAccessNowReader<TState, TEnvironment> : FSharpFunc<CommandExecutionEnvironment<TEnvironment>, MState<TState, FSharpResult<DateTimeOffset, ExecutionError>>>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public Reader<CommandExecutionEnvironment<TEnvironment>, DateTimeOffset> now;
 
-        internal ahm(Reader<CommandExecutionEnvironment<TEnvironment>, DateTimeOffset> now)
+        internal MineConversationStatusesAccessNowReader(Reader<CommandExecutionEnvironment<TEnvironment>, DateTimeOffset> now)
         {
             this.now = now;
         }
@@ -310,12 +310,12 @@ public static partial class CommandModule
     /// Given an environment, wraps the time step's MState in RemovedEventsState.
     /// </summary>
     [Serializable]
-    internal sealed class aho<TState, TEnvironment> : FSharpFunc<CommandExecutionEnvironment<TEnvironment>, MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>>>
+    internal sealed class MineConversationStatusesAccessRemovedReader<TState, TEnvironment> : FSharpFunc<CommandExecutionEnvironment<TEnvironment>, MState<TState, FSharpResult<FSharpList<Event>, ExecutionError>>>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public Reader<CommandExecutionEnvironment<TEnvironment>, MState<TState, FSharpResult<DateTimeOffset, ExecutionError>>> now;
 
-        internal aho(Reader<CommandExecutionEnvironment<TEnvironment>, MState<TState, FSharpResult<DateTimeOffset, ExecutionError>>> now)
+        internal MineConversationStatusesAccessRemovedReader(Reader<CommandExecutionEnvironment<TEnvironment>, MState<TState, FSharpResult<DateTimeOffset, ExecutionError>>> now)
         {
             this.now = now;
         }
@@ -328,7 +328,7 @@ public static partial class CommandModule
     }
 
     [Serializable]
-    internal sealed partial class ahp<b, a> : FSharpFunc<Unit, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>>
+    internal sealed partial class RemoveMineConversationStatusesAccessContinuation<b, a> : FSharpFunc<Unit, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public CommandExecution.Builder bio;
@@ -336,7 +336,7 @@ public static partial class CommandModule
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public CommandExecutionEnvironment<a> environment;
 
-        internal ahp(CommandExecution.Builder c, CommandExecutionEnvironment<a> environment)
+        internal RemoveMineConversationStatusesAccessContinuation(CommandExecution.Builder c, CommandExecutionEnvironment<a> environment)
         {
             bio = c;
             this.environment = environment;
@@ -348,11 +348,11 @@ public static partial class CommandModule
         /// </summary>
         public override MState<b, FSharpResult<FSharpList<Event>, ExecutionError>> Invoke(Unit c)
         {
-            var now = new Reader<CommandExecutionEnvironment<a>, DateTimeOffset>(ahk<a>.bin);
+            var now = new Reader<CommandExecutionEnvironment<a>, DateTimeOffset>(MineConversationStatusesAccessNow<a>.bin);
             var nowExecution = new CommandExecution<CommandExecutionEnvironment<a>, b, ExecutionError, DateTimeOffset>(
-                new Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<DateTimeOffset, ExecutionError>>>(new ahm<b, a>(now)));
+                new Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<DateTimeOffset, ExecutionError>>>(new MineConversationStatusesAccessNowReader<b, a>(now)));
             var eventsExecution = new CommandExecution<CommandExecutionEnvironment<a>, b, ExecutionError, FSharpList<Event>>(
-                new Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>>(new aho<b, a>(nowExecution.CommandExecution)));
+                new Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>>(new MineConversationStatusesAccessRemovedReader<b, a>(nowExecution.CommandExecution)));
             return eventsExecution.CommandExecution.Reader.Invoke(environment);
         }
     }
@@ -361,12 +361,12 @@ public static partial class CommandModule
     /// Turns the time step into the one MineConversationStatusesAccessUpdated event for the
     /// command's span; an error from the time step passes through with no event.
     /// </summary>
-    internal sealed class ahb<b, a> : FSharpFunc<CommandExecutionEnvironment<a>, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>>
+    internal sealed class MineConversationStatusesAccessUpdatedReader<b, a> : FSharpFunc<CommandExecutionEnvironment<a>, MState<b, FSharpResult<FSharpList<Event>, ExecutionError>>>
     {
         public UpdateMineConversationStatusesAccessCommand command;
         public Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<DateTimeOffset, ExecutionError>>> now;
 
-        internal ahb(UpdateMineConversationStatusesAccessCommand command, Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<DateTimeOffset, ExecutionError>>> now)
+        internal MineConversationStatusesAccessUpdatedReader(UpdateMineConversationStatusesAccessCommand command, Reader<CommandExecutionEnvironment<a>, MState<b, FSharpResult<DateTimeOffset, ExecutionError>>> now)
         {
             this.command = command;
             this.now = now;
