@@ -6,13 +6,13 @@ namespace GarteNex.Mobile.App;
 public static partial class ViewModule
 {
   [global::System.Serializable]
-  internal sealed partial class amm
+  internal sealed partial class ProfileNotFilledActionsPanelAsSome
   {
     [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
     public Reader<ViewEnv, ActionsWriter> ma;
 
     [global::System.Diagnostics.DebuggerNonUserCode]
-    internal amm(Reader<ViewEnv, ActionsWriter> ma)
+    internal ProfileNotFilledActionsPanelAsSome(Reader<ViewEnv, ActionsWriter> ma)
     {
       this.ma = ma;
     }

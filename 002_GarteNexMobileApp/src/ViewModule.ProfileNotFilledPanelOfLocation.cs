@@ -49,9 +49,9 @@ public static partial class ViewModule
             OptionalInfo optionalInfo;
             if (actionsInfo.IsSome)
             {
-                // Reuses the chosen actions view info through amm, lifting its view into the
+                // Reuses the chosen actions view info through ProfileNotFilledActionsPanelAsSome, lifting its view into the
                 // optional view type.
-                optionalInfo = new OptionalInfo(new OptionalReader(new amm(actionsInfo.Item.ViewInfo)));
+                optionalInfo = new OptionalInfo(new OptionalReader(new ProfileNotFilledActionsPanelAsSome(actionsInfo.Item.ViewInfo)));
             }
             else
             {
@@ -60,7 +60,7 @@ public static partial class ViewModule
                 OptionalWriter noView = new OptionalWriter(
                     OptionalResult.NewOk(FSharpValueOption<ActionsView>.ValueNone),
                     GarteNex.Platform.Domain.Monoid.Empty<AppOutput>());
-                optionalInfo = new OptionalInfo(new OptionalReader(new amn(noView)));
+                optionalInfo = new OptionalInfo(new OptionalReader(new ProfileNotFilledNoActionsPanel(noView)));
             }
 
             // The optional actions view is combined with valueViewInfo and dkw into the signed-in

@@ -26,11 +26,11 @@ public static partial class ViewModule
             Invoke(ViewEnv environment)
         {
             ProfileWriter profileWriter = ma.Reader.Invoke(environment);
-            // ResultModule.Map calls amq.dkr only on an Ok value. An AppError from the sub-screen
-            // is passed through unchanged and amq.dkr is not called. The output is copied across
+            // ResultModule.Map calls ProfileNotFilledViewAsError.dkr only on an Ok value. An AppError from the sub-screen
+            // is passed through unchanged and ProfileNotFilledViewAsError.dkr is not called. The output is copied across
             // either way, so nothing the sub-screen wrote is dropped when it fails.
             return new Writer<AppOutput, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, AppError>>(
-                ResultModule.Map(amq.dkr, profileWriter.Value),
+                ResultModule.Map(ProfileNotFilledViewAsError.dkr, profileWriter.Value),
                 profileWriter.Output);
         }
     }

@@ -59,7 +59,7 @@ namespace GarteNex.Mobile.App
                         FSharpResult<Unit, TabError>.NewOk(written.Value),
                         written.Output);
                     actionInfo = new ViewInfo<TabEnvironment, TabOutput, TabError, Unit>(
-                        new Reader<TabEnvironment, Writer<TabOutput, FSharpResult<Unit, TabError>>>(new amo(result)));
+                        new Reader<TabEnvironment, Writer<TabOutput, FSharpResult<Unit, TabError>>>(new SignedInRecordedActionWriter(result)));
                 }
                 else
                 {
@@ -69,7 +69,7 @@ namespace GarteNex.Mobile.App
                         FSharpResult<Unit, TabError>.NewOk(null),
                         Monoid.Empty<TabOutput>());
                     actionInfo = new ViewInfo<TabEnvironment, TabOutput, TabError, Unit>(
-                        new Reader<TabEnvironment, Writer<TabOutput, FSharpResult<Unit, TabError>>>(new amp(result)));
+                        new Reader<TabEnvironment, Writer<TabOutput, FSharpResult<Unit, TabError>>>(new SignedInNoActionWriter(result)));
                 }
 
                 // The action reader is passed with the identity, body and tab bar view to build
