@@ -8,23 +8,23 @@ namespace GarteNex.Mobile.App;
 
 public static partial class ViewModule
 {
-    internal sealed partial class xh<d, e, f, a, c, b>
+    internal sealed partial class SignedOutLocationAsOk<d, e, f, a, c, b>
     {
         public Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Location> ma;
 
-        internal xh(Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Location> ma) => this.ma = ma;
+        internal SignedOutLocationAsOk(Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Location> ma) => this.ma = ma;
     }
 
-    internal sealed partial class xo<d, e, f, a, c, b>
+    internal sealed partial class SignedOutReaderAsErrorResult<d, e, f, a, c, b>
     {
         /// <summary>
         /// Runs the signed-out view once and maps its Ok value to the error side of the screen
-        /// result (xn); a ViewError and the output pass through unchanged.
+        /// result (SignedOutViewAsErrorView); a ViewError and the output pass through unchanged.
         /// </summary>
         public override Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> Invoke(ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>> environment)
         {
             var written = ma.Reader.Invoke(environment);
-            return new(ResultModule.Map(xn.dec, written.Value), written.Output);
+            return new(ResultModule.Map(SignedOutViewAsErrorView.dec, written.Value), written.Output);
         }
     }
 }

@@ -9,7 +9,7 @@ namespace GarteNex.Mobile.App;
 
 public static partial class ViewModule
 {
-    internal sealed partial class xh<d, e, f, a, c, b> : FSharpFunc<ViewEnvironment<State, Location, Shared.Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Location, ViewError<EntityStatusView<Microsoft.FSharp.Core.Unit>, EntityStatusView<string>, d, e, f>>>>
+    internal sealed partial class SignedOutLocationAsOk<d, e, f, a, c, b> : FSharpFunc<ViewEnvironment<State, Location, Shared.Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Location, ViewError<EntityStatusView<Microsoft.FSharp.Core.Unit>, EntityStatusView<string>, d, e, f>>>>
     {
         /// <summary>
         /// Runs the wrapped reader once per call against the given environment.
@@ -25,15 +25,15 @@ public static partial class ViewModule
     }
 
     [global::System.Serializable]
-    internal sealed class xi : FSharpFunc<Actions.View, FSharpValueOption<Actions.View>>
+    internal sealed class SignedOutActionsViewAsSome : FSharpFunc<Actions.View, FSharpValueOption<Actions.View>>
     {
         /// <summary>
         /// The function captures nothing, so one shared instance serves every call.
         /// </summary>
-        internal static readonly xi deb = new xi();
+        internal static readonly SignedOutActionsViewAsSome deb = new SignedOutActionsViewAsSome();
 
         [DebuggerNonUserCode]
-        internal xi()
+        internal SignedOutActionsViewAsSome()
         {
         }
 
@@ -48,13 +48,13 @@ public static partial class ViewModule
     }
 
     [global::System.Serializable]
-    internal sealed class xj<d, e, f, a, c, b> : FSharpFunc<ViewEnvironment<State, Location, Shared.Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpValueOption<Actions.View>, ViewError<EntityStatusView<Microsoft.FSharp.Core.Unit>, EntityStatusView<string>, d, e, f>>>>
+    internal sealed class SignedOutActionsPanelAsSome<d, e, f, a, c, b> : FSharpFunc<ViewEnvironment<State, Location, Shared.Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpValueOption<Actions.View>, ViewError<EntityStatusView<Microsoft.FSharp.Core.Unit>, EntityStatusView<string>, d, e, f>>>>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public Reader<ViewEnvironment<State, Location, Shared.Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Actions.View, ViewError<EntityStatusView<Microsoft.FSharp.Core.Unit>, EntityStatusView<string>, d, e, f>>>> ma;
 
         [DebuggerNonUserCode]
-        internal xj(Reader<ViewEnvironment<State, Location, Shared.Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Actions.View, ViewError<EntityStatusView<Microsoft.FSharp.Core.Unit>, EntityStatusView<string>, d, e, f>>>> ma)
+        internal SignedOutActionsPanelAsSome(Reader<ViewEnvironment<State, Location, Shared.Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Actions.View, ViewError<EntityStatusView<Microsoft.FSharp.Core.Unit>, EntityStatusView<string>, d, e, f>>>> ma)
         {
             this.ma = ma;
         }
@@ -70,7 +70,7 @@ public static partial class ViewModule
             // Map touches only the Ok side, so an Error from ma passes through unchanged. The
             // output ma wrote is carried over as is, so wrapping the action in an option never
             // drops or repeats view output.
-            return new Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpValueOption<Actions.View>, ViewError<EntityStatusView<Microsoft.FSharp.Core.Unit>, EntityStatusView<string>, d, e, f>>>(ResultModule.Map<Actions.View, FSharpValueOption<Actions.View>, ViewError<EntityStatusView<Microsoft.FSharp.Core.Unit>, EntityStatusView<string>, d, e, f>>(xi.deb, written.Value), written.Output);
+            return new Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpValueOption<Actions.View>, ViewError<EntityStatusView<Microsoft.FSharp.Core.Unit>, EntityStatusView<string>, d, e, f>>>(ResultModule.Map<Actions.View, FSharpValueOption<Actions.View>, ViewError<EntityStatusView<Microsoft.FSharp.Core.Unit>, EntityStatusView<string>, d, e, f>>(SignedOutActionsViewAsSome.deb, written.Value), written.Output);
         }
     }
 
@@ -78,13 +78,13 @@ public static partial class ViewModule
     /// A constant function: it hands back one stored writer whatever environment it gets.
     /// </summary>
     [global::System.Serializable]
-    internal sealed class xk<d, e, f, T3, c, b> : FSharpFunc<ViewEnvironment<State, Location, Shared.Identity, DateTimeOffset, AppViewEnvironmentValue<T3>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpValueOption<Actions.View>, ViewError<EntityStatusView<Microsoft.FSharp.Core.Unit>, EntityStatusView<string>, d, e, f>>>>
+    internal sealed class SignedOutNoActionsPanel<d, e, f, T3, c, b> : FSharpFunc<ViewEnvironment<State, Location, Shared.Identity, DateTimeOffset, AppViewEnvironmentValue<T3>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpValueOption<Actions.View>, ViewError<EntityStatusView<Microsoft.FSharp.Core.Unit>, EntityStatusView<string>, d, e, f>>>>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpValueOption<Actions.View>, ViewError<EntityStatusView<Microsoft.FSharp.Core.Unit>, EntityStatusView<string>, d, e, f>>> a;
 
         [DebuggerNonUserCode]
-        internal xk(Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpValueOption<Actions.View>, ViewError<EntityStatusView<Microsoft.FSharp.Core.Unit>, EntityStatusView<string>, d, e, f>>> a)
+        internal SignedOutNoActionsPanel(Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpValueOption<Actions.View>, ViewError<EntityStatusView<Microsoft.FSharp.Core.Unit>, EntityStatusView<string>, d, e, f>>> a)
         {
             this.a = a;
         }
@@ -104,13 +104,13 @@ public static partial class ViewModule
     /// environment.
     /// </summary>
     [global::System.Serializable]
-    internal sealed class xl<d, e, f, T3, c, b> : FSharpFunc<ViewEnvironment<State, Location, Shared.Identity, DateTimeOffset, AppViewEnvironmentValue<T3>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Microsoft.FSharp.Core.Unit, ViewError<EntityStatusView<Microsoft.FSharp.Core.Unit>, EntityStatusView<string>, d, e, f>>>>
+    internal sealed class SignedOutRecordedActionWriter<d, e, f, T3, c, b> : FSharpFunc<ViewEnvironment<State, Location, Shared.Identity, DateTimeOffset, AppViewEnvironmentValue<T3>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Microsoft.FSharp.Core.Unit, ViewError<EntityStatusView<Microsoft.FSharp.Core.Unit>, EntityStatusView<string>, d, e, f>>>>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Microsoft.FSharp.Core.Unit, ViewError<EntityStatusView<Microsoft.FSharp.Core.Unit>, EntityStatusView<string>, d, e, f>>> a;
 
         [DebuggerNonUserCode]
-        internal xl(Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Microsoft.FSharp.Core.Unit, ViewError<EntityStatusView<Microsoft.FSharp.Core.Unit>, EntityStatusView<string>, d, e, f>>> a)
+        internal SignedOutRecordedActionWriter(Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Microsoft.FSharp.Core.Unit, ViewError<EntityStatusView<Microsoft.FSharp.Core.Unit>, EntityStatusView<string>, d, e, f>>> a)
         {
             this.a = a;
         }
@@ -125,17 +125,17 @@ public static partial class ViewModule
     }
 
     /// <summary>
-    /// Same shape as xl: a constant function returning the stored Unit-result writer for any
+    /// Same shape as SignedOutRecordedActionWriter: a constant function returning the stored Unit-result writer for any
     /// environment.
     /// </summary>
     [global::System.Serializable]
-    internal sealed class xm<d, e, f, T3, c, b> : FSharpFunc<ViewEnvironment<State, Location, Shared.Identity, DateTimeOffset, AppViewEnvironmentValue<T3>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Microsoft.FSharp.Core.Unit, ViewError<EntityStatusView<Microsoft.FSharp.Core.Unit>, EntityStatusView<string>, d, e, f>>>>
+    internal sealed class SignedOutNoActionWriter<d, e, f, T3, c, b> : FSharpFunc<ViewEnvironment<State, Location, Shared.Identity, DateTimeOffset, AppViewEnvironmentValue<T3>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Microsoft.FSharp.Core.Unit, ViewError<EntityStatusView<Microsoft.FSharp.Core.Unit>, EntityStatusView<string>, d, e, f>>>>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Microsoft.FSharp.Core.Unit, ViewError<EntityStatusView<Microsoft.FSharp.Core.Unit>, EntityStatusView<string>, d, e, f>>> a;
 
         [DebuggerNonUserCode]
-        internal xm(Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Microsoft.FSharp.Core.Unit, ViewError<EntityStatusView<Microsoft.FSharp.Core.Unit>, EntityStatusView<string>, d, e, f>>> a)
+        internal SignedOutNoActionWriter(Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Microsoft.FSharp.Core.Unit, ViewError<EntityStatusView<Microsoft.FSharp.Core.Unit>, EntityStatusView<string>, d, e, f>>> a)
         {
             this.a = a;
         }
@@ -147,15 +147,15 @@ public static partial class ViewModule
     }
 
     [global::System.Serializable]
-    internal sealed class xn : FSharpFunc<WhenNotAuthenticated.View, FSharpResult<Identified<Shared.AuthenticatedIdentity, OkView>, ErrorView>>
+    internal sealed class SignedOutViewAsErrorView : FSharpFunc<WhenNotAuthenticated.View, FSharpResult<Identified<Shared.AuthenticatedIdentity, OkView>, ErrorView>>
     {
         /// <summary>
         /// The function captures nothing, so one shared instance serves every call.
         /// </summary>
-        internal static readonly xn dec = new xn();
+        internal static readonly SignedOutViewAsErrorView dec = new SignedOutViewAsErrorView();
 
         [DebuggerNonUserCode]
-        internal xn()
+        internal SignedOutViewAsErrorView()
         {
         }
 
@@ -173,7 +173,7 @@ public static partial class ViewModule
     }
 
     [global::System.Serializable]
-    internal sealed partial class xo<d, e, f, a, c, b> : FSharpFunc<ViewEnvironment<State, Location, Shared.Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpResult<Identified<Shared.AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Microsoft.FSharp.Core.Unit>, EntityStatusView<string>, d, e, f>>>>
+    internal sealed partial class SignedOutReaderAsErrorResult<d, e, f, a, c, b> : FSharpFunc<ViewEnvironment<State, Location, Shared.Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpResult<Identified<Shared.AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Microsoft.FSharp.Core.Unit>, EntityStatusView<string>, d, e, f>>>>
     {
         /// <summary>
         /// The reader's successful value is the view for signed-out users. The outer result type
@@ -184,7 +184,7 @@ public static partial class ViewModule
         public Reader<ViewEnvironment<State, Location, Shared.Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<WhenNotAuthenticated.View, ViewError<EntityStatusView<Microsoft.FSharp.Core.Unit>, EntityStatusView<string>, d, e, f>>>> ma;
 
         [DebuggerNonUserCode]
-        internal xo(Reader<ViewEnvironment<State, Location, Shared.Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<WhenNotAuthenticated.View, ViewError<EntityStatusView<Microsoft.FSharp.Core.Unit>, EntityStatusView<string>, d, e, f>>>> ma)
+        internal SignedOutReaderAsErrorResult(Reader<ViewEnvironment<State, Location, Shared.Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<WhenNotAuthenticated.View, ViewError<EntityStatusView<Microsoft.FSharp.Core.Unit>, EntityStatusView<string>, d, e, f>>>> ma)
         {
             this.ma = ma;
         }

@@ -71,7 +71,7 @@ public static partial class ViewModule
                 var actionsReader = actionsInfo.Item.ViewInfo;
                 optionalInfo = new ViewInfo<ScreenEnvironment, ScreenOutput, ScreenError, FSharpValueOption<ActionsView>>(
                     new Reader<ScreenEnvironment, Writer<ScreenOutput, FSharpResult<FSharpValueOption<ActionsView>, ScreenError>>>(
-                        new xj<EntityStatusView<string>, Unit, Unit, Unit, MVOption<Never>, Location>(actionsReader)));
+                        new SignedOutActionsPanelAsSome<EntityStatusView<string>, Unit, Unit, Unit, MVOption<Never>, Location>(actionsReader)));
             }
             else
             {
@@ -83,7 +83,7 @@ public static partial class ViewModule
                     Monoid.Empty<ScreenOutput>());
                 optionalInfo = new ViewInfo<ScreenEnvironment, ScreenOutput, ScreenError, FSharpValueOption<ActionsView>>(
                     new Reader<ScreenEnvironment, Writer<ScreenOutput, FSharpResult<FSharpValueOption<ActionsView>, ScreenError>>>(
-                        new xk<EntityStatusView<string>, Unit, Unit, Unit, MVOption<Never>, Location>(emptyOutput)));
+                        new SignedOutNoActionsPanel<EntityStatusView<string>, Unit, Unit, Unit, MVOption<Never>, Location>(emptyOutput)));
             }
 
             var optionalReader = optionalInfo.ViewInfo;
