@@ -166,7 +166,7 @@ namespace GarteNex.Mobile.App
         /// that the error and output types line up.
         /// </summary>
         [global::System.Serializable]
-        internal sealed partial class vi<d, e, f, a, b, c> : FSharpFunc<ViewEnvironment<State,
+        internal sealed partial class ActionsPanelThenProfileForm<d, e, f, a, b, c> : FSharpFunc<ViewEnvironment<State,
         Location,
         AuthenticatedIdentity,
         DateTimeOffset,
@@ -189,7 +189,7 @@ namespace GarteNex.Mobile.App
             /// same partial set can read them directly.
             /// </summary>
             [global::System.Diagnostics.DebuggerNonUserCode]
-            internal vi(ViewInfo<ViewEnvironment<State,
+            internal ActionsPanelThenProfileForm(ViewInfo<ViewEnvironment<State,
             Location,
             AuthenticatedIdentity,
             DateTimeOffset,

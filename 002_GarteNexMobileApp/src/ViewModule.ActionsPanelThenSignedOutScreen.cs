@@ -27,11 +27,11 @@ namespace GarteNex.Mobile.App
         /// Turns the result of the sign-in-required sub-screen into an error-screen result.
         /// </summary>
         [Serializable]
-        internal sealed class yc : FSharpFunc<WhenNotAuthenticated.View,
+        internal sealed class SignedOutScreenErrorView : FSharpFunc<WhenNotAuthenticated.View,
             FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>>
         {
             [DebuggerNonUserCode]
-            internal yc()
+            internal SignedOutScreenErrorView()
             {
             }
 
@@ -51,7 +51,7 @@ namespace GarteNex.Mobile.App
             /// The function keeps no state, so this one instance is shared by every mapping call
             /// instead of allocating a new one each time.
             /// </summary>
-            internal static readonly ViewModule.yc del = new ViewModule.yc();
+            internal static readonly ViewModule.SignedOutScreenErrorView del = new ViewModule.SignedOutScreenErrorView();
         }
 
         /// <summary>
@@ -59,7 +59,7 @@ namespace GarteNex.Mobile.App
         /// environment it reads or the output it collects.
         /// </summary>
         [Serializable]
-        internal sealed class yd<TViewError1, TViewError2, TViewError3, T3, TOutputAction,
+        internal sealed class SignedOutScreenAsErrorResult<TViewError1, TViewError2, TViewError3, T3, TOutputAction,
             TOutputState> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset,
             AppViewEnvironmentValue<T3>>,
                 Writer<ViewOutput<EntityTarget,
@@ -77,7 +77,7 @@ namespace GarteNex.Mobile.App
                 >> ma;
 
             [DebuggerNonUserCode]
-            internal yd(Reader<ViewEnvironment<State, Location,
+            internal SignedOutScreenAsErrorResult(Reader<ViewEnvironment<State, Location,
                     Identity, DateTimeOffset, AppViewEnvironmentValue<T3>>,
                     Writer<ViewOutput<EntityTarget, TOutputState,
                         AppViewOutputValue<Actions.View, TOutputAction
@@ -116,7 +116,7 @@ namespace GarteNex.Mobile.App
                         FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>,
                         ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TViewError1, TViewError2, TViewError3>>(
                     (FSharpFunc<WhenNotAuthenticated.View, FSharpResult<Identified<AuthenticatedIdentity,
-                    OkView>, ErrorView>>)ViewModule.yc.del,
+                    OkView>, ErrorView>>)ViewModule.SignedOutScreenErrorView.del,
                     writer.Value),
                     writer.Output);
             }
@@ -127,7 +127,7 @@ namespace GarteNex.Mobile.App
         /// produces the mapped result only when invoked.
         /// </summary>
         [Serializable]
-        internal sealed class ye<TViewError1, TViewError2, TViewError3, T3, TOutputAction,
+        internal sealed class DeferredSignedOutScreen<TViewError1, TViewError2, TViewError3, T3, TOutputAction,
             TOutputState> : FSharpFunc<Unit,
             Writer<ViewOutput<EntityTarget, TOutputState, AppViewOutputValue<Actions.View, TOutputAction>
                 >, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>,
@@ -149,7 +149,7 @@ namespace GarteNex.Mobile.App
                 AppViewEnvironmentValue<T3>> environment;
 
             [DebuggerNonUserCode]
-            internal ye(ViewInfo<ViewEnvironment<State, Location,
+            internal DeferredSignedOutScreen(ViewInfo<ViewEnvironment<State, Location,
                 Identity, DateTimeOffset, AppViewEnvironmentValue<T3>>,
                 ViewOutput<EntityTarget, TOutputState, AppViewOutputValue<Actions.View, TOutputAction>>,
                 ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TViewError1, TViewError2, TViewError3>,
@@ -190,7 +190,7 @@ namespace GarteNex.Mobile.App
                             Writer<ViewOutput<EntityTarget, TOutputState, AppViewOutputValue<Actions.View, TOutputAction>>,
                                 FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>,
                                     ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TViewError1, TViewError2, TViewError3>>>>(
-                            new yd<TViewError1, TViewError2, TViewError3, T3, TOutputAction, TOutputState>(notAuthenticatedReader)));
+                            new SignedOutScreenAsErrorResult<TViewError1, TViewError2, TViewError3, T3, TOutputAction, TOutputState>(notAuthenticatedReader)));
 
                 // Nothing runs until this call. The sub-screen reader is then evaluated against
                 // the environment captured when this object was built, not one supplied at call
@@ -200,7 +200,7 @@ namespace GarteNex.Mobile.App
         }
 
         [Serializable]
-        internal sealed partial class yf<TViewError1, TViewError2, TViewError3, T3, TOutputAction,
+        internal sealed partial class ActionsPanelThenSignedOutScreen<TViewError1, TViewError2, TViewError3, T3, TOutputAction,
             TOutputState> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset,
             AppViewEnvironmentValue<T3>>,
                 Writer<ViewOutput<EntityTarget,
@@ -229,7 +229,7 @@ namespace GarteNex.Mobile.App
                 reader;
 
             [DebuggerNonUserCode]
-            internal yf(ViewInfo<ViewEnvironment<State, Location, Identity,
+            internal ActionsPanelThenSignedOutScreen(ViewInfo<ViewEnvironment<State, Location, Identity,
                     DateTimeOffset, AppViewEnvironmentValue<T3>>, ViewOutput<EntityTarget, TOutputState,
                     AppViewOutputValue<Actions.View, TOutputAction>>,
                     ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TViewError1, TViewError2, TViewError3>,

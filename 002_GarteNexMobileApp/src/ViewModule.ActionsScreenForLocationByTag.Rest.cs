@@ -8,13 +8,13 @@ namespace GarteNex.Mobile.App;
 
 public static partial class ViewModule
 {
-    internal sealed partial class ug<d, e, f, a, b, c>
+    internal sealed partial class ActionsScreenByLocationTag<d, e, f, a, b, c>
     {
         /// <summary>
         /// The environment the chosen screen is run against.
         /// </summary>
         public ViewEnvironment<State, ActionsLocation, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>> environment;
 
-        internal ug(ViewEnvironment<State, ActionsLocation, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>> environment) => this.environment = environment;
+        internal ActionsScreenByLocationTag(ViewEnvironment<State, ActionsLocation, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>> environment) => this.environment = environment;
     }
 }

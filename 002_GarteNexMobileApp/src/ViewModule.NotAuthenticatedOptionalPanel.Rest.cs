@@ -11,7 +11,7 @@ namespace GarteNex.Mobile.App
   using Error = ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>;
 
   /// <summary>
-  /// The app's own instantiation of the signed-out screen's closures (yf and its constant steps
+  /// The app's own instantiation of the signed-out screen's closures (ActionsPanelThenSignedOutScreen and its constant steps
   /// in ViewModule.SignedOutLocationReaderSteps.cs and ViewModule.ActionsPanelThenSignedOutScreen.cs).
   /// </summary>
   public static partial class ViewModule
@@ -39,7 +39,7 @@ namespace GarteNex.Mobile.App
       }
 
       public override Writer<Output, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, Error>> Invoke(Environment environment) =>
-        new yf<EntityStatusView<string>, Unit, Unit, Unit, MVOption<Never>, Location>(valueViewInfo, builder, reader).Invoke(environment);
+        new ActionsPanelThenSignedOutScreen<EntityStatusView<string>, Unit, Unit, Unit, MVOption<Never>, Location>(valueViewInfo, builder, reader).Invoke(environment);
     }
   }
 }

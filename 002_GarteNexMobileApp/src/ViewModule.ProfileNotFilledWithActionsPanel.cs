@@ -51,7 +51,7 @@ namespace GarteNex.Mobile.App
                 // The profile-not-filled view, dda and the panel's reader are combined in this
                 // order into one view producing the nested result.
                 var resultViewInfo = new ViewInfo<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, AppViewOutputValue<ActionsView, c>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>>(
-                    new Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<ActionsView, c>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(new vi<d, e, f, a, b, c>(valueViewInfo, dda, actionsViewInfo.ViewInfo)));
+                    new Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<ActionsView, c>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(new ActionsPanelThenProfileForm<d, e, f, a, b, c>(valueViewInfo, dda, actionsViewInfo.ViewInfo)));
                 // The combined reader runs at once against environment, so the caller gets the
                 // finished writer rather than a deferred view.
                 return resultViewInfo.ViewInfo.Reader.Invoke(environment);

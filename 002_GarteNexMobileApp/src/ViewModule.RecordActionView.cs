@@ -145,7 +145,7 @@ public static partial class ViewModule {
           ViewOutput<EntityTarget, TNotification, AppViewOutputValue<Actions.View, TOutputValue>>,
           FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TPageError, TEntity, THttpError>>
         >
-      >(new yf<TPageError, TEntity, THttpError, TEnvironmentValue, TOutputValue, TNotification>(valueViewInfo, builder, actionReader)));
+      >(new ActionsPanelThenSignedOutScreen<TPageError, TEntity, THttpError, TEnvironmentValue, TOutputValue, TNotification>(valueViewInfo, builder, actionReader)));
 
       // The environment is supplied only here. The readers built above do not run until this call.
       return identityInfo.ViewInfo.Reader.Invoke(environment);
