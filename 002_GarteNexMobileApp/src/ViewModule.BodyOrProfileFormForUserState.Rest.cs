@@ -6,12 +6,12 @@ namespace GarteNex.Mobile.App;
 
 public static partial class ViewModule
 {
-    internal sealed partial class vo<d, e, f, a, b, c>
+    internal sealed partial class BodyOrProfileFormForUserState<d, e, f, a, b, c>
     {
         public AuthenticatedIdentity authenticatedIdentity;
         public ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>> environment;
 
-        internal vo(AuthenticatedIdentity authenticatedIdentity, ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>> environment)
+        internal BodyOrProfileFormForUserState(AuthenticatedIdentity authenticatedIdentity, ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>> environment)
         {
             this.authenticatedIdentity = authenticatedIdentity;
             this.environment = environment;

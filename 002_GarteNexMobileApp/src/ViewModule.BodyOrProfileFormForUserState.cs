@@ -5,7 +5,7 @@ using GarteNex.Platform.Mvu;
 namespace GarteNex.Mobile.App;
 
 public static partial class ViewModule {
-    internal sealed partial class vo<d, e, f, a, b, c> : FSharpFunc<
+    internal sealed partial class BodyOrProfileFormForUserState<d, e, f, a, b, c> : FSharpFunc<
         Versioned<Int64Version, GarteNex.P.MobileUser.State<GarteNex.Shared.GeorgianAddress>>,
         Writer<ViewOutput<Shared.EntityTarget, b, Shared.AppViewOutputValue<Actions.View, c>>,
             FSharpResult<FSharpResult<Identified<Shared.AuthenticatedIdentity, OkView>, ErrorView>,

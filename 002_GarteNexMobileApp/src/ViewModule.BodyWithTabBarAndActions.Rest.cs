@@ -7,13 +7,13 @@ using GarteNex.Mobile.App.Shared;
 
 public static partial class ViewModule
 {
-    internal sealed partial class uv<d, e, f, a, b, c>
+    internal sealed partial class BodyWithTabBarAndActions<d, e, f, a, b, c>
     {
         public AuthenticatedIdentity identity;
         public ViewInfo.Builder dct;
         public ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>> environment;
 
-        internal uv(AuthenticatedIdentity identity, ViewInfo.Builder dct, ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>> environment)
+        internal BodyWithTabBarAndActions(AuthenticatedIdentity identity, ViewInfo.Builder dct, ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>> environment)
         {
             this.identity = identity;
             this.dct = dct;
@@ -22,24 +22,24 @@ public static partial class ViewModule
     }
 
     /// <summary>
-    /// The steps of uv are Render's (ViewModule.Render.Rest.cs), under the names uv's fragment uses: the
-    /// tab bar (rl), the location (rm, rn), the actions panel (un), their pair (uo) and the OkView (uu).
+    /// The steps of BodyWithTabBarAndActions are Render's (ViewModule.Render.Rest.cs), under the names BodyWithTabBarAndActions's fragment uses: the
+    /// tab bar (TabBarForBody), the location (CurrentLocationForBody, LocationViewForBody), the actions panel (ActionsPanelForBody), their pair (TabBarAndActionsForBody) and the OkView (OkViewForBody).
     /// </summary>
-    internal class rl<d, e, f, a, b, c>(Shared.TabBar.Environment tabBarEnvironment, Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<Shared.TabBar.Environment>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<TabBar.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> reader)
+    internal class TabBarForBody<d, e, f, a, b, c>(Shared.TabBar.Environment tabBarEnvironment, Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<Shared.TabBar.Environment>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<TabBar.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> reader)
         : RenderTabBarView<a, d, e, f, b, c>(tabBarEnvironment, reader);
 
-    internal class rm<a> : RenderCurrentLocation<a>
+    internal class CurrentLocationForBody<a> : RenderCurrentLocation<a>
     {
-        internal static readonly rm<a> dbm = new rm<a>();
+        internal static readonly CurrentLocationForBody<a> dbm = new CurrentLocationForBody<a>();
     }
 
-    internal class rn<d, e, f, a, b, c>(Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Location> ma) : RenderLocationView<a, d, e, f, b, c>(ma);
+    internal class LocationViewForBody<d, e, f, a, b, c>(Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Location> ma) : RenderLocationView<a, d, e, f, b, c>(ma);
 
-    internal class un<d, e, f, a, b, c>(ViewInfo.Builder builder, Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Location, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> reader) : RenderActionsView<a, d, e, f, b, c>(builder, reader);
+    internal class ActionsPanelForBody<d, e, f, a, b, c>(ViewInfo.Builder builder, Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Location, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> reader) : RenderActionsView<a, d, e, f, b, c>(builder, reader);
 
-    internal class uo<d, e, f, a, b, c>(Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<TabBar.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> ma, Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpValueOption<Actions.View>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> mb)
+    internal class TabBarAndActionsForBody<d, e, f, a, b, c>(Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<TabBar.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> ma, Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpValueOption<Actions.View>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> mb)
         : RenderTabBarWithActionsView<a, d, e, f, b, c>(ma, mb);
 
-    internal class uu<d, e, f, a, b, c>(AuthenticatedIdentity identity, ViewInfo.Builder builder, Body.View body, Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<ValueTuple<TabBar.View, FSharpValueOption<Actions.View>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> reader)
+    internal class OkViewForBody<d, e, f, a, b, c>(AuthenticatedIdentity identity, ViewInfo.Builder builder, Body.View body, Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<ValueTuple<TabBar.View, FSharpValueOption<Actions.View>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> reader)
         : RenderTabBarBodyView<AuthenticatedIdentity, a, d, e, f, b, c, ErrorView>(identity, builder, body, reader);
 }

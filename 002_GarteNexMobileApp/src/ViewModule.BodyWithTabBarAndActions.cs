@@ -7,7 +7,7 @@ using GarteNex.Mobile.App.Shared;
 
 public static partial class ViewModule
 {
-    internal sealed partial class uv<d, e, f, a, b, c> : FSharpFunc<ValueTuple<Body.View, ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
+    internal sealed partial class BodyWithTabBarAndActions<d, e, f, a, b, c> : FSharpFunc<ValueTuple<Body.View, ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
     {
         public override Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> Invoke(ValueTuple<Body.View, ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>> bodyAndOutput)
         {
@@ -18,21 +18,21 @@ public static partial class ViewModule
             ViewInfo<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<Shared.TabBar.Environment>>, ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, TabBar.View> tabBarInfo =
                 TabBar.ViewModule.info<State, Location, AuthenticatedIdentity, DateTimeOffset, ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>();
             ViewInfo<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, TabBar.View> tabBar =
-                new(new(new rl<d, e, f, a, b, c>(tabBarEnvironment, tabBarInfo.ViewInfo)));
+                new(new(new TabBarForBody<d, e, f, a, b, c>(tabBarEnvironment, tabBarInfo.ViewInfo)));
 
-            var locationReader = new Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Location>(rm<a>.dbm);
+            var locationReader = new Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Location>(CurrentLocationForBody<a>.dbm);
             ViewInfo<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, Location> location =
-                new(new(new rn<d, e, f, a, b, c>(locationReader)));
+                new(new(new LocationViewForBody<d, e, f, a, b, c>(locationReader)));
 
             var builder = ViewInfoBuilder.viewInfo;
             ViewInfo<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, FSharpValueOption<Actions.View>> action =
-                new(new(new un<d, e, f, a, b, c>(builder, location.ViewInfo)));
+                new(new(new ActionsPanelForBody<d, e, f, a, b, c>(builder, location.ViewInfo)));
 
             ViewInfo<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, ValueTuple<TabBar.View, FSharpValueOption<Actions.View>>> tabBarAndAction =
-                new(new(new uo<d, e, f, a, b, c>(tabBar.ViewInfo, action.ViewInfo)));
+                new(new(new TabBarAndActionsForBody<d, e, f, a, b, c>(tabBar.ViewInfo, action.ViewInfo)));
 
             ViewInfo<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>> result =
-                new(new(new uu<d, e, f, a, b, c>(identity, dct, bodyView, tabBarAndAction.ViewInfo)));
+                new(new(new OkViewForBody<d, e, f, a, b, c>(identity, dct, bodyView, tabBarAndAction.ViewInfo)));
 
             return result.ViewInfo.Reader.Invoke(environment);
         }

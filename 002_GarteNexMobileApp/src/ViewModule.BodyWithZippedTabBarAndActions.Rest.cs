@@ -7,7 +7,7 @@ namespace GarteNex.Mobile.App;
 
 public static partial class ViewModule
 {
-    internal sealed partial class acw<d, e, f, a, c, b>
+    internal sealed partial class BodyWithZippedTabBarAndActions<d, e, f, a, c, b>
     {
         public AuthenticatedIdentity identity;
 
@@ -15,7 +15,7 @@ public static partial class ViewModule
 
         public ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>> environment;
 
-        internal acw(AuthenticatedIdentity identity, ViewInfo.Builder i, ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>> environment)
+        internal BodyWithZippedTabBarAndActions(AuthenticatedIdentity identity, ViewInfo.Builder i, ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>> environment)
         {
             this.identity = identity;
             dgj = i;

@@ -9,7 +9,7 @@ namespace GarteNex.Mobile.App
 {
     public static partial class ViewModule
     {
-        internal sealed partial class acw<d, e, f, a, c, b> : FSharpFunc<(Body.View, ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>), Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
+        internal sealed partial class BodyWithZippedTabBarAndActions<d, e, f, a, c, b> : FSharpFunc<(Body.View, ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>), Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
         {
             /// <summary>
             /// Takes the body state and the incoming output together and returns a writer whose

@@ -9,12 +9,12 @@ namespace GarteNex.Mobile.App;
 public static partial class ViewModule
 {
     /// <summary>
-    /// Runs the body (with the output it wrote), then the tab bar and the actions panel (uv).
+    /// Runs the body (with the output it wrote), then the tab bar and the actions panel (BodyWithTabBarAndActions).
     /// </summary>
     internal sealed partial class IdentifiedViewReader<d, e, f, a, b, c>
     {
         public override Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> Invoke(ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>> environment) =>
-            Then(reader.Reader.Invoke(environment), bodyWithOutput => new uv<d, e, f, a, b, c>(identity, builder, environment).Invoke(bodyWithOutput));
+            Then(reader.Reader.Invoke(environment), bodyWithOutput => new BodyWithTabBarAndActions<d, e, f, a, b, c>(identity, builder, environment).Invoke(bodyWithOutput));
     }
 
     /// <summary>

@@ -14,12 +14,12 @@ using PageWriter = Writer<AppOutput, FSharpResult<FSharpResult<Identified<Authen
 public static partial class ViewModule
 {
     /// <summary>
-    /// Runs the body (with the output it wrote), then the tab bar and the actions panel (uv).
+    /// Runs the body (with the output it wrote), then the tab bar and the actions panel (BodyWithTabBarAndActions).
     /// </summary>
     internal sealed partial class IdentifiedView
     {
         public override PageWriter Invoke(AppEnvironment environment) =>
-            Then(reader.Reader.Invoke(environment), bodyWithOutput => new uv<EntityStatusView<string>, Unit, Unit, Unit, Location, MVOption<Never>>(identity, builder, environment).Invoke(bodyWithOutput));
+            Then(reader.Reader.Invoke(environment), bodyWithOutput => new BodyWithTabBarAndActions<EntityStatusView<string>, Unit, Unit, Unit, Location, MVOption<Never>>(identity, builder, environment).Invoke(bodyWithOutput));
     }
 
     /// <summary>

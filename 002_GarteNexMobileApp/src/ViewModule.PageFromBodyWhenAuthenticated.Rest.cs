@@ -11,8 +11,8 @@ namespace GarteNex.Mobile.App
   using Error = ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>;
 
   /// <summary>
-  /// The app's own instantiation of the body's closures (uv in ViewModule.BodyWithTabBarAndActions.cs): the tab bar
-  /// (rl), the location (rm, rn), the actions panel (un), their pair (uo) and the OkView (uu).
+  /// The app's own instantiation of the body's closures (BodyWithTabBarAndActions in ViewModule.BodyWithTabBarAndActions.cs): the tab bar
+  /// (TabBarForBody), the location (CurrentLocationForBody, LocationViewForBody), the actions panel (ActionsPanelForBody), their pair (TabBarAndActionsForBody) and the OkView (OkViewForBody).
   /// </summary>
   public static partial class ViewModule
   {
@@ -31,23 +31,23 @@ namespace GarteNex.Mobile.App
     }
 
     internal sealed class aix(Shared.TabBar.Environment tabBarEnvironment, Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<Shared.TabBar.Environment>>, Writer<Output, FSharpResult<TabBar.View, Error>>> reader)
-      : rl<EntityStatusView<string>, Unit, Unit, Unit, Location, MVOption<Never>>(tabBarEnvironment, reader);
+      : TabBarForBody<EntityStatusView<string>, Unit, Unit, Unit, Location, MVOption<Never>>(tabBarEnvironment, reader);
 
-    internal sealed class aiy : rm<Unit>
+    internal sealed class aiy : CurrentLocationForBody<Unit>
     {
       internal static readonly aiy djg = new aiy();
     }
 
     internal sealed class aiz(Reader<Environment, Location> ma)
-      : rn<EntityStatusView<string>, Unit, Unit, Unit, Location, MVOption<Never>>(ma);
+      : LocationViewForBody<EntityStatusView<string>, Unit, Unit, Unit, Location, MVOption<Never>>(ma);
 
     internal sealed class aly(ViewInfo.Builder builder, Reader<Environment, Writer<Output, FSharpResult<Location, Error>>> reader)
-      : un<EntityStatusView<string>, Unit, Unit, Unit, Location, MVOption<Never>>(builder, reader);
+      : ActionsPanelForBody<EntityStatusView<string>, Unit, Unit, Unit, Location, MVOption<Never>>(builder, reader);
 
     internal sealed class alz(Reader<Environment, Writer<Output, FSharpResult<TabBar.View, Error>>> ma, Reader<Environment, Writer<Output, FSharpResult<FSharpValueOption<Actions.View>, Error>>> mb)
-      : uo<EntityStatusView<string>, Unit, Unit, Unit, Location, MVOption<Never>>(ma, mb);
+      : TabBarAndActionsForBody<EntityStatusView<string>, Unit, Unit, Unit, Location, MVOption<Never>>(ma, mb);
 
     internal sealed class amf(AuthenticatedIdentity identity, ViewInfo.Builder builder, Body.View body, Reader<Environment, Writer<Output, FSharpResult<ValueTuple<TabBar.View, FSharpValueOption<Actions.View>>, Error>>> reader)
-      : uu<EntityStatusView<string>, Unit, Unit, Unit, Location, MVOption<Never>>(identity, builder, body, reader);
+      : OkViewForBody<EntityStatusView<string>, Unit, Unit, Unit, Location, MVOption<Never>>(identity, builder, body, reader);
   }
 }
