@@ -8,19 +8,19 @@ namespace GarteNex.Mobile.App;
 
 public static partial class ViewModule
 {
-    internal sealed partial class lt<b, e, f, g, c, d>
+    internal sealed partial class InitiatorMessagesAtNow<b, e, f, g, c, d>
     {
         public override Writer<ViewOutput<EntityTarget, c, AppViewOutputValue<Actions.View, d>>, FSharpResult<Actions.Chat.Messages.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, e, f, g>>> Invoke(ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<b>> environment) =>
             InitiatorMessagesAt<b, e, f, g, c, d>(builder, initiator, reader, environment);
     }
 
-    internal sealed partial class lv<b, e, f, g, c, d>
+    internal sealed partial class InitiatorMessagesForSignedInIdentity<b, e, f, g, c, d>
     {
         /// <summary>
-        /// Reads the signed-in identity, then renders the messages for it (lu).
+        /// Reads the signed-in identity, then renders the messages for it (InitiatorMessagesForIdentity).
         /// </summary>
         public override Writer<ViewOutput<EntityTarget, c, AppViewOutputValue<Actions.View, d>>, FSharpResult<Actions.Chat.Messages.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, e, f, g>>> Invoke(ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<b>> environment) =>
-            Then(reader.Reader.Invoke(environment), identity => new lu<b, e, f, g, c, d>(builder, environment).Invoke(identity));
+            Then(reader.Reader.Invoke(environment), identity => new InitiatorMessagesForIdentity<b, e, f, g, c, d>(builder, environment).Invoke(identity));
     }
 
     /// <summary>

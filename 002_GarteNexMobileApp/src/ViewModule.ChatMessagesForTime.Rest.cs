@@ -6,7 +6,7 @@ namespace GarteNex.Mobile.App;
 public static partial class ViewModule
 {
     [global::System.Serializable]
-    internal sealed partial class ls<b, e, f, g, c, d>
+    internal sealed partial class InitiatorMessagesOfLastFourHours<b, e, f, g, c, d>
     {
         public ViewInfo.Builder czc;
 

@@ -10,7 +10,7 @@ namespace GarteNex.Mobile.App;
 
 public static partial class ViewModule
 {
-    internal sealed partial class ls<b, e, f, g, c, d> :
+    internal sealed partial class InitiatorMessagesOfLastFourHours<b, e, f, g, c, d> :
         global::Microsoft.FSharp.Core.FSharpFunc<global::System.DateTimeOffset,
             Writer<ViewOutput<EntityTarget, c, AppViewOutputValue<global::GarteNex.Mobile.App.Actions.View
                 , d>>,

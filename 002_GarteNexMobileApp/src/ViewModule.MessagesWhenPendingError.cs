@@ -20,7 +20,7 @@ public static partial class ViewModule
       // the outer Error, with the same value.
       return new Writer<ViewOutput<Shared.EntityTarget, c, Shared.AppViewOutputValue<Actions.View, d>>, FSharpResult<FSharpResult<Actions.Chat.Messages.View, Actions.Chat.MessagesErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, e, f, g>>>(
         ResultModule.Map<Actions.Chat.Messages.View, FSharpResult<Actions.Chat.Messages.View, Actions.Chat.MessagesErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, e, f, g>>(
-          (FSharpFunc<Actions.Chat.Messages.View, FSharpResult<Actions.Chat.Messages.View, Actions.Chat.MessagesErrorView>>)lw.czg,
+          (FSharpFunc<Actions.Chat.Messages.View, FSharpResult<Actions.Chat.Messages.View, Actions.Chat.MessagesErrorView>>)InitiatorMessagesViewAsOk.czg,
           written.Value),
         written.Output);
     }
