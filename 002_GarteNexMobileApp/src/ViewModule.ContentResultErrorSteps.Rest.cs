@@ -5,7 +5,7 @@ namespace GarteNex.Mobile.App;
 public static partial class ViewModule
 {
     [System.Serializable]
-    internal sealed partial class oa<c, d, e, f, g, h, i, j, a, k, b>
+    internal sealed partial class DeferredContentValueAsError<c, d, e, f, g, h, i, j, a, k, b>
     {
         public FSharpFunc<a, b> viewSelector;
 
@@ -13,7 +13,7 @@ public static partial class ViewModule
 
         public GarteNex.Platform.Mvu.ViewEnvironment<c, GarteNex.Mobile.App.Shared.Location, d, e, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<f>> environment;
 
-        internal oa(FSharpFunc<a, b> viewSelector, GarteNex.Platform.Mvu.ViewInfo<GarteNex.Platform.Mvu.ViewEnvironment<c, GarteNex.Mobile.App.Shared.Location, d, e, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<f>>, GarteNex.Platform.Mvu.ViewOutput<g, h, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, i>>, j, a> valueViewInfo, GarteNex.Platform.Mvu.ViewEnvironment<c, GarteNex.Mobile.App.Shared.Location, d, e, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<f>> environment)
+        internal DeferredContentValueAsError(FSharpFunc<a, b> viewSelector, GarteNex.Platform.Mvu.ViewInfo<GarteNex.Platform.Mvu.ViewEnvironment<c, GarteNex.Mobile.App.Shared.Location, d, e, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<f>>, GarteNex.Platform.Mvu.ViewOutput<g, h, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, i>>, j, a> valueViewInfo, GarteNex.Platform.Mvu.ViewEnvironment<c, GarteNex.Mobile.App.Shared.Location, d, e, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<f>> environment)
         {
             this.viewSelector = viewSelector;
             this.valueViewInfo = valueViewInfo;
@@ -26,13 +26,13 @@ public static partial class ViewModule
     /// result.
     /// </summary>
     [System.Serializable]
-    internal sealed class nz<c, d, e, f, g, h, i, j, a, k, b> : FSharpFunc<GarteNex.Platform.Mvu.ViewEnvironment<c, GarteNex.Mobile.App.Shared.Location, d, e, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<f>>, GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<g, h, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, i>>, FSharpResult<FSharpResult<k, b>, j>>>
+    internal sealed class ContentValueAsError<c, d, e, f, g, h, i, j, a, k, b> : FSharpFunc<GarteNex.Platform.Mvu.ViewEnvironment<c, GarteNex.Mobile.App.Shared.Location, d, e, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<f>>, GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<g, h, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, i>>, FSharpResult<FSharpResult<k, b>, j>>>
     {
         public FSharpFunc<a, b> viewSelector;
 
         public GarteNex.Platform.Domain.Reader<GarteNex.Platform.Mvu.ViewEnvironment<c, GarteNex.Mobile.App.Shared.Location, d, e, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<f>>, GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<g, h, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, i>>, FSharpResult<a, j>>> ma;
 
-        internal nz(FSharpFunc<a, b> viewSelector, GarteNex.Platform.Domain.Reader<GarteNex.Platform.Mvu.ViewEnvironment<c, GarteNex.Mobile.App.Shared.Location, d, e, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<f>>, GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<g, h, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, i>>, FSharpResult<a, j>>> ma)
+        internal ContentValueAsError(FSharpFunc<a, b> viewSelector, GarteNex.Platform.Domain.Reader<GarteNex.Platform.Mvu.ViewEnvironment<c, GarteNex.Mobile.App.Shared.Location, d, e, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<f>>, GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<g, h, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, i>>, FSharpResult<a, j>>> ma)
         {
             this.viewSelector = viewSelector;
             this.ma = ma;
@@ -50,29 +50,29 @@ public static partial class ViewModule
     /// The step that records the requested view: the same writer in every environment.
     /// </summary>
     [System.Serializable]
-    internal sealed class nw<c, d, e, f, g, h, i, j>(GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<g, h, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, i>>, FSharpResult<Unit, j>> written) : ConstantStep<GarteNex.Platform.Mvu.ViewEnvironment<c, GarteNex.Mobile.App.Shared.Location, d, e, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<f>>, GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<g, h, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, i>>, FSharpResult<Unit, j>>>(written);
+    internal sealed class ContentViewRequestWriter<c, d, e, f, g, h, i, j>(GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<g, h, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, i>>, FSharpResult<Unit, j>> written) : ConstantStep<GarteNex.Platform.Mvu.ViewEnvironment<c, GarteNex.Mobile.App.Shared.Location, d, e, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<f>>, GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<g, h, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, i>>, FSharpResult<Unit, j>>>(written);
 
     /// <summary>
     /// The step that records nothing: the same empty writer in every environment.
     /// </summary>
     [System.Serializable]
-    internal sealed class nx<c, d, e, f, g, h, i, j>(GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<g, h, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, i>>, FSharpResult<Unit, j>> written) : ConstantStep<GarteNex.Platform.Mvu.ViewEnvironment<c, GarteNex.Mobile.App.Shared.Location, d, e, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<f>>, GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<g, h, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, i>>, FSharpResult<Unit, j>>>(written);
+    internal sealed class ContentNoViewRequestWriter<c, d, e, f, g, h, i, j>(GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<g, h, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, i>>, FSharpResult<Unit, j>> written) : ConstantStep<GarteNex.Platform.Mvu.ViewEnvironment<c, GarteNex.Mobile.App.Shared.Location, d, e, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<f>>, GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<g, h, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, i>>, FSharpResult<Unit, j>>>(written);
 
     /// <summary>
-    /// Runs the unit step, then the value step mapped through viewSelector (oa).
+    /// Runs the unit step, then the value step mapped through viewSelector (DeferredContentValueAsError).
     /// </summary>
-    internal sealed partial class ob<c, d, e, f, g, h, i, j, a, k, b>
+    internal sealed partial class ContentErrorAfterUnitStep<c, d, e, f, g, h, i, j, a, k, b>
     {
         public override GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<g, h, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, i>>, FSharpResult<FSharpResult<k, b>, j>> Invoke(GarteNex.Platform.Mvu.ViewEnvironment<c, GarteNex.Mobile.App.Shared.Location, d, e, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<f>> environment) =>
-            Then(reader.Reader.Invoke(environment), unit => new oa<c, d, e, f, g, h, i, j, a, k, b>(viewSelector, valueViewInfo, environment).Invoke(unit));
+            Then(reader.Reader.Invoke(environment), unit => new DeferredContentValueAsError<c, d, e, f, g, h, i, j, a, k, b>(viewSelector, valueViewInfo, environment).Invoke(unit));
     }
 
     /// <summary>
-    /// Runs the reader of the target view, then records it and runs the value step (oc).
+    /// Runs the reader of the target view, then records it and runs the value step (ContentErrorForTargetView).
     /// </summary>
-    internal sealed partial class od<c, d, e, f, g, h, i, j, a, k, b>
+    internal sealed partial class ContentErrorAfterTargetViewReader<c, d, e, f, g, h, i, j, a, k, b>
     {
         public override GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<g, h, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, i>>, FSharpResult<FSharpResult<k, b>, j>> Invoke(GarteNex.Platform.Mvu.ViewEnvironment<c, GarteNex.Mobile.App.Shared.Location, d, e, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<f>> environment) =>
-            Then(reader.Reader.Invoke(environment), targetView => new oc<c, d, e, f, g, h, i, j, a, k, b>(viewSelector, valueViewInfo, builder, environment).Invoke(targetView));
+            Then(reader.Reader.Invoke(environment), targetView => new ContentErrorForTargetView<c, d, e, f, g, h, i, j, a, k, b>(viewSelector, valueViewInfo, builder, environment).Invoke(targetView));
     }
 }

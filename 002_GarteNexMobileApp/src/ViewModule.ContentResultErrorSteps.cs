@@ -4,16 +4,16 @@ namespace GarteNex.Mobile.App;
 
 public static partial class ViewModule
 {
-    internal sealed partial class oa<c, d, e, f, g, h, i, j, a, k, b> : FSharpFunc<Unit, GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<g, h, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, i>>, FSharpResult<FSharpResult<k, b>, j>>>
+    internal sealed partial class DeferredContentValueAsError<c, d, e, f, g, h, i, j, a, k, b> : FSharpFunc<Unit, GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<g, h, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, i>>, FSharpResult<FSharpResult<k, b>, j>>>
     {
         public override GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<g, h, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, i>>, FSharpResult<FSharpResult<k, b>, j>> Invoke(Unit unit)
         {
-            // Only the reader inside valueViewInfo is needed. It is handed to nz together with
+            // Only the reader inside valueViewInfo is needed. It is handed to ContentValueAsError together with
             // viewSelector, so the selector is applied to whatever value that reader produces.
             var valueReader = valueViewInfo.ViewInfo;
             var viewInfo = new GarteNex.Platform.Mvu.ViewInfo<GarteNex.Platform.Mvu.ViewEnvironment<c, GarteNex.Mobile.App.Shared.Location, d, e, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<f>>, GarteNex.Platform.Mvu.ViewOutput<g, h, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, i>>, j, FSharpResult<k, b>>(
                 new GarteNex.Platform.Domain.Reader<GarteNex.Platform.Mvu.ViewEnvironment<c, GarteNex.Mobile.App.Shared.Location, d, e, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<f>>, GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<g, h, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, i>>, FSharpResult<FSharpResult<k, b>, j>>>(
-                    new nz<c, d, e, f, g, h, i, j, a, k, b>(viewSelector, valueReader)));
+                    new ContentValueAsError<c, d, e, f, g, h, i, j, a, k, b>(viewSelector, valueReader)));
             // The composed reader is invoked with the captured environment right away, so this
             // Unit-taking function yields the finished Writer.
             return viewInfo.ViewInfo.Reader.Invoke(environment);
@@ -21,7 +21,7 @@ public static partial class ViewModule
     }
 
     [System.Serializable]
-    internal sealed partial class ob<c, d, e, f, g, h, i, j, a, k, b> : FSharpFunc<GarteNex.Platform.Mvu.ViewEnvironment<c, GarteNex.Mobile.App.Shared.Location, d, e, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<f>>, GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<g, h, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, i>>, FSharpResult<FSharpResult<k, b>, j>>>
+    internal sealed partial class ContentErrorAfterUnitStep<c, d, e, f, g, h, i, j, a, k, b> : FSharpFunc<GarteNex.Platform.Mvu.ViewEnvironment<c, GarteNex.Mobile.App.Shared.Location, d, e, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<f>>, GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<g, h, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, i>>, FSharpResult<FSharpResult<k, b>, j>>>
     {
         /// <summary>
         /// This selector maps the value of valueViewInfo, of type a, to b. It is stored here so the
@@ -43,7 +43,7 @@ public static partial class ViewModule
         public GarteNex.Platform.Domain.Reader<GarteNex.Platform.Mvu.ViewEnvironment<c, GarteNex.Mobile.App.Shared.Location, d, e, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<f>>, GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<g, h, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, i>>, FSharpResult<Unit, j>>> reader;
 
         [System.Diagnostics.DebuggerNonUserCode]
-        internal ob(FSharpFunc<a, b> viewSelector, GarteNex.Platform.Mvu.ViewInfo<GarteNex.Platform.Mvu.ViewEnvironment<c, GarteNex.Mobile.App.Shared.Location, d, e, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<f>>, GarteNex.Platform.Mvu.ViewOutput<g, h, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, i>>, j, a> valueViewInfo, GarteNex.Platform.Mvu.ViewInfo.Builder builder, GarteNex.Platform.Domain.Reader<GarteNex.Platform.Mvu.ViewEnvironment<c, GarteNex.Mobile.App.Shared.Location, d, e, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<f>>, GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<g, h, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, i>>, FSharpResult<Unit, j>>> reader)
+        internal ContentErrorAfterUnitStep(FSharpFunc<a, b> viewSelector, GarteNex.Platform.Mvu.ViewInfo<GarteNex.Platform.Mvu.ViewEnvironment<c, GarteNex.Mobile.App.Shared.Location, d, e, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<f>>, GarteNex.Platform.Mvu.ViewOutput<g, h, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, i>>, j, a> valueViewInfo, GarteNex.Platform.Mvu.ViewInfo.Builder builder, GarteNex.Platform.Domain.Reader<GarteNex.Platform.Mvu.ViewEnvironment<c, GarteNex.Mobile.App.Shared.Location, d, e, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<f>>, GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<g, h, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, i>>, FSharpResult<Unit, j>>> reader)
         {
             this.viewSelector = viewSelector;
             this.valueViewInfo = valueViewInfo;
@@ -58,7 +58,7 @@ public static partial class ViewModule
     /// The value step reads valueViewInfo and maps its result through viewSelector.
     /// </summary>
     [System.Serializable]
-    internal sealed class oc<c, d, e, f, g, h, i, j, a, k, b> : FSharpFunc<FSharpValueOption<GarteNex.Mobile.App.Actions.View>, GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<g, h, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, i>>, FSharpResult<FSharpResult<k, b>, j>>>
+    internal sealed class ContentErrorForTargetView<c, d, e, f, g, h, i, j, a, k, b> : FSharpFunc<FSharpValueOption<GarteNex.Mobile.App.Actions.View>, GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<g, h, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, i>>, FSharpResult<FSharpResult<k, b>, j>>>
     {
         public FSharpFunc<a, b> viewSelector;
 
@@ -75,7 +75,7 @@ public static partial class ViewModule
         public GarteNex.Platform.Mvu.ViewEnvironment<c, GarteNex.Mobile.App.Shared.Location, d, e, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<f>> environment;
 
         [System.Diagnostics.DebuggerNonUserCode]
-        internal oc(FSharpFunc<a, b> viewSelector, GarteNex.Platform.Mvu.ViewInfo<GarteNex.Platform.Mvu.ViewEnvironment<c, GarteNex.Mobile.App.Shared.Location, d, e, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<f>>, GarteNex.Platform.Mvu.ViewOutput<g, h, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, i>>, j, a> valueViewInfo, GarteNex.Platform.Mvu.ViewInfo.Builder builder, GarteNex.Platform.Mvu.ViewEnvironment<c, GarteNex.Mobile.App.Shared.Location, d, e, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<f>> environment)
+        internal ContentErrorForTargetView(FSharpFunc<a, b> viewSelector, GarteNex.Platform.Mvu.ViewInfo<GarteNex.Platform.Mvu.ViewEnvironment<c, GarteNex.Mobile.App.Shared.Location, d, e, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<f>>, GarteNex.Platform.Mvu.ViewOutput<g, h, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, i>>, j, a> valueViewInfo, GarteNex.Platform.Mvu.ViewInfo.Builder builder, GarteNex.Platform.Mvu.ViewEnvironment<c, GarteNex.Mobile.App.Shared.Location, d, e, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<f>> environment)
         {
             this.viewSelector = viewSelector;
             this.valueViewInfo = valueViewInfo;
@@ -119,7 +119,7 @@ public static partial class ViewModule
                 var resultWriter = new GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<g, h, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, i>>, FSharpResult<Unit, j>>(FSharpResult<Unit, j>.NewOk(unitWriter.Value), unitWriter.Output);
                 unitViewInfo = new GarteNex.Platform.Mvu.ViewInfo<GarteNex.Platform.Mvu.ViewEnvironment<c, GarteNex.Mobile.App.Shared.Location, d, e, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<f>>, GarteNex.Platform.Mvu.ViewOutput<g, h, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, i>>, j, Unit>(
                     new GarteNex.Platform.Domain.Reader<GarteNex.Platform.Mvu.ViewEnvironment<c, GarteNex.Mobile.App.Shared.Location, d, e, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<f>>, GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<g, h, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, i>>, FSharpResult<Unit, j>>>(
-                        new nw<c, d, e, f, g, h, i, j>(resultWriter)));
+                        new ContentViewRequestWriter<c, d, e, f, g, h, i, j>(resultWriter)));
             }
             else
             {
@@ -128,16 +128,16 @@ public static partial class ViewModule
                 var emptyWriter = new GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<g, h, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, i>>, FSharpResult<Unit, j>>(FSharpResult<Unit, j>.NewOk(null), GarteNex.Platform.Domain.Monoid.Empty<GarteNex.Platform.Mvu.ViewOutput<g, h, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, i>>>());
                 unitViewInfo = new GarteNex.Platform.Mvu.ViewInfo<GarteNex.Platform.Mvu.ViewEnvironment<c, GarteNex.Mobile.App.Shared.Location, d, e, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<f>>, GarteNex.Platform.Mvu.ViewOutput<g, h, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, i>>, j, Unit>(
                     new GarteNex.Platform.Domain.Reader<GarteNex.Platform.Mvu.ViewEnvironment<c, GarteNex.Mobile.App.Shared.Location, d, e, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<f>>, GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<g, h, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, i>>, FSharpResult<Unit, j>>>(
-                        new nx<c, d, e, f, g, h, i, j>(emptyWriter)));
+                        new ContentNoViewRequestWriter<c, d, e, f, g, h, i, j>(emptyWriter)));
             }
 
             var unitReader = unitViewInfo.ViewInfo;
-            // The unit step runs first and the value step and selector follow, through ob. The
+            // The unit step runs first and the value step and selector follow, through ContentErrorAfterUnitStep. The
             // output of the switch request therefore comes before whatever valueViewInfo writes.
             // Reordering these steps would change how the outputs combine.
             var viewInfo = new GarteNex.Platform.Mvu.ViewInfo<GarteNex.Platform.Mvu.ViewEnvironment<c, GarteNex.Mobile.App.Shared.Location, d, e, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<f>>, GarteNex.Platform.Mvu.ViewOutput<g, h, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, i>>, j, FSharpResult<k, b>>(
                 new GarteNex.Platform.Domain.Reader<GarteNex.Platform.Mvu.ViewEnvironment<c, GarteNex.Mobile.App.Shared.Location, d, e, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<f>>, GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<g, h, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, i>>, FSharpResult<FSharpResult<k, b>, j>>>(
-                    new ob<c, d, e, f, g, h, i, j, a, k, b>(viewSelector, valueViewInfo, builder, unitReader)));
+                    new ContentErrorAfterUnitStep<c, d, e, f, g, h, i, j, a, k, b>(viewSelector, valueViewInfo, builder, unitReader)));
             // The composed reader is run at once against the environment captured in the
             // constructor. The caller receives a Writer, not a deferred reader.
             return viewInfo.ViewInfo.Reader.Invoke(environment);
@@ -145,10 +145,10 @@ public static partial class ViewModule
     }
 
     [System.Serializable]
-    internal sealed partial class od<c, d, e, f, g, h, i, j, a, k, b> : FSharpFunc<GarteNex.Platform.Mvu.ViewEnvironment<c, GarteNex.Mobile.App.Shared.Location, d, e, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<f>>, GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<g, h, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, i>>, FSharpResult<FSharpResult<k, b>, j>>>
+    internal sealed partial class ContentErrorAfterTargetViewReader<c, d, e, f, g, h, i, j, a, k, b> : FSharpFunc<GarteNex.Platform.Mvu.ViewEnvironment<c, GarteNex.Mobile.App.Shared.Location, d, e, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<f>>, GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<g, h, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, i>>, FSharpResult<FSharpResult<k, b>, j>>>
     {
         /// <summary>
-        /// The same selector and valueViewInfo are passed down unchanged through od, oc and ob.
+        /// The same selector and valueViewInfo are passed down unchanged through ContentErrorAfterTargetViewReader, ContentErrorForTargetView and ContentErrorAfterUnitStep.
         /// Each stage only adds its own step in front of the value step.
         /// </summary>
         public FSharpFunc<a, b> viewSelector;
@@ -159,15 +159,15 @@ public static partial class ViewModule
         public GarteNex.Platform.Mvu.ViewInfo.Builder builder;
 
         /// <summary>
-        /// Unlike ob, this reader yields an optional target view rather than Unit. Its value is the
-        /// input oc expects, which makes this class the stage that reads the target view before the
+        /// Unlike ContentErrorAfterUnitStep, this reader yields an optional target view rather than Unit. Its value is the
+        /// input ContentErrorForTargetView expects, which makes this class the stage that reads the target view before the
         /// switch request is built.
         /// </summary>
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         public GarteNex.Platform.Domain.Reader<GarteNex.Platform.Mvu.ViewEnvironment<c, GarteNex.Mobile.App.Shared.Location, d, e, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<f>>, GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<g, h, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, i>>, FSharpResult<FSharpValueOption<GarteNex.Mobile.App.Actions.View>, j>>> reader;
 
         [System.Diagnostics.DebuggerNonUserCode]
-        internal od(FSharpFunc<a, b> viewSelector, GarteNex.Platform.Mvu.ViewInfo<GarteNex.Platform.Mvu.ViewEnvironment<c, GarteNex.Mobile.App.Shared.Location, d, e, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<f>>, GarteNex.Platform.Mvu.ViewOutput<g, h, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, i>>, j, a> valueViewInfo, GarteNex.Platform.Mvu.ViewInfo.Builder builder, GarteNex.Platform.Domain.Reader<GarteNex.Platform.Mvu.ViewEnvironment<c, GarteNex.Mobile.App.Shared.Location, d, e, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<f>>, GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<g, h, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, i>>, FSharpResult<FSharpValueOption<GarteNex.Mobile.App.Actions.View>, j>>> reader)
+        internal ContentErrorAfterTargetViewReader(FSharpFunc<a, b> viewSelector, GarteNex.Platform.Mvu.ViewInfo<GarteNex.Platform.Mvu.ViewEnvironment<c, GarteNex.Mobile.App.Shared.Location, d, e, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<f>>, GarteNex.Platform.Mvu.ViewOutput<g, h, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, i>>, j, a> valueViewInfo, GarteNex.Platform.Mvu.ViewInfo.Builder builder, GarteNex.Platform.Domain.Reader<GarteNex.Platform.Mvu.ViewEnvironment<c, GarteNex.Mobile.App.Shared.Location, d, e, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<f>>, GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<g, h, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, i>>, FSharpResult<FSharpValueOption<GarteNex.Mobile.App.Actions.View>, j>>> reader)
         {
             this.viewSelector = viewSelector;
             this.valueViewInfo = valueViewInfo;
