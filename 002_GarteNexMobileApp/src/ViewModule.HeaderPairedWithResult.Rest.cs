@@ -12,13 +12,13 @@ namespace GarteNex.Mobile.App;
 
 public static partial class ViewModule
 {
-    internal sealed partial class aor
+    internal sealed partial class PairHeaderWithSignInResult
     {
         public ViewInfo.Builder builder;
         public AuthenticatedResult result;
         public AppEnvironment environment;
 
-        internal aor(ViewInfo.Builder builder, AuthenticatedResult result, AppEnvironment environment)
+        internal PairHeaderWithSignInResult(ViewInfo.Builder builder, AuthenticatedResult result, AppEnvironment environment)
         {
             this.builder = builder;
             this.result = result;
@@ -27,12 +27,12 @@ public static partial class ViewModule
     }
 
     /// <summary>
-    /// Runs the header reader, then the header step (aor) that pairs the header with the sign-in
+    /// Runs the header reader, then the header step (PairHeaderWithSignInResult) that pairs the header with the sign-in
     /// result.
     /// </summary>
-    internal sealed partial class aos
+    internal sealed partial class ReadHeaderThenPairWithSignInResult
     {
         public override Writer<AppOutput, FSharpResult<(Header.View, AuthenticatedResult), AppError>> Invoke(AppEnvironment environment) =>
-            Then(reader.Reader.Invoke(environment), header => new aor(dlx, result, environment).Invoke(header));
+            Then(reader.Reader.Invoke(environment), header => new PairHeaderWithSignInResult(dlx, result, environment).Invoke(header));
     }
 }

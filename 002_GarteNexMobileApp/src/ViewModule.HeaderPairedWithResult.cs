@@ -8,7 +8,7 @@ namespace GarteNex.Mobile.App;
 
 public static partial class ViewModule
 {
-  internal sealed partial class aor : FSharpFunc<
+  internal sealed partial class PairHeaderWithSignInResult : FSharpFunc<
     Header.View,
     Writer<
       ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>,
@@ -90,7 +90,7 @@ public static partial class ViewModule
   }
 
   [Serializable]
-  internal sealed partial class aos : FSharpFunc<
+  internal sealed partial class ReadHeaderThenPairWithSignInResult : FSharpFunc<
     ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<Unit>>,
     Writer<
       ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>,

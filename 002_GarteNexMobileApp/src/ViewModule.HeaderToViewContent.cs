@@ -8,7 +8,7 @@ namespace GarteNex.Mobile.App
 {
   public static partial class ViewModule
   {
-    internal sealed partial class afl<d, e, f, a, c, b> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<((Header.View, FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>), AppViewOutputValue<Actions.View, c>), ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
+    internal sealed partial class HeaderPairWithOutputValue<d, e, f, a, c, b> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<((Header.View, FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>), AppViewOutputValue<Actions.View, c>), ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
     {
       /// <summary>
       /// Runs the header step once and pairs its Ok value with the actions and flag carried in that

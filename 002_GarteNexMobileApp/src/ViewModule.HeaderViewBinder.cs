@@ -180,7 +180,7 @@ public static partial class ViewModule
         }
     }
 
-    internal sealed partial class afj<d, e, f, a, c, b>
+    internal sealed partial class RenderHeaderWithSignInResult<d, e, f, a, c, b>
         : FSharpFunc<
             ValueTuple<FSharpResult<Identified<Shared.AuthenticatedIdentity, OkView>, ErrorView>, Shared.Header.Output>,
             Writer<
@@ -198,7 +198,7 @@ public static partial class ViewModule
         public ViewEnvironment<Shared.State, Shared.Location, Shared.Identity, DateTimeOffset,
                                Shared.AppViewEnvironmentValue<a>> environment;
 
-        internal afj(
+        internal RenderHeaderWithSignInResult(
             ViewInfo.Builder builder,
             ViewEnvironment<Shared.State, Shared.Location, Shared.Identity, DateTimeOffset,
                             Shared.AppViewEnvironmentValue<a>> environment)

@@ -33,13 +33,13 @@ using HeaderViewModule = GarteNex.Mobile.App.Header.ViewModule;
 
 public static partial class ViewModule
 {
-  internal sealed partial class aos : FSharpFunc<AppEnvironment, Writer<AppOutput, FSharpResult<(HeaderView, AuthenticatedResult), AppError>>>
+  internal sealed partial class ReadHeaderThenPairWithSignInResult : FSharpFunc<AppEnvironment, Writer<AppOutput, FSharpResult<(HeaderView, AuthenticatedResult), AppError>>>
   {
     /// <summary>
     /// Holds the builder, the result to pair and the header reader for later invocation.
     /// </summary>
     [DebuggerNonUserCode]
-    internal aos(
+    internal ReadHeaderThenPairWithSignInResult(
         ViewInfoBuilder builder,
         AuthenticatedResult result,
         Reader<AppEnvironment, Writer<AppOutput, FSharpResult<HeaderView, AppError>>> reader)
@@ -85,7 +85,7 @@ public static partial class ViewModule
       // output shapes the rendered header.
       var headerWithResult = new ViewInfo<AppEnvironment, AppOutput, AppError, (HeaderView, AuthenticatedResult)>(
           new Reader<AppEnvironment, Writer<AppOutput, FSharpResult<(HeaderView, AuthenticatedResult), AppError>>>(
-              new aos(builder, result, headerView.ViewInfo)));
+              new ReadHeaderThenPairWithSignInResult(builder, result, headerView.ViewInfo)));
       // The composed reader runs at once against the environment captured at construction, so each
       // call returns a finished Writer rather than a deferred view.
       return headerWithResult.ViewInfo.Reader.Invoke(environment);

@@ -9,7 +9,7 @@ namespace GarteNex.Mobile.App
 {
     public static partial class ViewModule
     {
-        internal sealed partial class afj<d, e, f, a, c, b> : global::Microsoft.FSharp.Core.FSharpFunc<global::System.ValueTuple<global::Microsoft.FSharp.Core.FSharpResult<GarteNex.Platform.Domain.Identified<GarteNex.Mobile.App.Shared.AuthenticatedIdentity,OkView>,ErrorView>,global::GarteNex.Mobile.App.Shared.Header.Output>,GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget,b,GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View,c>>,global::Microsoft.FSharp.Core.FSharpResult<global::System.ValueTuple<GarteNex.Mobile.App.Header.View,global::Microsoft.FSharp.Core.FSharpResult<GarteNex.Platform.Domain.Identified<GarteNex.Mobile.App.Shared.AuthenticatedIdentity,OkView>,ErrorView>>,GarteNex.Platform.Mvu.ViewError<GarteNex.Platform.Mvu.EntityStatusView<global::Microsoft.FSharp.Core.Unit>,GarteNex.Platform.Mvu.EntityStatusView<string>,d,e,f>>>>
+        internal sealed partial class RenderHeaderWithSignInResult<d, e, f, a, c, b> : global::Microsoft.FSharp.Core.FSharpFunc<global::System.ValueTuple<global::Microsoft.FSharp.Core.FSharpResult<GarteNex.Platform.Domain.Identified<GarteNex.Mobile.App.Shared.AuthenticatedIdentity,OkView>,ErrorView>,global::GarteNex.Mobile.App.Shared.Header.Output>,GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget,b,GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View,c>>,global::Microsoft.FSharp.Core.FSharpResult<global::System.ValueTuple<GarteNex.Mobile.App.Header.View,global::Microsoft.FSharp.Core.FSharpResult<GarteNex.Platform.Domain.Identified<GarteNex.Mobile.App.Shared.AuthenticatedIdentity,OkView>,ErrorView>>,GarteNex.Platform.Mvu.ViewError<GarteNex.Platform.Mvu.EntityStatusView<global::Microsoft.FSharp.Core.Unit>,GarteNex.Platform.Mvu.EntityStatusView<string>,d,e,f>>>>
         {
             /// <summary>
             /// Takes the sign-in result and the header's output, renders the header, and returns
@@ -69,10 +69,10 @@ namespace GarteNex.Mobile.App
         }
         /// <summary>
         /// Holds a builder and a reader that yields the (sign-in result, header output) pair. That
-        /// pair is the input consumed by afj.
+        /// pair is the input consumed by RenderHeaderWithSignInResult.
         /// </summary>
         [global::System.Serializable]
-        internal sealed class afk<d, e, f, a, c, b> : global::Microsoft.FSharp.Core.FSharpFunc<GarteNex.Platform.Mvu.ViewEnvironment<GarteNex.Mobile.App.Shared.State,GarteNex.Mobile.App.Shared.Location,GarteNex.Mobile.App.Shared.Identity,global::System.DateTimeOffset,GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<a>>,GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget,b,GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View,c>>,global::Microsoft.FSharp.Core.FSharpResult<global::System.ValueTuple<GarteNex.Mobile.App.Header.View,global::Microsoft.FSharp.Core.FSharpResult<GarteNex.Platform.Domain.Identified<GarteNex.Mobile.App.Shared.AuthenticatedIdentity,OkView>,ErrorView>>,GarteNex.Platform.Mvu.ViewError<GarteNex.Platform.Mvu.EntityStatusView<global::Microsoft.FSharp.Core.Unit>,GarteNex.Platform.Mvu.EntityStatusView<string>,d,e,f>>>>
+        internal sealed class ReadSignInResultThenRenderHeader<d, e, f, a, c, b> : global::Microsoft.FSharp.Core.FSharpFunc<GarteNex.Platform.Mvu.ViewEnvironment<GarteNex.Mobile.App.Shared.State,GarteNex.Mobile.App.Shared.Location,GarteNex.Mobile.App.Shared.Identity,global::System.DateTimeOffset,GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<a>>,GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget,b,GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View,c>>,global::Microsoft.FSharp.Core.FSharpResult<global::System.ValueTuple<GarteNex.Mobile.App.Header.View,global::Microsoft.FSharp.Core.FSharpResult<GarteNex.Platform.Domain.Identified<GarteNex.Mobile.App.Shared.AuthenticatedIdentity,OkView>,ErrorView>>,GarteNex.Platform.Mvu.ViewError<GarteNex.Platform.Mvu.EntityStatusView<global::Microsoft.FSharp.Core.Unit>,GarteNex.Platform.Mvu.EntityStatusView<string>,d,e,f>>>>
         {
             [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
             public GarteNex.Platform.Mvu.ViewInfo.Builder builder;
@@ -84,20 +84,20 @@ namespace GarteNex.Mobile.App
             /// Stores both values as given; nothing is validated or run here.
             /// </summary>
             [global::System.Diagnostics.DebuggerNonUserCode]
-            internal afk(GarteNex.Platform.Mvu.ViewInfo.Builder builder, Reader<ViewEnvironment<GarteNex.Mobile.App.Shared.State,GarteNex.Mobile.App.Shared.Location,GarteNex.Mobile.App.Shared.Identity,global::System.DateTimeOffset,GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<a>>,Writer<ViewOutput<EntityTarget,b,AppViewOutputValue<GarteNex.Mobile.App.Actions.View,c>>,global::Microsoft.FSharp.Core.FSharpResult<(FSharpResult<Identified<AuthenticatedIdentity,OkView>,ErrorView>, GarteNex.Mobile.App.Shared.Header.Output),ViewError<EntityStatusView<Unit>,EntityStatusView<string>,d,e,f>>>> reader)
+            internal ReadSignInResultThenRenderHeader(GarteNex.Platform.Mvu.ViewInfo.Builder builder, Reader<ViewEnvironment<GarteNex.Mobile.App.Shared.State,GarteNex.Mobile.App.Shared.Location,GarteNex.Mobile.App.Shared.Identity,global::System.DateTimeOffset,GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<a>>,Writer<ViewOutput<EntityTarget,b,AppViewOutputValue<GarteNex.Mobile.App.Actions.View,c>>,global::Microsoft.FSharp.Core.FSharpResult<(FSharpResult<Identified<AuthenticatedIdentity,OkView>,ErrorView>, GarteNex.Mobile.App.Shared.Header.Output),ViewError<EntityStatusView<Unit>,EntityStatusView<string>,d,e,f>>>> reader)
             {
                 this.builder = builder;
                 this.reader = reader;
             }
 
             public override Writer<ViewOutput<EntityTarget,b,AppViewOutputValue<GarteNex.Mobile.App.Actions.View,c>>,FSharpResult<(GarteNex.Mobile.App.Header.View, FSharpResult<Identified<AuthenticatedIdentity,OkView>,ErrorView>),ViewError<EntityStatusView<Unit>,EntityStatusView<string>,d,e,f>>> Invoke(ViewEnvironment<State,GarteNex.Mobile.App.Shared.Location,GarteNex.Mobile.App.Shared.Identity,DateTimeOffset,AppViewEnvironmentValue<a>> environment) =>
-                Then(reader.Reader.Invoke(environment), pair => new afj<d, e, f, a, c, b>(builder, environment).Invoke(pair));
+                Then(reader.Reader.Invoke(environment), pair => new RenderHeaderWithSignInResult<d, e, f, a, c, b>(builder, environment).Invoke(pair));
         }
         [global::System.Serializable]
-        internal sealed partial class afl<d, e, f, a, c, b> : global::Microsoft.FSharp.Core.FSharpFunc<GarteNex.Platform.Mvu.ViewEnvironment<GarteNex.Mobile.App.Shared.State,GarteNex.Mobile.App.Shared.Location,GarteNex.Mobile.App.Shared.Identity,global::System.DateTimeOffset,GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<a>>,GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget,b,GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View,c>>,global::Microsoft.FSharp.Core.FSharpResult<global::System.ValueTuple<global::System.ValueTuple<GarteNex.Mobile.App.Header.View,global::Microsoft.FSharp.Core.FSharpResult<GarteNex.Platform.Domain.Identified<GarteNex.Mobile.App.Shared.AuthenticatedIdentity,OkView>,ErrorView>>,GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View,c>>,GarteNex.Platform.Mvu.ViewError<GarteNex.Platform.Mvu.EntityStatusView<global::Microsoft.FSharp.Core.Unit>,GarteNex.Platform.Mvu.EntityStatusView<string>,d,e,f>>>>
+        internal sealed partial class HeaderPairWithOutputValue<d, e, f, a, c, b> : global::Microsoft.FSharp.Core.FSharpFunc<GarteNex.Platform.Mvu.ViewEnvironment<GarteNex.Mobile.App.Shared.State,GarteNex.Mobile.App.Shared.Location,GarteNex.Mobile.App.Shared.Identity,global::System.DateTimeOffset,GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<a>>,GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget,b,GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View,c>>,global::Microsoft.FSharp.Core.FSharpResult<global::System.ValueTuple<global::System.ValueTuple<GarteNex.Mobile.App.Header.View,global::Microsoft.FSharp.Core.FSharpResult<GarteNex.Platform.Domain.Identified<GarteNex.Mobile.App.Shared.AuthenticatedIdentity,OkView>,ErrorView>>,GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View,c>>,GarteNex.Platform.Mvu.ViewError<GarteNex.Platform.Mvu.EntityStatusView<global::Microsoft.FSharp.Core.Unit>,GarteNex.Platform.Mvu.EntityStatusView<string>,d,e,f>>>>
         {
             /// <summary>
-            /// Reader that yields the (header view, sign-in result) pair, the same shape afj
+            /// Reader that yields the (header view, sign-in result) pair, the same shape RenderHeaderWithSignInResult
             /// produces. Its Writer error case is the page's ViewError.
             /// </summary>
             [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
@@ -108,7 +108,7 @@ namespace GarteNex.Mobile.App
             /// Keeps the reader as given; it is not invoked here.
             /// </summary>
             [global::System.Diagnostics.DebuggerNonUserCode]
-            internal afl(Reader<ViewEnvironment<GarteNex.Mobile.App.Shared.State,GarteNex.Mobile.App.Shared.Location,GarteNex.Mobile.App.Shared.Identity,global::System.DateTimeOffset,GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<a>>,Writer<ViewOutput<EntityTarget,b,AppViewOutputValue<GarteNex.Mobile.App.Actions.View,c>>,global::Microsoft.FSharp.Core.FSharpResult<(GarteNex.Mobile.App.Header.View, FSharpResult<Identified<AuthenticatedIdentity,OkView>,ErrorView>),ViewError<EntityStatusView<Unit>,EntityStatusView<string>,d,e,f>>>> ma)
+            internal HeaderPairWithOutputValue(Reader<ViewEnvironment<GarteNex.Mobile.App.Shared.State,GarteNex.Mobile.App.Shared.Location,GarteNex.Mobile.App.Shared.Identity,global::System.DateTimeOffset,GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<a>>,Writer<ViewOutput<EntityTarget,b,AppViewOutputValue<GarteNex.Mobile.App.Actions.View,c>>,global::Microsoft.FSharp.Core.FSharpResult<(GarteNex.Mobile.App.Header.View, FSharpResult<Identified<AuthenticatedIdentity,OkView>,ErrorView>),ViewError<EntityStatusView<Unit>,EntityStatusView<string>,d,e,f>>>> ma)
             {
                 this.ma = ma;
             }
