@@ -13,7 +13,7 @@ namespace GarteNex.Mobile.App
 {
   public static partial class ViewModule
   {
-    internal sealed partial class so<d, e, f, a, b, c> : FSharpFunc<global::GarteNex.Platform.Mvu.ViewEnvironment<global::GarteNex.Mobile.App.Shared.State, Unit, global::GarteNex.Mobile.App.Shared.AuthenticatedIdentity, DateTimeOffset, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<a>>, Writer<global::GarteNex.Platform.Mvu.ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, b, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, c>>, FSharpResult<FSharpResult<Item.View, ItemErrorView>, global::GarteNex.Platform.Mvu.ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
+    internal sealed partial class MessageItemResultOrPending<d, e, f, a, b, c> : FSharpFunc<global::GarteNex.Platform.Mvu.ViewEnvironment<global::GarteNex.Mobile.App.Shared.State, Unit, global::GarteNex.Mobile.App.Shared.AuthenticatedIdentity, DateTimeOffset, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<a>>, Writer<global::GarteNex.Platform.Mvu.ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, b, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, c>>, FSharpResult<FSharpResult<Item.View, ItemErrorView>, global::GarteNex.Platform.Mvu.ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
     {
       public Reader<global::GarteNex.Platform.Mvu.ViewEnvironment<global::GarteNex.Mobile.App.Shared.State, Unit, global::GarteNex.Mobile.App.Shared.AuthenticatedIdentity, DateTimeOffset, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<a>>, Writer<global::GarteNex.Platform.Mvu.ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, b, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, c>>, FSharpResult<FSharpResult<Item.View, ItemErrorView>, global::GarteNex.Platform.Mvu.ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> reader;
 
@@ -21,13 +21,13 @@ namespace GarteNex.Mobile.App
       /// The debugger steps over this constructor when only user code is debugged.
       /// </summary>
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-      internal so(Reader<global::GarteNex.Platform.Mvu.ViewEnvironment<global::GarteNex.Mobile.App.Shared.State, Unit, global::GarteNex.Mobile.App.Shared.AuthenticatedIdentity, DateTimeOffset, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<a>>, Writer<global::GarteNex.Platform.Mvu.ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, b, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, c>>, FSharpResult<FSharpResult<Item.View, ItemErrorView>, global::GarteNex.Platform.Mvu.ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> reader)
+      internal MessageItemResultOrPending(Reader<global::GarteNex.Platform.Mvu.ViewEnvironment<global::GarteNex.Mobile.App.Shared.State, Unit, global::GarteNex.Mobile.App.Shared.AuthenticatedIdentity, DateTimeOffset, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<a>>, Writer<global::GarteNex.Platform.Mvu.ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, b, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, c>>, FSharpResult<FSharpResult<Item.View, ItemErrorView>, global::GarteNex.Platform.Mvu.ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> reader)
       {
         this.reader = reader;
       }
     }
 
-    internal sealed class sp : FSharpFunc<FSharpResult<Item.View, ItemErrorView>, global::GarteNex.Platform.Domain.Identified<global::GarteNex.Shared.OnlineMessage.Key, FSharpResult<Item.View, ItemErrorView>>>
+    internal sealed class TagMessageItemResultWithKey : FSharpFunc<FSharpResult<Item.View, ItemErrorView>, global::GarteNex.Platform.Domain.Identified<global::GarteNex.Shared.OnlineMessage.Key, FSharpResult<Item.View, ItemErrorView>>>
     {
       /// <summary>
       /// Every call to Invoke reads this field, so all results tagged by one instance share the key
@@ -36,7 +36,7 @@ namespace GarteNex.Mobile.App
       public global::GarteNex.Shared.OnlineMessage.Key key;
 
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-      internal sp(global::GarteNex.Shared.OnlineMessage.Key key)
+      internal TagMessageItemResultWithKey(global::GarteNex.Shared.OnlineMessage.Key key)
       {
         this.key = key;
       }
@@ -57,18 +57,18 @@ namespace GarteNex.Mobile.App
     /// error types untouched. The environment type is fixed to State, AuthenticatedIdentity and
     /// DateTimeOffset, so ma must read the same kind of environment.
     /// </summary>
-    internal sealed class sq<d, e, f, a, b, c> : FSharpFunc<global::GarteNex.Platform.Mvu.ViewEnvironment<global::GarteNex.Mobile.App.Shared.State, Unit, global::GarteNex.Mobile.App.Shared.AuthenticatedIdentity, DateTimeOffset, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<a>>, Writer<global::GarteNex.Platform.Mvu.ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, b, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, c>>, FSharpResult<global::GarteNex.Platform.Domain.Identified<global::GarteNex.Shared.OnlineMessage.Key, FSharpResult<Item.View, ItemErrorView>>, global::GarteNex.Platform.Mvu.ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
+    internal sealed class MessageItemResultWithKey<d, e, f, a, b, c> : FSharpFunc<global::GarteNex.Platform.Mvu.ViewEnvironment<global::GarteNex.Mobile.App.Shared.State, Unit, global::GarteNex.Mobile.App.Shared.AuthenticatedIdentity, DateTimeOffset, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<a>>, Writer<global::GarteNex.Platform.Mvu.ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, b, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, c>>, FSharpResult<global::GarteNex.Platform.Domain.Identified<global::GarteNex.Shared.OnlineMessage.Key, FSharpResult<Item.View, ItemErrorView>>, global::GarteNex.Platform.Mvu.ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
     {
       /// <summary>
       /// This field is public and can be reassigned. Each call reads its current value, and a new
-      /// sp is built from it on every call.
+      /// TagMessageItemResultWithKey is built from it on every call.
       /// </summary>
       public global::GarteNex.Shared.OnlineMessage.Key key;
 
       public Reader<global::GarteNex.Platform.Mvu.ViewEnvironment<global::GarteNex.Mobile.App.Shared.State, Unit, global::GarteNex.Mobile.App.Shared.AuthenticatedIdentity, DateTimeOffset, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<a>>, Writer<global::GarteNex.Platform.Mvu.ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, b, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, c>>, FSharpResult<FSharpResult<Item.View, ItemErrorView>, global::GarteNex.Platform.Mvu.ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> ma;
 
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-      internal sq(global::GarteNex.Shared.OnlineMessage.Key key, Reader<global::GarteNex.Platform.Mvu.ViewEnvironment<global::GarteNex.Mobile.App.Shared.State, Unit, global::GarteNex.Mobile.App.Shared.AuthenticatedIdentity, DateTimeOffset, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<a>>, Writer<global::GarteNex.Platform.Mvu.ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, b, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, c>>, FSharpResult<FSharpResult<Item.View, ItemErrorView>, global::GarteNex.Platform.Mvu.ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> ma)
+      internal MessageItemResultWithKey(global::GarteNex.Shared.OnlineMessage.Key key, Reader<global::GarteNex.Platform.Mvu.ViewEnvironment<global::GarteNex.Mobile.App.Shared.State, Unit, global::GarteNex.Mobile.App.Shared.AuthenticatedIdentity, DateTimeOffset, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<a>>, Writer<global::GarteNex.Platform.Mvu.ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, b, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, c>>, FSharpResult<FSharpResult<Item.View, ItemErrorView>, global::GarteNex.Platform.Mvu.ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> ma)
       {
         this.key = key;
         this.ma = ma;
@@ -81,18 +81,18 @@ namespace GarteNex.Mobile.App
         // calls as the shared state changes.
         Writer<global::GarteNex.Platform.Mvu.ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, b, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, c>>, FSharpResult<FSharpResult<Item.View, ItemErrorView>, global::GarteNex.Platform.Mvu.ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> g = this.ma.Reader.Invoke(environment);
 
-        // Result.Map runs sp only on Ok. Both Ok(Ok view) and Ok(Error itemError) become
+        // Result.Map runs TagMessageItemResultWithKey only on Ok. Both Ok(Ok view) and Ok(Error itemError) become
         // Ok(Identified(key, inner)), so a failed item build is still tagged with its message key.
         // A ViewError passes through as the same Error value. g.Output is copied as is, so the
         // outputs the inner reader wrote are neither dropped nor added to.
-        return new Writer<global::GarteNex.Platform.Mvu.ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, b, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, c>>, FSharpResult<global::GarteNex.Platform.Domain.Identified<global::GarteNex.Shared.OnlineMessage.Key, FSharpResult<Item.View, ItemErrorView>>, global::GarteNex.Platform.Mvu.ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>(ResultModule.Map<FSharpResult<Item.View, ItemErrorView>, global::GarteNex.Platform.Domain.Identified<global::GarteNex.Shared.OnlineMessage.Key, FSharpResult<Item.View, ItemErrorView>>, global::GarteNex.Platform.Mvu.ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>(new sp(this.key), g.Value), g.Output);
+        return new Writer<global::GarteNex.Platform.Mvu.ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, b, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, c>>, FSharpResult<global::GarteNex.Platform.Domain.Identified<global::GarteNex.Shared.OnlineMessage.Key, FSharpResult<Item.View, ItemErrorView>>, global::GarteNex.Platform.Mvu.ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>(ResultModule.Map<FSharpResult<Item.View, ItemErrorView>, global::GarteNex.Platform.Domain.Identified<global::GarteNex.Shared.OnlineMessage.Key, FSharpResult<Item.View, ItemErrorView>>, global::GarteNex.Platform.Mvu.ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>(new TagMessageItemResultWithKey(this.key), g.Value), g.Output);
       }
     }
 
-    internal sealed partial class sr<d, e, f, a, b, c> : FSharpFunc<global::GarteNex.Shared.OnlineMessage.Key, global::GarteNex.Platform.Mvu.ViewInfo<global::GarteNex.Platform.Mvu.ViewEnvironment<global::GarteNex.Mobile.App.Shared.State, Unit, global::GarteNex.Mobile.App.Shared.AuthenticatedIdentity, DateTimeOffset, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<a>>, global::GarteNex.Platform.Mvu.ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, b, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, c>>, global::GarteNex.Platform.Mvu.ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, global::GarteNex.Platform.Domain.Identified<global::GarteNex.Shared.OnlineMessage.Key, FSharpResult<Item.View, ItemErrorView>>>>
+    internal sealed partial class MessageItemInfoViaToItemResult<d, e, f, a, b, c> : FSharpFunc<global::GarteNex.Shared.OnlineMessage.Key, global::GarteNex.Platform.Mvu.ViewInfo<global::GarteNex.Platform.Mvu.ViewEnvironment<global::GarteNex.Mobile.App.Shared.State, Unit, global::GarteNex.Mobile.App.Shared.AuthenticatedIdentity, DateTimeOffset, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<a>>, global::GarteNex.Platform.Mvu.ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, b, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, c>>, global::GarteNex.Platform.Mvu.ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, global::GarteNex.Platform.Domain.Identified<global::GarteNex.Shared.OnlineMessage.Key, FSharpResult<Item.View, ItemErrorView>>>>
     {
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-      internal sr()
+      internal MessageItemInfoViaToItemResult()
       {
       }
     }

@@ -10,7 +10,7 @@ namespace GarteNex.Mobile.App;
 public static partial class ViewModule
 {
     [Serializable]
-    internal sealed partial class akn
+    internal sealed partial class AppInitiatorMessagesOfLastFourHours
     {
         public ViewInfo.Builder dju;
 
@@ -18,7 +18,7 @@ public static partial class ViewModule
 
         public ViewEnv environment;
 
-        internal akn(ViewInfo.Builder dju, GarteNex.Shared.Initiator.Key initiator, ViewEnv environment)
+        internal AppInitiatorMessagesOfLastFourHours(ViewInfo.Builder dju, GarteNex.Shared.Initiator.Key initiator, ViewEnv environment)
         {
             this.dju = dju;
             this.initiator = initiator;

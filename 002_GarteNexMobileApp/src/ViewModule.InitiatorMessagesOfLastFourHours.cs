@@ -16,7 +16,7 @@ namespace GarteNex.Mobile.App;
 
 public static partial class ViewModule
 {
-    internal sealed partial class akn : FSharpFunc<DateTimeOffset, Writer<Output, FSharpResult<MessagesView, Error>>>
+    internal sealed partial class AppInitiatorMessagesOfLastFourHours : FSharpFunc<DateTimeOffset, Writer<Output, FSharpResult<MessagesView, Error>>>
     {
         public override Writer<Output, FSharpResult<MessagesView, Error>> Invoke(DateTimeOffset systemNow)
         {

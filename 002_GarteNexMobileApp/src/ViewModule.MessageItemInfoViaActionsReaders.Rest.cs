@@ -11,7 +11,7 @@ namespace GarteNex.Mobile.App;
 
 public static partial class ViewModule
 {
-    internal sealed partial class lk<b, e, f, g, c, d>
+    internal sealed partial class ConstantItemsViaActionsReaders<b, e, f, g, c, d>
     {
         public override Writer<ViewOutput<EntityTarget, c, AppViewOutputValue<Actions.View, d>>, FSharpResult<FSharpList<Identified<OnlineMessage.Key, FSharpResult<Chat.Messages.Item.View, Chat.Messages.ItemErrorView>>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, e, f, g>>> Invoke(ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<b>> environment) => writer;
     }

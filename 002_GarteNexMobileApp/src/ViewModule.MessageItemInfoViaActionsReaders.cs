@@ -12,7 +12,7 @@ namespace GarteNex.Mobile.App;
 
 public static partial class ViewModule
 {
-    internal sealed partial class li<b, e, f, g, c, d> : FSharpFunc<OnlineMessage.Key, ViewInfo<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<b>>, ViewOutput<EntityTarget, c, AppViewOutputValue<Actions.View, d>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, e, f, g>, Identified<OnlineMessage.Key, FSharpResult<Chat.Messages.Item.View, Chat.Messages.ItemErrorView>>>>
+    internal sealed partial class MessageItemInfoViaActionsReaders<b, e, f, g, c, d> : FSharpFunc<OnlineMessage.Key, ViewInfo<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<b>>, ViewOutput<EntityTarget, c, AppViewOutputValue<Actions.View, d>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, e, f, g>, Identified<OnlineMessage.Key, FSharpResult<Chat.Messages.Item.View, Chat.Messages.ItemErrorView>>>>
     {
         /// <summary>
         /// Builds the display state for one message key as a chain of three wrapped readers, each
@@ -45,11 +45,11 @@ public static partial class ViewModule
         /// Holds no fields, so one shared instance is enough. Being a static field of a generic
         /// class, there is one per closed set of type arguments.
         /// </summary>
-        internal static readonly li<b, e, f, g, c, d> cyw = new li<b, e, f, g, c, d>();
+        internal static readonly MessageItemInfoViaActionsReaders<b, e, f, g, c, d> cyw = new MessageItemInfoViaActionsReaders<b, e, f, g, c, d>();
     }
 
     [Serializable]
-    internal sealed partial class lk<b, e, f, g, c, d> : FSharpFunc<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<b>>, Writer<ViewOutput<EntityTarget, c, AppViewOutputValue<Actions.View, d>>, FSharpResult<FSharpList<Identified<OnlineMessage.Key, FSharpResult<Chat.Messages.Item.View, Chat.Messages.ItemErrorView>>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, e, f, g>>>>
+    internal sealed partial class ConstantItemsViaActionsReaders<b, e, f, g, c, d> : FSharpFunc<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<b>>, Writer<ViewOutput<EntityTarget, c, AppViewOutputValue<Actions.View, d>>, FSharpResult<FSharpList<Identified<OnlineMessage.Key, FSharpResult<Chat.Messages.Item.View, Chat.Messages.ItemErrorView>>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, e, f, g>>>>
     {
         /// <summary>
         /// Hidden from debugger views. The field is public, so code in the other partial part can
@@ -59,17 +59,17 @@ public static partial class ViewModule
         public Writer<ViewOutput<EntityTarget, c, AppViewOutputValue<Actions.View, d>>, FSharpResult<FSharpList<Identified<OnlineMessage.Key, FSharpResult<Chat.Messages.Item.View, Chat.Messages.ItemErrorView>>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, e, f, g>>> writer;
 
         [DebuggerNonUserCode]
-        internal lk(Writer<ViewOutput<EntityTarget, c, AppViewOutputValue<Actions.View, d>>, FSharpResult<FSharpList<Identified<OnlineMessage.Key, FSharpResult<Chat.Messages.Item.View, Chat.Messages.ItemErrorView>>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, e, f, g>>> writer)
+        internal ConstantItemsViaActionsReaders(Writer<ViewOutput<EntityTarget, c, AppViewOutputValue<Actions.View, d>>, FSharpResult<FSharpList<Identified<OnlineMessage.Key, FSharpResult<Chat.Messages.Item.View, Chat.Messages.ItemErrorView>>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, e, f, g>>> writer)
         {
             this.writer = writer;
         }
     }
 
     [Serializable]
-    internal sealed class lj : FSharpFunc<FSharpList<Identified<OnlineMessage.Key, FSharpResult<Chat.Messages.Item.View, Chat.Messages.ItemErrorView>>>, FSharpList<Identified<OnlineMessage.Key, FSharpResult<Chat.Messages.Item.View, Chat.Messages.ItemErrorView>>>>
+    internal sealed class ReverseItemsViaActionsReaders : FSharpFunc<FSharpList<Identified<OnlineMessage.Key, FSharpResult<Chat.Messages.Item.View, Chat.Messages.ItemErrorView>>>, FSharpList<Identified<OnlineMessage.Key, FSharpResult<Chat.Messages.Item.View, Chat.Messages.ItemErrorView>>>>
     {
         [DebuggerNonUserCode]
-        internal lj()
+        internal ReverseItemsViaActionsReaders()
         {
         }
 
@@ -85,6 +85,6 @@ public static partial class ViewModule
         /// <summary>
         /// Holds no state, so this single instance can be reused for every call.
         /// </summary>
-        internal static readonly lj cyx = new lj();
+        internal static readonly ReverseItemsViaActionsReaders cyx = new ReverseItemsViaActionsReaders();
     }
 }

@@ -12,7 +12,7 @@ namespace GarteNex.Mobile.App;
 
 public static partial class ViewModule
 {
-    internal sealed partial class sr<d, e, f, a, b, c> : FSharpFunc<OnlineMessage.Key,
+    internal sealed partial class MessageItemInfoViaToItemResult<d, e, f, a, b, c> : FSharpFunc<OnlineMessage.Key,
         ViewInfo<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>,
             ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>,
             ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>,
@@ -55,7 +55,7 @@ public static partial class ViewModule
                         Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>,
                             FSharpResult<FSharpResult<Chat.Messages.Item.View, Chat.Messages.ItemErrorView>,
                                 ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(
-                        new so<d, e, f, a, b, c>(resultInfo.ViewInfo)));
+                        new MessageItemResultOrPending<d, e, f, a, b, c>(resultInfo.ViewInfo)));
 
             // Identified pairs each result with its key, so a list of results can still be matched
             // back to its messages.
@@ -68,22 +68,22 @@ public static partial class ViewModule
                         Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>,
                             FSharpResult<Identified<OnlineMessage.Key, FSharpResult<Chat.Messages.Item.View, Chat.Messages.ItemErrorView>>,
                                 ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(
-                        new sq<d, e, f, a, b, c>(key, nextInfo.ViewInfo)));
+                        new MessageItemResultWithKey<d, e, f, a, b, c>(key, nextInfo.ViewInfo)));
         }
 
         /// <summary>
-        /// sr has no fields, so this one instance is shared by every call with the same type
+        /// MessageItemInfoViaToItemResult has no fields, so this one instance is shared by every call with the same type
         /// arguments.
         /// </summary>
-        internal static readonly sr<d, e, f, a, b, c> dbu = new sr<d, e, f, a, b, c>();
+        internal static readonly MessageItemInfoViaToItemResult<d, e, f, a, b, c> dbu = new MessageItemInfoViaToItemResult<d, e, f, a, b, c>();
     }
 
     [Serializable]
-    internal sealed class ss : FSharpFunc<
+    internal sealed class ReverseItemsViaToItemResult : FSharpFunc<
         FSharpList<Identified<OnlineMessage.Key, FSharpResult<Chat.Messages.Item.View, Chat.Messages.ItemErrorView>>>,
         FSharpList<Identified<OnlineMessage.Key, FSharpResult<Chat.Messages.Item.View, Chat.Messages.ItemErrorView>>>>
     {
-        internal ss()
+        internal ReverseItemsViaToItemResult()
         {
         }
 
@@ -96,13 +96,13 @@ public static partial class ViewModule
             ListModule.Reverse(list);
 
         /// <summary>
-        /// ss has no fields, so this one instance is shared.
+        /// ReverseItemsViaToItemResult has no fields, so this one instance is shared.
         /// </summary>
-        internal static readonly ss dbv = new ss();
+        internal static readonly ReverseItemsViaToItemResult dbv = new ReverseItemsViaToItemResult();
     }
 
     [Serializable]
-    internal sealed partial class st<d, e, f, T3, b, c> : FSharpFunc<
+    internal sealed partial class ConstantItemsViaToItemResult<d, e, f, T3, b, c> : FSharpFunc<
         ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<T3>>,
         Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>,
             FSharpResult<FSharpList<Identified<OnlineMessage.Key, FSharpResult<Chat.Messages.Item.View, Chat.Messages.ItemErrorView>>>,
@@ -116,7 +116,7 @@ public static partial class ViewModule
             FSharpResult<FSharpList<Identified<OnlineMessage.Key, FSharpResult<Chat.Messages.Item.View, Chat.Messages.ItemErrorView>>>,
                 ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> a;
 
-        internal st(Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>,
+        internal ConstantItemsViaToItemResult(Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>,
             FSharpResult<FSharpList<Identified<OnlineMessage.Key, FSharpResult<Chat.Messages.Item.View, Chat.Messages.ItemErrorView>>>,
                 ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> a)
         {
