@@ -8,7 +8,7 @@ namespace GarteNex.Mobile.App;
 
 public static partial class ViewModule
 {
-  internal sealed partial class alg
+  internal sealed partial class MapInstructionsResult
     : FSharpFunc<GarteNex.Platform.Mvu.ViewEnvironment<GarteNex.Mobile.App.Shared.State, Unit, GarteNex.Mobile.App.Shared.AuthenticatedIdentity, DateTimeOffset, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<Unit>>, Writer<GarteNex.Platform.Mvu.ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget, GarteNex.Mobile.App.Shared.Location, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, GarteNex.Platform.Domain.MVOption<GarteNex.Platform.Domain.Never>>>, FSharpResult<GarteNex.Mobile.App.Actions.View, GarteNex.Platform.Mvu.ViewError<GarteNex.Platform.Mvu.EntityStatusView<Unit>, GarteNex.Platform.Mvu.EntityStatusView<string>, GarteNex.Platform.Mvu.EntityStatusView<string>, Unit, Unit>>>>
   {
     /// <summary>
@@ -155,7 +155,7 @@ public static partial class ViewModule
   }
 
   [global::System.Serializable]
-  internal sealed partial class alk
+  internal sealed partial class ContactUsRouteWithUnitLocation
     : FSharpFunc<GarteNex.Platform.Mvu.ViewEnvironment<GarteNex.Mobile.App.Shared.State, GarteNex.Mobile.App.Shared.ActionsLocation, GarteNex.Mobile.App.Shared.AuthenticatedIdentity, DateTimeOffset, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<Unit>>, Writer<GarteNex.Platform.Mvu.ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget, GarteNex.Mobile.App.Shared.Location, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, GarteNex.Platform.Domain.MVOption<GarteNex.Platform.Domain.Never>>>, FSharpResult<GarteNex.Mobile.App.Actions.View, GarteNex.Platform.Mvu.ViewError<GarteNex.Platform.Mvu.EntityStatusView<Unit>, GarteNex.Platform.Mvu.EntityStatusView<string>, GarteNex.Platform.Mvu.EntityStatusView<string>, Unit, Unit>>>>
   {
     /// <summary>
@@ -169,7 +169,7 @@ public static partial class ViewModule
     /// The reader is stored as given and is not run here.
     /// </summary>
     [global::System.Diagnostics.DebuggerNonUserCode]
-    internal alk(
+    internal ContactUsRouteWithUnitLocation(
         Reader<GarteNex.Platform.Mvu.ViewEnvironment<GarteNex.Mobile.App.Shared.State, Unit,
             GarteNex.Mobile.App.Shared.AuthenticatedIdentity, DateTimeOffset,
             GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<Unit>>, Writer<

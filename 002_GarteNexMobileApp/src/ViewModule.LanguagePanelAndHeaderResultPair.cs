@@ -8,7 +8,7 @@ namespace GarteNex.Mobile.App;
 
 public static partial class ViewModule
 {
-    internal sealed partial class afd<d, e, f, a, c, b> : FSharpFunc<AppViewEnvironmentValue<a>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
+    internal sealed partial class LanguagePanelWhenNoLanguage<d, e, f, a, c, b> : FSharpFunc<AppViewEnvironmentValue<a>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
     {
         /// <summary>
         /// Chooses between two readers depending on whether a language is set, then runs the chosen

@@ -12,19 +12,19 @@ namespace GarteNex.Mobile.App;
 public static partial class ViewModule
 {
     [Serializable]
-    internal sealed partial class aon
+    internal sealed partial class AppLanguagePanelWhenNoLanguage
     {
         public AppEnvironment environment;
 
-        internal aon(AppEnvironment environment) => this.environment = environment;
+        internal AppLanguagePanelWhenNoLanguage(AppEnvironment environment) => this.environment = environment;
     }
 
     /// <summary>
-    /// Runs the reader of the environment value, then the language panel step for it (aon).
+    /// Runs the reader of the environment value, then the language panel step for it (AppLanguagePanelWhenNoLanguage).
     /// </summary>
-    internal sealed partial class aoo
+    internal sealed partial class AppLanguagePanelForEnvironmentValue
     {
         public override Writer<AppOutput, FSharpResult<Unit, AppError>> Invoke(AppEnvironment environment) =>
-            Then(reader.Reader.Invoke(environment), value => new aon(environment).Invoke(value));
+            Then(reader.Reader.Invoke(environment), value => new AppLanguagePanelWhenNoLanguage(environment).Invoke(value));
     }
 }

@@ -11,7 +11,7 @@ namespace GarteNex.Mobile.App;
 
 public static partial class ViewModule
 {
-    internal sealed partial class aon : FSharpFunc<AppViewEnvironmentValue<Unit>, Writer<AppOutput, FSharpResult<Unit, AppError>>>
+    internal sealed partial class AppLanguagePanelWhenNoLanguage : FSharpFunc<AppViewEnvironmentValue<Unit>, Writer<AppOutput, FSharpResult<Unit, AppError>>>
     {
         /// <summary>
         /// A set language yields an empty successful output; only an unset language builds the
@@ -49,7 +49,7 @@ public static partial class ViewModule
     }
 
     [Serializable]
-    internal sealed partial class aoo : FSharpFunc<AppEnvironment, Writer<AppOutput, FSharpResult<Unit, AppError>>>
+    internal sealed partial class AppLanguagePanelForEnvironmentValue : FSharpFunc<AppEnvironment, Writer<AppOutput, FSharpResult<Unit, AppError>>>
     {
         public ViewInfo.Builder builder;
 
@@ -59,7 +59,7 @@ public static partial class ViewModule
         /// Holds the builder and the reader that yields the environment value, both kept exactly as
         /// passed.
         /// </summary>
-        internal aoo(
+        internal AppLanguagePanelForEnvironmentValue(
             ViewInfo.Builder builder,
             Reader<AppEnvironment, Writer<AppOutput, FSharpResult<AppViewEnvironmentValue<Unit>, AppError>>> reader)
         {
@@ -69,13 +69,13 @@ public static partial class ViewModule
     }
 
     [Serializable]
-    internal sealed class aop : FSharpFunc<Unit, ValueTuple<Header.View, FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>>>
+    internal sealed class ConstantHeaderAndSignInResult : FSharpFunc<Unit, ValueTuple<Header.View, FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>>>
     {
         public FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView> result;
 
         public Header.View header;
 
-        internal aop(FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView> result, Header.View header)
+        internal ConstantHeaderAndSignInResult(FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView> result, Header.View header)
         {
             this.result = result;
             this.header = header;

@@ -11,7 +11,7 @@ namespace GarteNex.Mobile.App;
 /// <summary>
 /// The closures of infoForViewContent that no other part holds: the identity read (wl), the screen
 /// chosen for the identity (aem), the header steps (the Invoke of HeaderReaderBinder and
-/// EnvironmentValueReaderFunc, afd's environment, aez, afc), the reader oh lifts, and the Invoke of
+/// EnvironmentValueReaderFunc, LanguagePanelWhenNoLanguage's environment, aez, afc), the reader oh lifts, and the Invoke of
 /// RunAuthenticatedReader and AskEnvironmentValue.
 /// </summary>
 public static partial class ViewModule
@@ -141,14 +141,14 @@ public static partial class ViewModule
     internal sealed partial class EnvironmentValueReaderFunc<TErrorLanguage, TErrorState, TErrorIdentity, TValue, TEvents, TModel>
     {
         public override Writer<ViewOutput<EntityTarget, TModel, AppViewOutputValue<Actions.View, TEvents>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorLanguage, TErrorState, TErrorIdentity>>> Invoke(ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<TValue>> environment) =>
-            Then(reader.Reader.Invoke(environment), value => new afd<TErrorLanguage, TErrorState, TErrorIdentity, TValue, TEvents, TModel>(environment).Invoke(value));
+            Then(reader.Reader.Invoke(environment), value => new LanguagePanelWhenNoLanguage<TErrorLanguage, TErrorState, TErrorIdentity, TValue, TEvents, TModel>(environment).Invoke(value));
     }
 
-    internal sealed partial class afd<d, e, f, a, c, b>
+    internal sealed partial class LanguagePanelWhenNoLanguage<d, e, f, a, c, b>
     {
         public ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>> environment;
 
-        internal afd(ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>> environment) => this.environment = environment;
+        internal LanguagePanelWhenNoLanguage(ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>> environment) => this.environment = environment;
     }
 
     /// <summary>
