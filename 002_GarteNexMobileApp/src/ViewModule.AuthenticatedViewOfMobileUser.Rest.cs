@@ -13,13 +13,13 @@ namespace GarteNex.Mobile.App
     public static partial class ViewModule
     {
         /// <summary>
-        /// Reads the signed-in user, then shows the screen for it (aem's WhenUser) in the
+        /// Reads the signed-in user, then shows the screen for it (RootViewScreenForSessionOrUser's WhenUser) in the
         /// environment of the signed-in identity.
         /// </summary>
         internal sealed partial class AuthenticatedView
         {
             public override Writer<AppViewOutput, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, AppViewError>> Invoke(AppViewEnvironment environment) =>
-                Then(reader.Reader.Invoke(environment), userState => aem<EntityStatusView<string>, Unit, Unit, Unit, MVOption<Never>, Location>.WhenUser(authenticatedIdentity, userState,
+                Then(reader.Reader.Invoke(environment), userState => RootViewScreenForSessionOrUser<EntityStatusView<string>, Unit, Unit, Unit, MVOption<Never>, Location>.WhenUser(authenticatedIdentity, userState,
                     new ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<Unit>>(environment.State, environment.Location, authenticatedIdentity, environment.Now, environment.Value)));
         }
 

@@ -34,7 +34,7 @@ public static partial class ViewModule
         public override Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<Actions.View, TOutputValue>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>> Invoke(FSharpValueOption<Actions.View> actions) =>
             new UnitViewReader<TErrorA, TErrorB, TErrorC, TEnvironmentValue, TOutputValue, TOutput>(valueViewInfo, builder,
                 new Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<TEnvironmentValue>>, Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<Actions.View, TOutputValue>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>>>(
-                    new aez<TErrorA, TErrorB, TErrorC, TEnvironmentValue, TOutputValue, TOutput>(WriteOptionalActions<TOutput, TOutputValue, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>(actions)))).Invoke(environment);
+                    new ConstantRootUnitWriter<TErrorA, TErrorB, TErrorC, TEnvironmentValue, TOutputValue, TOutput>(WriteOptionalActions<TOutput, TOutputValue, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>(actions)))).Invoke(environment);
     }
 
     /// <summary>

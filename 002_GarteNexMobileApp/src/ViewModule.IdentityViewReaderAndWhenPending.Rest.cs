@@ -11,9 +11,9 @@ public static partial class ViewModule
     internal sealed partial class IdentityViewReader<TErrorA, TErrorB, TErrorC, TEnvironmentValue, TOutputValue, TOutputEntry>
     {
         /// <summary>
-        /// The screen for the identity the reader yields (aem).
+        /// The screen for the identity the reader yields (RootViewScreenForSessionOrUser).
         /// </summary>
         public override Writer<ViewOutput<EntityTarget, TOutputEntry, AppViewOutputValue<Actions.View, TOutputValue>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>> Invoke(ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<TEnvironmentValue>> environment) =>
-            new aem<TErrorA, TErrorB, TErrorC, TEnvironmentValue, TOutputValue, TOutputEntry>(builder, reader).Invoke(environment);
+            new RootViewScreenForSessionOrUser<TErrorA, TErrorB, TErrorC, TEnvironmentValue, TOutputValue, TOutputEntry>(builder, reader).Invoke(environment);
     }
 }

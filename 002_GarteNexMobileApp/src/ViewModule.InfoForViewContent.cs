@@ -28,7 +28,7 @@ public static partial class ViewModule
         // depend on an earlier stage.
         Domain.Reader<Mvu.ViewEnvironment<Shared.State, Shared.Location, Shared.Identity, DateTimeOffset, Shared.AppViewEnvironmentValue<TEnvironment>>, Shared.Identity> identityReader =
             new Domain.Reader<Mvu.ViewEnvironment<Shared.State, Shared.Location, Shared.Identity, DateTimeOffset, Shared.AppViewEnvironmentValue<TEnvironment>>, Shared.Identity>(
-                ViewModule.wl<TEnvironment>.ddv);
+                ViewModule.IdentityOfRootEnvironment<TEnvironment>.ddv);
 
         // Lifts the plain identity reader into the shared stage shape: a reader over the
         // environment that returns a writer of ViewOutput holding Result<Identity, ViewError>.
@@ -47,7 +47,7 @@ public static partial class ViewModule
         Mvu.ViewInfo<Mvu.ViewEnvironment<Shared.State, Shared.Location, Shared.Identity, DateTimeOffset, Shared.AppViewEnvironmentValue<TEnvironment>>, Mvu.ViewOutput<Shared.EntityTarget, TOutput, Shared.AppViewOutputValue<Actions.View, TAction>>, Mvu.ViewError<Mvu.EntityStatusView<Unit>, Mvu.EntityStatusView<string>, TErrorA, TErrorB, TErrorC>, FSharpResult<Domain.Identified<Shared.AuthenticatedIdentity, OkView>, ErrorView>> authenticationInfo =
             new Mvu.ViewInfo<Mvu.ViewEnvironment<Shared.State, Shared.Location, Shared.Identity, DateTimeOffset, Shared.AppViewEnvironmentValue<TEnvironment>>, Mvu.ViewOutput<Shared.EntityTarget, TOutput, Shared.AppViewOutputValue<Actions.View, TAction>>, Mvu.ViewError<Mvu.EntityStatusView<Unit>, Mvu.EntityStatusView<string>, TErrorA, TErrorB, TErrorC>, FSharpResult<Domain.Identified<Shared.AuthenticatedIdentity, OkView>, ErrorView>>(
                 new Domain.Reader<Mvu.ViewEnvironment<Shared.State, Shared.Location, Shared.Identity, DateTimeOffset, Shared.AppViewEnvironmentValue<TEnvironment>>, Domain.Writer<Mvu.ViewOutput<Shared.EntityTarget, TOutput, Shared.AppViewOutputValue<Actions.View, TAction>>, FSharpResult<FSharpResult<Domain.Identified<Shared.AuthenticatedIdentity, OkView>, ErrorView>, Mvu.ViewError<Mvu.EntityStatusView<Unit>, Mvu.EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>>>(
-                    new ViewModule.aem<TErrorA, TErrorB, TErrorC, TEnvironment, TAction, TOutput>(authenticationBuilder, identityView)));
+                    new ViewModule.RootViewScreenForSessionOrUser<TErrorA, TErrorB, TErrorC, TEnvironment, TAction, TOutput>(authenticationBuilder, identityView)));
         Domain.Reader<Mvu.ViewEnvironment<Shared.State, Shared.Location, Shared.Identity, DateTimeOffset, Shared.AppViewEnvironmentValue<TEnvironment>>, Domain.Writer<Mvu.ViewOutput<Shared.EntityTarget, TOutput, Shared.AppViewOutputValue<Actions.View, TAction>>, FSharpResult<FSharpResult<Domain.Identified<Shared.AuthenticatedIdentity, OkView>, ErrorView>, Mvu.ViewError<Mvu.EntityStatusView<Unit>, Mvu.EntityStatusView<string>, TErrorA, TErrorB, TErrorC>>>> authenticationView = authenticationInfo.ViewInfo;
 
         // This stage has exactly the same value type as authenticationInfo and reads only

@@ -27,6 +27,6 @@ public static partial class ViewModule
         // inside the outer success case as a normal content outcome.
         return new ViewInfo<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<TEnvironmentValue>>, ViewOutput<EntityTarget, TAction, AppViewOutputValue<Actions.View, TActionView>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError, TThrowable, TDecisionView>, FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>>(
             new Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<TEnvironmentValue>>, Writer<ViewOutput<EntityTarget, TAction, AppViewOutputValue<Actions.View, TActionView>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError, TThrowable, TDecisionView>>>>(
-                new aem<TError, TThrowable, TDecisionView, TEnvironmentValue, TActionView, TAction>(builder, identityView)));
+                new RootViewScreenForSessionOrUser<TError, TThrowable, TDecisionView, TEnvironmentValue, TActionView, TAction>(builder, identityView)));
     }
 }

@@ -30,7 +30,7 @@ public static partial class ViewModule
                     FSharpResult<Unit, AppError>.NewOk(null),
                     Monoid.Empty<AppOutput>());
                 info = new ViewInfo<AppEnvironment, AppOutput, AppError, Unit>(
-                    new Reader<AppEnvironment, Writer<AppOutput, FSharpResult<Unit, AppError>>>(new aez<EntityStatusView<string>, Unit, Unit, Unit, MVOption<Never>, Location>(writer)));
+                    new Reader<AppEnvironment, Writer<AppOutput, FSharpResult<Unit, AppError>>>(new ConstantRootUnitWriter<EntityStatusView<string>, Unit, Unit, Unit, MVOption<Never>, Location>(writer)));
             }
             else
             {
@@ -39,7 +39,7 @@ public static partial class ViewModule
                 // builder.
                 var languageInfo = Actions.ViewModule.infoWhenLanguage<State, Location, Identity, DateTimeOffset, Unit, AppOutput, AppError>();
                 info = new ViewInfo<AppEnvironment, AppOutput, AppError, Unit>(
-                    new Reader<AppEnvironment, Writer<AppOutput, FSharpResult<Unit, AppError>>>(new afc<EntityStatusView<string>, Unit, Unit, Unit, MVOption<Never>, Location>(builder, languageInfo.ViewInfo)));
+                    new Reader<AppEnvironment, Writer<AppOutput, FSharpResult<Unit, AppError>>>(new LanguagePanelAsOutputActions<EntityStatusView<string>, Unit, Unit, Unit, MVOption<Never>, Location>(builder, languageInfo.ViewInfo)));
             }
 
             // Both branches run through the same reader with environment, so callers get one

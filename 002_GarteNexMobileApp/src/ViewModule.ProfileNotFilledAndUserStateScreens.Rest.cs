@@ -22,7 +22,7 @@ public static partial class ViewModule
     }
 
     /// <summary>
-    /// The screen for the user as aem's WhenUser picks it, for the authenticated identity.
+    /// The screen for the user as RootViewScreenForSessionOrUser's WhenUser picks it, for the authenticated identity.
     /// </summary>
     internal sealed partial class MobileUserStateClosure<TError1, TError2, TError3, TEnvironmentValue, TOutputValue, TOutput>
     {
@@ -32,7 +32,7 @@ public static partial class ViewModule
             return new AuthenticatedEnvironmentClosure<TError1, TError2, TError3, TEnvironmentValue, TOutputValue, TOutput>(authenticatedIdentity,
                 new Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironmentValue>>, Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<Actions.View, TOutputValue>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>>>(
                 FSharpFunc<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironmentValue>>, Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<Actions.View, TOutputValue>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>>>.FromConverter(
-                    authenticated => aem<TError1, TError2, TError3, TEnvironmentValue, TOutputValue, TOutput>.WhenUser(authenticatedIdentity, userState, authenticated)))).Invoke(environment);
+                    authenticated => RootViewScreenForSessionOrUser<TError1, TError2, TError3, TEnvironmentValue, TOutputValue, TOutput>.WhenUser(authenticatedIdentity, userState, authenticated)))).Invoke(environment);
         }
     }
 }

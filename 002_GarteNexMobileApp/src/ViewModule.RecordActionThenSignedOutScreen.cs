@@ -52,7 +52,7 @@ public static partial class ViewModule {
                         Writer<
                             ViewOutput<EntityTarget, b, AppViewOutputValue<ActionsView, c>>,
                             FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(
-                        new aez<d, e, f, a, c, b>(noActionsOutput)));
+                        new ConstantRootUnitWriter<d, e, f, a, c, b>(noActionsOutput)));
             } else {
                 // Starting from the empty value and replacing only the fourth field (the pending
                 // action) leaves every other field at its empty value, so this output adds nothing
@@ -99,7 +99,7 @@ public static partial class ViewModule {
                         Writer<
                             ViewOutput<EntityTarget, b, AppViewOutputValue<ActionsView, c>>,
                             FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(
-                        new aez<d, e, f, a, c, b>(actionsOutput)));
+                        new ConstantRootUnitWriter<d, e, f, a, c, b>(actionsOutput)));
             }
 
             // Both branches give a Unit-valued ViewInfo of the same type, so this step does not

@@ -84,7 +84,7 @@ public static partial class ViewModule {
             ViewOutput<EntityTarget, TNotification, AppViewOutputValue<Actions.View, TOutputValue>>,
             FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TPageError, TEntity, THttpError>>
           >
-        >(new aez<TPageError, TEntity, THttpError, TEnvironmentValue, TOutputValue, TNotification>(emptyWriter)));
+        >(new ConstantRootUnitWriter<TPageError, TEntity, THttpError, TEnvironmentValue, TOutputValue, TNotification>(emptyWriter)));
       } else {
         var emptyValue = AppViewOutputValue.empty<Actions.View, TOutputValue>();
         // Every field is copied from the empty value except the fourth, which carries the action.
@@ -129,7 +129,7 @@ public static partial class ViewModule {
             ViewOutput<EntityTarget, TNotification, AppViewOutputValue<Actions.View, TOutputValue>>,
             FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TPageError, TEntity, THttpError>>
           >
-        >(new aez<TPageError, TEntity, THttpError, TEnvironmentValue, TOutputValue, TNotification>(resultWriter)));
+        >(new ConstantRootUnitWriter<TPageError, TEntity, THttpError, TEnvironmentValue, TOutputValue, TNotification>(resultWriter)));
       }
 
       var actionReader = actionInfo.ViewInfo;

@@ -9,17 +9,17 @@ using MobileUserState = GarteNex.Platform.Domain.Versioned<GarteNex.Platform.Dom
 namespace GarteNex.Mobile.App;
 
 /// <summary>
-/// The closures of infoForViewContent that no other part holds: the identity read (wl), the screen
-/// chosen for the identity (aem), the header steps (the Invoke of HeaderReaderBinder and
-/// EnvironmentValueReaderFunc, afd's environment, aez, afc), the reader oh lifts, and the Invoke of
+/// The closures of infoForViewContent that no other part holds: the identity read (IdentityOfRootEnvironment), the screen
+/// chosen for the identity (RootViewScreenForSessionOrUser), the header steps (the Invoke of HeaderReaderBinder and
+/// EnvironmentValueReaderFunc, afd's environment, ConstantRootUnitWriter, LanguagePanelAsOutputActions), the reader oh lifts, and the Invoke of
 /// RunAuthenticatedReader and AskEnvironmentValue.
 /// </summary>
 public static partial class ViewModule
 {
     [Serializable]
-    internal sealed class wl<a> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Identity>
+    internal sealed class IdentityOfRootEnvironment<a> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Identity>
     {
-        internal static readonly wl<a> ddv = new wl<a>();
+        internal static readonly IdentityOfRootEnvironment<a> ddv = new IdentityOfRootEnvironment<a>();
 
         public override Identity Invoke(ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>> environment) => environment.Identity;
     }
@@ -31,12 +31,12 @@ public static partial class ViewModule
     /// (Absent) shows WhenPending.
     /// </summary>
     [Serializable]
-    internal sealed class aem<d, e, f, a, c, b> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
+    internal sealed class RootViewScreenForSessionOrUser<d, e, f, a, c, b> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
     {
         public ViewInfo.Builder builder;
         public Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Identity, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> reader;
 
-        internal aem(ViewInfo.Builder builder, Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Identity, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> reader)
+        internal RootViewScreenForSessionOrUser(ViewInfo.Builder builder, Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Identity, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> reader)
         {
             this.builder = builder;
             this.reader = reader;
@@ -155,11 +155,11 @@ public static partial class ViewModule
     /// A step that writes the same value and output in every environment.
     /// </summary>
     [Serializable]
-    internal sealed class aez<d, e, f, a, c, b> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
+    internal sealed class ConstantRootUnitWriter<d, e, f, a, c, b> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
     {
         public Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> written;
 
-        internal aez(Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> written) => this.written = written;
+        internal ConstantRootUnitWriter(Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> written) => this.written = written;
 
         public override Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> Invoke(ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>> environment) => written;
     }
@@ -168,12 +168,12 @@ public static partial class ViewModule
     /// Runs the language panel and writes it as the output's Actions.
     /// </summary>
     [Serializable]
-    internal sealed class afc<d, e, f, a, c, b> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
+    internal sealed class LanguagePanelAsOutputActions<d, e, f, a, c, b> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
     {
         public ViewInfo.Builder builder;
         public Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Actions.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> reader;
 
-        internal afc(ViewInfo.Builder builder, Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Actions.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> reader)
+        internal LanguagePanelAsOutputActions(ViewInfo.Builder builder, Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Actions.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> reader)
         {
             this.builder = builder;
             this.reader = reader;

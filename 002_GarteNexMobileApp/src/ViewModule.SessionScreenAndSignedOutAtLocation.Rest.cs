@@ -11,10 +11,10 @@ public static partial class ViewModule
     internal sealed partial class wf<d, e, f, a, b, c>
     {
         /// <summary>
-        /// The screen for the session state, as aem's WhenSession shows it.
+        /// The screen for the session state, as RootViewScreenForSessionOrUser's WhenSession shows it.
         /// </summary>
         public override Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> Invoke(Unit unit) =>
-            aem<d, e, f, a, c, b>.WhenSession(sessionVersionedState, environment);
+            RootViewScreenForSessionOrUser<d, e, f, a, c, b>.WhenSession(sessionVersionedState, environment);
     }
 
     internal sealed partial class we<d, e, f, a, b, c>

@@ -12,12 +12,12 @@ namespace GarteNex.Mobile.App
     public static partial class ViewModule
     {
         /// <summary>
-        /// Runs the session check, then picks the screen for the session state (aem's WhenSession).
+        /// Runs the session check, then picks the screen for the session state (RootViewScreenForSessionOrUser's WhenSession).
         /// </summary>
         internal sealed partial class AuthenticatedResultView<d, e, f, a, c, b>
         {
             public override Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> Invoke(ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>> environment) =>
-                Then(reader.Reader.Invoke(environment), _ => aem<d, e, f, a, c, b>.WhenSession(sessionVersionedState, environment));
+                Then(reader.Reader.Invoke(environment), _ => RootViewScreenForSessionOrUser<d, e, f, a, c, b>.WhenSession(sessionVersionedState, environment));
         }
 
         /// <summary>

@@ -63,7 +63,7 @@ public static partial class ViewModule
                     new Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>,
                         Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<ActionView, c>>,
                             FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(
-                        new aez<d, e, f, a, c, b>(emptyWriter)));
+                        new ConstantRootUnitWriter<d, e, f, a, c, b>(emptyWriter)));
             }
             else
             {
@@ -108,7 +108,7 @@ public static partial class ViewModule
                     new Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>,
                         Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<ActionView, c>>,
                             FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(
-                        new aez<d, e, f, a, c, b>(resultWriter)));
+                        new ConstantRootUnitWriter<d, e, f, a, c, b>(resultWriter)));
             }
 
             // The recorded output step is handed on together with the not-authenticated view info

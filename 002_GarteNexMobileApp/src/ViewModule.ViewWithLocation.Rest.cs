@@ -27,13 +27,13 @@ namespace GarteNex.Mobile.App {
         internal sealed partial class OnMobileUserState<TEntityError, TOutputError, TIdentityError, TModel, TMsg, TOutput>
         {
             /// <summary>
-            /// The screen for the user as aem's WhenUser picks it, run as the authenticated identity
+            /// The screen for the user as RootViewScreenForSessionOrUser's WhenUser picks it, run as the authenticated identity
             /// (WithAuthenticatedIdentity).
             /// </summary>
             public override Writer<ViewOutput<EntityTarget, TMsg, AppViewOutputValue<Actions.View, TOutput>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TEntityError, TOutputError, TIdentityError>>> Invoke(Versioned<Int64Version, GarteNex.P.MobileUser.State<GarteNex.Shared.GeorgianAddress>> userState)
             {
                 return new WithAuthenticatedIdentity<TEntityError, TOutputError, TIdentityError, TModel, TMsg, TOutput>(authenticatedIdentity, new(FSharpFunc<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TModel>>, Writer<ViewOutput<EntityTarget, TMsg, AppViewOutputValue<Actions.View, TOutput>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TEntityError, TOutputError, TIdentityError>>>>.FromConverter(authenticated =>
-                    aem<TEntityError, TOutputError, TIdentityError, TModel, TOutput, TMsg>.WhenUser(authenticatedIdentity, userState, authenticated)))).Invoke(environment);
+                    RootViewScreenForSessionOrUser<TEntityError, TOutputError, TIdentityError, TModel, TOutput, TMsg>.WhenUser(authenticatedIdentity, userState, authenticated)))).Invoke(environment);
             }
         }
     }
