@@ -10,7 +10,7 @@ namespace GarteNex.Mobile.App
 {
     public static partial class ViewModule
     {
-        internal sealed partial class vh<d, e, f, a, b, c> : FSharpFunc<Unit, Writer<ViewOutput<EntityTarget, 
+        internal sealed partial class DeferredProfileFormAsErrorAfterActionsPanel<d, e, f, a, b, c> : FSharpFunc<Unit, Writer<ViewOutput<EntityTarget, 
             b,
             AppViewOutputValue<Actions.View, 
             c>>, 
@@ -112,7 +112,7 @@ namespace GarteNex.Mobile.App
                 d, 
                 e, 
                 f>>>> viewReader = viewInfo.ViewInfo;
-                // Wraps the page's own reader in vg so its WhenProfileNotFilled.View result
+                // Wraps the page's own reader in ProfileFormReaderAsErrorView so its WhenProfileNotFilled.View result
                 // becomes the nested Result of an identified OkView or an ErrorView. The outer
                 // ViewError channel keeps the same type parameters d, e and f, so errors from the
                 // inner reader pass through unchanged in type.
@@ -148,7 +148,7 @@ namespace GarteNex.Mobile.App
                 EntityStatusView<string>,
                 d, 
                 e, 
-                f>>>>(new vg<d, e, f, a, b, c>(viewReader)));
+                f>>>>(new ProfileFormReaderAsErrorView<d, e, f, a, b, c>(viewReader)));
                 // resultViewInfo exists only to hold the composed reader; its reader is taken
                 // straight back out and run.
                 reader = resultViewInfo.ViewInfo;
@@ -265,7 +265,7 @@ namespace GarteNex.Mobile.App
         }
 
         [global::System.Serializable]
-        internal sealed partial class vj<d, e, f, a, b, c> : FSharpFunc<FSharpValueOption<Actions.View>, Writer<ViewOutput<EntityTarget, 
+        internal sealed partial class WriteActionsPanelThenProfileForm<d, e, f, a, b, c> : FSharpFunc<FSharpValueOption<Actions.View>, Writer<ViewOutput<EntityTarget, 
         b,
         AppViewOutputValue<Actions.View, 
         c>>, 
@@ -284,7 +284,7 @@ namespace GarteNex.Mobile.App
             /// (ValueNone).
             /// </summary>
             [global::System.Diagnostics.DebuggerNonUserCode]
-            internal vj(ViewInfo<ViewEnvironment<State,
+            internal WriteActionsPanelThenProfileForm(ViewInfo<ViewEnvironment<State,
             Location,
             AuthenticatedIdentity,
             DateTimeOffset,

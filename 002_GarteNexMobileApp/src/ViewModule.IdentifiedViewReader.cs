@@ -187,12 +187,12 @@ namespace GarteNex.Mobile.App
     }
     
     [Serializable]
-    internal sealed partial class vc<d, e, f, T3, b, c> : FSharpFunc<ViewEnvironment<Shared.State, Shared.Location, Shared.AuthenticatedIdentity, DateTimeOffset, Shared.AppViewEnvironmentValue<T3>>, Writer<ViewOutput<Shared.EntityTarget, b, Shared.AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpValueOption<Actions.View>, Platform.Mvu.ViewError<Platform.Mvu.EntityStatusView<Unit>, Platform.Mvu.EntityStatusView<string>, d, e, f>>>> {
+    internal sealed partial class ConstantSignedInOptionalActionsPanel<d, e, f, T3, b, c> : FSharpFunc<ViewEnvironment<Shared.State, Shared.Location, Shared.AuthenticatedIdentity, DateTimeOffset, Shared.AppViewEnvironmentValue<T3>>, Writer<ViewOutput<Shared.EntityTarget, b, Shared.AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpValueOption<Actions.View>, Platform.Mvu.ViewError<Platform.Mvu.EntityStatusView<Unit>, Platform.Mvu.EntityStatusView<string>, d, e, f>>>> {
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
       public Writer<ViewOutput<Shared.EntityTarget, b, Shared.AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpValueOption<Actions.View>, Platform.Mvu.ViewError<Platform.Mvu.EntityStatusView<Unit>, Platform.Mvu.EntityStatusView<string>, d, e, f>>> a;
       
       [DebuggerNonUserCode]
-      internal vc(Writer<ViewOutput<Shared.EntityTarget, b, Shared.AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpValueOption<Actions.View>, Platform.Mvu.ViewError<Platform.Mvu.EntityStatusView<Unit>, Platform.Mvu.EntityStatusView<string>, d, e, f>>> a)
+      internal ConstantSignedInOptionalActionsPanel(Writer<ViewOutput<Shared.EntityTarget, b, Shared.AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpValueOption<Actions.View>, Platform.Mvu.ViewError<Platform.Mvu.EntityStatusView<Unit>, Platform.Mvu.EntityStatusView<string>, d, e, f>>> a)
         : base()
       {
         this.a = a;

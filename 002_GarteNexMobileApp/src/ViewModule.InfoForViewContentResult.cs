@@ -21,7 +21,7 @@ public static partial class ViewModule
         // Writer's result instead of throwing.
         var identityInfo = new ViewInfo<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<TEnvironmentValue>>, ViewOutput<EntityTarget, TAction, AppViewOutputValue<Actions.View, TActionView>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError, TThrowable, TDecisionView>, Identity>(
             new Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<TEnvironmentValue>>, Writer<ViewOutput<EntityTarget, TAction, AppViewOutputValue<Actions.View, TActionView>>, FSharpResult<Identity, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError, TThrowable, TDecisionView>>>>(
-                new oh<TError, TThrowable, TDecisionView, TEnvironmentValue, TAction, TActionView>(identity)));
+                new IdentityReaderAsViewStep<TError, TThrowable, TDecisionView, TEnvironmentValue, TAction, TActionView>(identity)));
         var identityView = identityInfo.ViewInfo;
         // There are two result layers. ViewError is the outer error, while an ErrorView travels
         // inside the outer success case as a normal content outcome.

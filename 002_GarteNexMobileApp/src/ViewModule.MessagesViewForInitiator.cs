@@ -10,7 +10,7 @@ namespace GarteNex.Mobile.App
 {
     public static partial class ViewModule
     {
-        internal sealed partial class aba<d, e, f, a, c, b> : FSharpFunc<ViewEnvironment<State, Unit, AuthenticatedIdentity, System.DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Actions.Chat.Messages.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
+        internal sealed partial class MessageItemsReaderAsMessagesView<d, e, f, a, c, b> : FSharpFunc<ViewEnvironment<State, Unit, AuthenticatedIdentity, System.DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Actions.Chat.Messages.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
         {
             public override Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Actions.Chat.Messages.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> Invoke(ViewEnvironment<State, Unit, AuthenticatedIdentity, System.DateTimeOffset, AppViewEnvironmentValue<a>> environment)
             {

@@ -28,7 +28,7 @@ namespace GarteNex.Mobile.App
     }
 
     [global::System.Serializable]
-    internal sealed partial class ame : FSharpFunc<ValueTuple<TabBar.View, FSharpValueOption<Actions.View>>, Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>>
+    internal sealed partial class RecordActionThenBodyWithTabBar : FSharpFunc<ValueTuple<TabBar.View, FSharpValueOption<Actions.View>>, Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>>
     {
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
       public AuthenticatedIdentity identity;
@@ -44,7 +44,7 @@ namespace GarteNex.Mobile.App
       /// arrive.
       /// </summary>
       [DebuggerNonUserCode]
-      internal ame(AuthenticatedIdentity identity, ViewInfo.Builder builder, Body.View body, ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<Unit>> environment)
+      internal RecordActionThenBodyWithTabBar(AuthenticatedIdentity identity, ViewInfo.Builder builder, Body.View body, ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<Unit>> environment)
       {
         this.identity = identity;
         this.dkl = builder;

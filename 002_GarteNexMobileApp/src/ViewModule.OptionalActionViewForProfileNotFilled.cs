@@ -119,7 +119,7 @@ public static partial class ViewModule
                     Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>,
                         FSharpResult<FSharpResult<GarteNex.Platform.Domain.Identified<AuthenticatedIdentity, OkView>, ErrorView>,
                             ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>>(
-                    new adk<EntityStatusView<string>, Unit, Unit, Unit, MVOption<Never>, Location>(valueViewInfo, viewBuilder, actionReader)));
+                    new RecordedActionStepThenProfileFormAsError<EntityStatusView<string>, Unit, Unit, Unit, MVOption<Never>, Location>(valueViewInfo, viewBuilder, actionReader)));
 
             var resultReader = resultViewInfo.ViewInfo;
             // Runs the composed reader against the environment right away, so the caller gets an

@@ -147,7 +147,7 @@ public static partial class ViewModule
         }
     }
 
-    internal sealed partial class adj<d, e, f, a, c, b> : FSharpFunc<Unit,
+    internal sealed partial class DeferredProfileFormAsErrorAfterRecordedAction<d, e, f, a, c, b> : FSharpFunc<Unit,
         Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>,
             FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>,
                 ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
@@ -168,7 +168,7 @@ public static partial class ViewModule
         /// <summary>
         /// Stores the three arguments as given, with no checks. A null passed here is held as is.
         /// </summary>
-        internal adj(
+        internal DeferredProfileFormAsErrorAfterRecordedAction(
             ViewInfo<
                 ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>,
                 ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>,

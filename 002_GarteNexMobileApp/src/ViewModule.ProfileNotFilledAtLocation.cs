@@ -15,7 +15,7 @@ public static partial class ViewModule
     /// Builds the view for a location: the terms and conditions or language view when the
     /// location points at one of them, combined with the identity result view
     /// </summary>
-    internal sealed partial class adn<d, e, f, a, c, b> : FSharpFunc<Location,
+    internal sealed partial class ProfileFormWithPanelAtLocation<d, e, f, a, c, b> : FSharpFunc<Location,
         Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>,
             FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>,
                 ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
@@ -97,7 +97,7 @@ public static partial class ViewModule
                     Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>,
                         FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>,
                             ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(
-                    new adm<d, e, f, a, c, b>(valueViewInfo, dgs, optionalViewInfo.ViewInfo)));
+                    new OptionalActionReaderThenProfileForm<d, e, f, a, c, b>(valueViewInfo, dgs, optionalViewInfo.ViewInfo)));
             // The reader runs at once with environment, so the caller gets the finished writer:
             // the gathered output plus a result whose Error is a ViewError and whose Ok holds
             // either the identified OkView or an ErrorView.

@@ -8,12 +8,12 @@ namespace GarteNex.Mobile.App;
 
 public static partial class ViewModule
 {
-    internal sealed partial class adk<TError1, TError2, TError3, TEnvironmentValue, TOutputValue, TOutput>
+    internal sealed partial class RecordedActionStepThenProfileFormAsError<TError1, TError2, TError3, TEnvironmentValue, TOutputValue, TOutput>
     {
         /// <summary>
-        /// Runs the unit step, then the profile form mapped to the error side (adj).
+        /// Runs the unit step, then the profile form mapped to the error side (DeferredProfileFormAsErrorAfterRecordedAction).
         /// </summary>
         public override Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<Actions.View, TOutputValue>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>> Invoke(ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TEnvironmentValue>> environment) =>
-            Then(reader.Reader.Invoke(environment), _ => new adj<TError1, TError2, TError3, TEnvironmentValue, TOutputValue, TOutput>(valueViewInfo, builder, environment).Invoke(null));
+            Then(reader.Reader.Invoke(environment), _ => new DeferredProfileFormAsErrorAfterRecordedAction<TError1, TError2, TError3, TEnvironmentValue, TOutputValue, TOutput>(valueViewInfo, builder, environment).Invoke(null));
     }
 }

@@ -8,7 +8,7 @@ namespace GarteNex.Mobile.App;
 
 public static partial class ViewModule
 {
-    internal sealed partial class adj<d, e, f, a, c, b>
+    internal sealed partial class DeferredProfileFormAsErrorAfterRecordedAction<d, e, f, a, c, b>
         : FSharpFunc<Unit, Writer<ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, b, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<global::GarteNex.Mobile.App.Actions.View, c>>, FSharpResult<FSharpResult<Identified<global::GarteNex.Mobile.App.Shared.AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
     {
         /// <summary>
@@ -43,11 +43,11 @@ public static partial class ViewModule
 
     /// <summary>
     /// Holds the state for one step of the view computation: the feature's ViewInfo, the builder,
-    /// and a Unit-valued reader. Its function type matches the nested result that adj produces, so
+    /// and a Unit-valued reader. Its function type matches the nested result that DeferredProfileFormAsErrorAfterRecordedAction produces, so
     /// the two can be chained.
     /// </summary>
     [Serializable]
-    internal sealed partial class adk<TError1, TError2, TError3, TEnvironmentValue, TOutputValue, TOutput>
+    internal sealed partial class RecordedActionStepThenProfileFormAsError<TError1, TError2, TError3, TEnvironmentValue, TOutputValue, TOutput>
         : FSharpFunc<ViewEnvironment<global::GarteNex.Mobile.App.Shared.State, global::GarteNex.Mobile.App.Shared.Location, global::GarteNex.Mobile.App.Shared.AuthenticatedIdentity, DateTimeOffset, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<TEnvironmentValue>>, Writer<ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, TOutput, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<global::GarteNex.Mobile.App.Actions.View, TOutputValue>>, FSharpResult<FSharpResult<Identified<global::GarteNex.Mobile.App.Shared.AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>>>
     {
         /// <summary>
@@ -71,7 +71,7 @@ public static partial class ViewModule
         /// The constructor only stores its arguments. Nothing is run until the closure is invoked.
         /// </summary>
         [DebuggerNonUserCode]
-        internal adk(ViewInfo<ViewEnvironment<global::GarteNex.Mobile.App.Shared.State, global::GarteNex.Mobile.App.Shared.Location, global::GarteNex.Mobile.App.Shared.AuthenticatedIdentity, DateTimeOffset, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<TEnvironmentValue>>, ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, TOutput, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<global::GarteNex.Mobile.App.Actions.View, TOutputValue>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>, global::GarteNex.Mobile.App.WhenProfileNotFilled.View> valueViewInfo, ViewInfo.Builder builder, Reader<ViewEnvironment<global::GarteNex.Mobile.App.Shared.State, global::GarteNex.Mobile.App.Shared.Location, global::GarteNex.Mobile.App.Shared.AuthenticatedIdentity, DateTimeOffset, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<TEnvironmentValue>>, Writer<ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, TOutput, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<global::GarteNex.Mobile.App.Actions.View, TOutputValue>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>>> reader)
+        internal RecordedActionStepThenProfileFormAsError(ViewInfo<ViewEnvironment<global::GarteNex.Mobile.App.Shared.State, global::GarteNex.Mobile.App.Shared.Location, global::GarteNex.Mobile.App.Shared.AuthenticatedIdentity, DateTimeOffset, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<TEnvironmentValue>>, ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, TOutput, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<global::GarteNex.Mobile.App.Actions.View, TOutputValue>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>, global::GarteNex.Mobile.App.WhenProfileNotFilled.View> valueViewInfo, ViewInfo.Builder builder, Reader<ViewEnvironment<global::GarteNex.Mobile.App.Shared.State, global::GarteNex.Mobile.App.Shared.Location, global::GarteNex.Mobile.App.Shared.AuthenticatedIdentity, DateTimeOffset, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<TEnvironmentValue>>, Writer<ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, TOutput, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<global::GarteNex.Mobile.App.Actions.View, TOutputValue>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>>> reader)
         {
             this.valueViewInfo = valueViewInfo;
             this.builder = builder;
@@ -80,7 +80,7 @@ public static partial class ViewModule
     }
 
     [Serializable]
-    internal sealed partial class adl<d, e, f, a, c, b>
+    internal sealed partial class RecordActionThenProfileForm<d, e, f, a, c, b>
         : FSharpFunc<FSharpValueOption<global::GarteNex.Mobile.App.Actions.View>, Writer<ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, b, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<global::GarteNex.Mobile.App.Actions.View, c>>, FSharpResult<FSharpResult<Identified<global::GarteNex.Mobile.App.Shared.AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
     {
         /// <summary>
@@ -105,7 +105,7 @@ public static partial class ViewModule
         /// be handled by the code that runs this closure.
         /// </summary>
         [DebuggerNonUserCode]
-        internal adl(ViewInfo<ViewEnvironment<global::GarteNex.Mobile.App.Shared.State, global::GarteNex.Mobile.App.Shared.Location, global::GarteNex.Mobile.App.Shared.AuthenticatedIdentity, DateTimeOffset, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<a>>, ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, b, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<global::GarteNex.Mobile.App.Actions.View, c>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, global::GarteNex.Mobile.App.WhenProfileNotFilled.View> valueViewInfo, ViewInfo.Builder builder, ViewEnvironment<global::GarteNex.Mobile.App.Shared.State, global::GarteNex.Mobile.App.Shared.Location, global::GarteNex.Mobile.App.Shared.AuthenticatedIdentity, DateTimeOffset, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<a>> environment)
+        internal RecordActionThenProfileForm(ViewInfo<ViewEnvironment<global::GarteNex.Mobile.App.Shared.State, global::GarteNex.Mobile.App.Shared.Location, global::GarteNex.Mobile.App.Shared.AuthenticatedIdentity, DateTimeOffset, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<a>>, ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, b, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<global::GarteNex.Mobile.App.Actions.View, c>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, global::GarteNex.Mobile.App.WhenProfileNotFilled.View> valueViewInfo, ViewInfo.Builder builder, ViewEnvironment<global::GarteNex.Mobile.App.Shared.State, global::GarteNex.Mobile.App.Shared.Location, global::GarteNex.Mobile.App.Shared.AuthenticatedIdentity, DateTimeOffset, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<a>> environment)
         {
             // The constructor only stores its arguments and runs no part of the view. Invoking the
             // closure later uses these exact values.

@@ -10,7 +10,7 @@ namespace GarteNex.Mobile.App;
 
 public static partial class ViewModule
 {
-    internal sealed partial class amw : FSharpFunc<Location, Writer<AppOutput, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, AppError>>>
+    internal sealed partial class AppProfileFormWithPanelAtLocation : FSharpFunc<Location, Writer<AppOutput, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, AppError>>>
     {
         public ViewInfo<AppEnvironment, AppOutput, AppError, WhenProfileNotFilled.View> valueViewInfo;
 
@@ -18,7 +18,7 @@ public static partial class ViewModule
 
         public AppEnvironment environment;
 
-        internal amw(ViewInfo<AppEnvironment, AppOutput, AppError, WhenProfileNotFilled.View> valueViewInfo, ViewInfo.Builder builder, AppEnvironment environment)
+        internal AppProfileFormWithPanelAtLocation(ViewInfo<AppEnvironment, AppOutput, AppError, WhenProfileNotFilled.View> valueViewInfo, ViewInfo.Builder builder, AppEnvironment environment)
         {
             this.valueViewInfo = valueViewInfo;
             dkw = builder;

@@ -21,7 +21,7 @@ using RenderedWriter = GarteNex.Platform.Domain.Writer<AppOutput, Microsoft.FSha
 
 public static partial class ViewModule
 {
-    internal sealed partial class amw
+    internal sealed partial class AppProfileFormWithPanelAtLocation
     {
         public override RenderedWriter Invoke(Location location)
         {
@@ -44,7 +44,7 @@ public static partial class ViewModule
                 }
             }
 
-            // Both branches wrap their result in the same OptionalInfo type, so adm receives one
+            // Both branches wrap their result in the same OptionalInfo type, so OptionalActionReaderThenProfileForm receives one
             // shape whether or not an actions view exists.
             OptionalInfo optionalInfo;
             if (actionsInfo.IsSome)
@@ -65,7 +65,7 @@ public static partial class ViewModule
 
             // The optional actions view is combined with valueViewInfo and dkw into the signed-in
             // user's rendered view.
-            RenderedInfo renderedInfo = new RenderedInfo(new RenderedReader(new adm<GarteNex.Platform.Mvu.EntityStatusView<string>, Unit, Unit, Unit, GarteNex.Platform.Domain.MVOption<GarteNex.Platform.Domain.Never>, Location>(valueViewInfo, dkw, optionalInfo.ViewInfo)));
+            RenderedInfo renderedInfo = new RenderedInfo(new RenderedReader(new OptionalActionReaderThenProfileForm<GarteNex.Platform.Mvu.EntityStatusView<string>, Unit, Unit, Unit, GarteNex.Platform.Domain.MVOption<GarteNex.Platform.Domain.Never>, Location>(valueViewInfo, dkw, optionalInfo.ViewInfo)));
             // Runs the composed reader against environment, giving the output together with either
             // the rendered view or an AppError.
             return renderedInfo.ViewInfo.Reader.Invoke(environment);

@@ -14,12 +14,12 @@ public static partial class ViewModule
 {
     /// <summary>
     /// Reads the location, then shows the profile form with the panel of the location's actions
-    /// (amw).
+    /// (AppProfileFormWithPanelAtLocation).
     /// </summary>
     internal sealed partial class ProfileNotFilledViewFunc
     {
         public override Writer<AppOutput, FSharpResult<AppResult, AppError>> Invoke(AppEnvironment environment) =>
-            Then(reader.Reader.Invoke(environment), location => new amw(valueViewInfo, builder, environment).Invoke(location));
+            Then(reader.Reader.Invoke(environment), location => new AppProfileFormWithPanelAtLocation(valueViewInfo, builder, environment).Invoke(location));
     }
 
     /// <summary>

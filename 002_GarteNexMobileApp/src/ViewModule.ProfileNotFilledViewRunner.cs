@@ -14,7 +14,7 @@ using UnitReader = GarteNex.Platform.Domain.Reader<GarteNex.Platform.Mvu.ViewEnv
 
 public static partial class ViewModule
 {
-    internal sealed partial class amr
+    internal sealed partial class AppProfileFormReaderAsErrorView
         : FSharpFunc<ViewEnv, Writer<AppOutput, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, AppError>>>
     {
         /// <summary>
@@ -37,7 +37,7 @@ public static partial class ViewModule
 
     /// <summary>
     /// Taking Unit defers the work until Invoke is called. This wraps the profile sub-screen's
-    /// reader in amr so its result type becomes the page's identified result.
+    /// reader in AppProfileFormReaderAsErrorView so its result type becomes the page's identified result.
     /// </summary>
     internal sealed class ProfileViewRunner
         : FSharpFunc<Unit, Writer<AppOutput, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, AppError>>>
@@ -68,7 +68,7 @@ public static partial class ViewModule
             var viewInfo =
                 new ViewInfo<ViewEnv, AppOutput, AppError, FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>>(
                     new Reader<ViewEnv, Writer<AppOutput, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, AppError>>>(
-                        new amr(profileReader)));
+                        new AppProfileFormReaderAsErrorView(profileReader)));
 
             // This runs against the environment captured at construction, not one supplied at call
             // time. Each call reruns the whole sub-screen and writes its output again.

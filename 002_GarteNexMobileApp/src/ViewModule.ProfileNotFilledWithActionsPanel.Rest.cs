@@ -9,11 +9,11 @@ namespace GarteNex.Mobile.App;
 public static partial class ViewModule
 {
     /// <summary>
-    /// Runs the optional actions panel reader and hands the panel to vj.
+    /// Runs the optional actions panel reader and hands the panel to WriteActionsPanelThenProfileForm.
     /// </summary>
-    internal sealed partial class vk<d, e, f, a, b, c>
+    internal sealed partial class OptionalActionsPanelReaderThenProfileForm<d, e, f, a, b, c>
     {
         public override Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> Invoke(ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>> environment) =>
-            Then(reader.Reader.Invoke(environment), view => new vj<d, e, f, a, b, c>(valueViewInfo, builder, environment).Invoke(view));
+            Then(reader.Reader.Invoke(environment), view => new WriteActionsPanelThenProfileForm<d, e, f, a, b, c>(valueViewInfo, builder, environment).Invoke(view));
     }
 }

@@ -11,7 +11,7 @@ namespace GarteNex.Mobile.App
     public static partial class ViewModule
     {
 
-        internal sealed partial class vj<d, e, f, a, b, c> : FSharpFunc<FSharpValueOption<ActionsView>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<ActionsView, c>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
+        internal sealed partial class WriteActionsPanelThenProfileForm<d, e, f, a, b, c> : FSharpFunc<FSharpValueOption<ActionsView>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<ActionsView, c>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
         {
             /// <summary>
             /// Turns the optional action panel into this screen's writer: the panel, if any, goes
@@ -38,7 +38,7 @@ namespace GarteNex.Mobile.App
                     var unitWriter = new Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<ActionsView, c>>, Unit>(null, output);
                     var writer = new Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<ActionsView, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>(FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>.NewOk(unitWriter.Value), unitWriter.Output);
                     actionsViewInfo = new ViewInfo<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, AppViewOutputValue<ActionsView, c>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, Unit>(
-                        new Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<ActionsView, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(new vd<d, e, f, a, b, c>(writer)));
+                        new Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<ActionsView, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(new ConstantActionsPanelBeforeProfileForm<d, e, f, a, b, c>(writer)));
                 }
                 else
                 {
@@ -46,7 +46,7 @@ namespace GarteNex.Mobile.App
                     // Ok(()), so this branch adds nothing to the screen.
                     var writer = new Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<ActionsView, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>(FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>.NewOk(null), Monoid.Empty<ViewOutput<EntityTarget, b, AppViewOutputValue<ActionsView, c>>>());
                     actionsViewInfo = new ViewInfo<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, AppViewOutputValue<ActionsView, c>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, Unit>(
-                        new Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<ActionsView, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(new ve<d, e, f, a, b, c>(writer)));
+                        new Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<ActionsView, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(new ConstantNoActionsPanelBeforeProfileForm<d, e, f, a, b, c>(writer)));
                 }
                 // The profile-not-filled view, dda and the panel's reader are combined in this
                 // order into one view producing the nested result.
@@ -63,7 +63,7 @@ namespace GarteNex.Mobile.App
         /// panel or a view error.
         /// </summary>
         [Serializable]
-        internal sealed partial class vk<d, e, f, a, b, c> : 
+        internal sealed partial class OptionalActionsPanelReaderThenProfileForm<d, e, f, a, b, c> : 
             FSharpFunc<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<ActionsView, c>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
@@ -79,7 +79,7 @@ namespace GarteNex.Mobile.App
             /// Stores the three values as given, with no checks for null.
             /// </summary>
             [DebuggerNonUserCode]
-            internal vk(ViewInfo<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, AppViewOutputValue<ActionsView, c>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, WhenProfileNotFilled.View> valueViewInfo, ViewInfo.Builder builder, Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<ActionsView, c>>, FSharpResult<FSharpValueOption<ActionsView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> reader)
+            internal OptionalActionsPanelReaderThenProfileForm(ViewInfo<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, AppViewOutputValue<ActionsView, c>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, WhenProfileNotFilled.View> valueViewInfo, ViewInfo.Builder builder, Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<ActionsView, c>>, FSharpResult<FSharpValueOption<ActionsView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> reader)
             {
                 this.valueViewInfo = valueViewInfo;
                 this.builder = builder;

@@ -17,7 +17,7 @@ namespace GarteNex.Mobile.App
 {
     public static partial class ViewModule
     {
-        internal sealed partial class tb<d, e, f, a, b, c> : FSharpFunc<DateTimeOffset, Writer<ViewOutput<EntityTarget, b, GarteNex.Mobile.App.Shared.AppViewOutputValue<ActionsView, c>>, FSharpResult<MessagesView, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
+        internal sealed partial class RecentInitiatorMessagesAtNow<d, e, f, a, b, c> : FSharpFunc<DateTimeOffset, Writer<ViewOutput<EntityTarget, b, GarteNex.Mobile.App.Shared.AppViewOutputValue<ActionsView, c>>, FSharpResult<MessagesView, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
         {
             /// <summary>
             /// now is used only to derive the key of the online message list. Apart from the time,

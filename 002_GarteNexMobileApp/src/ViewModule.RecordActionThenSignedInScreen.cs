@@ -14,7 +14,7 @@ namespace GarteNex.Mobile.App
 
     public static partial class ViewModule
     {
-        internal sealed partial class ame : FSharpFunc<
+        internal sealed partial class RecordActionThenBodyWithTabBar : FSharpFunc<
                 ValueTuple<TabBar.View, FSharpValueOption<Actions.View>>,
                 Writer<TabOutput, FSharpResult<TabIdentityResult, TabError>>>
         {

@@ -8,7 +8,7 @@ namespace GarteNex.Mobile.App;
 
 public static partial class ViewModule
 {
-    internal sealed partial class xr<d, e, f, a, c, b>
+    internal sealed partial class RecordActionThenSignedOutView<d, e, f, a, c, b>
     {
         public ViewInfo<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, WhenNotAuthenticated.View> valueViewInfo;
 
@@ -16,7 +16,7 @@ public static partial class ViewModule
 
         public ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>> environment;
 
-        internal xr(ViewInfo<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, WhenNotAuthenticated.View> valueViewInfo, ViewInfo.Builder def, ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>> environment)
+        internal RecordActionThenSignedOutView(ViewInfo<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, WhenNotAuthenticated.View> valueViewInfo, ViewInfo.Builder def, ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>> environment)
         {
             this.valueViewInfo = valueViewInfo;
             this.def = def;
@@ -25,11 +25,11 @@ public static partial class ViewModule
     }
 
     /// <summary>
-    /// Runs the optional actions panel, then the signed-out view with it (xr).
+    /// Runs the optional actions panel, then the signed-out view with it (RecordActionThenSignedOutView).
     /// </summary>
-    internal sealed partial class xs<d, e, f, a, c, b>
+    internal sealed partial class OptionalActionReaderThenSignedOutView<d, e, f, a, c, b>
     {
         public override Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> Invoke(ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>> environment) =>
-            Then(reader.Reader.Invoke(environment), actions => new xr<d, e, f, a, c, b>(valueViewInfo, def, environment).Invoke(actions));
+            Then(reader.Reader.Invoke(environment), actions => new RecordActionThenSignedOutView<d, e, f, a, c, b>(valueViewInfo, def, environment).Invoke(actions));
     }
 }

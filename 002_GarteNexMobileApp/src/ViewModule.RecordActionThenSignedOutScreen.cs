@@ -9,7 +9,7 @@ namespace GarteNex.Mobile.App;
 
 public static partial class ViewModule {
 
-    internal sealed partial class xr<d, e, f, a, c, b> : FSharpFunc<
+    internal sealed partial class RecordActionThenSignedOutView<d, e, f, a, c, b> : FSharpFunc<
         FSharpValueOption<ActionsView>,
         Writer<
             ViewOutput<EntityTarget, b, AppViewOutputValue<ActionsView, c>>,
@@ -126,7 +126,7 @@ public static partial class ViewModule {
     }
 
     [Serializable]
-    internal sealed partial class xs<d, e, f, a, c, b> : FSharpFunc<
+    internal sealed partial class OptionalActionReaderThenSignedOutView<d, e, f, a, c, b> : FSharpFunc<
         ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>,
         Writer<
             ViewOutput<EntityTarget, b, AppViewOutputValue<ActionsView, c>>,
@@ -156,7 +156,7 @@ public static partial class ViewModule {
         /// <summary>
         /// The constructor only stores its arguments and does not check them for null.
         /// </summary>
-        internal xs(
+        internal OptionalActionReaderThenSignedOutView(
             ViewInfo<
                 ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>,
                 ViewOutput<EntityTarget, b, AppViewOutputValue<ActionsView, c>>,

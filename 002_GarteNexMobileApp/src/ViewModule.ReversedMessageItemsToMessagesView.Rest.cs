@@ -12,11 +12,11 @@ namespace GarteNex.Mobile.App;
 
 public static partial class ViewModule
 {
-    internal sealed partial class aav<d, e, f, T3, c, b>
+    internal sealed partial class ConstantMessageItemsWriter<d, e, f, T3, c, b>
     {
         public Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<AppView, c>>, FSharpResult<MessageItems, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> a;
 
-        internal aav(Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<AppView, c>>, FSharpResult<MessageItems, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> a) => this.a = a;
+        internal ConstantMessageItemsWriter(Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<AppView, c>>, FSharpResult<MessageItems, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> a) => this.a = a;
     }
 
     internal sealed partial class CombinedItemsReader<d, e, f, a, c, b>

@@ -12,7 +12,7 @@ using MessageItems = Microsoft.FSharp.Collections.FSharpList<GarteNex.Platform.D
 namespace GarteNex.Mobile.App {
     public static partial class ViewModule {
 
-        internal sealed partial class aav<d, e, f, T3, c, b> : FSharpFunc<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<T3>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<AppView, c>>, FSharpResult<MessageItems, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> {
+        internal sealed partial class ConstantMessageItemsWriter<d, e, f, T3, c, b> : FSharpFunc<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<T3>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<AppView, c>>, FSharpResult<MessageItems, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> {
             /// <summary>
             /// Ignores the environment and always returns the same stored Writer.
             /// </summary>
@@ -104,13 +104,13 @@ namespace GarteNex.Mobile.App {
             internal static readonly MessageItemsToMessagesView Instance = new MessageItemsToMessagesView();
         }
 
-        internal sealed partial class aba<d, e, f, a, c, b> : FSharpFunc<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<AppView, c>>, FSharpResult<MessagesView, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> {
+        internal sealed partial class MessageItemsReaderAsMessagesView<d, e, f, a, c, b> : FSharpFunc<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<AppView, c>>, FSharpResult<MessagesView, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> {
             public Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<AppView, c>>, FSharpResult<MessageItems, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> ma;
 
             /// <summary>
             /// Keeps the item reader whose result is turned into the messages view.
             /// </summary>
-            internal aba(Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<AppView, c>>, FSharpResult<MessageItems, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> ma) {
+            internal MessageItemsReaderAsMessagesView(Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<AppView, c>>, FSharpResult<MessageItems, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> ma) {
                 this.ma = ma;
             }
         }

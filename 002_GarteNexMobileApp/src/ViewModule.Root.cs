@@ -11,7 +11,7 @@ namespace GarteNex.Mobile.App;
 /// <summary>
 /// The closures of infoForViewContent that no other part holds: the identity read (IdentityOfRootEnvironment), the screen
 /// chosen for the identity (RootViewScreenForSessionOrUser), the header steps (the Invoke of HeaderReaderBinder and
-/// EnvironmentValueReaderFunc, afd's environment, ConstantRootUnitWriter, LanguagePanelAsOutputActions), the reader oh lifts, and the Invoke of
+/// EnvironmentValueReaderFunc, afd's environment, ConstantRootUnitWriter, LanguagePanelAsOutputActions), the reader IdentityReaderAsViewStep lifts, and the Invoke of
 /// RunAuthenticatedReader and AskEnvironmentValue.
 /// </summary>
 public static partial class ViewModule
@@ -183,11 +183,11 @@ public static partial class ViewModule
             Then(reader.Reader.Invoke(environment), WriteActions<b, c, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>);
     }
 
-    internal sealed partial class oh<d, e, f, a, b, c>
+    internal sealed partial class IdentityReaderAsViewStep<d, e, f, a, b, c>
     {
         public Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Identity> ma;
 
-        internal oh(Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Identity> ma) => this.ma = ma;
+        internal IdentityReaderAsViewStep(Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Identity> ma) => this.ma = ma;
     }
 
     internal sealed partial class RunAuthenticatedReader<d, e, f, a, c, b>

@@ -34,7 +34,7 @@ namespace GarteNex.Mobile.App
                 // identity is only used at the outermost stage.
                 var identityReader = new Reader<Env, AppIdentity>(ViewModule.IdentityOfRootEnvironment<Microsoft.FSharp.Core.Unit>.ddv);
                 var identityView = new ViewInfo<Env, ActionsOutput, ViewErr, AppIdentity>(
-                    new Reader<Env, Writer<ActionsOutput, FSharpResult<AppIdentity, ViewErr>>>(new ViewModule.oh<GarteNex.Platform.Mvu.EntityStatusView<string>, Microsoft.FSharp.Core.Unit, Microsoft.FSharp.Core.Unit, Microsoft.FSharp.Core.Unit, AppLocation, GarteNex.Platform.Domain.MVOption<GarteNex.Platform.Domain.Never>>(identityReader)));
+                    new Reader<Env, Writer<ActionsOutput, FSharpResult<AppIdentity, ViewErr>>>(new ViewModule.IdentityReaderAsViewStep<GarteNex.Platform.Mvu.EntityStatusView<string>, Microsoft.FSharp.Core.Unit, Microsoft.FSharp.Core.Unit, Microsoft.FSharp.Core.Unit, AppLocation, GarteNex.Platform.Domain.MVOption<GarteNex.Platform.Domain.Never>>(identityReader)));
 
                 var authView = new ViewInfo<Env, ActionsOutput, ViewErr, AuthResult>(
                     new Reader<Env, Writer<ActionsOutput, FSharpResult<AuthResult, ViewErr>>>(new ViewModule.RootViewScreenForSessionOrUser<GarteNex.Platform.Mvu.EntityStatusView<string>, Microsoft.FSharp.Core.Unit, Microsoft.FSharp.Core.Unit, Microsoft.FSharp.Core.Unit, GarteNex.Platform.Domain.MVOption<GarteNex.Platform.Domain.Never>, AppLocation>(ViewInfoBuilder.viewInfo, identityView.ViewInfo)));
