@@ -12,18 +12,18 @@ public static partial class ViewModule
     internal sealed partial class SessionStateReader<TError1, TError2, TError3, TEnvironment, TAction, TPosition>
     {
         /// <summary>
-        /// The session entity's value, as ov reads it.
+        /// The session entity's value, as SessionStateOfEntityInfoReader reads it.
         /// </summary>
         public override Writer<ViewOutput<EntityTarget, TPosition, AppViewOutputValue<Actions.View, TAction>>, FSharpResult<SessionVersionedState, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>> Invoke(ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<TEnvironment>> environment) =>
-            new ov<TError1, TError2, TError3, TEnvironment, TPosition, TAction>(reader).Invoke(environment);
+            new SessionStateOfEntityInfoReader<TError1, TError2, TError3, TEnvironment, TPosition, TAction>(reader).Invoke(environment);
     }
 
     internal sealed partial class SessionViewBuilder<TError1, TError2, TError3, TEnvironment, TAction, TPosition>
     {
         /// <summary>
-        /// The session step of pb for the captured session.
+        /// The session step of SessionNotificationTokenUpdate for the captured session.
         /// </summary>
         public override Writer<ViewOutput<EntityTarget, TPosition, AppViewOutputValue<Actions.View, TAction>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>> Invoke(AppViewEnvironmentValue<TEnvironment> value) =>
-            new pb<TError1, TError2, TError3, TEnvironment, TPosition, TAction>(session, sessionVersionedState, builder, environment).Invoke(value);
+            new SessionNotificationTokenUpdate<TError1, TError2, TError3, TEnvironment, TPosition, TAction>(session, sessionVersionedState, builder, environment).Invoke(value);
     }
 }

@@ -9,7 +9,7 @@ using static Microsoft.FSharp.Core.LanguagePrimitives;
 
 namespace GarteNex.Mobile.App {
   public static partial class ViewModule {
-    internal sealed partial class pb<d, e, f, a, b, c> : FSharpFunc<AppViewEnvironmentValue<a>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> {
+    internal sealed partial class SessionNotificationTokenUpdate<d, e, f, a, b, c> : FSharpFunc<AppViewEnvironmentValue<a>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> {
       /// <summary>
       /// Decides from the current token in the view context whether this view emits anything, then
       /// runs the chosen reader. The result is always Ok; this step never reports a view error.
@@ -27,7 +27,7 @@ namespace GarteNex.Mobile.App {
         // a token.
         if (item is TUserSession.State<Unit, MobileUserSession.Token>.Active s && !s.Item.Token.Equals(ctx, GenericEqualityComparer)) {
           MobileUserSession.Key x = session;
-          oy y = new(x);
+          IdentifyTokenBySession y = new(x);
           FSharpValueOption<MobileUserSession.Token> currentToken = ctx;
           FSharpValueOption<Identified<MobileUserSession.Key, MobileUserSession.Token>> identifiedToken;
           // If the context has no token but the active session's token differs, the output still
@@ -52,11 +52,11 @@ namespace GarteNex.Mobile.App {
           Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, Unit> writer = new(null, viewOutput);
           // Wraps the unit value in Ok and keeps the writer's output unchanged.
           Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> result = new(FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>.NewOk(writer.Value), writer.Output);
-          viewInfo = new ViewInfo<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, Unit>(new Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(new oz<d, e, f, a, b, c>(result)));
+          viewInfo = new ViewInfo<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, Unit>(new Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(new ConstantNotificationTokenUpdateWriter<d, e, f, a, b, c>(result)));
         } else {
           // Nothing to save: Ok unit with an entirely empty view output.
           Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> emptyResult = new(FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>.NewOk(null), Monoid.Empty<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>>());
-          viewInfo = new ViewInfo<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, Unit>(new Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(new pa<d, e, f, a, b, c>(emptyResult)));
+          viewInfo = new ViewInfo<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, Unit>(new Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(new ConstantNoNotificationTokenUpdateWriter<d, e, f, a, b, c>(emptyResult)));
         }
         selected = viewInfo;
         info = selected;
@@ -83,7 +83,7 @@ namespace GarteNex.Mobile.App {
         this.reader = reader;
       }
       public override Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> Invoke(ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>> environment) =>
-        Then(reader.Reader.Invoke(environment), value => new pb<d, e, f, a, b, c>(session, sessionVersionedState, daj, environment).Invoke(value));
+        Then(reader.Reader.Invoke(environment), value => new SessionNotificationTokenUpdate<d, e, f, a, b, c>(session, sessionVersionedState, daj, environment).Invoke(value));
     }
     /// <summary>
     /// Projects the location out of the view environment. It holds no state, so the single shared

@@ -48,7 +48,7 @@ public static partial class ViewModule
             {
                 var session = EntityViewInfo.success(EntityTargetModule.T.MobileUserSession.entityInfo<Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>, b, AppViewOutputValue<Actions.View, c>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>(identity.Session));
                 return Then(session.ViewInfo.Reader.Invoke(environment), sessionState =>
-                    Then(new pb<d, e, f, a, b, c>(identity.Session, sessionState, builder, environment).Invoke(environment.Value), _ => WhenSession(sessionState, environment)));
+                    Then(new SessionNotificationTokenUpdate<d, e, f, a, b, c>(identity.Session, sessionState, builder, environment).Invoke(environment.Value), _ => WhenSession(sessionState, environment)));
             });
             // Nothing loaded yet: the pending screen, with the entity targets already written so
             // that the entities load.

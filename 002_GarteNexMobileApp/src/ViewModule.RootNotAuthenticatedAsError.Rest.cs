@@ -7,7 +7,7 @@ namespace GarteNex.Mobile.App
 
     public static partial class ViewModule
     {
-        internal sealed partial class agv
+        internal sealed partial class ConstantRecordedActionUnitWriter
         {
             public UnitWriter a;
         }

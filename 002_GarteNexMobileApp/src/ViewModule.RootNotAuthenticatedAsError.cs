@@ -14,10 +14,10 @@ namespace GarteNex.Mobile.App
 
     public static partial class ViewModule
     {
-        internal sealed partial class agv : Microsoft.FSharp.Core.FSharpFunc<AppEnvironment, UnitWriter>
+        internal sealed partial class ConstantRecordedActionUnitWriter : Microsoft.FSharp.Core.FSharpFunc<AppEnvironment, UnitWriter>
         {
             [DebuggerNonUserCode]
-            internal agv(UnitWriter a)
+            internal ConstantRecordedActionUnitWriter(UnitWriter a)
             {
                 this.a = a;
             }
@@ -109,7 +109,7 @@ namespace GarteNex.Mobile.App
         }
 
         [System.Serializable]
-        internal sealed partial class agz : Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Core.Unit, AuthenticatedWriter>
+        internal sealed partial class AppDeferredSignedOutScreenAsError : Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Core.Unit, AuthenticatedWriter>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             public NotAuthenticatedViewInfo valueViewInfo;
@@ -125,7 +125,7 @@ namespace GarteNex.Mobile.App
             /// later from a Unit argument.
             /// </summary>
             [DebuggerNonUserCode]
-            internal agz(NotAuthenticatedViewInfo valueViewInfo, GarteNex.Platform.Mvu.ViewInfo.Builder builder, AppEnvironment environment)
+            internal AppDeferredSignedOutScreenAsError(NotAuthenticatedViewInfo valueViewInfo, GarteNex.Platform.Mvu.ViewInfo.Builder builder, AppEnvironment environment)
             {
                 this.valueViewInfo = valueViewInfo;
                 this.builder = builder;

@@ -11,18 +11,18 @@ namespace GarteNex.Mobile.App;
 
 public static partial class ViewModule
 {
-    internal sealed partial class agh
+    internal sealed partial class RootSessionViewOfEntityInfo
     {
         public AppEnvironment environment;
 
-        internal agh(AppEnvironment environment) => this.environment = environment;
+        internal RootSessionViewOfEntityInfo(AppEnvironment environment) => this.environment = environment;
     }
 
     /// <summary>The session's Failed view.</summary>
-    internal sealed class agf(Writer<AppOutput, FSharpResult<SessionState, AppError>> written) : ConstantStep<AppEnvironment, Writer<AppOutput, FSharpResult<SessionState, AppError>>>(written);
+    internal sealed class RootSessionFailedView(Writer<AppOutput, FSharpResult<SessionState, AppError>> written) : ConstantStep<AppEnvironment, Writer<AppOutput, FSharpResult<SessionState, AppError>>>(written);
 
     /// <summary>The session's Absent view.</summary>
-    internal sealed class agg(Writer<AppOutput, FSharpResult<SessionState, AppError>> written) : ConstantStep<AppEnvironment, Writer<AppOutput, FSharpResult<SessionState, AppError>>>(written);
+    internal sealed class RootSessionAbsentView(Writer<AppOutput, FSharpResult<SessionState, AppError>> written) : ConstantStep<AppEnvironment, Writer<AppOutput, FSharpResult<SessionState, AppError>>>(written);
 
     /// <summary>The session's value when no failure is on record.</summary>
     internal sealed class RootSessionValueWithoutFailure(Writer<AppOutput, FSharpResult<SessionState, AppError>> written) : ConstantStep<AppEnvironment, Writer<AppOutput, FSharpResult<SessionState, AppError>>>(written);

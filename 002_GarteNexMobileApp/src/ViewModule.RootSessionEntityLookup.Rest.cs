@@ -9,7 +9,7 @@ namespace GarteNex.Mobile.App;
 
 public static partial class ViewModule
 {
-    internal sealed partial class agd
+    internal sealed partial class RootSessionUnitStepThenState
     {
         /// <summary>
         /// Runs ma, then mb; an error of ma skips mb.
@@ -18,7 +18,7 @@ public static partial class ViewModule
             Then(ma.Reader.Invoke(environment), _ => mb.Reader.Invoke(environment));
     }
 
-    internal sealed partial class aga
+    internal sealed partial class RootSessionEntityInfoLookup
     {
         public GarteNex.Shared.MobileUserSession.Key key;
         public Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>> ma;

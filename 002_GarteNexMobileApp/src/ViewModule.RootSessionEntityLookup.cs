@@ -105,7 +105,7 @@ namespace GarteNex.Mobile.App
         }
 
         [Serializable]
-        internal sealed partial class agd : FSharpFunc<
+        internal sealed partial class RootSessionUnitStepThenState : FSharpFunc<
             ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, 
             Writer<
                 ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>, 
@@ -141,7 +141,7 @@ namespace GarteNex.Mobile.App
             /// Both readers take the same environment type, so one environment value can be fed to
             /// each in turn. The constructor only stores them and runs neither.
             /// </summary>
-            internal agd(
+            internal RootSessionUnitStepThenState(
                 Reader<
                     ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, 
                     Writer<
@@ -210,7 +210,7 @@ namespace GarteNex.Mobile.App
             }
         }
 
-        internal sealed partial class aga : FSharpFunc<
+        internal sealed partial class RootSessionEntityInfoLookup : FSharpFunc<
             ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, 
             Writer<
                 ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>, 
@@ -223,7 +223,7 @@ namespace GarteNex.Mobile.App
             /// EntityInfo keyed by a string over the versioned session state, while mb yields
             /// State, so the session state has to be built from mb's result together with the key.
             /// </summary>
-            internal aga(
+            internal RootSessionEntityInfoLookup(
                 GarteNex.Shared.MobileUserSession.Key key, 
                 Reader<
                     ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, 

@@ -9,14 +9,14 @@ namespace GarteNex.Mobile.App;
 
 public static partial class ViewModule
 {
-    internal sealed partial class ago
+    internal sealed partial class AppSessionNotificationTokenUpdate
     {
         public GarteNex.Shared.MobileUserSession.Key session;
         public SessionVersionedState sessionVersionedState;
         public ViewInfo.Builder builder;
         public AppEnvironment environment;
 
-        internal ago(GarteNex.Shared.MobileUserSession.Key session, SessionVersionedState sessionVersionedState, ViewInfo.Builder builder, AppEnvironment environment)
+        internal AppSessionNotificationTokenUpdate(GarteNex.Shared.MobileUserSession.Key session, SessionVersionedState sessionVersionedState, ViewInfo.Builder builder, AppEnvironment environment)
         {
             this.session = session;
             this.sessionVersionedState = sessionVersionedState;

@@ -59,7 +59,7 @@ namespace GarteNex.Mobile.App;
 
 public static partial class ViewModule
 {
-    internal sealed partial class ago : FSharpFunc<AppViewEnvironmentValue<Unit>, Step>
+    internal sealed partial class AppSessionNotificationTokenUpdate : FSharpFunc<AppViewEnvironmentValue<Unit>, Step>
     {
         /// <summary>
         /// Runs once per evaluation of the screen and returns a step that either carries only the
@@ -77,7 +77,7 @@ public static partial class ViewModule
             if (state is SessionState.Active active &&
                 !active.Item.Token.Equals(ctx, LanguagePrimitives.GenericEqualityComparer))
             {
-                FSharpFunc<SessionToken, SessionIdentity> identify = new oy(session);
+                FSharpFunc<SessionToken, SessionIdentity> identify = new IdentifyTokenBySession(session);
                 // With no token in ctx the option still gets written, wrapping ValueNone, so the
                 // output is non-empty even then.
                 FSharpValueOption<SessionIdentity> identified = ctx.IsSome
@@ -100,13 +100,13 @@ public static partial class ViewModule
                 // At runtime F# represents Unit as null, so null here stands for ().
                 var written = new Writer<Output, Unit>(null, output);
                 var step = new Step(Result.NewOk(written.Value), written.Output);
-                info = new Info(new Reader<ViewEnv, Step>(new oz<EntityStatusView<string>, Unit, Unit, Unit, Location, MVOption<Never>>(step)));
+                info = new Info(new Reader<ViewEnv, Step>(new ConstantNotificationTokenUpdateWriter<EntityStatusView<string>, Unit, Unit, Unit, Location, MVOption<Never>>(step)));
             }
             else
             {
                 // Ok(null) is Ok(()). With the empty output the screen reports nothing.
                 var step = new Step(Result.NewOk(null), Monoid.Empty<Output>());
-                info = new Info(new Reader<ViewEnv, Step>(new pa<EntityStatusView<string>, Unit, Unit, Unit, Location, MVOption<Never>>(step)));
+                info = new Info(new Reader<ViewEnv, Step>(new ConstantNoNotificationTokenUpdateWriter<EntityStatusView<string>, Unit, Unit, Unit, Location, MVOption<Never>>(step)));
             }
 
             // Both branches wrap a fixed step in a reader and run it at once against the

@@ -8,11 +8,11 @@ using UnitWriterValue = GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.Vi
 
 public static partial class ViewModule {
   /// <summary>
-  /// Runs the environment-value step, then the session token step (pb) on its value.
+  /// Runs the environment-value step, then the session token step (SessionNotificationTokenUpdate) on its value.
   /// </summary>
   internal sealed partial class SessionView {
     public override UnitWriterValue Invoke(AppEnvironment environment) =>
-      Then(reader.Reader.Invoke(environment), value => new pb<EntityStatusView<string>, Unit, Unit, Unit, App.Shared.Location, MVOption<Never>>(session, sessionVersionedState, builder, environment).Invoke(value));
+      Then(reader.Reader.Invoke(environment), value => new SessionNotificationTokenUpdate<EntityStatusView<string>, Unit, Unit, Unit, App.Shared.Location, MVOption<Never>>(session, sessionVersionedState, builder, environment).Invoke(value));
   }
 
   internal sealed partial class RootConstantUnitWriter {

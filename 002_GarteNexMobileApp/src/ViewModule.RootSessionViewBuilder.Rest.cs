@@ -12,18 +12,18 @@ public static partial class ViewModule
     internal sealed partial class SessionStateReader
     {
         /// <summary>
-        /// The session entity's value, as ov reads it.
+        /// The session entity's value, as SessionStateOfEntityInfoReader reads it.
         /// </summary>
         public override Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>, FSharpResult<SessionVersionedState, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>> Invoke(ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<Unit>> environment) =>
-            new ov<EntityStatusView<string>, Unit, Unit, Unit, Location, MVOption<Never>>(reader).Invoke(environment);
+            new SessionStateOfEntityInfoReader<EntityStatusView<string>, Unit, Unit, Unit, Location, MVOption<Never>>(reader).Invoke(environment);
     }
 
     internal sealed partial class SessionViewBuilder
     {
         /// <summary>
-        /// The session step of pb for the captured session.
+        /// The session step of SessionNotificationTokenUpdate for the captured session.
         /// </summary>
         public override Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>> Invoke(AppViewEnvironmentValue<Unit> value) =>
-            new pb<EntityStatusView<string>, Unit, Unit, Unit, Location, MVOption<Never>>(session, sessionVersionedState, builder, environment).Invoke(value);
+            new SessionNotificationTokenUpdate<EntityStatusView<string>, Unit, Unit, Unit, Location, MVOption<Never>>(session, sessionVersionedState, builder, environment).Invoke(value);
     }
 }

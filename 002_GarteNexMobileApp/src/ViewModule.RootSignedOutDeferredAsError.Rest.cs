@@ -12,11 +12,11 @@ using AppWriter = Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<A
 public static partial class ViewModule
 {
     /// <summary>
-    /// Runs the unit step, then the signed-out view (agz) against the same environment.
+    /// Runs the unit step, then the signed-out view (AppDeferredSignedOutScreenAsError) against the same environment.
     /// </summary>
-    internal sealed partial class aha
+    internal sealed partial class AppRecordedActionStepThenSignedOutAsError
     {
         public override AppWriter Invoke(AppEnvironment environment) =>
-            Then(reader.Reader.Invoke(environment), _ => new agz(valueViewInfo, builder, environment).Invoke(null));
+            Then(reader.Reader.Invoke(environment), _ => new AppDeferredSignedOutScreenAsError(valueViewInfo, builder, environment).Invoke(null));
     }
 }

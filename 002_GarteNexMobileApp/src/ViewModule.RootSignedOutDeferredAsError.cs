@@ -15,7 +15,7 @@ using AuthenticationViewInfo = ViewInfo<ViewEnvironment<State, Location, Identit
 
 public static partial class ViewModule
 {
-    internal sealed partial class agz : FSharpFunc<Unit, AppWriter>
+    internal sealed partial class AppDeferredSignedOutScreenAsError : FSharpFunc<Unit, AppWriter>
     {
         /// <summary>
         /// The unit argument carries nothing, and the result depends only on the captured view info
@@ -40,7 +40,7 @@ public static partial class ViewModule
     /// Closure over the signed-out view, its builder and a unit-result reader, run once per
     /// environment.
     /// </summary>
-    internal sealed partial class aha : FSharpFunc<AppEnvironment, AppWriter>
+    internal sealed partial class AppRecordedActionStepThenSignedOutAsError : FSharpFunc<AppEnvironment, AppWriter>
     {
         public NotAuthenticatedViewInfo valueViewInfo;
 
@@ -52,7 +52,7 @@ public static partial class ViewModule
         /// </summary>
         public UnitReader reader;
 
-        internal aha(NotAuthenticatedViewInfo valueViewInfo, ViewInfo.Builder builder, UnitReader reader)
+        internal AppRecordedActionStepThenSignedOutAsError(NotAuthenticatedViewInfo valueViewInfo, ViewInfo.Builder builder, UnitReader reader)
         {
             this.valueViewInfo = valueViewInfo;
             this.builder = builder;
@@ -60,7 +60,7 @@ public static partial class ViewModule
         }
     }
 
-    internal sealed partial class ahb : FSharpFunc<FSharpValueOption<Actions.View>, AppWriter>
+    internal sealed partial class AppRecordActionThenSignedOutView : FSharpFunc<FSharpValueOption<Actions.View>, AppWriter>
     {
         /// <summary>
         /// Closure taking an optional view action; the environment is captured at construction, not
@@ -72,7 +72,7 @@ public static partial class ViewModule
 
         public AppEnvironment environment;
 
-        internal ahb(NotAuthenticatedViewInfo valueViewInfo, ViewInfo.Builder builder, AppEnvironment environment)
+        internal AppRecordActionThenSignedOutView(NotAuthenticatedViewInfo valueViewInfo, ViewInfo.Builder builder, AppEnvironment environment)
         {
             this.valueViewInfo = valueViewInfo;
             // The builder is stored under dij, and other code reads it by that name.

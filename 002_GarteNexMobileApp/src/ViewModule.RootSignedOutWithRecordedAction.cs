@@ -6,7 +6,7 @@ namespace GarteNex.Mobile.App;
 
 public static partial class ViewModule
 {
-    internal sealed partial class ahb
+    internal sealed partial class AppRecordActionThenSignedOutView
         : FSharpFunc<FSharpValueOption<Actions.View>,
               Platform.Domain.Writer<
                   Platform.Mvu.ViewOutput<Shared.EntityTarget, Shared.Location, Shared.AppViewOutputValue<
@@ -230,7 +230,7 @@ public static partial class ViewModule
                                     Platform.Mvu.EntityStatusView<Unit>,
                                     Platform.Mvu.EntityStatusView<string>, Platform.Mvu.EntityStatusView<string>,
                                     Unit, Unit>>>>(
-                                new ViewModule.agv(okWriter)));
+                                new ViewModule.ConstantRecordedActionUnitWriter(okWriter)));
                 }
 
                 // builtInfo is assigned in both branches, so it is always set here.
@@ -273,7 +273,7 @@ public static partial class ViewModule
                                 ErrorView>,
                                 Platform.Mvu.ViewError<Platform.Mvu.EntityStatusView<Unit>,
                                     Platform.Mvu.EntityStatusView<string>, Platform.Mvu.EntityStatusView<string>,
-                                    Unit, Unit>>>>(new ViewModule.aha(valueViewInfo, dij, actionReader)));
+                                    Unit, Unit>>>>(new ViewModule.AppRecordedActionStepThenSignedOutAsError(valueViewInfo, dij, actionReader)));
                 reader = resultInfo.ViewInfo;
             }
 

@@ -16,11 +16,11 @@ public static partial class ViewModule
         public Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<SessionVersionedState, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> reader;
 
         /// <summary>
-        /// Reads the session state, runs the session step (pb), then shows the screen for the
+        /// Reads the session state, runs the session step (SessionNotificationTokenUpdate), then shows the screen for the
         /// session state (wf).
         /// </summary>
         public override Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> Invoke(ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>> environment) =>
             Then(reader.Reader.Invoke(environment), sessionState =>
-                Then(new pb<d, e, f, a, b, c>(session, sessionState, dhi, environment).Invoke(environment.Value), _ => new wf<d, e, f, a, b, c>(dhi, sessionState, environment).Invoke(null)));
+                Then(new SessionNotificationTokenUpdate<d, e, f, a, b, c>(session, sessionState, dhi, environment).Invoke(environment.Value), _ => new wf<d, e, f, a, b, c>(dhi, sessionState, environment).Invoke(null)));
     }
 }

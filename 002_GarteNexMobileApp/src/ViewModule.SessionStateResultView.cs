@@ -92,7 +92,7 @@ namespace GarteNex.Mobile.App
                 ViewInfo.Builder viewInfoBuilder = ViewInfoBuilder.viewInfo;
 
                 Reader<ViewEnvironment<Shared.State, Shared.Location, Shared.Identity, DateTimeOffset, Shared.AppViewEnvironmentValue<a>>, Shared.AppViewEnvironmentValue<a>> environmentValueReader =
-                    new Reader<ViewEnvironment<Shared.State, Shared.Location, Shared.Identity, DateTimeOffset, Shared.AppViewEnvironmentValue<a>>, Shared.AppViewEnvironmentValue<a>>(ViewModule.ow<a>.dah);
+                    new Reader<ViewEnvironment<Shared.State, Shared.Location, Shared.Identity, DateTimeOffset, Shared.AppViewEnvironmentValue<a>>, Shared.AppViewEnvironmentValue<a>>(ViewModule.EnvironmentValueOfRootEnvironment<a>.dah);
 
                 // Wraps the plain environment value reader in a view step so it yields a Writer
                 // and Result and can be chained with the other steps; on its own it cannot fail or
@@ -100,7 +100,7 @@ namespace GarteNex.Mobile.App
                 ViewInfo<ViewEnvironment<Shared.State, Shared.Location, Shared.Identity, DateTimeOffset, Shared.AppViewEnvironmentValue<a>>, ViewOutput<Shared.EntityTarget, b, Shared.AppViewOutputValue<Actions.View, c>>, ViewError<UnitStatusView, TextStatusView, d, e, f>, Shared.AppViewEnvironmentValue<a>> environmentView =
                     new ViewInfo<ViewEnvironment<Shared.State, Shared.Location, Shared.Identity, DateTimeOffset, Shared.AppViewEnvironmentValue<a>>, ViewOutput<Shared.EntityTarget, b, Shared.AppViewOutputValue<Actions.View, c>>, ViewError<UnitStatusView, TextStatusView, d, e, f>, Shared.AppViewEnvironmentValue<a>>(
                         new Reader<ViewEnvironment<Shared.State, Shared.Location, Shared.Identity, DateTimeOffset, Shared.AppViewEnvironmentValue<a>>, Writer<ViewOutput<Shared.EntityTarget, b, Shared.AppViewOutputValue<Actions.View, c>>, FSharpResult<Shared.AppViewEnvironmentValue<a>, ViewError<UnitStatusView, TextStatusView, d, e, f>>>>(
-                            new ViewModule.ox<d, e, f, a, b, c>(environmentValueReader)));
+                            new ViewModule.EnvironmentValueReaderAsViewStep<d, e, f, a, b, c>(environmentValueReader)));
 
                 // Taken out of the view wrapper so the session step can read the environment value
                 // itself.

@@ -26,12 +26,12 @@ namespace GarteNex.Mobile.App
             {
                 ViewInfo.Builder builder = ViewInfoBuilder.viewInfo;
 
-                var environmentValue = new Reader<AppEnvironment, AppEnvironmentValue>(ow<Microsoft.FSharp.Core.Unit>.dah);
+                var environmentValue = new Reader<AppEnvironment, AppEnvironmentValue>(EnvironmentValueOfRootEnvironment<Microsoft.FSharp.Core.Unit>.dah);
 
-                // ox adapts the plain environment reader to the Writer and Result shape that the
+                // EnvironmentValueReaderAsViewStep adapts the plain environment reader to the Writer and Result shape that the
                 // later steps expect.
                 var environmentValueInfo = new ViewInfo<AppEnvironment, AppOutput, AppError, AppEnvironmentValue>(
-                    new Reader<AppEnvironment, Writer<AppOutput, FSharpResult<AppEnvironmentValue, AppError>>>(new ox<EntityStatusView<string>, Unit, Unit, Unit, GarteNex.Mobile.App.Shared.Location, MVOption<Never>>(environmentValue)));
+                    new Reader<AppEnvironment, Writer<AppOutput, FSharpResult<AppEnvironmentValue, AppError>>>(new EnvironmentValueReaderAsViewStep<EntityStatusView<string>, Unit, Unit, Unit, GarteNex.Mobile.App.Shared.Location, MVOption<Never>>(environmentValue)));
 
                 Reader<AppEnvironment, Writer<AppOutput, FSharpResult<AppEnvironmentValue, AppError>>> environmentValueReader = environmentValueInfo.ViewInfo;
 

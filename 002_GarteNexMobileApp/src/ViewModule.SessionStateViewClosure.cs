@@ -74,14 +74,14 @@ public static partial class ViewModule
             // Reader that pulls the app-specific value out of the view environment; it reads only
             // and emits no output.
             var environmentValue = new Reader<ViewEnvironment<Shared.State, Shared.Location, Shared.Identity, DateTimeOffset, AppViewEnvironmentValue<TEnvironmentValue>>, AppViewEnvironmentValue<TEnvironmentValue>>(
-                ow<TEnvironmentValue>.dah);
+                EnvironmentValueOfRootEnvironment<TEnvironmentValue>.dah);
 
             // Wraps the plain environment-value reader so it yields a Writer with a Result. This
             // lets it chain with the later steps, which can fail with a ViewError and emit view
             // output.
             var environmentValueStep = new ViewInfo<ViewEnvironment<Shared.State, Shared.Location, Shared.Identity, DateTimeOffset, AppViewEnvironmentValue<TEnvironmentValue>>, ViewOutput<EntityTarget, TOutputSource, AppViewOutputValue<Actions.View, TOutputValue>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TSessionEntityState, TSessionEntityCreation, TSessionEvent>, AppViewEnvironmentValue<TEnvironmentValue>>(
                 new Reader<ViewEnvironment<Shared.State, Shared.Location, Shared.Identity, DateTimeOffset, AppViewEnvironmentValue<TEnvironmentValue>>, Writer<ViewOutput<EntityTarget, TOutputSource, AppViewOutputValue<Actions.View, TOutputValue>>, FSharpResult<AppViewEnvironmentValue<TEnvironmentValue>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TSessionEntityState, TSessionEntityCreation, TSessionEvent>>>>(
-                    new ox<TSessionEntityState, TSessionEntityCreation, TSessionEvent, TEnvironmentValue, TOutputSource, TOutputValue>(environmentValue)));
+                    new EnvironmentValueReaderAsViewStep<TSessionEntityState, TSessionEntityCreation, TSessionEvent, TEnvironmentValue, TOutputSource, TOutputValue>(environmentValue)));
 
             // Depends on the environment-value step by taking its ViewInfo. Building this before
             // the environment-value step would leave it nothing to chain from, so the order of

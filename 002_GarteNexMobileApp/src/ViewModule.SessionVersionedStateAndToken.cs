@@ -16,7 +16,7 @@ public static partial class ViewModule
     // Functions
 
     [Serializable]
-    internal sealed class ov<d, e, f, a, b, c> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<GarteNex.Platform.Mvu.ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Versioned<Int64Version, _MobileUserSession.State<Unit, _SharedMobileUserSession.Token>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
+    internal sealed class SessionStateOfEntityInfoReader<d, e, f, a, b, c> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<GarteNex.Platform.Mvu.ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Versioned<Int64Version, _MobileUserSession.State<Unit, _SharedMobileUserSession.Token>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
     {
         /// <summary>
         /// Reads the stored session as an entity info keyed by string, holding a versioned session
@@ -26,7 +26,7 @@ public static partial class ViewModule
         public readonly Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<GarteNex.Platform.Mvu.ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<GarteNex.Platform.Mvu.EntityInfo<string, Versioned<Int64Version, _MobileUserSession.State<Unit, _SharedMobileUserSession.Token>>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> reader;
 
         [DebuggerNonUserCode]
-        internal ov(Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<GarteNex.Platform.Mvu.ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<GarteNex.Platform.Mvu.EntityInfo<string, Versioned<Int64Version, _MobileUserSession.State<Unit, _SharedMobileUserSession.Token>>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> reader)
+        internal SessionStateOfEntityInfoReader(Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<GarteNex.Platform.Mvu.ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<GarteNex.Platform.Mvu.EntityInfo<string, Versioned<Int64Version, _MobileUserSession.State<Unit, _SharedMobileUserSession.Token>>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> reader)
         {
             this.reader = reader;
         }
@@ -35,10 +35,10 @@ public static partial class ViewModule
     }
 
     [Serializable]
-    internal sealed class ow<a> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, AppViewEnvironmentValue<a>>
+    internal sealed class EnvironmentValueOfRootEnvironment<a> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, AppViewEnvironmentValue<a>>
     {
         [DebuggerNonUserCode]
-        internal ow()
+        internal EnvironmentValueOfRootEnvironment()
         {
         }
 
@@ -55,7 +55,7 @@ public static partial class ViewModule
         /// A single shared instance per type argument; the function holds no state, so one copy
         /// serves every call.
         /// </summary>
-        internal static readonly ow<a> dah = new ow<a>();
+        internal static readonly EnvironmentValueOfRootEnvironment<a> dah = new EnvironmentValueOfRootEnvironment<a>();
     }
 
     /// <summary>
@@ -63,13 +63,13 @@ public static partial class ViewModule
     /// other steps, so it can be chained with steps that may fail or emit output.
     /// </summary>
     [Serializable]
-    internal sealed class ox<d, e, f, a, b, c> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<GarteNex.Platform.Mvu.ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<AppViewEnvironmentValue<a>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
+    internal sealed class EnvironmentValueReaderAsViewStep<d, e, f, a, b, c> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<GarteNex.Platform.Mvu.ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<AppViewEnvironmentValue<a>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public readonly Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, AppViewEnvironmentValue<a>> ma;
 
         [DebuggerNonUserCode]
-        internal ox(Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, AppViewEnvironmentValue<a>> ma)
+        internal EnvironmentValueReaderAsViewStep(Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, AppViewEnvironmentValue<a>> ma)
         {
             this.ma = ma;
         }
@@ -77,7 +77,7 @@ public static partial class ViewModule
         public override Writer<GarteNex.Platform.Mvu.ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<AppViewEnvironmentValue<a>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> Invoke(ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>> environment)
         {
             // The wrapped reader is run against the same environment the whole view receives; with
-            // the dah instance of ow this yields environment.Value unchanged.
+            // the dah instance of EnvironmentValueOfRootEnvironment this yields environment.Value unchanged.
             AppViewEnvironmentValue<a> value = ma.Reader.Invoke(environment);
             // The step never adds screen output: the log is the monoid's empty value, so combining
             // this writer with others leaves their output unchanged, and the result is always Ok,
@@ -87,7 +87,7 @@ public static partial class ViewModule
     }
 
     [Serializable]
-    internal sealed class oy : FSharpFunc<_SharedMobileUserSession.Token, Identified<_SharedMobileUserSession.Key, _SharedMobileUserSession.Token>>
+    internal sealed class IdentifyTokenBySession : FSharpFunc<_SharedMobileUserSession.Token, Identified<_SharedMobileUserSession.Key, _SharedMobileUserSession.Token>>
     {
         /// <summary>
         /// Set once by the constructor and used as the key of every record this function builds.
@@ -96,7 +96,7 @@ public static partial class ViewModule
         public _SharedMobileUserSession.Key key;
 
         [DebuggerNonUserCode]
-        internal oy(_SharedMobileUserSession.Key key)
+        internal IdentifyTokenBySession(_SharedMobileUserSession.Key key)
         {
             this.key = key;
         }
@@ -114,13 +114,13 @@ public static partial class ViewModule
     /// construction.
     /// </summary>
     [Serializable]
-    internal sealed class oz<d, e, f, T3, b, c> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<T3>>, Writer<GarteNex.Platform.Mvu.ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
+    internal sealed class ConstantNotificationTokenUpdateWriter<d, e, f, T3, b, c> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<T3>>, Writer<GarteNex.Platform.Mvu.ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public readonly Writer<GarteNex.Platform.Mvu.ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> writer;
 
         [DebuggerNonUserCode]
-        internal oz(Writer<GarteNex.Platform.Mvu.ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> writer)
+        internal ConstantNotificationTokenUpdateWriter(Writer<GarteNex.Platform.Mvu.ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> writer)
         {
             this.writer = writer;
         }
@@ -136,19 +136,19 @@ public static partial class ViewModule
     }
 
     [Serializable]
-    internal sealed class pa<d, e, f, T3, b, c> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<T3>>, Writer<GarteNex.Platform.Mvu.ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
+    internal sealed class ConstantNoNotificationTokenUpdateWriter<d, e, f, T3, b, c> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<T3>>, Writer<GarteNex.Platform.Mvu.ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public readonly Writer<GarteNex.Platform.Mvu.ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> writer;
 
         [DebuggerNonUserCode]
-        internal pa(Writer<GarteNex.Platform.Mvu.ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> writer)
+        internal ConstantNoNotificationTokenUpdateWriter(Writer<GarteNex.Platform.Mvu.ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> writer)
         {
             this.writer = writer;
         }
 
         /// <summary>
-        /// Same as oz: the captured writer is returned for any environment, so the log and Ok or
+        /// Same as ConstantNotificationTokenUpdateWriter: the captured writer is returned for any environment, so the log and Ok or
         /// error it holds pass through unchanged.
         /// </summary>
         public override Writer<GarteNex.Platform.Mvu.ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> Invoke(ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<T3>> _arg1)
@@ -158,7 +158,7 @@ public static partial class ViewModule
     }
 
     [Serializable]
-    internal sealed partial class pb<d, e, f, a, b, c> : FSharpFunc<AppViewEnvironmentValue<a>, Writer<GarteNex.Platform.Mvu.ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
+    internal sealed partial class SessionNotificationTokenUpdate<d, e, f, a, b, c> : FSharpFunc<AppViewEnvironmentValue<a>, Writer<GarteNex.Platform.Mvu.ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
     {
         /// <summary>
         /// The session key, its versioned state, the view builder and the environment are captured
@@ -175,7 +175,7 @@ public static partial class ViewModule
         public ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>> environment;
 
         [DebuggerNonUserCode]
-        internal pb(_SharedMobileUserSession.Key session, Versioned<Int64Version, _MobileUserSession.State<Unit, _SharedMobileUserSession.Token>> sessionVersionedState, ViewInfo.Builder builder, ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>> environment)
+        internal SessionNotificationTokenUpdate(_SharedMobileUserSession.Key session, Versioned<Int64Version, _MobileUserSession.State<Unit, _SharedMobileUserSession.Token>> sessionVersionedState, ViewInfo.Builder builder, ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>> environment)
         {
             // Fields are assigned straight from the arguments; none is checked for null here, so
             // callers must supply the values the continuation will read.

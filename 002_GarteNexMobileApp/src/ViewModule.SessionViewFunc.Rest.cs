@@ -23,14 +23,14 @@ public static partial class ViewModule
     }
 
     /// <summary>
-    /// For the loaded session: the step of the session's notification token (pb) on the
+    /// For the loaded session: the step of the session's notification token (SessionNotificationTokenUpdate) on the
     /// environment's value, then the screen for the session (SessionViewFunc).
     /// </summary>
     internal sealed partial class AuthenticatedIdentityViewFunc
     {
         public override Writer<AppOutput, FSharpResult<IdentifiedResult, AppError>> Invoke(SessionState sessionVersionedState)
         {
-            var tokenStep = new pb<EntityStatusView<string>, Unit, Unit, Unit, Location, MVOption<Never>>(session, sessionVersionedState, builder, environment);
+            var tokenStep = new SessionNotificationTokenUpdate<EntityStatusView<string>, Unit, Unit, Unit, Location, MVOption<Never>>(session, sessionVersionedState, builder, environment);
             return new SessionViewFunc(builder, sessionVersionedState,
                 new Reader<AppEnvironment, Writer<AppOutput, FSharpResult<Unit, AppError>>>(FSharpFunc<AppEnvironment, Writer<AppOutput, FSharpResult<Unit, AppError>>>.FromConverter(environment => tokenStep.Invoke(environment.Value)))).Invoke(environment);
         }

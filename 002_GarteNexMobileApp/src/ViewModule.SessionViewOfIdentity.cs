@@ -51,10 +51,10 @@ public static partial class ViewModule
             // built before it.
             var sessionInfo = new ViewInfo<Env, Output, ViewErr, SessionInfo>(
                 new Reader<Env, Writer<Output, FSharpResult<SessionInfo, ViewErr>>>(
-                    new aga(tSession, invalidationInfo.ViewInfo, stateInfo.ViewInfo)));
+                    new RootSessionEntityInfoLookup(tSession, invalidationInfo.ViewInfo, stateInfo.ViewInfo)));
 
             var sessionStateInfo = new ViewInfo<Env, Output, ViewErr, SessionState>(
-                new Reader<Env, Writer<Output, FSharpResult<SessionState, ViewErr>>>(new ov<EntityStatusView<string>, Unit, Unit, Unit, GarteNex.Mobile.App.Shared.Location, MVOption<Never>>(sessionInfo.ViewInfo)));
+                new Reader<Env, Writer<Output, FSharpResult<SessionState, ViewErr>>>(new SessionStateOfEntityInfoReader<EntityStatusView<string>, Unit, Unit, Unit, GarteNex.Mobile.App.Shared.Location, MVOption<Never>>(sessionInfo.ViewInfo)));
 
             // Built on the session state, which is built on the session lookup, so this order
             // cannot be rearranged.
