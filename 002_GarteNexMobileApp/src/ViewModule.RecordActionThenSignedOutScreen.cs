@@ -9,7 +9,7 @@ namespace GarteNex.Mobile.App;
 
 public static partial class ViewModule {
 
-    internal sealed partial class xr<d, e, f, a, c, b> : FSharpFunc<
+    internal sealed partial class RecordActionThenSignedOutView<d, e, f, a, c, b> : FSharpFunc<
         FSharpValueOption<ActionsView>,
         Writer<
             ViewOutput<EntityTarget, b, AppViewOutputValue<ActionsView, c>>,
@@ -52,7 +52,7 @@ public static partial class ViewModule {
                         Writer<
                             ViewOutput<EntityTarget, b, AppViewOutputValue<ActionsView, c>>,
                             FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(
-                        new aez<d, e, f, a, c, b>(noActionsOutput)));
+                        new ConstantRootUnitWriter<d, e, f, a, c, b>(noActionsOutput)));
             } else {
                 // Starting from the empty value and replacing only the fourth field (the pending
                 // action) leaves every other field at its empty value, so this output adds nothing
@@ -99,7 +99,7 @@ public static partial class ViewModule {
                         Writer<
                             ViewOutput<EntityTarget, b, AppViewOutputValue<ActionsView, c>>,
                             FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(
-                        new aez<d, e, f, a, c, b>(actionsOutput)));
+                        new ConstantRootUnitWriter<d, e, f, a, c, b>(actionsOutput)));
             }
 
             // Both branches give a Unit-valued ViewInfo of the same type, so this step does not
@@ -126,7 +126,7 @@ public static partial class ViewModule {
     }
 
     [Serializable]
-    internal sealed partial class xs<d, e, f, a, c, b> : FSharpFunc<
+    internal sealed partial class OptionalActionReaderThenSignedOutView<d, e, f, a, c, b> : FSharpFunc<
         ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>,
         Writer<
             ViewOutput<EntityTarget, b, AppViewOutputValue<ActionsView, c>>,
@@ -156,7 +156,7 @@ public static partial class ViewModule {
         /// <summary>
         /// The constructor only stores its arguments and does not check them for null.
         /// </summary>
-        internal xs(
+        internal OptionalActionReaderThenSignedOutView(
             ViewInfo<
                 ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>,
                 ViewOutput<EntityTarget, b, AppViewOutputValue<ActionsView, c>>,

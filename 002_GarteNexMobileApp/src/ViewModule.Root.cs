@@ -9,17 +9,17 @@ using MobileUserState = GarteNex.Platform.Domain.Versioned<GarteNex.Platform.Dom
 namespace GarteNex.Mobile.App;
 
 /// <summary>
-/// The closures of infoForViewContent that no other part holds: the identity read (wl), the screen
-/// chosen for the identity (aem), the header steps (the Invoke of HeaderReaderBinder and
-/// EnvironmentValueReaderFunc, LanguagePanelWhenNoLanguage's environment, aez, afc), the reader oh lifts, and the Invoke of
+/// The closures of infoForViewContent that no other part holds: the identity read (IdentityOfRootEnvironment), the screen
+/// chosen for the identity (RootViewScreenForSessionOrUser), the header steps (the Invoke of HeaderReaderBinder and
+/// EnvironmentValueReaderFunc, LanguagePanelWhenNoLanguage's environment, ConstantRootUnitWriter, LanguagePanelAsOutputActions), the reader IdentityReaderAsViewStep lifts, and the Invoke of
 /// RunAuthenticatedReader and AskEnvironmentValue.
 /// </summary>
 public static partial class ViewModule
 {
     [Serializable]
-    internal sealed class wl<a> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Identity>
+    internal sealed class IdentityOfRootEnvironment<a> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Identity>
     {
-        internal static readonly wl<a> ddv = new wl<a>();
+        internal static readonly IdentityOfRootEnvironment<a> ddv = new IdentityOfRootEnvironment<a>();
 
         public override Identity Invoke(ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>> environment) => environment.Identity;
     }
@@ -31,12 +31,12 @@ public static partial class ViewModule
     /// (Absent) shows WhenPending.
     /// </summary>
     [Serializable]
-    internal sealed class aem<d, e, f, a, c, b> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
+    internal sealed class RootViewScreenForSessionOrUser<d, e, f, a, c, b> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
     {
         public ViewInfo.Builder builder;
         public Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Identity, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> reader;
 
-        internal aem(ViewInfo.Builder builder, Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Identity, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> reader)
+        internal RootViewScreenForSessionOrUser(ViewInfo.Builder builder, Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Identity, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> reader)
         {
             this.builder = builder;
             this.reader = reader;
@@ -48,7 +48,7 @@ public static partial class ViewModule
             {
                 var session = EntityViewInfo.success(EntityTargetModule.T.MobileUserSession.entityInfo<Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>, b, AppViewOutputValue<Actions.View, c>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>(identity.Session));
                 return Then(session.ViewInfo.Reader.Invoke(environment), sessionState =>
-                    Then(new pb<d, e, f, a, b, c>(identity.Session, sessionState, builder, environment).Invoke(environment.Value), _ => WhenSession(sessionState, environment)));
+                    Then(new SessionNotificationTokenUpdate<d, e, f, a, b, c>(identity.Session, sessionState, builder, environment).Invoke(environment.Value), _ => WhenSession(sessionState, environment)));
             });
             // Nothing loaded yet: the pending screen, with the entity targets already written so
             // that the entities load.
@@ -155,11 +155,11 @@ public static partial class ViewModule
     /// A step that writes the same value and output in every environment.
     /// </summary>
     [Serializable]
-    internal sealed class aez<d, e, f, a, c, b> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
+    internal sealed class ConstantRootUnitWriter<d, e, f, a, c, b> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
     {
         public Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> written;
 
-        internal aez(Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> written) => this.written = written;
+        internal ConstantRootUnitWriter(Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> written) => this.written = written;
 
         public override Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> Invoke(ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>> environment) => written;
     }
@@ -168,12 +168,12 @@ public static partial class ViewModule
     /// Runs the language panel and writes it as the output's Actions.
     /// </summary>
     [Serializable]
-    internal sealed class afc<d, e, f, a, c, b> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
+    internal sealed class LanguagePanelAsOutputActions<d, e, f, a, c, b> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
     {
         public ViewInfo.Builder builder;
         public Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Actions.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> reader;
 
-        internal afc(ViewInfo.Builder builder, Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Actions.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> reader)
+        internal LanguagePanelAsOutputActions(ViewInfo.Builder builder, Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Actions.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> reader)
         {
             this.builder = builder;
             this.reader = reader;
@@ -183,11 +183,11 @@ public static partial class ViewModule
             Then(reader.Reader.Invoke(environment), WriteActions<b, c, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>);
     }
 
-    internal sealed partial class oh<d, e, f, a, b, c>
+    internal sealed partial class IdentityReaderAsViewStep<d, e, f, a, b, c>
     {
         public Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Identity> ma;
 
-        internal oh(Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Identity> ma) => this.ma = ma;
+        internal IdentityReaderAsViewStep(Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Identity> ma) => this.ma = ma;
     }
 
     internal sealed partial class RunAuthenticatedReader<d, e, f, a, c, b>
