@@ -15,33 +15,33 @@ namespace GarteNex.Mobile.App;
 public static partial class ViewModule
 {
     /// <summary>
-    /// The view of one message, as shown or pending (aka), with its key (akc).
+    /// The view of one message, as shown or pending (MessageItemOrPendingReader), with its key (MessageItemReaderIdentifiedByKey).
     /// </summary>
-    internal sealed partial class akd
+    internal sealed partial class MessageItemViewInfoForKey
     {
         public override ViewInfo<ChatEnvironment, AppOutput, AppError, Identified<OnlineMessage.Key, FSharpResult<Item.View, ItemErrorView>>> Invoke(OnlineMessage.Key key)
         {
             var item = Item.ViewModule.info<Unit, DateTimeOffset, AppViewEnvironmentValue<Unit>, Location, Actions.View, MVOption<Never>, EntityStatusView<string>, Unit, Unit>(key);
             var shown = new Reader<ChatEnvironment, Writer<AppOutput, FSharpResult<FSharpResult<Item.View, ItemErrorView>, AppError>>>(
                 new Actions.Chat.Messages.ViewModule.ToItemResult<Unit, AppViewEnvironmentValue<Unit>, Location, Actions.View, MVOption<Never>, EntityStatusView<string>, Unit, Unit>(item.ViewInfo));
-            var pending = new Reader<ChatEnvironment, Writer<AppOutput, FSharpResult<FSharpResult<Item.View, ItemErrorView>, AppError>>>(new aka(shown));
-            return new(new Reader<ChatEnvironment, Writer<AppOutput, FSharpResult<Identified<OnlineMessage.Key, FSharpResult<Item.View, ItemErrorView>>, AppError>>>(new akc(key, pending)));
+            var pending = new Reader<ChatEnvironment, Writer<AppOutput, FSharpResult<FSharpResult<Item.View, ItemErrorView>, AppError>>>(new MessageItemOrPendingReader(shown));
+            return new(new Reader<ChatEnvironment, Writer<AppOutput, FSharpResult<Identified<OnlineMessage.Key, FSharpResult<Item.View, ItemErrorView>>, AppError>>>(new MessageItemReaderIdentifiedByKey(key, pending)));
         }
     }
 
     /// <summary>
     /// A message not loaded yet is shown as pending (the messages' MapItemResult).
     /// </summary>
-    internal sealed partial class aka
+    internal sealed partial class MessageItemOrPendingReader
     {
         public override Writer<AppOutput, FSharpResult<FSharpResult<Item.View, ItemErrorView>, AppError>> Invoke(ChatEnvironment environment) =>
             new Actions.Chat.Messages.ViewModule.MapItemResult<Unit, AppViewEnvironmentValue<Unit>, Location, Actions.View, MVOption<Never>, EntityStatusView<string>, Unit, Unit>(reader).Invoke(environment);
     }
 
-    internal sealed partial class ajy
+    internal sealed partial class MessageItemWriterIgnoringEnvironment
     {
         public Writer<AppOutput, FSharpResult<FSharpResult<Item.View, ItemErrorView>, AppError>> a;
 
-        internal ajy(Writer<AppOutput, FSharpResult<FSharpResult<Item.View, ItemErrorView>, AppError>> a) => this.a = a;
+        internal MessageItemWriterIgnoringEnvironment(Writer<AppOutput, FSharpResult<FSharpResult<Item.View, ItemErrorView>, AppError>> a) => this.a = a;
     }
 }

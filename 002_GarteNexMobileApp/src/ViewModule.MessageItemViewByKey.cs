@@ -16,10 +16,10 @@ namespace GarteNex.Mobile.App;
 public static partial class ViewModule
 {
     [Serializable]
-    internal sealed partial class akd : FSharpFunc<OnlineMessage.Key, ViewInfo<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, ViewOutput<EntityTarget, Location, AppViewOutputValue<ActionsView, MVOption<Never>>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>, Identified<OnlineMessage.Key, FSharpResult<Item.View, ItemErrorView>>>>
+    internal sealed partial class MessageItemViewInfoForKey : FSharpFunc<OnlineMessage.Key, ViewInfo<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, ViewOutput<EntityTarget, Location, AppViewOutputValue<ActionsView, MVOption<Never>>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>, Identified<OnlineMessage.Key, FSharpResult<Item.View, ItemErrorView>>>>
     {
         [DebuggerNonUserCode]
-        internal akd()
+        internal MessageItemViewInfoForKey()
         {
             
         }
@@ -30,13 +30,13 @@ public static partial class ViewModule
     /// whether the item built or failed.
     /// </summary>
     [Serializable]
-    internal sealed class akb : FSharpFunc<FSharpResult<Item.View, ItemErrorView>, Identified<OnlineMessage.Key, FSharpResult<Item.View, ItemErrorView>>>
+    internal sealed class IdentifyItemResultByKey : FSharpFunc<FSharpResult<Item.View, ItemErrorView>, Identified<OnlineMessage.Key, FSharpResult<Item.View, ItemErrorView>>>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public OnlineMessage.Key key;
 
         [DebuggerNonUserCode]
-        internal akb(OnlineMessage.Key key)
+        internal IdentifyItemResultByKey(OnlineMessage.Key key)
         {
             this.key = key;
         }
@@ -56,7 +56,7 @@ public static partial class ViewModule
     /// and the output type unchanged.
     /// </summary>
     [Serializable]
-    internal sealed class akc : FSharpFunc<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<ActionsView, MVOption<Never>>>, FSharpResult<Identified<OnlineMessage.Key, FSharpResult<Item.View, ItemErrorView>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>>
+    internal sealed class MessageItemReaderIdentifiedByKey : FSharpFunc<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<ActionsView, MVOption<Never>>>, FSharpResult<Identified<OnlineMessage.Key, FSharpResult<Item.View, ItemErrorView>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public OnlineMessage.Key key;
@@ -65,7 +65,7 @@ public static partial class ViewModule
         public Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<ActionsView, MVOption<Never>>>, FSharpResult<FSharpResult<Item.View, ItemErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>> ma;
 
         [DebuggerNonUserCode]
-        internal akc(OnlineMessage.Key key, Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<ActionsView, MVOption<Never>>>, FSharpResult<FSharpResult<Item.View, ItemErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>> ma)
+        internal MessageItemReaderIdentifiedByKey(OnlineMessage.Key key, Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<ActionsView, MVOption<Never>>>, FSharpResult<FSharpResult<Item.View, ItemErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>> ma)
         {
             this.key = key;
             this.ma = ma;
@@ -80,11 +80,11 @@ public static partial class ViewModule
             // not. For example, Ok(Error e) becomes Ok(Identified(key, Error e)), while Error v
             // stays Error v. The Writer output is passed through unchanged, and nothing is added
             // for the tagging.
-            return new Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<ActionsView, MVOption<Never>>>, FSharpResult<Identified<OnlineMessage.Key, FSharpResult<Item.View, ItemErrorView>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>(ResultModule.Map<FSharpResult<Item.View, ItemErrorView>, Identified<OnlineMessage.Key, FSharpResult<Item.View, ItemErrorView>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>(new akb(key), a.Value), a.Output);
+            return new Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<ActionsView, MVOption<Never>>>, FSharpResult<Identified<OnlineMessage.Key, FSharpResult<Item.View, ItemErrorView>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>(ResultModule.Map<FSharpResult<Item.View, ItemErrorView>, Identified<OnlineMessage.Key, FSharpResult<Item.View, ItemErrorView>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>(new IdentifyItemResultByKey(key), a.Value), a.Output);
         }
     }
 
-    internal sealed partial class ajy : FSharpFunc<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<ActionsView, MVOption<Never>>>, FSharpResult<FSharpResult<Item.View, ItemErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>>
+    internal sealed partial class MessageItemWriterIgnoringEnvironment : FSharpFunc<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<ActionsView, MVOption<Never>>>, FSharpResult<FSharpResult<Item.View, ItemErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>>
     {
         /// <summary>
         /// The environment is not read, so this step gives the same result for every environment it
@@ -100,13 +100,13 @@ public static partial class ViewModule
     /// Holds a reader of the same shape as the steps above, set once through the constructor.
     /// </summary>
     [Serializable]
-    internal sealed partial class aka : FSharpFunc<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<ActionsView, MVOption<Never>>>, FSharpResult<FSharpResult<Item.View, ItemErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>>
+    internal sealed partial class MessageItemOrPendingReader : FSharpFunc<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<ActionsView, MVOption<Never>>>, FSharpResult<FSharpResult<Item.View, ItemErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<ActionsView, MVOption<Never>>>, FSharpResult<FSharpResult<Item.View, ItemErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>> reader;
 
         [DebuggerNonUserCode]
-        internal aka(Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<ActionsView, MVOption<Never>>>, FSharpResult<FSharpResult<Item.View, ItemErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>> reader)
+        internal MessageItemOrPendingReader(Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<ActionsView, MVOption<Never>>>, FSharpResult<FSharpResult<Item.View, ItemErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>> reader)
         {
             this.reader = reader;
         }
@@ -116,13 +116,13 @@ public static partial class ViewModule
     /// Constant step that holds a Writer built ahead of time and returns it for any environment.
     /// </summary>
     [Serializable]
-    internal sealed class ajz : FSharpFunc<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<ActionsView, MVOption<Never>>>, FSharpResult<FSharpResult<Item.View, ItemErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>>
+    internal sealed class PrebuiltMessageItemWriter : FSharpFunc<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<ActionsView, MVOption<Never>>>, FSharpResult<FSharpResult<Item.View, ItemErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>>
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<ActionsView, MVOption<Never>>>, FSharpResult<FSharpResult<Item.View, ItemErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>> a;
 
         [DebuggerNonUserCode]
-        internal ajz(Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<ActionsView, MVOption<Never>>>, FSharpResult<FSharpResult<Item.View, ItemErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>> a)
+        internal PrebuiltMessageItemWriter(Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<ActionsView, MVOption<Never>>>, FSharpResult<FSharpResult<Item.View, ItemErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>> a)
         {
             this.a = a;
         }

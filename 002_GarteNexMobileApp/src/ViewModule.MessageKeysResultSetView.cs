@@ -66,7 +66,7 @@ public static partial class ViewModule
                                     FSharpResult<Versioned<DynamicVersion<Int64Version>, ResultSet.State<OnlineMessage.Key>>,
                                         ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TApi, TIntentionId,
                                             TIntentionStatusView>>>>(
-                                new sd<TApi, TIntentionId, TIntentionStatusView, TEnvironmentValue, TMedia, TLink>(
+                                new ConstantLastOkMessageKeys<TApi, TIntentionId, TIntentionStatusView, TEnvironmentValue, TMedia, TLink>(
                                     new Writer<ViewOutput<EntityTarget, TMedia, AppViewOutputValue<Actions.View, TLink>>,
                                         FSharpResult<Versioned<DynamicVersion<Int64Version>, ResultSet.State<OnlineMessage.Key>>,
                                             ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TApi, TIntentionId,
@@ -159,7 +159,7 @@ public static partial class ViewModule
                                     FSharpResult<Versioned<DynamicVersion<Int64Version>, ResultSet.State<OnlineMessage.Key>>,
                                         ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TApi, TIntentionId,
                                             TIntentionStatusView>>>>(
-                                new sd<TApi, TIntentionId, TIntentionStatusView, TEnvironmentValue, TMedia, TLink>(
+                                new ConstantLastOkMessageKeys<TApi, TIntentionId, TIntentionStatusView, TEnvironmentValue, TMedia, TLink>(
                                     new Writer<ViewOutput<EntityTarget, TMedia, AppViewOutputValue<Actions.View, TLink>>,
                                         FSharpResult<Versioned<DynamicVersion<Int64Version>, ResultSet.State<OnlineMessage.Key>>,
                                             ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TApi, TIntentionId,
@@ -191,7 +191,7 @@ public static partial class ViewModule
                                 FSharpResult<Versioned<DynamicVersion<Int64Version>, ResultSet.State<OnlineMessage.Key>>,
                                     ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TApi, TIntentionId,
                                         TIntentionStatusView>>>>(
-                            new se<TApi, TIntentionId, TIntentionStatusView, TEnvironmentValue, TMedia, TLink>(
+                            new ConstantFailedMessageKeys<TApi, TIntentionId, TIntentionStatusView, TEnvironmentValue, TMedia, TLink>(
                                 new Writer<ViewOutput<EntityTarget, TMedia, AppViewOutputValue<Actions.View, TLink>>,
                                     FSharpResult<Versioned<DynamicVersion<Int64Version>, ResultSet.State<OnlineMessage.Key>>,
                                         ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TApi, TIntentionId,
@@ -221,7 +221,7 @@ public static partial class ViewModule
                                 FSharpResult<Versioned<DynamicVersion<Int64Version>, ResultSet.State<OnlineMessage.Key>>,
                                     ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TApi, TIntentionId,
                                         TIntentionStatusView>>>>(
-                            new sf<TApi, TIntentionId, TIntentionStatusView, TEnvironmentValue, TMedia, TLink>(
+                            new ConstantAbsentMessageKeys<TApi, TIntentionId, TIntentionStatusView, TEnvironmentValue, TMedia, TLink>(
                                 new Writer<ViewOutput<EntityTarget, TMedia, AppViewOutputValue<Actions.View, TLink>>,
                                     FSharpResult<Versioned<DynamicVersion<Int64Version>, ResultSet.State<OnlineMessage.Key>>,
                                         ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TApi, TIntentionId,

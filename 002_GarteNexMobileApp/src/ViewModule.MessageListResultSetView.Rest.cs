@@ -14,7 +14,7 @@ namespace GarteNex.Mobile.App
         /// marked out of date when an error is not older than it; else Failed, or Absent when
         /// nothing is loaded yet.
         /// </summary>
-        internal sealed partial class sg<d, e, f, a, b, c>
+        internal sealed partial class MessageListResultSetOfEntityInfo<d, e, f, a, b, c>
         {
             public override Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, c>>, FSharpResult<Versioned<DynamicVersion<Int64Version>, ResultSet.State<GarteNex.Shared.OnlineMessage.Key>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> Invoke(EntityInfo<string, Versioned<DynamicVersion<Int64Version>, ResultSet.State<GarteNex.Shared.OnlineMessage.Key>>> entityInfo) =>
                 new EntityResultSetView<d, e, f, a, c, b>(environment).Invoke(entityInfo);

@@ -16,7 +16,7 @@ namespace GarteNex.Mobile.App
         /// the environment value type, so one can be made for any such type.
         /// </summary>
         [Serializable]
-        internal sealed class sd<d, e, f, T3, b, c> : FSharpFunc<ViewEnvironment<GarteNex.Mobile.App.Shared.State, Unit, GarteNex.Mobile.App.Shared.AuthenticatedIdentity, DateTimeOffset, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<T3>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, c>>,
+        internal sealed class ConstantLastOkMessageKeys<d, e, f, T3, b, c> : FSharpFunc<ViewEnvironment<GarteNex.Mobile.App.Shared.State, Unit, GarteNex.Mobile.App.Shared.AuthenticatedIdentity, DateTimeOffset, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<T3>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, c>>,
         FSharpResult<
             Versioned<
                 DynamicVersion<Int64Version>,
@@ -39,7 +39,7 @@ namespace GarteNex.Mobile.App
             /// constructor.
             /// </summary>
             [DebuggerNonUserCode]
-            internal sd(Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, c>>,
+            internal ConstantLastOkMessageKeys(Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, c>>,
         FSharpResult<
             Versioned<
                 DynamicVersion<Int64Version>,
@@ -64,11 +64,11 @@ namespace GarteNex.Mobile.App
             }
         }
         /// <summary>
-        /// Same shape and behaviour as sd: a constant function over the same environment and result
+        /// Same shape and behaviour as ConstantLastOkMessageKeys: a constant function over the same environment and result
         /// types.
         /// </summary>
         [Serializable]
-        internal sealed class se<d, e, f, T3, b, c> : FSharpFunc<ViewEnvironment<GarteNex.Mobile.App.Shared.State, Unit, GarteNex.Mobile.App.Shared.AuthenticatedIdentity, DateTimeOffset, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<T3>>, Writer<
+        internal sealed class ConstantFailedMessageKeys<d, e, f, T3, b, c> : FSharpFunc<ViewEnvironment<GarteNex.Mobile.App.Shared.State, Unit, GarteNex.Mobile.App.Shared.AuthenticatedIdentity, DateTimeOffset, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<T3>>, Writer<
             ViewOutput<EntityTarget, b, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, c>>,
             FSharpResult<
                 Versioned<
@@ -85,7 +85,7 @@ namespace GarteNex.Mobile.App
                     ResultSet.State<GarteNex.Shared.OnlineMessage.Key>>,
                 ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> output;
             [DebuggerNonUserCode]
-            internal se(Writer<
+            internal ConstantFailedMessageKeys(Writer<
             ViewOutput<EntityTarget, b, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, c>>,
             FSharpResult<
                 Versioned<
@@ -103,15 +103,15 @@ namespace GarteNex.Mobile.App
                     ResultSet.State<GarteNex.Shared.OnlineMessage.Key>>,
                 ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> Invoke(ViewEnvironment<GarteNex.Mobile.App.Shared.State, Unit, GarteNex.Mobile.App.Shared.AuthenticatedIdentity, DateTimeOffset, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<T3>> _arg1)
             {
-                // Ignores the environment, as in sd.
+                // Ignores the environment, as in ConstantLastOkMessageKeys.
                 return this.output;
             }
         }
         /// <summary>
-        /// Same shape and behaviour as sd and se.
+        /// Same shape and behaviour as ConstantLastOkMessageKeys and ConstantFailedMessageKeys.
         /// </summary>
         [Serializable]
-        internal sealed class sf<d, e, f, T3, b, c> : FSharpFunc<ViewEnvironment<GarteNex.Mobile.App.Shared.State, Unit, GarteNex.Mobile.App.Shared.AuthenticatedIdentity, DateTimeOffset, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<T3>>, Writer<
+        internal sealed class ConstantAbsentMessageKeys<d, e, f, T3, b, c> : FSharpFunc<ViewEnvironment<GarteNex.Mobile.App.Shared.State, Unit, GarteNex.Mobile.App.Shared.AuthenticatedIdentity, DateTimeOffset, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<T3>>, Writer<
             ViewOutput<EntityTarget, b, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, c>>,
             FSharpResult<
                 Versioned<
@@ -128,7 +128,7 @@ namespace GarteNex.Mobile.App
                     ResultSet.State<GarteNex.Shared.OnlineMessage.Key>>,
                 ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> output;
             [DebuggerNonUserCode]
-            internal sf(Writer<
+            internal ConstantAbsentMessageKeys(Writer<
             ViewOutput<EntityTarget, b, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, c>>,
             FSharpResult<
                 Versioned<
@@ -146,12 +146,12 @@ namespace GarteNex.Mobile.App
                     ResultSet.State<GarteNex.Shared.OnlineMessage.Key>>,
                 ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> Invoke(ViewEnvironment<GarteNex.Mobile.App.Shared.State, Unit, GarteNex.Mobile.App.Shared.AuthenticatedIdentity, DateTimeOffset, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<T3>> _arg1)
             {
-                // Ignores the environment, as in sd.
+                // Ignores the environment, as in ConstantLastOkMessageKeys.
                 return this.output;
             }
         }
         [Serializable]
-        internal sealed partial class sg<d, e, f, a, b, c> : FSharpFunc<EntityInfo<string,
+        internal sealed partial class MessageListResultSetOfEntityInfo<d, e, f, a, b, c> : FSharpFunc<EntityInfo<string,
             Versioned<
                 DynamicVersion<Int64Version>,
                 ResultSet.State<GarteNex.Shared.OnlineMessage.Key>>>,
@@ -173,7 +173,7 @@ namespace GarteNex.Mobile.App
             /// Stores the environment as given, without a null check.
             /// </summary>
             [DebuggerNonUserCode]
-            internal sg(ViewEnvironment<GarteNex.Mobile.App.Shared.State, Unit, GarteNex.Mobile.App.Shared.AuthenticatedIdentity, DateTimeOffset, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<a>> environment)
+            internal MessageListResultSetOfEntityInfo(ViewEnvironment<GarteNex.Mobile.App.Shared.State, Unit, GarteNex.Mobile.App.Shared.AuthenticatedIdentity, DateTimeOffset, GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<a>> environment)
             {
                 this.environment = environment;
             }

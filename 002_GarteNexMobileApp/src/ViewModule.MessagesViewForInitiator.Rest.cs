@@ -10,19 +10,19 @@ namespace GarteNex.Mobile.App;
 
 public static partial class ViewModule
 {
-    internal sealed partial class abb<d, e, f, a, c, b>
+    internal sealed partial class MessagesViewOfLoadedKeys<d, e, f, a, c, b>
     {
         public override Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Actions.Chat.Messages.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> Invoke(MessageKeys keys) =>
             MessagesOfKeys<d, e, f, a, c, b>(builder, keys, environment);
     }
 
-    internal sealed partial class abc<d, e, f, a, c, b>
+    internal sealed partial class MessagesViewAfterKeysLoad<d, e, f, a, c, b>
     {
         public override Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Actions.Chat.Messages.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> Invoke(ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>> environment) =>
-            Then(reader.Reader.Invoke(environment), keys => new abb<d, e, f, a, c, b>(builder, environment).Invoke(keys));
+            Then(reader.Reader.Invoke(environment), keys => new MessagesViewOfLoadedKeys<d, e, f, a, c, b>(builder, environment).Invoke(keys));
     }
 
-    internal sealed partial class abd<d, e, f, a, c, b>
+    internal sealed partial class InitiatorMessagesAtTime<d, e, f, a, c, b>
     {
         /// <summary>
         /// The initiator's messages at the given time (the messages screen's cer).

@@ -30,7 +30,7 @@ namespace GarteNex.Mobile.App
         /// environment to evaluate against once the versioned state arrives.
         /// </summary>
         [Serializable]
-        internal sealed partial class abb<d, e, f, a, c, b> : FSharpFunc<Versioned<DynamicVersion<Int64Version>, GarteNex.Platform.Domain.ResultSet.State<GarteNex.Shared.OnlineMessage.Key>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Actions.Chat.Messages.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
+        internal sealed partial class MessagesViewOfLoadedKeys<d, e, f, a, c, b> : FSharpFunc<Versioned<DynamicVersion<Int64Version>, GarteNex.Platform.Domain.ResultSet.State<GarteNex.Shared.OnlineMessage.Key>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Actions.Chat.Messages.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             public ViewInfo.Builder builder;
@@ -39,7 +39,7 @@ namespace GarteNex.Mobile.App
             public ViewEnvironment<State, Unit, AuthenticatedIdentity, System.DateTimeOffset, AppViewEnvironmentValue<a>> environment;
             
             [DebuggerNonUserCode]
-            internal abb(ViewInfo.Builder g, ViewEnvironment<State, Unit, AuthenticatedIdentity, System.DateTimeOffset, AppViewEnvironmentValue<a>> environment)
+            internal MessagesViewOfLoadedKeys(ViewInfo.Builder g, ViewEnvironment<State, Unit, AuthenticatedIdentity, System.DateTimeOffset, AppViewEnvironmentValue<a>> environment)
             {
                 // The builder is stored alongside the environment so the continuation builds
                 // against the same view info as the step that captured it.
@@ -52,7 +52,7 @@ namespace GarteNex.Mobile.App
         /// messages view can only be built after that reader yields.
         /// </summary>
         [Serializable]
-        internal sealed partial class abc<d, e, f, a, c, b> : FSharpFunc<ViewEnvironment<State, Unit, AuthenticatedIdentity, System.DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Actions.Chat.Messages.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
+        internal sealed partial class MessagesViewAfterKeysLoad<d, e, f, a, c, b> : FSharpFunc<ViewEnvironment<State, Unit, AuthenticatedIdentity, System.DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Actions.Chat.Messages.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             public ViewInfo.Builder builder;
@@ -66,14 +66,14 @@ namespace GarteNex.Mobile.App
                 reader;
             
             [DebuggerNonUserCode]
-            internal abc(ViewInfo.Builder g, Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, System.DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Versioned<DynamicVersion<Int64Version>, GarteNex.Platform.Domain.ResultSet.State<GarteNex.Shared.OnlineMessage.Key>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> reader)
+            internal MessagesViewAfterKeysLoad(ViewInfo.Builder g, Reader<ViewEnvironment<State, Unit, AuthenticatedIdentity, System.DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Versioned<DynamicVersion<Int64Version>, GarteNex.Platform.Domain.ResultSet.State<GarteNex.Shared.OnlineMessage.Key>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> reader)
             {
                 builder = g;
                 this.reader = reader;
             }
         }
         [Serializable]
-        internal sealed partial class abd<d, e, f, a, c, b> : FSharpFunc<System.DateTimeOffset, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Actions.Chat.Messages.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
+        internal sealed partial class InitiatorMessagesAtTime<d, e, f, a, c, b> : FSharpFunc<System.DateTimeOffset, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Actions.Chat.Messages.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             public ViewInfo.Builder builder;
@@ -85,7 +85,7 @@ namespace GarteNex.Mobile.App
             public ViewEnvironment<State, Unit, AuthenticatedIdentity, System.DateTimeOffset, AppViewEnvironmentValue<a>> environment;
             
             [DebuggerNonUserCode]
-            internal abd(ViewInfo.Builder g, GarteNex.Shared.Initiator.Key initiator, ViewEnvironment<State, Unit, AuthenticatedIdentity, System.DateTimeOffset, AppViewEnvironmentValue<a>> environment)
+            internal InitiatorMessagesAtTime(ViewInfo.Builder g, GarteNex.Shared.Initiator.Key initiator, ViewEnvironment<State, Unit, AuthenticatedIdentity, System.DateTimeOffset, AppViewEnvironmentValue<a>> environment)
             {
                 builder = g;
                 // The initiator is kept here because the time-dependent step runs later, after
