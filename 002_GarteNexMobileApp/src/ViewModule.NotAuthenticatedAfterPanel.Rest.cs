@@ -13,13 +13,13 @@ namespace GarteNex.Mobile.App
     public static partial class ViewModule
     {
         [Serializable]
-        internal sealed partial class aho
+        internal sealed partial class SignedOutErrorViewAfterPanel
         {
             public ViewInfo<AppEnvironment, AppOutput, AppError, WhenNotAuthenticated.View> valueViewInfo;
 
             public AppEnvironment environment;
 
-            internal aho(ViewInfo<AppEnvironment, AppOutput, AppError, WhenNotAuthenticated.View> valueViewInfo, AppEnvironment environment)
+            internal SignedOutErrorViewAfterPanel(ViewInfo<AppEnvironment, AppOutput, AppError, WhenNotAuthenticated.View> valueViewInfo, AppEnvironment environment)
             {
                 this.valueViewInfo = valueViewInfo;
                 this.environment = environment;
@@ -31,11 +31,11 @@ namespace GarteNex.Mobile.App
         /// screen's result.
         /// </summary>
         [Serializable]
-        internal sealed class ahn : FSharpFunc<AppEnvironment, Writer<AppOutput, FSharpResult<AuthenticatedResult, AppError>>>
+        internal sealed class SignedOutViewAsErrorViewReader : FSharpFunc<AppEnvironment, Writer<AppOutput, FSharpResult<AuthenticatedResult, AppError>>>
         {
             public Reader<AppEnvironment, Writer<AppOutput, FSharpResult<WhenNotAuthenticated.View, AppError>>> ma;
 
-            internal ahn(Reader<AppEnvironment, Writer<AppOutput, FSharpResult<WhenNotAuthenticated.View, AppError>>> ma) => this.ma = ma;
+            internal SignedOutViewAsErrorViewReader(Reader<AppEnvironment, Writer<AppOutput, FSharpResult<WhenNotAuthenticated.View, AppError>>> ma) => this.ma = ma;
 
             public override Writer<AppOutput, FSharpResult<AuthenticatedResult, AppError>> Invoke(AppEnvironment environment)
             {
@@ -45,12 +45,12 @@ namespace GarteNex.Mobile.App
         }
 
         /// <summary>
-        /// Runs the step that records the action panel, then the signed-out view (aho).
+        /// Runs the step that records the action panel, then the signed-out view (SignedOutErrorViewAfterPanel).
         /// </summary>
-        internal sealed partial class ahp
+        internal sealed partial class PanelThenSignedOutErrorView
         {
             public override Writer<AppOutput, FSharpResult<AuthenticatedResult, AppError>> Invoke(AppEnvironment environment) =>
-                Then(reader.Reader.Invoke(environment), unit => new aho(valueViewInfo, environment).Invoke(unit));
+                Then(reader.Reader.Invoke(environment), unit => new SignedOutErrorViewAfterPanel(valueViewInfo, environment).Invoke(unit));
         }
     }
 }

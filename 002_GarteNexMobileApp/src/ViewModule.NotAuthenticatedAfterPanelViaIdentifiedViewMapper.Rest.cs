@@ -13,13 +13,13 @@ namespace GarteNex.Mobile.App
 
     public static partial class ViewModule
     {
-        internal sealed partial class anl
+        internal sealed partial class SignedOutIdentifiedViewAfterPanel
         {
             public ViewInfo<AppEnvironment, AppOutput, AppError, WhenNotAuthenticated.View> valueViewInfo;
             public ViewInfo.Builder builder;
             public AppEnvironment environment;
 
-            internal anl(ViewInfo<AppEnvironment, AppOutput, AppError, WhenNotAuthenticated.View> valueViewInfo, ViewInfo.Builder builder, AppEnvironment environment)
+            internal SignedOutIdentifiedViewAfterPanel(ViewInfo<AppEnvironment, AppOutput, AppError, WhenNotAuthenticated.View> valueViewInfo, ViewInfo.Builder builder, AppEnvironment environment)
             {
                 this.valueViewInfo = valueViewInfo;
                 this.builder = builder;
@@ -28,12 +28,12 @@ namespace GarteNex.Mobile.App
         }
 
         /// <summary>
-        /// Runs the unit step (the actions panel written, or nothing), then the sign-in screen (anl).
+        /// Runs the unit step (the actions panel written, or nothing), then the sign-in screen (SignedOutIdentifiedViewAfterPanel).
         /// </summary>
-        internal sealed partial class anm
+        internal sealed partial class PanelThenSignedOutIdentifiedView
         {
             public override Writer<AppOutput, FSharpResult<IdentifiedResult, AppError>> Invoke(AppEnvironment environment) =>
-                Then(reader.Reader.Invoke(environment), _ => new anl(valueViewInfo, builder, environment).Invoke(null));
+                Then(reader.Reader.Invoke(environment), _ => new SignedOutIdentifiedViewAfterPanel(valueViewInfo, builder, environment).Invoke(null));
         }
     }
 }

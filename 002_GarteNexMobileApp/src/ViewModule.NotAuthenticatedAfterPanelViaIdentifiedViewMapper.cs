@@ -14,7 +14,7 @@ namespace GarteNex.Mobile.App
 
     public static partial class ViewModule
     {
-        internal sealed partial class anl : FSharpFunc<Unit, Writer<AppOutput, FSharpResult<IdentifiedResult, AppError>>>
+        internal sealed partial class SignedOutIdentifiedViewAfterPanel : FSharpFunc<Unit, Writer<AppOutput, FSharpResult<IdentifiedResult, AppError>>>
         {
             /// <summary>
             /// Runs the sign-in screen step against the captured environment and yields its result
@@ -42,13 +42,13 @@ namespace GarteNex.Mobile.App
         /// unit-result reader. The constructor only stores them.
         /// </summary>
         [Serializable]
-        internal sealed partial class anm : FSharpFunc<AppEnvironment, Writer<AppOutput, FSharpResult<IdentifiedResult, AppError>>>
+        internal sealed partial class PanelThenSignedOutIdentifiedView : FSharpFunc<AppEnvironment, Writer<AppOutput, FSharpResult<IdentifiedResult, AppError>>>
         {
             public ViewInfo<AppEnvironment, AppOutput, AppError, WhenNotAuthenticated.View> valueViewInfo;
             public ViewInfo.Builder builder;
             public Reader<AppEnvironment, Writer<AppOutput, FSharpResult<Unit, AppError>>> reader;
 
-            internal anm(ViewInfo<AppEnvironment, AppOutput, AppError, WhenNotAuthenticated.View> valueViewInfo,
+            internal PanelThenSignedOutIdentifiedView(ViewInfo<AppEnvironment, AppOutput, AppError, WhenNotAuthenticated.View> valueViewInfo,
                          ViewInfo.Builder builder,
                          Reader<AppEnvironment, Writer<AppOutput, FSharpResult<Unit, AppError>>> reader)
             {
@@ -59,17 +59,17 @@ namespace GarteNex.Mobile.App
         }
 
         [Serializable]
-        internal sealed partial class ann : FSharpFunc<FSharpValueOption<GarteNex.Mobile.App.Actions.View>, Writer<AppOutput, FSharpResult<IdentifiedResult, AppError>>>
+        internal sealed partial class OptionalPanelThenSignedOutIdentifiedView : FSharpFunc<FSharpValueOption<GarteNex.Mobile.App.Actions.View>, Writer<AppOutput, FSharpResult<IdentifiedResult, AppError>>>
         {
             /// <summary>
-            /// Carries the same view info and builder as anm, plus the environment. It is invoked
+            /// Carries the same view info and builder as PanelThenSignedOutIdentifiedView, plus the environment. It is invoked
             /// with an optional action view, which may be absent.
             /// </summary>
             public ViewInfo<AppEnvironment, AppOutput, AppError, WhenNotAuthenticated.View> valueViewInfo;
             public ViewInfo.Builder builder;
             public AppEnvironment environment;
 
-            internal ann(ViewInfo<AppEnvironment, AppOutput, AppError, WhenNotAuthenticated.View> valueViewInfo,
+            internal OptionalPanelThenSignedOutIdentifiedView(ViewInfo<AppEnvironment, AppOutput, AppError, WhenNotAuthenticated.View> valueViewInfo,
                          ViewInfo.Builder builder,
                          AppEnvironment environment)
             {

@@ -9,7 +9,7 @@ namespace GarteNex.Mobile.App
 {
   public static partial class ViewModule
   {
-    internal sealed partial class ahq : FSharpFunc<FSharpValueOption<Actions.View>, Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>>
+    internal sealed partial class OptionalPanelThenSignedOutErrorView : FSharpFunc<FSharpValueOption<Actions.View>, Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>>
     {
       /// <summary>
       /// Turns an optional action view into an evaluated Writer. When no view is given, the step

@@ -9,13 +9,13 @@ namespace GarteNex.Mobile.App;
 
 public static partial class ViewModule
 {
-    internal sealed partial class aih
+    internal sealed partial class SignedOutScreenAtLocationWithGenericPanelBind
     {
         public NotAuthenticatedInfo valueViewInfo;
         public ViewInfo.Builder djd;
         public AppEnvironment environment;
 
-        internal aih(NotAuthenticatedInfo valueViewInfo, ViewInfo.Builder djd, AppEnvironment environment)
+        internal SignedOutScreenAtLocationWithGenericPanelBind(NotAuthenticatedInfo valueViewInfo, ViewInfo.Builder djd, AppEnvironment environment)
         {
             this.valueViewInfo = valueViewInfo;
             this.djd = djd;

@@ -7,7 +7,7 @@ using GarteNex.Platform.Mvu;
 using Microsoft.FSharp.Collections;
 namespace GarteNex.Mobile.App;
 public static partial class ViewModule {
-  internal sealed partial class aih : FSharpFunc<Location, Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>> {
+  internal sealed partial class SignedOutScreenAtLocationWithGenericPanelBind : FSharpFunc<Location, Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>> {
     /// <summary>
     /// Maps a location to its full view result: optional actions page plus the main view, run
     /// against the current environment.

@@ -11,13 +11,13 @@ namespace GarteNex.Mobile.App;
 
 public static partial class ViewModule
 {
-    internal sealed partial class ahs
+    internal sealed partial class SignedOutScreenAtLocationWithPanelReaderBind
     {
         public ViewInfo<ScreenEnvironment, ScreenOutput, ScreenError, WhenNotAuthenticated.View> valueViewInfo;
         public ViewInfo.Builder diu;
         public ScreenEnvironment environment;
 
-        internal ahs(ViewInfo<ScreenEnvironment, ScreenOutput, ScreenError, WhenNotAuthenticated.View> valueViewInfo, ViewInfo.Builder builder, ScreenEnvironment environment)
+        internal SignedOutScreenAtLocationWithPanelReaderBind(ViewInfo<ScreenEnvironment, ScreenOutput, ScreenError, WhenNotAuthenticated.View> valueViewInfo, ViewInfo.Builder builder, ScreenEnvironment environment)
         {
             this.valueViewInfo = valueViewInfo;
             diu = builder;
@@ -29,13 +29,13 @@ public static partial class ViewModule
     /// Runs the reader of the optional action, writes the action and shows the signed-out view.
     /// </summary>
     [Serializable]
-    internal sealed class ahr : FSharpFunc<ScreenEnvironment, Writer<ScreenOutput, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ScreenError>>>
+    internal sealed class PanelReaderThenSignedOutScreen : FSharpFunc<ScreenEnvironment, Writer<ScreenOutput, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ScreenError>>>
     {
         public ViewInfo<ScreenEnvironment, ScreenOutput, ScreenError, WhenNotAuthenticated.View> valueViewInfo;
         public ViewInfo.Builder builder;
         public Reader<ScreenEnvironment, Writer<ScreenOutput, FSharpResult<FSharpValueOption<Actions.View>, ScreenError>>> reader;
 
-        internal ahr(ViewInfo<ScreenEnvironment, ScreenOutput, ScreenError, WhenNotAuthenticated.View> valueViewInfo, ViewInfo.Builder builder, Reader<ScreenEnvironment, Writer<ScreenOutput, FSharpResult<FSharpValueOption<Actions.View>, ScreenError>>> reader)
+        internal PanelReaderThenSignedOutScreen(ViewInfo<ScreenEnvironment, ScreenOutput, ScreenError, WhenNotAuthenticated.View> valueViewInfo, ViewInfo.Builder builder, Reader<ScreenEnvironment, Writer<ScreenOutput, FSharpResult<FSharpValueOption<Actions.View>, ScreenError>>> reader)
         {
             this.valueViewInfo = valueViewInfo;
             this.builder = builder;

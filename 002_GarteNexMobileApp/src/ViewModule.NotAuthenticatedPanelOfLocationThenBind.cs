@@ -28,7 +28,7 @@ using ScreenError = global::GarteNex.Platform.Mvu.ViewError<
 
 public static partial class ViewModule
 {
-    internal sealed partial class ahs : FSharpFunc<
+    internal sealed partial class SignedOutScreenAtLocationWithPanelReaderBind : FSharpFunc<
         Location,
         Writer<ScreenOutput, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ScreenError>>>
     {
@@ -89,7 +89,7 @@ public static partial class ViewModule
             var optionalReader = optionalInfo.ViewInfo;
             var resultInfo = new ViewInfo<ScreenEnvironment, ScreenOutput, ScreenError, FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>>(
                 new Reader<ScreenEnvironment, Writer<ScreenOutput, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ScreenError>>>(
-                    new ahr(valueViewInfo, diu, optionalReader)));
+                    new PanelReaderThenSignedOutScreen(valueViewInfo, diu, optionalReader)));
             // The combined reader is run here with the environment, and its writer is returned as
             // it comes.
             return resultInfo.ViewInfo.Reader.Invoke(environment);

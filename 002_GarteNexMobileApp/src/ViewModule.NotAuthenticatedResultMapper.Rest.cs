@@ -8,11 +8,11 @@ namespace GarteNex.Mobile.App;
 
 public static partial class ViewModule
 {
-    internal sealed partial class yq<d, e, f, T3, c, b>
+    internal sealed partial class ConstantUnitBeforeNotAuthenticatedView<d, e, f, T3, c, b>
     {
         public Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> a;
 
-        internal yq(Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> a) => this.a = a;
+        internal ConstantUnitBeforeNotAuthenticatedView(Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> a) => this.a = a;
     }
 
     /// <summary>

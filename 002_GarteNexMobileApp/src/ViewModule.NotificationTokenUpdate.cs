@@ -67,7 +67,7 @@ namespace GarteNex.Mobile.App {
       }
     }
     [Serializable]
-    internal sealed partial class pd<d, e, f, a, b, c> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> {
+    internal sealed partial class NotificationTokenStepAfterEnvironmentValue<d, e, f, a, b, c> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> {
       public MobileUserSession.Key session;
       public Versioned<Int64Version, TUserSession.State<Unit, MobileUserSession.Token>> sessionVersionedState;
       public ViewInfo.Builder daj;
@@ -76,7 +76,7 @@ namespace GarteNex.Mobile.App {
       /// Keeps the session key, its versioned state, the builder and the upstream reader for later
       /// invocation.
       /// </summary>
-      internal pd(MobileUserSession.Key session, Versioned<Int64Version, TUserSession.State<Unit, MobileUserSession.Token>> sessionVersionedState, ViewInfo.Builder g, Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<AppViewEnvironmentValue<a>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> reader) {
+      internal NotificationTokenStepAfterEnvironmentValue(MobileUserSession.Key session, Versioned<Int64Version, TUserSession.State<Unit, MobileUserSession.Token>> sessionVersionedState, ViewInfo.Builder g, Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<AppViewEnvironmentValue<a>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> reader) {
         this.session = session;
         this.sessionVersionedState = sessionVersionedState;
         daj = g;
@@ -90,21 +90,21 @@ namespace GarteNex.Mobile.App {
     /// instance in dak serves every call.
     /// </summary>
     [Serializable]
-    internal sealed class pe<a> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Location> {
-      internal static readonly pe<a> dak = new();
-      internal pe() {
+    internal sealed class SessionViewEnvironmentLocation<a> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Location> {
+      internal static readonly SessionViewEnvironmentLocation<a> dak = new();
+      internal SessionViewEnvironmentLocation() {
       }
       public override Location Invoke(ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>> viewEnvironment) {
         return viewEnvironment.Location;
       }
     }
     [Serializable]
-    internal sealed partial class pf<d, e, f, a, b, c> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Location, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> {
+    internal sealed partial class SessionViewLocationReader<d, e, f, a, b, c> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Location, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> {
       public Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Location> ma;
       /// <summary>
       /// Keeps the location reader for later invocation.
       /// </summary>
-      internal pf(Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Location> ma) {
+      internal SessionViewLocationReader(Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Location> ma) {
         this.ma = ma;
       }
       public override Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Location, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> Invoke(ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>> environment) =>

@@ -112,7 +112,7 @@ namespace GarteNex.Mobile.App
                 ViewInfo<ViewEnvironment<Shared.State, Shared.Location, Shared.Identity, DateTimeOffset, Shared.AppViewEnvironmentValue<a>>, ViewOutput<Shared.EntityTarget, b, Shared.AppViewOutputValue<Actions.View, c>>, ViewError<UnitStatusView, TextStatusView, d, e, f>, Unit> sessionView =
                     new ViewInfo<ViewEnvironment<Shared.State, Shared.Location, Shared.Identity, DateTimeOffset, Shared.AppViewEnvironmentValue<a>>, ViewOutput<Shared.EntityTarget, b, Shared.AppViewOutputValue<Actions.View, c>>, ViewError<UnitStatusView, TextStatusView, d, e, f>, Unit>(
                         new Reader<ViewEnvironment<Shared.State, Shared.Location, Shared.Identity, DateTimeOffset, Shared.AppViewEnvironmentValue<a>>, Writer<ViewOutput<Shared.EntityTarget, b, Shared.AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<UnitStatusView, TextStatusView, d, e, f>>>>(
-                            new ViewModule.pd<d, e, f, a, b, c>(session, sessionState, viewInfoBuilder, environmentReader)));
+                            new ViewModule.NotificationTokenStepAfterEnvironmentValue<d, e, f, a, b, c>(session, sessionState, viewInfoBuilder, environmentReader)));
 
                 // The session check yields only Unit on success; its failure surfaces as a
                 // ViewError and stops the chain, so the identity result is built only after the

@@ -88,7 +88,7 @@ public static partial class ViewModule
             // these declarations matters.
             var sessionStep = new ViewInfo<ViewEnvironment<Shared.State, Shared.Location, Shared.Identity, DateTimeOffset, AppViewEnvironmentValue<TEnvironmentValue>>, ViewOutput<EntityTarget, TOutputSource, AppViewOutputValue<Actions.View, TOutputValue>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TSessionEntityState, TSessionEntityCreation, TSessionEvent>, Unit>(
                 new Reader<ViewEnvironment<Shared.State, Shared.Location, Shared.Identity, DateTimeOffset, AppViewEnvironmentValue<TEnvironmentValue>>, Writer<ViewOutput<EntityTarget, TOutputSource, AppViewOutputValue<Actions.View, TOutputValue>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TSessionEntityState, TSessionEntityCreation, TSessionEvent>>>>(
-                    new pd<TSessionEntityState, TSessionEntityCreation, TSessionEvent, TEnvironmentValue, TOutputSource, TOutputValue>(session, sessionVersionedState, viewInfo, environmentValueStep.ViewInfo)));
+                    new NotificationTokenStepAfterEnvironmentValue<TSessionEntityState, TSessionEntityCreation, TSessionEvent, TEnvironmentValue, TOutputSource, TOutputValue>(session, sessionVersionedState, viewInfo, environmentValueStep.ViewInfo)));
 
             // Last step. It receives the session step's reader and the builder given to this
             // closure, not the default builder read at the start of Invoke.
