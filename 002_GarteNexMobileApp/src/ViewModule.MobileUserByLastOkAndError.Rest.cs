@@ -18,25 +18,25 @@ public static partial class ViewModule
     /// <summary>
     /// The item, the same writer in every environment.
     /// </summary>
-    internal sealed class ain(EntityWriter written) : ConstantStep<AppEnvironment, EntityWriter>(written);
+    internal sealed class MobileUserLastOkValue(EntityWriter written) : ConstantStep<AppEnvironment, EntityWriter>(written);
 
     /// <summary>
     /// The doubt flag, the same writer in every environment.
     /// </summary>
-    internal sealed class aio(UnitWriter written) : ConstantStep<AppEnvironment, UnitWriter>(written);
+    internal sealed class MobileUserOutOfDateMark(UnitWriter written) : ConstantStep<AppEnvironment, UnitWriter>(written);
 
     /// <summary>
     /// Writes the doubt flag, then the item.
     /// </summary>
-    internal sealed class aip(UnitReader reader, EntityReader next) : SequenceStep<AppEnvironment, AppOutput, AppError, UserState>(reader, next);
+    internal sealed class MobileUserOutOfDateMarkThenValue(UnitReader reader, EntityReader next) : SequenceStep<AppEnvironment, AppOutput, AppError, UserState>(reader, next);
 
     /// <summary>
     /// The item without an error, the same writer in every environment.
     /// </summary>
-    internal sealed class aiq(EntityWriter written) : ConstantStep<AppEnvironment, EntityWriter>(written);
+    internal sealed class MobileUserValueWithoutError(EntityWriter written) : ConstantStep<AppEnvironment, EntityWriter>(written);
 
     /// <summary>
     /// The entity's failure, the same writer in every environment.
     /// </summary>
-    internal sealed class air(EntityWriter written) : ConstantStep<AppEnvironment, EntityWriter>(written);
+    internal sealed class MobileUserFailure(EntityWriter written) : ConstantStep<AppEnvironment, EntityWriter>(written);
 }

@@ -19,7 +19,7 @@ namespace GarteNex.Mobile.App;
 
 public static partial class ViewModule
 {
-    internal sealed partial class ait : FSharpFunc<EntityInfo<string, Entity>, EntityWriter>
+    internal sealed partial class MobileUserViewOfEntityInfo : FSharpFunc<EntityInfo<string, Entity>, EntityWriter>
     {
         /// <summary>
         /// Takes the (potential) up-to-date versioned entity as an input, and outputs
@@ -42,7 +42,7 @@ public static partial class ViewModule
                     // The output is empty, so showing the ok item adds no expiration, targets,
                     // redirect or flags. Only the doubt path below adds output.
                     var okWriter = new EntityWriter(EntityResult.NewOk(lastOk.Item), Monoid.Empty<AppViewOutput>());
-                    var okView = new EntityViewInfo(new EntityReader(new ain(okWriter)));
+                    var okView = new EntityViewInfo(new EntityReader(new MobileUserLastOkValue(okWriter)));
                     // The comparison is strict, so an error with the same timestamp as the last ok
                     // item counts as newer and the item is flagged as doubtful. Only an ok item
                     // strictly newer than the error is shown without the flag.
@@ -63,11 +63,11 @@ public static partial class ViewModule
                         // value, not a missing one.
                         var doubt = new OutputWriter(null, doubtOutput);
                         var doubtWriter = new UnitWriter(UnitResult.NewOk(doubt.Value), doubt.Output);
-                        var doubtView = new UnitViewInfo(new UnitReader(new aio(doubtWriter)));
-                        // The doubt view and the ok view are passed to aip in that order. The
+                        var doubtView = new UnitViewInfo(new UnitReader(new MobileUserOutOfDateMark(doubtWriter)));
+                        // The doubt view and the ok view are passed to MobileUserOutOfDateMarkThenValue in that order. The
                         // result still carries the ok item, not an error; the stale error itself
                         // is never surfaced in this branch.
-                        view = new EntityViewInfo(new EntityReader(new aip(doubtView.ViewInfo, okView.ViewInfo)));
+                        view = new EntityViewInfo(new EntityReader(new MobileUserOutOfDateMarkThenValue(doubtView.ViewInfo, okView.ViewInfo)));
                     }
                     break;
                 case (true, false):
@@ -75,7 +75,7 @@ public static partial class ViewModule
                     // flag and no timestamp check.
                     var itemAndStamp = entityInfo.LastOk.Value;
                     var itemWriter = new EntityWriter(EntityResult.NewOk(itemAndStamp.Item), Monoid.Empty<AppViewOutput>());
-                    view = new EntityViewInfo(new EntityReader(new aiq(itemWriter)));
+                    view = new EntityViewInfo(new EntityReader(new MobileUserValueWithoutError(itemWriter)));
                     break;
                 case (false, true):
                     var errorAndStamp = entityInfo.LastError.Value;
@@ -83,14 +83,14 @@ public static partial class ViewModule
                     // timestamp is dropped because there is no ok item to compare it with.
                     var failed = AppViewError.NewFailed(new EntityStatusView<string>(entityInfo.Status, errorAndStamp.Item));
                     var failedWriter = new EntityWriter(EntityResult.NewError(failed), Monoid.Empty<AppViewOutput>());
-                    view = new EntityViewInfo(new EntityReader(new air(failedWriter)));
+                    view = new EntityViewInfo(new EntityReader(new MobileUserFailure(failedWriter)));
                     break;
                 default:
                     // With no ok item and no error, the result is Absent rather than Failed. Its
                     // payload is unit, so null is passed as the unit value.
                     var error = AppViewError.NewAbsent(new EntityStatusView<Unit>(entityInfo.Status, null));
                     var initialView = new EntityWriter(EntityResult.NewError(error), Monoid.Empty<AppViewOutput>());
-                    view = new EntityViewInfo(new EntityReader(new ais(initialView)));
+                    view = new EntityViewInfo(new EntityReader(new MobileUserAbsence(initialView)));
                     break;
             }
 

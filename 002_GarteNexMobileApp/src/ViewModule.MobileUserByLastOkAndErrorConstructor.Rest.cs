@@ -13,7 +13,7 @@ namespace GarteNex.Mobile.App
     public static partial class ViewModule
     {
         [Serializable]
-        internal sealed partial class ais
+        internal sealed partial class MobileUserAbsence
         {
             public Writer<ViewOutput<S.EntityTarget, S.Location, S.AppViewOutputValue<A.View, MVOption<Never>>>, FSharpResult<Versioned<Int64Version, global::GarteNex.P.MobileUser.State<global::GarteNex.Shared.GeorgianAddress>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>> a;
         }

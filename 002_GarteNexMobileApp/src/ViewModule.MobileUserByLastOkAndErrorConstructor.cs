@@ -13,14 +13,14 @@ namespace GarteNex.Mobile.App
 
     public static partial class ViewModule
     {
-        internal sealed partial class ais : FSharpFunc<ViewEnvironment<S.State, S.Location, S.Identity, DateTimeOffset, S.AppViewEnvironmentValue<Unit>>, Writer<ViewOutput<S.EntityTarget, S.Location, S.AppViewOutputValue<A.View, MVOption<Never>>>, FSharpResult<Versioned<Int64Version, global::GarteNex.P.MobileUser.State<global::GarteNex.Shared.GeorgianAddress>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>>
+        internal sealed partial class MobileUserAbsence : FSharpFunc<ViewEnvironment<S.State, S.Location, S.Identity, DateTimeOffset, S.AppViewEnvironmentValue<Unit>>, Writer<ViewOutput<S.EntityTarget, S.Location, S.AppViewOutputValue<A.View, MVOption<Never>>>, FSharpResult<Versioned<Int64Version, global::GarteNex.P.MobileUser.State<global::GarteNex.Shared.GeorgianAddress>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>>
         {
             /// <summary>
             /// Wraps a result computed earlier so it can be passed where a function of the view
             /// environment is expected.
             /// </summary>
             [DebuggerNonUserCode]
-            internal ais(Writer<ViewOutput<S.EntityTarget, S.Location, S.AppViewOutputValue<A.View, MVOption<Never>>>, FSharpResult<Versioned<Int64Version, global::GarteNex.P.MobileUser.State<global::GarteNex.Shared.GeorgianAddress>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>> result)
+            internal MobileUserAbsence(Writer<ViewOutput<S.EntityTarget, S.Location, S.AppViewOutputValue<A.View, MVOption<Never>>>, FSharpResult<Versioned<Int64Version, global::GarteNex.P.MobileUser.State<global::GarteNex.Shared.GeorgianAddress>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>> result)
             {
                 // The result is stored once at construction and the field is never reassigned
                 // here, so every invocation returns this same instance.
@@ -36,7 +36,7 @@ namespace GarteNex.Mobile.App
         }
 
         [Serializable]
-        internal sealed partial class ait : FSharpFunc<EntityInfo<string, Versioned<Int64Version, global::GarteNex.P.MobileUser.State<global::GarteNex.Shared.GeorgianAddress>>>, Writer<ViewOutput<S.EntityTarget, S.Location, S.AppViewOutputValue<A.View, MVOption<Never>>>, FSharpResult<Versioned<Int64Version, global::GarteNex.P.MobileUser.State<global::GarteNex.Shared.GeorgianAddress>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>>
+        internal sealed partial class MobileUserViewOfEntityInfo : FSharpFunc<EntityInfo<string, Versioned<Int64Version, global::GarteNex.P.MobileUser.State<global::GarteNex.Shared.GeorgianAddress>>>, Writer<ViewOutput<S.EntityTarget, S.Location, S.AppViewOutputValue<A.View, MVOption<Never>>>, FSharpResult<Versioned<Int64Version, global::GarteNex.P.MobileUser.State<global::GarteNex.Shared.GeorgianAddress>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>>
         {
             /// <summary>
             /// Hidden from debugger variable views.
@@ -45,7 +45,7 @@ namespace GarteNex.Mobile.App
             public ViewEnvironment<S.State, S.Location, S.Identity, DateTimeOffset, S.AppViewEnvironmentValue<Unit>> environment;
 
             [DebuggerNonUserCode]
-            internal ait(ViewEnvironment<S.State, S.Location, S.Identity, DateTimeOffset, S.AppViewEnvironmentValue<Unit>> environment)
+            internal MobileUserViewOfEntityInfo(ViewEnvironment<S.State, S.Location, S.Identity, DateTimeOffset, S.AppViewEnvironmentValue<Unit>> environment)
             {
                 // The environment is kept as given so that later rendering of the mobile user
                 // entity can read it; the constructor does no validation or copying.

@@ -12,7 +12,7 @@ namespace GarteNex.Mobile.App
 	public static partial class ViewModule
 	{
 		[Serializable]
-		internal sealed partial class ajs
+		internal sealed partial class MessageListViewOfEntityInfo
 		{
 			public AppEnvironment environment;
 		}
@@ -20,31 +20,31 @@ namespace GarteNex.Mobile.App
 		/// <summary>
 		/// The data, the same writer in every environment.
 		/// </summary>
-		internal sealed class ajm(StateWriter written) : ConstantStep<AppEnvironment, StateWriter>(written);
+		internal sealed class MessageListLastOkValue(StateWriter written) : ConstantStep<AppEnvironment, StateWriter>(written);
 
 		/// <summary>
 		/// The loading mark, the same writer in every environment.
 		/// </summary>
-		internal sealed class ajn(UnitWriter written) : ConstantStep<AppEnvironment, UnitWriter>(written);
+		internal sealed class MessageListLoadingMark(UnitWriter written) : ConstantStep<AppEnvironment, UnitWriter>(written);
 
 		/// <summary>
 		/// Writes the loading mark, then the data.
 		/// </summary>
-		internal sealed class ajo(GarteNex.Platform.Domain.Reader<AppEnvironment, UnitWriter> reader, GarteNex.Platform.Domain.Reader<AppEnvironment, StateWriter> next) : SequenceStep<AppEnvironment, AppOutput, AppError, MessagesState>(reader, next);
+		internal sealed class MessageListLoadingMarkThenValue(GarteNex.Platform.Domain.Reader<AppEnvironment, UnitWriter> reader, GarteNex.Platform.Domain.Reader<AppEnvironment, StateWriter> next) : SequenceStep<AppEnvironment, AppOutput, AppError, MessagesState>(reader, next);
 
 		/// <summary>
 		/// The data without an error, the same writer in every environment.
 		/// </summary>
-		internal sealed class ajp(StateWriter written) : ConstantStep<AppEnvironment, StateWriter>(written);
+		internal sealed class MessageListValueWithoutError(StateWriter written) : ConstantStep<AppEnvironment, StateWriter>(written);
 
 		/// <summary>
 		/// The entity's failure, the same writer in every environment.
 		/// </summary>
-		internal sealed class ajq(StateWriter written) : ConstantStep<AppEnvironment, StateWriter>(written);
+		internal sealed class MessageListFailure(StateWriter written) : ConstantStep<AppEnvironment, StateWriter>(written);
 
 		/// <summary>
 		/// The entity's absence, the same writer in every environment.
 		/// </summary>
-		internal sealed class ajr(StateWriter written) : ConstantStep<AppEnvironment, StateWriter>(written);
+		internal sealed class MessageListAbsence(StateWriter written) : ConstantStep<AppEnvironment, StateWriter>(written);
 	}
 }
