@@ -8,13 +8,13 @@ namespace GarteNex.Mobile.App;
 
 public static partial class ViewModule
 {
-    internal sealed partial class um<d, e, f, a, b, c>
+    internal sealed partial class SignedInOptionalActionsPanelOfLocation<d, e, f, a, b, c>
     {
         public ViewInfo.Builder dcp;
 
         public ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>> environment;
 
-        internal um(ViewInfo.Builder builder, ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>> environment)
+        internal SignedInOptionalActionsPanelOfLocation(ViewInfo.Builder builder, ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>> environment)
         {
             dcp = builder;
             this.environment = environment;
@@ -26,17 +26,17 @@ public static partial class ViewModule
     /// is carried over (acj).
     /// </summary>
     [Serializable]
-    internal sealed class ui<d, e, f, a, b, c>(ActionsLocation actions, Reader<ViewEnvironment<State, ActionsLocation, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Actions.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> reader) : acj<d, e, f, a, c, b>(actions, reader);
+    internal sealed class SignedInActionsPanelAtActionsLocation<d, e, f, a, b, c>(ActionsLocation actions, Reader<ViewEnvironment<State, ActionsLocation, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Actions.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> reader) : acj<d, e, f, a, c, b>(actions, reader);
 
     /// <summary>
     /// Runs the actions panel reader and makes its panel the ValueSome of the optional panel (acl).
     /// </summary>
     [Serializable]
-    internal sealed class uk<d, e, f, a, b, c>(Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Actions.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> reader) : acl<d, e, f, a, c, b>(reader);
+    internal sealed class SignedInActionsPanelAsValueSome<d, e, f, a, b, c>(Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Actions.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> reader) : acl<d, e, f, a, c, b>(reader);
 
     /// <summary>
     /// A step that writes the same value and output in every environment.
     /// </summary>
     [Serializable]
-    internal sealed class ul<d, e, f, a, b, c>(Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpValueOption<Actions.View>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> written) : ConstantStep<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpValueOption<Actions.View>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(written);
+    internal sealed class SignedInNoActionsPanel<d, e, f, a, b, c>(Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpValueOption<Actions.View>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> written) : ConstantStep<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpValueOption<Actions.View>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(written);
 }

@@ -8,12 +8,12 @@ namespace GarteNex.Mobile.App;
 
 public static partial class ViewModule
 {
-    internal sealed partial class ade<d, e, f, T3, c, b>
+    internal sealed partial class ProfileFormNoActionsPanel<d, e, f, T3, c, b>
     {
         public Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>,
             FSharpResult<FSharpValueOption<Actions.View>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> a;
 
-        internal ade(
+        internal ProfileFormNoActionsPanel(
             Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>,
                 FSharpResult<FSharpValueOption<Actions.View>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> a)
         {

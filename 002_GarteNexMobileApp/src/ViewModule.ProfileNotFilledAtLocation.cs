@@ -66,7 +66,7 @@ public static partial class ViewModule
                     new Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>,
                         Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>,
                             FSharpResult<FSharpValueOption<Actions.View>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(
-                        new uk<d, e, f, a, b, c>(actionsViewInfo.Item.ViewInfo)));
+                        new SignedInActionsPanelAsValueSome<d, e, f, a, b, c>(actionsViewInfo.Item.ViewInfo)));
             }
             else
             {
@@ -84,7 +84,7 @@ public static partial class ViewModule
                     new Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>,
                         Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>,
                             FSharpResult<FSharpValueOption<Actions.View>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(
-                        new ade<d, e, f, a, c, b>(emptyWriter)));
+                        new ProfileFormNoActionsPanel<d, e, f, a, c, b>(emptyWriter)));
             }
 
             // This only builds the combined step from valueViewInfo, dgs and the optional view
