@@ -59,7 +59,7 @@ namespace GarteNex.Mobile.App
                 // rendered error screen.
                 var info = new ViewInfo<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>>(
                     new Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(
-                        new no<AuthenticatedIdentity, a, d, e, f, b, c, ErrorView>(identity, dgj, state, combined)));
+                        new OkViewAfterTabBarAndActions<AuthenticatedIdentity, a, d, e, f, b, c, ErrorView>(identity, dgj, state, combined)));
                 var reader = info.ViewInfo;
                 // The composed reader is applied to the environment once, here.
                 return reader.Reader.Invoke(environment);

@@ -12,7 +12,7 @@ public static partial class ViewModule
     /// <summary>
     /// From the body and the output it wrote: the same step as Render.
     /// </summary>
-    internal sealed partial class np<a, b, e, f, g, c, d, h>
+    internal sealed partial class RenderOkViewFromBodyAndOutput<a, b, e, f, g, c, d, h>
     {
         public override Writer<ViewOutput<EntityTarget, c, AppViewOutputValue<Actions.View, d>>, FSharpResult<FSharpResult<Identified<a, OkView>, h>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, e, f, g>>> Invoke((Body.View, ViewOutput<EntityTarget, c, AppViewOutputValue<Actions.View, d>>) bodyWithOutput) =>
             new Render<a, b, e, f, g, c, d, h>(identity, czv, environment).Invoke(bodyWithOutput);

@@ -9,14 +9,14 @@ namespace GarteNex.Mobile.App;
 
 public static partial class ViewModule
 {
-    internal sealed partial class np<a, b, e, f, g, c, d, h> : FSharpFunc<(Body.View, ViewOutput<EntityTarget, c, AppViewOutputValue<Actions.View, d>>),
+    internal sealed partial class RenderOkViewFromBodyAndOutput<a, b, e, f, g, c, d, h> : FSharpFunc<(Body.View, ViewOutput<EntityTarget, c, AppViewOutputValue<Actions.View, d>>),
             Writer<ViewOutput<EntityTarget, c, AppViewOutputValue<Actions.View, d>>, FSharpResult<FSharpResult<Identified<a, OkView>, h>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, e, f, g>>>>
     {
         /// <summary>
         /// Holds the identity, builder and environment for a function that takes a rendered view
         /// and its output and returns a Writer over nested results for that one identified item.
         /// </summary>
-        internal np(a identity, ViewInfo.Builder i, ViewEnvironment<GarteNex.Mobile.App.Shared.State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<b>> environment)
+        internal RenderOkViewFromBodyAndOutput(a identity, ViewInfo.Builder i, ViewEnvironment<GarteNex.Mobile.App.Shared.State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<b>> environment)
         {
             this.identity = identity;
             this.czv = i;

@@ -3,11 +3,11 @@ namespace GarteNex.Mobile.App;
 
 public static partial class ViewModule
 {
-    internal sealed partial class nn<a,b,e,f,g,c,d,h> : Microsoft.FSharp.Core.FSharpFunc<System.ValueTuple<GarteNex.Mobile.App.TabBar.View,Microsoft.FSharp.Core.FSharpValueOption<GarteNex.Mobile.App.Actions.View>>,GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget,c,GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View,d>>,Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Core.FSharpResult<GarteNex.Platform.Domain.Identified<a,OkView>,h>,GarteNex.Platform.Mvu.ViewError<GarteNex.Platform.Mvu.EntityStatusView<Microsoft.FSharp.Core.Unit>,GarteNex.Platform.Mvu.EntityStatusView<string>,e,f,g>>>>
+    internal sealed partial class OkViewFromTabBarAndActionsPair<a,b,e,f,g,c,d,h> : Microsoft.FSharp.Core.FSharpFunc<System.ValueTuple<GarteNex.Mobile.App.TabBar.View,Microsoft.FSharp.Core.FSharpValueOption<GarteNex.Mobile.App.Actions.View>>,GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget,c,GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View,d>>,Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Core.FSharpResult<GarteNex.Platform.Domain.Identified<a,OkView>,h>,GarteNex.Platform.Mvu.ViewError<GarteNex.Platform.Mvu.EntityStatusView<Microsoft.FSharp.Core.Unit>,GarteNex.Platform.Mvu.EntityStatusView<string>,e,f,g>>>>
     {
         /// <summary>
         /// Runs once the tab bar and the optional actions are known. The actions affect only the
-        /// written screen output. The returned value comes from running the reader built over nm
+        /// written screen output. The returned value comes from running the reader built over OkViewAfterActionsPanel
         /// with identity, body, tabBar and the actions reader. A ViewError ends up in the outer
         /// Error, and h in the inner one.
         /// </summary>
@@ -113,7 +113,7 @@ public static partial class ViewModule
                                     GarteNex.Platform.Mvu.ViewError<
                                         GarteNex.Platform.Mvu.EntityStatusView<Microsoft.FSharp.Core.Unit>,
                                         GarteNex.Platform.Mvu.EntityStatusView<string>, e, f, g>>>>(
-                            new ViewModule.nj<b, e, f, g, c, d>(writer)));
+                            new ViewModule.OkViewWrittenActionsPanel<b, e, f, g, c, d>(writer)));
             }
             else
             {
@@ -158,10 +158,10 @@ public static partial class ViewModule
                                     GarteNex.Platform.Mvu.ViewError<
                                         GarteNex.Platform.Mvu.EntityStatusView<Microsoft.FSharp.Core.Unit>,
                                         GarteNex.Platform.Mvu.EntityStatusView<string>, e, f, g>>>>(
-                            new ViewModule.nk<b, e, f, g, c, d>(writer)));
+                            new ViewModule.OkViewNoActionsPanel<b, e, f, g, c, d>(writer)));
             }
 
-            // Only the reader is taken from actionsInfo. It is not run here; it goes to nm as an
+            // Only the reader is taken from actionsInfo. It is not run here; it goes to OkViewAfterActionsPanel as an
             // unevaluated reader.
             var actionsReader = actionsInfo.ViewInfo;
 
@@ -191,7 +191,7 @@ public static partial class ViewModule
                                 GarteNex.Platform.Mvu.ViewError<
                                     GarteNex.Platform.Mvu.EntityStatusView<Microsoft.FSharp.Core.Unit>,
                                     GarteNex.Platform.Mvu.EntityStatusView<string>, e, f, g>>>>(
-                        new ViewModule.nm<a, b, e, f, g, c, d, h>(identity, body, tabBar, actionsReader)));
+                        new ViewModule.OkViewAfterActionsPanel<a, b, e, f, g, c, d, h>(identity, body, tabBar, actionsReader)));
 
             var reader = viewInfo.ViewInfo;
 
@@ -208,7 +208,7 @@ public static partial class ViewModule
     /// ViewError type as the final result, so its errors need no conversion.
     /// </summary>
     [Serializable]
-    internal sealed partial class no<a, b, e, f, g, c, d, h> : Microsoft.FSharp.Core.FSharpFunc<GarteNex.Platform.Mvu.ViewEnvironment<GarteNex.Mobile.App.Shared.State,GarteNex.Mobile.App.Shared.Location,GarteNex.Mobile.App.Shared.AuthenticatedIdentity,System.DateTimeOffset,GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<b>>,GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget,c,GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View,d>>,Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Core.FSharpResult<GarteNex.Platform.Domain.Identified<a,OkView>,h>,GarteNex.Platform.Mvu.ViewError<GarteNex.Platform.Mvu.EntityStatusView<Microsoft.FSharp.Core.Unit>,GarteNex.Platform.Mvu.EntityStatusView<string>,e,f,g>>>>
+    internal sealed partial class OkViewAfterTabBarAndActions<a, b, e, f, g, c, d, h> : Microsoft.FSharp.Core.FSharpFunc<GarteNex.Platform.Mvu.ViewEnvironment<GarteNex.Mobile.App.Shared.State,GarteNex.Mobile.App.Shared.Location,GarteNex.Mobile.App.Shared.AuthenticatedIdentity,System.DateTimeOffset,GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<b>>,GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget,c,GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View,d>>,Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Core.FSharpResult<GarteNex.Platform.Domain.Identified<a,OkView>,h>,GarteNex.Platform.Mvu.ViewError<GarteNex.Platform.Mvu.EntityStatusView<Microsoft.FSharp.Core.Unit>,GarteNex.Platform.Mvu.EntityStatusView<string>,e,f,g>>>>
     {
         public a identity;
 
@@ -225,7 +225,7 @@ public static partial class ViewModule
         /// field.
         /// </summary>
         [System.Diagnostics.DebuggerNonUserCode]
-        internal no(a identity, GarteNex.Platform.Mvu.ViewInfo.Builder i, GarteNex.Mobile.App.Body.View body, GarteNex.Platform.Domain.Reader<GarteNex.Platform.Mvu.ViewEnvironment<GarteNex.Mobile.App.Shared.State,GarteNex.Mobile.App.Shared.Location,GarteNex.Mobile.App.Shared.AuthenticatedIdentity,System.DateTimeOffset,GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<b>>,GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget,c,GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View,d>>,Microsoft.FSharp.Core.FSharpResult<System.ValueTuple<GarteNex.Mobile.App.TabBar.View,Microsoft.FSharp.Core.FSharpValueOption<GarteNex.Mobile.App.Actions.View>>,GarteNex.Platform.Mvu.ViewError<GarteNex.Platform.Mvu.EntityStatusView<Microsoft.FSharp.Core.Unit>,GarteNex.Platform.Mvu.EntityStatusView<string>,e,f,g>>>> reader)
+        internal OkViewAfterTabBarAndActions(a identity, GarteNex.Platform.Mvu.ViewInfo.Builder i, GarteNex.Mobile.App.Body.View body, GarteNex.Platform.Domain.Reader<GarteNex.Platform.Mvu.ViewEnvironment<GarteNex.Mobile.App.Shared.State,GarteNex.Mobile.App.Shared.Location,GarteNex.Mobile.App.Shared.AuthenticatedIdentity,System.DateTimeOffset,GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<b>>,GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget,c,GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View,d>>,Microsoft.FSharp.Core.FSharpResult<System.ValueTuple<GarteNex.Mobile.App.TabBar.View,Microsoft.FSharp.Core.FSharpValueOption<GarteNex.Mobile.App.Actions.View>>,GarteNex.Platform.Mvu.ViewError<GarteNex.Platform.Mvu.EntityStatusView<Microsoft.FSharp.Core.Unit>,GarteNex.Platform.Mvu.EntityStatusView<string>,e,f,g>>>> reader)
         {
             this.identity = identity;
             this.builder = i;
@@ -235,11 +235,11 @@ public static partial class ViewModule
     }
 
     [Serializable]
-    internal sealed partial class np<a, b, e, f, g, c, d, h> : Microsoft.FSharp.Core.FSharpFunc<System.ValueTuple<GarteNex.Mobile.App.Body.View,GarteNex.Platform.Mvu.ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget,c,GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View,d>>>,GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget,c,GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View,d>>,Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Core.FSharpResult<GarteNex.Platform.Domain.Identified<a,OkView>,h>,GarteNex.Platform.Mvu.ViewError<GarteNex.Platform.Mvu.EntityStatusView<Microsoft.FSharp.Core.Unit>,GarteNex.Platform.Mvu.EntityStatusView<string>,e,f,g>>>>
+    internal sealed partial class RenderOkViewFromBodyAndOutput<a, b, e, f, g, c, d, h> : Microsoft.FSharp.Core.FSharpFunc<System.ValueTuple<GarteNex.Mobile.App.Body.View,GarteNex.Platform.Mvu.ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget,c,GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View,d>>>,GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget,c,GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View,d>>,Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Core.FSharpResult<GarteNex.Platform.Domain.Identified<a,OkView>,h>,GarteNex.Platform.Mvu.ViewError<GarteNex.Platform.Mvu.EntityStatusView<Microsoft.FSharp.Core.Unit>,GarteNex.Platform.Mvu.EntityStatusView<string>,e,f,g>>>>
     {
         /// <summary>
         /// Fields captured for the step that takes a Body.View together with a ViewOutput. That
-        /// step yields the same Writer type as nn.
+        /// step yields the same Writer type as OkViewFromTabBarAndActionsPair.
         /// </summary>
         public a identity;
 

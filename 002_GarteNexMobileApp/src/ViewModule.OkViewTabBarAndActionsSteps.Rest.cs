@@ -7,18 +7,18 @@ using GarteNex.Platform.Mvu;
 namespace GarteNex.Mobile.App;
 
 /// <summary>
-/// The Invoke of nh and ni, and the steps that the tab bar and actions closures of the
-/// authenticated screen share (nh, ni and their repeats in other parts).
+/// The Invoke of OkViewActionsOfLocation and OkViewTabBarAndActionsPair, and the steps that the tab bar and actions closures of the
+/// authenticated screen share (OkViewActionsOfLocation, OkViewTabBarAndActionsPair and their repeats in other parts).
 /// </summary>
 public static partial class ViewModule
 {
-    internal sealed partial class nh<b, e, f, g, c, d>
+    internal sealed partial class OkViewActionsOfLocation<b, e, f, g, c, d>
     {
         public override Writer<ViewOutput<EntityTarget, c, AppViewOutputValue<Actions.View, d>>, FSharpResult<FSharpValueOption<Actions.View>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, e, f, g>>> Invoke(ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<b>> environment) =>
             ActionsOfLocation<b, c, d, e, f, g>(reader.Reader.Invoke(environment), environment);
     }
 
-    internal sealed partial class ni<b, e, f, g, c, d>
+    internal sealed partial class OkViewTabBarAndActionsPair<b, e, f, g, c, d>
     {
         public override Writer<ViewOutput<EntityTarget, c, AppViewOutputValue<Actions.View, d>>, FSharpResult<ValueTuple<TabBar.View, FSharpValueOption<Actions.View>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, e, f, g>>> Invoke(ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<b>> environment) =>
             Pair(ma.Reader.Invoke(environment), () => mb.Reader.Invoke(environment));

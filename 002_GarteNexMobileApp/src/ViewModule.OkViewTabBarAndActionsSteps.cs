@@ -9,7 +9,7 @@ public static partial class ViewModule
   /// optional actions view, which the Location reader does not produce by itself.
   /// </summary>
   [Serializable]
-  internal sealed partial class nh<b, e, f, g, c, d> : FSharpFunc<global::GarteNex.Platform.Mvu.ViewEnvironment<GarteNex.Mobile.App.Shared.State, GarteNex.Mobile.App.Shared.Location, GarteNex.Mobile.App.Shared.AuthenticatedIdentity, global::System.DateTimeOffset, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<b>>, global::GarteNex.Platform.Domain.Writer<global::GarteNex.Platform.Mvu.ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, c, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<global::GarteNex.Mobile.App.Actions.View, d>>, FSharpResult<FSharpValueOption<global::GarteNex.Mobile.App.Actions.View>, global::GarteNex.Platform.Mvu.ViewError<global::GarteNex.Platform.Mvu.EntityStatusView<Unit>, global::GarteNex.Platform.Mvu.EntityStatusView<string>, e, f, g>>>>
+  internal sealed partial class OkViewActionsOfLocation<b, e, f, g, c, d> : FSharpFunc<global::GarteNex.Platform.Mvu.ViewEnvironment<GarteNex.Mobile.App.Shared.State, GarteNex.Mobile.App.Shared.Location, GarteNex.Mobile.App.Shared.AuthenticatedIdentity, global::System.DateTimeOffset, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<b>>, global::GarteNex.Platform.Domain.Writer<global::GarteNex.Platform.Mvu.ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, c, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<global::GarteNex.Mobile.App.Actions.View, d>>, FSharpResult<FSharpValueOption<global::GarteNex.Mobile.App.Actions.View>, global::GarteNex.Platform.Mvu.ViewError<global::GarteNex.Platform.Mvu.EntityStatusView<Unit>, global::GarteNex.Platform.Mvu.EntityStatusView<string>, e, f, g>>>>
   {
     [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
     public global::GarteNex.Platform.Mvu.ViewInfo.Builder czs;
@@ -22,7 +22,7 @@ public static partial class ViewModule
     public global::GarteNex.Platform.Domain.Reader<global::GarteNex.Platform.Mvu.ViewEnvironment<GarteNex.Mobile.App.Shared.State, GarteNex.Mobile.App.Shared.Location, GarteNex.Mobile.App.Shared.AuthenticatedIdentity, global::System.DateTimeOffset, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<b>>, global::GarteNex.Platform.Domain.Writer<global::GarteNex.Platform.Mvu.ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, c, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<global::GarteNex.Mobile.App.Actions.View, d>>, FSharpResult<global::GarteNex.Mobile.App.Shared.Location, global::GarteNex.Platform.Mvu.ViewError<global::GarteNex.Platform.Mvu.EntityStatusView<Unit>, global::GarteNex.Platform.Mvu.EntityStatusView<string>, e, f, g>>>> reader;
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    internal nh(global::GarteNex.Platform.Mvu.ViewInfo.Builder a, global::GarteNex.Platform.Domain.Reader<global::GarteNex.Platform.Mvu.ViewEnvironment<GarteNex.Mobile.App.Shared.State, GarteNex.Mobile.App.Shared.Location, GarteNex.Mobile.App.Shared.AuthenticatedIdentity, global::System.DateTimeOffset, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<b>>, global::GarteNex.Platform.Domain.Writer<global::GarteNex.Platform.Mvu.ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, c, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<global::GarteNex.Mobile.App.Actions.View, d>>, FSharpResult<global::GarteNex.Mobile.App.Shared.Location, global::GarteNex.Platform.Mvu.ViewError<global::GarteNex.Platform.Mvu.EntityStatusView<Unit>, global::GarteNex.Platform.Mvu.EntityStatusView<string>, e, f, g>>>> reader)
+    internal OkViewActionsOfLocation(global::GarteNex.Platform.Mvu.ViewInfo.Builder a, global::GarteNex.Platform.Domain.Reader<global::GarteNex.Platform.Mvu.ViewEnvironment<GarteNex.Mobile.App.Shared.State, GarteNex.Mobile.App.Shared.Location, GarteNex.Mobile.App.Shared.AuthenticatedIdentity, global::System.DateTimeOffset, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<b>>, global::GarteNex.Platform.Domain.Writer<global::GarteNex.Platform.Mvu.ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, c, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<global::GarteNex.Mobile.App.Actions.View, d>>, FSharpResult<global::GarteNex.Mobile.App.Shared.Location, global::GarteNex.Platform.Mvu.ViewError<global::GarteNex.Platform.Mvu.EntityStatusView<Unit>, global::GarteNex.Platform.Mvu.EntityStatusView<string>, e, f, g>>>> reader)
     {
       czs = a;
       this.reader = reader;
@@ -35,7 +35,7 @@ public static partial class ViewModule
   /// and the actions reader (mb) are stored separately, and both take the same environment type.
   /// </summary>
   [Serializable]
-  internal sealed partial class ni<b, e, f, g, c, d> : FSharpFunc<global::GarteNex.Platform.Mvu.ViewEnvironment<GarteNex.Mobile.App.Shared.State, GarteNex.Mobile.App.Shared.Location, GarteNex.Mobile.App.Shared.AuthenticatedIdentity, global::System.DateTimeOffset, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<b>>, global::GarteNex.Platform.Domain.Writer<global::GarteNex.Platform.Mvu.ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, c, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<global::GarteNex.Mobile.App.Actions.View, d>>, FSharpResult<global::System.ValueTuple<global::GarteNex.Mobile.App.TabBar.View, FSharpValueOption<global::GarteNex.Mobile.App.Actions.View>>, global::GarteNex.Platform.Mvu.ViewError<global::GarteNex.Platform.Mvu.EntityStatusView<Unit>, global::GarteNex.Platform.Mvu.EntityStatusView<string>, e, f, g>>>>
+  internal sealed partial class OkViewTabBarAndActionsPair<b, e, f, g, c, d> : FSharpFunc<global::GarteNex.Platform.Mvu.ViewEnvironment<GarteNex.Mobile.App.Shared.State, GarteNex.Mobile.App.Shared.Location, GarteNex.Mobile.App.Shared.AuthenticatedIdentity, global::System.DateTimeOffset, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<b>>, global::GarteNex.Platform.Domain.Writer<global::GarteNex.Platform.Mvu.ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, c, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<global::GarteNex.Mobile.App.Actions.View, d>>, FSharpResult<global::System.ValueTuple<global::GarteNex.Mobile.App.TabBar.View, FSharpValueOption<global::GarteNex.Mobile.App.Actions.View>>, global::GarteNex.Platform.Mvu.ViewError<global::GarteNex.Platform.Mvu.EntityStatusView<Unit>, global::GarteNex.Platform.Mvu.EntityStatusView<string>, e, f, g>>>>
   {
     /// <summary>
     /// Reader whose Ok value is the tab bar. Its error type matches mb's, so either reader's error
@@ -52,7 +52,7 @@ public static partial class ViewModule
     public global::GarteNex.Platform.Domain.Reader<global::GarteNex.Platform.Mvu.ViewEnvironment<GarteNex.Mobile.App.Shared.State, GarteNex.Mobile.App.Shared.Location, GarteNex.Mobile.App.Shared.AuthenticatedIdentity, global::System.DateTimeOffset, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<b>>, global::GarteNex.Platform.Domain.Writer<global::GarteNex.Platform.Mvu.ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, c, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<global::GarteNex.Mobile.App.Actions.View, d>>, FSharpResult<FSharpValueOption<global::GarteNex.Mobile.App.Actions.View>, global::GarteNex.Platform.Mvu.ViewError<global::GarteNex.Platform.Mvu.EntityStatusView<Unit>, global::GarteNex.Platform.Mvu.EntityStatusView<string>, e, f, g>>>> mb;
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    internal ni(global::GarteNex.Platform.Domain.Reader<global::GarteNex.Platform.Mvu.ViewEnvironment<GarteNex.Mobile.App.Shared.State, GarteNex.Mobile.App.Shared.Location, GarteNex.Mobile.App.Shared.AuthenticatedIdentity, global::System.DateTimeOffset, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<b>>, global::GarteNex.Platform.Domain.Writer<global::GarteNex.Platform.Mvu.ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, c, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<global::GarteNex.Mobile.App.Actions.View, d>>, FSharpResult<global::GarteNex.Mobile.App.TabBar.View, global::GarteNex.Platform.Mvu.ViewError<global::GarteNex.Platform.Mvu.EntityStatusView<Unit>, global::GarteNex.Platform.Mvu.EntityStatusView<string>, e, f, g>>>> ma, global::GarteNex.Platform.Domain.Reader<global::GarteNex.Platform.Mvu.ViewEnvironment<GarteNex.Mobile.App.Shared.State, GarteNex.Mobile.App.Shared.Location, GarteNex.Mobile.App.Shared.AuthenticatedIdentity, global::System.DateTimeOffset, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<b>>, global::GarteNex.Platform.Domain.Writer<global::GarteNex.Platform.Mvu.ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, c, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<global::GarteNex.Mobile.App.Actions.View, d>>, FSharpResult<FSharpValueOption<global::GarteNex.Mobile.App.Actions.View>, global::GarteNex.Platform.Mvu.ViewError<global::GarteNex.Platform.Mvu.EntityStatusView<Unit>, global::GarteNex.Platform.Mvu.EntityStatusView<string>, e, f, g>>>> mb)
+    internal OkViewTabBarAndActionsPair(global::GarteNex.Platform.Domain.Reader<global::GarteNex.Platform.Mvu.ViewEnvironment<GarteNex.Mobile.App.Shared.State, GarteNex.Mobile.App.Shared.Location, GarteNex.Mobile.App.Shared.AuthenticatedIdentity, global::System.DateTimeOffset, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<b>>, global::GarteNex.Platform.Domain.Writer<global::GarteNex.Platform.Mvu.ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, c, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<global::GarteNex.Mobile.App.Actions.View, d>>, FSharpResult<global::GarteNex.Mobile.App.TabBar.View, global::GarteNex.Platform.Mvu.ViewError<global::GarteNex.Platform.Mvu.EntityStatusView<Unit>, global::GarteNex.Platform.Mvu.EntityStatusView<string>, e, f, g>>>> ma, global::GarteNex.Platform.Domain.Reader<global::GarteNex.Platform.Mvu.ViewEnvironment<GarteNex.Mobile.App.Shared.State, GarteNex.Mobile.App.Shared.Location, GarteNex.Mobile.App.Shared.AuthenticatedIdentity, global::System.DateTimeOffset, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<b>>, global::GarteNex.Platform.Domain.Writer<global::GarteNex.Platform.Mvu.ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, c, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<global::GarteNex.Mobile.App.Actions.View, d>>, FSharpResult<FSharpValueOption<global::GarteNex.Mobile.App.Actions.View>, global::GarteNex.Platform.Mvu.ViewError<global::GarteNex.Platform.Mvu.EntityStatusView<Unit>, global::GarteNex.Platform.Mvu.EntityStatusView<string>, e, f, g>>>> mb)
     {
       this.ma = ma;
       this.mb = mb;
@@ -65,13 +65,13 @@ public static partial class ViewModule
   /// with readers that do depend on it.
   /// </summary>
   [Serializable]
-  internal sealed class nj<b, e, f, g, c, d> : FSharpFunc<global::GarteNex.Platform.Mvu.ViewEnvironment<GarteNex.Mobile.App.Shared.State, GarteNex.Mobile.App.Shared.Location, GarteNex.Mobile.App.Shared.AuthenticatedIdentity, global::System.DateTimeOffset, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<b>>, global::GarteNex.Platform.Domain.Writer<global::GarteNex.Platform.Mvu.ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, c, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<global::GarteNex.Mobile.App.Actions.View, d>>, FSharpResult<Unit, global::GarteNex.Platform.Mvu.ViewError<global::GarteNex.Platform.Mvu.EntityStatusView<Unit>, global::GarteNex.Platform.Mvu.EntityStatusView<string>, e, f, g>>>>
+  internal sealed class OkViewWrittenActionsPanel<b, e, f, g, c, d> : FSharpFunc<global::GarteNex.Platform.Mvu.ViewEnvironment<GarteNex.Mobile.App.Shared.State, GarteNex.Mobile.App.Shared.Location, GarteNex.Mobile.App.Shared.AuthenticatedIdentity, global::System.DateTimeOffset, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<b>>, global::GarteNex.Platform.Domain.Writer<global::GarteNex.Platform.Mvu.ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, c, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<global::GarteNex.Mobile.App.Actions.View, d>>, FSharpResult<Unit, global::GarteNex.Platform.Mvu.ViewError<global::GarteNex.Platform.Mvu.EntityStatusView<Unit>, global::GarteNex.Platform.Mvu.EntityStatusView<string>, e, f, g>>>>
   {
     [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
     public global::GarteNex.Platform.Domain.Writer<global::GarteNex.Platform.Mvu.ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, c, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<global::GarteNex.Mobile.App.Actions.View, d>>, FSharpResult<Unit, global::GarteNex.Platform.Mvu.ViewError<global::GarteNex.Platform.Mvu.EntityStatusView<Unit>, global::GarteNex.Platform.Mvu.EntityStatusView<string>, e, f, g>>> a;
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    internal nj(global::GarteNex.Platform.Domain.Writer<global::GarteNex.Platform.Mvu.ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, c, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<global::GarteNex.Mobile.App.Actions.View, d>>, FSharpResult<Unit, global::GarteNex.Platform.Mvu.ViewError<global::GarteNex.Platform.Mvu.EntityStatusView<Unit>, global::GarteNex.Platform.Mvu.EntityStatusView<string>, e, f, g>>> a)
+    internal OkViewWrittenActionsPanel(global::GarteNex.Platform.Domain.Writer<global::GarteNex.Platform.Mvu.ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, c, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<global::GarteNex.Mobile.App.Actions.View, d>>, FSharpResult<Unit, global::GarteNex.Platform.Mvu.ViewError<global::GarteNex.Platform.Mvu.EntityStatusView<Unit>, global::GarteNex.Platform.Mvu.EntityStatusView<string>, e, f, g>>> a)
     {
       this.a = a;
     }
@@ -87,23 +87,23 @@ public static partial class ViewModule
   }
 
   /// <summary>
-  /// This has the same shape and type as nj and lifts a fixed Writer into a function of the
+  /// This has the same shape and type as OkViewWrittenActionsPanel and lifts a fixed Writer into a function of the
   /// environment.
   /// </summary>
   [Serializable]
-  internal sealed class nk<b, e, f, g, c, d> : FSharpFunc<global::GarteNex.Platform.Mvu.ViewEnvironment<GarteNex.Mobile.App.Shared.State, GarteNex.Mobile.App.Shared.Location, GarteNex.Mobile.App.Shared.AuthenticatedIdentity, global::System.DateTimeOffset, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<b>>, global::GarteNex.Platform.Domain.Writer<global::GarteNex.Platform.Mvu.ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, c, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<global::GarteNex.Mobile.App.Actions.View, d>>, FSharpResult<Unit, global::GarteNex.Platform.Mvu.ViewError<global::GarteNex.Platform.Mvu.EntityStatusView<Unit>, global::GarteNex.Platform.Mvu.EntityStatusView<string>, e, f, g>>>>
+  internal sealed class OkViewNoActionsPanel<b, e, f, g, c, d> : FSharpFunc<global::GarteNex.Platform.Mvu.ViewEnvironment<GarteNex.Mobile.App.Shared.State, GarteNex.Mobile.App.Shared.Location, GarteNex.Mobile.App.Shared.AuthenticatedIdentity, global::System.DateTimeOffset, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<b>>, global::GarteNex.Platform.Domain.Writer<global::GarteNex.Platform.Mvu.ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, c, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<global::GarteNex.Mobile.App.Actions.View, d>>, FSharpResult<Unit, global::GarteNex.Platform.Mvu.ViewError<global::GarteNex.Platform.Mvu.EntityStatusView<Unit>, global::GarteNex.Platform.Mvu.EntityStatusView<string>, e, f, g>>>>
   {
     [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
     public global::GarteNex.Platform.Domain.Writer<global::GarteNex.Platform.Mvu.ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, c, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<global::GarteNex.Mobile.App.Actions.View, d>>, FSharpResult<Unit, global::GarteNex.Platform.Mvu.ViewError<global::GarteNex.Platform.Mvu.EntityStatusView<Unit>, global::GarteNex.Platform.Mvu.EntityStatusView<string>, e, f, g>>> a;
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    internal nk(global::GarteNex.Platform.Domain.Writer<global::GarteNex.Platform.Mvu.ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, c, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<global::GarteNex.Mobile.App.Actions.View, d>>, FSharpResult<Unit, global::GarteNex.Platform.Mvu.ViewError<global::GarteNex.Platform.Mvu.EntityStatusView<Unit>, global::GarteNex.Platform.Mvu.EntityStatusView<string>, e, f, g>>> a)
+    internal OkViewNoActionsPanel(global::GarteNex.Platform.Domain.Writer<global::GarteNex.Platform.Mvu.ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, c, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<global::GarteNex.Mobile.App.Actions.View, d>>, FSharpResult<Unit, global::GarteNex.Platform.Mvu.ViewError<global::GarteNex.Platform.Mvu.EntityStatusView<Unit>, global::GarteNex.Platform.Mvu.EntityStatusView<string>, e, f, g>>> a)
     {
       this.a = a;
     }
 
     /// <summary>
-    /// This has the same behaviour as nj: the environment is ignored, and the one stored Writer is
+    /// This has the same behaviour as OkViewWrittenActionsPanel: the environment is ignored, and the one stored Writer is
     /// returned on every call.
     /// </summary>
     public override global::GarteNex.Platform.Domain.Writer<global::GarteNex.Platform.Mvu.ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, c, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<global::GarteNex.Mobile.App.Actions.View, d>>, FSharpResult<Unit, global::GarteNex.Platform.Mvu.ViewError<global::GarteNex.Platform.Mvu.EntityStatusView<Unit>, global::GarteNex.Platform.Mvu.EntityStatusView<string>, e, f, g>>> Invoke(global::GarteNex.Platform.Mvu.ViewEnvironment<GarteNex.Mobile.App.Shared.State, GarteNex.Mobile.App.Shared.Location, GarteNex.Mobile.App.Shared.AuthenticatedIdentity, global::System.DateTimeOffset, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<b>> _arg1)
@@ -117,14 +117,14 @@ public static partial class ViewModule
   /// constructor, and Invoke reads them without changing them.
   /// </summary>
   [Serializable]
-  internal sealed class nl<a, h> : FSharpFunc<Unit, FSharpResult<global::GarteNex.Platform.Domain.Identified<a, OkView>, h>>
+  internal sealed class IdentifiedOkViewOfBodyAndTabBar<a, h> : FSharpFunc<Unit, FSharpResult<global::GarteNex.Platform.Domain.Identified<a, OkView>, h>>
   {
     public a identity;
     public global::GarteNex.Mobile.App.Body.View body;
     public global::GarteNex.Mobile.App.TabBar.View tabBar;
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    internal nl(a identity, global::GarteNex.Mobile.App.Body.View body, global::GarteNex.Mobile.App.TabBar.View tabBar)
+    internal IdentifiedOkViewOfBodyAndTabBar(a identity, global::GarteNex.Mobile.App.Body.View body, global::GarteNex.Mobile.App.TabBar.View tabBar)
     {
       this.identity = identity;
       this.body = body;
@@ -133,7 +133,7 @@ public static partial class ViewModule
 
     /// <summary>
     /// This always returns Ok. The error type h is never produced here; it exists only so the value
-    /// fits the inner Result that nm returns.
+    /// fits the inner Result that OkViewAfterActionsPanel returns.
     /// </summary>
     public override FSharpResult<global::GarteNex.Platform.Domain.Identified<a, OkView>, h> Invoke(Unit _arg4)
     {
@@ -149,15 +149,15 @@ public static partial class ViewModule
 
   /// <summary>
   /// Turns a Unit-producing reader into the finished view. The result nests two Results: the outer
-  /// one carries the view error from ma, and the inner one is whatever nl returns. Identity, body
+  /// one carries the view error from ma, and the inner one is whatever IdentifiedOkViewOfBodyAndTabBar returns. Identity, body
   /// and tab bar must already be built when this is constructed, because only ma is run at invoke
   /// time.
   /// </summary>
   [Serializable]
-  internal sealed class nm<a, b, e, f, g, c, d, h> : FSharpFunc<global::GarteNex.Platform.Mvu.ViewEnvironment<GarteNex.Mobile.App.Shared.State, GarteNex.Mobile.App.Shared.Location, GarteNex.Mobile.App.Shared.AuthenticatedIdentity, global::System.DateTimeOffset, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<b>>, global::GarteNex.Platform.Domain.Writer<global::GarteNex.Platform.Mvu.ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, c, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<global::GarteNex.Mobile.App.Actions.View, d>>, FSharpResult<FSharpResult<global::GarteNex.Platform.Domain.Identified<a, OkView>, h>, global::GarteNex.Platform.Mvu.ViewError<global::GarteNex.Platform.Mvu.EntityStatusView<Unit>, global::GarteNex.Platform.Mvu.EntityStatusView<string>, e, f, g>>>>
+  internal sealed class OkViewAfterActionsPanel<a, b, e, f, g, c, d, h> : FSharpFunc<global::GarteNex.Platform.Mvu.ViewEnvironment<GarteNex.Mobile.App.Shared.State, GarteNex.Mobile.App.Shared.Location, GarteNex.Mobile.App.Shared.AuthenticatedIdentity, global::System.DateTimeOffset, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<b>>, global::GarteNex.Platform.Domain.Writer<global::GarteNex.Platform.Mvu.ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, c, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<global::GarteNex.Mobile.App.Actions.View, d>>, FSharpResult<FSharpResult<global::GarteNex.Platform.Domain.Identified<a, OkView>, h>, global::GarteNex.Platform.Mvu.ViewError<global::GarteNex.Platform.Mvu.EntityStatusView<Unit>, global::GarteNex.Platform.Mvu.EntityStatusView<string>, e, f, g>>>>
   {
     /// <summary>
-    /// These three are stored unchanged and handed to nl on each Invoke. They are not read from the
+    /// These three are stored unchanged and handed to IdentifiedOkViewOfBodyAndTabBar on each Invoke. They are not read from the
     /// environment.
     /// </summary>
     public a identity;
@@ -172,7 +172,7 @@ public static partial class ViewModule
     public global::GarteNex.Platform.Domain.Reader<global::GarteNex.Platform.Mvu.ViewEnvironment<GarteNex.Mobile.App.Shared.State, GarteNex.Mobile.App.Shared.Location, GarteNex.Mobile.App.Shared.AuthenticatedIdentity, global::System.DateTimeOffset, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<b>>, global::GarteNex.Platform.Domain.Writer<global::GarteNex.Platform.Mvu.ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, c, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<global::GarteNex.Mobile.App.Actions.View, d>>, FSharpResult<Unit, global::GarteNex.Platform.Mvu.ViewError<global::GarteNex.Platform.Mvu.EntityStatusView<Unit>, global::GarteNex.Platform.Mvu.EntityStatusView<string>, e, f, g>>>> ma;
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    internal nm(a identity, global::GarteNex.Mobile.App.Body.View body, global::GarteNex.Mobile.App.TabBar.View tabBar, global::GarteNex.Platform.Domain.Reader<global::GarteNex.Platform.Mvu.ViewEnvironment<GarteNex.Mobile.App.Shared.State, GarteNex.Mobile.App.Shared.Location, GarteNex.Mobile.App.Shared.AuthenticatedIdentity, global::System.DateTimeOffset, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<b>>, global::GarteNex.Platform.Domain.Writer<global::GarteNex.Platform.Mvu.ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, c, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<global::GarteNex.Mobile.App.Actions.View, d>>, FSharpResult<Unit, global::GarteNex.Platform.Mvu.ViewError<global::GarteNex.Platform.Mvu.EntityStatusView<Unit>, global::GarteNex.Platform.Mvu.EntityStatusView<string>, e, f, g>>>> ma)
+    internal OkViewAfterActionsPanel(a identity, global::GarteNex.Mobile.App.Body.View body, global::GarteNex.Mobile.App.TabBar.View tabBar, global::GarteNex.Platform.Domain.Reader<global::GarteNex.Platform.Mvu.ViewEnvironment<GarteNex.Mobile.App.Shared.State, GarteNex.Mobile.App.Shared.Location, GarteNex.Mobile.App.Shared.AuthenticatedIdentity, global::System.DateTimeOffset, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<b>>, global::GarteNex.Platform.Domain.Writer<global::GarteNex.Platform.Mvu.ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, c, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<global::GarteNex.Mobile.App.Actions.View, d>>, FSharpResult<Unit, global::GarteNex.Platform.Mvu.ViewError<global::GarteNex.Platform.Mvu.EntityStatusView<Unit>, global::GarteNex.Platform.Mvu.EntityStatusView<string>, e, f, g>>>> ma)
     {
       this.identity = identity;
       this.body = body;
@@ -186,21 +186,21 @@ public static partial class ViewModule
       // Writer is unpacked into Value and Output below. Calling it a second time would run its
       // reader again and could collect its outputs twice.
       var i = ma.Reader.Invoke(environment);
-      // Result.Map calls nl only when ma's result is Ok. An Error from ma passes through
-      // unchanged, and nl is never invoked. i.Output is passed on as it is either way, so side
+      // Result.Map calls IdentifiedOkViewOfBodyAndTabBar only when ma's result is Ok. An Error from ma passes through
+      // unchanged, and IdentifiedOkViewOfBodyAndTabBar is never invoked. i.Output is passed on as it is either way, so side
       // outputs ma collected survive a failure. Example: if ma gives Error err with outputs [o1,
       // o2], this returns Error err with [o1, o2]. If ma gives Ok () with the same outputs, it
       // returns Ok (Ok (Identified(identity, OkView(body, tabBar)))) with [o1, o2].
-      return new global::GarteNex.Platform.Domain.Writer<global::GarteNex.Platform.Mvu.ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, c, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<global::GarteNex.Mobile.App.Actions.View, d>>, FSharpResult<FSharpResult<global::GarteNex.Platform.Domain.Identified<a, OkView>, h>, global::GarteNex.Platform.Mvu.ViewError<global::GarteNex.Platform.Mvu.EntityStatusView<Unit>, global::GarteNex.Platform.Mvu.EntityStatusView<string>, e, f, g>>>(Microsoft.FSharp.Core.ResultModule.Map<Unit, FSharpResult<global::GarteNex.Platform.Domain.Identified<a, OkView>, h>, global::GarteNex.Platform.Mvu.ViewError<global::GarteNex.Platform.Mvu.EntityStatusView<Unit>, global::GarteNex.Platform.Mvu.EntityStatusView<string>, e, f, g>>(new nl<a, h>(identity, body, tabBar), i.Value), i.Output);
+      return new global::GarteNex.Platform.Domain.Writer<global::GarteNex.Platform.Mvu.ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, c, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<global::GarteNex.Mobile.App.Actions.View, d>>, FSharpResult<FSharpResult<global::GarteNex.Platform.Domain.Identified<a, OkView>, h>, global::GarteNex.Platform.Mvu.ViewError<global::GarteNex.Platform.Mvu.EntityStatusView<Unit>, global::GarteNex.Platform.Mvu.EntityStatusView<string>, e, f, g>>>(Microsoft.FSharp.Core.ResultModule.Map<Unit, FSharpResult<global::GarteNex.Platform.Domain.Identified<a, OkView>, h>, global::GarteNex.Platform.Mvu.ViewError<global::GarteNex.Platform.Mvu.EntityStatusView<Unit>, global::GarteNex.Platform.Mvu.EntityStatusView<string>, e, f, g>>(new IdentifiedOkViewOfBodyAndTabBar<a, h>(identity, body, tabBar), i.Value), i.Output);
     }
 
   }
 
   [Serializable]
-  internal sealed partial class nn<a, b, e, f, g, c, d, h> : FSharpFunc<ValueTuple<global::GarteNex.Mobile.App.TabBar.View, FSharpValueOption<global::GarteNex.Mobile.App.Actions.View>>, global::GarteNex.Platform.Domain.Writer<global::GarteNex.Platform.Mvu.ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, c, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<global::GarteNex.Mobile.App.Actions.View, d>>, FSharpResult<FSharpResult<global::GarteNex.Platform.Domain.Identified<a, OkView>, h>, global::GarteNex.Platform.Mvu.ViewError<global::GarteNex.Platform.Mvu.EntityStatusView<Unit>, global::GarteNex.Platform.Mvu.EntityStatusView<string>, e, f, g>>>>
+  internal sealed partial class OkViewFromTabBarAndActionsPair<a, b, e, f, g, c, d, h> : FSharpFunc<ValueTuple<global::GarteNex.Mobile.App.TabBar.View, FSharpValueOption<global::GarteNex.Mobile.App.Actions.View>>, global::GarteNex.Platform.Domain.Writer<global::GarteNex.Platform.Mvu.ViewOutput<global::GarteNex.Mobile.App.Shared.EntityTarget, c, global::GarteNex.Mobile.App.Shared.AppViewOutputValue<global::GarteNex.Mobile.App.Actions.View, d>>, FSharpResult<FSharpResult<global::GarteNex.Platform.Domain.Identified<a, OkView>, h>, global::GarteNex.Platform.Mvu.ViewError<global::GarteNex.Platform.Mvu.EntityStatusView<Unit>, global::GarteNex.Platform.Mvu.EntityStatusView<string>, e, f, g>>>>
   {
     /// <summary>
-    /// Takes the tab bar and optional actions pair and produces the same nested Result as nm.
+    /// Takes the tab bar and optional actions pair and produces the same nested Result as OkViewAfterActionsPanel.
     /// Identity, builder, body and the environment it was built with are stored here.
     /// </summary>
     public a identity;
@@ -218,7 +218,7 @@ public static partial class ViewModule
     public global::GarteNex.Platform.Mvu.ViewEnvironment<GarteNex.Mobile.App.Shared.State, GarteNex.Mobile.App.Shared.Location, GarteNex.Mobile.App.Shared.AuthenticatedIdentity, global::System.DateTimeOffset, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<b>> environment;
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    internal nn(a identity, global::GarteNex.Platform.Mvu.ViewInfo.Builder i, global::GarteNex.Mobile.App.Body.View body, global::GarteNex.Platform.Mvu.ViewEnvironment<GarteNex.Mobile.App.Shared.State, GarteNex.Mobile.App.Shared.Location, GarteNex.Mobile.App.Shared.AuthenticatedIdentity, global::System.DateTimeOffset, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<b>> environment)
+    internal OkViewFromTabBarAndActionsPair(a identity, global::GarteNex.Platform.Mvu.ViewInfo.Builder i, global::GarteNex.Mobile.App.Body.View body, global::GarteNex.Platform.Mvu.ViewEnvironment<GarteNex.Mobile.App.Shared.State, GarteNex.Mobile.App.Shared.Location, GarteNex.Mobile.App.Shared.AuthenticatedIdentity, global::System.DateTimeOffset, global::GarteNex.Mobile.App.Shared.AppViewEnvironmentValue<b>> environment)
     {
       this.identity = identity;
       // The constructor parameter i is stored as czt.

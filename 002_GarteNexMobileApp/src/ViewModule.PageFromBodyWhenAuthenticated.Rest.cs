@@ -16,13 +16,13 @@ namespace GarteNex.Mobile.App
   /// </summary>
   public static partial class ViewModule
   {
-    internal sealed partial class amg
+    internal sealed partial class AppPageFromBodyAndOutput
     {
       public AuthenticatedIdentity identity;
       public ViewInfo.Builder dkn;
       public Environment environment;
 
-      internal amg(AuthenticatedIdentity identity, ViewInfo.Builder dkn, Environment environment)
+      internal AppPageFromBodyAndOutput(AuthenticatedIdentity identity, ViewInfo.Builder dkn, Environment environment)
       {
         this.identity = identity;
         this.dkn = dkn;
@@ -30,24 +30,24 @@ namespace GarteNex.Mobile.App
       }
     }
 
-    internal sealed class aix(Shared.TabBar.Environment tabBarEnvironment, Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<Shared.TabBar.Environment>>, Writer<Output, FSharpResult<TabBar.View, Error>>> reader)
+    internal sealed class AppPageTabBarReader(Shared.TabBar.Environment tabBarEnvironment, Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<Shared.TabBar.Environment>>, Writer<Output, FSharpResult<TabBar.View, Error>>> reader)
       : rl<EntityStatusView<string>, Unit, Unit, Unit, Location, MVOption<Never>>(tabBarEnvironment, reader);
 
-    internal sealed class aiy : rm<Unit>
+    internal sealed class AppPageEnvironmentLocation : rm<Unit>
     {
-      internal static readonly aiy djg = new aiy();
+      internal static readonly AppPageEnvironmentLocation djg = new AppPageEnvironmentLocation();
     }
 
-    internal sealed class aiz(Reader<Environment, Location> ma)
+    internal sealed class AppPageLocationReader(Reader<Environment, Location> ma)
       : rn<EntityStatusView<string>, Unit, Unit, Unit, Location, MVOption<Never>>(ma);
 
-    internal sealed class aly(ViewInfo.Builder builder, Reader<Environment, Writer<Output, FSharpResult<Location, Error>>> reader)
+    internal sealed class AppPageActionsPanelOfLocation(ViewInfo.Builder builder, Reader<Environment, Writer<Output, FSharpResult<Location, Error>>> reader)
       : un<EntityStatusView<string>, Unit, Unit, Unit, Location, MVOption<Never>>(builder, reader);
 
-    internal sealed class alz(Reader<Environment, Writer<Output, FSharpResult<TabBar.View, Error>>> ma, Reader<Environment, Writer<Output, FSharpResult<FSharpValueOption<Actions.View>, Error>>> mb)
+    internal sealed class AppPageTabBarAndActionsPair(Reader<Environment, Writer<Output, FSharpResult<TabBar.View, Error>>> ma, Reader<Environment, Writer<Output, FSharpResult<FSharpValueOption<Actions.View>, Error>>> mb)
       : uo<EntityStatusView<string>, Unit, Unit, Unit, Location, MVOption<Never>>(ma, mb);
 
-    internal sealed class amf(AuthenticatedIdentity identity, ViewInfo.Builder builder, Body.View body, Reader<Environment, Writer<Output, FSharpResult<ValueTuple<TabBar.View, FSharpValueOption<Actions.View>>, Error>>> reader)
+    internal sealed class AppPageOkViewAfterTabBarAndActions(AuthenticatedIdentity identity, ViewInfo.Builder builder, Body.View body, Reader<Environment, Writer<Output, FSharpResult<ValueTuple<TabBar.View, FSharpValueOption<Actions.View>>, Error>>> reader)
       : uu<EntityStatusView<string>, Unit, Unit, Unit, Location, MVOption<Never>>(identity, builder, body, reader);
   }
 }
