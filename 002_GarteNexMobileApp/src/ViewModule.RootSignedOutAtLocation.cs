@@ -52,7 +52,7 @@ namespace GarteNex.Mobile.App {
                 // Combines valueViewInfo, dil and the optional action view into one view whose
                 // value is either an identified OkView or an ErrorView.
                 ViewInfo<ViewEnv, ViewOut, ViewErr, FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>> combined = new ViewInfo<ViewEnv, ViewOut, ViewErr, FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>>(
-                    new Reader<ViewEnv, Writer<ViewOut, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewErr>>>(new wc<EntityStatusView<string>, Unit, Unit, Unit, Location, MVOption<Never>>(valueViewInfo, dil, optionalViewInfo.ViewInfo)));
+                    new Reader<ViewEnv, Writer<ViewOut, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewErr>>>(new OptionalPanelThenSignedOutForValueViewClosure<EntityStatusView<string>, Unit, Unit, Unit, Location, MVOption<Never>>(valueViewInfo, dil, optionalViewInfo.ViewInfo)));
                 // The reader runs here with environment, so callers get a Writer with the output
                 // and result rather than a deferred view.
                 return combined.ViewInfo.Reader.Invoke(environment);

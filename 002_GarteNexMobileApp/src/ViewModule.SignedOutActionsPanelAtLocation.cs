@@ -8,7 +8,7 @@ using GarteNex.Platform.Mvu;
 
 public static partial class ViewModule
 {
-    internal sealed partial class pr<d, e, f, a, b, c>
+    internal sealed partial class SignedOutScreenAtLocationByActionsCase<d, e, f, a, b, c>
         : FSharpFunc<Shared.Location, Writer<ViewOutput<Shared.EntityTarget, b, Shared.AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpResult<Identified<Shared.AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
     {
         /// <summary>

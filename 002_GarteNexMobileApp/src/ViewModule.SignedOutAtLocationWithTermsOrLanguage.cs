@@ -8,7 +8,7 @@ namespace GarteNex.Mobile.App
 {
     public static partial class ViewModule 
     {
-        internal sealed partial class wd<d, e, f, a, b, c> : FSharpFunc<Location, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
+        internal sealed partial class SignedOutScreenAtLocationForValueViewClosure<d, e, f, a, b, c> : FSharpFunc<Location, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
         {
             /// <summary>
             /// Builds the signed-in screen for one location. Failures of type ViewError end up in
@@ -54,7 +54,7 @@ namespace GarteNex.Mobile.App
                 // screen and the app's main view share one Reader over the same environment.
                 var viewInfo = new ViewInfo<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>>(
                     new Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(
-                        new wc<d, e, f, a, b, c>(valueViewInfo, ddn, optionalViewInfo.ViewInfo)));
+                        new OptionalPanelThenSignedOutForValueViewClosure<d, e, f, a, b, c>(valueViewInfo, ddn, optionalViewInfo.ViewInfo)));
                 // The combined Reader runs at once against environment, so each call returns the
                 // finished Writer for this location rather than a deferred computation.
                 return viewInfo.ViewInfo.Reader.Invoke(environment);

@@ -21,7 +21,7 @@ public static partial class ViewModule
     /// Runs the reader of the optional action panel, then records it and shows the signed-out view
     /// (wb).
     /// </summary>
-    internal sealed partial class wc<d, e, f, a, b, c>
+    internal sealed partial class OptionalPanelThenSignedOutForValueViewClosure<d, e, f, a, b, c>
     {
         public override Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> Invoke(ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>> environment) =>
             Then(reader.Reader.Invoke(environment), view => new wb<d, e, f, a, b, c>(valueViewInfo, ddm, environment).Invoke(view));
