@@ -8,7 +8,7 @@ namespace GarteNex.Mobile.App;
 
 public static partial class ViewModule
 {
-    internal sealed partial class aed<d, e, f, a, c, b>
+    internal sealed partial class RecordPanelThenSignedOutForLocationView<d, e, f, a, c, b>
     {
         public ViewInfo<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, WhenNotAuthenticated.View> valueViewInfo;
 
@@ -18,11 +18,11 @@ public static partial class ViewModule
     }
 
     /// <summary>
-    /// Runs the optional actions panel, then the signed-out view with it (aed).
+    /// Runs the optional actions panel, then the signed-out view with it (RecordPanelThenSignedOutForLocationView).
     /// </summary>
-    internal sealed partial class aee<d, e, f, a, c, b>
+    internal sealed partial class OptionalPanelThenSignedOutForLocationView<d, e, f, a, c, b>
     {
         public override Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> Invoke(ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>> environment) =>
-            Then(reader.Reader.Invoke(environment), actions => new aed<d, e, f, a, c, b>(valueViewInfo, dhc, environment).Invoke(actions));
+            Then(reader.Reader.Invoke(environment), actions => new RecordPanelThenSignedOutForLocationView<d, e, f, a, c, b>(valueViewInfo, dhc, environment).Invoke(actions));
     }
 }

@@ -13,7 +13,7 @@ using NotAuthenticatedView = GarteNex.Mobile.App.WhenNotAuthenticated.View;
 
 public static partial class ViewModule
 {
-    internal sealed partial class aed<d, e, f, a, c, b>
+    internal sealed partial class RecordPanelThenSignedOutForLocationView<d, e, f, a, c, b>
         : FSharpFunc<FSharpValueOption<ActionView>,
             Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<ActionView, c>>,
                 FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>,
@@ -23,7 +23,7 @@ public static partial class ViewModule
         /// The environment is fixed here rather than passed to Invoke, and Invoke uses it for the
         /// whole continuation.
         /// </summary>
-        internal aed(
+        internal RecordPanelThenSignedOutForLocationView(
             ViewInfo<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>,
                 ViewOutput<EntityTarget, b, AppViewOutputValue<ActionView, c>>,
                 ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>,
@@ -132,7 +132,7 @@ public static partial class ViewModule
     }
 
     [Serializable]
-    internal sealed partial class aee<d, e, f, a, c, b>
+    internal sealed partial class OptionalPanelThenSignedOutForLocationView<d, e, f, a, c, b>
         : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>,
             Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<ActionView, c>>,
                 FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>,
@@ -146,7 +146,7 @@ public static partial class ViewModule
         public ViewInfo.Builder dhc;
 
         /// <summary>
-        /// Its result holds the same optional action view that aed.Invoke takes as input, wrapped
+        /// Its result holds the same optional action view that RecordPanelThenSignedOutForLocationView.Invoke takes as input, wrapped
         /// in a Result with the same ViewError type.
         /// </summary>
         public Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>,

@@ -35,9 +35,9 @@ public static partial class ViewModule
       ViewInfo<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<TEnvironmentValue>>, ViewOutput<EntityTarget, TOutput, AppViewOutputValue<Actions.View, TOutputValue>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>, FSharpValueOption<Actions.View>> optionalActionsInfo =
         actionsInfo.IsSome
           ? new(new Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<TEnvironmentValue>>, Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<Actions.View, TOutputValue>>, FSharpResult<FSharpValueOption<Actions.View>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>>>(
-              new adv<TError1, TError2, TError3, TEnvironmentValue, TOutputValue, TOutput>(actionsInfo.Value.ViewInfo)))
+              new ActionsPanelAsSomeForLocationView<TError1, TError2, TError3, TEnvironmentValue, TOutputValue, TOutput>(actionsInfo.Value.ViewInfo)))
           : new(new Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<TEnvironmentValue>>, Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<Actions.View, TOutputValue>>, FSharpResult<FSharpValueOption<Actions.View>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>>>(
-              new adw<TError1, TError2, TError3, TEnvironmentValue, TOutputValue, TOutput>(
+              new ConstantOptionalPanelForLocationView<TError1, TError2, TError3, TEnvironmentValue, TOutputValue, TOutput>(
                 new Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<Actions.View, TOutputValue>>, FSharpResult<FSharpValueOption<Actions.View>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>>(
                   FSharpResult<FSharpValueOption<Actions.View>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>.NewOk(FSharpValueOption<Actions.View>.ValueNone),
                   Monoid.Empty<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<Actions.View, TOutputValue>>>()))));
@@ -47,7 +47,7 @@ public static partial class ViewModule
       // view.
       ViewInfo<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<TEnvironmentValue>>, ViewOutput<EntityTarget, TOutput, AppViewOutputValue<Actions.View, TOutputValue>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>, FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>> locationInfo =
         new(new Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<TEnvironmentValue>>, Writer<ViewOutput<EntityTarget, TOutput, AppViewOutputValue<Actions.View, TOutputValue>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>>>(
-          new aee<TError1, TError2, TError3, TEnvironmentValue, TOutputValue, TOutput>(valueViewInfo, builder, optionalActionsInfo.ViewInfo)));
+          new OptionalPanelThenSignedOutForLocationView<TError1, TError2, TError3, TEnvironmentValue, TOutputValue, TOutput>(valueViewInfo, builder, optionalActionsInfo.ViewInfo)));
 
       // The reader runs against the environment held by this instance, not one passed with the
       // location. The outer result carries ViewError, and the inner one separates an OkView for an

@@ -9,7 +9,7 @@ namespace GarteNex.Mobile.App;
 
 public static partial class ViewModule
 {
-    internal sealed partial class aee<d, e, f, a, c, b>
+    internal sealed partial class OptionalPanelThenSignedOutForLocationView<d, e, f, a, c, b>
         : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget,
                 b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>,
                     ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
@@ -19,7 +19,7 @@ public static partial class ViewModule
         /// view environment. The reader's result is an optional view, while this function's result
         /// is an authenticated OK view or an error view.
         /// </summary>
-        internal aee(
+        internal OptionalPanelThenSignedOutForLocationView(
             ViewInfo<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>,
                 ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, ViewError<EntityStatusView<Unit>,
                     EntityStatusView<string>, d, e, f>, WhenNotAuthenticated.View> valueViewInfo,
@@ -37,7 +37,7 @@ public static partial class ViewModule
     }
 
     [Serializable]
-    internal sealed partial class aef<d, e, f, a, c, b>
+    internal sealed partial class SignedOutScreenAtLocationForViewReader<d, e, f, a, c, b>
         : FSharpFunc<Location, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>,
             ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
     {
@@ -53,7 +53,7 @@ public static partial class ViewModule
         /// Fixes the view environment at construction, so this function needs only a Location when
         /// applied.
         /// </summary>
-        internal aef(
+        internal SignedOutScreenAtLocationForViewReader(
             ViewInfo<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>,
                 ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, ViewError<EntityStatusView<Unit>,
                     EntityStatusView<string>, d, e, f>, WhenNotAuthenticated.View> valueViewInfo,

@@ -11,12 +11,12 @@ namespace GarteNex.Mobile.App;
 public static partial class ViewModule
 {
     /// <summary>
-    /// Reads the location, then builds the not-signed-in screen for it (xt).
+    /// Reads the location, then builds the not-signed-in screen for it (SignedOutScreenAtLocationForLocationReader).
     /// </summary>
-    internal sealed partial class yy<d, e, f, a, c, b>
+    internal sealed partial class LocationReaderThenSignedOutScreen<d, e, f, a, c, b>
     {
         public override Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> Invoke(ViewEnvironment<Shared.State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>> environment) =>
-            Then(reader.Reader.Invoke(environment), location => new xt<d, e, f, a, c, b>(valueViewInfo, builder, environment).Invoke(location));
+            Then(reader.Reader.Invoke(environment), location => new SignedOutScreenAtLocationForLocationReader<d, e, f, a, c, b>(valueViewInfo, builder, environment).Invoke(location));
     }
 
     /// <summary>
