@@ -8,7 +8,7 @@ namespace GarteNex.Mobile.App;
 
 public static partial class ViewModule
 {
-    internal sealed partial class ps<d_, e_, f_, a_, b_, c_>
+    internal sealed partial class LocationThenValueViewForOptionalActionSteps<d_, e_, f_, a_, b_, c_>
     {
         /// <summary>
         /// Reads the location, then shows its actions panel and the signed-out view.

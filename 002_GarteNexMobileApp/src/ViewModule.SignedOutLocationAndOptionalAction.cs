@@ -16,9 +16,9 @@ namespace GarteNex.Mobile.App
         /// a view error.
         /// </summary>
         [Serializable]
-        internal sealed partial class ps<d_, e_, f_, a_, b_, c_> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a_>>, Writer<ViewOutput<EntityTarget, b_, AppViewOutputValue<Actions.View, c_>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<Platform.Mvu.EntityStatusView<Microsoft.FSharp.Core.Unit>, Platform.Mvu.EntityStatusView<string>, d_, e_, f_>>>> {
+        internal sealed partial class LocationThenValueViewForOptionalActionSteps<d_, e_, f_, a_, b_, c_> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a_>>, Writer<ViewOutput<EntityTarget, b_, AppViewOutputValue<Actions.View, c_>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<Platform.Mvu.EntityStatusView<Microsoft.FSharp.Core.Unit>, Platform.Mvu.EntityStatusView<string>, d_, e_, f_>>>> {
             [DebuggerNonUserCode]
-            internal ps(ViewInfo<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a_>>, ViewOutput<EntityTarget, b_, AppViewOutputValue<Actions.View, c_>>, ViewError<Platform.Mvu.EntityStatusView<Microsoft.FSharp.Core.Unit>, Platform.Mvu.EntityStatusView<string>, d_, e_, f_>, Mobile.App.WhenNotAuthenticated.View> valueViewInfo, ViewInfo.Builder das, Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a_>>, Writer<ViewOutput<EntityTarget, b_, AppViewOutputValue<Actions.View, c_>>, FSharpResult<Location, ViewError<Platform.Mvu.EntityStatusView<Microsoft.FSharp.Core.Unit>, Platform.Mvu.EntityStatusView<string>, d_, e_, f_>>>> reader)
+            internal LocationThenValueViewForOptionalActionSteps(ViewInfo<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a_>>, ViewOutput<EntityTarget, b_, AppViewOutputValue<Actions.View, c_>>, ViewError<Platform.Mvu.EntityStatusView<Microsoft.FSharp.Core.Unit>, Platform.Mvu.EntityStatusView<string>, d_, e_, f_>, Mobile.App.WhenNotAuthenticated.View> valueViewInfo, ViewInfo.Builder das, Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a_>>, Writer<ViewOutput<EntityTarget, b_, AppViewOutputValue<Actions.View, c_>>, FSharpResult<Location, ViewError<Platform.Mvu.EntityStatusView<Microsoft.FSharp.Core.Unit>, Platform.Mvu.EntityStatusView<string>, d_, e_, f_>>>> reader)
             {
                 this.valueViewInfo = valueViewInfo;
                 this.das = das;
@@ -38,10 +38,10 @@ namespace GarteNex.Mobile.App
         /// reader.
         /// </summary>
         [Serializable]
-        internal sealed class pt<a_> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a_>>, Location>
+        internal sealed class EnvironmentLocationForOptionalActionSteps<a_> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a_>>, Location>
         {
             [DebuggerNonUserCode]
-            internal pt()
+            internal EnvironmentLocationForOptionalActionSteps()
             {
             }
 
@@ -55,7 +55,7 @@ namespace GarteNex.Mobile.App
             /// <summary>
             /// The function keeps no state, so one shared instance per type argument is enough.
             /// </summary>
-            internal static readonly pt<a_> dat = new pt<a_>();
+            internal static readonly EnvironmentLocationForOptionalActionSteps<a_> dat = new EnvironmentLocationForOptionalActionSteps<a_>();
         }
 
         /// <summary>
@@ -63,10 +63,10 @@ namespace GarteNex.Mobile.App
         /// view steps share.
         /// </summary>
         [Serializable]
-        internal sealed class pu<d_, e_, f_, a_, b_, c_> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a_>>, Writer<ViewOutput<EntityTarget, b_, AppViewOutputValue<Actions.View, c_>>, FSharpResult<Location, ViewError<Platform.Mvu.EntityStatusView<Microsoft.FSharp.Core.Unit>, Platform.Mvu.EntityStatusView<string>, d_, e_, f_>>>>
+        internal sealed class LocationReaderAsStepForOptionalActionSteps<d_, e_, f_, a_, b_, c_> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a_>>, Writer<ViewOutput<EntityTarget, b_, AppViewOutputValue<Actions.View, c_>>, FSharpResult<Location, ViewError<Platform.Mvu.EntityStatusView<Microsoft.FSharp.Core.Unit>, Platform.Mvu.EntityStatusView<string>, d_, e_, f_>>>>
         {
             [DebuggerNonUserCode]
-            internal pu(Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a_>>, Location> ma)
+            internal LocationReaderAsStepForOptionalActionSteps(Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a_>>, Location> ma)
             {
                 this.ma = ma;
             }
@@ -90,10 +90,10 @@ namespace GarteNex.Mobile.App
         /// Wraps an action as a present optional value.
         /// </summary>
         [Serializable]
-        internal sealed class pv : FSharpFunc<Actions.View, FSharpValueOption<Actions.View>>
+        internal sealed class ActionAsValueSomeForOptionalActionSteps : FSharpFunc<Actions.View, FSharpValueOption<Actions.View>>
         {
             [DebuggerNonUserCode]
-            internal pv()
+            internal ActionAsValueSomeForOptionalActionSteps()
             {
             }
 
@@ -106,7 +106,7 @@ namespace GarteNex.Mobile.App
             /// <summary>
             /// Stateless, so one shared instance serves every call.
             /// </summary>
-            internal static readonly pv dau = new pv();
+            internal static readonly ActionAsValueSomeForOptionalActionSteps dau = new ActionAsValueSomeForOptionalActionSteps();
         }
 
         /// <summary>
@@ -114,10 +114,10 @@ namespace GarteNex.Mobile.App
         /// errors and output.
         /// </summary>
         [Serializable]
-        internal sealed class pw<d_, e_, f_, a_, b_, c_> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a_>>, Writer<ViewOutput<EntityTarget, b_, AppViewOutputValue<Actions.View, c_>>, FSharpResult<FSharpValueOption<Actions.View>, ViewError<Platform.Mvu.EntityStatusView<Microsoft.FSharp.Core.Unit>, Platform.Mvu.EntityStatusView<string>, d_, e_, f_>>>>
+        internal sealed class ActionReaderAsOptionalForActionsTag<d_, e_, f_, a_, b_, c_> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a_>>, Writer<ViewOutput<EntityTarget, b_, AppViewOutputValue<Actions.View, c_>>, FSharpResult<FSharpValueOption<Actions.View>, ViewError<Platform.Mvu.EntityStatusView<Microsoft.FSharp.Core.Unit>, Platform.Mvu.EntityStatusView<string>, d_, e_, f_>>>>
         {
             [DebuggerNonUserCode]
-            internal pw(Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a_>>, Writer<ViewOutput<EntityTarget, b_, AppViewOutputValue<Actions.View, c_>>, FSharpResult<Actions.View, ViewError<Platform.Mvu.EntityStatusView<Microsoft.FSharp.Core.Unit>, Platform.Mvu.EntityStatusView<string>, d_, e_, f_>>>> ma)
+            internal ActionReaderAsOptionalForActionsTag(Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a_>>, Writer<ViewOutput<EntityTarget, b_, AppViewOutputValue<Actions.View, c_>>, FSharpResult<Actions.View, ViewError<Platform.Mvu.EntityStatusView<Microsoft.FSharp.Core.Unit>, Platform.Mvu.EntityStatusView<string>, d_, e_, f_>>>> ma)
             {
                 this.ma = ma;
             }
@@ -134,7 +134,7 @@ namespace GarteNex.Mobile.App
                 // Only an Ok value is mapped into ValueSome, and an Error passes through
                 // unchanged. The output written by the wrapped step is carried over as is, so it
                 // is neither dropped nor repeated.
-                return new Writer<ViewOutput<EntityTarget, b_, AppViewOutputValue<Actions.View, c_>>, FSharpResult<FSharpValueOption<Actions.View>, ViewError<Platform.Mvu.EntityStatusView<Microsoft.FSharp.Core.Unit>, Platform.Mvu.EntityStatusView<string>, d_, e_, f_>>>(ResultModule.Map(pv.dau, g.Value), g.Output);
+                return new Writer<ViewOutput<EntityTarget, b_, AppViewOutputValue<Actions.View, c_>>, FSharpResult<FSharpValueOption<Actions.View>, ViewError<Platform.Mvu.EntityStatusView<Microsoft.FSharp.Core.Unit>, Platform.Mvu.EntityStatusView<string>, d_, e_, f_>>>(ResultModule.Map(ActionAsValueSomeForOptionalActionSteps.dau, g.Value), g.Output);
             }
         }
 
@@ -143,10 +143,10 @@ namespace GarteNex.Mobile.App
         /// holds.
         /// </summary>
         [Serializable]
-        internal sealed class px<d_, e_, f_, T3, b_, c_> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<T3>>, Writer<ViewOutput<EntityTarget, b_, AppViewOutputValue<Actions.View, c_>>, FSharpResult<FSharpValueOption<Actions.View>, ViewError<Platform.Mvu.EntityStatusView<Microsoft.FSharp.Core.Unit>, Platform.Mvu.EntityStatusView<string>, d_, e_, f_>>>>
+        internal sealed class ConstantOptionalActionForActionsTag<d_, e_, f_, T3, b_, c_> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<T3>>, Writer<ViewOutput<EntityTarget, b_, AppViewOutputValue<Actions.View, c_>>, FSharpResult<FSharpValueOption<Actions.View>, ViewError<Platform.Mvu.EntityStatusView<Microsoft.FSharp.Core.Unit>, Platform.Mvu.EntityStatusView<string>, d_, e_, f_>>>>
         {
             [DebuggerNonUserCode]
-            internal px(Writer<ViewOutput<EntityTarget, b_, AppViewOutputValue<Actions.View, c_>>, FSharpResult<FSharpValueOption<Actions.View>, ViewError<Platform.Mvu.EntityStatusView<Microsoft.FSharp.Core.Unit>, Platform.Mvu.EntityStatusView<string>, d_, e_, f_>>> a)
+            internal ConstantOptionalActionForActionsTag(Writer<ViewOutput<EntityTarget, b_, AppViewOutputValue<Actions.View, c_>>, FSharpResult<FSharpValueOption<Actions.View>, ViewError<Platform.Mvu.EntityStatusView<Microsoft.FSharp.Core.Unit>, Platform.Mvu.EntityStatusView<string>, d_, e_, f_>>> a)
             {
                 this.a = a;
             }
@@ -166,10 +166,10 @@ namespace GarteNex.Mobile.App
         /// The same fixed-result step as above, for a step whose Ok value is unit.
         /// </summary>
         [Serializable]
-        internal sealed class py<d_, e_, f_, T3, b_, c_> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<T3>>, Writer<ViewOutput<EntityTarget, b_, AppViewOutputValue<Actions.View, c_>>, FSharpResult<Microsoft.FSharp.Core.Unit, ViewError<Platform.Mvu.EntityStatusView<Microsoft.FSharp.Core.Unit>, Platform.Mvu.EntityStatusView<string>, d_, e_, f_>>>>
+        internal sealed class ConstantUnitForOptionalActionSteps<d_, e_, f_, T3, b_, c_> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<T3>>, Writer<ViewOutput<EntityTarget, b_, AppViewOutputValue<Actions.View, c_>>, FSharpResult<Microsoft.FSharp.Core.Unit, ViewError<Platform.Mvu.EntityStatusView<Microsoft.FSharp.Core.Unit>, Platform.Mvu.EntityStatusView<string>, d_, e_, f_>>>>
         {
             [DebuggerNonUserCode]
-            internal py(Writer<ViewOutput<EntityTarget, b_, AppViewOutputValue<Actions.View, c_>>, FSharpResult<Microsoft.FSharp.Core.Unit, ViewError<Platform.Mvu.EntityStatusView<Microsoft.FSharp.Core.Unit>, Platform.Mvu.EntityStatusView<string>, d_, e_, f_>>> a)
+            internal ConstantUnitForOptionalActionSteps(Writer<ViewOutput<EntityTarget, b_, AppViewOutputValue<Actions.View, c_>>, FSharpResult<Microsoft.FSharp.Core.Unit, ViewError<Platform.Mvu.EntityStatusView<Microsoft.FSharp.Core.Unit>, Platform.Mvu.EntityStatusView<string>, d_, e_, f_>>> a)
             {
                 this.a = a;
             }
@@ -186,13 +186,13 @@ namespace GarteNex.Mobile.App
         }
 
         [Serializable]
-        internal sealed partial class pz<d_, e_, f_, T3, b_, c_> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<T3>>, Writer<ViewOutput<EntityTarget, b_, AppViewOutputValue<Actions.View, c_>>, FSharpResult<Microsoft.FSharp.Core.Unit, ViewError<Platform.Mvu.EntityStatusView<Microsoft.FSharp.Core.Unit>, Platform.Mvu.EntityStatusView<string>, d_, e_, f_>>>>
+        internal sealed partial class ConstantUnitForDeferredResult<d_, e_, f_, T3, b_, c_> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<T3>>, Writer<ViewOutput<EntityTarget, b_, AppViewOutputValue<Actions.View, c_>>, FSharpResult<Microsoft.FSharp.Core.Unit, ViewError<Platform.Mvu.EntityStatusView<Microsoft.FSharp.Core.Unit>, Platform.Mvu.EntityStatusView<string>, d_, e_, f_>>>>
         {
             /// <summary>
             /// Captures a fixed writer whose Ok value is unit.
             /// </summary>
             [DebuggerNonUserCode]
-            internal pz(Writer<ViewOutput<EntityTarget, b_, AppViewOutputValue<Actions.View, c_>>, FSharpResult<Microsoft.FSharp.Core.Unit, ViewError<Platform.Mvu.EntityStatusView<Microsoft.FSharp.Core.Unit>, Platform.Mvu.EntityStatusView<string>, d_, e_, f_>>> a)
+            internal ConstantUnitForDeferredResult(Writer<ViewOutput<EntityTarget, b_, AppViewOutputValue<Actions.View, c_>>, FSharpResult<Microsoft.FSharp.Core.Unit, ViewError<Platform.Mvu.EntityStatusView<Microsoft.FSharp.Core.Unit>, Platform.Mvu.EntityStatusView<string>, d_, e_, f_>>> a)
             {
                 this.a = a;
             }
