@@ -43,6 +43,6 @@ public static partial class ViewModule
         }
 
         public override Writer<ScreenOutput, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ScreenError>> Invoke(ScreenEnvironment environment) =>
-            Then(reader.Reader.Invoke(environment), action => new pp<EntityStatusView<string>, Unit, Unit, Unit, Location, MVOption<Never>>(valueViewInfo, builder, environment).Invoke(action));
+            Then(reader.Reader.Invoke(environment), action => new RecordPickedActionThenSignedOut<EntityStatusView<string>, Unit, Unit, Unit, Location, MVOption<Never>>(valueViewInfo, builder, environment).Invoke(action));
     }
 }

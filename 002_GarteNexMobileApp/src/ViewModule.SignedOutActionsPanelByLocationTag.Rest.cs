@@ -40,6 +40,6 @@ public static partial class ViewModule
         }
 
         public override Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> Invoke(ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>> environment) =>
-            Then(reader.Reader.Invoke(environment), action => new pp<d, e, f, a, b, c>(valueViewInfo, builder, environment).Invoke(action));
+            Then(reader.Reader.Invoke(environment), action => new RecordPickedActionThenSignedOut<d, e, f, a, b, c>(valueViewInfo, builder, environment).Invoke(action));
     }
 }

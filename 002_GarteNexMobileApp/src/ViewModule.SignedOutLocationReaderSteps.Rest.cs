@@ -8,7 +8,7 @@ namespace GarteNex.Mobile.App
 {
     public static partial class ViewModule
     {
-        internal sealed partial class xu<d, e, f, a, c, b>
+        internal sealed partial class LocationThenValueViewForLocationReaderSteps<d, e, f, a, c, b>
         {
             /// <summary>
             /// Reads the location, then shows the sign-in screen with the actions panel a signed-out

@@ -11,7 +11,7 @@ namespace GarteNex.Mobile.App
     public static partial class ViewModule
     {
         [Serializable]
-        internal sealed partial class xu<d, e, f, a, c, b> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<FSharpUnit>, EntityStatusView<string>, d, e, f>>>>
+        internal sealed partial class LocationThenValueViewForLocationReaderSteps<d, e, f, a, c, b> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<FSharpUnit>, EntityStatusView<string>, d, e, f>>>>
         {
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
             public ViewInfo<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, ViewError<EntityStatusView<FSharpUnit>, EntityStatusView<string>, d, e, f>, WhenNotAuthenticated.View> valueViewInfo;
@@ -26,7 +26,7 @@ namespace GarteNex.Mobile.App
             public Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Location, ViewError<EntityStatusView<FSharpUnit>, EntityStatusView<string>, d, e, f>>>> reader;
 
             [System.Diagnostics.DebuggerNonUserCode]
-            internal xu(ViewInfo<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, ViewError<EntityStatusView<FSharpUnit>, EntityStatusView<string>, d, e, f>, WhenNotAuthenticated.View> valueViewInfo, ViewInfo.Builder builder, Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Location, ViewError<EntityStatusView<FSharpUnit>, EntityStatusView<string>, d, e, f>>>> reader)
+            internal LocationThenValueViewForLocationReaderSteps(ViewInfo<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, ViewError<EntityStatusView<FSharpUnit>, EntityStatusView<string>, d, e, f>, WhenNotAuthenticated.View> valueViewInfo, ViewInfo.Builder builder, Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Location, ViewError<EntityStatusView<FSharpUnit>, EntityStatusView<string>, d, e, f>>>> reader)
             {
                 // The constructor only stores its arguments. None of them is checked or used here.
                 this.valueViewInfo = valueViewInfo;
@@ -41,11 +41,11 @@ namespace GarteNex.Mobile.App
         /// it fits environments carrying any app value type a.
         /// </summary>
         [Serializable]
-        internal sealed class xv<a>
+        internal sealed class EnvironmentLocationForLocationReaderSteps<a>
             : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Location>
         {
             [System.Diagnostics.DebuggerNonUserCode]
-            internal xv()
+            internal EnvironmentLocationForLocationReaderSteps()
             {
             }
 
@@ -57,9 +57,9 @@ namespace GarteNex.Mobile.App
             }
 
             /// <summary>
-            /// xv holds no state, so one shared instance is kept for each type argument a.
+            /// EnvironmentLocationForLocationReaderSteps holds no state, so one shared instance is kept for each type argument a.
             /// </summary>
-            internal static readonly xv<a> dej = new xv<a>();
+            internal static readonly EnvironmentLocationForLocationReaderSteps<a> dej = new EnvironmentLocationForLocationReaderSteps<a>();
         }
 
         /// <summary>
@@ -67,14 +67,14 @@ namespace GarteNex.Mobile.App
         /// chained with readers that may fail or emit output.
         /// </summary>
         [Serializable]
-        internal sealed class xw<d, e, f, a, c, b>
+        internal sealed class LocationReaderAsStepForLocationReaderSteps<d, e, f, a, c, b>
             : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Location, ViewError<EntityStatusView<FSharpUnit>, EntityStatusView<string>, d, e, f>>>>
         {
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
             public Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Location> ma;
 
             [System.Diagnostics.DebuggerNonUserCode]
-            internal xw(Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Location> ma)
+            internal LocationReaderAsStepForLocationReaderSteps(Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Location> ma)
             {
                 this.ma = ma;
             }
@@ -97,11 +97,11 @@ namespace GarteNex.Mobile.App
         /// Turns a chosen action into a present optional value.
         /// </summary>
         [Serializable]
-        internal sealed class xx
+        internal sealed class ActionAsValueSomeForLocationReaderSteps
             : FSharpFunc<Actions.View, FSharpValueOption<Actions.View>>
         {
             [System.Diagnostics.DebuggerNonUserCode]
-            internal xx()
+            internal ActionAsValueSomeForLocationReaderSteps()
             {
             }
 
@@ -112,9 +112,9 @@ namespace GarteNex.Mobile.App
             }
 
             /// <summary>
-            /// xx holds no state, so one shared instance serves every call.
+            /// ActionAsValueSomeForLocationReaderSteps holds no state, so one shared instance serves every call.
             /// </summary>
-            internal static readonly xx dek = new xx();
+            internal static readonly ActionAsValueSomeForLocationReaderSteps dek = new ActionAsValueSomeForLocationReaderSteps();
         }
 
         /// <summary>
@@ -122,14 +122,14 @@ namespace GarteNex.Mobile.App
         /// leaving errors and output untouched.
         /// </summary>
         [Serializable]
-        internal sealed class xy<d, e, f, a, c, b>
+        internal sealed class ActionReaderAsOptionalForLocationReaderSteps<d, e, f, a, c, b>
             : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpValueOption<Actions.View>, ViewError<EntityStatusView<FSharpUnit>, EntityStatusView<string>, d, e, f>>>>
         {
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
             public Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Actions.View, ViewError<EntityStatusView<FSharpUnit>, EntityStatusView<string>, d, e, f>>>> ma;
 
             [System.Diagnostics.DebuggerNonUserCode]
-            internal xy(Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Actions.View, ViewError<EntityStatusView<FSharpUnit>, EntityStatusView<string>, d, e, f>>>> ma)
+            internal ActionReaderAsOptionalForLocationReaderSteps(Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Actions.View, ViewError<EntityStatusView<FSharpUnit>, EntityStatusView<string>, d, e, f>>>> ma)
             {
                 this.ma = ma;
             }
@@ -138,11 +138,11 @@ namespace GarteNex.Mobile.App
             {
                 Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Actions.View, ViewError<EntityStatusView<FSharpUnit>, EntityStatusView<string>, d, e, f>>> writer;
                 writer = ma.Reader.Invoke(environment);
-                // Result.Map applies xx.dek only to an Ok value, so Ok action becomes Ok
+                // Result.Map applies ActionAsValueSomeForLocationReaderSteps.dek only to an Ok value, so Ok action becomes Ok
                 // (ValueSome action) and an Error passes through unchanged. The output from the
                 // inner writer is carried over as it is, so mapping the value never adds or drops
                 // view output.
-                return new Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpValueOption<Actions.View>, ViewError<EntityStatusView<FSharpUnit>, EntityStatusView<string>, d, e, f>>>(ResultModule.Map<Actions.View, FSharpValueOption<Actions.View>, ViewError<EntityStatusView<FSharpUnit>, EntityStatusView<string>, d, e, f>>(xx.dek, writer.Value), writer.Output);
+                return new Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpValueOption<Actions.View>, ViewError<EntityStatusView<FSharpUnit>, EntityStatusView<string>, d, e, f>>>(ResultModule.Map<Actions.View, FSharpValueOption<Actions.View>, ViewError<EntityStatusView<FSharpUnit>, EntityStatusView<string>, d, e, f>>(ActionAsValueSomeForLocationReaderSteps.dek, writer.Value), writer.Output);
             }
         }
 
@@ -151,14 +151,14 @@ namespace GarteNex.Mobile.App
         /// holds.
         /// </summary>
         [Serializable]
-        internal sealed class xz<d, e, f, T3, c, b>
+        internal sealed class ConstantOptionalActionForLocationReaderSteps<d, e, f, T3, c, b>
             : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<T3>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpValueOption<Actions.View>, ViewError<EntityStatusView<FSharpUnit>, EntityStatusView<string>, d, e, f>>>>
         {
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
             public Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpValueOption<Actions.View>, ViewError<EntityStatusView<FSharpUnit>, EntityStatusView<string>, d, e, f>>> a;
 
             [System.Diagnostics.DebuggerNonUserCode]
-            internal xz(Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpValueOption<Actions.View>, ViewError<EntityStatusView<FSharpUnit>, EntityStatusView<string>, d, e, f>>> a)
+            internal ConstantOptionalActionForLocationReaderSteps(Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpValueOption<Actions.View>, ViewError<EntityStatusView<FSharpUnit>, EntityStatusView<string>, d, e, f>>> a)
             {
                 this.a = a;
             }
@@ -176,14 +176,14 @@ namespace GarteNex.Mobile.App
         /// holds.
         /// </summary>
         [Serializable]
-        internal sealed class ya<d, e, f, T3, c, b>
+        internal sealed class ConstantUnitForLocationReaderSteps<d, e, f, T3, c, b>
             : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<T3>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpUnit, ViewError<EntityStatusView<FSharpUnit>, EntityStatusView<string>, d, e, f>>>>
         {
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
             public Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpUnit, ViewError<EntityStatusView<FSharpUnit>, EntityStatusView<string>, d, e, f>>> a;
 
             [System.Diagnostics.DebuggerNonUserCode]
-            internal ya(Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpUnit, ViewError<EntityStatusView<FSharpUnit>, EntityStatusView<string>, d, e, f>>> a)
+            internal ConstantUnitForLocationReaderSteps(Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpUnit, ViewError<EntityStatusView<FSharpUnit>, EntityStatusView<string>, d, e, f>>> a)
             {
                 this.a = a;
             }

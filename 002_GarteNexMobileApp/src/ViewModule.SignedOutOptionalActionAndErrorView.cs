@@ -12,15 +12,15 @@ public static partial class ViewModule
     #region
 
     [Serializable]
-    internal sealed class pg : FSharpFunc<Actions.View, FSharpValueOption<Actions.View>>
+    internal sealed class PickedActionAsValueSome : FSharpFunc<Actions.View, FSharpValueOption<Actions.View>>
     {
         /// <summary>
         /// The function holds no state, so this one shared instance serves every call.
         /// </summary>
-        internal static readonly pg dal = new pg();
+        internal static readonly PickedActionAsValueSome dal = new PickedActionAsValueSome();
 
         [DebuggerNonUserCode]
-        internal pg()
+        internal PickedActionAsValueSome()
         {
         }
 
@@ -37,7 +37,7 @@ public static partial class ViewModule
     /// inner view wrote is left untouched.
     /// </summary>
     [System.Serializable]
-    internal sealed class ph<d, e, f, a, b, c> : FSharpFunc<Mvu.ViewEnvironment<Shared.State,
+    internal sealed class ActionReaderAsOptionalForValueViewInfo<d, e, f, a, b, c> : FSharpFunc<Mvu.ViewEnvironment<Shared.State,
             Shared.Location, Shared.Identity, DateTimeOffset, Shared.AppViewEnvironmentValue<a>>,
         Domain.Writer<Mvu.ViewOutput<Shared.EntityTarget, b, Shared.AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpValueOption<Actions.View>,
             Mvu.ViewError<Mvu.EntityStatusView<Unit>, Mvu.EntityStatusView<string>, d, e, f>>>>
@@ -49,7 +49,7 @@ public static partial class ViewModule
                 Mvu.ViewError<Mvu.EntityStatusView<Unit>, Mvu.EntityStatusView<string>, d, e, f>>>> ma;
 
         [DebuggerNonUserCode]
-        internal ph(
+        internal ActionReaderAsOptionalForValueViewInfo(
             Domain.Reader<Mvu.ViewEnvironment<Shared.State, Shared.Location, Shared.Identity, DateTimeOffset,
                     Shared.AppViewEnvironmentValue<a>>,
                 Domain.Writer<Mvu.ViewOutput<Shared.EntityTarget, b, Shared.AppViewOutputValue<Actions.View, c>>, FSharpResult<Actions.View,
@@ -76,7 +76,7 @@ public static partial class ViewModule
             return new Domain.Writer<Mvu.ViewOutput<Shared.EntityTarget, b, Shared.AppViewOutputValue<Actions.View, c>>,
                 FSharpResult<FSharpValueOption<Actions.View>,
                     Mvu.ViewError<Mvu.EntityStatusView<Unit>, Mvu.EntityStatusView<string>, d, e, f>>>(
-                Microsoft.FSharp.Core.ResultModule.Map(pg.dal, g.Value),
+                Microsoft.FSharp.Core.ResultModule.Map(PickedActionAsValueSome.dal, g.Value),
                 g.Output);
         }
     }
@@ -86,7 +86,7 @@ public static partial class ViewModule
     /// environment.
     /// </summary>
     [System.Serializable]
-    internal sealed class pi<d, e, f, T3, b, c> : FSharpFunc<Mvu.ViewEnvironment<Shared.State,
+    internal sealed class ConstantOptionalActionForValueViewInfo<d, e, f, T3, b, c> : FSharpFunc<Mvu.ViewEnvironment<Shared.State,
             Shared.Location, Shared.Identity, DateTimeOffset, Shared.AppViewEnvironmentValue<T3>>,
         Domain.Writer<Mvu.ViewOutput<Shared.EntityTarget, b, Shared.AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpValueOption<Actions.View>,
             Mvu.ViewError<Mvu.EntityStatusView<Unit>, Mvu.EntityStatusView<string>, d, e, f>>>>
@@ -97,7 +97,7 @@ public static partial class ViewModule
                 Mvu.ViewError<Mvu.EntityStatusView<Unit>, Mvu.EntityStatusView<string>, d, e, f>>> a;
 
         [DebuggerNonUserCode]
-        internal pi(
+        internal ConstantOptionalActionForValueViewInfo(
             Domain.Writer<Mvu.ViewOutput<Shared.EntityTarget, b, Shared.AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpValueOption<Actions.View>,
                 Mvu.ViewError<Mvu.EntityStatusView<Unit>, Mvu.EntityStatusView<string>, d, e, f>>> a)
         {
@@ -191,16 +191,16 @@ public static partial class ViewModule
     /// Turns a not-authenticated view into the error side of the view result.
     /// </summary>
     [System.Serializable]
-    internal sealed class pl : FSharpFunc<WhenNotAuthenticated.View,
+    internal sealed class SignedOutViewAsErrorForPickedAction : FSharpFunc<WhenNotAuthenticated.View,
         FSharpResult<Domain.Identified<Shared.AuthenticatedIdentity, OkView>, ErrorView>>
     {
         /// <summary>
         /// The function is stateless, so one shared instance is enough.
         /// </summary>
-        internal static readonly pl dam = new pl();
+        internal static readonly SignedOutViewAsErrorForPickedAction dam = new SignedOutViewAsErrorForPickedAction();
 
         [DebuggerNonUserCode]
-        internal pl()
+        internal SignedOutViewAsErrorForPickedAction()
         {
         }
 
@@ -216,7 +216,7 @@ public static partial class ViewModule
     }
 
     [System.Serializable]
-    internal sealed partial class pm<d, e, f, a, b, c> : FSharpFunc<Mvu.ViewEnvironment<Shared.State,
+    internal sealed partial class SignedOutReaderAsErrorForPickedAction<d, e, f, a, b, c> : FSharpFunc<Mvu.ViewEnvironment<Shared.State,
             Shared.Location, Shared.Identity, DateTimeOffset, Shared.AppViewEnvironmentValue<a>>,
         Domain.Writer<Mvu.ViewOutput<Shared.EntityTarget, b, Shared.AppViewOutputValue<Actions.View, c>>,
             FSharpResult<FSharpResult<Domain.Identified<Shared.AuthenticatedIdentity, OkView>, ErrorView>,
@@ -232,7 +232,7 @@ public static partial class ViewModule
                 Mvu.ViewError<Mvu.EntityStatusView<Unit>, Mvu.EntityStatusView<string>, d, e, f>>>> ma;
 
         [DebuggerNonUserCode]
-        internal pm(
+        internal SignedOutReaderAsErrorForPickedAction(
             Domain.Reader<Mvu.ViewEnvironment<Shared.State, Shared.Location, Shared.Identity, DateTimeOffset,
                     Shared.AppViewEnvironmentValue<a>>,
                 Domain.Writer<Mvu.ViewOutput<Shared.EntityTarget, b, Shared.AppViewOutputValue<Actions.View, c>>, FSharpResult<WhenNotAuthenticated.View,

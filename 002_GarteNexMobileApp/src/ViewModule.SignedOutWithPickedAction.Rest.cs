@@ -12,9 +12,9 @@ public static partial class ViewModule
     {
         /// <summary>
         /// Runs the reader of the optional action, then writes the action and shows the signed-out
-        /// view (pp).
+        /// view (RecordPickedActionThenSignedOut).
         /// </summary>
         public override Writer<ViewOutput<EntityTarget, T5, AppViewOutputValue<Actions.View, T6>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, T1, T2, T3>>> Invoke(ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<T4>> environment) =>
-            Then(reader.Reader.Invoke(environment), action => new pp<T1, T2, T3, T4, T5, T6>(valueViewInfo, builder, environment).Invoke(action));
+            Then(reader.Reader.Invoke(environment), action => new RecordPickedActionThenSignedOut<T1, T2, T3, T4, T5, T6>(valueViewInfo, builder, environment).Invoke(action));
     }
 }

@@ -7,7 +7,7 @@ namespace GarteNex.Mobile.App
 {
     public static partial class ViewModule
     {
-        internal sealed partial class pp<d, e, f, a, b, c> : FSharpFunc<FSharpValueOption<Actions.View>, Writer<ViewOutput<Shared.EntityTarget, b, Shared.AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpResult<Identified<Shared.AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
+        internal sealed partial class RecordPickedActionThenSignedOut<d, e, f, a, b, c> : FSharpFunc<FSharpValueOption<Actions.View>, Writer<ViewOutput<Shared.EntityTarget, b, Shared.AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpResult<Identified<Shared.AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
         {
             /// <summary>
             /// Records the picked action, if any, in the screen's output, then continues with the
@@ -74,7 +74,7 @@ namespace GarteNex.Mobile.App
                     ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>,
                     FSharpResult<Identified<Shared.AuthenticatedIdentity, OkView>, ErrorView>>(new Reader<
                         ViewEnvironment<Shared.State, Shared.Location, Shared.Identity, DateTimeOffset, Shared.AppViewEnvironmentValue<a>>,
-                        Writer<ViewOutput<Shared.EntityTarget, b, Shared.AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpResult<Identified<Shared.AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(new po<d, e, f, a, b, c>(valueViewInfo, dap, reader1)));
+                        Writer<ViewOutput<Shared.EntityTarget, b, Shared.AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpResult<Identified<Shared.AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(new UnitStepThenSignedOutForPickedAction<d, e, f, a, b, c>(valueViewInfo, dap, reader1)));
                 var forwardPattern2 = valueViewInfo5;
                 // The composed reader is applied to the environment at once, so the returned
                 // writer already holds the computed output and result.

@@ -27,7 +27,7 @@ public static partial class ViewModule
     }
 
     /// <summary>
-    /// Runs the optional screen reader, then writes the screen and runs the signed-out view (pp).
+    /// Runs the optional screen reader, then writes the screen and runs the signed-out view (RecordPickedActionThenSignedOut).
     /// </summary>
     [Serializable]
     internal sealed class OptionalActionThenSignedOutView<D, E, F, A, B, C> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<A>>, Writer<ViewOutput<EntityTarget, B, AppViewOutputValue<Actions.View, C>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, D, E, F>>>>
@@ -46,6 +46,6 @@ public static partial class ViewModule
         }
 
         public override Writer<ViewOutput<EntityTarget, B, AppViewOutputValue<Actions.View, C>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, D, E, F>>> Invoke(ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<A>> environment) =>
-            Then(reader.Reader.Invoke(environment), action => new pp<D, E, F, A, B, C>(valueViewInfo, builder, environment).Invoke(action));
+            Then(reader.Reader.Invoke(environment), action => new RecordPickedActionThenSignedOut<D, E, F, A, B, C>(valueViewInfo, builder, environment).Invoke(action));
     }
 }

@@ -122,7 +122,7 @@ public static partial class ViewModule
 
                 // Lifts the chosen screen's reader so its result becomes FSharpValueOption<Actions.View>.
                 // That gives it the same type as the no-screen branch below.
-                optionalInfo = new(new(new ph<D, E, F, A, B, C>(viewReader)));
+                optionalInfo = new(new(new ActionReaderAsOptionalForValueViewInfo<D, E, F, A, B, C>(viewReader)));
             }
             else
             {
@@ -139,7 +139,7 @@ public static partial class ViewModule
                             .NewOk(FSharpValueOption<Actions.View>.ValueNone),
                         Monoid.Empty<ViewOutput<EntityTarget, B, AppViewOutputValue<Actions.View, C>>>());
 
-                optionalInfo = new(new(new pi<D, E, F, A, B, C>(noView)));
+                optionalInfo = new(new(new ConstantOptionalActionForValueViewInfo<D, E, F, A, B, C>(noView)));
             }
 
             // The optional screen reader is combined with valueViewInfo and viewInfoBuilder to

@@ -19,7 +19,7 @@ public static partial class ViewModule
   internal sealed class ViewActionBinder<TError1, TError2, TError3, TEnvironmentValue, TOutputValue, TOutputContext> : FSharpFunc<FSharpValueOption<App.Actions.View>, Writer<GarteNex.Platform.Mvu.ViewOutput<EntityTarget, TOutputValue, AppViewOutputValue<App.Actions.View, TOutputContext>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, GarteNex.Platform.Mvu.ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>>>
   {
     /// <summary>
-    /// Yields the not-authenticated view; it is passed on unchanged to po.
+    /// Yields the not-authenticated view; it is passed on unchanged to UnitStepThenSignedOutForPickedAction.
     /// </summary>
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
     public ViewInfo<GarteNex.Platform.Mvu.ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<TEnvironmentValue>>, GarteNex.Platform.Mvu.ViewOutput<EntityTarget, TOutputValue, AppViewOutputValue<App.Actions.View, TOutputContext>>, GarteNex.Platform.Mvu.ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>, WhenNotAuthenticated.View> valueViewInfo;
@@ -172,13 +172,13 @@ public static partial class ViewModule
                 EntityStatusView<string>,
                 TError1, TError2, TError3>>>>
           actionReader = actionViewInfo.ViewInfo;
-        // The action reader goes to po together with the not-authenticated
+        // The action reader goes to UnitStepThenSignedOutForPickedAction together with the not-authenticated
         // view info and the builder. Both branches yield a reader of the same type, so this
         // composition is built once for either case.
         resultViewInfo = new
           ViewInfo<GarteNex.Platform.Mvu.ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<TEnvironmentValue>>, GarteNex.Platform.Mvu.ViewOutput<EntityTarget, TOutputValue, AppViewOutputValue<App.Actions.View, TOutputContext>>, GarteNex.Platform.Mvu.ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>, FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>>
         (new Reader<GarteNex.Platform.Mvu.ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<TEnvironmentValue>>, Writer<GarteNex.Platform.Mvu.ViewOutput<EntityTarget, TOutputValue, AppViewOutputValue<App.Actions.View, TOutputContext>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, GarteNex.Platform.Mvu.ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>>>
-                      (new ViewModule.po<TError1, TError2, TError3, TEnvironmentValue, TOutputValue, TOutputContext>(valueViewInfo, builder, actionReader)));
+                      (new ViewModule.UnitStepThenSignedOutForPickedAction<TError1, TError2, TError3, TEnvironmentValue, TOutputValue, TOutputContext>(valueViewInfo, builder, actionReader)));
       }
 
       reader = resultViewInfo.ViewInfo;
