@@ -76,7 +76,7 @@ public static partial class ViewModule
 								FSharpResult<
 									Versioned<Int64Version, GarteNex.P.MobileUser.State<GarteNex.Shared.GeorgianAddress>>,
 									ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TClientInputErr, TServerOutputErr, TAppActionErr>>>>(
-							new ViewModule.zd<TClientInputErr,
+							new ViewModule.ConstantVersionedMobileUser<TClientInputErr,
 								TServerOutputErr, TAppActionErr, TAppActionViewEnvironmentValue, TAppActionViewOutputValue, TAppActionViewOutputTarget>
 								(writer)));
 
@@ -129,7 +129,7 @@ public static partial class ViewModule
 									FSharpResult<
 										Unit,
 										ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TClientInputErr, TServerOutputErr, TAppActionErr>>>>(
-								new ViewModule.ze<TClientInputErr,
+								new ViewModule.ConstantUnitForMobileUserEntityInfo<TClientInputErr,
 									TServerOutputErr, TAppActionErr, TAppActionViewEnvironmentValue, TAppActionViewOutputValue, TAppActionViewOutputTarget>
 									(writer3)));
 
@@ -184,7 +184,7 @@ public static partial class ViewModule
 								FSharpResult<
 									Versioned<Int64Version, GarteNex.P.MobileUser.State<GarteNex.Shared.GeorgianAddress>>,
 									ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TClientInputErr, TServerOutputErr, TAppActionErr>>>>(
-							new ViewModule.zd<TClientInputErr,
+							new ViewModule.ConstantVersionedMobileUser<TClientInputErr,
 								TServerOutputErr, TAppActionErr, TAppActionViewEnvironmentValue, TAppActionViewOutputValue, TAppActionViewOutputTarget>
 								(writer)));
 				}
@@ -222,7 +222,7 @@ public static partial class ViewModule
 							FSharpResult<
 								Versioned<Int64Version, GarteNex.P.MobileUser.State<GarteNex.Shared.GeorgianAddress>>,
 								ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TClientInputErr, TServerOutputErr, TAppActionErr>>>>(
-						new ViewModule.zd<TClientInputErr,
+						new ViewModule.ConstantVersionedMobileUser<TClientInputErr,
 							TServerOutputErr, TAppActionErr, TAppActionViewEnvironmentValue, TAppActionViewOutputValue, TAppActionViewOutputTarget>
 							(writer)));
 			}
@@ -257,7 +257,7 @@ public static partial class ViewModule
 							FSharpResult<
 								Versioned<Int64Version, GarteNex.P.MobileUser.State<GarteNex.Shared.GeorgianAddress>>,
 								ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TClientInputErr, TServerOutputErr, TAppActionErr>>>>(
-						new ViewModule.zd<TClientInputErr,
+						new ViewModule.ConstantVersionedMobileUser<TClientInputErr,
 							TServerOutputErr, TAppActionErr, TAppActionViewEnvironmentValue, TAppActionViewOutputValue, TAppActionViewOutputTarget>
 							(writer)));
 			}

@@ -22,7 +22,7 @@ public static partial class ViewModule
     /// <summary>
     /// Writes the user's entity target (ma), reads the state (mb) and looks the user up in it.
     /// </summary>
-    internal sealed partial class zc<d, e, f, a, c, b>
+    internal sealed partial class MobileUserFromStateLookup<d, e, f, a, c, b>
     {
         public override Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<MobileUserInfo, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> Invoke(ViewEnvironment<Shared.State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>> environment) =>
             LookupInState(ma.Reader.Invoke(environment), () => mb.Reader.Invoke(environment), state => EntityTargetModule.P.MobileUser.TStoredEntityTarget.EntityInfo__(key, state));

@@ -42,13 +42,13 @@ namespace GarteNex.Mobile.App
         /// Lifts a ready-made unit writer into a step that takes the view environment.
         /// </summary>
         [Serializable]
-        internal sealed class yz<d,e,f,T3,c,b> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<T3>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
+        internal sealed class ConstantUnitForMobileUserLookup<d,e,f,T3,c,b> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<T3>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             public Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> writer;
 
             [DebuggerNonUserCode]
-            internal yz(Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> writer)
+            internal ConstantUnitForMobileUserLookup(Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> writer)
             {
                 this.writer = writer;
             }
@@ -65,22 +65,22 @@ namespace GarteNex.Mobile.App
         }
 
         [Serializable]
-        internal sealed class za<a> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, State>
+        internal sealed class EnvironmentStateForMobileUserLookup<a> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, State>
         {
             /// <summary>
             /// Holds no fields, so one shared instance per type argument is enough and can be
             /// reused instead of allocating.
             /// </summary>
-            internal static readonly za<a> dfb = new za<a>();
+            internal static readonly EnvironmentStateForMobileUserLookup<a> dfb = new EnvironmentStateForMobileUserLookup<a>();
 
             [DebuggerNonUserCode]
-            internal za()
+            internal EnvironmentStateForMobileUserLookup()
             {
             }
 
             /// <summary>
             /// A plain projection of the app state. It has no output and no failure case, which is
-            /// why zb can wrap it as an always-Ok step.
+            /// why StateReaderAsStepForMobileUserLookup can wrap it as an always-Ok step.
             /// </summary>
             public override State Invoke(ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>> viewEnvironment)
             {
@@ -93,13 +93,13 @@ namespace GarteNex.Mobile.App
         /// other steps, so they can be combined.
         /// </summary>
         [Serializable]
-        internal sealed class zb<d,e,f,a,c,b> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<State, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
+        internal sealed class StateReaderAsStepForMobileUserLookup<d,e,f,a,c,b> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<State, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             public Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, State> ma;
 
             [DebuggerNonUserCode]
-            internal zb(Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, State> ma)
+            internal StateReaderAsStepForMobileUserLookup(Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, State> ma)
             {
                 this.ma = ma;
             }
@@ -107,7 +107,7 @@ namespace GarteNex.Mobile.App
             public override Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<State, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> Invoke(ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>> environment)
             {
                 // The state is whatever ma yields for this environment, which lets any State
-                // reader, such as za, be lifted into the writer shape.
+                // reader, such as EnvironmentStateForMobileUserLookup, be lifted into the writer shape.
                 State state = ma.Reader.Invoke(environment);
                 // The state is always wrapped as Ok and paired with an empty output, so this step
                 // never yields a view error and adds nothing to the collected outputs when it is
@@ -122,7 +122,7 @@ namespace GarteNex.Mobile.App
         /// addresses, or a view error.
         /// </summary>
         [Serializable]
-        internal sealed partial class zc<d,e,f,a,c,b> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<EntityInfo<string, Versioned<Int64Version, GarteNex.P.MobileUser.State<GeorgianAddress>>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
+        internal sealed partial class MobileUserFromStateLookup<d,e,f,a,c,b> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<EntityInfo<string, Versioned<Int64Version, GarteNex.P.MobileUser.State<GeorgianAddress>>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             public Initiator.Key key;
@@ -134,7 +134,7 @@ namespace GarteNex.Mobile.App
             public Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<State, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> mb;
 
             [DebuggerNonUserCode]
-            internal zc(Initiator.Key key, Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> ma, Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<State, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> mb)
+            internal MobileUserFromStateLookup(Initiator.Key key, Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> ma, Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<State, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> mb)
             {
                 this.key = key;
                 this.ma = ma;
@@ -147,19 +147,19 @@ namespace GarteNex.Mobile.App
         /// environment.
         /// </summary>
         [Serializable]
-        internal sealed class zd<d,e,f,T3,c,b> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<T3>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Versioned<Int64Version, GarteNex.P.MobileUser.State<GeorgianAddress>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
+        internal sealed class ConstantVersionedMobileUser<d,e,f,T3,c,b> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<T3>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Versioned<Int64Version, GarteNex.P.MobileUser.State<GeorgianAddress>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             public Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Versioned<Int64Version, GarteNex.P.MobileUser.State<GeorgianAddress>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> writer;
 
             [DebuggerNonUserCode]
-            internal zd(Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Versioned<Int64Version, GarteNex.P.MobileUser.State<GeorgianAddress>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> writer)
+            internal ConstantVersionedMobileUser(Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Versioned<Int64Version, GarteNex.P.MobileUser.State<GeorgianAddress>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> writer)
             {
                 this.writer = writer;
             }
 
             /// <summary>
-            /// As in yz, the environment is discarded and the stored writer is returned unchanged.
+            /// As in ConstantUnitForMobileUserLookup, the environment is discarded and the stored writer is returned unchanged.
             /// The versioned profile result and its outputs are therefore fixed at construction.
             /// </summary>
             public override Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Versioned<Int64Version, GarteNex.P.MobileUser.State<GeorgianAddress>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> Invoke(ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<T3>> _arg1)
@@ -169,19 +169,19 @@ namespace GarteNex.Mobile.App
         }
 
         [Serializable]
-        internal sealed class ze<d,e,f,T3,c,b> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<T3>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
+        internal sealed class ConstantUnitForMobileUserEntityInfo<d,e,f,T3,c,b> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<T3>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             public Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> writer;
 
             [DebuggerNonUserCode]
-            internal ze(Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> writer)
+            internal ConstantUnitForMobileUserEntityInfo(Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> writer)
             {
                 this.writer = writer;
             }
 
             /// <summary>
-            /// Behaves like yz: the stored writer comes back for any environment.
+            /// Behaves like ConstantUnitForMobileUserLookup: the stored writer comes back for any environment.
             /// </summary>
             public override Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> Invoke(ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<T3>> _arg1)
             {

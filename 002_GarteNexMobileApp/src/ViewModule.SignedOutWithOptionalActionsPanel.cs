@@ -10,14 +10,14 @@ namespace GarteNex.Mobile.App;
 
 public static partial class ViewModule
 {
-  internal sealed partial class wb<d, e, f, a, b, c> : FSharpFunc<FSharpValueOption<GarteNex.Mobile.App.Actions.View>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, c>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
+  internal sealed partial class RecordPanelThenSignedOutForValueViewClosure<d, e, f, a, b, c> : FSharpFunc<FSharpValueOption<GarteNex.Mobile.App.Actions.View>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, c>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
   {
     /// <summary>
     /// Captures the signed-out view step, the builder and the environment. The environment is fixed
     /// here, so every later Invoke runs against this one and not a newer one.
     /// </summary>
     [DebuggerNonUserCode]
-    internal wb(
+    internal RecordPanelThenSignedOutForValueViewClosure(
       ViewInfo<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, c>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, GarteNex.Mobile.App.WhenNotAuthenticated.View> valueViewInfo,
       ViewInfo.Builder ddl,
       ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>> environment)
@@ -28,7 +28,7 @@ public static partial class ViewModule
     }
 
     /// <summary>
-    /// Records the optional screen as output, chains it into the signed-out view step through wa,
+    /// Records the optional screen as output, chains it into the signed-out view step through RecordedPanelStepThenSignedOutAsError,
     /// and runs the result at once. Both branches produce a reader of the same type, so the step
     /// after it can tell whether a screen was chosen only from the recorded output.
     /// </summary>
@@ -85,10 +85,10 @@ public static partial class ViewModule
       }
 
       Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> reader = selectionViewInfo.ViewInfo;
-      // The selection reader goes to wa together with valueViewInfo and ddl, so the signed-out
+      // The selection reader goes to RecordedPanelStepThenSignedOutAsError together with valueViewInfo and ddl, so the signed-out
       // view step is built on top of the selection result.
       ViewInfo<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, c>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>> resultViewInfo =
-        new ViewInfo<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, c>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>>(new Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, c>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(new wa<d, e, f, a, b, c>(this.valueViewInfo, this.ddl, reader)));
+        new ViewInfo<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, c>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>>(new Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, c>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(new RecordedPanelStepThenSignedOutAsError<d, e, f, a, b, c>(this.valueViewInfo, this.ddl, reader)));
       // Runs the chained reader with the stored environment instead of returning it, so each call
       // evaluates both steps again.
       return resultViewInfo.ViewInfo.Reader.Invoke(this.environment);
@@ -99,7 +99,7 @@ public static partial class ViewModule
   internal sealed partial class OptionalPanelThenSignedOutForValueViewClosure<d, e, f, a, b, c> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, c>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
   {
     /// <summary>
-    /// The signed-out view step, held in the same form as in wb.
+    /// The signed-out view step, held in the same form as in RecordPanelThenSignedOutForValueViewClosure.
     /// </summary>
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
     public ViewInfo<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, AppViewOutputValue<GarteNex.Mobile.App.Actions.View, c>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, GarteNex.Mobile.App.WhenNotAuthenticated.View> valueViewInfo;

@@ -177,7 +177,7 @@ namespace GarteNex.Mobile.App
                                 ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TErrorA, TErrorB, TErrorC>
                             >
                         >
-                    >(new wa<TErrorA, TErrorB, TErrorC, TEnvironment, TTarget, TOutput>(valueViewInfo, builder, actionReader)));
+                    >(new RecordedPanelStepThenSignedOutAsError<TErrorA, TErrorB, TErrorC, TEnvironment, TTarget, TOutput>(valueViewInfo, builder, actionReader)));
                 var viewModelReader = viewModelInfo.ViewInfo;
                 // The composed reader is run here with the captured environment, so calling this
                 // closure yields the finished writer rather than a deferred reader.
