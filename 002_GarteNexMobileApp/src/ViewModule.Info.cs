@@ -36,13 +36,13 @@ public static partial class ViewModule
                         var location = environment.Location.IsSome ? environment.Location.Value : defaultLocation;
                         // The content runs at that location; the actions leave the output, which
                         // the app's output type does not carry.
-                        var written = new aoz(new Reader<ViewEnvironment<State, FSharpValueOption<Location>, Identity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>, FSharpResult<ViewContent, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>>(
-                            new aoy(location, content))).Invoke(environment);
+                        var written = new ContentWithoutPendingActions(new Reader<ViewEnvironment<State, FSharpValueOption<Location>, Identity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>, FSharpResult<ViewContent, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>>(
+                            new ContentAtRequestedLocation(location, content))).Invoke(environment);
                         var empty = ViewOutput<EntityTarget, Location, AppViewOutputValue<MVOption<Never>, MVOption<Never>>>.Empty;
                         var redirect = environment.Location.IsSome ? empty : new ViewOutput<EntityTarget, Location, AppViewOutputValue<MVOption<Never>, MVOption<Never>>>(empty.Expiration, empty.EntityTargets, empty.ConnectivityIssues, MVOption.OfValue(defaultLocation), empty.Value);
                         return new Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<MVOption<Never>, MVOption<Never>>>,
                             FSharpResult<View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>>(
-                            ResultModule.Map(new apa(environment.Identity), written.Value),
+                            ResultModule.Map(new ViewOfContentForIdentity(environment.Identity), written.Value),
                             ViewOutput<EntityTarget, Location, AppViewOutputValue<MVOption<Never>, MVOption<Never>>>.Append(redirect, written.Output));
                     })));
     }

@@ -82,7 +82,7 @@ public static partial class ViewModule
     }
 
     /// <summary>
-    /// The screen's content at the location (infoForViewContent, run by aoy and aoz), tagged with the identity.
+    /// The screen's content at the location (infoForViewContent, run by ContentAtRequestedLocation and ContentWithoutPendingActions), tagged with the identity.
     /// </summary>
     internal sealed class LocationViewContinuation : FSharpFunc<AppEnvironment, ViewWriter>
     {
@@ -99,8 +99,8 @@ public static partial class ViewModule
             Then(reader.Reader.Invoke(environment), pair =>
             {
                 var content = infoForViewContent<Unit, Location, MVOption<Never>, EntityStatusView<string>, Unit, Unit>().ViewInfo;
-                var written = new aoz(new Reader<AppEnvironment, Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>, FSharpResult<ViewContent, AppError>>>(new aoy(pair.Item1, content))).Invoke(environment);
-                return new ViewWriter(ResultModule.Map(new apa(pair.Item2), written.Value), written.Output);
+                var written = new ContentWithoutPendingActions(new Reader<AppEnvironment, Writer<ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>, FSharpResult<ViewContent, AppError>>>(new ContentAtRequestedLocation(pair.Item1, content))).Invoke(environment);
+                return new ViewWriter(ResultModule.Map(new ViewOfContentForIdentity(pair.Item2), written.Value), written.Output);
             });
     }
 }

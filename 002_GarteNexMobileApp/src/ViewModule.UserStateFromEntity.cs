@@ -1,7 +1,7 @@
 namespace GarteNex.Mobile.App;
 
 public static partial class ViewModule {
-    internal sealed partial class rh<d, e, f, a, b, c>
+    internal sealed partial class MobileUserStateFromEntityInfo<d, e, f, a, b, c>
         : Microsoft.FSharp.Core.FSharpFunc<
             GarteNex.Platform.Mvu.EntityInfo<string,
                 GarteNex.Platform.Domain.Versioned<GarteNex.Platform.Domain.Int64Version,
@@ -61,7 +61,7 @@ public static partial class ViewModule {
                             GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget, b, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, c>>,
                                 Microsoft.FSharp.Core.FSharpResult<GarteNex.Platform.Domain.Versioned<GarteNex.Platform.Domain.Int64Version, GarteNex.P.MobileUser.State<GarteNex.Shared.GeorgianAddress>>,
                                     GarteNex.Platform.Mvu.ViewError<GarteNex.Platform.Mvu.EntityStatusView<Microsoft.FSharp.Core.Unit>, GarteNex.Platform.Mvu.EntityStatusView<string>, d, e, f>>>>(
-                            new rb<d, e, f, a, b, c>(okWriter)));
+                            new OkMobileUserBesideError<d, e, f, a, b, c>(okWriter)));
                 // Strictly greater, so a tie counts as outdated. An ok copy at time 12 with an
                 // error at time 12 goes to the flagged branch; only an ok copy at 13 against an
                 // error at 12 is shown as is.
@@ -104,7 +104,7 @@ public static partial class ViewModule {
                                 GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget, b, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, c>>,
                                     Microsoft.FSharp.Core.FSharpResult<Microsoft.FSharp.Core.Unit,
                                         GarteNex.Platform.Mvu.ViewError<GarteNex.Platform.Mvu.EntityStatusView<Microsoft.FSharp.Core.Unit>, GarteNex.Platform.Mvu.EntityStatusView<string>, d, e, f>>>>(
-                                new rc<d, e, f, a, b, c>(dataWriter)));
+                                new OutdatedMobileUserFlag<d, e, f, a, b, c>(dataWriter)));
                     // The flag-only reader is passed ahead of the ok reader. The value type goes
                     // back to the versioned entity, so all four branches give viewInfo the same
                     // type.
@@ -117,7 +117,7 @@ public static partial class ViewModule {
                                 GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget, b, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, c>>,
                                     Microsoft.FSharp.Core.FSharpResult<GarteNex.Platform.Domain.Versioned<GarteNex.Platform.Domain.Int64Version, GarteNex.P.MobileUser.State<GarteNex.Shared.GeorgianAddress>>,
                                         GarteNex.Platform.Mvu.ViewError<GarteNex.Platform.Mvu.EntityStatusView<Microsoft.FSharp.Core.Unit>, GarteNex.Platform.Mvu.EntityStatusView<string>, d, e, f>>>>(
-                                new rd<d, e, f, a, b, c>(errorViewInfo.ViewInfo, okViewInfo.ViewInfo)));
+                                new OutdatedFlagThenMobileUser<d, e, f, a, b, c>(errorViewInfo.ViewInfo, okViewInfo.ViewInfo)));
                 }
             }
             else if(lastOk.IsSome) {
@@ -125,7 +125,7 @@ public static partial class ViewModule {
                 var okInf = lastOk.Item;
                 var okEntity = okInf.Item;
                 // Same shape as okWriter in the both-present case, an Ok entity with empty output,
-                // but wrapped through re rather than rb.
+                // but wrapped through OkMobileUserWithoutError rather than OkMobileUserBesideError.
                 var dataWriter =
                     new GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget, b, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, c>>,
                         Microsoft.FSharp.Core.FSharpResult<GarteNex.Platform.Domain.Versioned<GarteNex.Platform.Domain.Int64Version, GarteNex.P.MobileUser.State<GarteNex.Shared.GeorgianAddress>>,
@@ -143,7 +143,7 @@ public static partial class ViewModule {
                             GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget, b, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, c>>,
                                 Microsoft.FSharp.Core.FSharpResult<GarteNex.Platform.Domain.Versioned<GarteNex.Platform.Domain.Int64Version, GarteNex.P.MobileUser.State<GarteNex.Shared.GeorgianAddress>>,
                                     GarteNex.Platform.Mvu.ViewError<GarteNex.Platform.Mvu.EntityStatusView<Microsoft.FSharp.Core.Unit>, GarteNex.Platform.Mvu.EntityStatusView<string>, d, e, f>>>>(
-                            new re<d, e, f, a, b, c>(dataWriter)));
+                            new OkMobileUserWithoutError<d, e, f, a, b, c>(dataWriter)));
             }
             else if(lastError.IsSome) {
                 // An error with no ok copy reports a failure and shows no data, because nothing
@@ -176,7 +176,7 @@ public static partial class ViewModule {
                             GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget, b, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, c>>,
                                 Microsoft.FSharp.Core.FSharpResult<GarteNex.Platform.Domain.Versioned<GarteNex.Platform.Domain.Int64Version, GarteNex.P.MobileUser.State<GarteNex.Shared.GeorgianAddress>>,
                                     GarteNex.Platform.Mvu.ViewError<GarteNex.Platform.Mvu.EntityStatusView<Microsoft.FSharp.Core.Unit>, GarteNex.Platform.Mvu.EntityStatusView<string>, d, e, f>>>>(
-                            new rf<d, e, f, a, b, c>(dataOutput)));
+                            new FailedMobileUser<d, e, f, a, b, c>(dataOutput)));
             }
             else {
                 // Neither option is present, so nothing has loaded yet. Absent takes a unit
@@ -206,7 +206,7 @@ public static partial class ViewModule {
                             GarteNex.Platform.Domain.Writer<GarteNex.Platform.Mvu.ViewOutput<GarteNex.Mobile.App.Shared.EntityTarget, b, GarteNex.Mobile.App.Shared.AppViewOutputValue<GarteNex.Mobile.App.Actions.View, c>>,
                                 Microsoft.FSharp.Core.FSharpResult<GarteNex.Platform.Domain.Versioned<GarteNex.Platform.Domain.Int64Version, GarteNex.P.MobileUser.State<GarteNex.Shared.GeorgianAddress>>,
                                     GarteNex.Platform.Mvu.ViewError<GarteNex.Platform.Mvu.EntityStatusView<Microsoft.FSharp.Core.Unit>, GarteNex.Platform.Mvu.EntityStatusView<string>, d, e, f>>>>(
-                            new rg<d, e, f, a, b, c>(dataOutput)));
+                            new AbsentMobileUser<d, e, f, a, b, c>(dataOutput)));
             }
 
             // The reader chosen above is run here against environment. Every branch leaves

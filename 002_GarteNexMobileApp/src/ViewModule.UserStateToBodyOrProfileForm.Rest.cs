@@ -6,12 +6,12 @@ namespace GarteNex.Mobile.App;
 
 public static partial class ViewModule
 {
-    internal sealed partial class adq<d, e, f, a, c, b>
+    internal sealed partial class BodyOrProfileFormForVersionedUser<d, e, f, a, c, b>
     {
         public AuthenticatedIdentity authenticatedIdentity;
         public ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>> environment;
 
-        internal adq(AuthenticatedIdentity authenticatedIdentity, ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>> environment)
+        internal BodyOrProfileFormForVersionedUser(AuthenticatedIdentity authenticatedIdentity, ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>> environment)
         {
             this.authenticatedIdentity = authenticatedIdentity;
             this.environment = environment;

@@ -14,7 +14,7 @@ namespace GarteNex.Mobile.App
 {
   public static partial class ViewModule
   {
-    internal sealed partial class adq<d, e, f, a, c, b> : FSharpFunc<Versioned<Int64Version, MobileUserState>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<ActionView, c>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
+    internal sealed partial class BodyOrProfileFormForVersionedUser<d, e, f, a, c, b> : FSharpFunc<Versioned<Int64Version, MobileUserState>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<ActionView, c>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
     {
       /// <summary>
       /// Builds the profile screen for one version of the mobile user state and runs it against the

@@ -19,22 +19,22 @@ namespace GarteNex.Mobile.App
 
     public static partial class ViewModule
     {
-        internal sealed partial class apc
+        internal sealed partial class RootViewForLocationAndIdentity
         {
             public OptionalLocationEnv environment;
 
-            internal apc(OptionalLocationEnv environment) => this.environment = environment;
+            internal RootViewForLocationAndIdentity(OptionalLocationEnv environment) => this.environment = environment;
         }
 
         /// <summary>
-        /// Tags the content with the requested identity (apa); an error and the output pass through.
+        /// Tags the content with the requested identity (ViewOfContentForIdentity); an error and the output pass through.
         /// </summary>
-        internal sealed class apb : FSharpFunc<OptionalLocationEnv, Writer<AppOutput, FSharpResult<View, ViewErr>>>
+        internal sealed class ContentViewForRequestedIdentity : FSharpFunc<OptionalLocationEnv, Writer<AppOutput, FSharpResult<View, ViewErr>>>
         {
             public AppIdentity identity;
             public Reader<OptionalLocationEnv, Writer<AppOutput, FSharpResult<ViewContent, ViewErr>>> reader;
 
-            internal apb(AppIdentity identity, Reader<OptionalLocationEnv, Writer<AppOutput, FSharpResult<ViewContent, ViewErr>>> reader)
+            internal ContentViewForRequestedIdentity(AppIdentity identity, Reader<OptionalLocationEnv, Writer<AppOutput, FSharpResult<ViewContent, ViewErr>>> reader)
             {
                 this.identity = identity;
                 this.reader = reader;
@@ -43,7 +43,7 @@ namespace GarteNex.Mobile.App
             public override Writer<AppOutput, FSharpResult<View, ViewErr>> Invoke(OptionalLocationEnv environment)
             {
                 var written = reader.Reader.Invoke(environment);
-                return new(ResultModule.Map(new apa(identity), written.Value), written.Output);
+                return new(ResultModule.Map(new ViewOfContentForIdentity(identity), written.Value), written.Output);
             }
         }
     }

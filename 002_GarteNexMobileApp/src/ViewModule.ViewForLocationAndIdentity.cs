@@ -19,7 +19,7 @@ namespace GarteNex.Mobile.App
 
     public static partial class ViewModule
     {
-        internal sealed partial class apc : FSharpFunc<ValueTuple<AppLocation, AppIdentity>, Writer<AppOutput, FSharpResult<View, ViewErr>>>
+        internal sealed partial class RootViewForLocationAndIdentity : FSharpFunc<ValueTuple<AppLocation, AppIdentity>, Writer<AppOutput, FSharpResult<View, ViewErr>>>
         {
             /// <summary>
             /// The stages are built from the inside out: each wraps the ViewInfo of the one before
@@ -51,18 +51,18 @@ namespace GarteNex.Mobile.App
                     new Reader<Env, Writer<ActionsOutput, FSharpResult<((HeaderView, AuthResult), ActionsValue), ViewErr>>>(new ViewModule.afl<GarteNex.Platform.Mvu.EntityStatusView<string>, Microsoft.FSharp.Core.Unit, Microsoft.FSharp.Core.Unit, Microsoft.FSharp.Core.Unit, GarteNex.Platform.Domain.MVOption<GarteNex.Platform.Domain.Never>, AppLocation>(headerWithAuth.ViewInfo)));
 
                 var content = new ViewInfo<Env, ActionsOutput, ViewErr, ViewContent>(
-                    new Reader<Env, Writer<ActionsOutput, FSharpResult<ViewContent, ViewErr>>>(new ViewModule.aox(pageWithActions.ViewInfo)));
+                    new Reader<Env, Writer<ActionsOutput, FSharpResult<ViewContent, ViewErr>>>(new ViewModule.PageWithActionsToViewContent(pageWithActions.ViewInfo)));
                 // From here outward the environment's location is a value option rather than a
                 // Location. The requested location is passed in so the inner stages, which are
                 // typed against a concrete Location, can still run.
                 var locatedContent = new ViewInfo<OptionalLocationEnv, ActionsOutput, ViewErr, ViewContent>(
-                    new Reader<OptionalLocationEnv, Writer<ActionsOutput, FSharpResult<ViewContent, ViewErr>>>(new ViewModule.aoy(location, content.ViewInfo)));
+                    new Reader<OptionalLocationEnv, Writer<ActionsOutput, FSharpResult<ViewContent, ViewErr>>>(new ViewModule.ContentAtRequestedLocation(location, content.ViewInfo)));
                 // This widens the output from ActionsOutput to AppOutput, so the stages outside it
                 // never see the actions-typed output.
                 var appContent = new ViewInfo<OptionalLocationEnv, AppOutput, ViewErr, ViewContent>(
-                    new Reader<OptionalLocationEnv, Writer<AppOutput, FSharpResult<ViewContent, ViewErr>>>(new ViewModule.aoz(locatedContent.ViewInfo)));
+                    new Reader<OptionalLocationEnv, Writer<AppOutput, FSharpResult<ViewContent, ViewErr>>>(new ViewModule.ContentWithoutPendingActions(locatedContent.ViewInfo)));
                 var appView = new ViewInfo<OptionalLocationEnv, AppOutput, ViewErr, View>(
-                    new Reader<OptionalLocationEnv, Writer<AppOutput, FSharpResult<View, ViewErr>>>(new ViewModule.apb(requestedUserInfo, appContent.ViewInfo)));
+                    new Reader<OptionalLocationEnv, Writer<AppOutput, FSharpResult<View, ViewErr>>>(new ViewModule.ContentViewForRequestedIdentity(requestedUserInfo, appContent.ViewInfo)));
 
                 // Nothing above runs until this call, because each stage only wraps the previous
                 // reader. The whole chain is evaluated once, against the environment held by this
