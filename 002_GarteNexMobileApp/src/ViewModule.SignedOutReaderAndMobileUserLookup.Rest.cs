@@ -11,18 +11,18 @@ namespace GarteNex.Mobile.App;
 public static partial class ViewModule
 {
     /// <summary>
-    /// Reads the location, then builds the not-signed-in screen for it (xt).
+    /// Reads the location, then builds the not-signed-in screen for it (SignedOutScreenAtLocationForLocationReader).
     /// </summary>
-    internal sealed partial class yy<d, e, f, a, c, b>
+    internal sealed partial class LocationReaderThenSignedOutScreen<d, e, f, a, c, b>
     {
         public override Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> Invoke(ViewEnvironment<Shared.State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>> environment) =>
-            Then(reader.Reader.Invoke(environment), location => new xt<d, e, f, a, c, b>(valueViewInfo, builder, environment).Invoke(location));
+            Then(reader.Reader.Invoke(environment), location => new SignedOutScreenAtLocationForLocationReader<d, e, f, a, c, b>(valueViewInfo, builder, environment).Invoke(location));
     }
 
     /// <summary>
     /// Writes the user's entity target (ma), reads the state (mb) and looks the user up in it.
     /// </summary>
-    internal sealed partial class zc<d, e, f, a, c, b>
+    internal sealed partial class MobileUserFromStateLookup<d, e, f, a, c, b>
     {
         public override Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<MobileUserInfo, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> Invoke(ViewEnvironment<Shared.State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>> environment) =>
             LookupInState(ma.Reader.Invoke(environment), () => mb.Reader.Invoke(environment), state => EntityTargetModule.P.MobileUser.TStoredEntityTarget.EntityInfo__(key, state));
