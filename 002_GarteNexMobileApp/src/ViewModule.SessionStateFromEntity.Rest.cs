@@ -23,32 +23,32 @@ public static partial class ViewModule
         public override TWritten Invoke(TEnvironment environment) => written;
     }
 
-    internal sealed partial class ou<d, e, f, a, b, c>
+    internal sealed partial class SessionStateFromEntityInfo<d, e, f, a, b, c>
     {
         public ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>> environment;
 
-        internal ou(ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>> environment) => this.environment = environment;
+        internal SessionStateFromEntityInfo(ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>> environment) => this.environment = environment;
     }
 
-    internal sealed class om<d, e, f, a, b, c>(Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<SessionState, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> written)
+    internal sealed class OkSessionBesideError<d, e, f, a, b, c>(Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<SessionState, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> written)
         : ConstantStep<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<SessionState, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(written);
 
-    internal sealed class oq<d, e, f, a, b, c>(Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<SessionState, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> written)
+    internal sealed class OkSessionWithoutError<d, e, f, a, b, c>(Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<SessionState, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> written)
         : ConstantStep<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<SessionState, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(written);
 
-    internal sealed class os<d, e, f, a, b, c>(Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<SessionState, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> written)
+    internal sealed class FailedSession<d, e, f, a, b, c>(Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<SessionState, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> written)
         : ConstantStep<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<SessionState, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(written);
 
-    internal sealed class ot<d, e, f, a, b, c>(Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<SessionState, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> written)
+    internal sealed class AbsentSession<d, e, f, a, b, c>(Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<SessionState, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> written)
         : ConstantStep<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<SessionState, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(written);
 
-    internal sealed class oo<d, e, f, a, b, c>(Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> written)
+    internal sealed class OutdatedSessionFlag<d, e, f, a, b, c>(Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> written)
         : ConstantStep<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(written);
 
     /// <summary>
     /// The reset output, then the cached state.
     /// </summary>
-    internal sealed class op<d, e, f, a, b, c>(Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> reset, Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<SessionState, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> cache)
+    internal sealed class OutdatedFlagThenSession<d, e, f, a, b, c>(Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> reset, Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<SessionState, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> cache)
         : SequenceStep<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>, SessionState>(reset, cache);
 
     /// <summary>

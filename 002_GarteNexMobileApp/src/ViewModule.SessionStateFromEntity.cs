@@ -10,7 +10,7 @@ using SessionState = GarteNex.Platform.Domain.Versioned<GarteNex.Platform.Domain
 
 public static partial class ViewModule
 {
-    internal sealed partial class ou<d, e, f, a, b, c> :
+    internal sealed partial class SessionStateFromEntityInfo<d, e, f, a, b, c> :
         FSharpFunc<
             EntityInfo<string, SessionState>,
             Writer<
@@ -68,7 +68,7 @@ public static partial class ViewModule
                             Writer<
                                 ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>,
                                 FSharpResult<SessionState, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(
-                            new ot<d, e, f, a, b, c>(writer)));
+                            new AbsentSession<d, e, f, a, b, c>(writer)));
                 }
                 else
                 {
@@ -98,7 +98,7 @@ public static partial class ViewModule
                             Writer<
                                 ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>,
                                 FSharpResult<SessionState, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(
-                            new os<d, e, f, a, b, c>(or)));
+                            new FailedSession<d, e, f, a, b, c>(or)));
                 }
             }
             else if (lastError.IsNone)
@@ -122,7 +122,7 @@ public static partial class ViewModule
                         Writer<
                             ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>,
                             FSharpResult<SessionState, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(
-                        new oq<d, e, f, a, b, c>(writer)));
+                        new OkSessionWithoutError<d, e, f, a, b, c>(writer)));
             }
             else
             {
@@ -147,7 +147,7 @@ public static partial class ViewModule
                         Writer<
                             ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>,
                             FSharpResult<SessionState, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(
-                        new om<d, e, f, a, b, c>(okWriter)));
+                        new OkSessionBesideError<d, e, f, a, b, c>(okWriter)));
 
                 // Strict comparison: when the last good state and the last error have equal times,
                 // the error is not treated as older, so the reset branch is taken and the cached
@@ -190,12 +190,12 @@ public static partial class ViewModule
                             Writer<
                                 ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>,
                                 FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(
-                            new oo<d, e, f, a, b, c>(@do)));
+                            new OutdatedSessionFlag<d, e, f, a, b, c>(@do)));
 
                     var @in = reset.ViewInfo;
                     var @is = cache.ViewInfo;
 
-                    // The reset view and the cached view are handed to op in that order. The
+                    // The reset view and the cached view are handed to OutdatedFlagThenSession in that order. The
                     // result type is SessionState, so the value shown still comes from the last
                     // good state.
                     result = new ViewInfo<
@@ -208,7 +208,7 @@ public static partial class ViewModule
                             Writer<
                                 ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>,
                                 FSharpResult<SessionState, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(
-                            new op<d, e, f, a, b, c>(@in, @is)));
+                            new OutdatedFlagThenSession<d, e, f, a, b, c>(@in, @is)));
                 }
             }
 

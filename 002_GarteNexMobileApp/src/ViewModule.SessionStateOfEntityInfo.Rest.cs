@@ -14,24 +14,24 @@ namespace GarteNex.Mobile.App;
 public static partial class ViewModule
 {
     [Serializable]
-    internal sealed partial class wx<d, e, f, a, c, b>
+    internal sealed partial class SessionStateFromEntityInfoWithReturnSteps<d, e, f, a, c, b>
     {
         public ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>> environment;
 
-        internal wx(ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>> environment) => this.environment = environment;
+        internal SessionStateFromEntityInfoWithReturnSteps(ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>> environment) => this.environment = environment;
     }
 
     /// <summary>
     /// Runs the flag step, then the session step, against the same environment.
     /// </summary>
     [Serializable]
-    internal sealed class wt<d, e, f, a, c, b> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<ViewSuccess, c>>, FSharpResult<VersionedSession, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
+    internal sealed class OutdatedFlagThenSessionWithReturnSteps<d, e, f, a, c, b> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<ViewSuccess, c>>, FSharpResult<VersionedSession, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
     {
         public Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<ViewSuccess, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> ma;
 
         public Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<ViewSuccess, c>>, FSharpResult<VersionedSession, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> mb;
 
-        internal wt(Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<ViewSuccess, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> ma, Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<ViewSuccess, c>>, FSharpResult<VersionedSession, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> mb)
+        internal OutdatedFlagThenSessionWithReturnSteps(Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<ViewSuccess, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> ma, Reader<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<ViewSuccess, c>>, FSharpResult<VersionedSession, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> mb)
         {
             this.ma = ma;
             this.mb = mb;

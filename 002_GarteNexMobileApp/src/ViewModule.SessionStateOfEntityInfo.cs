@@ -13,7 +13,7 @@ namespace GarteNex.Mobile.App;
 
 public static partial class ViewModule
 {
-    internal sealed partial class wx<d, e, f, a, c, b>
+    internal sealed partial class SessionStateFromEntityInfoWithReturnSteps<d, e, f, a, c, b>
         : FSharpFunc<
             EntityInfo<string, VersionedSession>,
             Writer<
@@ -176,7 +176,7 @@ public static partial class ViewModule
                                     ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>
                                 >
                             >
-                        >(new wt<d, e, f, a, c, b>(flagInfo.ViewInfo, okInfo.ViewInfo))
+                        >(new OutdatedFlagThenSessionWithReturnSteps<d, e, f, a, c, b>(flagInfo.ViewInfo, okInfo.ViewInfo))
                     );
 
                     return viewInfo
