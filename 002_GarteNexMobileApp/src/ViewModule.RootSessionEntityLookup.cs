@@ -16,7 +16,7 @@ namespace GarteNex.Mobile.App
         /// chained with readers that do need the environment.
         /// </summary>
         [Serializable]
-        internal sealed class agb : FSharpFunc<
+        internal sealed class RootSessionValueBesideFailureForEntityLookup : FSharpFunc<
             ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, 
             Writer<
                 ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>, 
@@ -33,7 +33,7 @@ namespace GarteNex.Mobile.App
                 FSharpResult<
                     Versioned<Int64Version, GarteNex.T.MobileUserSession.State<Unit, GarteNex.Shared.MobileUserSession.Token>>, 
                     ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>> result;
-            internal agb(
+            internal RootSessionValueBesideFailureForEntityLookup(
                 Writer<
                     ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>, 
                     FSharpResult<
@@ -59,11 +59,11 @@ namespace GarteNex.Mobile.App
         }
 
         /// <summary>
-        /// Same shape as agb, but the success value is Unit: a reader that yields a step already
+        /// Same shape as RootSessionValueBesideFailureForEntityLookup, but the success value is Unit: a reader that yields a step already
         /// computed, used where only its output and success or failure matter.
         /// </summary>
         [Serializable]
-        internal sealed class agc : FSharpFunc<
+        internal sealed class RootSessionStaleFlagForEntityLookup : FSharpFunc<
             ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, 
             Writer<
                 ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>, 
@@ -80,7 +80,7 @@ namespace GarteNex.Mobile.App
                 FSharpResult<
                     Unit, 
                     ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>> result;
-            internal agc(
+            internal RootSessionStaleFlagForEntityLookup(
                 Writer<
                     ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>, 
                     FSharpResult<
@@ -165,12 +165,12 @@ namespace GarteNex.Mobile.App
         }
 
         /// <summary>
-        /// Identical in shape to agb: a constant reader over a finished session-state result.
+        /// Identical in shape to RootSessionValueBesideFailureForEntityLookup: a constant reader over a finished session-state result.
         /// Nothing in this class tells the two apart, so they can be swapped only where the same
         /// Writer is supplied.
         /// </summary>
         [Serializable]
-        internal sealed class age : FSharpFunc<
+        internal sealed class RootSessionValueWithoutFailureForEntityLookup : FSharpFunc<
             ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<Unit>>, 
             Writer<
                 ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>, 
@@ -187,7 +187,7 @@ namespace GarteNex.Mobile.App
                 FSharpResult<
                     Versioned<Int64Version, GarteNex.T.MobileUserSession.State<Unit, GarteNex.Shared.MobileUserSession.Token>>, 
                     ViewError<EntityStatusView<Unit>, EntityStatusView<string>, EntityStatusView<string>, Unit, Unit>>> result;
-            internal age(
+            internal RootSessionValueWithoutFailureForEntityLookup(
                 Writer<
                     ViewOutput<EntityTarget, Location, AppViewOutputValue<Actions.View, MVOption<Never>>>, 
                     FSharpResult<
