@@ -22,11 +22,11 @@ public static partial class ViewModule
     }
 
     /// <summary>
-    /// The screen for the session state: the same step as wf.
+    /// The screen for the session state: the same step as DeferredScreenForSessionState.
     /// </summary>
     internal sealed partial class DeferredSessionViewFunc
     {
         public override Writer<AppOutput, FSharpResult<IdentifiedResult, AppError>> Invoke(Unit unitValue) =>
-            new wf<EntityStatusView<string>, Unit, Unit, Unit, Location, MVOption<Never>>(builder, sessionVersionedState, environment).Invoke(null);
+            new DeferredScreenForSessionState<EntityStatusView<string>, Unit, Unit, Unit, Location, MVOption<Never>>(builder, sessionVersionedState, environment).Invoke(null);
     }
 }

@@ -23,12 +23,12 @@ public static partial class ViewModule
     }
 
     /// <summary>
-    /// The screen for the signed-in user's state, as amz picks it: the app when the profile's
+    /// The screen for the signed-in user's state, as AppBodyOrProfileFormForUserState picks it: the app when the profile's
     /// mandatory fields are filled, else the profile form.
     /// </summary>
     internal sealed partial class MobileUserStateViewFunc
     {
         public override Writer<AppOutput, FSharpResult<AppResult, AppError>> Invoke(Versioned<Int64Version, GarteNex.P.MobileUser.State<GeorgianAddress>> state) =>
-            new amz(authenticatedIdentity, environment).Invoke(state);
+            new AppBodyOrProfileFormForUserState(authenticatedIdentity, environment).Invoke(state);
     }
 }

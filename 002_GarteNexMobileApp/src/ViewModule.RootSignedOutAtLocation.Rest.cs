@@ -6,7 +6,7 @@ namespace GarteNex.Mobile.App {
 
     public static partial class ViewModule {
         [global::System.Serializable]
-        internal sealed partial class ahd {
+        internal sealed partial class AppSignedOutScreenAtLocation {
             public ViewInfo<ViewEnv, ViewOut, ViewErr, WhenNotAuthenticated.View> valueViewInfo;
 
             public ViewInfo.Builder dil;

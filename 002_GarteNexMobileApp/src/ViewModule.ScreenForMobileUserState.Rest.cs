@@ -10,12 +10,12 @@ namespace GarteNex.Mobile.App
 
     public static partial class ViewModule
     {
-        internal sealed partial class amz
+        internal sealed partial class AppBodyOrProfileFormForUserState
         {
             public AuthenticatedIdentity authenticatedIdentity;
             public IdentityEnvironment environment;
 
-            internal amz(AuthenticatedIdentity authenticatedIdentity, IdentityEnvironment environment)
+            internal AppBodyOrProfileFormForUserState(AuthenticatedIdentity authenticatedIdentity, IdentityEnvironment environment)
             {
                 this.authenticatedIdentity = authenticatedIdentity;
                 this.environment = environment;

@@ -15,7 +15,7 @@ namespace GarteNex.Mobile.App
 
     public static partial class ViewModule
     {
-        internal sealed partial class amz : FSharpFunc<ProfileState, Writer<AppOutput, FSharpResult<AppResult, AppError>>>
+        internal sealed partial class AppBodyOrProfileFormForUserState : FSharpFunc<ProfileState, Writer<AppOutput, FSharpResult<AppResult, AppError>>>
         {
             public override Writer<AppOutput, FSharpResult<AppResult, AppError>> Invoke(ProfileState profile)
             {

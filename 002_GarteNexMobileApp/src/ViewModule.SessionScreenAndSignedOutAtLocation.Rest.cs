@@ -8,7 +8,7 @@ namespace GarteNex.Mobile.App;
 
 public static partial class ViewModule
 {
-    internal sealed partial class wf<d, e, f, a, b, c>
+    internal sealed partial class DeferredScreenForSessionState<d, e, f, a, b, c>
     {
         /// <summary>
         /// The screen for the session state, as RootViewScreenForSessionOrUser's WhenSession shows it.
@@ -17,7 +17,7 @@ public static partial class ViewModule
             RootViewScreenForSessionOrUser<d, e, f, a, c, b>.WhenSession(sessionVersionedState, environment);
     }
 
-    internal sealed partial class we<d, e, f, a, b, c>
+    internal sealed partial class LocationReaderThenValueViewInfoAtLocation<d, e, f, a, b, c>
     {
         /// <summary>
         /// Reads the location, then shows its actions panel and the signed-out view.

@@ -9,7 +9,7 @@ namespace GarteNex.Mobile.App;
 
 public static partial class ViewModule
 {
-    internal sealed partial class aek<d, e, f, a, c, b>
+    internal sealed partial class SessionScreenFromStateReader<d, e, f, a, c, b>
     {
         public ViewInfo.Builder dhi;
         public GarteNex.Shared.MobileUserSession.Key session;
@@ -17,10 +17,10 @@ public static partial class ViewModule
 
         /// <summary>
         /// Reads the session state, runs the session step (SessionNotificationTokenUpdate), then shows the screen for the
-        /// session state (wf).
+        /// session state (DeferredScreenForSessionState).
         /// </summary>
         public override Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> Invoke(ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<a>> environment) =>
             Then(reader.Reader.Invoke(environment), sessionState =>
-                Then(new SessionNotificationTokenUpdate<d, e, f, a, b, c>(session, sessionState, dhi, environment).Invoke(environment.Value), _ => new wf<d, e, f, a, b, c>(dhi, sessionState, environment).Invoke(null)));
+                Then(new SessionNotificationTokenUpdate<d, e, f, a, b, c>(session, sessionState, dhi, environment).Invoke(environment.Value), _ => new DeferredScreenForSessionState<d, e, f, a, b, c>(dhi, sessionState, environment).Invoke(null)));
     }
 }

@@ -12,7 +12,7 @@ namespace GarteNex.Mobile.App
     public static partial class ViewModule
     {
         [System.Serializable]
-        internal sealed partial class ant
+        internal sealed partial class AppSessionScreenForState
         {
             public ViewInfo.Builder dll;
 
@@ -20,7 +20,7 @@ namespace GarteNex.Mobile.App
 
             public AppEnvironment environment;
 
-            internal ant(ViewInfo.Builder dll, GarteNex.Shared.MobileUserSession.Key session, AppEnvironment environment)
+            internal AppSessionScreenForState(ViewInfo.Builder dll, GarteNex.Shared.MobileUserSession.Key session, AppEnvironment environment)
             {
                 this.dll = dll;
                 this.session = session;
@@ -29,11 +29,11 @@ namespace GarteNex.Mobile.App
         }
 
         /// <summary>
-        /// Loads the session state, then runs the view for it (ant).
+        /// Loads the session state, then runs the view for it (AppSessionScreenForState).
         /// </summary>
-        internal sealed partial class anu
+        internal sealed partial class AppSessionScreenFromStateReader
         {
-            internal anu(ViewInfo.Builder dlm, GarteNex.Shared.MobileUserSession.Key session, Reader<AppEnvironment, Writer<AppOutput, FSharpResult<SessionVersion, AppError>>> reader)
+            internal AppSessionScreenFromStateReader(ViewInfo.Builder dlm, GarteNex.Shared.MobileUserSession.Key session, Reader<AppEnvironment, Writer<AppOutput, FSharpResult<SessionVersion, AppError>>> reader)
             {
                 this.dlm = dlm;
                 this.session = session;
@@ -41,7 +41,7 @@ namespace GarteNex.Mobile.App
             }
 
             public override Writer<AppOutput, FSharpResult<SessionResult, AppError>> Invoke(AppEnvironment environment) =>
-                Then(reader.Reader.Invoke(environment), state => new ant(dlm, session, environment).Invoke(state));
+                Then(reader.Reader.Invoke(environment), state => new AppSessionScreenForState(dlm, session, environment).Invoke(state));
         }
     }
 }

@@ -16,7 +16,7 @@ namespace GarteNex.Mobile.App
     /// </summary>
     public static partial class ViewModule
     {
-        internal sealed partial class ant : FSharpFunc<SessionVersion, Writer<AppOutput, FSharpResult<SessionResult, AppError>>>
+        internal sealed partial class AppSessionScreenForState : FSharpFunc<SessionVersion, Writer<AppOutput, FSharpResult<SessionResult, AppError>>>
         {
             /// <summary>
             /// Turns one versioned session state into the session result by chaining three steps
@@ -57,7 +57,7 @@ namespace GarteNex.Mobile.App
         }
 
         [System.Serializable]
-        internal sealed partial class anu : FSharpFunc<AppEnvironment, Writer<AppOutput, FSharpResult<SessionResult, AppError>>>
+        internal sealed partial class AppSessionScreenFromStateReader : FSharpFunc<AppEnvironment, Writer<AppOutput, FSharpResult<SessionResult, AppError>>>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             public ViewInfo.Builder dlm;
@@ -66,7 +66,7 @@ namespace GarteNex.Mobile.App
             public GarteNex.Shared.MobileUserSession.Key session;
 
             /// <summary>
-            /// This reader's result holds the same SessionVersion type that ant takes as input.
+            /// This reader's result holds the same SessionVersion type that AppSessionScreenForState takes as input.
             /// </summary>
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             public Reader<AppEnvironment, Writer<AppOutput, FSharpResult<SessionVersion, AppError>>> reader;

@@ -11,12 +11,12 @@ using SessionVersionedState = global::GarteNex.Platform.Domain.Versioned<global:
 public static partial class ViewModule
 {
     /// <summary>
-    /// Runs the session step, then the screen for the session state (wf).
+    /// Runs the session step, then the screen for the session state (DeferredScreenForSessionState).
     /// </summary>
     internal sealed partial class ViewResultClosure<TSessionEntityState, TSessionEntityCreation, TSessionEvent, TEnvironmentValue, TOutputSource, TOutputValue>
     {
         public override Writer<ViewOutput<EntityTarget, TOutputSource, AppViewOutputValue<Actions.View, TOutputValue>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TSessionEntityState, TSessionEntityCreation, TSessionEvent>>> Invoke(ViewEnvironment<Shared.State, Shared.Location, Shared.Identity, DateTimeOffset, AppViewEnvironmentValue<TEnvironmentValue>> environment) =>
-            Then(reader.Reader.Invoke(environment), _ => new wf<TSessionEntityState, TSessionEntityCreation, TSessionEvent, TEnvironmentValue, TOutputSource, TOutputValue>(builder, sessionVersionedState, environment).Invoke(null));
+            Then(reader.Reader.Invoke(environment), _ => new DeferredScreenForSessionState<TSessionEntityState, TSessionEntityCreation, TSessionEvent, TEnvironmentValue, TOutputSource, TOutputValue>(builder, sessionVersionedState, environment).Invoke(null));
     }
 
     internal sealed partial class SessionViewClosure<TSessionEntityState, TSessionEntityCreation, TSessionEvent, TEnvironmentValue, TOutputSource, TOutputValue>

@@ -5,13 +5,13 @@ using Env = GarteNex.Platform.Mvu.ViewEnvironment<GarteNex.Mobile.App.Shared.Sta
 
 public static partial class ViewModule
 {
-    internal sealed partial class anv
+    internal sealed partial class AppSessionScreenForIdentity
     {
         public ViewInfo.Builder dln;
 
         public Env environment;
 
-        internal anv(ViewInfo.Builder dln, Env environment)
+        internal AppSessionScreenForIdentity(ViewInfo.Builder dln, Env environment)
         {
             this.dln = dln;
             this.environment = environment;

@@ -16,7 +16,7 @@ using ViewResult = Microsoft.FSharp.Core.FSharpResult<GarteNex.Platform.Domain.I
 
 public static partial class ViewModule
 {
-    internal sealed partial class anv : FSharpFunc<Identity, Writer<Output, FSharpResult<ViewResult, ViewErr>>>
+    internal sealed partial class AppSessionScreenForIdentity : FSharpFunc<Identity, Writer<Output, FSharpResult<ViewResult, ViewErr>>>
     {
         public override Writer<Output, FSharpResult<ViewResult, ViewErr>> Invoke(Identity identity)
         {
@@ -60,7 +60,7 @@ public static partial class ViewModule
             // cannot be rearranged.
             var c = new ViewInfo<Env, Output, ViewErr, ViewResult>(
                 new Reader<Env, Writer<Output, FSharpResult<ViewResult, ViewErr>>>(
-                    new anu(dln, tSession, sessionStateInfo.ViewInfo)));
+                    new AppSessionScreenFromStateReader(dln, tSession, sessionStateInfo.ViewInfo)));
             var b = c.ViewInfo;
             return b.Reader.Invoke(environment);
         }
