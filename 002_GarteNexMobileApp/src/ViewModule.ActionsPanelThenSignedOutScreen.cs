@@ -9,7 +9,7 @@ namespace GarteNex.Mobile.App
 {
     public static partial class ViewModule
     {
-        internal sealed partial class yb<d, e, f, T3, c, b> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<T3>>,
+        internal sealed partial class ConstantUnitForActionsPanelThenSignedOutScreen<d, e, f, T3, c, b> : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<T3>>,
             Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>
         {
             /// <summary>

@@ -10,11 +10,11 @@ namespace GarteNex.Mobile.App
 
     public static partial class ViewModule
     {
-        internal sealed partial class zy<d, e, f, T3, c, b>
+        internal sealed partial class ConstantUnitForMessageListStateLookup<d, e, f, T3, c, b>
         {
             public Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> a;
 
-            internal zy(Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> a) => this.a = a;
+            internal ConstantUnitForMessageListStateLookup(Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>> a) => this.a = a;
         }
 
         /// <summary>

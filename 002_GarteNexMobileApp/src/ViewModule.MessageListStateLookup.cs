@@ -13,7 +13,7 @@ namespace GarteNex.Mobile.App
     public static partial class ViewModule
     {
         internal sealed partial class
-            zy<d, e, f, T3, c, b> : FSharpFunc<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset,
+            ConstantUnitForMessageListStateLookup<d, e, f, T3, c, b> : FSharpFunc<ViewEnvironment<State, Unit, AuthenticatedIdentity, DateTimeOffset,
                 AppViewEnvironmentValue<T3>>,
                 Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>,
                     FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>

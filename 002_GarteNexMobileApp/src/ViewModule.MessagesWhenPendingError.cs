@@ -7,7 +7,7 @@ namespace GarteNex.Mobile.App;
 
 public static partial class ViewModule
 {
-  internal sealed partial class lx<b, e, f, g, c, d> : FSharpFunc<ViewEnvironment<Shared.State, Unit, Shared.AuthenticatedIdentity, DateTimeOffset, Shared.AppViewEnvironmentValue<b>>, Writer<ViewOutput<Shared.EntityTarget, c, Shared.AppViewOutputValue<Actions.View, d>>, FSharpResult<FSharpResult<Actions.Chat.Messages.View, Actions.Chat.MessagesErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, e, f, g>>>>
+  internal sealed partial class InitiatorMessagesReaderAsOk<b, e, f, g, c, d> : FSharpFunc<ViewEnvironment<Shared.State, Unit, Shared.AuthenticatedIdentity, DateTimeOffset, Shared.AppViewEnvironmentValue<b>>, Writer<ViewOutput<Shared.EntityTarget, c, Shared.AppViewOutputValue<Actions.View, d>>, FSharpResult<FSharpResult<Actions.Chat.Messages.View, Actions.Chat.MessagesErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, e, f, g>>>>
   {
     /// <summary>
     /// The environment goes only to the inner reader. The Writer's Output is passed on exactly as

@@ -23,16 +23,16 @@ public static partial class ViewModule
 
     /// <summary>
     /// Runs the actions panel reader at the given actions location; the rest of the environment
-    /// is carried over (acj).
+    /// is carried over (ActionsPanelAtActionsLocation).
     /// </summary>
     [Serializable]
-    internal sealed class SignedInActionsPanelAtActionsLocation<d, e, f, a, b, c>(ActionsLocation actions, Reader<ViewEnvironment<State, ActionsLocation, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Actions.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> reader) : acj<d, e, f, a, c, b>(actions, reader);
+    internal sealed class SignedInActionsPanelAtActionsLocation<d, e, f, a, b, c>(ActionsLocation actions, Reader<ViewEnvironment<State, ActionsLocation, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Actions.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> reader) : ActionsPanelAtActionsLocation<d, e, f, a, c, b>(actions, reader);
 
     /// <summary>
-    /// Runs the actions panel reader and makes its panel the ValueSome of the optional panel (acl).
+    /// Runs the actions panel reader and makes its panel the ValueSome of the optional panel (ActionsPanelAsValueSome).
     /// </summary>
     [Serializable]
-    internal sealed class SignedInActionsPanelAsValueSome<d, e, f, a, b, c>(Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Actions.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> reader) : acl<d, e, f, a, c, b>(reader);
+    internal sealed class SignedInActionsPanelAsValueSome<d, e, f, a, b, c>(Reader<ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<a>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<Actions.View, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>> reader) : ActionsPanelAsValueSome<d, e, f, a, c, b>(reader);
 
     /// <summary>
     /// A step that writes the same value and output in every environment.

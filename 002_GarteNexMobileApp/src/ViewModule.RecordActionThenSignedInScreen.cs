@@ -78,7 +78,7 @@ namespace GarteNex.Mobile.App
                 ViewInfo<TabEnvironment, TabOutput, TabError, TabIdentityResult> bodyInfo =
                     new ViewInfo<TabEnvironment, TabOutput, TabError, TabIdentityResult>(
                         new Reader<TabEnvironment, Writer<TabOutput, FSharpResult<TabIdentityResult, TabError>>>(
-                            new amd(identity, body, tabBarView, actionReader)));
+                            new OkViewAfterRecordedAction(identity, body, tabBarView, actionReader)));
                 // The composed reader runs here against the environment.
                 return bodyInfo.ViewInfo.Reader.Invoke(environment);
             }

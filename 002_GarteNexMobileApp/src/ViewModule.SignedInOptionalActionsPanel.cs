@@ -8,7 +8,7 @@ namespace GarteNex.Mobile.App;
 
 public static partial class ViewModule
 {
-    internal sealed partial class acn<d, e, f, a, c, b> : FSharpFunc<Shared.Location, Domain.Writer<Mvu.ViewOutput<Shared.EntityTarget, b, Shared.AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpValueOption<Actions.View>, Mvu.ViewError<Mvu.EntityStatusView<Unit>, Mvu.EntityStatusView<string>, d, e, f>>>>
+    internal sealed partial class ViewWithLocationOptionalActionsPanel<d, e, f, a, c, b> : FSharpFunc<Shared.Location, Domain.Writer<Mvu.ViewOutput<Shared.EntityTarget, b, Shared.AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpValueOption<Actions.View>, Mvu.ViewError<Mvu.EntityStatusView<Unit>, Mvu.EntityStatusView<string>, d, e, f>>>>
     {
         /// <summary>
         /// Maps a location to the actions view wrapped in a value option, together with the view
@@ -25,7 +25,7 @@ public static partial class ViewModule
             if (actionsLocation.IsSome)
             {
                 // The inner steps run against an environment keyed by Shared.ActionsLocation. The
-                // current value is handed to acj, whose result is typed back on Shared.Location so
+                // current value is handed to ActionsPanelAtActionsLocation, whose result is typed back on Shared.Location so
                 // it fits the outer result.
                 var current = actionsLocation.Item;
                 var builder = viewInfo;
@@ -41,12 +41,12 @@ public static partial class ViewModule
                         new GarteNex.Mobile.App.Actions.ViewModule.ViewReaderClosure<a, b, Actions.View, c, d, e, f>(builder, locationInfo.ViewInfo)));
                 var locatedView = new Mvu.ViewInfo<Mvu.ViewEnvironment<Shared.State, Shared.Location, Shared.AuthenticatedIdentity, DateTimeOffset, Shared.AppViewEnvironmentValue<a>>, Mvu.ViewOutput<Shared.EntityTarget, b, Shared.AppViewOutputValue<Actions.View, c>>, Mvu.ViewError<Mvu.EntityStatusView<Unit>, Mvu.EntityStatusView<string>, d, e, f>, Actions.View>(
                     new Domain.Reader<Mvu.ViewEnvironment<Shared.State, Shared.Location, Shared.AuthenticatedIdentity, DateTimeOffset, Shared.AppViewEnvironmentValue<a>>, Domain.Writer<Mvu.ViewOutput<Shared.EntityTarget, b, Shared.AppViewOutputValue<Actions.View, c>>, FSharpResult<Actions.View, Mvu.ViewError<Mvu.EntityStatusView<Unit>, Mvu.EntityStatusView<string>, d, e, f>>>>(
-                        new acj<d, e, f, a, c, b>(current, actionsView.ViewInfo)));
+                        new ActionsPanelAtActionsLocation<d, e, f, a, c, b>(current, actionsView.ViewInfo)));
                 // This wraps the Actions.View into FSharpValueOption<Actions.View> so that it
                 // matches the type the else branch produces.
                 result = new Mvu.ViewInfo<Mvu.ViewEnvironment<Shared.State, Shared.Location, Shared.AuthenticatedIdentity, DateTimeOffset, Shared.AppViewEnvironmentValue<a>>, Mvu.ViewOutput<Shared.EntityTarget, b, Shared.AppViewOutputValue<Actions.View, c>>, Mvu.ViewError<Mvu.EntityStatusView<Unit>, Mvu.EntityStatusView<string>, d, e, f>, FSharpValueOption<Actions.View>>(
                     new Domain.Reader<Mvu.ViewEnvironment<Shared.State, Shared.Location, Shared.AuthenticatedIdentity, DateTimeOffset, Shared.AppViewEnvironmentValue<a>>, Domain.Writer<Mvu.ViewOutput<Shared.EntityTarget, b, Shared.AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpValueOption<Actions.View>, Mvu.ViewError<Mvu.EntityStatusView<Unit>, Mvu.EntityStatusView<string>, d, e, f>>>>(
-                        new acl<d, e, f, a, c, b>(locatedView.ViewInfo)));
+                        new ActionsPanelAsValueSome<d, e, f, a, c, b>(locatedView.ViewInfo)));
             }
             else
             {
@@ -58,7 +58,7 @@ public static partial class ViewModule
                     Domain.Monoid.Empty<Mvu.ViewOutput<Shared.EntityTarget, b, Shared.AppViewOutputValue<Actions.View, c>>>());
                 result = new Mvu.ViewInfo<Mvu.ViewEnvironment<Shared.State, Shared.Location, Shared.AuthenticatedIdentity, DateTimeOffset, Shared.AppViewEnvironmentValue<a>>, Mvu.ViewOutput<Shared.EntityTarget, b, Shared.AppViewOutputValue<Actions.View, c>>, Mvu.ViewError<Mvu.EntityStatusView<Unit>, Mvu.EntityStatusView<string>, d, e, f>, FSharpValueOption<Actions.View>>(
                     new Domain.Reader<Mvu.ViewEnvironment<Shared.State, Shared.Location, Shared.AuthenticatedIdentity, DateTimeOffset, Shared.AppViewEnvironmentValue<a>>, Domain.Writer<Mvu.ViewOutput<Shared.EntityTarget, b, Shared.AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpValueOption<Actions.View>, Mvu.ViewError<Mvu.EntityStatusView<Unit>, Mvu.EntityStatusView<string>, d, e, f>>>>(
-                        new acm<d, e, f, a, c, b>(emptyOutput)));
+                        new ViewWithLocationNoActionsPanel<d, e, f, a, c, b>(emptyOutput)));
             }
             // Whichever branch ran, the chosen chain is evaluated once here, against the
             // environment held by this closure.

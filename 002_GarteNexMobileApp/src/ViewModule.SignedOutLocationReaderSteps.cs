@@ -197,7 +197,7 @@ namespace GarteNex.Mobile.App
         }
 
         [Serializable]
-        internal sealed partial class yb<d, e, f, T3, c, b>
+        internal sealed partial class ConstantUnitForActionsPanelThenSignedOutScreen<d, e, f, T3, c, b>
             : FSharpFunc<ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<T3>>, Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpUnit, ViewError<EntityStatusView<FSharpUnit>, EntityStatusView<string>, d, e, f>>>>
         {
             /// <summary>
@@ -207,7 +207,7 @@ namespace GarteNex.Mobile.App
             public Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpUnit, ViewError<EntityStatusView<FSharpUnit>, EntityStatusView<string>, d, e, f>>> a;
 
             [System.Diagnostics.DebuggerNonUserCode]
-            internal yb(Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpUnit, ViewError<EntityStatusView<FSharpUnit>, EntityStatusView<string>, d, e, f>>> a)
+            internal ConstantUnitForActionsPanelThenSignedOutScreen(Writer<ViewOutput<EntityTarget, b, AppViewOutputValue<Actions.View, c>>, FSharpResult<FSharpUnit, ViewError<EntityStatusView<FSharpUnit>, EntityStatusView<string>, d, e, f>>> a)
             {
                 this.a = a;
             }

@@ -121,7 +121,7 @@ public static partial class ViewModule
     /// instance is built.
     /// </summary>
     [System.Serializable]
-    internal sealed class pj<d, e, f, T3, b, c> : FSharpFunc<Mvu.ViewEnvironment<Shared.State,
+    internal sealed class ConstantPickedActionUnitStep<d, e, f, T3, b, c> : FSharpFunc<Mvu.ViewEnvironment<Shared.State,
             Shared.Location, Shared.Identity, DateTimeOffset, Shared.AppViewEnvironmentValue<T3>>,
         Domain.Writer<Mvu.ViewOutput<Shared.EntityTarget, b, Shared.AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit,
             Mvu.ViewError<Mvu.EntityStatusView<Unit>, Mvu.EntityStatusView<string>, d, e, f>>>>
@@ -131,7 +131,7 @@ public static partial class ViewModule
             FSharpResult<Unit, Mvu.ViewError<Mvu.EntityStatusView<Unit>, Mvu.EntityStatusView<string>, d, e, f>>> a;
 
         [DebuggerNonUserCode]
-        internal pj(
+        internal ConstantPickedActionUnitStep(
             Domain.Writer<Mvu.ViewOutput<Shared.EntityTarget, b, Shared.AppViewOutputValue<Actions.View, c>>,
                 FSharpResult<Unit, Mvu.ViewError<Mvu.EntityStatusView<Unit>, Mvu.EntityStatusView<string>, d, e, f
                 >>> a)
@@ -153,10 +153,10 @@ public static partial class ViewModule
     }
 
     /// <summary>
-    /// Same shape as pj: a constant Unit-result view that does not depend on the environment.
+    /// Same shape as ConstantPickedActionUnitStep: a constant Unit-result view that does not depend on the environment.
     /// </summary>
     [System.Serializable]
-    internal sealed class pk<d, e, f, T3,
+    internal sealed class ConstantPickedActionUnitStepForOptionalActionAndErrorView<d, e, f, T3,
             b, c> : FSharpFunc<Mvu.ViewEnvironment<Shared.State,
             Shared.Location, Shared.Identity, DateTimeOffset, Shared.AppViewEnvironmentValue<T3>>,
         Domain.Writer<Mvu.ViewOutput<Shared.EntityTarget, b, Shared.AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit,
@@ -167,7 +167,7 @@ public static partial class ViewModule
             FSharpResult<Unit, Mvu.ViewError<Mvu.EntityStatusView<Unit>, Mvu.EntityStatusView<string>, d, e, f>>> a;
 
         [DebuggerNonUserCode]
-        internal pk(
+        internal ConstantPickedActionUnitStepForOptionalActionAndErrorView(
             Domain.Writer<Mvu.ViewOutput<Shared.EntityTarget, b, Shared.AppViewOutputValue<Actions.View, c>>,
                 FSharpResult<Unit, Mvu.ViewError<Mvu.EntityStatusView<Unit>, Mvu.EntityStatusView<string>, d, e, f
                 >>> a)

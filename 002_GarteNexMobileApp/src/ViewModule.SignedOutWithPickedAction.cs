@@ -48,7 +48,7 @@ namespace GarteNex.Mobile.App
                         ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>,
                         Unit>(new Reader<
                             ViewEnvironment<Shared.State, Shared.Location, Shared.Identity, DateTimeOffset, Shared.AppViewEnvironmentValue<a>>,
-                            Writer<ViewOutput<Shared.EntityTarget, b, Shared.AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(new pj<d, e, f, a, b, c>(valueViewInfo1)));
+                            Writer<ViewOutput<Shared.EntityTarget, b, Shared.AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(new ConstantPickedActionUnitStep<d, e, f, a, b, c>(valueViewInfo1)));
                     forwardPattern = valueViewInfo2;
                 }
                 else
@@ -62,7 +62,7 @@ namespace GarteNex.Mobile.App
                         ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>,
                         Unit>(new Reader<
                             ViewEnvironment<Shared.State, Shared.Location, Shared.Identity, DateTimeOffset, Shared.AppViewEnvironmentValue<a>>,
-                            Writer<ViewOutput<Shared.EntityTarget, b, Shared.AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(new pk<d, e, f, a, b, c>(valueViewInfo3)));
+                            Writer<ViewOutput<Shared.EntityTarget, b, Shared.AppViewOutputValue<Actions.View, c>>, FSharpResult<Unit, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, d, e, f>>>>(new ConstantPickedActionUnitStepForOptionalActionAndErrorView<d, e, f, a, b, c>(valueViewInfo3)));
                     forwardPattern = valueViewInfo4;
                 }
                 var reader1 = forwardPattern.ViewInfo;

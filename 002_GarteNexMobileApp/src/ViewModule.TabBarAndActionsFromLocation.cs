@@ -108,7 +108,7 @@ public static partial class ViewModule
         }
     }
     [Serializable]
-    internal sealed partial class @amd : FSharpFunc<ViewEnvironment<State,Location,AuthenticatedIdentity,DateTimeOffset,AppViewEnvironmentValue<Unit>>,Writer<ViewOutput<EntityTarget,Location,AppViewOutputValue<GarteNex.Mobile.App.Actions.View,MVOption<Never>>>,FSharpResult<FSharpResult<Identified<AuthenticatedIdentity,OkView>,ErrorView>,ViewError<EntityStatusView<Unit>,EntityStatusView<string>,EntityStatusView<string>,Unit,Unit>>>>
+    internal sealed partial class @OkViewAfterRecordedAction : FSharpFunc<ViewEnvironment<State,Location,AuthenticatedIdentity,DateTimeOffset,AppViewEnvironmentValue<Unit>>,Writer<ViewOutput<EntityTarget,Location,AppViewOutputValue<GarteNex.Mobile.App.Actions.View,MVOption<Never>>>,FSharpResult<FSharpResult<Identified<AuthenticatedIdentity,OkView>,ErrorView>,ViewError<EntityStatusView<Unit>,EntityStatusView<string>,EntityStatusView<string>,Unit,Unit>>>>
     {
         /// <summary>
         /// The result nests two failure channels. The outer FSharpResult carries ViewError from the
@@ -125,7 +125,7 @@ public static partial class ViewModule
         /// <summary>
         /// Stores the same three values as OkViewFactory plus the unit reader, with no null checks.
         /// </summary>
-        internal @amd(AuthenticatedIdentity @identity,GarteNex.Mobile.App.Body.View @body,GarteNex.Mobile.App.TabBar.View @tabBar,Reader<ViewEnvironment<State,Location,AuthenticatedIdentity,DateTimeOffset,AppViewEnvironmentValue<Unit>>,Writer<ViewOutput<EntityTarget,Location,AppViewOutputValue<GarteNex.Mobile.App.Actions.View,MVOption<Never>>>,FSharpResult<Unit,ViewError<EntityStatusView<Unit>,EntityStatusView<string>,EntityStatusView<string>,Unit,Unit>>>> @ma)
+        internal @OkViewAfterRecordedAction(AuthenticatedIdentity @identity,GarteNex.Mobile.App.Body.View @body,GarteNex.Mobile.App.TabBar.View @tabBar,Reader<ViewEnvironment<State,Location,AuthenticatedIdentity,DateTimeOffset,AppViewEnvironmentValue<Unit>>,Writer<ViewOutput<EntityTarget,Location,AppViewOutputValue<GarteNex.Mobile.App.Actions.View,MVOption<Never>>>,FSharpResult<Unit,ViewError<EntityStatusView<Unit>,EntityStatusView<string>,EntityStatusView<string>,Unit,Unit>>>> @ma)
         {
             this.@identity = @identity;
             this.@body = @body;

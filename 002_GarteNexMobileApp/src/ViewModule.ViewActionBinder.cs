@@ -97,7 +97,7 @@ public static partial class ViewModule
                   TError1, TError2, TError3>,
                 Unit>
               (new Reader<GarteNex.Platform.Mvu.ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<TEnvironmentValue>>, Writer<GarteNex.Platform.Mvu.ViewOutput<EntityTarget, TOutputValue, AppViewOutputValue<App.Actions.View, TOutputContext>>, FSharpResult<Unit, GarteNex.Platform.Mvu.ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>>>
-                            (new ViewModule.pj<TError1, TError2, TError3, TEnvironmentValue, TOutputValue, TOutputContext>(unitWriter)));
+                            (new ViewModule.ConstantPickedActionUnitStep<TError1, TError2, TError3, TEnvironmentValue, TOutputValue, TOutputContext>(unitWriter)));
             break;
           default:
             FSharpValueOption<Actions.View> someAction = matchedAction;
@@ -155,7 +155,7 @@ public static partial class ViewModule
             unitViewInfo = new
                 ViewInfo<GarteNex.Platform.Mvu.ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<TEnvironmentValue>>, GarteNex.Platform.Mvu.ViewOutput<EntityTarget, TOutputValue, AppViewOutputValue<App.Actions.View, TOutputContext>>, GarteNex.Platform.Mvu.ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>, Unit>
               (new Reader<GarteNex.Platform.Mvu.ViewEnvironment<State, Location, Identity, DateTimeOffset, AppViewEnvironmentValue<TEnvironmentValue>>, Writer<GarteNex.Platform.Mvu.ViewOutput<EntityTarget, TOutputValue, AppViewOutputValue<App.Actions.View, TOutputContext>>, FSharpResult<Unit, GarteNex.Platform.Mvu.ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TError1, TError2, TError3>>>>
-                          (new ViewModule.pk<TError1, TError2, TError3, TEnvironmentValue, TOutputValue, TOutputContext>(resultWriter)));
+                          (new ViewModule.ConstantPickedActionUnitStepForOptionalActionAndErrorView<TError1, TError2, TError3, TEnvironmentValue, TOutputValue, TOutputContext>(resultWriter)));
             break;
         }
 

@@ -10,11 +10,11 @@ namespace GarteNex.Mobile.App {
         internal sealed partial class ViewWithLocation<TEntityError, TOutputError, TIdentityError, TModel, TMsg, TOutput>
         {
             /// <summary>
-            /// Reads the location, writes the actions panel open there, if any (acn), and shows the
+            /// Reads the location, writes the actions panel open there, if any (ViewWithLocationOptionalActionsPanel), and shows the
             /// profile form as the WhenProfileNotFilled screen.
             /// </summary>
             public override Writer<ViewOutput<EntityTarget, TMsg, AppViewOutputValue<Actions.View, TOutput>>, FSharpResult<FSharpResult<Identified<AuthenticatedIdentity, OkView>, ErrorView>, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TEntityError, TOutputError, TIdentityError>>> Invoke(ViewEnvironment<State, Location, AuthenticatedIdentity, DateTimeOffset, AppViewEnvironmentValue<TModel>> environment) =>
-                Then(reader.Reader.Invoke(environment), location => Then(new acn<TEntityError, TOutputError, TIdentityError, TModel, TOutput, TMsg>(environment).Invoke(location), action =>
+                Then(reader.Reader.Invoke(environment), location => Then(new ViewWithLocationOptionalActionsPanel<TEntityError, TOutputError, TIdentityError, TModel, TOutput, TMsg>(environment).Invoke(location), action =>
                     Then(WriteOptionalActions<TMsg, TOutput, ViewError<EntityStatusView<Unit>, EntityStatusView<string>, TEntityError, TOutputError, TIdentityError>>(action), _ =>
                     {
                         var written = valueViewInfo.ViewInfo.Reader.Invoke(environment);
