@@ -82,7 +82,7 @@ namespace GarteNex.T.MobileUserSession
                                     return mobileUserSessionAccessTokenKeyGeneratorService;
                                 }
                         )
-                    ), (a3) => s
+                    ), (a3) => new ActiveState<TCommand, MobileUserSessionAccessTokenKey>(default, FSharpValueOption<MobileUserSessionAccessTokenKey>.NewValueSome(a3), env.dateTimeOffset)
                 );
             });
             var reader = new Reader<CommandExecutionEnvironment<TRandomGenerationService>, MState<CommandExecutionState, FSharpResult<ActiveState<TCommand, MobileUserSessionAccessTokenKey>, ExecutionError>>>(func);
@@ -102,9 +102,9 @@ namespace GarteNex.T.MobileUserSession
                                     s => {
                                         // The initiated event is keyed by the command's session
                                         // identity. It takes the credential, pkce, principal and
-                                        // remember flag from the command, and takes the key from
-                                        // the state's Id.
-                                        return FSharpResult<Event<MobileUserSessionIdentity, TAggregateActionRecord>,ExecutionError>.NewOk(new Event<MobileUserSessionIdentity, TAggregateActionRecord>(command.mobileUserSessionIdentity, FSharpOption<DateTimeOffset>.Some(environment.dateTimeOffset) , new MobileUserSessionWasInitiatedEvent<MobileUserSessionAccessTokenKey>(command.mobileUserSessionIdentity, command.credential, command.pkce, command.principal, command.remember, s.State.Id)));
+                                        // remember flag from the command, and takes the key
+                                        // settled above, supplied or generated.
+                                        return FSharpResult<Event<MobileUserSessionIdentity, TAggregateActionRecord>,ExecutionError>.NewOk(new Event<MobileUserSessionIdentity, TAggregateActionRecord>(command.mobileUserSessionIdentity, FSharpOption<DateTimeOffset>.Some(environment.dateTimeOffset) , new MobileUserSessionWasInitiatedEvent<MobileUserSessionAccessTokenKey>(command.mobileUserSessionIdentity, command.credential, command.pkce, command.principal, command.remember, s.Token.Value)));
                                     }
                                 );
                         return new MState<CommandExecutionState, FSharpResult<Event<MobileUserSessionIdentity, TAggregateActionRecord>, ExecutionError>>(Func

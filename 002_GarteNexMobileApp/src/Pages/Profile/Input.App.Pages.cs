@@ -68,7 +68,7 @@ public static class InputModule
 					                           s) => s.zix7()
 					                                 .fcg(v))))).map(
 			static (a,
-			        o) => o.dsc(a.Item1));
+			        o) => new Input(a.Item1, o.LastName, o.BirthDate, o.EmergencyContact, o.UsesGesl, o.Addresses));
 	}
 
 	public static MState<FormInput.State<Input>, FormValueEntry<string, RequiredError, LastName?>> updateLastNameEntry(

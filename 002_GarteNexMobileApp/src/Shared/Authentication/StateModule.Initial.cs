@@ -1,5 +1,5 @@
 using System.Diagnostics;
-using CommandState = GarteNex.Platform.Mvu.CommandState;
+using GarteNex.Platform.Mvu;
 using State = GarteNex.Mobile.App.Shared.Authentication.State;
 using MobileSessionKey = GarteNex.Shared.MobileUserSession.Key;
 
@@ -8,7 +8,7 @@ namespace GarteNex.Mobile.App.Shared.Authentication {
     /// Holds the starting value for the sign-in state; there is one command map per step, each
     /// keyed by mobile session, with string as the middle type argument of every CommandState.
     /// </summary>
-    internal static class StateModule {
+    public static partial class StateModule {
         
         [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
         internal static readonly State Initial;

@@ -7,7 +7,7 @@ using MobileUserSessionKey = GarteNex.Shared.MobileUserSession.Key;
 
 namespace GarteNex.Mobile.App.Shared.Authentication
 {
-    public static class StateModule
+    public static partial class StateModule
     {
         /// <summary>
         /// Every session map starts empty. The maps are passed in the same positional order the
